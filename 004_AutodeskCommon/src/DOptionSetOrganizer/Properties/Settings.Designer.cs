@@ -1,0 +1,26 @@
+namespace Autodesk.Common.DOptionSetOrganizer.Properties;
+
+[global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "14.0.0.0")]
+internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase {
+    
+    private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+    
+    public static Settings Default {
+        get {
+            return defaultInstance;
+        }
+    }
+    
+    [global::System.Configuration.UserScopedSettingAttribute()]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Configuration.DefaultSettingValueAttribute("FixedSingle")]
+    public global::System.Windows.Forms.BorderStyle myBorder {
+        get {
+            return ((global::System.Windows.Forms.BorderStyle)(this["myBorder"]));
+        }
+        set {
+            this["myBorder"] = value;
+        }
+    }
+}

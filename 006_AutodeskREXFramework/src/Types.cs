@@ -1,0 +1,278 @@
+using System;
+using System.Collections.Generic;
+
+namespace Autodesk.REX.Framework
+{
+    /// <summary>
+    /// Command codes are contiguous from 1 to 8, with Status set apart at 20.
+    /// </summary>
+    public enum REXCommandType
+    {
+        Apply = 1,
+        OK = 2,
+        Run = 3,
+        Close = 4,
+        Help = 5,
+        About = 6,
+        Command = 7,
+        Query = 8,
+        Status = 20,
+    }
+
+    public enum REXControlMode
+    {
+        Dialog = 1,
+        ModalDialog = 2,
+        Control = 3,
+    }
+
+    /// <summary>
+    /// Values follow the Windows Forms DialogResult numbering, so casts between the two keep their
+    /// meaning.
+    /// </summary>
+    public enum REXDialogResult
+    {
+        None = 0,
+        OK = 1,
+        Cancel = 2,
+        Abort = 3,
+        Retry = 4,
+        Ignore = 5,
+        Yes = 6,
+        No = 7,
+    }
+
+    public enum REXErrorContext
+    {
+        Create = 1,
+        Run = 2,
+        Results = 3,
+    }
+
+    /// <summary>
+    /// Levels rise with severity, so they can be compared numerically.
+    /// </summary>
+    public enum REXErrorLevel
+    {
+        Info = 1,
+        Warning = 2,
+        Error = 3,
+        Critical = 4,
+    }
+
+    public delegate void REXErrorsEventHandler(object sender, REXErrorsEventArgs e);
+
+    /// <summary>
+    /// Code at 200 stands apart from the document and element events numbered 1 to 26.
+    /// </summary>
+    public enum REXEventType
+    {
+        PreferencesChanged = 1,
+        DocumentSynchronizingWithCentral = 2,
+        DocumentSynchronizedWithCentral = 3,
+        DocumentSavingAs = 4,
+        DocumentSaving = 5,
+        DocumentSavedAs = 6,
+        DocumentSaved = 7,
+        DocumentPrinting = 8,
+        DocumentPrinted = 9,
+        DocumentOpening = 10,
+        DocumentOpened = 11,
+        DocumentCreating = 12,
+        DocumentCreated = 13,
+        DocumentClosing = 14,
+        DocumentClosed = 15,
+        ViewPrinting = 16,
+        ViewPrinted = 17,
+        FileImporting = 18,
+        FileImported = 19,
+        FileExporting = 20,
+        FileExported = 21,
+        SelectionChanged = 22,
+        ElementModified = 23,
+        ElementAdded = 24,
+        ElementRemoved = 25,
+        DocumentChanged = 26,
+        Code = 200,
+    }
+
+    /// <summary>
+    /// Identifies the host application; None is 0 for an unset value.
+    /// </summary>
+    public enum REXInterfaceType
+    {
+        None = 0,
+        Revit = 1,
+        ESOP = 2,
+        GALRIVO = 3,
+        Robot = 4,
+        CBSPro = 5,
+        Common = 6,
+        ASD = 7,
+        Civil3D = 8,
+        Inventor = 9,
+    }
+
+    /// <summary>
+    /// Levels are spaced by 100 and increase, so a numeric comparison orders them.
+    /// </summary>
+    public enum REXLevel
+    {
+        LevelLow = 100,
+        LevelMiddle = 200,
+        LevelHi = 300,
+    }
+
+    public enum REXManagerEventType
+    {
+        ReginalSettingsLoad = 0,
+        ReginalSettingsChanged = 1,
+    }
+
+    /// <summary>
+    /// Arguments pass by ref so a handler can replace them.
+    /// </summary>
+    public delegate void REXManagerHandler(object sender, ref REXManagerEventArgs e);
+
+    public enum REXMode
+    {
+        Application = 1,
+        Dialog = 2,
+    }
+
+    public enum REXPresentationTechnologyType
+    {
+        None = 0,
+        Forms = 1,
+        WPF = 2,
+    }
+
+    /// <summary>
+    /// Describes a product; arrays may be null until filled.
+    /// </summary>
+    public struct REXProduct
+    {
+        public REXInterfaceType Type;
+        public string Name;
+        public object[] Objects;
+        public string[] Data;
+        public string[] Resources;
+        public object Product;
+    }
+
+    /// <summary>
+    /// Filled from REXProduct XML using the names in ProductTags.
+    /// </summary>
+    public struct REXProductData
+    {
+        public string About;
+        public string Icon;
+        public string URL;
+        public REXProductObject Object;
+        public Dictionary<string, string> Data;
+        public string Information;
+    }
+
+    public struct REXProductObject
+    {
+        public REXProductObjectType Type;
+        public string Library;
+        public string Class;
+    }
+
+    public enum REXProductObjectType
+    {
+        None = 0,
+        Assembly = 1,
+        COM = 2,
+    }
+
+    public enum REXProgressButtons
+    {
+        None = 0,
+        Break = 1,
+    }
+
+    public delegate void REXProgressEventHandler(object sender, REXProgressEventArgs e);
+
+    /// <summary>
+    /// Flag values are powers of two so they can be combined.
+    /// </summary>
+    [Flags]
+    public enum REXRegionalSettingsCatalogueControlColumnsType
+    {
+        Name = 1,
+        CatalogueName = 2,
+        Description = 4,
+    }
+
+    public delegate void REXRegionalSettingsCatalogueControlEvent(object sender, REXRegionalSettingsCatalogueControlEventArgs e);
+
+    /// <summary>
+    /// Each option is a separate bit; combine with bitwise OR.
+    /// </summary>
+    [Flags]
+    public enum REXRegionalSettingsCatalogueControlOptionsType
+    {
+        Add = 1,
+        Remove = 2,
+        Current = 4,
+        Order = 8,
+        Certified = 16,
+        User = 32,
+    }
+
+    public delegate void REXRegionalSettingsFormEventHandler(object sender, REXRegionalSettingsFormEventArgs e);
+
+    /// <summary>
+    /// Succeeded is 3, so a default 0 result means None rather than success.
+    /// </summary>
+    public enum REXResultType
+    {
+        None = 0,
+        Cancelled = 1,
+        Failed = 2,
+        Succeeded = 3,
+    }
+
+    public enum REXStatusType
+    {
+        None = 0,
+        Visible = 1,
+        Hidden = 2,
+        Closed = 3,
+        Busy = 4,
+    }
+
+    public delegate void REXUnitsCategorySettingsHandler(object sender, ref REXUnitsCategorySettingsEventArgs e);
+
+    /// <summary>
+    /// The fractional types apply only to imperial display.
+    /// </summary>
+    public enum REXUnitsDisplayTypes
+    {
+        Text = 0,
+        Decimal = 1,
+        ImperialFractionalInches = 2,
+        ImperialFractionalFeetInches = 3,
+    }
+
+    /// <summary>
+    /// Undefined is 3, not 0, so a default-initialized field holds no named member.
+    /// </summary>
+    public enum REXUnitsSystemType
+    {
+        Imperial = 1,
+        Metric = 2,
+        Undefined = 3,
+    }
+
+    public enum REXVersionType
+    {
+        Engine = 0,
+        Common = 1,
+        Controls = 2,
+        Math = 3,
+        CommercialEngine = 4,
+    }
+}

@@ -1,0 +1,15 @@
+using REX.Common;
+
+namespace REX.DSteelConnColumnC.Main
+{
+    /// <summary>
+    /// Extension object with no state; it only passes the extension to its base.
+    /// </summary>
+    public class DataBar : REXExtensionObject
+    {
+        public DataBar(REXExtension Ext)
+            : base(Ext)
+        {
+        }
+    }
+}

@@ -1,0 +1,27 @@
+	using System.Windows.Forms;
+
+namespace REX.AWoodWall {
+	/// <summary>
+	/// For the viewer...
+	/// </summary>
+	internal class ViewerPanel : Panel {
+		/// <summary>
+		/// Not painting the background avoids clearing the panel before each repaint, which would
+		/// cause flicker.
+		/// </summary>
+		protected override void OnPaintBackground(PaintEventArgs e) {
+			//Do nothing to get rid of flicker.
+		}
+		#region Keyboard
+		public delegate void EventKeyPressed(System.Windows.Forms.KeyEventArgs key);
+		public event EventKeyPressed KeyPressed;
+		/// <summary>
+		/// Every key down is passed to KeyPressed. No handler is attached, so this throws a
+		/// NullReferenceException.
+		/// </summary>
+		protected override void OnKeyDown(KeyEventArgs key) {
+			KeyPressed(key);
+		}
+		#endregion
+	}
+}

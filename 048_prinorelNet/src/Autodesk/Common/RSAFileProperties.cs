@@ -1,0 +1,23 @@
+namespace Autodesk.Common
+{
+    /// <summary>
+    /// Fixed version and company strings; changing one requires rebuilding every assembly that
+    /// reads them.
+    /// </summary>
+    internal class RSAFileProperties
+    {
+        public const string Major = "40";
+        public const string Minor = "0";
+        public const string Patch = "0";
+        public const string Compilation = "12707";
+        /// <summary>
+        /// Evaluated at compile time, giving "40.0.0.12707".
+        /// </summary>
+        public const string Version = Major + "." + Minor + "." + Patch + "." + Compilation;
+        public const string Company = "Autodesk, Inc.";
+        public const string Description = "Robot Structural Analysis Professional";
+        public const string Product = "Robot Structural Analysis Professional 2027";
+        public const string Copyright = "© 2026 Autodesk, Inc. All rights reserved.";
+        public const string Trademark = "Autodesk®";
+    }
+}
