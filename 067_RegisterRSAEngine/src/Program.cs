@@ -44,10 +44,9 @@ namespace RegisterRSAEngine
                 Console.WriteLine(result);
             }
 
+            result = string.Empty;
             foreach (var dll in dll_list)
             {
-                // The result string is not reset after the first print, so COM errors are printed
-                // again together with the library errors.
                 result += RegisterDll(dll, year, unregParam);
             }
 

@@ -169,7 +169,7 @@ namespace ACalcRMngr
             }
             if (!fi.Exists)
             {
-                RegistryKey rk = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentUser, "").OpenSubKey(RegistryConsts.Rsa);
+                RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegistryConsts.Rsa);
                 object o = null;
                 if (rk != null)
                 {
@@ -189,7 +189,7 @@ namespace ACalcRMngr
             }
             if (!fi.Exists)
             {
-                RegistryKey rk = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, "").OpenSubKey(RegistryConsts.Rsa);
+                RegistryKey rk = Registry.LocalMachine.OpenSubKey(RegistryConsts.Rsa);
                 object o = null;
                 if (rk != null)
                 {
@@ -274,7 +274,7 @@ namespace ACalcRMngr
         /// </summary>
         private static string PathWithRes(string path)
         {
-            return Path.GetDirectoryName(path) + @"\" + Path.GetFileNameWithoutExtension(path) + "_RES" + Path.GetExtension(path);
+            return Path.Combine(Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path) + "_RES" + Path.GetExtension(path));
         }
 
         /// <summary>

@@ -158,11 +158,11 @@ namespace Autodesk.Common.AResourcesControl
 
 			m_SubPath = SubPath; // optionally a subdirectory 
 
-			// Location must hold at least one backslash, otherwise LastIndexOf gives -1 and
+			// Location must hold at least one directory separator, otherwise LastIndexOf gives -1 and
 			// Substring throws; an assembly loaded from bytes has an empty Location and ends up
 			// here too.
 			string s = ExecutingAssembly.Location;
-			int i = s.LastIndexOf('\\');
+			int i = s.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 			// For "C:\app\Calc.dll" this leaves "C:\app", with no trailing separator, which the
 			// path building in Load and Check relies on.
 			s = s.Substring(0,i); // extract the file path and name without the dll valid for any assembly type.
@@ -195,7 +195,7 @@ namespace Autodesk.Common.AResourcesControl
 			// Same folder extraction as the SubPath constructor, but SubPath stays empty, so for
 			// language -1 the neutral path gets a doubled backslash between folder and file.
 			string s = ExecutingAssembly.Location;
-			int i = s.LastIndexOf('\\');
+			int i = s.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 			s = s.Substring(0,i); // extract the file path and name without the dll valid for any assembly type.
 			string AssName = ExecutingAssembly.GetName().Name; // Get the name of the assembly generally without the extension.
 
@@ -456,7 +456,7 @@ namespace Autodesk.Common.AResourcesControl
 		public string GetCulturePath(Assembly ExecutingAssembly, long Lang) 
 		{
 			string s = ExecutingAssembly.Location;
-			int i = s.LastIndexOf('\\');
+			int i = s.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 			s = s.Substring(0,i); // extract the file path and name without the dll valid for any assembly type.
 
 			// An unmapped code adds only a trailing backslash, for example "C:\app\".

@@ -15,7 +15,7 @@ namespace Autodesk.Common.ABufferClean.Resources.Dialogs {
 
         goodFiles = new Hashtable();
 
-        string bufferDir = Path.GetTempPath() + "robot_buffers\\";
+        string bufferDir = Path.Combine(Path.GetTempPath(), "robot_buffers");
         string indexFileExt = "*.bufidx";
 
         if (Directory.Exists(bufferDir)) {
@@ -51,7 +51,7 @@ namespace Autodesk.Common.ABufferClean.Resources.Dialogs {
     }
     private void UpdateList() {
       try {
-        string bufferDir = Path.GetTempPath() + "robot_buffers\\";
+        string bufferDir = Path.Combine(Path.GetTempPath(), "robot_buffers");
         string indexFileExt = "*.bufidx";
 
         dataGridViewBuffers.Rows.Clear();

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests call the program's Main through its internal Program class.
+[assembly: InternalsVisibleTo("REX.Tests")]
