@@ -30,6 +30,7 @@ namespace TabSelectorHost
         {
             base.OnShown(e);
 
+            new TabControlSelectorDummy().InitLang(1);
             selector = new TabControlSelector();
             selector.SetCallbacks(this);
             selector.CreateSelector(Handle.ToInt32());

@@ -26,13 +26,6 @@ namespace REX.Tests
             if (Directory.Exists(bufferDir))
                 Directory.Move(bufferDir, setAside);
             Directory.CreateDirectory(bufferDir);
-
-            // vstest runs a shadow copy of ABufferClean.exe; Mono looks for the stand-in libraries beside that copy.
-            string built = Path.GetDirectoryName(new Uri(typeof(MainForm).Assembly.CodeBase).LocalPath);
-            string loaded = Path.GetDirectoryName(typeof(MainForm).Assembly.Location);
-            foreach (string library in new[] { "libkernel32.so", "libwininet.so" })
-                if (!File.Exists(Path.Combine(loaded, library)))
-                    File.Copy(Path.Combine(built, library), Path.Combine(loaded, library));
         }
 
         public void Dispose()
