@@ -98,7 +98,7 @@ namespace rcuapiNETConsoleTester
         XmlSchemaSet mySchemaSet = new XmlSchemaSet();
         // The schema is read from an application resource, so it must be packaged with the build
         // as well as the input file.
-        mySchemaSet.Add(null, new XmlTextReader(new StreamReader(Application.GetResourceStream(new Uri(@"XML\TestInput.xsd", UriKind.Relative)).Stream)));
+        mySchemaSet.Add(null, new XmlTextReader(new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("XML/TestInput.xsd"))));
         // Passing no handler makes any schema violation throw, which skips all processing and
         // writes only an Error element.
         _xmlInputDoc.Validate(mySchemaSet, null);
@@ -171,7 +171,7 @@ namespace rcuapiNETConsoleTester
           {
             // The serializer is looked up next to the running executable, not in the current
             // working directory.
-            string serializerPath =  Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\rcuapiNETSerializer.dll";
+            string serializerPath =  Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "rcuapiNETSerializer.dll";
            
             if (File.Exists(serializerPath))
             {
@@ -422,7 +422,7 @@ namespace rcuapiNETConsoleTester
             lastLetters = S2EnTp(diameter.Substring(lastPos - 2, 2));
             // The numeric part before the suffix is scaled by a factor chosen by the suffix before
             // the area is computed.
-            var diametr = doubleParse(diameter.Substring(0, lastPos - 2)) * ((lastLetters == XMLName.mm) ? 0.01 : 0.001);
+            var diametr = doubleParse(diameter.Substring(0, lastPos - 2)) * ((lastLetters == XMLName.mm) ? 0.001 : 0.01);
             // Circle area from the diameter: pi * d^2 / 4.
             area = 0.25 * diametr * diametr * Math.PI;
           }
