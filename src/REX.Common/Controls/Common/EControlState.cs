@@ -1,0 +1,15 @@
+namespace REX.Controls.Common
+{
+    /// <summary>
+    /// Validation state of an edit control. eOK is 0, so a default-initialised state reads as valid.
+    /// </summary>
+    public enum EControlState
+    {
+        eOK = 0,
+        eEMPTY = 1,
+        eFORMAT = 2,
+        eRANGE_MAX = 3,
+        eRANGE_MIN = 4,
+        eUNKNOWN = 5
+    }
+}

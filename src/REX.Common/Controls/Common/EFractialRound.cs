@@ -1,0 +1,20 @@
+namespace REX.Controls.Common
+{
+    /// <summary>
+    /// Fractional rounding step. None rounds to RoundingIncrement; any other value rounds to the
+    /// fraction its name gives, e.g. ROUNDING_1_8 rounds 2.3 to 2.25 and shows "2.25".
+    /// </summary>
+    public enum EFractialRound
+    {
+        None = 0,
+        ROUNDING_1 = 1,
+        ROUNDING_1_2 = 2,
+        ROUNDING_1_4 = 3,
+        ROUNDING_1_8 = 4,
+        ROUNDING_1_16 = 5,
+        ROUNDING_1_32 = 6,
+        ROUNDING_1_64 = 7,
+        ROUNDING_1_128 = 8,
+        ROUNDING_1_256 = 9
+    }
+}
