@@ -58,15 +58,15 @@ namespace CustomAction_RenameMLM
             // install dir should be the program files install path
 
             var newFile = installDir + "upiconfig_new.xml";
-            var oldFile = installDir + @"UPI\upiconfig.xml";
+            var oldFile = installDir + Path.Combine("UPI", "upiconfig.xml");
 
             if (File.Exists(newFile))
             {
-                if (File.Exists(installDir + @"UPI\upiconfig_old.xml"))
+                if (File.Exists(installDir + Path.Combine("UPI", "upiconfig_old.xml")))
                 {
                     try
                     {
-                        File.Delete(installDir + @"UPI\upiconfig_old.xml");
+                        File.Delete(installDir + Path.Combine("UPI", "upiconfig_old.xml"));
                     }
                     catch
                     {
@@ -75,7 +75,7 @@ namespace CustomAction_RenameMLM
                 }
                 try
                 {
-                    File.Move(oldFile, installDir + @"UPI\upiconfig_old.xml");
+                    File.Move(oldFile, installDir + Path.Combine("UPI", "upiconfig_old.xml"));
                     File.Move(newFile, oldFile);
                     File.SetCreationTime(oldFile, DateTime.Now);
                 }
@@ -93,12 +93,12 @@ namespace CustomAction_RenameMLM
             var installDir = session["INSTALLDIR"];
             // install dir should be the program files install path
 
-            var oldFile = installDir + @"UPI\upiconfig.xml";
+            var oldFile = installDir + Path.Combine("UPI", "upiconfig.xml");
 
             // Unlike the install steps, these calls are not wrapped, so a missing backup throws
             // out of the action.
             File.Delete(oldFile);
-            File.Move(installDir + @"UPI\upiconfig_old.xml", oldFile);
+            File.Move(installDir + Path.Combine("UPI", "upiconfig_old.xml"), oldFile);
 
             return ActionResult.Success;
         }

@@ -5,15 +5,9 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Text;
-using Microsoft.VisualStudio.TemplateWizard;
-using EnvDTE;
-using VSLangProj;
 using COMTypes = System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
 using Autodesk.REX.Framework;
-using REX.DeployWizard;
-using REX.RevitManifest;
-using REX.PackageFile;
 using System.Resources;
 using REX.ProjectWizard.Properties;
 using REX.Controls.Forms;
@@ -22,7 +16,7 @@ namespace REX.ProjectWizard
 {
     internal class REXWizardCommon : Form, IREXWizard
     {
-        private Autodesk.REX.Framework.REXPresentationTechnologyType presentationTechnologyType = Autodesk.REX.Framework.REXPresentationTechnologyType.WPFUI;
+        private Autodesk.REX.Framework.REXPresentationTechnologyType presentationTechnologyType = Autodesk.REX.Framework.REXPresentationTechnologyType.WPF;
 
         string context;
         bool advancedOn = false;
@@ -152,7 +146,7 @@ namespace REX.ProjectWizard
             comboBoxCategory.SelectedIndex = 0;
 
             // Disable autosize for UI interface form
-            if (presentationTechnologyType == REXPresentationTechnologyType.FormsUI)
+            if (presentationTechnologyType == REXPresentationTechnologyType.Forms)
             {
                 this.checkBoxAutoSize.Enabled = false;
             }
