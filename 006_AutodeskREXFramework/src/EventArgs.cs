@@ -39,6 +39,12 @@ namespace Autodesk.REX.Framework
             MovedUp = 3,
             MovedDown = 4,
             SetCurrent = 5,
+            BUTTON_ADD = Added,
+            BUTTON_REMOVE = Removed,
+            SELECTED_INDEX_CHANGED = Selected,
+            BUTTON_UP = MovedUp,
+            BUTTON_DOWN = MovedDown,
+            BUTTON_DEFAULT = SetCurrent,
         }
     }
 

@@ -116,6 +116,8 @@ namespace Autodesk.REX.Framework
             Materials = 3,
             ReinforcementBars = 4,
             ReinforcementShapes = 5,
+            COMMON_TEXTURES = 6,
+            COMMON_MATERIALS = 7,
         }
 
         public enum Paths

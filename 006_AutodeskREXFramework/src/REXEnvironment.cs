@@ -36,7 +36,14 @@ namespace Autodesk.REX.Framework
             Framework,
             SDK,
             SDKSources,
-            Data
+            Data,
+            UserModules,
+            NetworkModules,
+            AppModules,
+            Local,
+            Program,
+            Help,
+            REXAPI
         };
 
         private global::REX.Common.REXRegistry Reg = null;

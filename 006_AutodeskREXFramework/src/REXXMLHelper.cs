@@ -34,7 +34,7 @@ namespace Autodesk.REX.Framework
             XmlAttribute attribute = Node.Attributes[Name];
             if (attribute != null)
             {
-                string[] parts = attribute.Value.Split('.', StringSplitOptions.None);
+                string[] parts = attribute.Value.Split(new char[] { '.' }, StringSplitOptions.None);
                 int year = 0;
                 int month = 0;
                 int day = 0;

@@ -4,7 +4,8 @@ using System.Collections.Generic;
 namespace Autodesk.REX.Framework
 {
     /// <summary>
-    /// Command codes are contiguous from 1 to 8, with Status set apart at 20.
+    /// Command codes are contiguous from 1 to 10, with Status set apart at 20; the later names
+    /// of the same commands share their codes.
     /// </summary>
     public enum REXCommandType
     {
@@ -17,6 +18,15 @@ namespace Autodesk.REX.Framework
         Command = 7,
         Query = 8,
         Status = 20,
+        Execute = 9,
+        ExecuteAndClose = 10,
+        Destroy = Close,
+        SendCommand = Command,
+        Requests = Query,
+        OvOther = Command,
+        CalculationStart = Execute,
+        HelpOpenOnline = Help,
+        AboutThisExtensionBox = About,
     }
 
     public enum REXControlMode
@@ -24,6 +34,12 @@ namespace Autodesk.REX.Framework
         Dialog = 1,
         ModalDialog = 2,
         Control = 3,
+        APIVisible = 4,
+        DeviceContext = 5,
+        Modal = ModalDialog,
+        Modeless = Dialog,
+        ModelessDialog = Dialog,
+        Attached = Control,
     }
 
     /// <summary>
@@ -47,6 +63,8 @@ namespace Autodesk.REX.Framework
         Create = 1,
         Run = 2,
         Results = 3,
+        Setup = 4,
+        Command = Run,
     }
 
     /// <summary>
@@ -94,6 +112,7 @@ namespace Autodesk.REX.Framework
         ElementRemoved = 25,
         DocumentChanged = 26,
         Code = 200,
+        Preferences = PreferencesChanged,
     }
 
     /// <summary>
@@ -111,6 +130,9 @@ namespace Autodesk.REX.Framework
         ASD = 7,
         Civil3D = 8,
         Inventor = 9,
+        Unknown = None,
+        NoProduct = None,
+        RBT = Robot,
     }
 
     /// <summary>
@@ -138,6 +160,7 @@ namespace Autodesk.REX.Framework
     {
         Application = 1,
         Dialog = 2,
+        Batch = 3,
     }
 
     public enum REXPresentationTechnologyType
@@ -145,6 +168,7 @@ namespace Autodesk.REX.Framework
         None = 0,
         Forms = 1,
         WPF = 2,
+        Default = None,
     }
 
     /// <summary>
@@ -204,6 +228,7 @@ namespace Autodesk.REX.Framework
         Name = 1,
         CatalogueName = 2,
         Description = 4,
+        UseAll = Name | CatalogueName | Description,
     }
 
     public delegate void REXRegionalSettingsCatalogueControlEvent(object sender, REXRegionalSettingsCatalogueControlEventArgs e);
@@ -220,6 +245,13 @@ namespace Autodesk.REX.Framework
         Order = 8,
         Certified = 16,
         User = 32,
+        None = 0,
+        AddItem = Add,
+        DeleteItem = Remove,
+        SetCurrent = Current,
+        SortItems = Order,
+        UseCertificatedFamilies = Certified,
+        ShowUserDatabases = User,
     }
 
     public delegate void REXRegionalSettingsFormEventHandler(object sender, REXRegionalSettingsFormEventArgs e);
@@ -233,6 +265,9 @@ namespace Autodesk.REX.Framework
         Cancelled = 1,
         Failed = 2,
         Succeeded = 3,
+        Visible = 4,
+        Invisible = 5,
+        Closed = 6,
     }
 
     public enum REXStatusType
@@ -242,6 +277,8 @@ namespace Autodesk.REX.Framework
         Hidden = 2,
         Closed = 3,
         Busy = 4,
+        Invisible = Hidden,
+        Termination = Closed,
     }
 
     public delegate void REXUnitsCategorySettingsHandler(object sender, ref REXUnitsCategorySettingsEventArgs e);
@@ -255,6 +292,8 @@ namespace Autodesk.REX.Framework
         Decimal = 1,
         ImperialFractionalInches = 2,
         ImperialFractionalFeetInches = 3,
+        Mixed = ImperialFractionalInches,
+        FeetInchesFraction = ImperialFractionalFeetInches,
     }
 
     /// <summary>
@@ -274,5 +313,9 @@ namespace Autodesk.REX.Framework
         Controls = 2,
         Math = 3,
         CommercialEngine = 4,
+        Framework = 5,
+        Forms = 6,
+        Extension = 7,
+        DataModel = 8,
     }
 }

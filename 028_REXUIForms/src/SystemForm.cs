@@ -64,7 +64,7 @@ namespace REX.UI.Forms
             // When no owner can be resolved, the window opens unowned.
             IWin32Window parentWin32 = GetWin32(parent);
             if(parentWin32 != null)
-                this.Show(parentWin32);
+                base.Show(parentWin32);
             else
                 this.Show();
         }
@@ -73,7 +73,7 @@ namespace REX.UI.Forms
         {
             IWin32Window parentWin32 = GetWin32(parent);
             if(parentWin32 != null)
-                this.ShowDialog(parentWin32);
+                base.ShowDialog(parentWin32);
             else
                 this.ShowDialog();
         }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using REX.Common.ROHTML;
 using REX.Common.HTML;
 using Autodesk.REX.Framework;
-using Autodesk.REX.Framework.REXStructures;
 
 #nullable disable
 

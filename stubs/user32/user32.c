@@ -1,7 +1,7 @@
 /*
- * Stands in for the Windows library user32.dll (WindowFromPoint, GetParent) on this platform, where Mono has
+ * Stands in for the Windows library user32.dll (WindowFromPoint, GetParent, BringWindowToTop, SetWindowPos) on this platform, where Mono has
  * no user32. Built as libuser32.so, which Mono finds for [DllImport("user32")] beside the calling assembly.
- * Mono's WinForms window handles are X11 window ids, so both calls answer from the X server's window tree.
+ * Mono's WinForms window handles are X11 window ids, so the calls answer from and act on the X server's window tree.
  */
 #include <X11/Xlib.h>
 #include <stdint.h>
@@ -69,4 +69,40 @@ void *GetParent(void *hWnd)
     XSync(d, False);
     XSetErrorHandler(previous);
     return failed ? NULL : (void *)(uintptr_t)parent;
+}
+
+/* Raises the window above its siblings. */
+int BringWindowToTop(void *hWnd)
+{
+    Display *d = display();
+
+    if (d == NULL || hWnd == NULL) {
+        return 0;
+    }
+    XRaiseWindow(d, (Window)(uintptr_t)hWnd);
+    XFlush(d);
+    return 1;
+}
+
+/* Moves and sizes the window unless SWP_NOMOVE (2) / SWP_NOSIZE (1) say not to; HWND_TOP (0) and
+ * HWND_TOPMOST (-1) raise it. */
+int SetWindowPos(void *hWnd, void *hWndInsertAfter, int x, int y, int cx, int cy, unsigned int flags)
+{
+    Display *d = display();
+    Window window = (Window)(uintptr_t)hWnd;
+
+    if (d == NULL || hWnd == NULL) {
+        return 0;
+    }
+    if (!(flags & 2)) {
+        XMoveWindow(d, window, x, y);
+    }
+    if (!(flags & 1) && cx > 0 && cy > 0) {
+        XResizeWindow(d, window, (unsigned int)cx, (unsigned int)cy);
+    }
+    if (hWndInsertAfter == NULL || (intptr_t)hWndInsertAfter == -1) {
+        XRaiseWindow(d, window);
+    }
+    XFlush(d);
+    return 1;
 }

@@ -133,7 +133,7 @@ namespace REX.Preferences
             PreferencesWindow.SetDialogs();
 
             // Muestro el diálogo modalmente
-            REXDialogResult Result = PreferencesWindow.ShowDialog(ParentWindowIWin32Window);
+            REXDialogResult Result = (REXDialogResult)PreferencesWindow.ShowDialog(ParentWindowIWin32Window);
 
             // Settings are written only on OK; any other result leaves them unchanged.
             if(Result == REXDialogResult.OK) 

@@ -9,7 +9,7 @@ using static Autodesk.REX.Framework.REXXMLHelper;
 
 namespace REX.Common
 {
-    class REXExtensionSettingsContext
+    public class REXExtensionSettingsContext
     {
         public enum OptionList
         {
@@ -64,19 +64,19 @@ namespace REX.Common
         }
     }
 
-    class REXExtensionSettingsLanguages
+    public class REXExtensionSettingsLanguages
     {
         public bool Valid;
         public bool Supported = true;
     }
 
-    class REXExtensionSettingsUserInterface
+    public class REXExtensionSettingsUserInterface
     {
         public bool Valid;
         public bool Supported = true;
     }
 
-    class REXExtensionBaseSettings
+    public class REXExtensionBaseSettings
     {
         public REXExtensionSettingsLanguages Languages = new REXExtensionSettingsLanguages();
         public REXExtensionSettingsUserInterface UserInterface = new REXExtensionSettingsUserInterface();

@@ -47,13 +47,16 @@ namespace REX.Controls
         public bool EngineeringFormat { get; set; }
 
         /// <summary>
-        /// The step values are rounded to: 1/2^(n-1) for a fractional rounding n, else
-        /// RoundingIncrement. A step of 0 or less means no rounding.
+        /// The step values are rounded to: 1 mm in the unit of UnitSymbol (metres without one) for
+        /// MM1, 1/2^(n-1) for a fractional rounding n, else RoundingIncrement. A step of 0 or less
+        /// means no rounding.
         /// </summary>
         private double Step
         {
             get
             {
+                if (RoundingFractional == EFractialRound.MM1)
+                    return 0.001 / (LengthUnits.ContainsKey(UnitSymbol ?? "") ? LengthUnits[UnitSymbol] : 1.0);
                 if (RoundingFractional != EFractialRound.None)
                     return 1.0 / Math.Pow(2, (int)RoundingFractional - 1);
                 return RoundingIncrement;

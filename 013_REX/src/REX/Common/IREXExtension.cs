@@ -14,7 +14,7 @@ namespace REX.Common
 		void OnSetData();
 		void OnShowResults();
 		void OnActivateLayout( REXLayoutItem LItem, bool Activate );
-		void OnErrorSelected( Autodesk.REX.Common.REXErrorsEventArgs e );
+		void OnErrorSelected( Autodesk.REX.Framework.REXErrorsEventArgs e );
 		bool OnCanRun();
 		void OnRun();
 		bool OnCanClose();
@@ -38,8 +38,8 @@ namespace REX.Common
 		/// Command and event structures are passed by reference so the extension can write results
 		/// back into them.
 		/// </summary>
-		object OnCommand( ref Autodesk.REX.Common.REXCommand CommandStruct );
-		object OnEvent( ref Autodesk.REX.Common.REXEvent EventStruct );
+		object OnCommand( ref Autodesk.REX.Framework.REXCommand CommandStruct );
+		object OnEvent( ref Autodesk.REX.Framework.REXEvent EventStruct );
 	}
 
 	public interface IREXExtension2 : IREXExtension
@@ -55,7 +55,7 @@ namespace REX.Common
 	/// </summary>
 	public interface IREXExtension3 : IREXExtension, IREXExtension2
 	{
-		void OnSetContext( Autodesk.REX.Common.REXContext context );
+		void OnSetContext( Autodesk.REX.Framework.REXContext context );
 	}
 
 	public interface IREXExtensionAccess
@@ -86,17 +86,19 @@ namespace REX.Common
 	{
 		REXExtension ThisExtension { get; set; }
 		REXApplication ThisApplication { get; }
-		Autodesk.REX.Common.REXContext ThisContext { get; }
+		Autodesk.REX.Framework.REXContext ThisContext { get; }
 	}
 
 	/// <summary>
-	/// Close, OK and Check distinguish why the host asks whether the extension may close.
+	/// Close, OK and Check distinguish why the host asks whether the extension may close; Nothing
+	/// asks without any reason to refuse.
 	/// </summary>
 	public enum REXCanCloseType
 	{
 		Close,
 		OK,
 		Check,
+		Nothing,
 	}
 
 	public enum REXExtensionNameContext
@@ -109,5 +111,6 @@ namespace REX.Common
 		Help,
 		FileName,
 		Description,
+		UniqueId,
 	}
 }

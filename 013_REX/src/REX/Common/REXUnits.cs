@@ -1,6 +1,6 @@
 using System;
 
-using Autodesk.REX.Common;
+using Autodesk.REX.Framework;
 
 
 namespace REX.Common
@@ -559,6 +559,16 @@ namespace REX.Common
         public double I2D(double Value, string UnitName, double Power, string InterfaceName)
         {
             return Display(Base(Value, UnitName, Power, InterfaceName), UnitName, Power);
+        }
+
+        /// <summary>
+        /// The same mapping for the framework's unit types, whose members carry the same names.
+        /// </summary>
+        public static string GetUnitName(EUnitType u)
+        {
+            string name = Enum.GetName(typeof(EUnitType), u);
+            int num = name.IndexOf('_');
+            return num > 0 ? "UC_" + name.Substring(num + 1) : "";
         }
 
         /// <summary>

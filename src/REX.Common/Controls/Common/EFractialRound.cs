@@ -2,7 +2,8 @@ namespace REX.Controls.Common
 {
     /// <summary>
     /// Fractional rounding step. None rounds to RoundingIncrement; any other value rounds to the
-    /// fraction its name gives, e.g. ROUNDING_1_8 rounds 2.3 to 2.25 and shows "2.25".
+    /// fraction its name gives, e.g. ROUNDING_1_8 rounds 2.3 to 2.25 and shows "2.25". MM1 rounds a
+    /// length to 1 mm, in the control's length unit (0.001 in m, 1 in mm).
     /// </summary>
     public enum EFractialRound
     {
@@ -15,6 +16,7 @@ namespace REX.Controls.Common
         ROUNDING_1_32 = 6,
         ROUNDING_1_64 = 7,
         ROUNDING_1_128 = 8,
-        ROUNDING_1_256 = 9
+        ROUNDING_1_256 = 9,
+        MM1 = 10
     }
 }

@@ -197,8 +197,7 @@ namespace REX.Controls.Common
                 }
                 else
                 {
-                    ShowDisabled();
-                    isEnabled = false;
+                    Disable();
                 }
             }
         }
@@ -216,8 +215,7 @@ namespace REX.Controls.Common
                     isEnabled = true;
                     ShowEnabled();
                     onDisableAction = value;
-                    ShowDisabled();
-                    isEnabled = false;
+                    Disable();
                 }
                 else
                 {
@@ -1033,6 +1031,26 @@ namespace REX.Controls.Common
             {
                 SetBackground(BackgroundDisabledStandard);
             }
+        }
+
+        /// <summary>
+        /// Disables as OnDisableAction says; EnableAndSelectAll keeps the control enabled instead,
+        /// with all its text selected.
+        /// </summary>
+        private void Disable()
+        {
+            if (onDisableAction == EOnDisable.EnableAndSelectAll)
+            {
+                System.Windows.Forms.TextBoxBase Box = control as System.Windows.Forms.TextBoxBase;
+                if (Box != null)
+                {
+                    Box.Enabled = true;
+                    Box.SelectAll();
+                }
+                return;
+            }
+            ShowDisabled();
+            isEnabled = false;
         }
 
         private void ShowEnabled()

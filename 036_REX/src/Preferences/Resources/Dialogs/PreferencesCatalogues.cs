@@ -8,7 +8,6 @@ using REX.Common;
 using REX.Common.Forms;
 using REX.Preferences.Properties;
 using REX.Preferences.Resources.Strings;
-using REX.Preferences.Resources.UserControls;
 
 namespace REX.Preferences.Resources.Dialogs;
 

@@ -1,0 +1,36 @@
+using Autodesk.REX.Framework;
+
+namespace REX.Common
+{
+    /// <summary>
+    /// Reads the product part of a context.
+    /// </summary>
+    public static class REXController
+    {
+        /// <summary>
+        /// A product data entry (for example REX_ProductSupportAbout), "" when it is missing.
+        /// </summary>
+        public static string GetProductData(ref REXContext Context, string Name)
+        {
+            return REXContext.GetObject(Name, Context.Product.Data);
+        }
+
+        /// <summary>
+        /// The version name of the product's framework (the registry version its folders are
+        /// read from).
+        /// </summary>
+        public static string GetProductVersionName(ref REXContext Context)
+        {
+            return Context.Product.VersionName;
+        }
+
+        /// <summary>
+        /// The flavour of the product (REX_ProductSubName, for example "Architecture"), "" when
+        /// none is given.
+        /// </summary>
+        public static string GetProductSubName(ref REXContext Context)
+        {
+            return REXContext.GetObject("REX_ProductSubName", Context.Product.Data);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+
+namespace HelpInterop
+{
+    /// <summary>
+    /// The HTML Help calls of the preferences windows: the help file is handed to the help viewer
+    /// of WinForms, owned by the calling window.
+    /// </summary>
+    public static class HHInterop
+    {
+        public static void HtmlHelp_DisplayTOC(int hwndCaller, string pszFile)
+        {
+            Help.ShowHelp(Control.FromHandle(new IntPtr(hwndCaller)), pszFile, HelpNavigator.TableOfContents);
+        }
+    }
+}
