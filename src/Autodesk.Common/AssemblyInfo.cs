@@ -6,3 +6,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("DTabControlSelector")]
 [assembly: InternalsVisibleTo("prinorelNet")]
 [assembly: InternalsVisibleTo("REX.Tests")]
+[assembly: InternalsVisibleTo("DOptionSetOrganizer")]
+[assembly: InternalsVisibleTo("REX.Common")]

@@ -249,7 +249,7 @@ namespace Autodesk.Common.DOptionSetOrganizer
 
     private bool readActiveTemplate()
     {
-      tree.SortState = OrganizerTreeSer.SortModes.doNotSort;
+      tree.SortState = (int)OrganizerTreeSer.SortModes.doNotSort;
 
       RobotCheckedDialogInfo.Template tmp = info.templates.GetActiveTemplate();
       if ((tmp == null) || tmp.isReadOnly)

@@ -58,7 +58,7 @@ namespace Autodesk.Common.DOptionSetOrganizer
                     FileInfo fiCfg = new FileInfo(cfg);
                     FileInfo fiData = new FileInfo(data);
 
-                    string newpath = (fiCfg.DirectoryName + "\\" + fiData.Name);
+                    string newpath = (fiCfg.DirectoryName + Path.DirectorySeparatorChar + fiData.Name);
                     FileInfo fiNewPath = new FileInfo(newpath);
 
                     if (fiNewPath.Exists)

@@ -25,12 +25,12 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle37 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle38 = new System.Windows.Forms.DataGridViewCellStyle();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-            this.listBoxGroups = new Autodesk.Common.DOptionSetOrganizer.FindModeListBox();
+            this.listBoxGroups = new Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs.FindModeListBox();
             this.buttonAllGr = new System.Windows.Forms.Button();
             this.buttonNotGr = new System.Windows.Forms.Button();
             this.buttonNot = new System.Windows.Forms.Button();
             this.buttonAll = new System.Windows.Forms.Button();
-            this.dataGridViewItems = new Autodesk.Common.DOptionSetOrganizer.DataGridViewOrganizer();
+            this.dataGridViewItems = new Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs.DataGridViewOrganizer();
             this.ColumnPlusMinus = new System.Windows.Forms.DataGridViewImageColumn();
             this.ColumnName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ColumnVis = new System.Windows.Forms.DataGridViewCheckBoxColumn();

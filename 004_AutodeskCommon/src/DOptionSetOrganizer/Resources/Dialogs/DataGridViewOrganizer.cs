@@ -13,7 +13,7 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
     {
         public OrganizerTreeSer _tree = null;
         /// <summary>
-        /// While true, SetCurrentCellAddressCore accepts every request without moving, so
+        /// While true, SetCurrentCellAddressCore refuses every request without moving, so
         /// rebuilding rows and columns cannot fire navigation logic against a half-built grid.
         /// </summary>
         bool delMode;
@@ -282,7 +282,7 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
         {
             try // Because of Synch at beginning of substream, currentCell in DataGridView can be NULL.
             {
-                if (delMode) return true;
+                if (delMode) return false;
                 if (columnIndex == -1 && rowIndex == -1)
                     return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
                 // With no current cell, keyboard entry lands on the first row's checkbox.

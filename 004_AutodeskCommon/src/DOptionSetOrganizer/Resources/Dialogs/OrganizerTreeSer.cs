@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs;
 
 [ComVisible(false)]
-internal class OrganizerTreeSer
+internal partial class OrganizerTreeSer
 {
     /// <summary>
     /// CheckNone (0) marks a row with no checkbox: SetValue(int, bool) refuses it and ChechChilds
