@@ -5,6 +5,7 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Autodesk.Common;
 using DRobotSectLblMngr.Autodesk.Common;
 using DRobotSectLblMngr.My;
 using RobotOM;
@@ -692,10 +693,13 @@ namespace DRobotSectLblMngr
                 this.unit[15] = this.unit[5] + "^4";
                 this.unit[4] = this.unit[5] + "^3";
                 this.unit[5] = this.unit[5] + "^2";
-                coeff[6] = coeff[5];
-                this.unit[6] = this.unit[5];
+                coeff[6] = coeff[4];
+                this.unit[6] = this.unit[4];
                 coeff[14] = coeff[5];
                 this.unit[14] = this.unit[5];
+                // The section moduli WY (5) and WZ (6) take the cube, as WX (4), once the square has been copied.
+                coeff[5] = coeff[4];
+                this.unit[5] = this.unit[4];
                 coeff[16] = coeff[15];
                 this.unit[16] = this.unit[15];
                 coeff[17] = coeff[15];

@@ -8,3 +8,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("REX.Tests")]
 [assembly: InternalsVisibleTo("DOptionSetOrganizer")]
 [assembly: InternalsVisibleTo("REX.Common")]
+[assembly: InternalsVisibleTo("DRobotSectLblMngr")]

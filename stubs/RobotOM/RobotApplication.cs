@@ -29,10 +29,10 @@ namespace RobotOM
         public RobotKernel Kernel { get; }
         public RobotWindow Window { get; }
 
-        /// <summary>The version of the object model the stand-in follows.</summary>
+        /// <summary>The version of the object model the stand-in follows, as the host gives its own: major.minor.patch.build.</summary>
         public string ProgramVersion
         {
-            get { return "23.0"; }
+            get { return "23.0.0.0"; }
         }
     }
 

@@ -1,8 +1,11 @@
 // Stand-in for the analysis host's COM object model (type library RobotOM): labels (bar sections with their shape
-// and section values, materials with their data), as read from the XML model file.
+// and section values, materials with their data), as read from the XML model file; a section label's values can be
+// loaded from the active section databases.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Xml.Linq;
 
 namespace RobotOM
 {
@@ -12,18 +15,48 @@ namespace RobotOM
 
         /// <summary>A section value in SI units (m, m2, m3, m4, kg/m); 0 when the section does not give it.</summary>
         double GetValue(IRobotBarSectionDataValue value);
+
+        bool LoadFromDBase(string sectionName);
     }
 
     public class RobotBarSectionData : IRobotBarSectionData
     {
         private readonly Dictionary<IRobotBarSectionDataValue, double> m_Values = new Dictionary<IRobotBarSectionDataValue, double>();
+        private readonly RobotSectionDatabaseList m_Databases;
 
-        internal RobotBarSectionData(IRobotBarSectionShapeType shapeType)
+        internal RobotBarSectionData(IRobotBarSectionShapeType shapeType, RobotSectionDatabaseList databases = null)
         {
             ShapeType = shapeType;
+            m_Databases = databases;
         }
 
-        public IRobotBarSectionShapeType ShapeType { get; }
+        public IRobotBarSectionShapeType ShapeType { get; private set; }
+
+        /// <summary>
+        /// Takes the shape and values of the named section from the first active section database that holds it: its
+        /// "type" field and the fields named by the end of an IRobotBarSectionDataValue name. False when none holds it.
+        /// </summary>
+        public bool LoadFromDBase(string sectionName)
+        {
+            XElement row = m_Databases == null ? null : m_Databases.All.Select(database => database.FindSection(sectionName)).FirstOrDefault(found => found != null);
+            if (row == null)
+            {
+                return false;
+            }
+
+            ShapeType = (IRobotBarSectionShapeType)System.Enum.Parse(typeof(IRobotBarSectionShapeType), (string)row.Attribute("type"));
+            m_Values.Clear();
+            foreach (XAttribute attribute in row.Attributes())
+            {
+                IRobotBarSectionDataValue value;
+                if (System.Enum.TryParse("I_BSDV_" + attribute.Name.LocalName, out value))
+                {
+                    m_Values[value] = double.Parse(attribute.Value, NumberStyles.Float, CultureInfo.InvariantCulture);
+                }
+            }
+
+            return true;
+        }
 
         public double GetValue(IRobotBarSectionDataValue value)
         {
@@ -143,7 +176,7 @@ namespace RobotOM
             object data = null;
             if (type == IRobotLabelType.I_LT_BAR_SECTION)
             {
-                data = new RobotBarSectionData(IRobotBarSectionShapeType.I_BSST_UNKNOWN_MEMBER);
+                data = new RobotBarSectionData(IRobotBarSectionShapeType.I_BSST_UNKNOWN_MEMBER, m_Structure.SectionDatabases);
             }
 
             return new RobotLabel(type, name, data);

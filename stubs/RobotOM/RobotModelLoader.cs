@@ -21,6 +21,9 @@ namespace RobotOM
     ///   &lt;materials&gt;                                   material labels
     ///     &lt;material name="S275" type="I_MT_STEEL" E="2.1E11" RE="2.75E8" /&gt;     E modulus and yield strength, Pa
     ///   &lt;/materials&gt;
+    ///   [&lt;sectionDatabases&gt;                          the active section databases, in the order they are searched:
+    ///     &lt;database name="EURO" /&gt;                     the file EUROpro.xml of the program's CFG folder
+    ///   &lt;/sectionDatabases&gt;]                          (see RobotSectionDatabase)
     ///   &lt;sections&gt;                                    bar section labels: the shape (an IRobotBarSectionShapeType name)
     ///     &lt;section name="HEA 240" shape="I_BST_SEC_I" AX="7.68E-3" JY="7.763E-5" ... /&gt;
     ///                                                  and any section value named by the end of its
@@ -86,6 +89,11 @@ namespace RobotOM
                 string name = Text(material, "name", null);
                 RobotMaterialData data = new RobotMaterialData(name, Enum<IRobotMaterialType>(material, "type", null), Number(material, "E"), Number(material, "RE"));
                 structure.Labels.Add(new RobotLabel(IRobotLabelType.I_LT_MATERIAL, name, data));
+            }
+
+            foreach (XElement database in Children(model, "sectionDatabases", "database"))
+            {
+                structure.SectionDatabases.Add(new RobotSectionDatabase(Text(database, "name", null)));
             }
 
             foreach (XElement section in Children(model, "sections", "section"))

@@ -3,7 +3,10 @@
 // and has no window, views or printer of its own.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using System.Runtime.InteropServices;
 
 namespace RobotOM
@@ -109,16 +112,67 @@ namespace RobotOM
         }
     }
 
+    /// <summary>
+    /// A section database: the file &lt;name&gt;pro.xml in the program's CFG folder (the folder the stand-in runs
+    /// from), in the format of the stand-in of the host's database library (stubs/IDbRootLib): its table "shape" holds
+    /// one row a section, with the family name, the dimensions dim1, dim2, dim3, the shape type and the section values.
+    /// </summary>
     public class RobotSectionDatabase
     {
-        internal RobotSectionDatabase(string name, string description)
+        private readonly string m_FileName;
+
+        internal RobotSectionDatabase(string name)
         {
             Name = name;
-            Description = description;
+            m_FileName = Path.Combine(Path.GetDirectoryName(typeof(RobotSectionDatabase).Assembly.Location), "CFG", name + "pro.xml");
+            if (!File.Exists(m_FileName))
+            {
+                throw new FileNotFoundException("Section database " + name + " not found.", m_FileName);
+            }
+
+            Description = (string)XDocument.Load(m_FileName).Root.Attribute("description") ?? "";
         }
 
         public string Name { get; }
         public string Description { get; }
+
+        /// <summary>
+        /// The row of the named section, null when the database has none. A section's name is the family, a space and
+        /// dim1, then "x" dim2 "x" dim3 when dim2 > 0, or "x" dim3 when only dim3 > 0 (IPE 200, CHS 114.3x5).
+        /// </summary>
+        internal XElement FindSection(string sectionName)
+        {
+            foreach (XElement table in XDocument.Load(m_FileName).Root.Elements("table").Where(table => (string)table.Attribute("name") == "shape"))
+            {
+                foreach (XElement row in table.Elements("row"))
+                {
+                    double dim2 = Dimension(row, "dim2");
+                    double dim3 = Dimension(row, "dim3");
+                    string name = (string)row.Attribute("name") + " " + Dimension(row, "dim1").ToString(CultureInfo.InvariantCulture);
+                    if (dim2 > 0)
+                    {
+                        name += "x" + dim2.ToString(CultureInfo.InvariantCulture) + "x" + dim3.ToString(CultureInfo.InvariantCulture);
+                    }
+                    else if (dim3 > 0)
+                    {
+                        name += "x" + dim3.ToString(CultureInfo.InvariantCulture);
+                    }
+
+                    if (name == sectionName)
+                    {
+                        return row;
+                    }
+                }
+            }
+
+            return null;
+        }
+
+        private static double Dimension(XElement row, string name)
+        {
+            XAttribute attribute = row.Attribute(name);
+            return attribute == null ? 0.0 : double.Parse(attribute.Value, NumberStyles.Float, CultureInfo.InvariantCulture);
+        }
     }
 
     /// <summary>The active section databases, numbered from 1.</summary>
@@ -150,6 +204,16 @@ namespace RobotOM
         public int Find(string name)
         {
             return m_Databases.FindIndex(database => database.Name == name) + 1;
+        }
+
+        internal void Add(RobotSectionDatabase database)
+        {
+            m_Databases.Add(database);
+        }
+
+        internal IEnumerable<RobotSectionDatabase> All
+        {
+            get { return m_Databases; }
         }
     }
 
@@ -183,15 +247,22 @@ namespace RobotOM
 
     public class RobotProjectPreferences : IRobotProjectPreferences
     {
+        private readonly RobotProject m_Project;
+
         internal RobotProjectPreferences(RobotProject project)
         {
+            m_Project = project;
             Units = new RobotUnitMngr();
-            SectionsActive = new RobotSectionDatabaseList();
             Materials = new RobotMaterialDatabase(project);
         }
 
         public RobotUnitMngr Units { get; }
-        public RobotSectionDatabaseList SectionsActive { get; }
+
+        public RobotSectionDatabaseList SectionsActive
+        {
+            get { return m_Project.Structure.SectionDatabases; }
+        }
+
         public RobotMaterialDatabase Materials { get; }
     }
 

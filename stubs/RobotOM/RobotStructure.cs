@@ -36,6 +36,7 @@ namespace RobotOM
             ExtParams = new RobotParamServer();
             Results = new RobotResultServer(this);
             Objects = new RobotObjObjectServer();
+            SectionDatabases = new RobotSectionDatabaseList();
         }
 
         public RobotNodeServer Nodes { get; }
@@ -48,6 +49,9 @@ namespace RobotOM
         public RobotParamServer ExtParams { get; }
         public RobotResultServer Results { get; }
         public RobotObjObjectServer Objects { get; }
+
+        /// <summary>The active section databases, which the model file lists.</summary>
+        internal RobotSectionDatabaseList SectionDatabases { get; }
 
         /// <summary>Unique ids are shared by all objects of the structure, as in the host.</summary>
         internal int NextUniqueId()
