@@ -129,7 +129,7 @@ namespace Autodesk.REX.Loader
         public bool Create(bool Modal, bool Control)
         {
             CtxRef.Control.ControlMode = REXControlMode.DeviceContext;
-            CtxRef.Control.Mode = REXMode.Default;
+            CtxRef.Control.Mode = REXMode.Dialog;
             if (Modal) CtxRef.Control.ControlMode = REXControlMode.Modal;
             else if (Control) CtxRef.Control.ControlMode = REXControlMode.Control;
 

@@ -83,7 +83,7 @@ namespace Autodesk.REX.Loader
                         BindingFlags.InvokeMethod, null, Instance, argsList1.ToArray());
                 }
             }
-            return REXResultType.Error;
+            return REXResultType.Failed;
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace Autodesk.REX.Loader
 {
+#if false // second copy; built: Manager.cs
   #region IRexManager
   /// <summary>
   /// The Guid is this interface's COM identity. Changing it or its member signatures breaks hosts
@@ -15,6 +16,7 @@ namespace Autodesk.REX.Loader
     void Show(string ApplicationName, string VersionName, object Application);
   }
   #endregion
+#endif
 
   #region IRexManagerEx
   [Guid("BC230F9F-D37D-4FBB-98B0-60E7C829F23F")]
@@ -25,6 +27,7 @@ namespace Autodesk.REX.Loader
   }
   #endregion
 
+#if false // second copy; built: Modifier.cs, Remover.cs
   #region IRexModifier
   [Guid("E565023E-5DF1-4667-8CDA-847DE6BC8F5C")]
   [ComVisible(true)]
@@ -43,6 +46,7 @@ namespace Autodesk.REX.Loader
   }
   #endregion
 
+#endif
   #region Units Format Types
   /// <summary>
   /// The enum is exposed to COM as plain integers, so its members keep their implicit values 0 to
@@ -62,6 +66,7 @@ namespace Autodesk.REX.Loader
   }
   #endregion
 
+#if false // second copy; built: Units.cs
   #region IUnitsCOM
   [Guid("A04D7B25-0C49-42A7-BE6A-B39D8BB784C1")]
   [ComVisible(true)]
@@ -75,4 +80,5 @@ namespace Autodesk.REX.Loader
     double Value(string FormatedValue, UnitsFormatTypes Format);
   }
   #endregion
+#endif
 }
