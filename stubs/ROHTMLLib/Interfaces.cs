@@ -89,6 +89,9 @@ namespace ROHTMLLib
         /// <summary>The cells, as table.Cell[row, column].</summary>
         XHTMLTableCells Cell { get; }
 
+        /// <summary>The cell at the given row and column, both from 1, as table[row, column].</summary>
+        IXHTMLTableCell this[int Row, int Column] { get; }
+
         /// <summary>Gives the table one of the library's looks.</summary>
         void AutoFormat(ROHTMLTableFormats Format);
     }

@@ -58,6 +58,11 @@ namespace ROHTMLLib
 
         public XHTMLTableCells Cell { get; private set; }
 
+        public IXHTMLTableCell this[int Row, int Column]
+        {
+            get { return get_Cell(Row, Column); }
+        }
+
         public void AddRow()
         {
             List<XHTMLElementClass> row = new List<XHTMLElementClass>();

@@ -101,7 +101,7 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             //Omega
             activeForOmegaCalculations = true;
             string valueString = "";
-            schema.GetElementParameterValue(uniqueId, "OmegaConcActive", out valueString);
+            schema.GetElementParameterValue(uniqueId, "OmegaConcActive", ref valueString);
             // Boolean.Parse throws on any text other than true or false, ignoring case and
             // surrounding spaces. The stored value must be one of these.
             activeForOmegaCalculations = Boolean.Parse(valueString);
@@ -110,10 +110,10 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
         private void InitializeBetaBucklingValue()
         {
             string valueString = "";
-            schema.GetElementParameterValue(uniqueId, "BetaY", out valueString);
+            schema.GetElementParameterValue(uniqueId, "BetaY", ref valueString);
             factorLoy = Double.Parse(valueString);
             valueString = "";
-            schema.GetElementParameterValue(uniqueId, "BetaZ", out valueString);
+            schema.GetElementParameterValue(uniqueId, "BetaZ", ref valueString);
             factorLoz = Double.Parse(valueString);
         }
         private void CalculateSlenderness()
@@ -144,7 +144,7 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             bool singleVerification;
             bool Vrd1stControlVerified;
             string valueString = "";
-            schema.GetElementParameterValue(uniqueId, "Landa", out valueString);
+            schema.GetElementParameterValue(uniqueId, "Landa", ref valueString);
             bool checkedLanda = Boolean.Parse(valueString);
             //Check if landa barre is needed
             localVerified = true;
@@ -264,7 +264,7 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             CalculateSectionProperties(slvCombinationsList);
             activeForOmegaCalculations = true;
             string valueString = "";
-            schema.GetElementParameterValue(uniqueId, "OmegaConcActive", out valueString);
+            schema.GetElementParameterValue(uniqueId, "OmegaConcActive", ref valueString);
             activeForOmegaCalculations = Boolean.Parse(valueString);
             SetDirection(directionTolerance);
         }
@@ -313,7 +313,7 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             if (schema.ElementHasParameterValue(uniqueId, "RigidTube"))
             {
                 valueString = "";
-                schema.GetElementParameterValue(uniqueId, "RigidTube", out valueString);
+                schema.GetElementParameterValue(uniqueId, "RigidTube", ref valueString);
                 isARigidTube = Boolean.Parse(valueString);
             }
             else
@@ -336,7 +336,7 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
         //Object[] for data grid
         public object[] ToDataGridViewElementSelection(StoreyList storeyList)
         {
-            int storeyOfBar = storeyList.StoreyOfBar(barNumber);
+            string storeyOfBar = storeyList.StoreyOfBar(barNumber);
             return new object[]
             {
                 storeyOfBar,
@@ -478,8 +478,8 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             // After AddRow, the row count is the 1-based index of the new row.
             int i = table.Rows;
             table.get_Cell(i, 1).AddText(Texts.ProjectedArea);
-            table.get_Cell(i, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits,projectedArea,Autodesk.REX.Framework.EUnitType.UT_Length,false,2));
-            table.get_Cell(i, 3).AddText(" " + FormatFunctions.GetUnit(rexUnits,Autodesk.REX.Framework.EUnitType.UT_Length));
+            table.get_Cell(i, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits,projectedArea,Autodesk.REX.Framework.EUnitType.Dimensions_SectionDim,false,2));
+            table.get_Cell(i, 3).AddText(" " + FormatFunctions.GetUnit(rexUnits,Autodesk.REX.Framework.EUnitType.Dimensions_SectionDim));
             table.get_Cell(i, 3).AddSuperscript("2");
             table.get_Cell(i, 4).AddText("");
             table.get_Cell(i, 5).AddText("[C7.5.6]");

@@ -161,7 +161,7 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
         public object[] ToDataGridViewElementSelection(REXUnits rexUnits)
         {
             object[] myArray = { verified, storeyList.StoreyOfBar(barNumber),
-                     this.definition, this.section.GetSectionName, this.material.Name, FormatFunctions.FormatValue(rexUnits, material.MaterialOverStrength, Autodesk.REX.Framework.EUnitType.UT_Number, false)
+                     this.definition, this.section.GetSectionName, this.material.Name, FormatFunctions.FormatValue(rexUnits, material.MaterialOverStrength, Autodesk.REX.Framework.EUnitType.Other_Coefficient, false)
             };
 
             return myArray;
@@ -179,16 +179,16 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             object[] myArray = { this.definition, 
                      verified ? Images.Verified : Images.NotVerified,                                             
                       this.section.GetSectionName, this.material.Name,
-                      FormatFunctions.FormatValue(rexUnits, maxResults.NedCompression, Autodesk.REX.Framework.EUnitType.UT_Force, true),
-                     FormatFunctions.FormatValue(rexUnits, maxResults.MeqY, Autodesk.REX.Framework.EUnitType.UT_Moment, true),
-                      FormatFunctions.FormatValue(rexUnits, maxResults.MeqZ, Autodesk.REX.Framework.EUnitType.UT_Moment, true),
+                      FormatFunctions.FormatValue(rexUnits, maxResults.NedCompression, Autodesk.REX.Framework.EUnitType.Forces_Force, true),
+                     FormatFunctions.FormatValue(rexUnits, maxResults.MeqY, Autodesk.REX.Framework.EUnitType.Forces_Moment, true),
+                      FormatFunctions.FormatValue(rexUnits, maxResults.MeqZ, Autodesk.REX.Framework.EUnitType.Forces_Moment, true),
                       maxResults.combinationNameCompression, 
-                      FormatFunctions.FormatValue(rexUnits, maxResults.RatioCompression, Autodesk.REX.Framework.EUnitType.UT_Number, false),
-                     FormatFunctions.FormatValue(rexUnits, maxResults.NedTension, Autodesk.REX.Framework.EUnitType.UT_Force, true),
-                     FormatFunctions.FormatValue(rexUnits, maxResults.MedY, Autodesk.REX.Framework.EUnitType.UT_Moment, true),
-                    FormatFunctions.FormatValue(rexUnits, maxResults.MedZ, Autodesk.REX.Framework.EUnitType.UT_Moment, true),
+                      FormatFunctions.FormatValue(rexUnits, maxResults.RatioCompression, Autodesk.REX.Framework.EUnitType.Other_Coefficient, false),
+                     FormatFunctions.FormatValue(rexUnits, maxResults.NedTension, Autodesk.REX.Framework.EUnitType.Forces_Force, true),
+                     FormatFunctions.FormatValue(rexUnits, maxResults.MedY, Autodesk.REX.Framework.EUnitType.Forces_Moment, true),
+                    FormatFunctions.FormatValue(rexUnits, maxResults.MedZ, Autodesk.REX.Framework.EUnitType.Forces_Moment, true),
                       maxResults.combinationNameTension, 
-                      FormatFunctions.FormatValue(rexUnits, maxResults.RatioTension, Autodesk.REX.Framework.EUnitType.UT_Number, false)
+                      FormatFunctions.FormatValue(rexUnits, maxResults.RatioTension, Autodesk.REX.Framework.EUnitType.Other_Coefficient, false)
             };
             return myArray;
         }
@@ -244,7 +244,7 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             // The ratio shown is the worse of the compression and tension ratios. For example,
             // 0.82 and 0.67 give 0.82.
             double maxValue = Math.Max(maxResults.RatioCompression, maxResults.RatioTension);
-            Tbl4.Cell[2, 1].AddText(Ratio + FormatFunctions.FormatValue(rexUnits, maxValue, Autodesk.REX.Framework.EUnitType.UT_Number, false));
+            Tbl4.Cell[2, 1].AddText(Ratio + FormatFunctions.FormatValue(rexUnits, maxValue, Autodesk.REX.Framework.EUnitType.Other_Coefficient, false));
 
             ET.AutoFormat(ROHTMLTableFormats.Classic3);
 

@@ -527,11 +527,11 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
         {
             table.AddRow();
             table.get_Cell(rowIndex, 1).AddText(slvCombination.GetCombinationName);
-            table.get_Cell(rowIndex, 2).AddText(FormatFunctions.FormatValue(rexUnits, omegaMin, EUnitType.IMPERIAL_NONE, false));
+            table.get_Cell(rowIndex, 2).AddText(FormatFunctions.FormatValue(rexUnits, omegaMin, EUnitType.Other_Coefficient, false));
             table.get_Cell(rowIndex, 3).AddText(barNumberOmegaMin.ToString());
-            table.get_Cell(rowIndex, 4).AddText(FormatFunctions.FormatValue(rexUnits, omegaMax, EUnitType.IMPERIAL_NONE, false));
+            table.get_Cell(rowIndex, 4).AddText(FormatFunctions.FormatValue(rexUnits, omegaMax, EUnitType.Other_Coefficient, false));
             table.get_Cell(rowIndex, 5).AddText(barNumberOmegaMax.ToString());
-            table.get_Cell(rowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, deltaPercent, EUnitType.IMPERIAL_NONE, false));
+            table.get_Cell(rowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, deltaPercent, EUnitType.Other_Coefficient, false));
 
             ImagesFunction.AddImageVerified(table.get_Cell(rowIndex, 7), verified);
         }
@@ -564,9 +564,9 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
                 table.get_Cell(rowIndex, 3).AddText(bracing.IsActiveInOmegaCalculations ? Texts.Yes : Texts.No);
                 table.get_Cell(rowIndex, 4).AddText(ElementTypeFunctions.DM2008ElementTypeToGUIString(bracing.BracingType));
                 table.get_Cell(rowIndex, 5).AddText(storeyList.StoreyOfBar(bracing.BarNumber));
-                table.get_Cell(rowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, NedList[listIndex], EUnitType.IMPERIAL_FORCE, true));
-                table.get_Cell(rowIndex, 7).AddText(FormatFunctions.FormatValue(rexUnits, NplrdList[listIndex], EUnitType.IMPERIAL_FORCE, true));
-                table.get_Cell(rowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, omegaList[listIndex], EUnitType.IMPERIAL_NONE, false));
+                table.get_Cell(rowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, NedList[listIndex], EUnitType.Forces_Force, true));
+                table.get_Cell(rowIndex, 7).AddText(FormatFunctions.FormatValue(rexUnits, NplrdList[listIndex], EUnitType.Forces_Force, true));
+                table.get_Cell(rowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, omegaList[listIndex], EUnitType.Other_Coefficient, false));
                 listIndex++;
                 rowIndex++;
             }

@@ -210,13 +210,13 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
 
                 table.AddRow();
                 table.get_Cell(i, 1).AddText(directionList[index].ToString());
-                table.get_Cell(i, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, APosList[index], EUnitType.IMPERIAL_LENGTH, false, 2));
-                table.get_Cell(i, 2).AddText(" " + FormatFunctions.GetUnit(rexUnits, EUnitType.IMPERIAL_LENGTH));
+                table.get_Cell(i, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, APosList[index], EUnitType.Dimensions_SectionDim, false, 2));
+                table.get_Cell(i, 2).AddText(" " + FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(i, 2).AddSuperscript("2");
-                table.get_Cell(i, 3).AddText(" " + FormatFunctions.FormatValueLengthPower(rexUnits, ANegList[index], EUnitType.IMPERIAL_LENGTH, false, 2));
-                table.get_Cell(i, 3).AddText(" " + FormatFunctions.GetUnit(rexUnits, EUnitType.IMPERIAL_LENGTH));
+                table.get_Cell(i, 3).AddText(" " + FormatFunctions.FormatValueLengthPower(rexUnits, ANegList[index], EUnitType.Dimensions_SectionDim, false, 2));
+                table.get_Cell(i, 3).AddText(" " + FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(i, 3).AddSuperscript("2");
-                table.get_Cell(i, 4).AddText(FormatFunctions.FormatValue(rexUnits, ratioDirList[index], EUnitType.IMPERIAL_NONE, false));
+                table.get_Cell(i, 4).AddText(FormatFunctions.FormatValue(rexUnits, ratioDirList[index], EUnitType.Other_Coefficient, false));
                 ImagesFunction.AddImageVerified(table.get_Cell(i, 5), verifiedDirList[index]);
                 i++;
             }

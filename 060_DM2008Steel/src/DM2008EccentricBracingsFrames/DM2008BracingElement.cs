@@ -228,7 +228,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
         {
             return new object[] { false, definition, ElementTypeFunctions.DM2008ElementTypeToGUIString(EccentricBracingsFunctions.BracingTypeToSteelElementType(this.bracingElementType)), section.GetSectionName, material.Name,
 
-                FormatFunctions.FormatValue(rexUnits, material.MaterialOverStrength, Autodesk.REX.Framework.EUnitType.UT_Number, false)};
+                FormatFunctions.FormatValue(rexUnits, material.MaterialOverStrength, Autodesk.REX.Framework.EUnitType.Other_Coefficient, false)};
         }
 
         /// <summary>
@@ -241,9 +241,9 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
 
             return new object[] { definition, verified ? Images.Verified : Images.NotVerified, section.GetSectionName, material.Name,
 
-                FormatFunctions.FormatValue(rexUnits, results.NedCompression, EUnitType.UT_Force, true), FormatFunctions.FormatValue(rexUnits, results.MeqY, EUnitType.UT_Moment, true), FormatFunctions.FormatValue(rexUnits, results.MeqZ, EUnitType.UT_Moment, true), results.combinationNameCompression, FormatFunctions.FormatValue(rexUnits, results.RatioCompression, EUnitType.UT_Number, true),
+                FormatFunctions.FormatValue(rexUnits, results.NedCompression, EUnitType.Forces_Force, true), FormatFunctions.FormatValue(rexUnits, results.MeqY, EUnitType.Forces_Moment, true), FormatFunctions.FormatValue(rexUnits, results.MeqZ, EUnitType.Forces_Moment, true), results.combinationNameCompression, FormatFunctions.FormatValue(rexUnits, results.RatioCompression, EUnitType.Other_Coefficient, true),
 
-                FormatFunctions.FormatValue(rexUnits, results.NedTension, EUnitType.UT_Force, true), FormatFunctions.FormatValue(rexUnits, results.MedY, EUnitType.UT_Moment, true), FormatFunctions.FormatValue(rexUnits, results.MedZ, EUnitType.UT_Moment, true), results.combinationNameTension, FormatFunctions.FormatValue(rexUnits, results.RatioTension, EUnitType.UT_Number, true)};
+                FormatFunctions.FormatValue(rexUnits, results.NedTension, EUnitType.Forces_Force, true), FormatFunctions.FormatValue(rexUnits, results.MedY, EUnitType.Forces_Moment, true), FormatFunctions.FormatValue(rexUnits, results.MedZ, EUnitType.Forces_Moment, true), results.combinationNameTension, FormatFunctions.FormatValue(rexUnits, results.RatioTension, EUnitType.Other_Coefficient, true)};
         }
 
 
@@ -279,7 +279,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
             // The ratio in the header is the worse of the compression and tension ratios.
             double maxRatio = Math.Max(results.RatioCompression, results.RatioTension);
 
-            Table2.Cell[2, 1].AddText(Resources.Strings.Texts.Ratio + FormatFunctions.FormatValue(rexUnits, maxRatio, EUnitType.UT_Number, false));
+            Table2.Cell[2, 1].AddText(Resources.Strings.Texts.Ratio + FormatFunctions.FormatValue(rexUnits, maxRatio, EUnitType.Other_Coefficient, false));
             ContainerTable.AutoFormat(ROHTMLTableFormats.ROHTML_TABLE_AUTOFORMAT_BOX);
 
             h1.AddLineBreak();

@@ -357,7 +357,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
         /// DM2008Link constructor
         /// </summary>
         public DM2008Link(RobotApplication robotApp, int barNumber, GeometryLinkType geometryLinkType, BarMessageManager barMessageManager, SLVCombinationsList slvCombinationsList, double nodeTolerance, DM2008RobotSchema schema) :
-            base(robotApp, barNumber, slvCombinationsList, (geometryLinkType == GeometryLinkType.VERTICAL) ? DM2008SteelElementType.EccentricLinkVertical : DM2008SteelElementType.EccentricLinkHorizontal, barMessageManager)
+            base(robotApp, barNumber, slvCombinationsList, (geometryLinkType == GeometryLinkType.VERTICAL) ? DM2008SteelElementType.ECCENTRIC_BRACINGS_VERTICAL_LINKS : DM2008SteelElementType.ECCENTRIC_BRACINGS_HORIZONTAL_LINKS, barMessageManager)
         {
             this.robotApp = robotApp;
             this.geometryLinkType = geometryLinkType;
@@ -382,7 +382,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
             this.activeForOmegaCalculations = true;
 
             string paramValue = "";
-            schema.GetElementParameterValue(this.uniqueId, "OmegaEccActive", out paramValue);
+            schema.GetElementParameterValue(this.uniqueId, "OmegaEccActive", ref paramValue);
             // The schema value replaces the default set above. Boolean.Parse accepts only "True"
             // or "False" (any case, with surrounding spaces) and throws on any other text.
             this.activeForOmegaCalculations = Boolean.Parse(paramValue);
@@ -759,7 +759,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
             {
                 this.definition,
                 this.section.GetSectionName,
-                FormatFunctions.FormatValue(rexUnits, this.e, EUnitType.UT_LENGTH_LARGE, true),
+                FormatFunctions.FormatValue(rexUnits, this.e, EUnitType.Dimensions_Length, true),
                 material.Name                    
             };
         }
@@ -774,14 +774,14 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
             {
                 this.definition,                
                 verified ? Images.Verified : Images.NotVerified,                
-                FormatFunctions.FormatValue(rexUnits, this.NedOnNplrdMax, EUnitType.UT_NUMBER_0_1, false),
+                FormatFunctions.FormatValue(rexUnits, this.NedOnNplrdMax, EUnitType.Other_Coefficient, false),
                 this.NedMaxRatioCombName,                
-                FormatFunctions.FormatValue(rexUnits, this.VedOnVlrdMax, EUnitType.UT_NUMBER_0_1, false),
+                FormatFunctions.FormatValue(rexUnits, this.VedOnVlrdMax, EUnitType.Other_Coefficient, false),
                 this.VedMaxRatioCombName,                
-                FormatFunctions.FormatValue(rexUnits, this.MedOnMlrdMax, EUnitType.UT_NUMBER_0_1, false),
+                FormatFunctions.FormatValue(rexUnits, this.MedOnMlrdMax, EUnitType.Other_Coefficient, false),
                 this.MedMaxRatioCombName,                
-                FormatFunctions.FormatValue(rexUnits, this.rotationEnvelope.maxRotation, EUnitType.UT_ANGLE, true),
-                FormatFunctions.FormatValue(rexUnits, this.rotationEnvelope.rotationLimit, EUnitType.UT_ANGLE, true),
+                FormatFunctions.FormatValue(rexUnits, this.rotationEnvelope.maxRotation, EUnitType.Dimensions_Angle, true),
+                FormatFunctions.FormatValue(rexUnits, this.rotationEnvelope.rotationLimit, EUnitType.Dimensions_Angle, true),
                 this.rotationEnvelope.combinationName
             };
         }
@@ -942,7 +942,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
 
             foreach (DM2008BracingElement element in dm2008ElementsVerifications.GetElementList)
             {
-                if (element.GetBracingElementType == DM2008BracingElementType.EccentricBracingBeam)
+                if (element.GetBracingElementType == EccentricBracingElementType.BEAM)
                 {
                     // A beam must be an eccentric-bracing beam, share an end node with the link
                     // and be parallel to it in plan.
@@ -1034,7 +1034,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
             compositeTable.AddRow();
             // The ratio shown is the same worst ratio used for the header, so it includes the
             // rotation.
-            compositeTable.get_Cell(2, 1).AddText(Texts.Ratio + FormatFunctions.FormatValue(rexUnits, GetMaxGenericRatio, EUnitType.UT_NUMBER_0_1, false));
+            compositeTable.get_Cell(2, 1).AddText(Texts.Ratio + FormatFunctions.FormatValue(rexUnits, GetMaxGenericRatio, EUnitType.Other_Coefficient, false));
             table.AutoFormat(ROHTMLTableFormats.RH_TABLE_PLAIN1);            
             poem.AddLineBreak();
 
@@ -1112,13 +1112,13 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
 
                     newTable.AddRow();
                     newTable.get_Cell(newRowIndex, 1).AddText(slvCombinationsList[i].GetCombinationName);
-                    newTable.get_Cell(newRowIndex, 2).AddText(FormatFunctions.FormatValue(rexUnits, NedOnNplrdList[resultIndex], EUnitType.UT_NUMBER_0_1, false));
-                    newTable.get_Cell(newRowIndex, 3).AddText(FormatFunctions.FormatValue(rexUnits, MedFirstNodeList[resultIndex], EUnitType.UT_MOMENT, true));
-                    newTable.get_Cell(newRowIndex, 4).AddText(FormatFunctions.FormatValue(rexUnits, MedSecondNodeList[resultIndex], EUnitType.UT_MOMENT, true));
-                    newTable.get_Cell(newRowIndex, 5).AddText(FormatFunctions.FormatValue(rexUnits, alfaList[resultIndex], EUnitType.UT_NUMBER_0_1, false));
-                    newTable.get_Cell(newRowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, VpLinkList[resultIndex], EUnitType.UT_FORCE, true));
-                    newTable.get_Cell(newRowIndex, 7).AddText(FormatFunctions.FormatValue(rexUnits, MpLinkList[resultIndex], EUnitType.UT_MOMENT, true));
-                    newTable.get_Cell(newRowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, e, EUnitType.UT_LENGTH_LARGE, true));
+                    newTable.get_Cell(newRowIndex, 2).AddText(FormatFunctions.FormatValue(rexUnits, NedOnNplrdList[resultIndex], EUnitType.Other_Coefficient, false));
+                    newTable.get_Cell(newRowIndex, 3).AddText(FormatFunctions.FormatValue(rexUnits, MedFirstNodeList[resultIndex], EUnitType.Forces_Moment, true));
+                    newTable.get_Cell(newRowIndex, 4).AddText(FormatFunctions.FormatValue(rexUnits, MedSecondNodeList[resultIndex], EUnitType.Forces_Moment, true));
+                    newTable.get_Cell(newRowIndex, 5).AddText(FormatFunctions.FormatValue(rexUnits, alfaList[resultIndex], EUnitType.Other_Coefficient, false));
+                    newTable.get_Cell(newRowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, VpLinkList[resultIndex], EUnitType.Forces_Force, true));
+                    newTable.get_Cell(newRowIndex, 7).AddText(FormatFunctions.FormatValue(rexUnits, MpLinkList[resultIndex], EUnitType.Forces_Moment, true));
+                    newTable.get_Cell(newRowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, e, EUnitType.Dimensions_Length, true));
                     newTable.get_Cell(newRowIndex, 9).AddText(LinkTypeToString(linkTypeList[resultIndex]));
 
                     newRowIndex++;
@@ -1166,15 +1166,15 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
                     //Table body
                     newTable.AddRow();
                     newTable.get_Cell(newRowIndex, 1).AddText(slvCombinationsList[i].GetCombinationName);
-                    newTable.get_Cell(newRowIndex, 2).AddText(FormatFunctions.FormatValue(rexUnits, NedList[resultIndex], EUnitType.UT_FORCE, true));
-                    newTable.get_Cell(newRowIndex, 3).AddText(FormatFunctions.FormatValue(rexUnits, NplrdList[resultIndex], EUnitType.UT_FORCE, true));
-                    newTable.get_Cell(newRowIndex, 4).AddText(FormatFunctions.FormatValue(rexUnits, NedOnNplrdList[resultIndex], EUnitType.UT_NUMBER_0_1, false));
-                    newTable.get_Cell(newRowIndex, 5).AddText(FormatFunctions.FormatValue(rexUnits, MedFirstNodeList[resultIndex], EUnitType.UT_MOMENT, true));
-                    newTable.get_Cell(newRowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, MedSecondNodeList[resultIndex], EUnitType.UT_MOMENT, true));
-                    newTable.get_Cell(newRowIndex, 7).AddText(FormatFunctions.FormatValue(rexUnits, VpLinkList[resultIndex], EUnitType.UT_FORCE, true));
-                    newTable.get_Cell(newRowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, VedOnVlrdList[resultIndex], EUnitType.UT_NUMBER_0_1, false));
-                    newTable.get_Cell(newRowIndex, 9).AddText(FormatFunctions.FormatValue(rexUnits, MpLinkList[resultIndex], EUnitType.UT_MOMENT, true));
-                    newTable.get_Cell(newRowIndex, 10).AddText(FormatFunctions.FormatValue(rexUnits, MedOnMlrdList[resultIndex], EUnitType.UT_NUMBER_0_1, false));
+                    newTable.get_Cell(newRowIndex, 2).AddText(FormatFunctions.FormatValue(rexUnits, NedList[resultIndex], EUnitType.Forces_Force, true));
+                    newTable.get_Cell(newRowIndex, 3).AddText(FormatFunctions.FormatValue(rexUnits, NplrdList[resultIndex], EUnitType.Forces_Force, true));
+                    newTable.get_Cell(newRowIndex, 4).AddText(FormatFunctions.FormatValue(rexUnits, NedOnNplrdList[resultIndex], EUnitType.Other_Coefficient, false));
+                    newTable.get_Cell(newRowIndex, 5).AddText(FormatFunctions.FormatValue(rexUnits, MedFirstNodeList[resultIndex], EUnitType.Forces_Moment, true));
+                    newTable.get_Cell(newRowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, MedSecondNodeList[resultIndex], EUnitType.Forces_Moment, true));
+                    newTable.get_Cell(newRowIndex, 7).AddText(FormatFunctions.FormatValue(rexUnits, VpLinkList[resultIndex], EUnitType.Forces_Force, true));
+                    newTable.get_Cell(newRowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, VedOnVlrdList[resultIndex], EUnitType.Other_Coefficient, false));
+                    newTable.get_Cell(newRowIndex, 9).AddText(FormatFunctions.FormatValue(rexUnits, MpLinkList[resultIndex], EUnitType.Forces_Moment, true));
+                    newTable.get_Cell(newRowIndex, 10).AddText(FormatFunctions.FormatValue(rexUnits, MedOnMlrdList[resultIndex], EUnitType.Other_Coefficient, false));
 
                     ImagesFunction.AddImageVerified(newTable.get_Cell(newRowIndex, 11), verified);                    
                     newRowIndex++;
@@ -1256,13 +1256,13 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
                     {
                         // <Vl,rd> column
                         newTable.get_Cell(newRowIndex, 2).AddText("V"); newTable.get_Cell(newRowIndex, 2).AddSubscript("l,rd");
-                        newTable.get_Cell(newRowIndex, 3).AddText(FormatFunctions.FormatValue(rexUnits, VpLinkList[resultIndex], EUnitType.UT_FORCE, false));
-                        newTable.get_Cell(newRowIndex, 4).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.UT_FORCE));
+                        newTable.get_Cell(newRowIndex, 3).AddText(FormatFunctions.FormatValue(rexUnits, VpLinkList[resultIndex], EUnitType.Forces_Force, false));
+                        newTable.get_Cell(newRowIndex, 4).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Forces_Force));
 
                         // <Ved> column
                         newTable.get_Cell(newRowIndex, 5).AddText("V"); newTable.get_Cell(newRowIndex, 5).AddSubscript("ed");
-                        newTable.get_Cell(newRowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, VedList[resultIndex], EUnitType.UT_FORCE, false));
-                        newTable.get_Cell(newRowIndex, 7).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.UT_FORCE));
+                        newTable.get_Cell(newRowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, VedList[resultIndex], EUnitType.Forces_Force, false));
+                        newTable.get_Cell(newRowIndex, 7).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Forces_Force));
                     }
                     //Creation of 2st link type table (M+)
                     else
@@ -1274,16 +1274,16 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
 
                         // <Ml,rd> column
                         newTable.get_Cell(newRowIndex, 2).AddText("M"); newTable.get_Cell(newRowIndex, 2).AddSubscript("l,rd");
-                        newTable.get_Cell(newRowIndex, 3).AddText(FormatFunctions.FormatValue(rexUnits, MpLinkList[resultIndex], EUnitType.UT_MOMENT, false));
-                        newTable.get_Cell(newRowIndex, 4).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.UT_MOMENT));
+                        newTable.get_Cell(newRowIndex, 3).AddText(FormatFunctions.FormatValue(rexUnits, MpLinkList[resultIndex], EUnitType.Forces_Moment, false));
+                        newTable.get_Cell(newRowIndex, 4).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Forces_Moment));
 
                         // <Medmax> column
                         newTable.get_Cell(newRowIndex, 5).AddText("M"); newTable.get_Cell(newRowIndex, 5).AddSubscript((Medmax > Medmin) ? "ed,1" : "ed,2");
-                        newTable.get_Cell(newRowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, (Medmax > Medmin) ? Medmax : Medmin, EUnitType.UT_MOMENT, false));
-                        newTable.get_Cell(newRowIndex, 7).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.UT_MOMENT));
+                        newTable.get_Cell(newRowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, (Medmax > Medmin) ? Medmax : Medmin, EUnitType.Forces_Moment, false));
+                        newTable.get_Cell(newRowIndex, 7).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Forces_Moment));
                     }
                     // A zero-action combination shows double.MaxValue here.
-                    newTable.get_Cell(newRowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, omegaList[resultIndex], EUnitType.UT_NUMBER_0_1, false));
+                    newTable.get_Cell(newRowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, omegaList[resultIndex], EUnitType.Other_Coefficient, false));
                     newRowIndex++;
                     resultIndex++;
                 }
@@ -1302,16 +1302,16 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
 
             //Creation of new row elements
             table.get_Cell(rowIndex, 1).AddText(barNumber.ToString() + " " + barName);
-            table.get_Cell(rowIndex, 2).AddText(FormatFunctions.FormatValue(rexUnits, NedOnNplrdMax, EUnitType.UT_NUMBER_0_1, false));
+            table.get_Cell(rowIndex, 2).AddText(FormatFunctions.FormatValue(rexUnits, NedOnNplrdMax, EUnitType.Other_Coefficient, false));
             table.get_Cell(rowIndex, 3).AddText(NedMaxRatioCombName);
-            table.get_Cell(rowIndex, 4).AddText(FormatFunctions.FormatValue(rexUnits, VedOnVlrdMax, EUnitType.UT_NUMBER_0_1, false));
+            table.get_Cell(rowIndex, 4).AddText(FormatFunctions.FormatValue(rexUnits, VedOnVlrdMax, EUnitType.Other_Coefficient, false));
             table.get_Cell(rowIndex, 5).AddText(VedMaxRatioCombName);
-            table.get_Cell(rowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, MedOnMlrdMax, EUnitType.UT_NUMBER_0_1, false));
+            table.get_Cell(rowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, MedOnMlrdMax, EUnitType.Other_Coefficient, false));
             table.get_Cell(rowIndex, 7).AddText(MedMaxRatioCombName);
             // rotationEnvelope is set only by CheckLink, so this row and the grid row need a
             // completed check first.
-            table.get_Cell(rowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, rotationEnvelope.maxRotation, EUnitType.UT_ANGLE, true));
-            table.get_Cell(rowIndex, 9).AddText(FormatFunctions.FormatValue(rexUnits, rotationEnvelope.rotationLimit, EUnitType.UT_ANGLE, true));
+            table.get_Cell(rowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, rotationEnvelope.maxRotation, EUnitType.Dimensions_Angle, true));
+            table.get_Cell(rowIndex, 9).AddText(FormatFunctions.FormatValue(rexUnits, rotationEnvelope.rotationLimit, EUnitType.Dimensions_Angle, true));
             table.get_Cell(rowIndex, 10).AddText(rotationEnvelope.combinationName);
             ImagesFunction.AddImageVerified(table.get_Cell(rowIndex, 11), verified);
         }

@@ -76,8 +76,8 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
             table.Cell[rowIndex, 2].AddText(GeometryLinkTypeToString());
             table.Cell[rowIndex, 3].AddText(LinkTypeToString());
             table.Cell[rowIndex, 4].AddText(combDefinition);
-            table.Cell[rowIndex, 5].AddText(FormatFunctions.FormatValue(rexUnits, rotation, EUnitType.UT_ANGLE, true));
-            table.Cell[rowIndex, 6].AddText(FormatFunctions.FormatValue(rexUnits, rotationLimit, EUnitType.UT_ANGLE, true));
+            table.Cell[rowIndex, 5].AddText(FormatFunctions.FormatValue(rexUnits, rotation, EUnitType.Dimensions_Angle, true));
+            table.Cell[rowIndex, 6].AddText(FormatFunctions.FormatValue(rexUnits, rotationLimit, EUnitType.Dimensions_Angle, true));
             ImagesFunction.AddImageVerified(table.Cell[rowIndex, 7], verified);
         }
 

@@ -113,14 +113,14 @@ namespace DM2008Steel.DM2008GenericBar
         /// Builds a fresh Node on each call from the start node's coordinates, carrying the given
         /// tolerance for later comparisons between nodes.
         /// </summary>
-        public Node GetFirstNode(double nodeTolerance)
+        public Node GetFirstNode(double nodeTolerance = GenericCostants.LENGTH_TOL)
         {
             IRobotBar bar = (IRobotBar)robotApp.Project.Structure.Bars.Get(barNumber);
             RobotNode node = (RobotNode)robotApp.Project.Structure.Nodes.Get(bar.StartNode);
             return new Node(node.Number, node.X, node.Y, node.Z, nodeTolerance);
         }
 
-        public Node GetSecondNode(double nodeTolerance)
+        public Node GetSecondNode(double nodeTolerance = GenericCostants.LENGTH_TOL)
         {
             IRobotBar bar = (IRobotBar)robotApp.Project.Structure.Bars.Get(barNumber);
             RobotNode node = (RobotNode)robotApp.Project.Structure.Nodes.Get(bar.EndNode);

@@ -46,8 +46,8 @@ namespace DM2008Steel.DM2008GenericBar
         protected double landaY;
         protected double landaZ;
 
-        protected DM2008Steel.DM2008Section.InstabilityCurve instabilityCurveY;
-        protected DM2008Steel.DM2008Section.InstabilityCurve instabilityCurveZ;
+        protected DM2008Steel.DM2008GenericBar.InstabilityCurve instabilityCurveY;
+        protected DM2008Steel.DM2008GenericBar.InstabilityCurve instabilityCurveZ;
 
         protected double fiY;
         protected double fiZ;
@@ -165,7 +165,7 @@ namespace DM2008Steel.DM2008GenericBar
 
             // A missing diagram parameter defaults to 1, which GetMeq treats as the uniform
             // diagram. A stored value that is not an integer makes Int32.Parse throw.
-            if (this.schema.GetElementParameterValue(this.uniqueId, "BucklingYDiagram", out value))
+            if (this.schema.GetElementParameterValue(this.uniqueId, "BucklingYDiagram", ref value))
             {
                 this.bendingDiagramY = Int32.Parse(value);
             }
@@ -174,7 +174,7 @@ namespace DM2008Steel.DM2008GenericBar
                 this.bendingDiagramY = 1;
             }
 
-            if (this.schema.GetElementParameterValue(this.uniqueId, "BucklingZDiagram", out value))
+            if (this.schema.GetElementParameterValue(this.uniqueId, "BucklingZDiagram", ref value))
             {
                 this.bendingDiagramZ = Int32.Parse(value);
             }
@@ -192,7 +192,7 @@ namespace DM2008Steel.DM2008GenericBar
             // see a stored value. Double.Parse and ToString both use the current culture.
             if (this.schema.ElementHasParameterValue(this.uniqueId, "BucklingBetaY"))
             {
-                this.schema.GetElementParameterValue(uniqueId, "BucklingBetaY", out value);
+                this.schema.GetElementParameterValue(uniqueId, "BucklingBetaY", ref value);
                 this.factorLoy = Double.Parse(value);
             }
             else
@@ -205,7 +205,7 @@ namespace DM2008Steel.DM2008GenericBar
 
             if (this.schema.ElementHasParameterValue(this.uniqueId, "BucklingBetaZ"))
             {
-                this.schema.GetElementParameterValue(uniqueId, "BucklingBetaZ", out value);
+                this.schema.GetElementParameterValue(uniqueId, "BucklingBetaZ", ref value);
                 this.factorLoz = Double.Parse(value);
             }
             else
@@ -333,8 +333,8 @@ namespace DM2008Steel.DM2008GenericBar
             this.landaZ = Math.Sqrt(area * fy / this.Ncrz);
             
             // calculate the correction factors
-            this.instabilityCurveY = new DM2008Steel.DM2008Section.InstabilityCurve(this.section, this.material, DM2008Steel.DM2008GlobalCostants.SectionAxis.yy);
-            this.instabilityCurveZ = new DM2008Steel.DM2008Section.InstabilityCurve(this.section, this.material, DM2008Steel.DM2008GlobalCostants.SectionAxis.zz);
+            this.instabilityCurveY = new DM2008Steel.DM2008GenericBar.InstabilityCurve(this.section, this.material, DM2008Steel.DM2008GenericBar.SectionAxis.yy);
+            this.instabilityCurveZ = new DM2008Steel.DM2008GenericBar.InstabilityCurve(this.section, this.material, DM2008Steel.DM2008GenericBar.SectionAxis.zz);
             
             this.fiY = 0.5 * (1 + this.instabilityCurveY.Alfa * (this.landaY - 0.2) + Math.Pow(this.landaY, 2));
             this.fiZ = 0.5 * (1 + this.instabilityCurveZ.Alfa * (this.landaZ - 0.2) + Math.Pow(this.landaZ, 2));
@@ -520,7 +520,7 @@ namespace DM2008Steel.DM2008GenericBar
                 double delta2 = 1.0;
 
                 string bucklingType = "";
-                this.schema.GetElementParameterValue(uniqueId, "BucklingType", out bucklingType);
+                this.schema.GetElementParameterValue(uniqueId, "BucklingType", ref bucklingType);
                 // Int32.Parse throws if the BucklingType parameter is absent or not an integer, so
                 // the schema must hold it before any compression row is computed.
                 int bucklingCase = Int32.Parse(bucklingType);
@@ -791,8 +791,8 @@ namespace DM2008Steel.DM2008GenericBar
             // 1st row
             table.AddRow();
             table.Cell[currentRow, 1].AddText("L");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.barLenght, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_LENGTH));
-            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_LENGTH));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.barLenght, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Dimensions_Length));
+            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Dimensions_Length));
             table.Cell[currentRow, 4].AddText(Texts.Lenght);
             table.Cell[currentRow, 5].AddText("");
             currentRow += 1;
@@ -803,7 +803,7 @@ namespace DM2008Steel.DM2008GenericBar
             // Rows 8, 12 and 14 work the same way.
             table.Cell[currentRow, 1].AddSymbol("b");
             table.Cell[currentRow, 1].AddSubscript("y");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.factorLoy, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.factorLoy, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText(Texts.Buckling_factor);
             table.Cell[currentRow, 5].AddText("");
@@ -813,7 +813,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("b");
             table.Cell[currentRow, 1].AddSubscript("z");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.factorLoz, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.factorLoz, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText(Texts.Buckling_factor);
             table.Cell[currentRow, 5].AddText("");
@@ -823,8 +823,8 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddText("N");
             table.Cell[currentRow, 1].AddSubscript("cr,y");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Ncry, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_FORCE));
-            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_FORCE));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Ncry, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force));
+            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force));
             table.Cell[currentRow, 4].AddText(Texts.Nrcy);
             table.Cell[currentRow, 5].AddText("");
             currentRow += 1;
@@ -833,8 +833,8 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddText("N");
             table.Cell[currentRow, 1].AddSubscript("cr,z");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Ncrz, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_FORCE));
-            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_FORCE));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Ncrz, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force));
+            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force));
             table.Cell[currentRow, 4].AddText(Texts.Nrcz);
             table.Cell[currentRow, 5].AddText("");
             currentRow += 1;
@@ -843,8 +843,8 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddText("L");
             table.Cell[currentRow, 1].AddSubscript("0,y");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Loy, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_LENGTH));
-            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_LENGTH));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Loy, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Dimensions_Length));
+            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Dimensions_Length));
             table.Cell[currentRow, 4].AddText(Texts.L0y);
             table.Cell[currentRow, 5].AddText("");
             currentRow += 1;
@@ -853,8 +853,8 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddText("L");
             table.Cell[currentRow, 1].AddSubscript("0,z");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Loz, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_LENGTH));
-            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_LENGTH));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Loz, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Dimensions_Length));
+            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Dimensions_Length));
             table.Cell[currentRow, 4].AddText(Texts.L0z);
             table.Cell[currentRow, 5].AddText("");
             currentRow += 1;
@@ -863,7 +863,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("l");
             table.Cell[currentRow, 1].AddSubscript("y");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.landaY, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.landaY, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText(Texts.Landa);
             table.Cell[currentRow, 5].AddText("[4.2.46]");
@@ -873,7 +873,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("l");
             table.Cell[currentRow, 1].AddSubscript("z");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.landaZ, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.landaZ, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText(Texts.Landa);
             table.Cell[currentRow, 5].AddText("[4.2.46]");
@@ -901,7 +901,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("F");
             table.Cell[currentRow, 1].AddSubscript("y");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.fiY, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.fiY, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText("");
             table.Cell[currentRow, 5].AddText("[4.2.4.1.3.1]");
@@ -911,7 +911,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("F");
             table.Cell[currentRow, 1].AddSubscript("z");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.fiZ, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.fiZ, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText("");
             table.Cell[currentRow, 5].AddText("[4.2.4.1.3.1]");
@@ -921,7 +921,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("c");
             table.Cell[currentRow, 1].AddSubscript("y");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.chiY, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.chiY, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText("");
             table.Cell[currentRow, 5].AddText("[4.2.25]");
@@ -931,7 +931,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("c");
             table.Cell[currentRow, 1].AddSubscript("z");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.chiZ, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.chiZ, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText("");
             table.Cell[currentRow, 5].AddText("[4.2.25]");
@@ -940,7 +940,7 @@ namespace DM2008Steel.DM2008GenericBar
             // The BucklingType code is shown as the axes whose moment terms are amplified. An
             // unknown code leaves the cell empty.
             string mode = "";
-            this.schema.GetElementParameterValue(this.uniqueId, "BucklingType", out mode);
+            this.schema.GetElementParameterValue(this.uniqueId, "BucklingType", ref mode);
 
             string modeString = "";
             if (mode == "0")
@@ -1024,13 +1024,13 @@ namespace DM2008Steel.DM2008GenericBar
                 {
                     table.AddRow();
                     table.Cell[currentRow, 1].AddText(item);
-                    table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.omegaForBuckling[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW));
-                    table.Cell[currentRow, 3].AddText(FormatFunctions.FormatValue(rexUnits, this.NedCompressionList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_FORCE, true));
-                    table.Cell[currentRow, 4].AddText(FormatFunctions.FormatValue(rexUnits, this.MedYeqList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_MOM, true));
-                    table.Cell[currentRow, 5].AddText(FormatFunctions.FormatValue(rexUnits, this.MedZeqList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_MOM, true));
-                    table.Cell[currentRow, 6].AddText(FormatFunctions.FormatValue(rexUnits, this.NbrdYList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_FORCE, true));
-                    table.Cell[currentRow, 7].AddText(FormatFunctions.FormatValue(rexUnits, this.NbrdZList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_FORCE, true));
-                    table.Cell[currentRow, 8].AddText(FormatFunctions.FormatValue(rexUnits, this.NedMedOnBucklingResistanceRatioList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW));
+                    table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.omegaForBuckling[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+                    table.Cell[currentRow, 3].AddText(FormatFunctions.FormatValue(rexUnits, this.NedCompressionList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.Cell[currentRow, 4].AddText(FormatFunctions.FormatValue(rexUnits, this.MedYeqList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
+                    table.Cell[currentRow, 5].AddText(FormatFunctions.FormatValue(rexUnits, this.MedZeqList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
+                    table.Cell[currentRow, 6].AddText(FormatFunctions.FormatValue(rexUnits, this.NbrdYList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.Cell[currentRow, 7].AddText(FormatFunctions.FormatValue(rexUnits, this.NbrdZList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.Cell[currentRow, 8].AddText(FormatFunctions.FormatValue(rexUnits, this.NedMedOnBucklingResistanceRatioList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
 
                     if (!this.reductionForShearActive)
                     {
@@ -1042,7 +1042,7 @@ namespace DM2008Steel.DM2008GenericBar
                         // The shear ratio is taken at the buckling row index, but
                         // MaxVedOnResistanceRatioList gains one entry for every checked
                         // combination.
-                        table.Cell[currentRow, 9].AddText(FormatFunctions.FormatValue(rexUnits, this.MaxVedOnResistanceRatioList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW));
+                        table.Cell[currentRow, 9].AddText(FormatFunctions.FormatValue(rexUnits, this.MaxVedOnResistanceRatioList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
                         ImagesFunction.AddImageVerified(table.Cell[currentRow, 10], this.bendingBucklingVerified[counter]);
                         currentRow++;
                     }
@@ -1084,11 +1084,11 @@ namespace DM2008Steel.DM2008GenericBar
                 {
                     table.AddRow();
                     table.Cell[currentRow, 1].AddText(item);
-                    table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.omegaForTension[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW));
-                    table.Cell[currentRow, 3].AddText(FormatFunctions.FormatValue(rexUnits, this.NedTensionList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_FORCE, true));
-                    table.Cell[currentRow, 4].AddText(FormatFunctions.FormatValue(rexUnits, this.MedYList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_MOM, true));
-                    table.Cell[currentRow, 5].AddText(FormatFunctions.FormatValue(rexUnits, this.MedZList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_MOM, true));
-                    table.Cell[currentRow, 6].AddText(FormatFunctions.FormatValue(rexUnits, this.NedMedOnResistanceRatioList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.kUT_RAW)); ;
+                    table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.omegaForTension[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+                    table.Cell[currentRow, 3].AddText(FormatFunctions.FormatValue(rexUnits, this.NedTensionList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.Cell[currentRow, 4].AddText(FormatFunctions.FormatValue(rexUnits, this.MedYList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
+                    table.Cell[currentRow, 5].AddText(FormatFunctions.FormatValue(rexUnits, this.MedZList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
+                    table.Cell[currentRow, 6].AddText(FormatFunctions.FormatValue(rexUnits, this.NedMedOnResistanceRatioList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient)); ;
                     ImagesFunction.AddImageVerified(table.Cell[currentRow, 7], this.bendingVerified[counter]);
                     currentRow++;
                     counter++;

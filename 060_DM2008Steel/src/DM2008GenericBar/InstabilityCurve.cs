@@ -164,7 +164,7 @@ namespace DM2008Steel.DM2008GenericBar
                 {
                     if (Math.Abs(material.Fyk - 4.6e8) > 1.0)
                     {
-                        if (sectionAxis == SectionAxis.AxisY)
+                        if (sectionAxis == SectionAxis.yy)
                         {
                             curveType = InstabilityCurveType.a;
                         }
@@ -185,7 +185,7 @@ namespace DM2008Steel.DM2008GenericBar
                 {
                     if (Math.Abs(material.Fyk - 4.6e8) > 1.0)
                     {
-                        if (sectionAxis == SectionAxis.AxisY)
+                        if (sectionAxis == SectionAxis.yy)
                         {
                             curveType = InstabilityCurveType.b;
                         }
@@ -211,7 +211,7 @@ namespace DM2008Steel.DM2008GenericBar
                     // grades, and the choice does not depend on the axis.
                     if (Math.Abs(material.Fyk - 4.6e8) > 1.0)
                     {
-                        if (sectionAxis == SectionAxis.AxisY)
+                        if (sectionAxis == SectionAxis.yy)
                         {
                             curveType = InstabilityCurveType.b;
                         }

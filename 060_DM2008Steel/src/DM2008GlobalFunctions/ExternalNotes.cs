@@ -21,7 +21,7 @@ namespace DM2008Steel.DM2008GlobalFunctions
                 if (bres)
                 {
                     REXContext context = new REXContext();
-                    context.Control.Mode = REXMode.REX_ExecutionMode_Verification;
+                    context.Control.Mode = REXMode.Dialog;
                     // The environment is created with the fixed string "2012".
                     REXEnvironment env = new REXEnvironment("2012");
 

@@ -8,9 +8,9 @@ namespace DM2008Steel.DM2008GlobalFunctions
         /// Turns an internal value into display units; when unitActive is true, the unit name is
         /// appended after a space.
         /// </summary>
-        public static string FormatValue(REX.Common.REXUnits rexUnits, Double internalValue, Autodesk.REX.Framework.EUnitType unitType, Boolean unitActive)
+        public static string FormatValue(REX.Common.REXUnits rexUnits, Double internalValue, Autodesk.REX.Framework.EUnitType unitType = Autodesk.REX.Framework.EUnitType.Other_Coefficient, Boolean unitActive = false)
         {
-            Double displayValue = rexUnits.I2D(internalValue, REX.Common.REXUnits.GetUnitName(unitType), Autodesk.REX.Framework.REXInterfaceType.REXEnvironment_UserInterface);
+            Double displayValue = rexUnits.I2D(internalValue, REX.Common.REXUnits.GetUnitName(unitType), Autodesk.REX.Framework.REXInterfaceType.Robot);
             String value = rexUnits.FormatDisplayValue(REX.Common.REXUnits.GetUnitName(unitType), displayValue);
             if (unitActive)
             {
@@ -27,7 +27,7 @@ namespace DM2008Steel.DM2008GlobalFunctions
         public static string FormatValueLengthPower(REX.Common.REXUnits rexUnits, Double internalValue, Autodesk.REX.Framework.EUnitType unitType, Boolean unitActive, int power)
         {
             // power must not be 0, because 1.0/power would then be infinite.
-            Double displayValue = rexUnits.I2D(Math.Pow(internalValue, 1.0/power), REX.Common.REXUnits.GetUnitName(unitType), Autodesk.REX.Framework.REXInterfaceType.REXEnvironment_UserInterface);
+            Double displayValue = rexUnits.I2D(Math.Pow(internalValue, 1.0/power), REX.Common.REXUnits.GetUnitName(unitType), Autodesk.REX.Framework.REXInterfaceType.Robot);
             displayValue = Math.Pow(displayValue, power);
             String value = rexUnits.FormatDisplayValue(REX.Common.REXUnits.GetUnitName(unitType), displayValue);
             if (unitActive)

@@ -1,9 +1,7 @@
 using DM2008Steel.DM2008BarMessageManager;
-using DM2008Steel.DM2008Bars2D;
 using DM2008Steel.DM2008GenericBar;
 using DM2008Steel.DM2008GlobalCostants;
 using DM2008Steel.DM2008GlobalFunctions;
-using DM2008Steel.DM2008RobotFiles;
 using DM2008Steel.DM2008SLVCombinations;
 using DM2008Steel.DM2008SLVCombinations.SLV;
 using DM2008Steel.DM2008Section;
@@ -237,15 +235,15 @@ namespace DM2008Steel.DM2008MRFBeams
             
             //calculate the design action of the bar
             ClearVerificationsList();
-            // Only beams whose vertical local direction is Y or undetermined are checked; any
+            // Only beams whose vertical local direction is Y or Z are checked; any
             // other orientation adds a warning and fails the beam without filling the demand
             // lists.
-            if (gra == GravityDirection.DIR_Y || gra == GravityDirection.NONE)
+            if (gra == GravityDirection.DIR_Y || gra == GravityDirection.DIR_Z)
             {
-                // With gravity along local Y the bending moment is read about Z; when the
-                // direction is NONE the Y moment components are used.
-                ActionType MZPos = gra == GravityDirection.DIR_Y ? ActionType.MZpos : ActionType.MYpos;
-                ActionType MZNeg = gra == GravityDirection.DIR_Y ? ActionType.MZneg : ActionType.MYneg;
+                // With gravity along local Y the bending moment is read about Z and the gravity
+                // shear along Y; with gravity along Z, the moment about Y and the shear along Z.
+                ActionType MZPos = gra == GravityDirection.DIR_Y ? ActionType.MZ : ActionType.MY;
+                ActionType MZNeg = gra == GravityDirection.DIR_Y ? ActionType.VY : ActionType.VZ;
 
                 int iComb = 0;
                 bool MedOnMplrdBool;
@@ -464,9 +462,9 @@ namespace DM2008Steel.DM2008MRFBeams
                 verified ? Images.Verified : Images.NotVerified,
                 section.GetSectionName,
                 material.Name,
-                FormatFunctions.FormatValue(rexUnits, MedOnMplRdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.kDimensionless),
-                FormatFunctions.FormatValue(rexUnits, NedOnNplRdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.kDimensionless),
-                FormatFunctions.FormatValue(rexUnits, VedOnVplRdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.kDimensionless)};
+                FormatFunctions.FormatValue(rexUnits, MedOnMplRdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient),
+                FormatFunctions.FormatValue(rexUnits, NedOnNplRdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient),
+                FormatFunctions.FormatValue(rexUnits, VedOnVplRdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient)};
             return results;
         }
 
@@ -505,7 +503,7 @@ namespace DM2008Steel.DM2008MRFBeams
                 t2.get_Cell(1, 1).AddImageStd(ROHTMLLib.ROHTMLStdImages.ROHTML_STD_IMAGE_CROSS).AddAttribute("align", "right");
             }
             t2.AddRow();
-            t2.get_Cell(2, 1).AddText(Texts.Ratio + FormatFunctions.FormatValue(rexUnits, genericMaxRatio, Autodesk.REX.Framework.EUnitType.kDimensionless));
+            t2.get_Cell(2, 1).AddText(Texts.Ratio + FormatFunctions.FormatValue(rexUnits, genericMaxRatio, Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             T.AutoFormat(ROHTMLLib.ROHTMLTableFormats.ROHTML_TABLE_FORMAT_NICE_4);
             Q.AddLineBreak();
             Q.AddLine(Texts.Title_Section_table + section.GetSectionName +"\n");
@@ -565,18 +563,18 @@ namespace DM2008Steel.DM2008MRFBeams
                 {
                     table.AddRow();
                     table.get_Cell(row, 1).AddText(combination.GetCombinationName);
-                    table.get_Cell(row, 2).AddText(FormatFunctions.FormatValue(rexUnits, MedList[iComb], Autodesk.REX.Framework.EUnitType.kMomentOrTorque, true));
-                    table.get_Cell(row, 3).AddText(FormatFunctions.FormatValue(rexUnits, MplrdList[iComb], Autodesk.REX.Framework.EUnitType.kMomentOrTorque, true));
-                    table.get_Cell(row, 4).AddText(FormatFunctions.FormatValue(rexUnits, MedOnMplRdList[iComb], Autodesk.REX.Framework.EUnitType.kDimensionless));
+                    table.get_Cell(row, 2).AddText(FormatFunctions.FormatValue(rexUnits, MedList[iComb], Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
+                    table.get_Cell(row, 3).AddText(FormatFunctions.FormatValue(rexUnits, MplrdList[iComb], Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
+                    table.get_Cell(row, 4).AddText(FormatFunctions.FormatValue(rexUnits, MedOnMplRdList[iComb], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
                     DM2008Steel.DM2008GlobalFunctions.ImagesFunction.AddImageVerified(table.get_Cell(row, 5), MedOnMplrdVerifiedList[iComb]);
-                    table.get_Cell(row, 6).AddText(FormatFunctions.FormatValue(rexUnits, NedList[iComb], Autodesk.REX.Framework.EUnitType.kForce, true));
-                    table.get_Cell(row, 7).AddText(FormatFunctions.FormatValue(rexUnits, NplrdList[iComb], Autodesk.REX.Framework.EUnitType.kForce, true));
-                    table.get_Cell(row, 8).AddText(FormatFunctions.FormatValue(rexUnits, NedOnNplRdList[iComb], Autodesk.REX.Framework.EUnitType.kDimensionless));
+                    table.get_Cell(row, 6).AddText(FormatFunctions.FormatValue(rexUnits, NedList[iComb], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.get_Cell(row, 7).AddText(FormatFunctions.FormatValue(rexUnits, NplrdList[iComb], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.get_Cell(row, 8).AddText(FormatFunctions.FormatValue(rexUnits, NedOnNplRdList[iComb], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
                     DM2008Steel.DM2008GlobalFunctions.ImagesFunction.AddImageVerified(table.get_Cell(row, 9), NedOnNplRdVerifiedList[iComb]);
-                    table.get_Cell(row, 10).AddText(FormatFunctions.FormatValue(rexUnits, VedgList[iComb], Autodesk.REX.Framework.EUnitType.kForce, true));
-                    table.get_Cell(row, 11).AddText(FormatFunctions.FormatValue(rexUnits, VedmList[iComb], Autodesk.REX.Framework.EUnitType.kForce, true));
-                    table.get_Cell(row, 12).AddText(FormatFunctions.FormatValue(rexUnits, VplrdList[iComb], Autodesk.REX.Framework.EUnitType.kForce, true));
-                    table.get_Cell(row, 13).AddText(FormatFunctions.FormatValue(rexUnits, VedOnVplRdList[iComb], Autodesk.REX.Framework.EUnitType.kDimensionless));
+                    table.get_Cell(row, 10).AddText(FormatFunctions.FormatValue(rexUnits, VedgList[iComb], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.get_Cell(row, 11).AddText(FormatFunctions.FormatValue(rexUnits, VedmList[iComb], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.get_Cell(row, 12).AddText(FormatFunctions.FormatValue(rexUnits, VplrdList[iComb], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.get_Cell(row, 13).AddText(FormatFunctions.FormatValue(rexUnits, VedOnVplRdList[iComb], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
                     DM2008Steel.DM2008GlobalFunctions.ImagesFunction.AddImageVerified(table.get_Cell(row, 14), VedOnVplRdVerifiedList[iComb]);
                     row++;
                     iComb++;
@@ -606,13 +604,13 @@ namespace DM2008Steel.DM2008MRFBeams
             table.get_Cell(rowIndex, 4).AddText(section.GetSectionName);
             // Each demand is shown at the index of its own maximum ratio, so the three values may
             // come from different combinations.
-            table.get_Cell(rowIndex, 5).AddText(FormatFunctions.FormatValue(rexUnits, MedList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.kMomentOrTorque, true));
+            table.get_Cell(rowIndex, 5).AddText(FormatFunctions.FormatValue(rexUnits, MedList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
             table.get_Cell(rowIndex, 6).AddText(slvCombinationList[indexMaxMedRatio].GetCombinationName);
-            table.get_Cell(rowIndex, 7).AddText(FormatFunctions.FormatValue(rexUnits, NedList[indexMaxNedRatio], Autodesk.REX.Framework.EUnitType.kForce, true));
+            table.get_Cell(rowIndex, 7).AddText(FormatFunctions.FormatValue(rexUnits, NedList[indexMaxNedRatio], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
             table.get_Cell(rowIndex, 8).AddText(slvCombinationList[indexMaxNedRatio].GetCombinationName);
-            table.get_Cell(rowIndex, 9).AddText(FormatFunctions.FormatValue(rexUnits, VedgList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.kForce, true));
+            table.get_Cell(rowIndex, 9).AddText(FormatFunctions.FormatValue(rexUnits, VedgList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
             table.get_Cell(rowIndex, 10).AddText(slvCombinationList[indexMaxVedRatio].GetCombinationName);
-            table.get_Cell(rowIndex, 11).AddText(FormatFunctions.FormatValue(rexUnits, VedmList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.kForce, true));
+            table.get_Cell(rowIndex, 11).AddText(FormatFunctions.FormatValue(rexUnits, VedmList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
           }
 
         /// <summary>
@@ -629,14 +627,14 @@ namespace DM2008Steel.DM2008MRFBeams
             ImagesFunction.AddImageVerified(table.get_Cell(rowIndex, 2), verified);
             // Each resistance is shown for the combination that governs its own ratio, matching
             // the ratio and combination name in the same row.
-            table.get_Cell(rowIndex, 3).AddText(FormatFunctions.FormatValue(rexUnits, MplrdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.kMomentOrTorque, true));
-            table.get_Cell(rowIndex, 4).AddText(FormatFunctions.FormatValue(rexUnits, NplrdList[indexMaxNedRatio], Autodesk.REX.Framework.EUnitType.kForce, true));
-            table.get_Cell(rowIndex, 5).AddText(FormatFunctions.FormatValue(rexUnits, VplrdList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.kForce, true));
-            table.get_Cell(rowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, MedOnMplRdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.kDimensionless));
+            table.get_Cell(rowIndex, 3).AddText(FormatFunctions.FormatValue(rexUnits, MplrdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
+            table.get_Cell(rowIndex, 4).AddText(FormatFunctions.FormatValue(rexUnits, NplrdList[indexMaxNedRatio], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+            table.get_Cell(rowIndex, 5).AddText(FormatFunctions.FormatValue(rexUnits, VplrdList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+            table.get_Cell(rowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, MedOnMplRdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.get_Cell(rowIndex, 7).AddText(slvCombinationList[indexMaxMedRatio].GetCombinationName);
-            table.get_Cell(rowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, NedOnNplRdList[indexMaxNedRatio], Autodesk.REX.Framework.EUnitType.kDimensionless));
+            table.get_Cell(rowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, NedOnNplRdList[indexMaxNedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.get_Cell(rowIndex, 9).AddText(slvCombinationList[indexMaxNedRatio].GetCombinationName);
-            table.get_Cell(rowIndex, 10).AddText(FormatFunctions.FormatValue(rexUnits, VedOnVplRdList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.kDimensionless));
+            table.get_Cell(rowIndex, 10).AddText(FormatFunctions.FormatValue(rexUnits, VedOnVplRdList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.get_Cell(rowIndex, 11).AddText(slvCombinationList[indexMaxVedRatio].GetCombinationName);
         }
 
@@ -671,13 +669,13 @@ namespace DM2008Steel.DM2008MRFBeams
                     table.AddRow();
                     table.get_Cell(row, 1).AddText(slvCombination.GetCombinationName);
                     table.get_Cell(row, 2).AddText("M"); table.get_Cell(row, 2).AddSubscript("pl,rd"); //MplRd
-                    table.get_Cell(row, 3).AddText(FormatFunctions.FormatValue(rexUnits, MplrdList[iComb], Autodesk.REX.Framework.EUnitType.kMomentOrTorque, false));
-                    table.get_Cell(row, 4).AddText(FormatFunctions.GetUnit(rexUnits, Autodesk.REX.Framework.EUnitType.kMomentOrTorque)); //Nm
+                    table.get_Cell(row, 3).AddText(FormatFunctions.FormatValue(rexUnits, MplrdList[iComb], Autodesk.REX.Framework.EUnitType.Forces_Moment, false));
+                    table.get_Cell(row, 4).AddText(FormatFunctions.GetUnit(rexUnits, Autodesk.REX.Framework.EUnitType.Forces_Moment)); //Nm
                     table.get_Cell(row, 5).AddText("M"); table.get_Cell(row, 5).AddSubscript("ed"); //Med
-                    table.get_Cell(row, 6).AddText(FormatFunctions.FormatValue(rexUnits, MedList[iComb], Autodesk.REX.Framework.EUnitType.kMomentOrTorque, false));
-                    table.get_Cell(row, 7).AddText(FormatFunctions.GetUnit(rexUnits, Autodesk.REX.Framework.EUnitType.kMomentOrTorque));//Nm
+                    table.get_Cell(row, 6).AddText(FormatFunctions.FormatValue(rexUnits, MedList[iComb], Autodesk.REX.Framework.EUnitType.Forces_Moment, false));
+                    table.get_Cell(row, 7).AddText(FormatFunctions.GetUnit(rexUnits, Autodesk.REX.Framework.EUnitType.Forces_Moment));//Nm
                     // When Med was near zero the value printed here is double.MaxValue.
-                    table.get_Cell(row, 8).AddText(FormatFunctions.FormatValue(rexUnits, OmegaList[iComb], Autodesk.REX.Framework.EUnitType.kDimensionless));
+                    table.get_Cell(row, 8).AddText(FormatFunctions.FormatValue(rexUnits, OmegaList[iComb], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
                     row++;
                     iComb++;
                 }

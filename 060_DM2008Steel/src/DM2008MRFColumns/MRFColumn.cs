@@ -3,17 +3,16 @@ using System.Windows.Forms;
 using System;
 using Autodesk.REX.Framework;
 using DM2008Steel.DM2008BarMessageManager;
-using DM2008Steel.DM2008BarResults;
 using DM2008Steel.DM2008DuctilityClass;
 using DM2008Steel.DM2008GenericBar;
 using DM2008Steel.DM2008GlobalFunctions;
 using DM2008Steel.DM2008MRFBeams;
 using DM2008Steel.DM2008SLVCombinations.SLV;
 using DM2008Steel.Resources.Other;
+using Strings = DM2008Steel.Resources.Strings;
 using DM2008Steel.Resources.Strings;
 using REX.Common;
 using RobotOM;
-using REX.Foundation.Forms.ExpressionEvaluator;
 using ROHTMLLib;
 using DM2008Steel.DM2008GlobalCostants;
 using DM2008Steel.DM2008Schema;
@@ -402,19 +401,19 @@ namespace DM2008Steel.DM2008MRFColumns
                                         strMRFY,
                                         strMRFZ,
 
-                                        FormatFunctions.FormatValue(rexUnits, maxRatio.NedCompression, EUnitType.UT_FORCE_LARGE, true),
-                                        FormatFunctions.FormatValue(rexUnits, maxRatio.MeqY, EUnitType.UT_MOMENT, true),
-                                        FormatFunctions.FormatValue(rexUnits, maxRatio.MeqZ, EUnitType.UT_MOMENT, true),
+                                        FormatFunctions.FormatValue(rexUnits, maxRatio.NedCompression, EUnitType.Forces_Force, true),
+                                        FormatFunctions.FormatValue(rexUnits, maxRatio.MeqY, EUnitType.Forces_Moment, true),
+                                        FormatFunctions.FormatValue(rexUnits, maxRatio.MeqZ, EUnitType.Forces_Moment, true),
                                         maxRatio.combinationNameCompression,
-                                        FormatFunctions.FormatValue(rexUnits, maxRatio.RatioCompression, EUnitType.UT_GENERAL_RATIO_PERCENTAGE, false),
+                                        FormatFunctions.FormatValue(rexUnits, maxRatio.RatioCompression, EUnitType.Other_Coefficient, false),
 
-                                        FormatFunctions.FormatValue(rexUnits,this.VedYList[MaxShearYRatioIndex], EUnitType.UT_FORCE_LARGE, true),
+                                        FormatFunctions.FormatValue(rexUnits,this.VedYList[MaxShearYRatioIndex], EUnitType.Forces_Force, true),
                                         this.MaxShearYRatioCombName,
-                                        FormatFunctions.FormatValue(rexUnits,this.VedyOnResistanceRatioList[MaxShearYRatioIndex], EUnitType.UT_GENERAL_RATIO_PERCENTAGE, false),
+                                        FormatFunctions.FormatValue(rexUnits,this.VedyOnResistanceRatioList[MaxShearYRatioIndex], EUnitType.Other_Coefficient, false),
 
-                                        FormatFunctions.FormatValue(rexUnits,this.VedZList[MaxShearZRatioIndex], EUnitType.UT_FORCE_LARGE, true),
+                                        FormatFunctions.FormatValue(rexUnits,this.VedZList[MaxShearZRatioIndex], EUnitType.Forces_Force, true),
                                         this.MaxShearZRatioCombName,
-                                        FormatFunctions.FormatValue(rexUnits,this.VedzOnResistanceRatioList[MaxShearZRatioIndex], EUnitType.UT_GENERAL_RATIO_PERCENTAGE, false)
+                                        FormatFunctions.FormatValue(rexUnits,this.VedzOnResistanceRatioList[MaxShearZRatioIndex], EUnitType.Other_Coefficient, false)
                                     };
             return array;
         }
@@ -482,7 +481,7 @@ namespace DM2008Steel.DM2008MRFColumns
             // 0.62 compression, 0.10 tension and 0.48 shear report 0.62.
             double ratio = Math.Max(tmpRatio.RatioCompression, tmpRatio.RatioTension);
             ratio = Math.Max(ratio,GetMaxRationShearForMRFColumns());
-            table.get_Cell(2, 1).AddText(Strings.Texts.Ratio + FormatFunctions.FormatValue(rexUnits, ratio, EUnitType.UT_GENERAL_RATIO_PERCENTAGE, false));
+            table.get_Cell(2, 1).AddText(Strings.Texts.Ratio + FormatFunctions.FormatValue(rexUnits, ratio, EUnitType.Other_Coefficient, false));
             mainTable.AutoFormat(ROHTMLTableFormats.ROTABLEFORMAT_CLASSIC_1);
             elem.AddLineBreak();
 
@@ -555,13 +554,13 @@ namespace DM2008Steel.DM2008MRFColumns
                     table.AddRow();
                     table.get_Cell(row, 1).AddText(combination.GetCombinationName);
                     //ved y
-                    table.get_Cell(row, 2).AddText(FormatFunctions.FormatValue(rexUnits, (double)this.VedYList[index], EUnitType.UT_FORCE_LARGE, true));
-                    table.get_Cell(row, 3).AddText(FormatFunctions.FormatValue(rexUnits, (double)this.VedyOnResistanceRatioList[index], EUnitType.UT_GENERAL_RATIO_PERCENTAGE, false));
+                    table.get_Cell(row, 2).AddText(FormatFunctions.FormatValue(rexUnits, (double)this.VedYList[index], EUnitType.Forces_Force, true));
+                    table.get_Cell(row, 3).AddText(FormatFunctions.FormatValue(rexUnits, (double)this.VedyOnResistanceRatioList[index], EUnitType.Other_Coefficient, false));
                     // The status icon shows verified only when the ratio is strictly below 0.5.
                     ImagesFunction.AddImageVerified(table.get_Cell(row, 4), VedyOnResistanceRatioList[index] < 0.5);
                     //ved z
-                    table.get_Cell(row, 5).AddText(FormatFunctions.FormatValue(rexUnits, (double)this.VedZList[index], EUnitType.UT_FORCE_LARGE, true));
-                    table.get_Cell(row, 6).AddText(FormatFunctions.FormatValue(rexUnits, (double)this.VedzOnResistanceRatioList[index], EUnitType.UT_GENERAL_RATIO_PERCENTAGE, false));
+                    table.get_Cell(row, 5).AddText(FormatFunctions.FormatValue(rexUnits, (double)this.VedZList[index], EUnitType.Forces_Force, true));
+                    table.get_Cell(row, 6).AddText(FormatFunctions.FormatValue(rexUnits, (double)this.VedzOnResistanceRatioList[index], EUnitType.Other_Coefficient, false));
                     ImagesFunction.AddImageVerified(table.get_Cell(row, 7), VedzOnResistanceRatioList[index] < 0.5);
                     row++;
                     index++;

@@ -522,16 +522,16 @@ namespace DM2008Steel.DM2008MRFNode
                     table.get_Cell(rowIndex, 6).AddText(mrfBottomColumn.BarNumber.ToString());
                     // gammaRd is the value from the last CheckNode call and is the same on every
                     // row.
-                    table.get_Cell(rowIndex, 7).AddText(FormatFunctions.FormatValue(rexUnits, gammaRd, EUnitType.I_UT_GEOMETRY_NONE));
+                    table.get_Cell(rowIndex, 7).AddText(FormatFunctions.FormatValue(rexUnits, gammaRd, EUnitType.Other_Coefficient));
 
                     if (beamDirectionY.Count > 0)
                     {
                         // k follows combinationNames, which was filled in step with the Y and Z
                         // lists, so row k shows the results of stored combination k.
                         Mpl_pz_y = Mplrd_y_List_Top_column[k] + Mplrd_y_List_Bottom_column[k];
-                        table.get_Cell(rowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, Mpl_pz_y, EUnitType.I_UT_FORCE_R));
-                        table.get_Cell(rowIndex, 9).AddText(FormatFunctions.FormatValue(rexUnits, Mplrd_y_List_Beam[k], EUnitType.I_UT_FORCE_R));
-                        table.get_Cell(rowIndex, 10).AddText(FormatFunctions.FormatValue(rexUnits, My_Ratio_List[k], EUnitType.I_UT_GEOMETRY_NONE));
+                        table.get_Cell(rowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, Mpl_pz_y, EUnitType.Forces_Moment));
+                        table.get_Cell(rowIndex, 9).AddText(FormatFunctions.FormatValue(rexUnits, Mplrd_y_List_Beam[k], EUnitType.Forces_Moment));
+                        table.get_Cell(rowIndex, 10).AddText(FormatFunctions.FormatValue(rexUnits, My_Ratio_List[k], EUnitType.Other_Coefficient));
                     }
                     else
                     {
@@ -543,9 +543,9 @@ namespace DM2008Steel.DM2008MRFNode
                     if (beamDirectionZ.Count > 0)
                     {
                         Mpl_pz_z = Mplrd_z_List_Top_column[k] + Mplrd_z_List_Bottom_column[k];
-                        table.get_Cell(rowIndex, 11).AddText(FormatFunctions.FormatValue(rexUnits, Mpl_pz_z, EUnitType.I_UT_FORCE_R));
-                        table.get_Cell(rowIndex, 12).AddText(FormatFunctions.FormatValue(rexUnits, Mplrd_z_List_Beam[k], EUnitType.I_UT_FORCE_R));
-                        table.get_Cell(rowIndex, 13).AddText(FormatFunctions.FormatValue(rexUnits, Mz_Ratio_List[k], EUnitType.I_UT_GEOMETRY_NONE));
+                        table.get_Cell(rowIndex, 11).AddText(FormatFunctions.FormatValue(rexUnits, Mpl_pz_z, EUnitType.Forces_Moment));
+                        table.get_Cell(rowIndex, 12).AddText(FormatFunctions.FormatValue(rexUnits, Mplrd_z_List_Beam[k], EUnitType.Forces_Moment));
+                        table.get_Cell(rowIndex, 13).AddText(FormatFunctions.FormatValue(rexUnits, Mz_Ratio_List[k], EUnitType.Other_Coefficient));
                     }
                     else
                     {

@@ -322,7 +322,7 @@ namespace DM2008Steel.DM2008MomentResistingFrames
             tableData.AddRow();
             tableData.get_Cell(riga, 1).AddText(Texts.Ductility_class);
             // Any class other than A is printed as B.
-            tableData.get_Cell(riga, 2).AddText(ductilityClass.ductilityType == DuctilityClassType.A ? "CD\"A\"" : "CD\"B\"");
+            tableData.get_Cell(riga, 2).AddText(ductilityClass.ductilityType == DM2008DuctilityType.CDA ? "CD\"A\"" : "CD\"B\"");
             tableData.get_Cell(riga, 3).AddText("Tab. 7.5.III");
             riga++;
 

@@ -312,7 +312,7 @@ namespace DM2008Steel.DM2008Schema
         /// <param name="uniqueID">Element's unique id.</param>
         /// <param name="parameterName">Parameter name.</param>
         /// <param name="parameterValue">Parameter value.</param>
-        public bool GetElementParameterValue(int uniqueID, string parameterName, out string parameterValue)
+        public bool GetElementParameterValue(int uniqueID, string parameterName, ref string parameterValue)
         {
             // The return value tells whether the element holds a value for this name;
             // parameterValue is only meaningful when it is true.

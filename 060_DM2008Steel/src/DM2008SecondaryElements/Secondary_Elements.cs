@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 
 using Autodesk.REX.Framework;
-using Autodesk.REX.Framework.Application;
 
 namespace DM2008Steel.DM2008SecondaryElements
 {

@@ -1,6 +1,5 @@
 using DM2008Steel.DM2008BarMessageManager;
 using DM2008Steel.DM2008GlobalFunctions;
-using DM2008Steel.DM2008Members;
 using DM2008Steel.DM2008SLVCombinations.SLV;
 using Autodesk.REX.Framework;
 using REX.Common;
@@ -1005,8 +1004,8 @@ namespace DM2008Steel.DM2008Section
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("A");
                 table.get_Cell(iRow, 1).AddSubscript("x");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Ax, EUnitType.kUT_AREA, false, 2));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Ax, EUnitType.Dimensions_SectionDim, false, 2));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 3).AddSuperscript("2");
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.Ax);
                 table.get_Cell(iRow, 5).AddText("");
@@ -1016,8 +1015,8 @@ namespace DM2008Steel.DM2008Section
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("A");
                 table.get_Cell(iRow, 1).AddSubscript("y");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Ay, EUnitType.kUT_AREA, false, 2));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Ay, EUnitType.Dimensions_SectionDim, false, 2));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 3).AddSuperscript("2");
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.Ay);
                 table.get_Cell(iRow, 5).AddText("(4.2.4.1.2)");
@@ -1027,8 +1026,8 @@ namespace DM2008Steel.DM2008Section
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("A");
                 table.get_Cell(iRow, 1).AddSubscript("z");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Az, EUnitType.kUT_AREA, false, 2));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Az, EUnitType.Dimensions_SectionDim, false, 2));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 3).AddSuperscript("2");
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.Az);
                 table.get_Cell(iRow, 5).AddText("(4.2.4.1.2)");
@@ -1038,8 +1037,8 @@ namespace DM2008Steel.DM2008Section
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("I");
                 table.get_Cell(iRow, 1).AddSubscript("x");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Ix, EUnitType.kUT_INERTIA_MOMENT, false, 4));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Ix, EUnitType.Dimensions_SectionDim, false, 4));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 3).AddSuperscript("4");
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.Ix);
                 table.get_Cell(iRow, 5).AddText("");
@@ -1049,8 +1048,8 @@ namespace DM2008Steel.DM2008Section
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("I");
                 table.get_Cell(iRow, 1).AddSubscript("y");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Iy, EUnitType.kUT_INERTIA_MOMENT, false, 4));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Iy, EUnitType.Dimensions_SectionDim, false, 4));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 3).AddSuperscript("4");
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.Iy);
                 table.get_Cell(iRow, 5).AddText("");
@@ -1060,8 +1059,8 @@ namespace DM2008Steel.DM2008Section
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("I");
                 table.get_Cell(iRow, 1).AddSubscript("z");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Iz, EUnitType.kUT_INERTIA_MOMENT, false, 4));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Iz, EUnitType.Dimensions_SectionDim, false, 4));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 3).AddSuperscript("4");
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.Iz);
                 table.get_Cell(iRow, 5).AddText("");
@@ -1071,8 +1070,8 @@ namespace DM2008Steel.DM2008Section
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("W");
                 table.get_Cell(iRow, 1).AddSubscript("pl,y");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Wply, EUnitType.kUT_INERTIA_MOMENT, false, 3));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Wply, EUnitType.Dimensions_SectionDim, false, 3));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 3).AddSuperscript("3");
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.Wply);
                 table.get_Cell(iRow, 5).AddText("");
@@ -1082,8 +1081,8 @@ namespace DM2008Steel.DM2008Section
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("W");
                 table.get_Cell(iRow, 1).AddSubscript("pl,z");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Wplz, EUnitType.kUT_INERTIA_MOMENT, false, 3));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValueLengthPower(rexUnits, Wplz, EUnitType.Dimensions_SectionDim, false, 3));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 3).AddSuperscript("3");
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.Wplz);
                 table.get_Cell(iRow, 5).AddText("");
@@ -1092,8 +1091,8 @@ namespace DM2008Steel.DM2008Section
             {
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("h");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, h, EUnitType.kUT_LENGTH, false));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, h, EUnitType.Dimensions_SectionDim, false));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.h);
                 table.get_Cell(iRow, 5).AddText("");
                 iRow++;
@@ -1101,8 +1100,8 @@ namespace DM2008Steel.DM2008Section
             {
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("b");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, b, EUnitType.kUT_LENGTH, false));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, b, EUnitType.Dimensions_SectionDim, false));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.b);
                 table.get_Cell(iRow, 5).AddText("");
                 iRow++;
@@ -1111,8 +1110,8 @@ namespace DM2008Steel.DM2008Section
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("t");
                 table.get_Cell(iRow, 1).AddSubscript("f");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, tf, EUnitType.kUT_LENGTH, false));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, tf, EUnitType.Dimensions_SectionDim, false));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.tf);
                 table.get_Cell(iRow, 5).AddText("");
                 iRow++;
@@ -1121,8 +1120,8 @@ namespace DM2008Steel.DM2008Section
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("t");
                 table.get_Cell(iRow, 1).AddSubscript("w");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, tw, EUnitType.kUT_LENGTH, false));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, tw, EUnitType.Dimensions_SectionDim, false));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.tw);
                 table.get_Cell(iRow, 5).AddText("");
                 iRow++;
@@ -1132,8 +1131,8 @@ namespace DM2008Steel.DM2008Section
                 table.get_Cell(iRow, 1).AddSymbol("g");
                 // gamma from Robot is in degrees and is converted to radians here, because the
                 // formatter expects the angle in radians.
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, gamma * Math.PI / 180, EUnitType.kUT_ANGLE, false));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_ANGLE));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, gamma * Math.PI / 180, EUnitType.Dimensions_Angle, false));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_Angle));
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.gamma);
                 table.get_Cell(iRow, 5).AddText("");
                 iRow++;
@@ -1142,8 +1141,8 @@ namespace DM2008Steel.DM2008Section
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("r");
                 table.get_Cell(iRow, 1).AddSubscript("oy");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, roy, EUnitType.kUT_LENGTH, false));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, roy, EUnitType.Dimensions_SectionDim, false));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.roy);
                 table.get_Cell(iRow, 5).AddText("");
                 iRow++;
@@ -1152,8 +1151,8 @@ namespace DM2008Steel.DM2008Section
                 table.AddRow();
                 table.get_Cell(iRow, 1).AddText("r");
                 table.get_Cell(iRow, 1).AddSubscript("oz");
-                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, roz, EUnitType.kUT_LENGTH, false));
-                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.kUT_LENGTH));
+                table.get_Cell(iRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, roz, EUnitType.Dimensions_SectionDim, false));
+                table.get_Cell(iRow, 3).AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
                 table.get_Cell(iRow, 4).AddText(DM2008Steel.Resources.Strings.Texts.roz);
                 table.get_Cell(iRow, 5).AddText("");
                 iRow++;

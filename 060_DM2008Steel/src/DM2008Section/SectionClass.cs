@@ -220,7 +220,7 @@ namespace DM2008Steel.DM2008Section
                     // Compressed fraction of the web: 0.5 for pure bending, growing with
                     // compression; N = t*fy*h gives 1.0.
                     tau_ab = 0.5 * (1.0 + maxNSd / (thickness * fyk * h_wo_trap));
-                    if (tau_ab < 0.5)
+                    if (tau_ab > 0.5)
                     {
                         // A zero denominator is replaced by double.MaxValue so the class 1 check
                         // passes rather than dividing by zero.
@@ -268,7 +268,7 @@ namespace DM2008Steel.DM2008Section
                             }
                         }
                     }
-                    else //tau_ab >= 0.5
+                    else //tau_ab <= 0.5
                     {
                         // With tau = 0.5 and epsilon = 1 the class 1 limit is 72 and the class 2
                         // limit is 83.
@@ -361,8 +361,8 @@ namespace DM2008Steel.DM2008Section
             //c_f
             table[2, 1].AddText("c");
             table[2, 1].AddSubscript("f");
-            table[2, 2].AddText(FormatFunctions.FormatValue(rexUnits, cf, EUnitType.Number_LongLength, false));
-            table[2, 3].AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Number_LongLength));
+            table[2, 2].AddText(FormatFunctions.FormatValue(rexUnits, cf, EUnitType.Dimensions_SectionDim, false));
+            table[2, 3].AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
             table[2, 4].AddText(Texts.section_class_cf);
             table[2, 5].AddText("");
 
@@ -370,8 +370,8 @@ namespace DM2008Steel.DM2008Section
             //t_f
             table[3, 1].AddText("t");
             table[3, 1].AddSubscript("f");
-            table[3, 2].AddText(FormatFunctions.FormatValue(rexUnits, tf, EUnitType.Number_LongLength, false));
-            table[3, 3].AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Number_LongLength));
+            table[3, 2].AddText(FormatFunctions.FormatValue(rexUnits, tf, EUnitType.Dimensions_SectionDim, false));
+            table[3, 3].AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
             table[3, 4].AddText(Texts.section_class_tf);
             table[3, 5].AddText("");
 
@@ -382,7 +382,7 @@ namespace DM2008Steel.DM2008Section
             table[4, 1].AddText("/");
             table[4, 1].AddText("t");
             table[4, 1].AddSubscript("f");
-            table[4, 2].AddText(FormatFunctions.FormatValue(rexUnits, cfOntf, EUnitType.Number, false));
+            table[4, 2].AddText(FormatFunctions.FormatValue(rexUnits, cfOntf, EUnitType.Other_Number, false));
             table[4, 3].AddText("");
             table[4, 4].AddText(Texts.section_class_cfOntf);
             table[4, 5].AddText("");
@@ -401,8 +401,8 @@ namespace DM2008Steel.DM2008Section
             //c_w
             table[6, 1].AddText("c");
             table[6, 1].AddSubscript("w");
-            table[6, 2].AddText(FormatFunctions.FormatValue(rexUnits, cw, EUnitType.Number_LongLength, false));
-            table[6, 3].AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Number_LongLength));
+            table[6, 2].AddText(FormatFunctions.FormatValue(rexUnits, cw, EUnitType.Dimensions_SectionDim, false));
+            table[6, 3].AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
             table[6, 4].AddText(Texts.section_class_cw);
             table[6, 5].AddText("");
 
@@ -410,8 +410,8 @@ namespace DM2008Steel.DM2008Section
             //t_w
             table[7, 1].AddText("t");
             table[7, 1].AddSubscript("w");
-            table[7, 2].AddText(FormatFunctions.FormatValue(rexUnits, tw, EUnitType.Number_LongLength, false));
-            table[7, 3].AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Number_LongLength));
+            table[7, 2].AddText(FormatFunctions.FormatValue(rexUnits, tw, EUnitType.Dimensions_SectionDim, false));
+            table[7, 3].AddText(FormatFunctions.GetUnit(rexUnits, EUnitType.Dimensions_SectionDim));
             table[7, 4].AddText(Texts.section_class_tw);
             table[7, 5].AddText("");
 
@@ -422,7 +422,7 @@ namespace DM2008Steel.DM2008Section
             table[8, 1].AddText("/");
             table[8, 1].AddText("t");
             table[8, 1].AddSubscript("w");
-            table[8, 2].AddText(FormatFunctions.FormatValue(rexUnits, cwOntw, EUnitType.Number, false));
+            table[8, 2].AddText(FormatFunctions.FormatValue(rexUnits, cwOntw, EUnitType.Other_Number, false));
             table[8, 3].AddText("");
             table[8, 4].AddText(Texts.section_class_cwOntw);
             table[8, 5].AddText("");

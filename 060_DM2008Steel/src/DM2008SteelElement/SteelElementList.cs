@@ -59,7 +59,7 @@ namespace DM2008Steel.DM2008SteelElement
 				value = "";
 				// Robot collections are indexed from 1.
 				bar = (IRobotBar)all.Get(i + 1);
-				if (schema.GetElementParameterValue(bar.UniqueId, "SteelElementType", out value) && !bar.InactiveBar)
+				if (schema.GetElementParameterValue(bar.UniqueId, "SteelElementType", ref value) && !bar.InactiveBar)
 				{
 					element = new SteelElement(robotApp, bar.Number, ElementTypeFunctions.DM2008StringToElementType(value));
 					if (element.isASteelMember)

@@ -105,7 +105,7 @@ namespace DM2008Steel.DM2008SteelMaterial
 			IXHTMLTable table = poem.AddTable();
 			table.Columns = 5;
 			int currentRow = 1;
-			string unit = FormatFunctions.GetUnit(rexUnits, EUnitType.REX_UT_Stress);
+			string unit = FormatFunctions.GetUnit(rexUnits, EUnitType.Forces_Stress);
 			// Shows the stress unit under its usual short name; any other unit string is kept as
 			// it is.
 			if (unit == "MN/m2")
@@ -129,7 +129,7 @@ namespace DM2008Steel.DM2008SteelMaterial
 			table.AddRow();
 			table.get_Cell(currentRow, 1).AddText("f");
 			table.get_Cell(currentRow, 1).AddSubscript("yk");
-			table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, fyk, EUnitType.REX_UT_Stress, withoutUnit: false));
+			table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, fyk, EUnitType.Forces_Stress, unitActive: false));
 			table.get_Cell(currentRow, 3).AddText(unit);
 			table.get_Cell(currentRow, 4).AddText(Texts.FykDescription);
 			table.get_Cell(currentRow, 5).AddText("(11.3.4)");
@@ -137,7 +137,7 @@ namespace DM2008Steel.DM2008SteelMaterial
 			table.AddRow();
 			table.get_Cell(currentRow, 1).AddSymbol("g");
 			table.get_Cell(currentRow, 1).AddSubscript("M0");
-			table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, gammaM0, EUnitType.REX_UT_Unitless, withoutUnit: false));
+			table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, gammaM0, EUnitType.Other_Coefficient, unitActive: false));
 			table.get_Cell(currentRow, 3).AddText("");
 			table.get_Cell(currentRow, 4).AddText(Texts.GammaMDescriptionULS);
 			table.get_Cell(currentRow, 5).AddText("Tab. 4.2.V");
@@ -145,7 +145,7 @@ namespace DM2008Steel.DM2008SteelMaterial
 			table.AddRow();
 			table.get_Cell(currentRow, 1).AddSymbol("g");
 			table.get_Cell(currentRow, 1).AddSubscript("M1");
-			table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, gammaM1, EUnitType.REX_UT_Unitless, withoutUnit: false));
+			table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, gammaM1, EUnitType.Other_Coefficient, unitActive: false));
 			table.get_Cell(currentRow, 3).AddText("");
 			table.get_Cell(currentRow, 4).AddText(Texts.GammaMDescriptionULS);
 			table.get_Cell(currentRow, 5).AddText("Tab. 4.2.V");
@@ -153,7 +153,7 @@ namespace DM2008Steel.DM2008SteelMaterial
 			table.AddRow();
 			table.get_Cell(currentRow, 1).AddSymbol("g");
 			table.get_Cell(currentRow, 1).AddSubscript("M2");
-			table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, gammaM2, EUnitType.REX_UT_Unitless, withoutUnit: false));
+			table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, gammaM2, EUnitType.Other_Coefficient, unitActive: false));
 			table.get_Cell(currentRow, 3).AddText("");
 			table.get_Cell(currentRow, 4).AddText(Texts.GammaMDescriptionULS);
 			table.get_Cell(currentRow, 5).AddText("Tab. 4.2.V");
@@ -165,7 +165,7 @@ namespace DM2008Steel.DM2008SteelMaterial
 				table.AddRow();
 				table.get_Cell(currentRow, 1).AddSymbol("g");
 				table.get_Cell(currentRow, 1).AddSubscript("M0");
-				table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, 1.0, EUnitType.REX_UT_Unitless, withoutUnit: false));
+				table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, 1.0, EUnitType.Other_Coefficient, unitActive: false));
 				table.get_Cell(currentRow, 3).AddText("");
 				table.get_Cell(currentRow, 4).AddText(Texts.GammaMDescriptionECC);
 				table.get_Cell(currentRow, 5).AddText("(4.2.6)");
@@ -173,7 +173,7 @@ namespace DM2008Steel.DM2008SteelMaterial
 				table.AddRow();
 				table.get_Cell(currentRow, 1).AddSymbol("g");
 				table.get_Cell(currentRow, 1).AddSubscript("M1");
-				table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, 1.0, EUnitType.REX_UT_Unitless, withoutUnit: false));
+				table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, 1.0, EUnitType.Other_Coefficient, unitActive: false));
 				table.get_Cell(currentRow, 3).AddText("");
 				table.get_Cell(currentRow, 4).AddText(Texts.GammaMDescriptionECC);
 				table.get_Cell(currentRow, 5).AddText("(4.2.6)");
@@ -181,7 +181,7 @@ namespace DM2008Steel.DM2008SteelMaterial
 				table.AddRow();
 				table.get_Cell(currentRow, 1).AddSymbol("g");
 				table.get_Cell(currentRow, 1).AddSubscript("M2");
-				table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, 1.0, EUnitType.REX_UT_Unitless, withoutUnit: false));
+				table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, 1.0, EUnitType.Other_Coefficient, unitActive: false));
 				table.get_Cell(currentRow, 3).AddText("");
 				table.get_Cell(currentRow, 4).AddText(Texts.GammaMDescriptionECC);
 				table.get_Cell(currentRow, 5).AddText("(4.2.6)");
@@ -190,14 +190,14 @@ namespace DM2008Steel.DM2008SteelMaterial
 			table.AddRow();
 			table.get_Cell(currentRow, 1).AddSymbol("g");
 			table.get_Cell(currentRow, 1).AddSubscript("rd");
-			table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, materialOverstrength, EUnitType.REX_UT_Unitless, withoutUnit: false));
+			table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, materialOverstrength, EUnitType.Other_Coefficient, unitActive: false));
 			table.get_Cell(currentRow, 3).AddText("");
 			table.get_Cell(currentRow, 4).AddText(Texts.GammaRdDescription);
 			table.get_Cell(currentRow, 5).AddText("Tab. 7.5.I");
 			currentRow++;
 			table.AddRow();
 			table.get_Cell(currentRow, 1).AddText("E");
-			table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, E, EUnitType.REX_UT_Stress, withoutUnit: false));
+			table.get_Cell(currentRow, 2).AddText(FormatFunctions.FormatValue(rexUnits, E, EUnitType.Forces_Stress, unitActive: false));
 			table.get_Cell(currentRow, 3).AddText(unit);
 			table.get_Cell(currentRow, 4).AddText(Texts.EDescription);
 			table.get_Cell(currentRow, 5).AddText("(11.3.4)");

@@ -1,4 +1,3 @@
-using DM2008Steel.DM2008GlobalFunctions.Localizations;
 using REX.Common;
 using RobotOM;
 

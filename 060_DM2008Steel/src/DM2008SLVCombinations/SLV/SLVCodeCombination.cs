@@ -96,7 +96,7 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
                     simpleCase = (IRobotSimpleCase)robotCase;
                     if (simpleCase.Nature != IRobotCaseNature.I_CN_SEISMIC) { onlySeismicComponent = false; }
 
-                    definition += FormatFunctions.FormatValue(rexUnits, factorValue, Autodesk.REX.Framework.EUnitType.kUnitTypeNull, false) + "*" + simpleCase.label;
+                    definition += FormatFunctions.FormatValue(rexUnits, factorValue, Autodesk.REX.Framework.EUnitType.Other_Coefficient, false) + "*" + simpleCase.label;
                     // The separator is decided by the loop index, so a non-simple case in the last
                     // slot leaves a trailing "+".
                     if (i != component.Count) { definition += "+"; }
@@ -286,7 +286,7 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
             IRobotBarForceData barForceData = null;
 
             // Relative position 0 is the start node and 1.0 is the end node.
-            double section = nodePosition == NodePosition.INIT ? 0d : 1.0;
+            double section = nodePosition == NodePosition.FIRST_NODE ? 0d : 1.0;
             barForceData = barForceServer.ValueEx(barNumber, caseNumber, componentNumber, section);
             return GetAction(barForceData, actionType);
         }

@@ -119,7 +119,7 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
             {
                 if (EqualFactors(qprComb))
                 {
-                    if (qprComb.combinationType == QPR_COMBINATION_TYPE.MANUAL)
+                    if (qprComb.combinationType == CombinationType.MANUAL)
                     {
                         // A copy is stored with selected set to true, so the entry in the caller's
                         // list keeps its own selected flag.

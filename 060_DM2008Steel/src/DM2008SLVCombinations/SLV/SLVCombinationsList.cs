@@ -7,7 +7,6 @@ using Autodesk.REX.Framework;
 using RobotOM;
 using REX.Common;
 
-using REX.Foundation.Forms;
 
 
 namespace DM2008Steel.DM2008SLVCombinations.SLV
@@ -692,7 +691,7 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
                                 associatedSLVNewmark = slvCombination.GetAssociatedSLVNewmark;
                                 // The Newmark column shows the sign followed by the case number;
                                 // for example, a positive case 7 is written as "(+)7".
-                                associateSLVNewmarkResume = (associatedSLVNewmark.sign == NewmarkSign.POSITIVE) ? "(+)" : "(-)";
+                                associateSLVNewmarkResume = (associatedSLVNewmark.sign == Sign.POSITIVE) ? "(+)" : "(-)";
                                 associateSLVNewmarkResume += associatedSLVNewmark.caseNumber;
                                 combinationTable.get_Cell(i, 5).AddText(associateSLVNewmarkResume);
                             }
@@ -701,7 +700,7 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
                                 combinationTable.get_Cell(i, 3).AddText(slvCombination.GetAssociatedQPRCombination.GetCombinationName);
 
                                 associatedSLVNewmark = slvCombination.GetAssociatedSLVNewmark;
-                                associateSLVNewmarkResume = (associatedSLVNewmark.sign == NewmarkSign.POSITIVE) ? "(+)" : "(-)";
+                                associateSLVNewmarkResume = (associatedSLVNewmark.sign == Sign.POSITIVE) ? "(+)" : "(-)";
                                 associateSLVNewmarkResume += associatedSLVNewmark.caseNumber;
                                 combinationTable.get_Cell(i, 4).AddText(associateSLVNewmarkResume);
 
@@ -784,7 +783,7 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
                                 EXCcombinationTable.get_Cell(i, 4).AddText(slvCombination.GetAssociatedQPRCombination.GetCombinationName);
 
                                 associatedSLVNewmark = slvCombination.GetAssociatedSLVNewmark;
-                                associateSLVNewmarkResume = (associatedSLVNewmark.sign == NewmarkSign.POSITIVE) ? "(+)" : "(-)";
+                                associateSLVNewmarkResume = (associatedSLVNewmark.sign == Sign.POSITIVE) ? "(+)" : "(-)";
                                 associateSLVNewmarkResume += associatedSLVNewmark.caseNumber;
                                 EXCcombinationTable.get_Cell(i, 5).AddText(associateSLVNewmarkResume);
                             }
@@ -793,7 +792,7 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
                                 EXCcombinationTable.get_Cell(i, 3).AddText(slvCombination.GetAssociatedQPRCombination.GetCombinationName);
 
                                 associatedSLVNewmark = slvCombination.GetAssociatedSLVNewmark;
-                                associateSLVNewmarkResume = (associatedSLVNewmark.sign == NewmarkSign.POSITIVE) ? "(+)" : "(-)";
+                                associateSLVNewmarkResume = (associatedSLVNewmark.sign == Sign.POSITIVE) ? "(+)" : "(-)";
                                 associateSLVNewmarkResume += associatedSLVNewmark.caseNumber;
                                 EXCcombinationTable.get_Cell(i, 4).AddText(associateSLVNewmarkResume);
 

@@ -126,7 +126,7 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
                     // through the REX units.
                     definition = definition + 
                                 DM2008GlobalFunctions.FormatFunctions.FormatValue(rexUnits, factorValue, 
-                                                                    EUnitType.UT_CAUGHT_POS , false) +
+                                                                    EUnitType.Other_Coefficient , false) +
                                  "*" + simpleCase.label;
 
                     // The separator is decided by position, not by whether a later term is
@@ -346,7 +346,7 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
                                 robotApp.Project.Structure.Results.Bars.Forces;
             RobotOM.IRobotBarForceData barForceData = null;
             // Relative position 0 is the bar start and 1 its end.
-            double posX = nodePosition == NodePosition.FIRST ? 0 : 1;
+            double posX = nodePosition == NodePosition.FIRST_NODE ? 0 : 1;
 
             barForceData = forceBarServer.Value(barNumber, caseNumber, posX);
 

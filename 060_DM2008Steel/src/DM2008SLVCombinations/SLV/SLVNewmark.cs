@@ -12,13 +12,12 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
     {
         public int caseNumber;
         /// <summary>
-        /// Stays false when a single seismic component is matched directly, even though a case
-        /// number is returned.
+        /// Also true when a single seismic component is matched directly.
         /// </summary>
         private bool foundAssociatedNewmark;
         /// <summary>
-        /// Defaults to POSITIVE, so forces are read unsigned unless an opposite-factor match was
-        /// found.
+        /// Defaults to POSITIVE, so forces are read unsigned unless an opposite-factor match, or a
+        /// single seismic component with a negative factor, was found.
         /// </summary>
         public Sign sign;
         private RobotApplication robotApp;
@@ -164,6 +163,8 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
             // with seismic case marked as Newmark
             if (caseNewmarkFacts.caseComponentsFactor.Count == 1)
             {
+                foundAssociatedNewmark = true;
+                sign = caseNewmarkFacts.caseComponentsFactor[0] < 0 ? Sign.NEGATIVE : Sign.POSITIVE;
                 return caseNewmarkFacts.caseComponentsIndex[0];
             }
 

@@ -1095,6 +1095,10 @@ namespace DM2008Steel.Resources.Strings {
             get { return ResourceManager.GetString("Ned", resourceCulture); }
         }
         
+        internal static string NOT_AVAILABLE {
+            get { return ResourceManager.GetString("NOT_AVAILABLE", resourceCulture); }
+        }
+        
         internal static string No {
             get { return ResourceManager.GetString("No", resourceCulture); }
         }

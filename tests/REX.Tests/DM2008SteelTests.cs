@@ -1,0 +1,133 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using Autodesk.REX.Framework;
+using DM2008Steel.DM2008ConcentricBracingFrames;
+using DM2008Steel.DM2008BarMessageManager;
+using DM2008Steel.DM2008Section;
+using DM2008Steel.DM2008SLVCombinations.MessageManager;
+using DM2008Steel.DM2008SLVCombinations.SLV;
+using Microsoft.Win32;
+using REX.Common;
+using RobotOM;
+using Xunit;
+
+namespace REX.Tests
+{
+    /// <summary>
+    /// The DM2008/NTC2008 code rules the seismic steel modules rest on, run through part 060's classes on models loaded
+    /// into the analysis host stand-in, with the engine's units: the SLV combination search, the concentric bracing checks
+    /// and the section class.
+    /// </summary>
+    public class DM2008SteelTests : IDisposable
+    {
+        private readonly string version = "dm2008" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        private readonly REXUnits units = new REXUnits(null);
+        private readonly IREXProgress progress;
+
+        /// <summary>
+        /// The engine (src/REX.Engine/bin/&lt;configuration&gt;) with its configuration folder registered for a version of
+        /// its own, as the start registers it.
+        /// </summary>
+        public DM2008SteelTests()
+        {
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            string engine = Path.Combine(Root(), "src", "REX.Engine", "bin", Path.GetFileName(Path.GetDirectoryName(typeof(DM2008SteelTests).Assembly.Location))) + Path.DirectorySeparatorChar;
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(REXRegistry.RootKey + "\\" + version + "\\" + REXRegistry.DirectoriesKey))
+            {
+                key.SetValue("Configuration", Path.Combine(engine, "Configuration"));
+            }
+            REXContext context = new REXContext();
+            context.Product.VersionName = version;
+            context.Control.References.Add("REX_EnginePath", engine);
+            units.UnitsBase = context.Engine.Units;
+            progress = context.Engine.System.Tools.Progress;
+        }
+
+        public void Dispose()
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+            Registry.CurrentUser.DeleteSubKeyTree(REXRegistry.RootKey + "\\" + version, false);
+        }
+
+        [Fact]
+        public void SeismicCombinationsAreFoundWithTheirQuasiPermanentAndNewmarkPartners()
+        {
+            // Sample model: seismic cases Ex (5) and Ey (6); QP (7); manual SLV 8 and 9 (+/-); Newmark-only 10 and 11;
+            // code combination 12 with two SLV components; ULS 13 and SLS 14.
+            SLVCombinationsList list = Combinations(Model(Path.Combine(Root(), "stubs", "RobotOM", "samples", "slv-model.xml")));
+
+            Assert.Equal(new[] { "8", "9", "12(C)1", "12(C)2" }, list.Select(c => c.GetCombinationName));
+            Assert.All(list, c => Assert.Equal("7", c.GetAssociatedQPRCombination.GetCombinationName));
+            Assert.Equal(new[] { "(+)10", "(-)10", "(+)11", "(-)11" }, list.Select(c => c.GetAssociatedSLVNewmark.Definition));
+            Assert.Equal("1.00*G1+1.00*G2+0.30*Q+-1.00*Ex+-0.30*Ey", list[1].definition);
+        }
+
+        [Fact]
+        public void OneSeismicCaseIsItsOwnNewmarkPartWithTheSignOfItsFactor()
+        {
+            RobotApplication robotApp = Model(Path.Combine(Root(), "tests", "REX.Tests", "DM2008Steel", "xbraced-frame.xml"));
+            SLVCombinationsList list = Combinations(robotApp);
+
+            Assert.Equal(new[] { "5", "6" }, list.Select(c => c.GetCombinationName));
+            Assert.Equal(new[] { "(+)3", "(-)3" }, list.Select(c => c.GetAssociatedSLVNewmark.Definition));
+            // Column 7: 600 kN quasi-permanent plus 600 kN from Ex under +Ex, nothing left under -Ex.
+            Assert.Equal(1.2e6, list[0].GetMaxCompression(7, 4).maxTotalAction, 3);
+            Assert.Equal(0, list[1].GetMaxCompression(7, 4).maxTotalAction, 3);
+        }
+
+        [Fact]
+        public void XBracingsAreCheckedForSlendernessAndForTheSpreadOfTheirOverstrength()
+        {
+            RobotApplication robotApp = Model(Path.Combine(Root(), "tests", "REX.Tests", "DM2008Steel", "xbraced-frame.xml"));
+            SLVCombinationsList list = Combinations(robotApp);
+            DM2008ConcentricBracingVerifications verifications = new DM2008ConcentricBracingVerifications(robotApp, list, 0.01, progress);
+
+            verifications.CheckConcentricBracings(4, new StoreyList(robotApp), true, false, 0.01, progress, true);
+
+            // More than two storeys: 1.3 <= slenderness <= 2. CHS 139.7x5 over 6.95 m gives 1.68, CHS 114.3x5 gives 2.07.
+            Assert.Equal(new[] { true, true, true, true, false, false }, verifications.XConcentricBracingList.Select(b => b.Verified));
+            Assert.False(verifications.Verified);
+            // Omega = Npl,Rd / Ned of the pulled diagonals: 581.9/250, 581.9/230 and 472.2/190 kN, a spread of 8.7%.
+            Assert.True(verifications.OmegaVerified);
+            Assert.Equal((581900.0 / 230000 - 581900.0 / 250000) / (581900.0 / 250000) * 100, verifications.GetMaxDeltaOmegaPercent, 6);
+        }
+
+        [Fact]
+        public void AnAlmostFullyCompressedWebTakesTheCompressionLimitsOfItsClass()
+        {
+            RobotApplication robotApp = Model(Path.Combine(Root(), "tests", "REX.Tests", "DM2008Steel", "xbraced-frame.xml"));
+            SLVCombinationsList list = Combinations(robotApp);
+            BarSection section = new BarSection(robotApp, 7, new BarMessageManager());
+
+            section.InitializePropertiesForCalculations(robotApp, list, new BarMessageManager());
+
+            // Web c/t = 32 with 1.2 MN on a web that yields at 1.16 MN (alpha = 1.016): the class 1 limit is
+            // 396 eps / (13 alpha - 1) = 30.0, the class 2 limit 456 eps / (13 alpha - 1) = 34.5; the flange is class 1.
+            Assert.Equal(2, section.GetSectionClass.Class);
+        }
+
+        private static RobotApplication Model(string fileName)
+        {
+            RobotApplication robotApp = new RobotApplicationClass();
+            robotApp.Project.Open(fileName);
+            return robotApp;
+        }
+
+        /// <summary>The SLV combinations of the model, as the modules build them from the selection stored in it.</summary>
+        private SLVCombinationsList Combinations(RobotApplication robotApp)
+        {
+            SLVCasesList cases = new SLVCasesList(robotApp);
+            return new SLVCombinationsList(robotApp, cases, progress, new SLVMessageManager(), units);
+        }
+
+        private static string Root([CallerFilePath] string source = "")
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
+        }
+    }
+}
