@@ -112,8 +112,8 @@ namespace REX.SLVCombinations
                 iProgress.Show(ThisExtension.GetWindowForParent());
 
                 steelElementList = new SteelElementList(robotApp, iProgress);
-                XBracings = steelElementList.ToRobotSelection(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.E_XBRACING, iProgress);
-                DiagonalBracings = steelElementList.ToRobotSelection(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.E_BRACING, iProgress);
+                XBracings = steelElementList.ToRobotSelection(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.X_CONCENTRIC_BRACINGS, iProgress);
+                DiagonalBracings = steelElementList.ToRobotSelection(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.DIAGONAL_CONCENTRIC_BRACINGS, iProgress);
             }
         }
 

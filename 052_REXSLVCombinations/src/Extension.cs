@@ -597,7 +597,9 @@ namespace REX.SLVCombinations
         {
             // Refresh first so the print dialog works on the file as last written.
             UI.GetNoteWebBrowser().Refresh();
-            UI.GetNoteWebBrowser().ShowPrintDialog();
+            // Mono's web browser has no print dialog of its own: the standard one stands in.
+            try { UI.GetNoteWebBrowser().ShowPrintDialog(); }
+            catch (NotImplementedException) { new PrintDialog().ShowDialog(GetWindowForParent()); }
         }
 
         /// <summary>

@@ -19,9 +19,9 @@ namespace REX.SLVCombinations
                 AppRef = new Application();
 
                 REXContext Context = new REXContext();
-                Context.Control.Mode = REXMode.Design;
-                Context.Control.ControlMode = REXControlMode.Mediator;
-                Context.Product.Type = REXInterfaceType.none;
+                Context.Control.Mode = REXMode.Dialog;
+                Context.Control.ControlMode = REXControlMode.Dialog;
+                Context.Product.Type = REXInterfaceType.NoProduct;
 
                 // Create runs only after LoadEngine succeeds, and Show only after both.
                 if (new REXEnvironment("2012").LoadEngine(ref Context) && AppRef.Create(ref Context))

@@ -94,7 +94,7 @@ namespace REX.SLVCombinations.Main.Robot
             // Saves only after a run. Closing for any other reason keeps what the grid handlers
             // already wrote on each change. Both load cases and combinations are written, so the
             // model holds the final choice.
-            if (Type == REXCanCloseType.AfterRun)
+            if (Type == REXCanCloseType.OK)
             {
                 Data Data = this.ThisMainExtension.Data;
                 Data.slvLoadCasesList.SaveSelectedLoadCaseListToRobot();

@@ -69,7 +69,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
         /// </summary>
         public void SetDialog()
         {
-            REX.SLVCombinations.Resources.Data data = ThisMainExtension.Data;
+            REX.SLVCombinations.Data data = ThisMainExtension.Data;
             int counter = 0;
 
             //Check if there are some results
@@ -124,7 +124,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
                 foreach (int barNumber in data.XBracings)
                 {
                     values[0] = barNumber;
-                    values[1] = ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008SteelElementType.BAR_X_BRACING);
+                    values[1] = ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008SteelElementType.X_CONCENTRIC_BRACINGS);
                     this.dataGridViewBracings.Rows.Add(values);
 
                     //Progress bar.
@@ -135,7 +135,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
                 foreach (int barNumber in data.DiagonalBracings)
                 {
                     values[0] = barNumber;
-                    values[1] = ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008SteelElementType.BAR_DIAGONAL_BRACING);
+                    values[1] = ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008SteelElementType.DIAGONAL_CONCENTRIC_BRACINGS);
                     this.dataGridViewBracings.Rows.Add(values);
 
                     //Progress bar.
@@ -223,7 +223,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
             }
             else
             {
-                REX.SLVCombinations.Resources.Data data = ThisMainExtension.Data;
+                REX.SLVCombinations.Data data = ThisMainExtension.Data;
                 RobotBar barInStructure = (RobotBar)data.robotApp.Project.Structure.Bars.Get(barNumber);
                 double lenght = barInStructure.Length;
                 IRobotDisplacementData displacementsStart = null;
@@ -306,7 +306,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
         /// </summary>
         private string GetSelectionStringAllBracings()
         {
-            REX.SLVCombinations.Resources.Data data = ThisMainExtension.Data;
+            REX.SLVCombinations.Data data = ThisMainExtension.Data;
             //Prepare selection string.
             string selectionString = "";
 
@@ -351,7 +351,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
         /// </summary>
         private string GetSelectionStringOnlyComnpressionBracings()
         {
-            REX.SLVCombinations.Resources.Data data = ThisMainExtension.Data;
+            REX.SLVCombinations.Data data = ThisMainExtension.Data;
             //Prepare selection string.
             string selectionString = "";
 
@@ -409,7 +409,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
         {
             buttonInactive.Enabled = false;
 
-            REX.SLVCombinations.Resources.Data data = ThisMainExtension.Data;
+            REX.SLVCombinations.Data data = ThisMainExtension.Data;
             data.FormDeactivated = false;
 
             // Results are checked again because the model may have changed since SetDialog ran.
@@ -433,7 +433,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
         /// </summary>
         private DataGridViewRow FindAssociateRow(int barNumber)
         {
-            REX.SLVCombinations.Resources.Data data = ThisMainExtension.Data;
+            REX.SLVCombinations.Data data = ThisMainExtension.Data;
 
             int barNumberSearched = -1;
 

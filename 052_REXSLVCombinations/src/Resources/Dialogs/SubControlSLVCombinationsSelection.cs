@@ -266,6 +266,8 @@ namespace REX.SLVCombinations.Resources.Dialogs {
             // The row is matched to the list by the combination name in column 1, not by row
             // position. The lookup returns -1 when no name matches.
             int comboIndex = FindAssociateIndex(row);
+            // Mono raises this while Rows.Add fills the row, before its name is in column 1.
+            if (comboIndex == -1) return;
             if ((bool)row.Cells[0].Value == true) {
                 Data.slvCombinationsList[comboIndex].selected = true;
             } else {

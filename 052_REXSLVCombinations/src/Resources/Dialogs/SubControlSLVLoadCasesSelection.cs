@@ -358,7 +358,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
             this.rexEditBoxSLVCases.ComplexSpaceSeparator = false;
             this.rexEditBoxSLVCases.ComplexUnitOnEnd = false;
             this.rexEditBoxSLVCases.CorrectValue = "";
-            this.rexEditBoxSLVCases.DataType = REX.Controls.Common.EControlType.TEXT;
+            this.rexEditBoxSLVCases.DataType = REX.Controls.Common.EControlType.Text;
             this.rexEditBoxSLVCases.Epsilon = 0.0;
             this.rexEditBoxSLVCases.InvalidCharacters = "";
             resources.ApplyResources((object)this.rexEditBoxSLVCases, "rexEditBoxSLVCases");
