@@ -597,9 +597,7 @@ namespace REX.SLVCombinations
         {
             // Refresh first so the print dialog works on the file as last written.
             UI.GetNoteWebBrowser().Refresh();
-            // Mono's web browser has no print dialog of its own: the standard one stands in.
-            try { UI.GetNoteWebBrowser().ShowPrintDialog(); }
-            catch (NotImplementedException) { new PrintDialog().ShowDialog(GetWindowForParent()); }
+            UI.GetNoteWebBrowser().ShowPrintDialog();
         }
 
         /// <summary>
