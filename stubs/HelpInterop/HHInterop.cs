@@ -1,3 +1,5 @@
+// Stands in for the native HTML Help interop library (HelpInterop) that 036's preferences window calls:
+// the help file is handed to the help viewer of WinForms.
 using System;
 using System.Windows.Forms;
 
