@@ -9,9 +9,6 @@ namespace RobotOM
     {
         RobotProject Project { get; }
         RobotPreferences Preferences { get; }
-        RobotKernel Kernel { get; }
-        RobotWindow Window { get; }
-        string ProgramVersion { get; }
     }
 
     public class RobotApplication : IRobotApplication
@@ -46,15 +43,9 @@ namespace RobotOM
 
     public interface IRobotProject
     {
-        string FileName { get; }
-        IRobotProjectType Type { get; }
         RobotStructure Structure { get; }
-        RobotViewMngr ViewMngr { get; }
         RobotProjectPreferences Preferences { get; }
         RobotPrintEngine PrintEngine { get; }
-        void Open(string fileName);
-        void New(IRobotProjectType type);
-        void Close();
     }
 
     public class RobotProject : IRobotProject
@@ -83,29 +74,10 @@ namespace RobotOM
             Structure = structure;
             FileName = fileName;
         }
-
-        /// <summary>Starts an empty structure of the given type.</summary>
-        public void New(IRobotProjectType type)
-        {
-            Structure = new RobotStructure();
-            Type = type;
-            FileName = "";
-        }
-
-        public void Close()
-        {
-            Structure = new RobotStructure();
-            FileName = "";
-        }
-    }
-
-    public interface IRobotViewMngr
-    {
-        void Refresh();
     }
 
     /// <summary>The host's views; the stand-in has none on screen, so there is nothing to redraw.</summary>
-    public class RobotViewMngr : IRobotViewMngr
+    public class RobotViewMngr
     {
         internal RobotViewMngr()
         {

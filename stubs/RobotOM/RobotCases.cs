@@ -76,13 +76,7 @@ namespace RobotOM
         public double Factor { get; }
     }
 
-    public interface IRobotCaseFactorMngr
-    {
-        int Count { get; }
-        RobotCaseFactor Get(int idx);
-    }
-
-    public class RobotCaseFactorMngr : IRobotCaseFactorMngr
+    public class RobotCaseFactorMngr
     {
         private readonly List<RobotCaseFactor> m_Factors = new List<RobotCaseFactor>();
 
@@ -200,13 +194,7 @@ namespace RobotOM
         }
     }
 
-    public interface IRobotCodeCmbComponentMngr
-    {
-        int Count { get; }
-        RobotCodeCmbComponent Get(int idx);
-    }
-
-    public class RobotCodeCmbComponentMngr : IRobotCodeCmbComponentMngr
+    public class RobotCodeCmbComponentMngr
     {
         private readonly List<RobotCodeCmbComponent> m_Components = new List<RobotCodeCmbComponent>();
 
@@ -280,10 +268,6 @@ namespace RobotOM
 
     public interface IRobotCaseServer
     {
-        RobotCase Get(int number);
-
-        /// <summary>-1 (true) when the case exists, 0 otherwise.</summary>
-        int Exist(int number);
         RobotCaseCollection GetAll();
     }
 

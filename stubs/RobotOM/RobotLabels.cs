@@ -101,7 +101,6 @@ namespace RobotOM
     public interface IRobotLabel
     {
         string Name { get; }
-        IRobotLabelType Type { get; }
 
         /// <summary>The label's data: a RobotBarSectionData for a section, a RobotMaterialData for a material.</summary>
         dynamic Data { get; }
@@ -131,10 +130,6 @@ namespace RobotOM
     {
         RobotLabel Get(IRobotLabelType type, string name);
         RobotNamesArray GetAvailableNames(IRobotLabelType type);
-        bool IsUsed(IRobotLabelType type, string name);
-        RobotLabel Create(IRobotLabelType type, string name);
-        void Store(RobotLabel label);
-        void Delete(IRobotLabelType type, string name);
     }
 
     public class RobotLabelServer : IRobotLabelServer

@@ -5,17 +5,8 @@ using System.Collections.Generic;
 
 namespace RobotOM
 {
-    public interface IRobotParamDef
-    {
-        string Name { get; set; }
-        IRobotParamValueType ValueType { get; set; }
-        string DefaultValue { get; set; }
-        bool GuiVisible { get; set; }
-        bool GuiReadOnly { get; set; }
-    }
-
     /// <summary>A parameter definition; callers create it with new and add it to a schema definition.</summary>
-    public class RobotParamDef : IRobotParamDef
+    public class RobotParamDef
     {
         public RobotParamDef()
         {
@@ -27,23 +18,13 @@ namespace RobotOM
         public IRobotParamValueType ValueType { get; set; }
         public string DefaultValue { get; set; }
         public bool GuiVisible { get; set; }
-        public bool GuiReadOnly { get; set; }
     }
 
     public class RobotParamDefClass : RobotParamDef
     {
     }
 
-    public interface IRobotParamSchemaDef
-    {
-        int ParamCount { get; }
-
-        /// <summary>Definition at a 1-based index.</summary>
-        RobotParamDef GetParam(int idx);
-        void AddParam(RobotParamDef def);
-    }
-
-    public class RobotParamSchemaDef : IRobotParamSchemaDef
+    public class RobotParamSchemaDef
     {
         private readonly List<RobotParamDef> m_Defs = new List<RobotParamDef>();
 
@@ -81,17 +62,8 @@ namespace RobotOM
         }
     }
 
-    public interface IRobotParamSchema
-    {
-        string Name { get; }
-        RobotParamSchemaDef Def { get; }
-        void SetParam(int uniqueId, string name, string value);
-        bool GetParam(int uniqueId, string name, out string value);
-        void RemoveParam(int uniqueId, string name);
-    }
-
     /// <summary>A named schema: parameter definitions, and values stored per object unique id.</summary>
-    public class RobotParamSchema : IRobotParamSchema
+    public class RobotParamSchema
     {
         private readonly Dictionary<int, Dictionary<string, string>> m_Values = new Dictionary<int, Dictionary<string, string>>();
 
@@ -139,16 +111,7 @@ namespace RobotOM
         }
     }
 
-    public interface IRobotParamSchemaMngr
-    {
-        bool Exist(string name);
-
-        /// <summary>The schema of that name, null when there is none.</summary>
-        RobotParamSchema GetByName(string name);
-        RobotParamSchema Create(string name);
-    }
-
-    public class RobotParamSchemaMngr : IRobotParamSchemaMngr
+    public class RobotParamSchemaMngr
     {
         private readonly List<RobotParamSchema> m_Schemas = new List<RobotParamSchema>();
 
@@ -174,12 +137,7 @@ namespace RobotOM
         }
     }
 
-    public interface IRobotParamServer
-    {
-        RobotParamSchemaMngr Schemas { get; }
-    }
-
-    public class RobotParamServer : IRobotParamServer
+    public class RobotParamServer
     {
         internal RobotParamServer()
         {

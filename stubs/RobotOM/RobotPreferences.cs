@@ -78,12 +78,7 @@ namespace RobotOM
         }
     }
 
-    public interface IRobotUnitData
-    {
-        string Name { get; }
-    }
-
-    public class RobotUnitData : IRobotUnitData
+    public class RobotUnitData
     {
         internal RobotUnitData(string name)
         {
@@ -241,8 +236,6 @@ namespace RobotOM
     public interface IRobotProjectPreferences
     {
         RobotUnitMngr Units { get; }
-        RobotSectionDatabaseList SectionsActive { get; }
-        RobotMaterialDatabase Materials { get; }
     }
 
     public class RobotProjectPreferences : IRobotProjectPreferences
@@ -268,7 +261,6 @@ namespace RobotOM
 
     public interface IRobotPreferences
     {
-        int GetLanguage(IRobotLanguage kind);
         string GetDirectory(IRobotDirectory directory);
     }
 

@@ -14,7 +14,6 @@ namespace RobotOM
         double FX { get; }
         double FY { get; }
         double FZ { get; }
-        double MX { get; }
         double MY { get; }
         double MZ { get; }
     }
@@ -26,7 +25,6 @@ namespace RobotOM
             FX = values[0];
             FY = values[1];
             FZ = values[2];
-            MX = values[3];
             MY = values[4];
             MZ = values[5];
         }
@@ -34,7 +32,6 @@ namespace RobotOM
         public double FX { get; }
         public double FY { get; }
         public double FZ { get; }
-        public double MX { get; }
         public double MY { get; }
         public double MZ { get; }
     }
@@ -45,11 +42,6 @@ namespace RobotOM
         double UX { get; }
         double UY { get; }
         double UZ { get; }
-
-        /// <summary>Rotations about the global axes, rad.</summary>
-        double RX { get; }
-        double RY { get; }
-        double RZ { get; }
     }
 
     public class RobotDisplacementData : IRobotDisplacementData
@@ -59,17 +51,11 @@ namespace RobotOM
             UX = values[0];
             UY = values[1];
             UZ = values[2];
-            RX = values[3];
-            RY = values[4];
-            RZ = values[5];
         }
 
         public double UX { get; }
         public double UY { get; }
         public double UZ { get; }
-        public double RX { get; }
-        public double RY { get; }
-        public double RZ { get; }
     }
 
     public interface IRobotBarForceServer
@@ -101,14 +87,8 @@ namespace RobotOM
         }
     }
 
-    public interface IRobotBarDisplacementServer
-    {
-        /// <summary>Displacement of a bar point at a relative position, for a case and a code combination component (0 for none).</summary>
-        RobotDisplacementData Value(int bar, double position, int caseNumber, int component);
-    }
-
     /// <summary>Displacements along a bar, between those of its end nodes.</summary>
-    public class RobotBarDisplacementServer : IRobotBarDisplacementServer
+    public class RobotBarDisplacementServer
     {
         private readonly RobotResultServer m_Results;
 
@@ -123,13 +103,7 @@ namespace RobotOM
         }
     }
 
-    public interface IRobotBarResultServer
-    {
-        RobotBarForceServer Forces { get; }
-        RobotBarDisplacementServer Displacements { get; }
-    }
-
-    public class RobotBarResultServer : IRobotBarResultServer
+    public class RobotBarResultServer
     {
         internal RobotBarResultServer(RobotResultServer results)
         {
@@ -141,15 +115,7 @@ namespace RobotOM
         public RobotBarDisplacementServer Displacements { get; }
     }
 
-    public interface IRobotNodeDisplacementServer
-    {
-        RobotDisplacementData Value(int node, int caseNumber);
-
-        /// <summary>Displacement for one component (1-based) of a code combination.</summary>
-        RobotDisplacementData ValueEx(int node, int caseNumber, int component);
-    }
-
-    public class RobotNodeDisplacementServer : IRobotNodeDisplacementServer
+    public class RobotNodeDisplacementServer
     {
         private readonly RobotResultServer m_Results;
 
@@ -169,12 +135,7 @@ namespace RobotOM
         }
     }
 
-    public interface IRobotNodeResultServer
-    {
-        RobotNodeDisplacementServer Displacements { get; }
-    }
-
-    public class RobotNodeResultServer : IRobotNodeResultServer
+    public class RobotNodeResultServer
     {
         internal RobotNodeResultServer(RobotResultServer results)
         {
@@ -184,20 +145,12 @@ namespace RobotOM
         public RobotNodeDisplacementServer Displacements { get; }
     }
 
-    public interface IRobotResultServer
-    {
-        /// <summary>Non-zero when the structure has results.</summary>
-        int Available { get; }
-        RobotBarResultServer Bars { get; }
-        RobotNodeResultServer Nodes { get; }
-    }
-
     /// <summary>
     /// Holds the results given by the model file: bar forces at relative positions (read in between by straight-line
     /// interpolation, held constant beyond the first and last position) and node displacements, per case and, for a
     /// code combination, per component.
     /// </summary>
-    public class RobotResultServer : IRobotResultServer
+    public class RobotResultServer
     {
         private readonly RobotStructure m_Structure;
         private readonly Dictionary<Tuple<int, int, int>, SortedList<double, double[]>> m_BarForces = new Dictionary<Tuple<int, int, int>, SortedList<double, double[]>>();

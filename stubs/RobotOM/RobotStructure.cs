@@ -11,12 +11,8 @@ namespace RobotOM
         RobotNodeServer Nodes { get; }
         RobotBarServer Bars { get; }
         RobotCaseServer Cases { get; }
-        RobotSelectionFactory Selections { get; }
         RobotLabelServer Labels { get; }
-        RobotGroupServer Groups { get; }
-        RobotStoreyMngr Storeys { get; }
         RobotParamServer ExtParams { get; }
-        RobotResultServer Results { get; }
         RobotObjObjectServer Objects { get; }
     }
 
@@ -75,16 +71,7 @@ namespace RobotOM
         }
     }
 
-    public interface IRobotNode
-    {
-        int Number { get; }
-        int UniqueId { get; }
-        double X { get; }
-        double Y { get; }
-        double Z { get; }
-    }
-
-    public class RobotNode : IRobotNode
+    public class RobotNode
     {
         internal RobotNode(int number, int uniqueId, double x, double y, double z)
         {
@@ -102,12 +89,7 @@ namespace RobotOM
         public double Z { get; }
     }
 
-    public interface IRobotNodeServer
-    {
-        RobotNode Get(int number);
-    }
-
-    public class RobotNodeServer : IRobotNodeServer
+    public class RobotNodeServer
     {
         private readonly RobotStructure m_Structure;
         private readonly SortedDictionary<int, RobotNode> m_Nodes = new SortedDictionary<int, RobotNode>();
@@ -159,7 +141,6 @@ namespace RobotOM
         /// <summary>Rotation of the section about the bar axis, in degrees.</summary>
         double Gamma { get; }
         bool InactiveBar { get; }
-        IRobotObjectStructuralType StructuralType { get; }
         RobotLabel GetLabel(IRobotLabelType type);
         void GetLocalMtx(out double x1, out double y1, out double z1, out double x2, out double y2, out double z2, out double x3, out double y3, out double z3);
     }
@@ -271,7 +252,6 @@ namespace RobotOM
         /// <summary>-1 (true) when the bar exists, 0 otherwise.</summary>
         int Exist(int number);
         IRobotCollection GetAll();
-        void SetInactive(string selection, bool inactive);
     }
 
     public class RobotBarServer : IRobotBarServer
@@ -342,13 +322,7 @@ namespace RobotOM
         }
     }
 
-    public interface IRobotGroup
-    {
-        string Name { get; }
-        string SelList { get; }
-    }
-
-    public class RobotGroup : IRobotGroup
+    public class RobotGroup
     {
         internal RobotGroup(string name, string selList, int color)
         {
@@ -362,14 +336,8 @@ namespace RobotOM
         internal int Color { get; set; }
     }
 
-    public interface IRobotGroupServer
-    {
-        void Create(IRobotObjectType type, string name, string selList, int color);
-        int Find(IRobotObjectType type, string name);
-    }
-
     /// <summary>Named groups of objects, kept per object type and numbered from 1 in creation order.</summary>
-    public class RobotGroupServer : IRobotGroupServer
+    public class RobotGroupServer
     {
         private readonly RobotStructure m_Structure;
         private readonly Dictionary<IRobotObjectType, List<RobotGroup>> m_Groups = new Dictionary<IRobotObjectType, List<RobotGroup>>();
@@ -416,16 +384,7 @@ namespace RobotOM
         }
     }
 
-    public interface IRobotStorey
-    {
-        string Name { get; }
-        double Level { get; }
-        double Height { get; }
-        double TopLevel { get; }
-        string Objects { get; }
-    }
-
-    public class RobotStorey : IRobotStorey
+    public class RobotStorey
     {
         private readonly RobotStructure m_Structure;
 
@@ -473,15 +432,8 @@ namespace RobotOM
         }
     }
 
-    public interface IRobotStoreyMngr
-    {
-        int Count { get; }
-        double BaseLevel { get; }
-        RobotStorey Get(int idx);
-    }
-
     /// <summary>The storeys, from the lowest up.</summary>
-    public class RobotStoreyMngr : IRobotStoreyMngr
+    public class RobotStoreyMngr
     {
         private readonly RobotStructure m_Structure;
         private readonly List<RobotStorey> m_Storeys = new List<RobotStorey>();

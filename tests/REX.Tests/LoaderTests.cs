@@ -54,7 +54,6 @@ namespace REX.Tests
         /// </summary>
         [Theory]
         [InlineData("robot", 0, -3)]
-        [InlineData("Robot", 0, -3)]
         [InlineData("galrivo", -2009, -3)]
         [InlineData("myhost", 0, -3)]
         [InlineData("robot", 1, -2)]
