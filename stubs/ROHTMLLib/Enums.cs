@@ -9,8 +9,6 @@ namespace ROHTMLLib
     [Flags]
     public enum ROHTMLTableFormats
     {
-        None = 0,
-
         // Looks: family * 16 + number.
         Simple1 = 0x11,
         Classic1 = 0x21,

@@ -18,9 +18,6 @@ namespace ROHTMLLib
         /// <summary>Adds bold text.</summary>
         void AddTextBold(string Text);
 
-        /// <summary>Adds markup as it is given.</summary>
-        void AddValue(string Value);
-
         /// <summary>Adds a line of text as a block of its own.</summary>
         void AddLine(string Text);
 
@@ -73,12 +70,6 @@ namespace ROHTMLLib
 
         /// <summary>Number of rows; setting it adds or removes rows at the end.</summary>
         int Rows { get; set; }
-
-        /// <summary>Number of leading rows written as header rows.</summary>
-        int HeaderRows { get; set; }
-
-        /// <summary>Width of the table's border in pixels (the border attribute).</summary>
-        int Border { get; set; }
 
         /// <summary>Adds a row at the end.</summary>
         void AddRow();

@@ -73,11 +73,6 @@ namespace ROHTMLLib
             Append(Piece("<b>" + Encode(Text) + "</b>"));
         }
 
-        public void AddValue(string Value)
-        {
-            Append(Piece(Value ?? ""));
-        }
-
         public void AddLine(string Text)
         {
             Append(new XHTMLElementClass("div")).AddText(Text);
@@ -168,11 +163,7 @@ namespace ROHTMLLib
                 writer.Html.Append(writer.HeaderNumber(Tag[1] - '0'));
             }
             WriteChildren(writer);
-            writer.Html.Append("</").Append(Tag).Append('>');
-            if (Tag != "td" && Tag != "th")
-            {
-                writer.Html.Append("\r\n");
-            }
+            writer.Html.Append("</").Append(Tag).Append(">\r\n");
         }
 
         internal void WriteAttributes(XHTMLWriter writer, string style)

@@ -52,10 +52,6 @@ namespace ROHTMLLib
             }
         }
 
-        public int HeaderRows { get; set; }
-
-        public int Border { get; set; }
-
         public XHTMLTableCells Cell { get; private set; }
 
         public IXHTMLTableCell this[int Row, int Column]
@@ -122,28 +118,22 @@ namespace ROHTMLLib
             }
 
             writer.Html.Append("<table");
-            if (Border > 0)
-            {
-                writer.Html.Append(" border=\"").Append(Border).Append('"');
-            }
             WriteAttributes(writer, tableStyle.ToString());
             writer.Html.Append(">\r\n");
 
             for (int r = 0; r < cells.Count; r++)
             {
-                bool header = r < HeaderRows;
                 // The looks and the heading option treat the first row as the heading.
-                bool heading = header || (r == 0 && (family != 0 || Has(ROHTMLTableFormats.HeadingRow)));
+                bool heading = r == 0 && (family != 0 || Has(ROHTMLTableFormats.HeadingRow));
                 writer.Html.Append("<tr>");
                 for (int c = 0; c < cells[r].Count; c++)
                 {
                     XHTMLElementClass cell = cells[r][c];
-                    string tag = header ? "th" : "td";
-                    writer.Html.Append('<').Append(tag);
+                    writer.Html.Append("<td");
                     cell.WriteAttributes(writer, CellStyle(family, accent, r, c, heading));
                     writer.Html.Append('>');
                     cell.WriteChildren(writer);
-                    writer.Html.Append("</").Append(tag).Append('>');
+                    writer.Html.Append("</td>");
                 }
                 writer.Html.Append("</tr>\r\n");
             }

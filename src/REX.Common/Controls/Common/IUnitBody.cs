@@ -29,11 +29,6 @@ namespace REX.Controls.Common
         bool EngineeringFormat { get; set; }
 
         /// <summary>
-        /// Formats a value with the unit symbol.
-        /// </summary>
-        string Format(double val);
-
-        /// <summary>
         /// Formats a value, with the unit symbol only when unit is true.
         /// </summary>
         string Format(double val, bool unit);
@@ -43,7 +38,5 @@ namespace REX.Controls.Common
         /// number, or, with checkRange, when the value is out of the checked range.
         /// </summary>
         double Validate(string str, bool checkRange);
-
-        double Round(double val);
     }
 }

@@ -623,8 +623,6 @@ namespace REX.Controls.Common
             EControlState state = EvaluateNumber(trimmed, out val);
             if (state != EControlState.eOK)
                 return state;
-            if (!InList(val))
-                return EControlState.eFORMAT;
             if (userValidation != null && !userValidation(val, control))
                 return EControlState.eUNKNOWN;
             result.Value = val;
@@ -657,8 +655,6 @@ namespace REX.Controls.Common
                 EControlState state = EvaluateNumber(token, out val);
                 if (state != EControlState.eOK)
                     return state == EControlState.eEMPTY ? EControlState.eFORMAT : state;
-                if (!InList(val))
-                    return EControlState.eFORMAT;
                 values.Add(val);
             }
             if (DataType != EControlType.Text && userValidationComplex != null && !userValidationComplex(values, control))
@@ -682,17 +678,14 @@ namespace REX.Controls.Common
             }
             if (double.IsNegativeInfinity(val))
                 return EControlState.eEMPTY;
-            if (double.IsNaN(val) || double.IsInfinity(val))
-                return EControlState.eFORMAT;
-            if (DataType == EControlType.Integer && val != Math.Floor(val))
-                return EControlState.eFORMAT;
-            return RangeState(val);
+            return CheckNumber(val);
         }
 
         /// <summary>
-        /// Checks a value given as a number, as a typed one would be.
+        /// Checks a number, typed or given: finite, whole for integer data, within the checked
+        /// range and in the list.
         /// </summary>
-        private EControlState EvaluateValue(double val)
+        private EControlState CheckNumber(double val)
         {
             if (double.IsNaN(val) || double.IsInfinity(val))
                 return EControlState.eFORMAT;
@@ -701,8 +694,17 @@ namespace REX.Controls.Common
             EControlState state = RangeState(val);
             if (state != EControlState.eOK)
                 return state;
-            if (!InList(val))
-                return EControlState.eFORMAT;
+            return InList(val) ? EControlState.eOK : EControlState.eFORMAT;
+        }
+
+        /// <summary>
+        /// Checks a value given as a number, as a typed one would be.
+        /// </summary>
+        private EControlState EvaluateValue(double val)
+        {
+            EControlState state = CheckNumber(val);
+            if (state != EControlState.eOK)
+                return state;
             if (userValidation != null && !userValidation(val, control))
                 return EControlState.eUNKNOWN;
             return EControlState.eOK;
@@ -718,15 +720,9 @@ namespace REX.Controls.Common
                 return EControlState.eRANGE_MAX;
             foreach (double val in values)
             {
-                if (double.IsNaN(val) || double.IsInfinity(val))
-                    return EControlState.eFORMAT;
-                if (DataType == EControlType.Integer && val != Math.Floor(val))
-                    return EControlState.eFORMAT;
-                EControlState state = RangeState(val);
+                EControlState state = CheckNumber(val);
                 if (state != EControlState.eOK)
                     return state;
-                if (!InList(val))
-                    return EControlState.eFORMAT;
             }
             if (userValidationComplex != null && !userValidationComplex(values, control))
                 return EControlState.eUNKNOWN;
