@@ -45,11 +45,6 @@ namespace REX.Common
             /// </summary>
             public bool RegionalSettingsSupport = false;
 
-            /// <summary>
-            /// The host's object that drives the extension through its programming interface.
-            /// </summary>
-            public object APIContext = null;
-
             public object Parent = null;
 
             /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Microsoft.Win32;
 
 namespace REX.Common
@@ -380,8 +381,7 @@ namespace REX.Common
                     return ModuleFolder(GetPath(Path), ModuleName);
             }
 
-            Folder = GetRegisteredModulePath(ModuleName);
-            if (Folder == "")
+            if (!RegisteredModules().TryGetValue(ModuleName, out Folder) || Folder == "")
             {
                 Folder = ModuleFolder(GetPath(RegPathType.Modules), ModuleName);
             }
@@ -414,19 +414,29 @@ namespace REX.Common
             return GetModulePath(RegPathType.UserModules, ModuleName);
         }
 
-        private string GetRegisteredModulePath(string ModuleName)
+        /// <summary>
+        /// The folders of the modules registered by RegisterModulePath, by name.
+        /// </summary>
+        private Dictionary<string, string> RegisteredModules()
         {
+            Dictionary<string, string> Folders = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             using (RegistryKey Key = GetEngineUserKey(true, false))
             {
-                if (Key == null)
+                if (Key != null)
                 {
-                    return "";
-                }
-                using (RegistryKey Modules = Key.OpenSubKey(UserModulesKey))
-                {
-                    return Modules == null ? "" : WithSeparator(Modules.GetValue(ModuleName) as string);
+                    using (RegistryKey Modules = Key.OpenSubKey(UserModulesKey))
+                    {
+                        if (Modules != null)
+                        {
+                            foreach (string Name in Modules.GetValueNames())
+                            {
+                                Folders[Name] = WithSeparator(Modules.GetValue(Name) as string);
+                            }
+                        }
+                    }
                 }
             }
+            return Folders;
         }
 
         public void RegisterModulePath(string moduleName, string path)
@@ -443,24 +453,7 @@ namespace REX.Common
         /// </summary>
         public string[] GetUserModulesPaths()
         {
-            List<string> Paths = new List<string>();
-            using (RegistryKey Key = GetEngineUserKey(true, false))
-            {
-                if (Key != null)
-                {
-                    using (RegistryKey Modules = Key.OpenSubKey(UserModulesKey))
-                    {
-                        if (Modules != null)
-                        {
-                            foreach (string Name in Modules.GetValueNames())
-                            {
-                                Paths.Add(WithSeparator(Modules.GetValue(Name) as string));
-                            }
-                        }
-                    }
-                }
-            }
-            return Paths.ToArray();
+            return RegisteredModules().Values.ToArray();
         }
 
         /// <summary>
@@ -474,21 +467,9 @@ namespace REX.Common
             {
                 Modules[Module.Key] = Module.Value;
             }
-            using (RegistryKey Key = GetEngineUserKey(true, false))
+            foreach (KeyValuePair<string, string> Module in RegisteredModules())
             {
-                if (Key != null)
-                {
-                    using (RegistryKey Registered = Key.OpenSubKey(UserModulesKey))
-                    {
-                        if (Registered != null)
-                        {
-                            foreach (string Name in Registered.GetValueNames())
-                            {
-                                Modules[Name] = WithSeparator(Registered.GetValue(Name) as string);
-                            }
-                        }
-                    }
-                }
+                Modules[Module.Key] = Module.Value;
             }
             return Modules;
         }

@@ -311,11 +311,6 @@ namespace REX.Common
             : base(Ext)
         {
         }
-
-        public IREXPreferences PreferencesBase
-        {
-            get { return ThisExtension.Context.Engine.Preferences; }
-        }
     }
 
     /// <summary>
