@@ -6,7 +6,7 @@
 //       <row name="IPE" dim1="200" dim2="0" dim3="0" ... />     a row: one attribute per field
 //     </table>
 //   </database>
-// Queries: SELECT [DISTINCT] field, ... | * FROM table [WHERE field == value [AND ...]] [ORDER BY field, ...],
+// Queries: SELECT [DISTINCT] field, ... FROM table [WHERE field == value [AND ...]] [ORDER BY field, ...],
 // with values as numbers or 'quoted text' ('' for a quote); = may stand for ==.
 using System;
 using System.Collections.Generic;
@@ -125,7 +125,7 @@ namespace IDbRootLib
                 rows = sorted;
             }
 
-            string[] fields = select.Groups["fields"].Value.Trim() == "*" ? table.Fields.ToArray() : Fields(select.Groups["fields"].Value);
+            string[] fields = Fields(select.Groups["fields"].Value);
             if (fields.Any(field => !table.Fields.Contains(field, StringComparer.OrdinalIgnoreCase)))
             {
                 return false;
@@ -144,20 +144,15 @@ namespace IDbRootLib
             }
 
             res = "Query" + (m_Answers.Count + 1);
-            m_Answers[res] = new DbTableData(res, fields, answer);
+            m_Answers[res] = new DbTableData(fields, answer);
             return true;
         }
 
-        /// <summary>An answer of Query by its name, or a table of the file; null when there is none.</summary>
+        /// <summary>An answer of Query by its name; null when there is none.</summary>
         public DbTableData TableDataByName(string name)
         {
             DbTableData table;
-            if (m_Answers.TryGetValue(name, out table))
-            {
-                return table;
-            }
-
-            return Open() && Source.Tables.TryGetValue(name, out table) ? table : null;
+            return m_Answers.TryGetValue(name, out table) ? table : null;
         }
 
         private bool Open()
@@ -179,8 +174,7 @@ namespace IDbRootLib
                     .Select(row => new DbRow(row.Attributes().Select(attribute => new DbField(attribute.Name.LocalName, ParseValue(attribute.Value)))))
                     .ToList();
                 List<string> fields = rows.SelectMany(row => row.Fields.Select(field => field.Name)).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
-                string name = (string)table.Attribute("name");
-                tables[name] = new DbTableData(name, fields, rows);
+                tables[(string)table.Attribute("name")] = new DbTableData(fields, rows);
             }
 
             Source.Tables = tables;
@@ -231,14 +225,11 @@ namespace IDbRootLib
     /// <summary>A table: its rows numbered from 0.</summary>
     public class DbTableData
     {
-        internal DbTableData(string name, IEnumerable<string> fields, List<DbRow> rows)
+        internal DbTableData(IEnumerable<string> fields, List<DbRow> rows)
         {
-            Name = name;
             Fields = fields.ToList();
             Rows = rows;
         }
-
-        public string Name { get; }
 
         public int RowsCount
         {

@@ -1,7 +1,7 @@
 // Stand-in for the analysis host's system paths COM library syspathsLib: where the program's files are. The
 // stand-in's program is the folder it runs from; its configuration files (the section databases <name>pro.xml among
-// them) are in the CFG folder there. The product, version and registry settings are kept as given: the stand-in has
-// this one layout for every product and version.
+// them) are in the CFG folder there. The product, version and registry settings are taken and not used: the stand-in
+// has this one layout for every product and version.
 using System;
 using System.IO;
 
@@ -33,13 +33,8 @@ namespace syspathsLib
         {
         }
 
-        private SYSNProductEnum m_Product;
-        private string m_RegistryPath;
-        private string m_Version;
-
         public void InitProductByEnum(SYSNProductEnum product)
         {
-            m_Product = product;
         }
 
         /// <summary>The product's key under the user's software key: Software\&lt;application&gt;\&lt;version&gt;[\&lt;sub key&gt;].</summary>
@@ -51,12 +46,10 @@ namespace syspathsLib
 
         public void SetRegistryPath(string path)
         {
-            m_RegistryPath = path;
         }
 
         public void InitProductVersion(string version, string versionName, string patch, int compilation)
         {
-            m_Version = version;
         }
 
         public void Init()

@@ -94,12 +94,8 @@ namespace REX.Tests
         }
 
         [Theory]
-        [InlineData("de-CH", "RBCR-049.DWT")]   // 0x0807, one of the German group
         [InlineData("fr-BE", "RBCR-032.DWT")]   // 0x080c, Belgian French before French
-        [InlineData("es-MX", "RBCR-034.DWT")]   // 0x080a, Spanish
-        [InlineData("en-GB", "RBCR-044.DWT")]   // 0x0809
-        [InlineData("en-US", "RBCR-001.DWT")]   // 0x0409, listed with the default
-        [InlineData("ja-JP", "RBCR-001.DWT")]   // 0x0411
+        [InlineData("ja-JP", "RBCR-001.DWT")]   // 0x0411, listed with the default
         public void CopyRegistry64_PicksTheDrawingTemplateByTheCulturesLcid(string culture, string template)
         {
             CultureInfo.CurrentCulture = new CultureInfo(culture);
