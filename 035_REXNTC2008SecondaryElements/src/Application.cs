@@ -53,15 +53,15 @@ namespace REX.NTC2008SecondaryElements
             // not listed gets an empty string.
             switch( Version )
             {
-            case Autodesk.REX.Framework.REXVersionType.Version:
-            case Autodesk.REX.Framework.REXVersionType.CompatibilityAPI:
-            case Autodesk.REX.Framework.REXVersionType.CompatibilityData:
+            case Autodesk.REX.Framework.REXVersionType.Framework:
+            case Autodesk.REX.Framework.REXVersionType.Forms:
+            case Autodesk.REX.Framework.REXVersionType.Controls:
                 return "1.0";
 
-            case Autodesk.REX.Framework.REXVersionType.ConcreteInternal:
+            case Autodesk.REX.Framework.REXVersionType.Extension:
                 return "2.3";
 
-            case Autodesk.REX.Framework.REXVersionType.ConcreteRex:
+            case Autodesk.REX.Framework.REXVersionType.DataModel:
                 return "2.3";
             }
             return "";

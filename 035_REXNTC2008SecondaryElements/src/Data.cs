@@ -63,7 +63,7 @@ namespace REX.NTC2008SecondaryElements
         //initialize all variables
         protected override void OnSetDefaults(REXUnitsSystemType UnitsSystem)
         {
-            if (UnitsSystem == REXUnitsSystemType.SI)
+            if (UnitsSystem == REXUnitsSystemType.Metric)
             {
             }
 
@@ -78,7 +78,7 @@ namespace REX.NTC2008SecondaryElements
             ResultsUpdated = false;
 
             // Needs a live Robot application; CurrentStructure wraps that running instance.
-            IRobotApplication robApp = (IRobotApplication)base.ThisApplication.ThisExtension.Robot.RobotApplication;
+            IRobotApplication robApp = (IRobotApplication)ThisExtension.Robot.RobotApplication;
             CurrentStructure = new Structure((RobotApplication)robApp);
             MaxShearForElement = GlobalCostants.MAX_SHEAR_PERCENTAGE;
             MaxShearStorey = GlobalCostants.MAX_SHEAR_PERCENTAGE;
@@ -94,7 +94,7 @@ namespace REX.NTC2008SecondaryElements
             // This is the Data instance the extension created, so adding here fills this object's
             // own list.
             Data data = ((Extension)ThisExtension).Data;
-            RobotApplication robApp = (RobotApplication)base.ThisApplication.ThisExtension.Robot.RobotApplication;
+            RobotApplication robApp = (RobotApplication)ThisExtension.Robot.RobotApplication;
             int countStoreys = robApp.Project.Structure.Storeys.Count;
             IRobotStorey storey;
             int countExistingStorey = 0;
@@ -119,7 +119,7 @@ namespace REX.NTC2008SecondaryElements
         private void InitializeSeismicLoadCaseList()
         {
             Data data = ((Extension)ThisExtension).Data;
-            RobotApplication robApp = (RobotApplication)base.ThisApplication.ThisExtension.Robot.RobotApplication;
+            RobotApplication robApp = (RobotApplication)ThisExtension.Robot.RobotApplication;
             IRobotCaseCollection robCaseCollection = robApp.Project.Structure.Cases.GetAll();
             IRobotCase rCase = null;
             int countExisitingsCases = 0;
@@ -138,11 +138,11 @@ namespace REX.NTC2008SecondaryElements
         //Salva i dati in formato binario
         protected override bool OnSave(ref BinaryWriter Data)
         {
-            switch (this.Mode)
+            switch (ThisExtension.ThisApplication.Context2.Control.Mode)
             {
-                case Autodesk.REX.Framework.REXMode.Console:
+                case Autodesk.REX.Framework.REXMode.Application:
                     break;
-                case Autodesk.REX.Framework.REXMode.Interface:
+                case Autodesk.REX.Framework.REXMode.Dialog:
                     break;
                 case Autodesk.REX.Framework.REXMode.Batch:
                     break;
@@ -154,11 +154,11 @@ namespace REX.NTC2008SecondaryElements
         //Carica i dati in formato binario
         protected override bool OnLoad(ref BinaryReader Data)
         {
-            switch (this.Mode)
+            switch (ThisExtension.ThisApplication.Context2.Control.Mode)
             {
-                case Autodesk.REX.Framework.REXMode.Console:
+                case Autodesk.REX.Framework.REXMode.Application:
                     break;
-                case Autodesk.REX.Framework.REXMode.Interface:
+                case Autodesk.REX.Framework.REXMode.Dialog:
                     break;
                 case Autodesk.REX.Framework.REXMode.Batch:
                     break;

@@ -57,7 +57,7 @@ namespace REX.NTC2008SecondaryElements
         {
             // ExtensionRef is set only when hosted in Robot Structural. Otherwise it stays null
             // and every forward below is skipped.
-            if(base.ThisApplication.Context2.Product.Type == Autodesk.REX.Framework.REXInterfaceType.RobotStructural)
+            if(base.ThisApplication.Context2.Product.Type == Autodesk.REX.Framework.REXInterfaceType.Robot)
             {
                 ExtensionRef = new ExtensionRobot(this);
             }
@@ -99,7 +99,7 @@ namespace REX.NTC2008SecondaryElements
             int resultAvailableValue = robot.Project.Structure.Results.Available;
             if (resultAvailableValue == 0)
             {
-                System.Windows.Forms.MessageBox.Show(Resources.Strings.Texts.MessageBox_NotResults);
+                global::System.Windows.Forms.MessageBox.Show(Resources.Strings.Texts.MessageBox_NotResults);
                 return false;
             }
             return true;
@@ -144,18 +144,18 @@ namespace REX.NTC2008SecondaryElements
             System.Drawing.Image percImage = Properties.Resources.ICON_Percentage;
             System.Drawing.Image iconGraph = Properties.Resources.ICON_Graph;
             
-            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Menu, Texts.LayoutItemSetElements, "", Texts.LayoutItemSetElements));
+            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Group, Texts.LayoutItemSetElements, "", Texts.LayoutItemSetElements));
             // The names "L1" to "L4" are the keys used by GetItem, SelectLayout and
             // OnActivateLayout; renaming one means updating all of them.
-            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.SubControl, "L1", Texts.LayoutItemSetElements, Texts.LayoutItemSetElements, 2, SubControlSetSecondary, null, SubControlSetEmptyImage));
+            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L1", Texts.LayoutItemSetElements, Texts.LayoutItemSetElements, 2, SubControlSetSecondary, null, SubControlSetEmptyImage));
 
-            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Menu, Texts.LAYOUTGroupVerification, "", Texts.LAYOUTGroupVerification));
-            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.SubControl, "L2", Texts.LAYOUTGroupVerification, Texts.LayoutItemSelection, 2, SubControlSelection, null, glassImage));
-            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.SubControl, "L3", Texts.LAYOUTGroupVerification, Texts.LayoutItemCalculation, 2, SubControResults, null, percImage));
+            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Group, Texts.LAYOUTGroupVerification, "", Texts.LAYOUTGroupVerification));
+            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L2", Texts.LAYOUTGroupVerification, Texts.LayoutItemSelection, 2, SubControlSelection, null, glassImage));
+            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L3", Texts.LAYOUTGroupVerification, Texts.LayoutItemCalculation, 2, SubControResults, null, percImage));
 
-            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Menu, Resources.Strings.Texts.LAYOUT_item_report, Resources.Strings.Texts.LAYOUT_item_report, Resources.Strings.Texts.LAYOUT_item_report));
+            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Group, Resources.Strings.Texts.LAYOUT_item_report, Resources.Strings.Texts.LAYOUT_item_report, Resources.Strings.Texts.LAYOUT_item_report));
             // L4 has no control of its own; its page shows the note file written by CreateNotes.
-            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.SubControl, "L4", Resources.Strings.Texts.LAYOUT_item_report, Resources.Strings.Texts.LAYOUT_item_report, 8, null, null, noteImage));
+            base.Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L4", Resources.Strings.Texts.LAYOUT_item_report, Resources.Strings.Texts.LAYOUT_item_report, 8, null, null, noteImage));
             
             //disable PRINT and EXCEL commands for the items...
             base.Layout.GetItem("L1").DisableCommands.Add("ToolStripMenuItemPrint");
@@ -318,7 +318,7 @@ namespace REX.NTC2008SecondaryElements
                 // by rebuilding and reloading the note.
                 if(LItem.Name == "L2")
                 {
-                    REXCommand command = new REXCommand(REXCommandType.Utility, "RunNote");
+                    REXCommand command = new REXCommand(REXCommandType.Command, "RunNote");
                     Command(ref command);
                     base.Layout.Update();
                 }

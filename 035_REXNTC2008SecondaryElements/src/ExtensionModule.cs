@@ -19,8 +19,8 @@ namespace REX.NTC2008SecondaryElements
             {
                 AppRef = new Application();
                 REXContext context = new REXContext();
-                context.Control.Mode = REXMode.Interface;                
-                context.Control.ControlMode = Autodesk.REX.Framework.REXControlMode.Interactive;
+                context.Control.Mode = REXMode.Dialog;                
+                context.Control.ControlMode = Autodesk.REX.Framework.REXControlMode.Dialog;
                 // The product type is left at the enum's default value.
                 context.Product.Type = default(REXInterfaceType);
                 REXEnvironment environment = new REXEnvironment(REX.Common.REXConst.ENG_DedicatedVersionName);

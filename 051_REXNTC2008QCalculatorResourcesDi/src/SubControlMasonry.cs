@@ -4,8 +4,6 @@ using Autodesk.REX.Framework;
 using RDBLL = Autodesk.REX.Framework;
 using REX.Common;
 using REX.Controls;
-using REX.Foundation;
-using REX.Foundation.Forms;
 using REX.Controls.Forms;
 using REX.Controls.Common;
 using REX.Common.Forms;
@@ -54,10 +52,10 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
         {
             InitializeComponent();
 
-            ThisExtension.DFM.AddUnitObject(rexEditBoxMasonryKr, "MasonryKr", EUnitType.Coefficient, 1);
-            ThisExtension.DFM.AddUnitObject(rexEditBoxMasonryAlfauAlfa1, "MasonryAlfauAlfa1", EUnitType.Coefficient, 1);
-            ThisExtension.DFM.AddUnitObject(rexEditBoxMasonryQ0, "MasonryQ0", EUnitType.Coefficient, 1);
-            ThisExtension.DFM.AddUnitObject(rexEditBoxMasonryQxy, "MasonryQxy", EUnitType.Coefficient, 1);
+            ThisExtension.DFM.AddUnitObject(rexEditBoxMasonryKr, "MasonryKr", EUnitType.Other_Coefficient, 1);
+            ThisExtension.DFM.AddUnitObject(rexEditBoxMasonryAlfauAlfa1, "MasonryAlfauAlfa1", EUnitType.Other_Coefficient, 1);
+            ThisExtension.DFM.AddUnitObject(rexEditBoxMasonryQ0, "MasonryQ0", EUnitType.Other_Coefficient, 1);
+            ThisExtension.DFM.AddUnitObject(rexEditBoxMasonryQxy, "MasonryQxy", EUnitType.Other_Coefficient, 1);
             // These bounds apply only to alpha and to the manually entered q. Kr and q0 are always
             // derived.
             ThisExtension.DFM.SetBaseMinValue("MasonryAlfauAlfa1", true, 1.0);
@@ -116,7 +114,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 
             // An invalid or empty entry is discarded by writing the last accepted value back into
             // the box. Only a valid entry updates Data.
-            if (rexEditBoxMasonryAlfauAlfa1.ControlState != EControlState.Valid || rexEditBoxMasonryAlfauAlfa1.Text == "")
+            if (rexEditBoxMasonryAlfauAlfa1.ControlState != EControlState.eOK || rexEditBoxMasonryAlfauAlfa1.Text == "")
                 ThisExtension.DFM.SetDataBase("MasonryAlfauAlfa1", data.MasonryAlfauAlfa1);
             else data.MasonryAlfauAlfa1 = ThisExtension.DFM.GetDataBase("MasonryAlfauAlfa1");
         }
@@ -128,7 +126,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             // In automatic mode UpdateQxy owns the value, so the box contents are not read.
             if (!checkBoxMasonryAutoQ.Checked)
             {
-                if (rexEditBoxMasonryQxy.ControlState != EControlState.Valid || rexEditBoxMasonryQxy.Text == "")
+                if (rexEditBoxMasonryQxy.ControlState != EControlState.eOK || rexEditBoxMasonryQxy.Text == "")
                     ThisExtension.DFM.SetDataBase("MasonryQxy", data.MasonryQxy);
                 else data.MasonryQxy = ThisExtension.DFM.GetDataBase("MasonryQxy");
             }
@@ -385,7 +383,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
         {
             Data data = ThisMainExtension.Data;
 
-            if (rexEditBoxMasonryAlfauAlfa1.ControlState != EControlState.Valid || rexEditBoxMasonryAlfauAlfa1.Text == "")
+            if (rexEditBoxMasonryAlfauAlfa1.ControlState != EControlState.eOK || rexEditBoxMasonryAlfauAlfa1.Text == "")
                 ThisExtension.DFM.SetDataBase("MasonryAlfauAlfa1", data.MasonryAlfauAlfa1);
             else data.MasonryAlfauAlfa1 = ThisExtension.DFM.GetDataBase("MasonryAlfauAlfa1");
 
@@ -414,7 +412,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 
             if (!checkBoxMasonryAutoQ.Checked)
             {
-                if (rexEditBoxMasonryQxy.ControlState != EControlState.Valid || rexEditBoxMasonryQxy.Text == "")
+                if (rexEditBoxMasonryQxy.ControlState != EControlState.eOK || rexEditBoxMasonryQxy.Text == "")
                     ThisExtension.DFM.SetDataBase("MasonryQxy", data.MasonryQxy);
                 else data.MasonryQxy = ThisExtension.DFM.GetDataBase("MasonryQxy");
             }
@@ -428,7 +426,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             {
                 Data data = ThisMainExtension.Data;
 
-                if ((rexEditBoxMasonryAlfauAlfa1.ControlState == EControlState.Valid) && (rexEditBoxMasonryAlfauAlfa1.Text != ""))
+                if ((rexEditBoxMasonryAlfauAlfa1.ControlState == EControlState.eOK) && (rexEditBoxMasonryAlfauAlfa1.Text != ""))
                 {
                     data.MasonryAlfauAlfa1 = ThisExtension.DFM.GetDataBase("MasonryAlfauAlfa1");
                     UpdateQ0();
@@ -504,7 +502,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             {
                 Data data = ThisMainExtension.Data;
 
-                if ((rexEditBoxMasonryQxy.ControlState == EControlState.Valid) && (rexEditBoxMasonryQxy.Text != ""))
+                if ((rexEditBoxMasonryQxy.ControlState == EControlState.eOK) && (rexEditBoxMasonryQxy.Text != ""))
                 {
                     data.MasonryQxy = ThisExtension.DFM.GetDataBase("MasonryQxy");
                 }
@@ -662,7 +660,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             rexEditBoxMasonryQxy.ComplexSpaceSeparator = false;
             rexEditBoxMasonryQxy.ComplexUnitOnEnd = false;
             rexEditBoxMasonryQxy.CorrectValue = "";
-            rexEditBoxMasonryQxy.DataType = EControlType.Real;
+            rexEditBoxMasonryQxy.DataType = EControlType.Double;
             resources.ApplyResources(rexEditBoxMasonryQxy, "rexEditBoxMasonryQxy");
             rexEditBoxMasonryQxy.Epsilon = 0D;
             rexEditBoxMasonryQxy.Font = null;
@@ -670,12 +668,12 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             rexEditBoxMasonryQxy.MaxTokens = 0;
             rexEditBoxMasonryQxy.MinTokens = 0;
             rexEditBoxMasonryQxy.Name = "rexEditBoxMasonryQxy";
-            rexEditBoxMasonryQxy.OnDisableAction = EOnDisable.ShowAsEnabled;
+            rexEditBoxMasonryQxy.OnDisableAction = EOnDisable.EnableAndSelectAll;
             rexEditBoxMasonryQxy.OriginalTextOnEnter = false;
             rexEditBoxMasonryQxy.RangeMax = 0D;
             rexEditBoxMasonryQxy.RangeMin = 0D;
             rexEditBoxMasonryQxy.RememberCorrect = false;
-            rexEditBoxMasonryQxy.RoundingFractional = EFractialRound.RoundDirectly;
+            rexEditBoxMasonryQxy.RoundingFractional = EFractialRound.None;
             rexEditBoxMasonryQxy.RoundingIncrement = 1E-08D;
             rexEditBoxMasonryQxy.Separator = ".";
             rexEditBoxMasonryQxy.TextChanged += rexEditBoxMasonryQxy_TextChanged;
@@ -695,7 +693,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             rexEditBoxMasonryQ0.ComplexSpaceSeparator = false;
             rexEditBoxMasonryQ0.ComplexUnitOnEnd = false;
             rexEditBoxMasonryQ0.CorrectValue = "";
-            rexEditBoxMasonryQ0.DataType = EControlType.Real;
+            rexEditBoxMasonryQ0.DataType = EControlType.Double;
             resources.ApplyResources(rexEditBoxMasonryQ0, "rexEditBoxMasonryQ0");
             rexEditBoxMasonryQ0.Epsilon = 0D;
             rexEditBoxMasonryQ0.Font = null;
@@ -703,12 +701,12 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             rexEditBoxMasonryQ0.MaxTokens = 0;
             rexEditBoxMasonryQ0.MinTokens = 0;
             rexEditBoxMasonryQ0.Name = "rexEditBoxMasonryQ0";
-            rexEditBoxMasonryQ0.OnDisableAction = EOnDisable.ShowAsEnabled;
+            rexEditBoxMasonryQ0.OnDisableAction = EOnDisable.EnableAndSelectAll;
             rexEditBoxMasonryQ0.OriginalTextOnEnter = false;
             rexEditBoxMasonryQ0.RangeMax = 0D;
             rexEditBoxMasonryQ0.RangeMin = 0D;
             rexEditBoxMasonryQ0.RememberCorrect = false;
-            rexEditBoxMasonryQ0.RoundingFractional = EFractialRound.RoundDirectly;
+            rexEditBoxMasonryQ0.RoundingFractional = EFractialRound.None;
             rexEditBoxMasonryQ0.RoundingIncrement = 1E-08D;
             rexEditBoxMasonryQ0.Separator = ".";
             // 
@@ -726,7 +724,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             rexEditBoxMasonryAlfauAlfa1.ComplexSpaceSeparator = false;
             rexEditBoxMasonryAlfauAlfa1.ComplexUnitOnEnd = false;
             rexEditBoxMasonryAlfauAlfa1.CorrectValue = "";
-            rexEditBoxMasonryAlfauAlfa1.DataType = EControlType.Real;
+            rexEditBoxMasonryAlfauAlfa1.DataType = EControlType.Double;
             resources.ApplyResources(rexEditBoxMasonryAlfauAlfa1, "rexEditBoxMasonryAlfauAlfa1");
             rexEditBoxMasonryAlfauAlfa1.Epsilon = 0D;
             rexEditBoxMasonryAlfauAlfa1.Font = null;
@@ -734,12 +732,12 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             rexEditBoxMasonryAlfauAlfa1.MaxTokens = 0;
             rexEditBoxMasonryAlfauAlfa1.MinTokens = 0;
             rexEditBoxMasonryAlfauAlfa1.Name = "rexEditBoxMasonryAlfauAlfa1";
-            rexEditBoxMasonryAlfauAlfa1.OnDisableAction = EOnDisable.ShowAsEnabled;
+            rexEditBoxMasonryAlfauAlfa1.OnDisableAction = EOnDisable.EnableAndSelectAll;
             rexEditBoxMasonryAlfauAlfa1.OriginalTextOnEnter = false;
             rexEditBoxMasonryAlfauAlfa1.RangeMax = 0D;
             rexEditBoxMasonryAlfauAlfa1.RangeMin = 0D;
             rexEditBoxMasonryAlfauAlfa1.RememberCorrect = false;
-            rexEditBoxMasonryAlfauAlfa1.RoundingFractional = EFractialRound.RoundDirectly;
+            rexEditBoxMasonryAlfauAlfa1.RoundingFractional = EFractialRound.None;
             rexEditBoxMasonryAlfauAlfa1.RoundingIncrement = 1E-08D;
             rexEditBoxMasonryAlfauAlfa1.Separator = ".";
             rexEditBoxMasonryAlfauAlfa1.TextChanged += rexEditBoxManAlfauAlfa1_TextChanged;
@@ -759,7 +757,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             rexEditBoxMasonryKr.ComplexSpaceSeparator = false;
             rexEditBoxMasonryKr.ComplexUnitOnEnd = false;
             rexEditBoxMasonryKr.CorrectValue = "";
-            rexEditBoxMasonryKr.DataType = EControlType.Real;
+            rexEditBoxMasonryKr.DataType = EControlType.Double;
             resources.ApplyResources(rexEditBoxMasonryKr, "rexEditBoxMasonryKr");
             rexEditBoxMasonryKr.Epsilon = 0D;
             rexEditBoxMasonryKr.Font = null;
@@ -767,13 +765,13 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             rexEditBoxMasonryKr.MaxTokens = 0;
             rexEditBoxMasonryKr.MinTokens = 0;
             rexEditBoxMasonryKr.Name = "rexEditBoxMasonryKr";
-            rexEditBoxMasonryKr.OnDisableAction = EOnDisable.ShowAsEnabled;
+            rexEditBoxMasonryKr.OnDisableAction = EOnDisable.EnableAndSelectAll;
             rexEditBoxMasonryKr.OriginalTextOnEnter = false;
             rexEditBoxMasonryKr.RangeMax = 0D;
             rexEditBoxMasonryKr.RangeMin = 0D;
             rexEditBoxMasonryKr.ReadOnly = true;
             rexEditBoxMasonryKr.RememberCorrect = false;
-            rexEditBoxMasonryKr.RoundingFractional = EFractialRound.RoundDirectly;
+            rexEditBoxMasonryKr.RoundingFractional = EFractialRound.None;
             rexEditBoxMasonryKr.RoundingIncrement = 1E-08D;
             rexEditBoxMasonryKr.Separator = ".";
             // 

@@ -189,10 +189,10 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.InitializeComponent();
 			
 			// Add REXEditBox objects to DataFlowManager (DFM) //
-			ThisExtension.DFM.AddUnitObject(this.rexEditBoxSteelAlfauAlfa1 as Controls.Common.IUnitObject, nameof(Data.SteelAlfauAlfa1), Autodesk.REX.Framework.EUnitType.kUT_None, 1);
-			ThisExtension.DFM.AddUnitObject(this.rexEditBoxSteelKr as Controls.Common.IUnitObject, nameof(Data.SteelKr), Autodesk.REX.Framework.EUnitType.kUT_None, 1);
-			ThisExtension.DFM.AddUnitObject(this.rexEditBoxSteelQ0 as Controls.Common.IUnitObject, nameof(Data.SteelQ0), Autodesk.REX.Framework.EUnitType.kUT_None, 1);
-			ThisExtension.DFM.AddUnitObject(this.rexEditBoxSteelQxy as Controls.Common.IUnitObject, nameof(Data.SteelQxy), Autodesk.REX.Framework.EUnitType.kUT_None, 1);
+			ThisExtension.DFM.AddUnitObject(this.rexEditBoxSteelAlfauAlfa1, nameof(Data.SteelAlfauAlfa1), Autodesk.REX.Framework.EUnitType.Other_Coefficient, 1);
+			ThisExtension.DFM.AddUnitObject(this.rexEditBoxSteelKr, nameof(Data.SteelKr), Autodesk.REX.Framework.EUnitType.Other_Coefficient, 1);
+			ThisExtension.DFM.AddUnitObject(this.rexEditBoxSteelQ0, nameof(Data.SteelQ0), Autodesk.REX.Framework.EUnitType.Other_Coefficient, 1);
+			ThisExtension.DFM.AddUnitObject(this.rexEditBoxSteelQxy, nameof(Data.SteelQxy), Autodesk.REX.Framework.EUnitType.Other_Coefficient, 1);
 			
 			// Set Min and Max values //
 			ThisExtension.DFM.SetBaseMinValue(nameof(Data.SteelAlfauAlfa1), true, 1.0);
@@ -277,7 +277,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 
 			this.rexEditBoxSteelAlfauAlfa1.RefreshValidationStatus();
 
-			if (this.rexEditBoxSteelAlfauAlfa1.ControlState != Controls.Common.EControlState.Correct
+			if (this.rexEditBoxSteelAlfauAlfa1.ControlState != REX.Controls.Common.EControlState.eOK
 				|| this.rexEditBoxSteelAlfauAlfa1.Text == "")
 			{
 				this.ThisExtension.DFM.SetDataBase(nameof(Data.SteelAlfauAlfa1), Data.SteelAlfauAlfa1);
@@ -554,7 +554,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 
 			if(rexEditBoxSteelAlfauAlfa1.Enabled)
 			{
-				if(rexEditBoxSteelAlfauAlfa1.ControlState != Controls.Common.EControlState.Correct || rexEditBoxSteelAlfauAlfa1.Text == "")
+				if(rexEditBoxSteelAlfauAlfa1.ControlState != REX.Controls.Common.EControlState.eOK || rexEditBoxSteelAlfauAlfa1.Text == "")
 				{
 					Data.SteelAlfauAlfa1 = 1.0;
 					this.ThisExtension.DFM.SetDataBase(nameof(Data.SteelAlfauAlfa1), Data.SteelAlfauAlfa1);
@@ -805,7 +805,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			// calling Data object //
 			Data Data = (base.ThisExtension as Extension).Data;
 
-			if (this.rexEditBoxSteelAlfauAlfa1.ControlState != Controls.Common.EControlState.Correct
+			if (this.rexEditBoxSteelAlfauAlfa1.ControlState != REX.Controls.Common.EControlState.eOK
 				|| this.rexEditBoxSteelAlfauAlfa1.Text == "")
 			{
 				this.ThisExtension.DFM.SetDataBase(nameof(Data.SteelAlfauAlfa1), Data.SteelAlfauAlfa1);
@@ -893,7 +893,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			{
 				Data Data = (base.ThisExtension as Extension).Data;
 
-				if (this.rexEditBoxSteelAlfauAlfa1.ControlState == Controls.Common.EControlState.Correct
+				if (this.rexEditBoxSteelAlfauAlfa1.ControlState == REX.Controls.Common.EControlState.eOK
 					&& this.rexEditBoxSteelAlfauAlfa1.Text != "")
 				{
 					Data.SteelAlfauAlfa1 = this.ThisExtension.DFM.GetDataBase(nameof(Data.SteelAlfauAlfa1));
@@ -912,7 +912,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			{
 				Data Data = (base.ThisExtension as Extension).Data;
 
-				if (this.rexEditBoxSteelQxy.ControlState == Controls.Common.EControlState.Correct
+				if (this.rexEditBoxSteelQxy.ControlState == REX.Controls.Common.EControlState.eOK
 					&& this.rexEditBoxSteelQxy.Text != "")
 				{
 					Data.SteelQxy = this.ThisExtension.DFM.GetDataBase(nameof(Data.SteelQxy));
@@ -1160,7 +1160,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 
 			this.rexEditBoxSteelQxy.RefreshValidationStatus();
 
-			if(this.rexEditBoxSteelQxy.ControlState !=Controls.Common.EControlState.Correct
+			if(this.rexEditBoxSteelQxy.ControlState !=REX.Controls.Common.EControlState.eOK
 				|| this.rexEditBoxSteelQxy.Text == "")
 			{
 				this.ThisExtension.DFM.SetDataBase(nameof(Data.SteelQxy),
@@ -1369,7 +1369,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.rexEditBoxSteelAlfauAlfa1.ComplexSpaceSeparator = false;
 			this.rexEditBoxSteelAlfauAlfa1.ComplexUnitOnEnd = false;
 			this.rexEditBoxSteelAlfauAlfa1.CorrectValue = "";
-			this.rexEditBoxSteelAlfauAlfa1.DataType = REX.Controls.Common.EControlType.DOUBLE;
+			this.rexEditBoxSteelAlfauAlfa1.DataType = REX.Controls.Common.EControlType.Double;
 			resources.ApplyResources(this.rexEditBoxSteelAlfauAlfa1, "rexEditBoxSteelAlfauAlfa1");
 			this.rexEditBoxSteelAlfauAlfa1.Epsilon = 0.0;
 			this.rexEditBoxSteelAlfauAlfa1.Font = null;
@@ -1377,12 +1377,12 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.rexEditBoxSteelAlfauAlfa1.MaxTokens = 0;
 			this.rexEditBoxSteelAlfauAlfa1.MinTokens = 0;
 			this.rexEditBoxSteelAlfauAlfa1.Name = "rexEditBoxSteelAlfauAlfa1";
-			this.rexEditBoxSteelAlfauAlfa1.OnDisableAction = REX.Controls.Common.EOnDisable.CLEAR;
+			this.rexEditBoxSteelAlfauAlfa1.OnDisableAction = REX.Controls.Common.EOnDisable.Hidden;
 			this.rexEditBoxSteelAlfauAlfa1.OriginalTextOnEnter = false;
 			this.rexEditBoxSteelAlfauAlfa1.RangeMax = 0.0;
 			this.rexEditBoxSteelAlfauAlfa1.RangeMin = 0.0;
 			this.rexEditBoxSteelAlfauAlfa1.RememberCorrect = false;
-			this.rexEditBoxSteelAlfauAlfa1.RoundingFractional = REX.Controls.Common.EFractialRound.ROUND_AT_EXTERNAL;
+			this.rexEditBoxSteelAlfauAlfa1.RoundingFractional = REX.Controls.Common.EFractialRound.None;
 			this.rexEditBoxSteelAlfauAlfa1.RoundingIncrement = 1E-08;
 			this.rexEditBoxSteelAlfauAlfa1.Separator = ".";
 			this.rexEditBoxSteelAlfauAlfa1.TextChanged += new System.EventHandler(this.rexEditBoxSteelAlfauAlfa1_TextChanged);
@@ -1402,7 +1402,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.rexEditBoxSteelQxy.ComplexSpaceSeparator = false;
 			this.rexEditBoxSteelQxy.ComplexUnitOnEnd = false;
 			this.rexEditBoxSteelQxy.CorrectValue = "";
-			this.rexEditBoxSteelQxy.DataType = REX.Controls.Common.EControlType.DOUBLE;
+			this.rexEditBoxSteelQxy.DataType = REX.Controls.Common.EControlType.Double;
 			resources.ApplyResources(this.rexEditBoxSteelQxy, "rexEditBoxSteelQxy");
 			this.rexEditBoxSteelQxy.Epsilon = 0.0;
 			this.rexEditBoxSteelQxy.Font = null;
@@ -1410,12 +1410,12 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.rexEditBoxSteelQxy.MaxTokens = 0;
 			this.rexEditBoxSteelQxy.MinTokens = 0;
 			this.rexEditBoxSteelQxy.Name = "rexEditBoxSteelQxy";
-			this.rexEditBoxSteelQxy.OnDisableAction = REX.Controls.Common.EOnDisable.CLEAR;
+			this.rexEditBoxSteelQxy.OnDisableAction = REX.Controls.Common.EOnDisable.Hidden;
 			this.rexEditBoxSteelQxy.OriginalTextOnEnter = false;
 			this.rexEditBoxSteelQxy.RangeMax = 0.0;
 			this.rexEditBoxSteelQxy.RangeMin = 0.0;
 			this.rexEditBoxSteelQxy.RememberCorrect = false;
-			this.rexEditBoxSteelQxy.RoundingFractional = REX.Controls.Common.EFractialRound.ROUND_AT_EXTERNAL;
+			this.rexEditBoxSteelQxy.RoundingFractional = REX.Controls.Common.EFractialRound.None;
 			this.rexEditBoxSteelQxy.RoundingIncrement = 1E-08;
 			this.rexEditBoxSteelQxy.Separator = ".";
 			this.rexEditBoxSteelQxy.TextChanged += new System.EventHandler(this.rexEditBoxSteelQxy_TextChanged);
@@ -1435,7 +1435,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.rexEditBoxSteelQ0.ComplexSpaceSeparator = false;
 			this.rexEditBoxSteelQ0.ComplexUnitOnEnd = false;
 			this.rexEditBoxSteelQ0.CorrectValue = "";
-			this.rexEditBoxSteelQ0.DataType = REX.Controls.Common.EControlType.DOUBLE;
+			this.rexEditBoxSteelQ0.DataType = REX.Controls.Common.EControlType.Double;
 			resources.ApplyResources(this.rexEditBoxSteelQ0, "rexEditBoxSteelQ0");
 			this.rexEditBoxSteelQ0.Epsilon = 0.0;
 			this.rexEditBoxSteelQ0.Font = null;
@@ -1443,12 +1443,12 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.rexEditBoxSteelQ0.MaxTokens = 0;
 			this.rexEditBoxSteelQ0.MinTokens = 0;
 			this.rexEditBoxSteelQ0.Name = "rexEditBoxSteelQ0";
-			this.rexEditBoxSteelQ0.OnDisableAction = REX.Controls.Common.EOnDisable.CLEAR;
+			this.rexEditBoxSteelQ0.OnDisableAction = REX.Controls.Common.EOnDisable.Hidden;
 			this.rexEditBoxSteelQ0.OriginalTextOnEnter = false;
 			this.rexEditBoxSteelQ0.RangeMax = 0.0;
 			this.rexEditBoxSteelQ0.RangeMin = 0.0;
 			this.rexEditBoxSteelQ0.RememberCorrect = false;
-			this.rexEditBoxSteelQ0.RoundingFractional = REX.Controls.Common.EFractialRound.ROUND_AT_EXTERNAL;
+			this.rexEditBoxSteelQ0.RoundingFractional = REX.Controls.Common.EFractialRound.None;
 			this.rexEditBoxSteelQ0.RoundingIncrement = 1E-08;
 			this.rexEditBoxSteelQ0.Separator = ".";
 			// 
@@ -1466,7 +1466,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.rexEditBoxSteelKr.ComplexSpaceSeparator = false;
 			this.rexEditBoxSteelKr.ComplexUnitOnEnd = false;
 			this.rexEditBoxSteelKr.CorrectValue = "";
-			this.rexEditBoxSteelKr.DataType = REX.Controls.Common.EControlType.DOUBLE;
+			this.rexEditBoxSteelKr.DataType = REX.Controls.Common.EControlType.Double;
 			resources.ApplyResources(this.rexEditBoxSteelKr, "rexEditBoxSteelKr");
 			this.rexEditBoxSteelKr.Epsilon = 0.0;
 			this.rexEditBoxSteelKr.Font = null;
@@ -1474,13 +1474,13 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.rexEditBoxSteelKr.MaxTokens = 0;
 			this.rexEditBoxSteelKr.MinTokens = 0;
 			this.rexEditBoxSteelKr.Name = "rexEditBoxSteelKr";
-			this.rexEditBoxSteelKr.OnDisableAction = REX.Controls.Common.EOnDisable.CLEAR;
+			this.rexEditBoxSteelKr.OnDisableAction = REX.Controls.Common.EOnDisable.Hidden;
 			this.rexEditBoxSteelKr.OriginalTextOnEnter = false;
 			this.rexEditBoxSteelKr.RangeMax = 0.0;
 			this.rexEditBoxSteelKr.RangeMin = 0.0;
 			this.rexEditBoxSteelKr.ReadOnly = true;
 			this.rexEditBoxSteelKr.RememberCorrect = false;
-			this.rexEditBoxSteelKr.RoundingFractional = REX.Controls.Common.EFractialRound.ROUND_AT_EXTERNAL;
+			this.rexEditBoxSteelKr.RoundingFractional = REX.Controls.Common.EFractialRound.None;
 			this.rexEditBoxSteelKr.RoundingIncrement = 1E-08;
 			this.rexEditBoxSteelKr.Separator = ".";
 			// 

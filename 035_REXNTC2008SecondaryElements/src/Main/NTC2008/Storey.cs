@@ -9,7 +9,7 @@ namespace REX.NTC2008SecondaryElements.Main.NTC2008
     /// A model storey with its secondary columns; Level is the storey's top level, where column
     /// shear is taken.
     /// </summary>
-    class Storey
+    partial class Storey
     {
         private double level;
         private double h;

@@ -65,8 +65,8 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
                     secondaryElementsResults.elementNumber,
                     secondaryElementsResults.storeyName,
                     secondaryElementsResults.loadCaseName,
-                    rexUnits.DisplayTextFromBase(secondaryElementsResults.shear, UnitForce, true),
-                    rexUnits.DisplayTextFromBase(double.Parse(secondaryElementsResults.percentage), UnitPercentage, true) });
+                    rexUnits.DisplayTextFromBase(secondaryElementsResults.shear, REXUnits.EnumUnits.Forces_Force, true),
+                    rexUnits.DisplayTextFromBase(double.Parse(secondaryElementsResults.percentage), REXUnits.EnumUnits.Other_Percent, true) });
                 return;
             }
 
@@ -74,7 +74,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
                 secondaryElementsResults.elementNumber,
                 secondaryElementsResults.storeyName,
                 secondaryElementsResults.loadCaseName,
-                rexUnits.DisplayTextFromBase(secondaryElementsResults.shear, UnitForce, true),
+                rexUnits.DisplayTextFromBase(secondaryElementsResults.shear, REXUnits.EnumUnits.Forces_Force, true),
                 secondaryElementsResults.percentage });
         }
 
@@ -85,7 +85,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
                 dataGridViewStoreyResults.Rows.Add(new object[] {
                     storeyResult.storeyName,
                     storeyResult.loadCaseName,
-                    rexUnits.DisplayTextFromBase(double.Parse(storeyResult.percentage), UnitPercentage, true) });
+                    rexUnits.DisplayTextFromBase(double.Parse(storeyResult.percentage), REXUnits.EnumUnits.Other_Percent, true) });
                 return;
             }
 

@@ -91,12 +91,12 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
             this.rexEditBoxSeismicFilter.MaxTokens = 0;
             this.rexEditBoxSeismicFilter.MinTokens = 0;
             this.rexEditBoxSeismicFilter.Name = "rexEditBoxSeismicFilter";
-            this.rexEditBoxSeismicFilter.OnDisableAction = REX.Controls.Common.EOnDisable.None;
+            this.rexEditBoxSeismicFilter.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
             this.rexEditBoxSeismicFilter.OriginalTextOnEnter = false;
             this.rexEditBoxSeismicFilter.RangeMax = 0D;
             this.rexEditBoxSeismicFilter.RangeMin = 0D;
             this.rexEditBoxSeismicFilter.RememberCorrect = false;
-            this.rexEditBoxSeismicFilter.RoundingFractional = REX.Controls.Common.EFractialRound.Nearest;
+            this.rexEditBoxSeismicFilter.RoundingFractional = REX.Controls.Common.EFractialRound.None;
             this.rexEditBoxSeismicFilter.RoundingIncrement = 1E-08D;
             this.rexEditBoxSeismicFilter.Separator = ".";
             // 
@@ -165,12 +165,12 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
             this.rexEditBoxStoriesFilter.MaxTokens = 0;
             this.rexEditBoxStoriesFilter.MinTokens = 0;
             this.rexEditBoxStoriesFilter.Name = "rexEditBoxStoriesFilter";
-            this.rexEditBoxStoriesFilter.OnDisableAction = REX.Controls.Common.EOnDisable.None;
+            this.rexEditBoxStoriesFilter.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
             this.rexEditBoxStoriesFilter.OriginalTextOnEnter = false;
             this.rexEditBoxStoriesFilter.RangeMax = 0D;
             this.rexEditBoxStoriesFilter.RangeMin = 0D;
             this.rexEditBoxStoriesFilter.RememberCorrect = false;
-            this.rexEditBoxStoriesFilter.RoundingFractional = REX.Controls.Common.EFractialRound.Nearest;
+            this.rexEditBoxStoriesFilter.RoundingFractional = REX.Controls.Common.EFractialRound.None;
             this.rexEditBoxStoriesFilter.RoundingIncrement = 1E-08D;
             this.rexEditBoxStoriesFilter.Separator = ".";
             // 

@@ -52,7 +52,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       this.UpdateDataGrid();
     }
 
-    internal Main.Robot.Extension ThisMainExtension => (Main.Robot.Extension) this.ThisExtension;
+    internal Extension ThisMainExtension => (Extension) this.ThisExtension;
 
     private void AddSecElementToDataGrid(SecondaryElement secElement) => this.dataGridViewSecElements.Rows.Add((object) secElement.elementNumber, (object) secElement.elementType, (object) secElement.sectionName, (object) secElement.gamma, (object) secElement.materialName);
 
@@ -211,19 +211,19 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       this.rexEditBox1.ComplexSpaceSeparator = false;
       this.rexEditBox1.ComplexUnitOnEnd = false;
       this.rexEditBox1.CorrectValue = "";
-      this.rexEditBox1.DataType = EControlType.IntegerType;
+      this.rexEditBox1.DataType = EControlType.Integer;
       this.rexEditBox1.Epsilon = 0.0;
       this.rexEditBox1.Font = (Font) null;
       this.rexEditBox1.InvalidCharacters = "";
       this.rexEditBox1.MaxTokens = 0;
       this.rexEditBox1.MinTokens = 0;
       this.rexEditBox1.Name = "rexEditBox1";
-      this.rexEditBox1.OnDisableAction = EOnDisable.BehaviorAsMaster;
+      this.rexEditBox1.OnDisableAction = EOnDisable.ReadOnly;
       this.rexEditBox1.OriginalTextOnEnter = false;
       this.rexEditBox1.RangeMax = 0.0;
       this.rexEditBox1.RangeMin = 0.0;
       this.rexEditBox1.RememberCorrect = false;
-      this.rexEditBox1.RoundingFractional = EFractialRound.RoundOff;
+      this.rexEditBox1.RoundingFractional = EFractialRound.None;
       this.rexEditBox1.RoundingIncrement = 1E-08;
       this.rexEditBox1.Separator = ".";
       this.groupBoxSecElements.AccessibleDescription = (string) null;
