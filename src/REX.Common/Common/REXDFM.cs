@@ -4,19 +4,12 @@ namespace REX.Common
     /// The extension's dialog fields manager. A change of the preferences (units) is bracketed by
     /// BeforeParamsChange and AfterParamsChange, while the dialogs' values are read and shown again.
     /// </summary>
-    public class REXDFM : REXExtensionObject
+    public partial class REXDFM : REXExtensionObject
     {
         public REXDFM(REXExtension Ext)
             : base(Ext)
         {
         }
 
-        public void BeforeParamsChange()
-        {
-        }
-
-        public void AfterParamsChange()
-        {
-        }
     }
 }

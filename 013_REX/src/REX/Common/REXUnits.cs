@@ -10,7 +10,7 @@ namespace REX.Common
     /// unit name as text, when UnitsBase is null, so callers never need their own null check but
     /// may silently get unconverted values.
     /// </summary>
-    public class REXUnits : REXExtensionObject
+    public partial class REXUnits : REXExtensionObject
     {
         /// <summary>
         /// Fallback unit system returned by DisplayUnitSystem when no unit name, no service or no

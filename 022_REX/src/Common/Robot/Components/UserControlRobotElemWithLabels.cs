@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using RobotOM;
 using REX.Common.Robot.Tools;
-using REX.Common.Units;
 using REX.Common.Engine.Controls;
 
 namespace REX.Common.Robot.Components

@@ -5,6 +5,7 @@ using System.ComponentModel;
 
 using RobotOM;
 using REX.Common.Robot.Tools;
+using REX.Common.Engine.Controls;
 
 namespace REX.Common.Robot.Components
 {

@@ -1,0 +1,62 @@
+namespace REX.Common.Steel.Connections
+{
+    /// <summary>
+    /// The number of the host's active steel joints design code (the host gives it as a plain number). The column
+    /// base details reuse the code numbers 508..528 as detail numbers (CB508, CB523...); several parts name the same
+    /// number differently.
+    /// </summary>
+    public enum JointCodeNumber
+    {
+        NF_P22_250 = 501,
+        NF_P22_255 = 502,
+        NF_P22_258 = 503,
+        NF_P22_430 = 504,
+        NF_P22_460 = 505,
+        GER = 506,
+        USA = 507,
+        PN03200 = 508,
+        BEL = 509,
+        ESP = 510,
+        ITALY = 511,
+        UK = 512,
+        NORGE = 513,
+        EURO = 514,
+        CM66 = 515,
+        ASD = 517,
+        LRFD = 518,
+        BS5950 = 519,
+        PN03215 = 520,
+        SNIP = 521,
+        CAN = 522,
+        EURO2004 = 523,
+        EURO2004_POL = 524,
+        EURO2004_ESP = 525,
+        EURO2004_FRA = 526,
+        EURO2004_SWE = 527,
+        /// <summary>The generic (code-independent) joint.</summary>
+        keGenericCode = 528,
+
+        // column base details
+        CB508 = 508,
+        CB523 = 523,
+        CB524 = 524,
+        CB526 = 526,
+        CB527 = 527,
+        CN508 = 508,
+        JointN508 = 508,
+        JointN528 = 528,
+        NeNc508 = 508,
+        Code508 = 508,
+
+        // the splice joint's names of the codes it designs to, and of codes it has no pages for
+        SteelCodeAISC = LRFD,
+        SteelCodeAISC_ASD = ASD,
+        SteelCodeEC3 = EURO2004,
+        SteelCodeEC3_NF = EURO2004_FRA,
+        SteelCodeCanadaCAN = CAN,
+        SteelCodeBrazilABNT = 529,
+        SteelCodeIndiaIS = 530,
+        CISC_BASE_PLATE = 531,
+        ROBOT_CLAMPED3P_COLUMN_BEAM_EUROCODE = 532,
+    }
+}
