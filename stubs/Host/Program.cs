@@ -1,8 +1,13 @@
 // Stands in for the analysis host's side of starting an extension module: the host opens its model, creates the
 // loader (Autodesk.REX.Loader.Integrator), hands it its root object and runs the module. Before that it registers
 // the framework's folders the way an installation does, pointed at the build output.
+// Its second verb (revit) plays the BIM host instead: it opens a document file in the BIM host API's stand-in and
+// runs a command (IExternalCommand) or starts an application (IExternalApplication) class of an add-in assembly.
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Reflection;
 using Microsoft.Win32;
 
 using Autodesk.REX.Loader;
@@ -20,9 +25,14 @@ namespace Host
         [STAThread]
         static int Main(string[] args)
         {
+            if (args.Length > 0 && args[0] == "revit")
+            {
+                return RunBimHost(args);
+            }
             if (args.Length < 2)
             {
                 Console.Error.WriteLine("usage: Host.exe <Module> <model.xml> [context]");
+                Console.Error.WriteLine("       Host.exe revit <assembly.dll> <full class name> <document.xml> [selected element ids]");
                 return 1;
             }
 
@@ -46,6 +56,79 @@ namespace Host
                 Console.Error.WriteLine("The loader returned " + Result + " for " + args[0] + ".");
             }
             return Result;
+        }
+
+        /// <summary>
+        /// Host.exe revit &lt;assembly.dll&gt; &lt;full class name&gt; &lt;document.xml&gt; [selected element ids]: opens the
+        /// document as the active one with those elements selected, creates the class and, for a command, calls
+        /// Execute(command data, ref message, selected elements); for an application, OnStartup(controlled application).
+        /// Prints the result (and the command's message, or the ribbon the application built); saves the document when a
+        /// committed transaction changed it.
+        /// The exit code is 0 when the result is Succeeded.
+        /// </summary>
+        public static int RunBimHost(string[] args)
+        {
+            if (args.Length < 4)
+            {
+                Console.Error.WriteLine("usage: Host.exe revit <assembly.dll> <full class name> <document.xml> [selected element ids]");
+                return 1;
+            }
+
+            string Version = REXConst.ENG_DedicatedVersionName;
+            Register(Version);
+
+            Autodesk.Revit.ApplicationServices.Application RevitApp =
+                new Autodesk.Revit.ApplicationServices.Application(Version, Autodesk.Revit.ApplicationServices.LanguageType.English_USA);
+            Autodesk.Revit.UI.UIApplication UIApp = new Autodesk.Revit.UI.UIApplication(RevitApp);
+            Autodesk.Revit.UI.UIDocument UIDoc = UIApp.OpenAndActivateDocument(Path.GetFullPath(args[3]));
+
+            List<Autodesk.Revit.DB.ElementId> Selected = new List<Autodesk.Revit.DB.ElementId>();
+            Autodesk.Revit.DB.ElementSet Elements = new Autodesk.Revit.DB.ElementSet();
+            for (int Index = 4; Index < args.Length; Index++)
+            {
+                Autodesk.Revit.DB.ElementId Id = new Autodesk.Revit.DB.ElementId(long.Parse(args[Index], CultureInfo.InvariantCulture));
+                Autodesk.Revit.DB.Element Element = UIDoc.Document.GetElement(Id);
+                if (Element == null)
+                {
+                    Console.Error.WriteLine("The document has no element " + Id + ".");
+                    return 1;
+                }
+                Selected.Add(Id);
+                Elements.Insert(Element);
+            }
+            UIDoc.Selection.SetElementIds(Selected);
+
+            object Instance = Activator.CreateInstance(Assembly.LoadFrom(Path.GetFullPath(args[1])).GetType(args[2], true));
+            Autodesk.Revit.UI.Result Result;
+            if (Instance is Autodesk.Revit.UI.IExternalCommand)
+            {
+                string Message = "";
+                Result = ((Autodesk.Revit.UI.IExternalCommand)Instance).Execute(new Autodesk.Revit.UI.ExternalCommandData(UIApp), ref Message, Elements);
+                Console.WriteLine("Result: " + Result);
+                if (!string.IsNullOrEmpty(Message))
+                {
+                    Console.WriteLine("Message: " + Message);
+                }
+            }
+            else if (Instance is Autodesk.Revit.UI.IExternalApplication)
+            {
+                Autodesk.Revit.UI.UIControlledApplication Controlled = new Autodesk.Revit.UI.UIControlledApplication(RevitApp);
+                Result = ((Autodesk.Revit.UI.IExternalApplication)Instance).OnStartup(Controlled);
+                Console.WriteLine("Result: " + Result);
+                Controlled.ListRibbon().ForEach(Console.WriteLine);
+            }
+            else
+            {
+                Console.Error.WriteLine(args[2] + " is neither a command nor an application.");
+                return 1;
+            }
+
+            if (UIDoc.Document.IsModified)
+            {
+                UIDoc.Document.Save();
+                Console.WriteLine("Saved: " + UIDoc.Document.PathName);
+            }
+            return Result == Autodesk.Revit.UI.Result.Succeeded ? 0 : 1;
         }
 
         /// <summary>

@@ -111,7 +111,7 @@ namespace REX.Selection.RSA
                 string enum_prefix;
                 string type;
 
-                if (geometryType.Contains('.'))
+                if (geometryType.Contains("."))
                 {
                     int koniec = geometryType.LastIndexOf('.');
                     enum_prefix = geometryType.Substring(0, koniec);

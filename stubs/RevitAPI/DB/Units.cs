@@ -94,6 +94,11 @@ namespace Autodesk.Revit.DB
         {
             formatOptions[specTypeId] = options;
         }
+
+        internal IEnumerable<KeyValuePair<ForgeTypeId, FormatOptions>> All()
+        {
+            return formatOptions;
+        }
     }
 
     public static class UnitUtils

@@ -1,0 +1,12 @@
+namespace REX.Common.Geometry
+{
+    /// <summary>
+    /// Geometry constants and helpers of the framework; partial, so the parts that need more of it add their members
+    /// in their own files.
+    /// </summary>
+    public static partial class REXGeometry
+    {
+        /// <summary>The length below which two lengths are taken as equal (host units, feet).</summary>
+        public const double EpsilonLength = 1.0e-6;
+    }
+}
