@@ -259,7 +259,7 @@ namespace REX.UI.WPF
                         {
                             this.Height += ButtonPanel.Height;
 
-                            if ((Buttons & (int)ProgressButtonsEnum.Break) != 0)
+                            if ((Buttons & (int)Autodesk.REX.Framework.REXProgressButtons.Break) != 0)
                                 buttonBreak.Visibility = Visibility.Visible;
                             ProgressBar.UpdateLayout();
                         }
@@ -270,7 +270,7 @@ namespace REX.UI.WPF
 
         public void SetButtonLabel(long Button, string Text)
         {
-            if ((Button & (int)ProgressButtonsEnum.Break) != 0)
+            if ((Button & (int)Autodesk.REX.Framework.REXProgressButtons.Break) != 0)
                 buttonBreak.Content = Text;
         }
 

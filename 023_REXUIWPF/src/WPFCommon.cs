@@ -31,7 +31,7 @@ namespace REX.UI.WPF
             {
                 nint i = (nint)obj;
                 // A zero handle means no owner, so it is skipped.
-                if (i.ToInt32() != 0)
+                if (((IntPtr)i).ToInt32() != 0)
                     new WindowInteropHelper(window).Owner = i;
             }
 

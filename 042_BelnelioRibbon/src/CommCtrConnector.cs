@@ -54,10 +54,10 @@ namespace BelnelioRibbon
         {
             ProductProfile ret = new ProductProfile();
             string assemblyPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            // Cuts the path at the last backslash to keep only the folder, e.g. X\Y\a.dll becomes
+            // Cuts the path at the last separator to keep only the folder, e.g. X\Y\a.dll becomes
             // X\Y. If no file exists there, the path is kept as it is.
             if (System.IO.File.Exists(assemblyPath))
-                assemblyPath = assemblyPath.Substring(0, assemblyPath.LastIndexOf("\\"));
+                assemblyPath = assemblyPath.Substring(0, assemblyPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 
             // HKCU and HKLM paths both use the same root key.
             ret.ProductHKCUPath = mProductRootKey;
@@ -137,7 +137,7 @@ namespace BelnelioRibbon
 
             string assemblyPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
             if (System.IO.File.Exists(assemblyPath))
-                assemblyPath = assemblyPath.Substring(0, assemblyPath.LastIndexOf("\\"));
+                assemblyPath = assemblyPath.Substring(0, assemblyPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 
             string argument = CommCtrConnector.SubAwareString;
             

@@ -4,7 +4,6 @@ namespace BelnelioRibbon
     using System.Collections;
     using System.Windows.Interop;
     using Autodesk.Windows;
-    using Rap.ApiCreeper;
     using Ab = Autodesk;
 
     public class BelnelioManager
@@ -20,7 +19,7 @@ namespace BelnelioRibbon
     }
 
     /// <summary>
-    /// One help menu entry. An empty parent id marks a top-level menu, and the text SEPARATOR adds
+    /// One help menu entry. An empty parent id marks a top-level menu, and the text SEPARATOR (any case) adds
     /// a separator. m_parent later holds the menu item created for it.
     /// </summary>
     public class RMenuItem
@@ -116,7 +115,7 @@ namespace BelnelioRibbon
                 RMenuItem item = (RMenuItem)Help[i];
 
                 // The separator test comes first, so any parent id on a separator is ignored.
-                if ( item.m_text == "SEPARATOR" )
+                if ( string.Equals( item.m_text, "SEPARATOR", StringComparison.OrdinalIgnoreCase ) )
                 {
                     Items.Add( new Autodesk.Windows.RibbonSeparator() );
                 }

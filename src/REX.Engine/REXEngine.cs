@@ -49,11 +49,13 @@ namespace REX.Engine
         }
 
         /// <summary>
-        /// The system windows of the presentation technology. The WPF windows (part 023) are not
-        /// built, so every technology gets the WinForms windows.
+        /// The system windows of the presentation technology: part 023's WPF windows for WPF (created by
+        /// name, so that a WinForms run never loads the WPF assemblies), the WinForms windows otherwise.
         /// </summary>
         private REXUIFactory CreateFactory()
         {
+            if (PresentationTechnologyVal == REXPresentationTechnologyType.WPF)
+                return (REXUIFactory)global::System.Activator.CreateInstance(global::System.Type.GetType("REX.UI.WPF.REXUIFactoryWPF, REX.UI.WPF", true));
             return new REXUIFactoryForms();
         }
     }

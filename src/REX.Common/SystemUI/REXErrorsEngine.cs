@@ -87,10 +87,23 @@ namespace REX.UI
         private readonly IREXErrorsDialog dialog;
         private readonly List<Entry> entries = new List<Entry>();
         private readonly Dictionary<string, IREXErrorsListViewGroup> groups = new Dictionary<string, IREXErrorsListViewGroup>();
+        private IREXErrorsListViewItem firstItem;
 
         public REXErrorsEngine(IREXErrorsDialog Dialog)
         {
             dialog = Dialog;
+        }
+
+        public REXErrorsEngine(IREXErrorsDialog Dialog, REXUIResources Resources) : this(Dialog)
+        {
+        }
+
+        /// <summary>
+        /// The first row the window shows (its visible element); null when it shows none.
+        /// </summary>
+        public object GetFirstItem()
+        {
+            return firstItem != null ? firstItem.VisibleElement : null;
         }
 
         /// <summary>
@@ -131,6 +144,7 @@ namespace REX.UI
         {
             entries.Clear();
             groups.Clear();
+            firstItem = null;
             dialog.ClearItems();
             dialog.ClearGroups();
             dialog.SetVisibilityOfGroups(false);
@@ -203,6 +217,7 @@ namespace REX.UI
         public void Filter()
         {
             dialog.ClearItems();
+            firstItem = null;
             foreach (Entry Error in entries)
             {
                 if (IsShown(Error))
@@ -276,6 +291,10 @@ namespace REX.UI
             Item.ImageIndex = Error.ImageIndex;
             Item.Tag = Error;
             Item.Group = GetGroup(Error.Source);
+            if (firstItem == null)
+            {
+                firstItem = Item;
+            }
             return Item;
         }
 
