@@ -633,7 +633,8 @@ namespace REX.DSteelConnSplice
 
             public enum SubType
             {
-                beam2beam, column2column
+                beam2beam, column2column,
+                BEAM = beam2beam, C = beam2beam
             }
         }
 
@@ -1101,7 +1102,8 @@ namespace REX.DSteelConnSplice
             public enum ShearPortionType
             {
                 Unthreaded,
-                Threaded
+                Threaded,
+                Part_Without_Thread = Unthreaded, Part_With_Thread = Threaded
             }
         }
 

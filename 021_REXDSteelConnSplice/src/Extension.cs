@@ -5,7 +5,6 @@ using REX.DSteelConnSplice.Resources;
 using REX.DSteelConnSplice.Resources.Dialogs;
 using REX.DSteelConnSplice.Resources.Layouts;
 using REX.DSteelConnSplice.Resources.Strings;
-using REX.Foundation.Forms;
 using System;
 using System.Windows.Forms;
 
@@ -406,7 +405,7 @@ namespace REX.DSteelConnSplice
         {
             m_ControlRef.SetImageList(symmetrical);
 
-            if(ThisData.General.subType == ConnectionExtendedData.eConnectionSubType.SIMPLE)
+            if(ThisData.General.subType == Data.GeneralParams.SubType.beam2beam)
             {
                 Layout.GetItem("L4").Description = symmetrical ? Texts.Layout_FlangePlates : Texts.Layout_UpperFlangePlates;
                 Layout.GetItem("L5").Description = Texts.Layout_LowerFlangePlates; 
@@ -471,7 +470,7 @@ namespace REX.DSteelConnSplice
         {
             if (CodeNumber != JointCodeNumber.CISC_BASE_PLATE)
             {
-                if (ThisData.General.subType == ConnectionExtendedData.eConnectionSubType.SIMPLE)
+                if (ThisData.General.subType == Data.GeneralParams.SubType.beam2beam)
                 {
                     m_FormRef.Text = Texts.ROBOT_SpliceB2B;
                 }

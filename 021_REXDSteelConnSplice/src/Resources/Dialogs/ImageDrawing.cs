@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using Data;
+using static REX.DSteelConnSplice.Data;
 
 namespace REX.DSteelConnSplice.Resources.Dialogs;
 
@@ -26,7 +26,16 @@ internal class ImageDrawing {
 		/// </summary>
 		public enum JointType {
 			Bolted = 0,
-			Welded = 1
+			Welded = 1,
+			Bolded = Bolted
+		}
+
+		/// <summary>
+		/// The index of a side in the joint arrays below.
+		/// </summary>
+		public enum BoltJointSide {
+			Right = 0,
+			Left = 1
 		}
 
 		/// <summary>

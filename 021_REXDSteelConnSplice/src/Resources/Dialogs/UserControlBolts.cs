@@ -4,6 +4,7 @@ using REX.Common.Steel.Connections;
 using REX.Controls.Common;
 using REX.Controls.Forms;
 using static REX.DSteelConnSplice.Data;
+using JointSubtype = REX.DSteelConnSplice.Data.GeneralParams.SubType;
 using System;
 using System.Windows.Forms;
 
@@ -177,7 +178,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void centerCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            // onSetFlag is true only while SetDialog_Common fills the lists. A check change during
+            // onSetFlag is true only while SetLayout_Common fills the lists or SetDialog_Common shows the values. A check change during
             // that fill does not lock the edge boxes, recompute them, or raise ParamsChanged.
             if (onSetFlag)
                 return;
@@ -403,7 +404,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
         /// <summary>
         /// onSetFlag is raised only for the duration of this fill.
         /// </summary>
-        public void SetDialog_Common()
+        public void SetLayout_Common()
         {
             onSetFlag = true;              
             REX.Common.Engine.Controls.REXTools.UpdateUnitName(ThisExtension, this);

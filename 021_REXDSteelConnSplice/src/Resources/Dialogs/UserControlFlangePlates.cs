@@ -5,8 +5,7 @@ using REX.Common.Engine.Controls;
 using REX.Common.Robot.Tools;
 using REX.Controls.Common;
 using REX.Controls.Forms;
-using REX.DSteelConnSplice.Data;
-using REX.DSteelConnSplice.DSteelConnSpliceUI;
+using static REX.DSteelConnSplice.Data;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -114,14 +113,14 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
             distanceFromRightBarAxisEditBox.OnDisableAction = enable ? EOnDisable.eDisable : EOnDisable.eClearAndDisable;
 
             materialLabel.Enabled = enable;
-            Tools.ControlEnable.Enable(materialComboBox, !sameMaterials, false);
+            ControlEnable.Enable(materialComboBox, !sameMaterials, false);
             // Set after the helper call, so the final state also depends on enable.
             materialComboBox.Enabled = enable && !sameMaterials;
         }
 
         public void SetLengthPlate()
         {
-            Data.Data data = ((Extension)ThisExtension).ThisData;
+            Data data = ((Extension)ThisExtension).ThisData;
             REXDFM dfm = ThisExtension.DFM;
             double distanceFromLeftBarEdge = dfm.GetDataBase(distanceFromLeftBarEdgeEditBox);
             double distanceFromRightBarEdge = dfm.GetDataBase(distanceFromRightBarEdgeEditBox);

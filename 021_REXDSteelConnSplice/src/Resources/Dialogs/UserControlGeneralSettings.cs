@@ -6,7 +6,7 @@ using REX.Controls.Common;
 using REX.Controls.Forms; // REXEditBox & REXPictureBox
 using System;
 using System.Windows.Forms;
-using REX.DSteelConnSplice.Data;
+using static REX.DSteelConnSplice.Data;
 
 namespace REX.DSteelConnSplice.Resources.Dialogs
 {

@@ -67,9 +67,9 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
       EUnitType unityType = EUnitType.UT_Section_Dim;
       int decPlaces = 1;
       itemData = (IUnitObject)s1EditBox;
-      DFM.AddUnitObject(itemData, unityType, decPlaces);
+      DFM.AddUnitObject((Control)itemData, unityType, decPlaces);
       itemData = (IUnitObject)s2EditBox;
-      DFM.AddUnitObject(itemData, unityType, decPlaces);
+      DFM.AddUnitObject((Control)itemData, unityType, decPlaces);
 
       // slika priključka
       connImage = new ImageDrawing(pictureBox, ImageDrawing.TabType.Geometry);
@@ -2049,7 +2049,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
       this.s1EditBox.ComplexSpaceSeparator = false;
       this.s1EditBox.ComplexUnitOnEnd = false;
       this.s1EditBox.CorrectValue = "";
-      this.s1EditBox.DataType = Controls.Common.EControlType.Int;
+      this.s1EditBox.DataType = REX.Controls.Common.EControlType.Int;
       resources.ApplyResources(this.s1EditBox, "s1EditBox");
       this.s1EditBox.Epsilon = 0D;
       this.s1EditBox.InvalidCharacters = "";
@@ -2061,7 +2061,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
       this.s1EditBox.RangeMax = 0D;
       this.s1EditBox.RangeMin = 0D;
       this.s1EditBox.RememberCorrect = true;
-      this.s1EditBox.RoundingFractional = Controls.Common.EFractialRound.Up;
+      this.s1EditBox.RoundingFractional = REX.Controls.Common.EFractialRound.Up;
       this.s1EditBox.RoundingIncrement = 1E-08D;
       this.s1EditBox.Separator = ".";
       this.s1EditBox.Tag = "UC_SectionDim";
@@ -2174,7 +2174,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
       this.s2EditBox.ComplexSpaceSeparator = false;
       this.s2EditBox.ComplexUnitOnEnd = false;
       this.s2EditBox.CorrectValue = "";
-      this.s2EditBox.DataType = Controls.Common.EControlType.Int;
+      this.s2EditBox.DataType = REX.Controls.Common.EControlType.Int;
       resources.ApplyResources(this.s2EditBox, "s2EditBox");
       this.s2EditBox.Epsilon = 0D;
       this.s2EditBox.InvalidCharacters = "";
@@ -2186,7 +2186,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
       this.s2EditBox.RangeMax = 0D;
       this.s2EditBox.RangeMin = 0D;
       this.s2EditBox.RememberCorrect = true;
-      this.s2EditBox.RoundingFractional = Controls.Common.EFractialRound.Up;
+      this.s2EditBox.RoundingFractional = REX.Controls.Common.EFractialRound.Up;
       this.s2EditBox.RoundingIncrement = 1E-08D;
       this.s2EditBox.Separator = ".";
       this.s2EditBox.Tag = "UC_SectionDim";

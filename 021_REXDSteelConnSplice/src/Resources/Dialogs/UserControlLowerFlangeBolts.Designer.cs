@@ -2,7 +2,6 @@ using System;
 using Autodesk.REX.Framework;
 using REX.Common;
 using REX.Common.Steel.Connections;
-using REX.Common.UtilityUI;
 using REX.Controls.Forms;
 
 namespace REX.DSteelConnSplice.Resources.Dialogs

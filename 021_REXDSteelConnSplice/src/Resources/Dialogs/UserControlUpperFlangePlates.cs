@@ -4,7 +4,7 @@ using REX.API;
 using REX.Common;
 using REX.Controls;
 using REX.Controls.Forms;
-using REX.DSteelConnSplice.Data.PlateParams;
+using static REX.DSteelConnSplice.Data.PlateParams;
 
 
 namespace REX.DSteelConnSplice.Resources.Dialogs

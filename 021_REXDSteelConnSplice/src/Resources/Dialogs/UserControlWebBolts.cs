@@ -5,8 +5,8 @@ using REX.API;
 using REX.Common;
 using REX.Controls;
 using REX.Controls.Forms;
-using REX.DSteelConnSplice.Data;
-using REX.DSteelConnSplice.Data.BoltsParams;
+using static REX.DSteelConnSplice.Data;
+using static REX.DSteelConnSplice.Data.BoltsParams;
 
 namespace REX.DSteelConnSplice.Resources.Dialogs
 {

@@ -7,6 +7,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using EConnVertebraType = REX.DSteelConnSplice.Data.GeneralParams.SubType;
 
 namespace REX.DSteelConnSplice.Resources.Dialogs;
 
