@@ -43,7 +43,10 @@ namespace Autodesk.REX.Framework
             Local,
             Program,
             Help,
-            REXAPI
+            REXAPI,
+            Product = Products,
+            Module = Modules,
+            CONFIG = Configuration,
         };
 
         private global::REX.Common.REXRegistry Reg = null;

@@ -27,6 +27,14 @@ namespace Autodesk.REX.Framework
         CalculationStart = Execute,
         HelpOpenOnline = Help,
         AboutThisExtensionBox = About,
+        // Names the splice joint uses: the availability question, the host's general command, the module info request.
+        RC_GET_AVAILABILITY = Query, RC_GENERAL_COMMAND = Command, COMMAND_MODULE_INFO = Query,
+        // The beam-to-column joint's form buttons: Apply runs, OK runs and closes, Close quits.
+        UpdateModel = Execute, Finish = ExecuteAndClose, QuitExtension = Destroy,
+        // The column-in-footing joint's names: the host's question ("UserInterface") and its messages ("RASS:...").
+        Function = Query, Message = Command,
+        // The timber walls module's menu commands.
+        CALCULATE = Execute, HELP = Help, CLOSE = Close, ABOUT = About,
     }
 
     public enum REXControlMode
@@ -37,9 +45,14 @@ namespace Autodesk.REX.Framework
         APIVisible = 4,
         DeviceContext = 5,
         Modal = ModalDialog,
+        Interactive = Dialog,
         Modeless = Dialog,
         ModelessDialog = Dialog,
         Attached = Control,
+        Graphic = Dialog,
+        StandAloneForm = Dialog,
+        // The timber walls module's script entry: the script waits for the dialog.
+        Synchron = ModalDialog,
     }
 
     /// <summary>
@@ -76,6 +89,7 @@ namespace Autodesk.REX.Framework
         Warning = 2,
         Error = 3,
         Critical = 4,
+        LEVEL_ERROR = Error,
     }
 
     public delegate void REXErrorsEventHandler(object sender, REXErrorsEventArgs e);
@@ -133,6 +147,22 @@ namespace Autodesk.REX.Framework
         Unknown = None,
         NoProduct = None,
         RBT = Robot,
+        // Names the steel-joint parts use: no host (a standalone run) and the two hosts.
+        NONE = None,
+        STANDALONE = None,
+        Default = None,
+        REX_ROBOT_STEEL = Robot,
+        REX_REVIT = Revit,
+        REX_IT_ROBOT_STRUCTURAL_STEEL = Robot,
+        REX_IT_REVIT_STRUCTURAL_STEEL = Revit,
+        // The splice joint's names: the generic host, and the units the joint codes give (the analysis host's).
+        GENERIC = Common, CODES = Robot,
+        // The column-in-footing joint's names: the analysis (FEM) host and the BIM host's structural product.
+        FEM = Robot, Structural = Revit,
+        // The beam-to-column joint's names: the analysis host, the steel-detailing host, the standalone 2D product.
+        EngineeringPlus = Robot, Hsbx = ASD, V2D = Common,
+        // The timber walls module's script host.
+        Script = ESOP,
     }
 
     /// <summary>
@@ -149,6 +179,10 @@ namespace Autodesk.REX.Framework
     {
         ReginalSettingsLoad = 0,
         ReginalSettingsChanged = 1,
+        Open = ReginalSettingsLoad,
+        Save = ReginalSettingsChanged,
+        PREFERENCES_LOADED = ReginalSettingsLoad,
+        PREFERENCES_UPDATED = ReginalSettingsChanged,
     }
 
     /// <summary>
@@ -161,6 +195,10 @@ namespace Autodesk.REX.Framework
         Application = 1,
         Dialog = 2,
         Batch = 3,
+        Unit = Application,
+        Standalone = Application,
+        Module = Application,
+        System = Application,
     }
 
     public enum REXPresentationTechnologyType
@@ -268,6 +306,7 @@ namespace Autodesk.REX.Framework
         Visible = 4,
         Invisible = 5,
         Closed = 6,
+        Cancel = Cancelled,
     }
 
     public enum REXStatusType
@@ -304,6 +343,10 @@ namespace Autodesk.REX.Framework
         Imperial = 1,
         Metric = 2,
         Undefined = 3,
+        EnglishImperialUnits = Imperial,
+        SIUnits = Metric,
+        REX_METRIC_SYSTEM = Metric, REX_IMPERIAL_METRIC_SYSTEM = Imperial,
+        S = Metric,
     }
 
     public enum REXVersionType
@@ -317,5 +360,13 @@ namespace Autodesk.REX.Framework
         Forms = 6,
         Extension = 7,
         DataModel = 8,
+        // Names the beam-to-girder module asks for.
+        EngineAPIVersion = Engine,
+        ExtensionAPIVersion = Extension,
+        UnitsSystemAPIVersion = Common,
+        PluginVersion = Framework,
+        MinORCADVersion = CommercialEngine,
+        // The timber walls module's parts.
+        Kernel = Engine, Interface = Forms, Font = 9, Script = 10, Help = 11,
     }
 }

@@ -92,7 +92,7 @@ namespace REX.Tests
                 Robot.SetValue("Local", Path.GetDirectoryName(typeof(Integrator).Assembly.Location));
             }
 
-            object[] List = new Manager().Extensions("Robot", version.ToString(), new RobotApplicationClass());
+            object[] List = new Autodesk.REX.Loader.Manager().Extensions("Robot", version.ToString(), new RobotApplicationClass());
 
             IRexExtensionModule Module = Assert.IsAssignableFrom<IRexExtensionModule>(Assert.Single(List));
             Assert.Equal("Plain", Module.Name);

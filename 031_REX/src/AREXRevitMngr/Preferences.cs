@@ -9,8 +9,6 @@ using Autodesk.REX.Framework;
 using REX.AREXRevitMngr.Properties;
 using REX.Common.Revit.Storage;
 
-using REX.Common.Extension;
-
 namespace REX.AREXRevitMngr
 {
     //Define REX In_Place Transaction Mode and Regeneration Option

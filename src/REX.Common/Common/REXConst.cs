@@ -7,5 +7,10 @@ namespace REX.Common
     public static class REXConst
     {
         public const string ENG_DedicatedVersionName = REXFileProperties.Major;
+
+        /// <summary>
+        /// The version before: its parameter files and definitions are still read.
+        /// </summary>
+        public static readonly string ENG_DedicatedCompatibileVersionName = (int.Parse(ENG_DedicatedVersionName) - 1).ToString();
     }
 }

@@ -25,6 +25,15 @@ namespace REX.Common
         }
 
         /// <summary>
+        /// The product's name as the framework's folders know it (for example Revit, or RevitStructure with
+        /// its flavour).
+        /// </summary>
+        public static string GetProductName(ref REXContext Context)
+        {
+            return REXEnvironment.MapTypeForName(Context.Product.Type) + GetProductSubName(ref Context);
+        }
+
+        /// <summary>
         /// The flavour of the product (REX_ProductSubName, for example "Architecture"), "" when
         /// none is given.
         /// </summary>

@@ -17,6 +17,7 @@ namespace REX.Common
             eSERVICE_STOP_FAIL = 2002,
             ePREFS_LOAD_UNITS = 3001,
             eXML_PARSER_FATAL = 4001,
+            LoadExtensionsLibraryError = 5001,
         }
 
         /// <summary>
@@ -35,6 +36,7 @@ namespace REX.Common
                 case ErrorCode.eSERVICE_STOP_FAIL: return "The service can't be stopped.";
                 case ErrorCode.ePREFS_LOAD_UNITS: return "The settings file can't be found.";
                 case ErrorCode.eXML_PARSER_FATAL: return "The XML file can't be parsed.";
+                case ErrorCode.LoadExtensionsLibraryError: return "The extensions library can't be loaded.";
             }
             return Code.ToString();
         }

@@ -36,7 +36,37 @@ namespace REX.Common
         /// </summary>
         public static string FileName
         {
-            get { return Path.Combine(Path.Combine(Path.GetTempPath(), "REX"), "REX.log"); }
+            get { return FileNameSet != "" ? FileNameSet : Path.Combine(Path.Combine(Path.GetTempPath(), "REX"), "REX.log"); }
+        }
+
+        private static string FileNameSet = "";
+        private static string DateFormat = "yyyy-MM-dd HH:mm:ss";
+        private static Level LowestLevel = Level.Info;
+
+        /// <summary>
+        /// The area an entry belongs to, written beside its level.
+        /// </summary>
+        public enum LogCategory
+        {
+            GENERAL,
+            CRITICAL,
+        }
+
+        /// <summary>
+        /// The source, with the log file (empty: the default one), the date format of the entries
+        /// (empty: the default one) and the lowest level written.
+        /// </summary>
+        public static void Set(string Source, string File, string Format, Level Lowest)
+        {
+            Set(Source);
+            FileNameSet = File ?? "";
+            DateFormat = string.IsNullOrEmpty(Format) ? "yyyy-MM-dd HH:mm:ss" : Format;
+            LowestLevel = Lowest;
+        }
+
+        public static void Log(Level Level, string Message, LogCategory Category)
+        {
+            Write(Level, "[" + Category + "] " + Message, null);
         }
 
         public static void Set(string Source)
@@ -115,9 +145,13 @@ namespace REX.Common
 
         private static void Write(Level Level, string Message, Exception Ex)
         {
+            if (Level < LowestLevel)
+            {
+                return;
+            }
             try
             {
-                string Line = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " [" + LevelName(Level) + "] " + SourceName + ": " + Message;
+                string Line = DateTime.Now.ToString(DateFormat) + " [" + LevelName(Level) + "] " + SourceName + ": " + Message;
                 if (Ex != null)
                 {
                     Line += Environment.NewLine + Ex;

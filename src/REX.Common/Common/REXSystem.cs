@@ -18,6 +18,7 @@ namespace REX.Common
         public enum DataOperationType
         {
             All,
+            Automatic,
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace REX.Common.Revit.Parameters
 
         public override bool Setup(Application RevitApp, DelegateGetExtensionName GetExtensionName)
         {
-            return Setup(RevitApp, GetExtensionName, false);
+            return Setup(RevitApp, GetExtensionName, null, false);
         }
 
         public override bool Valid()

@@ -1,0 +1,7 @@
+namespace REX.Common
+{
+    public static class REXExtensionData
+    {
+        public enum DataMode { Automatic, Manual }
+    }
+}
