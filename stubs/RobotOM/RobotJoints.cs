@@ -295,6 +295,8 @@ namespace RobotOM
                     return new RJointConcreteColumn(server, values);
                 case IRJointConnectionType.JCT_SPLICE:
                     return new RJointSplice(server, values);
+                case IRJointConnectionType.JCT_BEAM_COLUMN:
+                    return new RJointBeamColumn(server, values);
                 default:
                     return new RJointConnection(server, type, values);
             }
@@ -462,6 +464,7 @@ namespace RobotOM
         I_CT_STEEL_JOINTS = 4,
         I_CT_STEEL_JOINT = I_CT_STEEL_JOINTS,
         I_CT_STEEL_CONNECTION = I_CT_STEEL_JOINTS,
+        I_CT_STEEL = I_CT_STEEL_JOINTS,
     }
 
     public partial class RobotProjectPreferences

@@ -548,7 +548,7 @@ namespace REX.DSteelConnB2G
                 case FixType.welded: jAngle.ConnectorsMain = IRJointConnectorsType.I_JCT_WELDED; break;
             }
             // ProfilePosition passes through unchanged, with no enum mapping, in both directions.
-            jAngle.Element.ProfilePosition = par.position;
+            jAngle.Element.ProfilePosition = (IRJointAngleProfilePosition)par.position;
             jAngle.Element.Profile.Section = par.section.name;
             jAngle.Element.Profile.Material = par.section.materialName;
 
@@ -572,7 +572,7 @@ namespace REX.DSteelConnB2G
                 case IRJointConnectorsType.I_JCT_BOLTED: par.joint2main = FixType.bolted; break;
                 case IRJointConnectorsType.I_JCT_WELDED: par.joint2main = FixType.welded; break;
             }
-            par.position = jAngle.Element.ProfilePosition;
+            par.position = (Position)jAngle.Element.ProfilePosition;
             // The material read from the profile afterwards overrides whatever ReadSectionData put
             // into par.section.materialName.
             RobotDataManagers.ReadSectionData(jAngle.Element.Profile, ref par.section, m_RobotApp, Units, m_JointInfo.DefType);
@@ -617,7 +617,7 @@ namespace REX.DSteelConnB2G
             // The element type comes from the selection control on screen, not from par, so the
             // model receives what the control currently shows.
             ElemTypeG elemType = ((Extension)ThisExtension).ControlSelection.ctrlComponentType.GetElemType();
-            jBeam.ElementType = elemType;
+            jBeam.ElementType = (IRJointElementType)elemType;
             jBeam.IsSymetric = par.symmetrical;
             jBeam.BeamLeftExist = par.beamExistLeft;
         }

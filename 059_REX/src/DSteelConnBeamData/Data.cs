@@ -3,7 +3,6 @@ using System.Drawing;
 namespace REX.DSteelConnBeamData;
 
 using REX.Common;
-using REX.Common.Geometry;
 using REX.Common.Robot.Tools;
 using System.Collections.Generic;
 
@@ -117,7 +116,9 @@ public class Data(REXExtension Ext) : REXData(Ext)
         public enum ConnectionType
         {
             b2c,
-            b2g
+            b2g,
+            j2d = b2c,
+            b2b = b2g
         };
         public enum BoltsType
         {
@@ -151,12 +152,16 @@ public class Data(REXExtension Ext) : REXData(Ext)
         public enum BeamType
         {
             web,
-            flange
+            flange,
+            beam = web
         };
         public enum StiffType
         {
             long_s,
-            short_s
+            short_s,
+            generic = long_s,
+            long_t = long_s,
+            short_t = short_s
         };
         public bool plate;
         public bool angle;
@@ -256,13 +261,26 @@ public class Data(REXExtension Ext) : REXData(Ext)
     public enum Position
     {
         long_p,
-        short_p
+        short_p,
+        left = long_p,
+        right = short_p
     };
     public enum FixType
     {
         bolted,
-        welded
+        welded,
+        none,
+        BOLTED = bolted,
+        WELD = welded,
+        welding = welded,
+        joint = bolted,
+        weldType = welded
     };
+    /// <summary>A notched bracket is the bolted one.</summary>
+    public static class NotchType
+    {
+        public const FixType notched = FixType.bolted;
+    }
     /// <summary>
     /// One seat of a seat pair. section and length are created in the constructor so Copy can write
     /// into them straight away.
@@ -296,7 +314,8 @@ public class Data(REXExtension Ext) : REXData(Ext)
         public enum SeatType
         {
             seatL,
-            seatT
+            seatT,
+            seatP
         };
         public SeatType seatType;
         public SeatParams upper;
@@ -394,7 +413,8 @@ public class Data(REXExtension Ext) : REXData(Ext)
     public enum WeldType
     {
         butt,
-        fillet
+        fillet,
+        fullpen = butt
     };
 
     public class WeldsParams

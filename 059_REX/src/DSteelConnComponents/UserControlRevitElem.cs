@@ -4,7 +4,8 @@ using REX;
 using REX.Common;
 using REX.Common.Robot.Tools;
 using REX.Common.Engine.Controls;
-using REX.Controls.Forms.CREXEditbox;
+using REX.Controls.Common;
+using EditBox = REX.Controls.Forms.REXEditBox;
 
 namespace REX.DSteelConnComponents
 {
@@ -13,7 +14,6 @@ namespace REX.DSteelConnComponents
     /// </summary>
     public class UserControlRevitElem : REXExtensionControl
     {
-        private REXControlEditBox m_EditCtrl;
         SectionParams m_Section;
 
         System.ComponentModel.IContainer components;
@@ -78,8 +78,8 @@ namespace REX.DSteelConnComponents
         void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserControlRevitElem));
-            typeEdit = new REX.Controls.Forms.CREXEditbox.EditBox();
-            familyEdit = new REX.Controls.Forms.CREXEditbox.EditBox();
+            typeEdit = new EditBox();
+            familyEdit = new EditBox();
             typeLabel = new System.Windows.Forms.Label();
             familyLabel = new System.Windows.Forms.Label();
             materialLabel = new System.Windows.Forms.Label();
@@ -91,12 +91,12 @@ namespace REX.DSteelConnComponents
             typeEdit.BackColor = System.Drawing.SystemColors.Window;
 	        typeEdit.ColorBackgroundDisabled = System.Drawing.Color.LightGray;
 	        typeEdit.CorrectValue = "";
-	        typeEdit.DataType = EditBox.EControlType.DECIMAL;
+	        typeEdit.DataType = EControlType.DECIMAL;
 	        typeEdit.Epsilon = 0D;
 	        typeEdit.InvalidCharacters = "";
             resources.ApplyResources(typeEdit, "typeEdit");
             typeEdit.Name = "typeEdit";
-	        typeEdit.OnDisableAction = EditBox.EOnDisable.eSTANDARD;
+	        typeEdit.OnDisableAction = EOnDisable.eSTANDARD;
 	        typeEdit.RangeMax = 0D;
 	        typeEdit.RangeMin = 0D;
 	        typeEdit.ReadOnly = true;
@@ -111,12 +111,12 @@ namespace REX.DSteelConnComponents
 	        familyEdit.ColorBackgroundDisabled = System.Drawing.Color.LightGray;
 	        familyEdit.CorrectValue = "";
 	        familyEdit.Cursor = System.Windows.Forms.Cursors.Arrow;
-	        familyEdit.DataType = EditBox.EControlType.DECIMAL;
+	        familyEdit.DataType = EControlType.DECIMAL;
 	        familyEdit.Epsilon = 0D;
 	        familyEdit.InvalidCharacters = "";
             resources.ApplyResources(familyEdit, "familyEdit");
             familyEdit.Name = "familyEdit";
-	        familyEdit.OnDisableAction = EditBox.EOnDisable.eSTANDARD;
+	        familyEdit.OnDisableAction = EOnDisable.eSTANDARD;
 	        familyEdit.RangeMax = 0D;
 	        familyEdit.RangeMin = 0D;
 	        familyEdit.ReadOnly = true;

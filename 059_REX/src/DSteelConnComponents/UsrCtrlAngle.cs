@@ -10,9 +10,6 @@ using REX.Common.Engine;
 using REX.Common.Engine.Controls;
 using REX.Common.Robot;
 using REX.Common.Robot.Components;
-using REX.Common.Robot.Data.Interfaces;
-using REX.Common.Robot.Interfaces;
-using REX.Common.Robot.Libraries;
 using REX.Common.Robot.Tools;
 using REX.DSteelConnBeamData;
 

@@ -319,7 +319,7 @@ namespace REX.DSteelConnComponents
                     bool bracketLeftExist = false, bracketRightExist = false;
                     // Brackets count toward this page only in beam-to-column connections, where
                     // they follow the stiffener selection.
-                    if (m_Data.Global.connectionType == Data.ConnectionType.beam_column)
+                    if (m_Data.Global.connectionType == Data.GlobalParams.ConnectionType.b2c)
                     {
                         bracketLeftExist = bracketRightExist = m_Data.Selection.stiff;
                     }

@@ -9,8 +9,6 @@ using REX.DSteelConnBeamData;
 using REX.Controls.Common;
 using Autodesk.REX.Framework;
 using REX.Common.Engine.Controls;
-using REX.Common.Engine.Data.BasicBlocks.Steel;
-using REX.Common.Engine.Data.BasicBlocks;
 
 namespace REX.DSteelConnComponents
 {

@@ -8,8 +8,6 @@ using REX.Controls.Forms;
 using REX.DSteelConnBeamData;
 using Autodesk.REX.Framework;
 using REX.Common.Engine.Controls;
-using REX.Common.Engine.Data.BasicBlocks.Steel;
-using REX.Common.Engine.Data.BasicBlocks;
 using REX.Controls.Common;
 
 namespace REX.DSteelConnComponents

@@ -8,6 +8,16 @@ namespace REX.Controls.Common
     {
         Double = 0,
         Integer = 1,
-        Text = 2
+        Text = 2,
+        // Names the steel-joint pages use for a number.
+        ctNumeric = Double, cEDITBOX_REAL = Double, DOUBLE_UNIT = Double, REAL_LENGTH_POSITIVE_AND_ZERO = Double,
+        cTypeDistance = Double, DECIMAL = Double,
+        // The splice joint's names.
+        Real = Double, eDouble = Double, Standard = Double, Number = Double, Int = Integer,
+        CT_STRING = Text,
+        // The column-in-footing joint's names.
+        Length = Double, eNUMERIC = Double, CT_COMPLEX = Double, eTEXT_CYRILLIC = Text,
+        // The timber walls module's names.
+        DISTANCE = Double, e1DecimalPositive = Double, EditBox = Double
     }
 }

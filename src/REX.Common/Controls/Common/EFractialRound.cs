@@ -17,6 +17,15 @@ namespace REX.Controls.Common
         ROUNDING_1_64 = 7,
         ROUNDING_1_128 = 8,
         ROUNDING_1_256 = 9,
-        MM1 = 10
+        MM1 = 10,
+        // Names the steel-joint pages use.
+        frNONE = None, NONE = None, frClassic = None, ROUNDING_0 = None, cFractialCentesimal = None, RE16 = ROUNDING_1_16,
+        // The splice joint's names (rounding to RoundingIncrement).
+        Round = None, Math = None, eRounding = None, Up = None,
+        FR_IGNORE = None,
+        // The column-in-footing joint's names.
+        ButEpsilon = None, NoRounding = None, eTRUNCATED = None, ROUND_DEFAULT = None,
+        // The timber walls module's names.
+        TwoDecimals = None, Normal = None
     }
 }

@@ -9,6 +9,18 @@ namespace REX.Controls.Common
     {
         ReadOnly = 0,
         Hidden = 1,
-        EnableAndSelectAll = 2
+        EnableAndSelectAll = 2,
+        // Names the steel-joint pages use: keep the value shown, or leave it out while disabled.
+        keepValue = ReadOnly, ShowValue = ReadOnly, Standard = ReadOnly, NONE = ReadOnly, disIGNORE = ReadOnly,
+        DISABLE_LEAVE = ReadOnly, Unchanged = ReadOnly, eSTANDARD = ReadOnly, KeepBackColor1 = ReadOnly,
+        valueToZero = Hidden, CLEAR_TEXT = Hidden, cEditClear = Hidden, DISABLE_SET_MIN = Hidden, disDISABLE = Hidden,
+        // The splice joint's names.
+        DO_NOCHANGE = ReadOnly, ShowText = ReadOnly, eDisable = ReadOnly, Neutral = ReadOnly, FullUpdate = ReadOnly, Nothing = ReadOnly, Inactive = ReadOnly,
+        DO_DISABLE = Hidden, eClearAndDisable = Hidden, ForceNA = Hidden, Clear = Hidden,
+        OD_ACTION_0 = ReadOnly,
+        // The column-in-footing joint's names.
+        DisplayData = ReadOnly, UnitDefault = ReadOnly, OD_TEXT_SAVE = ReadOnly, OD_TEXT_SAVE_CORECT = ReadOnly, eONREMOVEUNIT = ReadOnly, DisplayStandard = Hidden,
+        // The timber walls module's names.
+        NoAction = ReadOnly, CLEAR = Hidden, ReturnEmptyString = Hidden
     }
 }

@@ -12,6 +12,12 @@ namespace REX.Common.Engine.Controls
             Ext.DFM.UpdateUnitNames(Ctrl);
         }
 
+        /// <summary>The same for the controls of a page.</summary>
+        public static void UpdateUnitName(REXExtension Ext, Control.ControlCollection Controls)
+        {
+            Ext.DFM.UpdateUnitNames(Controls.Owner);
+        }
+
         /// <summary>The host the joint pages work in: the analysis host.</summary>
         public static REXInterfaceType REXInterfaceType
         {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using REX.Common;
 using System.Drawing;
 using REX.DSteelConnBeamData;
-using REX.Common.Cs.Gui.Controls;
 using REX.DSteelConnB2G.Properties;
 using REX.Common.Engine.Controls;
 

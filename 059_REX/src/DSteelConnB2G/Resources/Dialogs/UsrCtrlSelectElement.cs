@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using REX.Common;
-using REX.Common.Cs.Gui.Controls;
 using REX.Common.Engine.Controls;
 using REX.Common.Robot.Components;
 using REX.Common.Robot.Tools;
