@@ -34,13 +34,13 @@ namespace REX.DM2008EccentricBracings
         {
             switch (Version)
             {
-                case REXVersionType.VersionProductName:
-                case REXVersionType.VersionProductVersion:
-                case REXVersionType.VersionRevision:
+                case REXVersionType.Framework:
+                case REXVersionType.Forms:
+                case REXVersionType.Controls:
                     return "1.0";
-                case REXVersionType.VersionInterface:
+                case REXVersionType.Extension:
                     return "2.3";
-                case REXVersionType.VersionLoadBalancingType:
+                case REXVersionType.DataModel:
                     return "2.3";
             }
             return "";

@@ -270,16 +270,16 @@ namespace REX.DM2008EccentricBracings
         }
 
         /// <summary>
-        /// Any type other than left or right bracing is treated as the diagonal.
+        /// Any type other than beam or column is treated as the diagonal.
         /// </summary>
         public DM2008SteelElementType BracingTypeToSteelElementType(EccentricBracingElementType bracingElementType)
         {
-            if (bracingElementType == EccentricBracingElementType.LeftBracingElement)
-                return DM2008SteelElementType.EccentricBracingLeft;
-            else if (bracingElementType == EccentricBracingElementType.RightBracingElement)
-                return DM2008SteelElementType.EccentricBracingRight;
+            if (bracingElementType == EccentricBracingElementType.BEAM)
+                return DM2008SteelElementType.ECCENTRIC_BRACINGS_BEAMS;
+            else if (bracingElementType == EccentricBracingElementType.COLUMN)
+                return DM2008SteelElementType.ECCENTRIC_BRACINGS_COLUMNS;
             else
-                return DM2008SteelElementType.EccentricBracingDiagonal;
+                return DM2008SteelElementType.ECCENTRIC_BRACINGS_DIAGONALS;
         }
 
         protected override bool OnLoad(ref BinaryReader Data)

@@ -44,7 +44,7 @@ namespace REX.DM2008EccentricBracings
         {
             // ExtensionRef is created only for Robot. In any other product it stays null, so every
             // hook below skips the Robot delegation.
-            if (ThisApplication.Context2.Product.Type == REXInterfaceType.eRobot)
+            if (ThisApplication.Context2.Product.Type == REXInterfaceType.Robot)
             {
                 ExtensionRef = new Main.Robot.ExtensionRobot(this);
             }
@@ -66,7 +66,7 @@ namespace REX.DM2008EccentricBracings
             string message = "";
             // Every check runs with no short-circuit, so the message collects each failing reason
             // and the warning lists them all at once.
-            bool SteelCheckOK = DM2008GlobalFunctions.ControlFunctions.CheckProjectType(ref message, Data.robotApp.Project);
+            bool SteelCheckOK = DM2008Steel.DM2008GlobalFunctions.ControlFunctions.CheckProjectType(ref message, Data.robotApp.Project);
             bool fEMResultsAvailable = CheckFEMResultsAvailable(ref message);
             bool linksNumber = CheckLinksNumber(ref message);
             bool seismicCombinations = CheckSeismicCombinations(ref message);
@@ -86,7 +86,7 @@ namespace REX.DM2008EccentricBracings
             }
             else
             {
-                System.SystemBase.Errors.AddError(Texts.MessageBox_Caption_Warnings, message, null, REXErrorLevel.eWarning);
+                System.SystemBase.Errors.AddError(Texts.MessageBox_Caption_Warnings, message, null, REXErrorLevel.Warning);
             }           
         }
 
@@ -159,21 +159,21 @@ namespace REX.DM2008EccentricBracings
             Image ICON_Steel = Properties.Resources.ICON_SteelElement;
 
             //Links
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.eGroup, Texts.LayoutGroupBracingLinks, "", Texts.LayoutGroupBracingLinks));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Group, Texts.LayoutGroupBracingLinks, "", Texts.LayoutGroupBracingLinks));
             // The layout names L1 to L8 are matched as strings in OnActivateLayout, CreateAllNotes
             // and CreateNotesTableLayout, so a rename must be made in all of them. The items with
             // no sub control are the notes pages.
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.eItem, "L1", Texts.LayoutGroupBracingLinks, Texts.LayoutItemBracingLinksList, 2L, subControlLinkSelection, null, ICON_Size));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.eItem, "L2", Texts.LayoutGroupBracingLinks, Texts.LayoutItemBracingLinksVerification, 2L, subControlLinkVerifications, null, ICON_Size));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.eItem, "L3", Texts.LayoutGroupBracingLinks, Texts.LayoutItemBracingLinksNotes, 8L, null, null, ICON_Note));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.eItem, "L4", Texts.LayoutGroupBracingLinks, Texts.LayoutItemBracingLinksDetailedNotes, 8L, null, null, ICON_Note));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L1", Texts.LayoutGroupBracingLinks, Texts.LayoutItemBracingLinksList, 2L, subControlLinkSelection, null, ICON_Size));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L2", Texts.LayoutGroupBracingLinks, Texts.LayoutItemBracingLinksVerification, 2L, subControlLinkVerifications, null, ICON_Size));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L3", Texts.LayoutGroupBracingLinks, Texts.LayoutItemBracingLinksNotes, 8L, null, null, ICON_Note));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L4", Texts.LayoutGroupBracingLinks, Texts.LayoutItemBracingLinksDetailedNotes, 8L, null, null, ICON_Note));
 
             //Members
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.eGroup, Texts.LayoutGroupBracingMembers, "", Texts.LayoutGroupBracingMembers));          
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.eItem, "L5", Texts.LayoutGroupBracingMembers, Texts.LayoutItemBracingMembersSelection, 2L, subControlMembersSelection, null, ICON_Steel));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.eItem, "L6", Texts.LayoutGroupBracingMembers, Texts.LayoutItemBracingMembersVerification, 2L, subControlMembersVerifications, null, ICON_Steel));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.eItem, "L7", Texts.LayoutGroupBracingMembers, Texts.LayoutItemBracingMembersNotes, 8L, null, null, ICON_Note));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.eItem, "L8", Texts.LayoutGroupBracingMembers, Texts.LayoutItemDetailedMembersNotes, 8L, null, null, ICON_Note));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Group, Texts.LayoutGroupBracingMembers, "", Texts.LayoutGroupBracingMembers));          
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L5", Texts.LayoutGroupBracingMembers, Texts.LayoutItemBracingMembersSelection, 2L, subControlMembersSelection, null, ICON_Steel));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L6", Texts.LayoutGroupBracingMembers, Texts.LayoutItemBracingMembersVerification, 2L, subControlMembersVerifications, null, ICON_Steel));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L7", Texts.LayoutGroupBracingMembers, Texts.LayoutItemBracingMembersNotes, 8L, null, null, ICON_Note));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L8", Texts.LayoutGroupBracingMembers, Texts.LayoutItemDetailedMembersNotes, 8L, null, null, ICON_Note));
 
             //Robot
             if (ExtensionRef != null)

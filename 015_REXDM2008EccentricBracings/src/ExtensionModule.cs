@@ -26,9 +26,9 @@ namespace REX.DM2008EccentricBracings
                 REXContext Context = new REXContext();
                 // The context is set up for load mode, the ControlModeOSoft control mode and the
                 // Robot interface before the engine is loaded.
-                Context.Control.Mode = REXMode.ModeLoad;
-                Context.Control.ControlMode = REXControlMode.ControlModeOSoft;
-                Context.Product.Type = REXInterfaceType.IntfRobot;
+                Context.Control.Mode = REXMode.Dialog;
+                Context.Control.ControlMode = REXControlMode.Dialog;
+                Context.Product.Type = REXInterfaceType.Robot;
 
                 // The engine must load before Create is called; Show runs only after both succeed.
                 REXEnvironment Env = new REXEnvironment("2012");

@@ -18,6 +18,9 @@ namespace ROHTMLLib
         /// <summary>Adds bold text.</summary>
         void AddTextBold(string Text);
 
+        /// <summary>Adds markup as it is given (not escaped), for example a paragraph tag.</summary>
+        void AddValue(string Value);
+
         /// <summary>Adds a line of text as a block of its own.</summary>
         void AddLine(string Text);
 
@@ -73,6 +76,12 @@ namespace ROHTMLLib
 
         /// <summary>Adds a row at the end.</summary>
         void AddRow();
+
+        /// <summary>Number of heading rows at the top (bold).</summary>
+        int HeaderRows { get; set; }
+
+        /// <summary>Width in pixels of the grid lines round every cell; 0 draws none.</summary>
+        int Border { get; set; }
 
         /// <summary>The cell at the given row and column, both from 1.</summary>
         IXHTMLTableCell get_Cell(int Row, int Column);

@@ -73,6 +73,11 @@ namespace ROHTMLLib
             Append(Piece("<b>" + Encode(Text) + "</b>"));
         }
 
+        public void AddValue(string Value)
+        {
+            Append(Piece(Value));
+        }
+
         public void AddLine(string Text)
         {
             Append(new XHTMLElementClass("div")).AddText(Text);

@@ -54,6 +54,10 @@ namespace ROHTMLLib
 
         public XHTMLTableCells Cell { get; private set; }
 
+        public int HeaderRows { get; set; }
+
+        public int Border { get; set; }
+
         public IXHTMLTableCell this[int Row, int Column]
         {
             get { return get_Cell(Row, Column); }
@@ -124,7 +128,7 @@ namespace ROHTMLLib
             for (int r = 0; r < cells.Count; r++)
             {
                 // The looks and the heading option treat the first row as the heading.
-                bool heading = r == 0 && (family != 0 || Has(ROHTMLTableFormats.HeadingRow));
+                bool heading = r == 0 && (family != 0 || Has(ROHTMLTableFormats.HeadingRow)) || r < HeaderRows;
                 writer.Html.Append("<tr>");
                 for (int c = 0; c < cells[r].Count; c++)
                 {
@@ -195,8 +199,12 @@ namespace ROHTMLLib
             }
 
             if (Has(ROHTMLTableFormats.Borders)) style.Append("border:1px solid #000000;");
+            if (Border > 0) style.Append("border:").Append(Border).Append("px solid #000000;");
+            if (row < HeaderRows) style.Append("font-weight:bold;");
             if (heading && Has(ROHTMLTableFormats.HeadingRow)) style.Append("font-weight:bold;background:#D9D9D9;");
             if (column == 0 && Has(ROHTMLTableFormats.FirstColumn)) style.Append("font-weight:bold;");
+            if (column == cells[row].Count - 1 && Has(ROHTMLTableFormats.LastColumn)) style.Append("font-weight:bold;");
+            if (Has(ROHTMLTableFormats.FontSmall)) style.Append("font-size:smaller;");
             if (!heading && Has(ROHTMLTableFormats.TextColumns)) style.Append("background:#FAFAFA;");
             if (!heading && Has(ROHTMLTableFormats.DataCentered)) style.Append("text-align:center;");
             if (Has(ROHTMLTableFormats.AutoFitContent)) style.Append("white-space:nowrap;");

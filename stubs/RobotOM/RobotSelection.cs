@@ -173,5 +173,18 @@ namespace RobotOM
         {
             return new RobotSelection(m_Structure, type);
         }
+
+        private readonly Dictionary<IRobotObjectType, RobotSelection> m_Current = new Dictionary<IRobotObjectType, RobotSelection>();
+
+        /// <summary>The objects of the given type currently selected in the model (none until a caller selects some).</summary>
+        public RobotSelection Get(IRobotObjectType type)
+        {
+            if (!m_Current.TryGetValue(type, out RobotSelection selection))
+            {
+                selection = new RobotSelection(m_Structure, type);
+                m_Current[type] = selection;
+            }
+            return selection;
+        }
     }
 }

@@ -54,13 +54,13 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             InitializeComponent();
 
             // Add sub panel controls
-            ThisExtension.DFM.AddUnitObject(this.rexEditBoxMaxNodeTolerance, "MaxNodeTolerance", Autodesk.REX.Framework.EUnitType.UT_LENGTH, 1);
-            ThisExtension.DFM.AddUnitObject(this.rexEditBoxPointDivision, "NumOfDivisionPoints", Autodesk.REX.Framework.EUnitType.UT_NUMB_INT, 1);
+            ThisExtension.DFM.AddUnitObject(this.rexEditBoxMaxNodeTolerance, "MaxNodeTolerance", Autodesk.REX.Framework.EUnitType.Dimensions_Length, 1);
+            ThisExtension.DFM.AddUnitObject(this.rexEditBoxPointDivision, "NumOfDivisionPoints", Autodesk.REX.Framework.EUnitType.Other_Number, 1);
 
             // Qx, Qy and Qz
-            ThisExtension.DFM.AddUnitObject(this.rexEditBoxQx, "Qx", Autodesk.REX.Framework.EUnitType.UT_NUMB, 1.0);
-            ThisExtension.DFM.AddUnitObject(this.rexEditBoxQy, "Qy", Autodesk.REX.Framework.EUnitType.UT_NUMB, 1.0);
-            ThisExtension.DFM.AddUnitObject(this.rexEditBoxQz, "Qz", Autodesk.REX.Framework.EUnitType.UT_NUMB, 1.0);
+            ThisExtension.DFM.AddUnitObject(this.rexEditBoxQx, "Qx", Autodesk.REX.Framework.EUnitType.Other_Coefficient, 1);
+            ThisExtension.DFM.AddUnitObject(this.rexEditBoxQy, "Qy", Autodesk.REX.Framework.EUnitType.Other_Coefficient, 1);
+            ThisExtension.DFM.AddUnitObject(this.rexEditBoxQz, "Qz", Autodesk.REX.Framework.EUnitType.Other_Coefficient, 1);
 
             // The limits are set by DFM name, so each name must be registered with AddUnitObject
             // above first. Tolerance is kept between 1e-4 and 0.10 base length units.
@@ -191,7 +191,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
 
             // The value is copied only when the box reports a correct, non-empty entry. The result
             // flags are cleared on every keystroke, even if nothing was copied.
-            if ((rexEditBoxMaxNodeTolerance.ControlState == EControlState.CS_CORRECT) && (rexEditBoxMaxNodeTolerance.Text != ""))
+            if ((rexEditBoxMaxNodeTolerance.ControlState == EControlState.eOK) && (rexEditBoxMaxNodeTolerance.Text != ""))
             {
                 data.NodeTolerance = ThisExtension.DFM.GetDataBase("MaxNodeTolerance");
             }
@@ -205,7 +205,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
         {
             Data data = ((Extension)ThisExtension).Data;
 
-            if ((rexEditBoxMaxNodeTolerance.ControlState == EControlState.CS_CORRECT) && (rexEditBoxMaxNodeTolerance.Text != ""))
+            if ((rexEditBoxMaxNodeTolerance.ControlState == EControlState.eOK) && (rexEditBoxMaxNodeTolerance.Text != ""))
             {
                 data.NodeTolerance = ThisExtension.DFM.GetDataBase("MaxNodeTolerance");
             }
@@ -232,7 +232,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             // CDA (Normal Ductility)
             if (radioButtonDuctilityClassCDA.Checked == true)
             {
-                data.ductilityClass.ductilityType = DM2008Steel.DM2008GlobalCostants.DM2008DuctilityType.ModerateDissipative;
+                data.ductilityClass.ductilityType = DM2008Steel.DM2008GlobalCostants.DM2008DuctilityType.CDA;
             }
 
             data.ResultsUpdated = false;
@@ -247,7 +247,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             // CDB (High Ductility)
             if (radioButtonDcutilityClassCDB.Checked == true)
             {
-                data.ductilityClass.ductilityType = DM2008Steel.DM2008GlobalCostants.DM2008DuctilityType.HighDissipative;
+                data.ductilityClass.ductilityType = DM2008Steel.DM2008GlobalCostants.DM2008DuctilityType.CDB;
             }
 
             data.ResultsUpdated = false;
@@ -260,7 +260,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
         {
             Data data = ((Extension)ThisExtension).Data;
 
-            if ((rexEditBoxPointDivision.ControlState == EControlState.CS_CORRECT) && (rexEditBoxPointDivision.Text != ""))
+            if ((rexEditBoxPointDivision.ControlState == EControlState.eOK) && (rexEditBoxPointDivision.Text != ""))
             {
                 // The DFM returns a double, and the cast drops any fractional part.
                 data.NumOfDivisionPoint = (int)ThisExtension.DFM.GetDataBase("NumOfDivisionPoints");
@@ -274,7 +274,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
         {
             Data data = ((Extension)ThisExtension).Data;
 
-            if ((rexEditBoxPointDivision.ControlState == EControlState.CS_CORRECT) && (rexEditBoxPointDivision.Text != ""))
+            if ((rexEditBoxPointDivision.ControlState == EControlState.eOK) && (rexEditBoxPointDivision.Text != ""))
             {
                 data.NumOfDivisionPoint = (int)ThisExtension.DFM.GetDataBase("NumOfDivisionPoints");
             }
@@ -291,7 +291,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             Data data = ((Extension)ThisExtension).Data;
 
             // Qx
-            if ((rexEditBoxQx.ControlState == EControlState.CS_CORRECT) && (rexEditBoxQx.Text != ""))
+            if ((rexEditBoxQx.ControlState == EControlState.eOK) && (rexEditBoxQx.Text != ""))
             {
                 data.Qx = ThisExtension.DFM.GetDataBase("Qx");
             }
@@ -310,7 +310,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             Data data = ((Extension)ThisExtension).Data;
 
             // Qy
-            if ((rexEditBoxQy.ControlState == EControlState.CS_CORRECT) && (rexEditBoxQy.Text != ""))
+            if ((rexEditBoxQy.ControlState == EControlState.eOK) && (rexEditBoxQy.Text != ""))
             {
                 data.Qy = ThisExtension.DFM.GetDataBase("Qy");
             }
@@ -327,7 +327,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             Data data = ((Extension)ThisExtension).Data;
 
             // Qz
-            if ((rexEditBoxQz.ControlState == EControlState.CS_CORRECT) && (rexEditBoxQz.Text != ""))
+            if ((rexEditBoxQz.ControlState == EControlState.eOK) && (rexEditBoxQz.Text != ""))
             {
                 data.Qz = ThisExtension.DFM.GetDataBase("Qz");
             }
@@ -347,7 +347,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
         {
             Data data = ((Extension)ThisExtension).Data;
 
-            if ((rexEditBoxQx.ControlState == EControlState.CS_CORRECT) && (rexEditBoxQx.Text != ""))
+            if ((rexEditBoxQx.ControlState == EControlState.eOK) && (rexEditBoxQx.Text != ""))
             {
                 data.Qx = ThisExtension.DFM.GetDataBase("Qx");
             }
@@ -366,7 +366,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
         {
             Data data = ((Extension)ThisExtension).Data;
 
-            if ((rexEditBoxQy.ControlState == EControlState.CS_CORRECT) && (rexEditBoxQy.Text != ""))
+            if ((rexEditBoxQy.ControlState == EControlState.eOK) && (rexEditBoxQy.Text != ""))
             {
                 data.Qy = ThisExtension.DFM.GetDataBase("Qy");
             }
@@ -386,7 +386,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
         {
             Data data = ((Extension)ThisExtension).Data;
 
-            if ((rexEditBoxQz.ControlState == EControlState.CS_CORRECT) && (rexEditBoxQz.Text != ""))
+            if ((rexEditBoxQz.ControlState == EControlState.eOK) && (rexEditBoxQz.Text != ""))
             {
                 data.Qz = ThisExtension.DFM.GetDataBase("Qz");
             }
@@ -443,7 +443,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
         private void UpdateRadioButton()
         {
             // CDA (Normal Ductility)
-            if (((Extension)ThisExtension).Data.ductilityClass.ductilityType == DM2008Steel.DM2008GlobalCostants.DM2008DuctilityType.ModerateDissipative)
+            if (((Extension)ThisExtension).Data.ductilityClass.ductilityType == DM2008Steel.DM2008GlobalCostants.DM2008DuctilityType.CDA)
             {
                 this.radioButtonDuctilityClassCDA.Checked = true;
             }
@@ -668,19 +668,19 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             rexEditBoxPointDivision.ComplexSpaceSeparator = false;
             rexEditBoxPointDivision.ComplexUnitOnEnd = false;
             rexEditBoxPointDivision.CorrectValue = "";
-            rexEditBoxPointDivision.DataType = EControlType.DA_INT;
+            rexEditBoxPointDivision.DataType = EControlType.Double;
             resources.ApplyResources(rexEditBoxPointDivision, "rexEditBoxPointDivision");
             rexEditBoxPointDivision.Epsilon = 0D;
             rexEditBoxPointDivision.InvalidCharacters = "";
             rexEditBoxPointDivision.MaxTokens = 0;
             rexEditBoxPointDivision.MinTokens = 0;
             rexEditBoxPointDivision.Name = "rexEditBoxPointDivision";
-            rexEditBoxPointDivision.OnDisableAction = EOnDisable.DA_INHIBIT_BOTH;
+            rexEditBoxPointDivision.OnDisableAction = EOnDisable.ReadOnly;
             rexEditBoxPointDivision.OriginalTextOnEnter = false;
             rexEditBoxPointDivision.RangeMax = 0D;
             rexEditBoxPointDivision.RangeMin = 0D;
             rexEditBoxPointDivision.RememberCorrect = false;
-            rexEditBoxPointDivision.RoundingFractional = EFractialRound.RF_AUTO;
+            rexEditBoxPointDivision.RoundingFractional = EFractialRound.None;
             rexEditBoxPointDivision.RoundingIncrement = 1E-08D;
             rexEditBoxPointDivision.Separator = ".";
             rexEditBoxPointDivision.TextChanged += rexEditBoxPointDivision_TextChanged;
@@ -706,19 +706,19 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             rexEditBoxMaxNodeTolerance.ComplexSpaceSeparator = false;
             rexEditBoxMaxNodeTolerance.ComplexUnitOnEnd = false;
             rexEditBoxMaxNodeTolerance.CorrectValue = "";
-            rexEditBoxMaxNodeTolerance.DataType = EControlType.DA_INT;
+            rexEditBoxMaxNodeTolerance.DataType = EControlType.Double;
             resources.ApplyResources(rexEditBoxMaxNodeTolerance, "rexEditBoxMaxNodeTolerance");
             rexEditBoxMaxNodeTolerance.Epsilon = 0D;
             rexEditBoxMaxNodeTolerance.InvalidCharacters = "";
             rexEditBoxMaxNodeTolerance.MaxTokens = 0;
             rexEditBoxMaxNodeTolerance.MinTokens = 0;
             rexEditBoxMaxNodeTolerance.Name = "rexEditBoxMaxNodeTolerance";
-            rexEditBoxMaxNodeTolerance.OnDisableAction = EOnDisable.DA_INHIBIT_BOTH;
+            rexEditBoxMaxNodeTolerance.OnDisableAction = EOnDisable.ReadOnly;
             rexEditBoxMaxNodeTolerance.OriginalTextOnEnter = false;
             rexEditBoxMaxNodeTolerance.RangeMax = 0D;
             rexEditBoxMaxNodeTolerance.RangeMin = 0D;
             rexEditBoxMaxNodeTolerance.RememberCorrect = false;
-            rexEditBoxMaxNodeTolerance.RoundingFractional = EFractialRound.RF_AUTO;
+            rexEditBoxMaxNodeTolerance.RoundingFractional = EFractialRound.None;
             rexEditBoxMaxNodeTolerance.RoundingIncrement = 1E-08D;
             rexEditBoxMaxNodeTolerance.Separator = ".";
             rexEditBoxMaxNodeTolerance.TextChanged += rexEditBoxMaxNodeTolerance_TextChanged;
@@ -781,19 +781,19 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             rexEditBoxQz.ComplexSpaceSeparator = false;
             rexEditBoxQz.ComplexUnitOnEnd = false;
             rexEditBoxQz.CorrectValue = "";
-            rexEditBoxQz.DataType = EControlType.DA_INT;
+            rexEditBoxQz.DataType = EControlType.Double;
             resources.ApplyResources(rexEditBoxQz, "rexEditBoxQz");
             rexEditBoxQz.Epsilon = 0D;
             rexEditBoxQz.InvalidCharacters = "";
             rexEditBoxQz.MaxTokens = 0;
             rexEditBoxQz.MinTokens = 0;
             rexEditBoxQz.Name = "rexEditBoxQz";
-            rexEditBoxQz.OnDisableAction = EOnDisable.DA_INHIBIT_BOTH;
+            rexEditBoxQz.OnDisableAction = EOnDisable.ReadOnly;
             rexEditBoxQz.OriginalTextOnEnter = false;
             rexEditBoxQz.RangeMax = 0D;
             rexEditBoxQz.RangeMin = 0D;
             rexEditBoxQz.RememberCorrect = false;
-            rexEditBoxQz.RoundingFractional = EFractialRound.RF_AUTO;
+            rexEditBoxQz.RoundingFractional = EFractialRound.None;
             rexEditBoxQz.RoundingIncrement = 1E-08D;
             rexEditBoxQz.Separator = ".";
             rexEditBoxQz.TextChanged += rexEditBoxQz_TextChanged;
@@ -814,19 +814,19 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             rexEditBoxQy.ComplexSpaceSeparator = false;
             rexEditBoxQy.ComplexUnitOnEnd = false;
             rexEditBoxQy.CorrectValue = "";
-            rexEditBoxQy.DataType = EControlType.DA_INT;
+            rexEditBoxQy.DataType = EControlType.Double;
             resources.ApplyResources(rexEditBoxQy, "rexEditBoxQy");
             rexEditBoxQy.Epsilon = 0D;
             rexEditBoxQy.InvalidCharacters = "";
             rexEditBoxQy.MaxTokens = 0;
             rexEditBoxQy.MinTokens = 0;
             rexEditBoxQy.Name = "rexEditBoxQy";
-            rexEditBoxQy.OnDisableAction = EOnDisable.DA_INHIBIT_BOTH;
+            rexEditBoxQy.OnDisableAction = EOnDisable.ReadOnly;
             rexEditBoxQy.OriginalTextOnEnter = false;
             rexEditBoxQy.RangeMax = 0D;
             rexEditBoxQy.RangeMin = 0D;
             rexEditBoxQy.RememberCorrect = false;
-            rexEditBoxQy.RoundingFractional = EFractialRound.RF_AUTO;
+            rexEditBoxQy.RoundingFractional = EFractialRound.None;
             rexEditBoxQy.RoundingIncrement = 1E-08D;
             rexEditBoxQy.Separator = ".";
             rexEditBoxQy.TextChanged += rexEditBoxQy_TextChanged;
@@ -847,19 +847,19 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             rexEditBoxQx.ComplexSpaceSeparator = false;
             rexEditBoxQx.ComplexUnitOnEnd = false;
             rexEditBoxQx.CorrectValue = "";
-            rexEditBoxQx.DataType = EControlType.DA_INT;
+            rexEditBoxQx.DataType = EControlType.Double;
             resources.ApplyResources(rexEditBoxQx, "rexEditBoxQx");
             rexEditBoxQx.Epsilon = 0D;
             rexEditBoxQx.InvalidCharacters = "";
             rexEditBoxQx.MaxTokens = 0;
             rexEditBoxQx.MinTokens = 0;
             rexEditBoxQx.Name = "rexEditBoxQx";
-            rexEditBoxQx.OnDisableAction = EOnDisable.DA_INHIBIT_BOTH;
+            rexEditBoxQx.OnDisableAction = EOnDisable.ReadOnly;
             rexEditBoxQx.OriginalTextOnEnter = false;
             rexEditBoxQx.RangeMax = 0D;
             rexEditBoxQx.RangeMin = 0D;
             rexEditBoxQx.RememberCorrect = false;
-            rexEditBoxQx.RoundingFractional = EFractialRound.RF_AUTO;
+            rexEditBoxQx.RoundingFractional = EFractialRound.None;
             rexEditBoxQx.RoundingIncrement = 1E-08D;
             rexEditBoxQx.Separator = ".";
             rexEditBoxQx.TextChanged += rexEditBoxQx_TextChanged;

@@ -10,7 +10,6 @@ using REX.DM2008EccentricBracings.Resources.Strings;
 using REX.DM2008EccentricBracings.Resources.Other;
 
 using DM2008Steel.DM2008GlobalFunctions;
-using DM2008Steel.DM2008GlobalFunctions.ParameterLists;
 using DM2008Steel.DM2008EccentricBracingsFrames;
 using ROHTMLLib;
 using Autodesk.REX.Framework;
@@ -59,7 +58,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
 
                 if (i == 1)//images
                 {
-                    col.Width = 26;
+                    col.Width = global::System.Math.Max(26, col.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
                     col.CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 }
                 else if (i == 0)//marker
@@ -138,7 +137,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
 
             this.pictureBoxOmega.Visible = true;
             double deltaOmega = data.dm2008LinksVerifications.MaxDeltaPercentOmega;
-            this.labelDeltaOmegaVal.Text = FormatFunctions.FormatValue(ThisExtension.Units, deltaOmega, EUnitType.UT_NONE, false);
+            this.labelDeltaOmegaVal.Text = FormatFunctions.FormatValue(ThisExtension.Units, deltaOmega, EUnitType.Other_Number, false);
 
             bool omegaOk = data.dm2008LinksVerifications.OmegaVerified;
             this.labelOmegaVerified.Text = omegaOk ? Texts.Verified : Texts.NotVerified;

@@ -160,7 +160,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             this.rexEditBoxBarList.MaxTokens = 0;
             this.rexEditBoxBarList.MinTokens = 0;
             this.rexEditBoxBarList.Name = "rexEditBoxBarList";
-            this.rexEditBoxBarList.OnDisableAction = REX.Controls.Common.EOnDisable.None;
+            this.rexEditBoxBarList.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
             this.rexEditBoxBarList.OriginalTextOnEnter = false;
             this.rexEditBoxBarList.RangeMax = 0D;
             this.rexEditBoxBarList.RangeMin = 0D;

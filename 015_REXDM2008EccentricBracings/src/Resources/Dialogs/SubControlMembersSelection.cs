@@ -6,7 +6,6 @@ using REX.Common;
 using REX.Controls.Common;
 using REX.DM2008EccentricBracings.Resources.Strings;
 using REX.Controls.Forms;
-using REX.Foundation.Forms;
 using System;
 using System.Resources;
 using System.Windows.Forms;

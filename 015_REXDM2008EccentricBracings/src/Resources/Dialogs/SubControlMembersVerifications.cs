@@ -2,6 +2,7 @@ using Autodesk.REX.Framework;
 using DM2008Steel.DM2008EccentricBracingsFrames;
 using DM2008Steel.DM2008GenericBar;
 using DM2008Steel.DM2008GlobalFunctions;
+using REX.DM2008EccentricBracings.Main.DM2008;
 using REX.Common;
 using ROHTMLLib;
 using System;
@@ -98,7 +99,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
                 // Index 1 is the image column, kept 26 wide and centred.
                 if (i == 1)
                 {
-                    dataGridViewColumn.Width = GlobalCostants.COLUMNS_WIDTH_VERY_SMALL;
+                    dataGridViewColumn.Width = global::System.Math.Max(GlobalCostants.COLUMNS_WIDTH_VERY_SMALL, dataGridViewColumn.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
                     dataGridViewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 }
                 else

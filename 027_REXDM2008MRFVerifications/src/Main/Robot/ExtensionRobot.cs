@@ -3,7 +3,6 @@ using System;
 using Autodesk.REX.Framework;
 using REX.Common;
 using REX.DM2008MRFVerifications.Resources.Dialogs;
-using REX.Foundation.Forms;
 using System.Windows.Forms;
 using ROHTMLLib;
 

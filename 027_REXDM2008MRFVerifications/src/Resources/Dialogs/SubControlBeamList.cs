@@ -60,8 +60,8 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 			: base(Ext)
 		{
 			InitializeComponent();
-			base.ThisExtension.DFM.AddUnitObject((IUnitObject)rexEditBoxMaxDirTolerance, "MaxTolerance", (global::Autodesk.REX.Framework.EUnitType)0, 1);
-			base.ThisExtension.DFM.AddUnitObject((IUnitObject)rexEditBoxPointDivision, "NumOfDivisionPoints", (global::Autodesk.REX.Framework.EUnitType)58, 1);
+			base.ThisExtension.DFM.AddUnitObject(rexEditBoxMaxDirTolerance, "MaxTolerance", (global::Autodesk.REX.Framework.EUnitType)0, 1);
+			base.ThisExtension.DFM.AddUnitObject(rexEditBoxPointDivision, "NumOfDivisionPoints", (global::Autodesk.REX.Framework.EUnitType)58, 1);
 			// Limits are in base units: tolerance 0.0001 to 0.1, division points 3 to 100.
 			// InitializeComponent must run first so the edit boxes exist when registered.
 			base.ThisExtension.DFM.SetBaseMinValue("MaxTolerance", true, 0.0001);
@@ -102,7 +102,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 			for (int i = 0; i < dataGridViewMRFBeams.Columns.Count; i++)
 			{
 				column = dataGridViewMRFBeams.Columns[i];
-				DataGridFormatFunction.FormatColumns(column, flagCenter: false);
+				DataGridFormatFunction.FormatColumns(column, isACheckBox: false);
 				// Column 1 is the element type column and gets double width.
 				if (i == 1)
 				{
@@ -141,7 +141,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 
 		private void UpdateRadioButton()
 		{
-			if (((Extension)base.ThisExtension).Data.ductilicyClass.ductilityType == DM2008DuctilityType.DM2008DuctilityTypeCDA)
+			if (((Extension)base.ThisExtension).Data.ductilicyClass.ductilityType == DM2008DuctilityType.CDA)
 			{
 				radioButtonDuctilityClassCDA.Checked = true;
 			}
@@ -174,7 +174,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 			Data data = ((Extension)base.ThisExtension).Data;
 			// An invalid or empty entry leaves the stored tolerance unchanged, yet the beam
 			// results are still marked stale.
-			if (rexEditBoxMaxDirTolerance.ControlState == EControlState.CS_OK && rexEditBoxMaxDirTolerance.Text != "")
+			if (rexEditBoxMaxDirTolerance.ControlState == EControlState.eOK && rexEditBoxMaxDirTolerance.Text != "")
 			{
 				data.DirectionTolerance = base.ThisExtension.DFM.GetDataBase("MaxTolerance");
 			}
@@ -184,7 +184,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 		private void rexEditBoxPointDivision_TextChanged(object sender, EventArgs e)
 		{
 			Data data = ((Extension)base.ThisExtension).Data;
-			if (rexEditBoxPointDivision.ControlState == EControlState.CS_OK && rexEditBoxPointDivision.Text != "")
+			if (rexEditBoxPointDivision.ControlState == EControlState.eOK && rexEditBoxPointDivision.Text != "")
 			{
 				// The box accepts reals and the cast truncates, so 4.7 is stored as 4.
 				data.NumOfDivisionPoint = (int)base.ThisExtension.DFM.GetDataBase("NumOfDivisionPoints");
@@ -195,7 +195,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 		private void rexEditBoxMaxDirTolerance_Leave(object sender, EventArgs e)
 		{
 			Data data = ((Extension)base.ThisExtension).Data;
-			if (rexEditBoxMaxDirTolerance.ControlState == EControlState.CS_OK && rexEditBoxMaxDirTolerance.Text != "")
+			if (rexEditBoxMaxDirTolerance.ControlState == EControlState.eOK && rexEditBoxMaxDirTolerance.Text != "")
 			{
 				data.DirectionTolerance = base.ThisExtension.DFM.GetDataBase("MaxTolerance");
 			}
@@ -211,7 +211,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 		private void rexEditBoxPointDivision_Leave(object sender, EventArgs e)
 		{
 			Data data = ((Extension)base.ThisExtension).Data;
-			if (rexEditBoxPointDivision.ControlState == EControlState.CS_OK && rexEditBoxPointDivision.Text != "")
+			if (rexEditBoxPointDivision.ControlState == EControlState.eOK && rexEditBoxPointDivision.Text != "")
 			{
 				data.NumOfDivisionPoint = (int)base.ThisExtension.DFM.GetDataBase("NumOfDivisionPoints");
 			}
@@ -227,7 +227,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 			Data data = ((Extension)base.ThisExtension).Data;
 			if (radioButtonDuctilityClassCDA.Checked)
 			{
-				data.ductilicyClass.ductilityType = DM2008DuctilityType.DM2008DuctilityTypeCDA;
+				data.ductilicyClass.ductilityType = DM2008DuctilityType.CDA;
 			}
 			// A switch changes both buttons, so both handlers run. Only the checked one writes the
 			// type, but each clears the flags and saves the class.
@@ -242,7 +242,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 			Data data = ((Extension)base.ThisExtension).Data;
 			if (radioButtonDcutilityClassCDB.Checked)
 			{
-				data.ductilicyClass.ductilityType = DM2008DuctilityType.DM2008DuctilityTypeCDB;
+				data.ductilicyClass.ductilityType = DM2008DuctilityType.CDB;
 			}
 			data.BeamResultsUpdated = false;
 			data.ColumnsResultsUpdated = false;
@@ -410,19 +410,19 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 			rexEditBoxPointDivision.ComplexSpaceSeparator = false;
 			rexEditBoxPointDivision.ComplexUnitOnEnd = false;
 			rexEditBoxPointDivision.CorrectValue = "";
-			rexEditBoxPointDivision.DataType = EControlType.CT_Real;
+			rexEditBoxPointDivision.DataType = EControlType.Double;
 			rexEditBoxPointDivision.Epsilon = 0.0;
 			rexEditBoxPointDivision.Font = null;
 			rexEditBoxPointDivision.InvalidCharacters = "";
 			rexEditBoxPointDivision.MaxTokens = 0;
 			rexEditBoxPointDivision.MinTokens = 0;
 			rexEditBoxPointDivision.Name = "rexEditBoxPointDivision";
-			rexEditBoxPointDivision.OnDisableAction = EOnDisable.OD_KeepAsIs;
+			rexEditBoxPointDivision.OnDisableAction = EOnDisable.ReadOnly;
 			rexEditBoxPointDivision.OriginalTextOnEnter = false;
 			rexEditBoxPointDivision.RangeMax = 0.0;
 			rexEditBoxPointDivision.RangeMin = 0.0;
 			rexEditBoxPointDivision.RememberCorrect = false;
-			rexEditBoxPointDivision.RoundingFractional = EFractialRound.RFR_DecPlaces;
+			rexEditBoxPointDivision.RoundingFractional = EFractialRound.None;
 			rexEditBoxPointDivision.RoundingIncrement = 1E-08;
 			rexEditBoxPointDivision.Separator = ".";
 			rexEditBoxPointDivision.TextChanged += rexEditBoxPointDivision_TextChanged;
@@ -449,19 +449,19 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 			rexEditBoxMaxDirTolerance.ComplexSpaceSeparator = false;
 			rexEditBoxMaxDirTolerance.ComplexUnitOnEnd = false;
 			rexEditBoxMaxDirTolerance.CorrectValue = "";
-			rexEditBoxMaxDirTolerance.DataType = EControlType.CT_Real;
+			rexEditBoxMaxDirTolerance.DataType = EControlType.Double;
 			rexEditBoxMaxDirTolerance.Epsilon = 0.0;
 			rexEditBoxMaxDirTolerance.Font = null;
 			rexEditBoxMaxDirTolerance.InvalidCharacters = "";
 			rexEditBoxMaxDirTolerance.MaxTokens = 0;
 			rexEditBoxMaxDirTolerance.MinTokens = 0;
 			rexEditBoxMaxDirTolerance.Name = "rexEditBoxMaxDirTolerance";
-			rexEditBoxMaxDirTolerance.OnDisableAction = EOnDisable.OD_KeepAsIs;
+			rexEditBoxMaxDirTolerance.OnDisableAction = EOnDisable.ReadOnly;
 			rexEditBoxMaxDirTolerance.OriginalTextOnEnter = false;
 			rexEditBoxMaxDirTolerance.RangeMax = 0.0;
 			rexEditBoxMaxDirTolerance.RangeMin = 0.0;
 			rexEditBoxMaxDirTolerance.RememberCorrect = false;
-			rexEditBoxMaxDirTolerance.RoundingFractional = EFractialRound.RFR_DecPlaces;
+			rexEditBoxMaxDirTolerance.RoundingFractional = EFractialRound.None;
 			rexEditBoxMaxDirTolerance.RoundingIncrement = 1E-08;
 			rexEditBoxMaxDirTolerance.Separator = ".";
 			rexEditBoxMaxDirTolerance.TextChanged += rexEditBoxMaxDirTolerance_TextChanged;

@@ -53,7 +53,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
                 // pass/fail image, 4 to 6 are the three ratios. Reordering the columns also shifts
                 // the Cells indices read in CreateNotes and in the double-click handler.
                 if (i == 1)
-                    DataGridViewCol.Width = 22;
+                    DataGridViewCol.Width = global::System.Math.Max(22, DataGridViewCol.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
                 else if (i == 6)
                     DataGridViewCol.Width = 200;
                 else

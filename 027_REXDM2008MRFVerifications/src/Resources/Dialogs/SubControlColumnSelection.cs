@@ -377,19 +377,19 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
             this.rexEditBoxBarList.ComplexSpaceSeparator = false;
             this.rexEditBoxBarList.ComplexUnitOnEnd = false;
             this.rexEditBoxBarList.CorrectValue = "";
-            this.rexEditBoxBarList.DataType = REX.Controls.Common.EControlType.String;
+            this.rexEditBoxBarList.DataType = REX.Controls.Common.EControlType.Text;
             this.rexEditBoxBarList.Epsilon = 0.0;
             this.rexEditBoxBarList.InvalidCharacters = "";
             componentResourceManager.ApplyResources(this.rexEditBoxBarList, "rexEditBoxBarList");
             this.rexEditBoxBarList.MaxTokens = 0;
             this.rexEditBoxBarList.MinTokens = 0;
             this.rexEditBoxBarList.Name = "rexEditBoxBarList";
-            this.rexEditBoxBarList.OnDisableAction = REX.Controls.Common.EOnDisable.KeepCorrected;
+            this.rexEditBoxBarList.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
             this.rexEditBoxBarList.OriginalTextOnEnter = false;
             this.rexEditBoxBarList.RangeMax = 0.0;
             this.rexEditBoxBarList.RangeMin = 0.0;
             this.rexEditBoxBarList.RememberCorrect = false;
-            this.rexEditBoxBarList.RoundingFractional = REX.Controls.Common.EFractialRound.NoRounding;
+            this.rexEditBoxBarList.RoundingFractional = REX.Controls.Common.EFractialRound.None;
             this.rexEditBoxBarList.RoundingIncrement = 1E-08;
             this.rexEditBoxBarList.Separator = ".";
 

@@ -38,11 +38,11 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
             AddDataGridViewColumns();
         }
 
-        internal REX.DM2008MRFVerifications.Resources.Extension ThisMainExtension
+        internal REX.DM2008MRFVerifications.Extension ThisMainExtension
         {
             get
             {
-                return (REX.DM2008MRFVerifications.Resources.Extension)ThisExtension;
+                return (REX.DM2008MRFVerifications.Extension)ThisExtension;
             }
         }
 
@@ -95,7 +95,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
                 // Index 1 is the image column, so it gets a narrow fixed width.
                 if (iCol == 1)
                 {
-                    col.Width = 22;
+                    col.Width = global::System.Math.Max(22, col.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
                 }
                 else
                 {

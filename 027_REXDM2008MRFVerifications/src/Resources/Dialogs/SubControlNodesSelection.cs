@@ -7,8 +7,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using REX.DM2008Steel.DM2008GlobalFunctions;
-using REX.DM2008Steel.DM2008MRFNode;
+using DM2008Steel.DM2008GlobalFunctions;
+using DM2008Steel.DM2008MRFNode;
 
 namespace REX.DM2008MRFVerifications.Resources.Dialogs
 {
