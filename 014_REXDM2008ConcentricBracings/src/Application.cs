@@ -31,11 +31,11 @@ namespace REX.DM2008ConcentricBracings
 		{
 			switch (Version)
 			{
-				case REXVersionType.REXVersion_IFace: return "1.0";
-				case REXVersionType.REXVersion_Kernel: return "2.3";
-				case REXVersionType.REXVersion_Product: return "2.3";
-				case REXVersionType.REXVersion_Data: return "1.0";
-				case REXVersionType.REXVersion_Interface: return "1.0";
+				case REXVersionType.Framework: return "1.0";
+				case REXVersionType.Engine: return "2.3";
+				case REXVersionType.Extension: return "2.3";
+				case REXVersionType.DataModel: return "1.0";
+				case REXVersionType.Forms: return "1.0";
 			}
 			// Any version type not listed yields an empty string rather than a version number.
 			return "";

@@ -91,7 +91,7 @@ namespace REX.DM2008ConcentricBracings
 		/// </summary>
 		protected override void OnSetDefaults (REXUnitsSystemType UnitsSystem)
 		{
-			if (UnitsSystem != REXUnitsSystemType.REXUnitsSystem_Si)
+			if (UnitsSystem != REXUnitsSystemType.Metric)
 			{
 				// Not supported.
 			}
@@ -238,12 +238,11 @@ namespace REX.DM2008ConcentricBracings
 
 		protected override Boolean OnSave(ref BinaryWriter Data)
 		{
-			switch(Mode)
+			switch(ThisExtension.ThisApplication.Context2.Control.Mode)
 			{
-				case REXMode.REXMode_None:
-				case REXMode.REXMode_Read:
-				case REXMode.REXMode_Write:
-				case REXMode.REXMode_All:
+				case REXMode.Application:
+				case REXMode.Dialog:
+				case REXMode.Batch:
 											return true;
 				default: return true;
 			}
@@ -251,12 +250,11 @@ namespace REX.DM2008ConcentricBracings
 
 		protected override Boolean OnLoad(ref BinaryReader Data)
 		{
-			switch(Mode)
+			switch(ThisExtension.ThisApplication.Context2.Control.Mode)
 			{
-				case REXMode.REXMode_None:
-				case REXMode.REXMode_Read:
-				case REXMode.REXMode_Write:
-				case REXMode.REXMode_All:
+				case REXMode.Application:
+				case REXMode.Dialog:
+				case REXMode.Batch:
 											return true;
 				default: return true;
 			}

@@ -41,7 +41,7 @@ namespace REX.DM2008ConcentricBracings
         {
             // ExtensionRef is only set when the host is Robot; under any other host it stays null
             // and every override below falls back to the base behaviour alone.
-            if (ThisApplication.Context2.Product.Type == REXInterfaceType.REX_IT_ROBOT)
+            if (ThisApplication.Context2.Product.Type == REXInterfaceType.Robot)
                 ExtensionRef = new ExtensionRobot(this);
 
             if (ExtensionRef != null)
@@ -83,7 +83,7 @@ namespace REX.DM2008ConcentricBracings
                     ExtensionRef.OnCreate();
             }
             else
-                System.SystemBase.Errors.AddError(Texts.MessageBox_Caption_Warnings, Message, null, REXErrorLevel.REXERROR_WARNING);
+                System.SystemBase.Errors.AddError(Texts.MessageBox_Caption_Warnings, Message, null, REXErrorLevel.Warning);
         }
 
         private bool CheckFEMResultsAvailable(ref string message)
@@ -217,22 +217,22 @@ namespace REX.DM2008ConcentricBracings
             Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Group, Texts.LayoutIGroupBracing, "", Texts.LayoutIGroupBracing));
             // Layout names L1 to L12 are the keys matched in OnActivateLayout, CreateAllNotes and
             // CreateNotesTableLayout; renaming one here requires changing them there too.
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Item, "L1", Texts.LayoutIGroupBracing, Texts.LayoutItemBracingSelection, 2L, subControlBracingSelection, null, BracingIcon));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Item, "L2", Texts.LayoutIGroupBracing, Texts.LayoutItemBracingVerifications, 2L, subControlBracingVerifications, null, BracingIcon));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Item, "L3", Texts.LayoutIGroupBracing, Texts.LayoutItemBracingNotes, 8L, null, null, NoteIcon));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Item, "L4", Texts.LayoutIGroupBracing, Texts.LayoutItemBracingDetailedNotes, 8L, null, null, NoteIcon));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L1", Texts.LayoutIGroupBracing, Texts.LayoutItemBracingSelection, 2L, subControlBracingSelection, null, BracingIcon));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L2", Texts.LayoutIGroupBracing, Texts.LayoutItemBracingVerifications, 2L, subControlBracingVerifications, null, BracingIcon));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L3", Texts.LayoutIGroupBracing, Texts.LayoutItemBracingNotes, 8L, null, null, NoteIcon));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L4", Texts.LayoutIGroupBracing, Texts.LayoutItemBracingDetailedNotes, 8L, null, null, NoteIcon));
 
             Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Group, Texts.LayoutIGroupBeams, "", Texts.LayoutIGroupBeams));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Item, "L5", Texts.LayoutIGroupBeams, Texts.LayoutItemBeamSelection, 2L, subControlBeamSelection, null, BeamIcon));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Item, "L6", Texts.LayoutIGroupBeams, Texts.LayoutItemBeamVerifications, 2L, subControlBeamVerifications, null, BeamIcon));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Item, "L7", Texts.LayoutIGroupBeams, Texts.LayoutItemBeamNotes, 8L, null, null, NoteIcon));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Item, "L8", Texts.LayoutIGroupBeams, Texts.LayoutItemDetailedNotes, 8L, null, null, NoteIcon));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L5", Texts.LayoutIGroupBeams, Texts.LayoutItemBeamSelection, 2L, subControlBeamSelection, null, BeamIcon));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L6", Texts.LayoutIGroupBeams, Texts.LayoutItemBeamVerifications, 2L, subControlBeamVerifications, null, BeamIcon));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L7", Texts.LayoutIGroupBeams, Texts.LayoutItemBeamNotes, 8L, null, null, NoteIcon));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L8", Texts.LayoutIGroupBeams, Texts.LayoutItemDetailedNotes, 8L, null, null, NoteIcon));
 
             Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Group, Texts.LayoutIGroupColumns, "", Texts.LayoutIGroupColumns));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Item, "L9", Texts.LayoutIGroupColumns, Texts.LayoutItemColumnSelection, 2L, subControlColumnSelection, null, ColumnIcon));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Item, "L10", Texts.LayoutIGroupColumns, Texts.LayoutItemColumnVerifications, 2L, subControlColumnVerifications, null, ColumnIcon));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Item, "L11", Texts.LayoutIGroupColumns, Texts.LayoutItemColumnNotes, 8L, null, null, NoteIcon));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Item, "L12", Texts.LayoutIGroupColumns, Texts.LayoutItemDetailedNotes, 8L, null, null, NoteIcon));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L9", Texts.LayoutIGroupColumns, Texts.LayoutItemColumnSelection, 2L, subControlColumnSelection, null, ColumnIcon));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L10", Texts.LayoutIGroupColumns, Texts.LayoutItemColumnVerifications, 2L, subControlColumnVerifications, null, ColumnIcon));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L11", Texts.LayoutIGroupColumns, Texts.LayoutItemColumnNotes, 8L, null, null, NoteIcon));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L12", Texts.LayoutIGroupColumns, Texts.LayoutItemDetailedNotes, 8L, null, null, NoteIcon));
             
             if (ExtensionRef != null)
                 ExtensionRef.OnCreateLayout();

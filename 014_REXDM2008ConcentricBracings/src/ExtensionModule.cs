@@ -22,10 +22,10 @@ namespace REX.DM2008ConcentricBracings
 				AppRef = new Application();
 
 				REXContext Context = new REXContext();
-				Context.Control.Mode = REXMode.REXMode_All;
-				Context.Control.ControlMode = REXControlMode.REXControlMode_Full;
+				Context.Control.Mode = REXMode.Dialog;
+				Context.Control.ControlMode = REXControlMode.Dialog;
 				// Async interface type, so Show returns without waiting for the form to close.
-				Context.Product.Type = REXInterfaceType.REXInterfaceType_Async;
+				Context.Product.Type = REXInterfaceType.NoProduct;
 
 				REXEnvironment TestEnv = new REXEnvironment("2012");
 				if (TestEnv.LoadEngine(ref Context) && AppRef.Create(ref Context))

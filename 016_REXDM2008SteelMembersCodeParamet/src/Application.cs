@@ -59,13 +59,13 @@ namespace REX.DM2008SteelMembersCodeParameters
             // Any other type returns an empty string instead of throwing.
             switch (Version)
             {
-                case REXVersionType.RXVER_User:
-                case REXVersionType.RXVER_File:
-                case REXVersionType.RXVER_Product:
+                case REXVersionType.Framework:
+                case REXVersionType.Forms:
+                case REXVersionType.Controls:
                     return "1.0";
-                case REXVersionType.RXVER_Engine:
+                case REXVersionType.Extension:
                     return "2.3";
-                case REXVersionType.RXVER_Model:
+                case REXVersionType.DataModel:
                     return "2.3";
                 default:
                     return "";

@@ -10,12 +10,9 @@ using REX.Common;
 //Robot
 using RobotOM;
 using DM2008Steel.DM2008ParametersManager;
-using DM2008Steel.DM2008Parameters;
 using DM2008Steel.DM2008Schema;
 using DM2008Steel.DM2008SteelElement;
-using DM2008Steel.DM2008ThreeDPart;
 
-using DM2008Steel.DM2008BeamCalculation.BeamParametersCalculation;
 
 namespace REX.DM2008SteelMembersCodeParameters
 {

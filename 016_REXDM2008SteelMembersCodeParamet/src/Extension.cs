@@ -6,8 +6,6 @@ using System.IO;
 
 // Autodesk
 using Autodesk.REX.Framework;
-using Autodesk.REX.Framework.Forms;
-using Autodesk.REX.Framework.Forms.Dialogs;
 
 // Robot
 using RobotOM;
@@ -18,9 +16,6 @@ using REX.DM2008SteelMembersCodeParameters.Resources.Dialogs;
 using REX.DM2008SteelMembersCodeParameters.Resources.Strings;
 using REX.Controls;
 using DM2008Steel.DM2008GlobalFunctions;
-using REX.Common.Localize;
-using DM2008Steel.DM2008BeamCalculation.BeamParametersCalculation;
-using DM2008Steel.DM2008ThreeDPart;
 
 // ROHTMLLib
 using ROHTMLLib;
@@ -84,7 +79,7 @@ namespace REX.DM2008SteelMembersCodeParameters
         /// <returns></returns>
         public override bool OnInitialize()
         {
-            if (base.ThisApplication.Context2.Product.Type == REXInterfaceType.RXIF_REX)
+            if (base.ThisApplication.Context2.Product.Type == REXInterfaceType.Robot)
             {
                 // Create interface specific extension
                 ExtensionRef = new Main.Robot.ExtensionRobot(this);
@@ -125,7 +120,7 @@ namespace REX.DM2008SteelMembersCodeParameters
             {
                 this.System.SystemBase.Errors.AddError(
                    Texts.Warnings, errorMessage,
-                   null, REXErrorLevel.REXERR_AttentionRequired);
+                   null, REXErrorLevel.Warning);
             }
         }
 
@@ -179,42 +174,42 @@ namespace REX.DM2008SteelMembersCodeParameters
 
             // Group items are found by their caption text, and each normal item names its group by
             // that same text. Keep the group texts and parent texts identical.
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.REXLT_Group,
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Group,
                                                 Texts.LayoutIGroupMRF, "",
                                                 Texts.LayoutIGroupMRF, 0, null, null, 0));
 
             // The item names L1 to L5 are the keys used by OnSetDialogs, OnActivateLayout and
             // CreateNotes. Rename them in all four places together.
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.REXLT_Normal,
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page,
                                                "L1", Texts.LayoutIGroupMRF,
                                                Texts.LayoutItemMRFColumns, 
                                                (long)0x0002, subControlMRFColumns, null, IconMRFColumns));
 
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.REXLT_Group,
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Group,
                                                Texts.LayoutIGroupConcentricBracing, "",
                                                Texts.LayoutIGroupConcentricBracing, 0, null, null, 0));
 
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.REXLT_Normal,
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page,
                                                "L2", Texts.LayoutIGroupConcentricBracing,
                                                Texts.LayoutItemBracing,
                                                2, subControlConcentricBracings, null, IconBracing));
 
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.REXLT_Normal,
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page,
                                                "L3", Texts.LayoutIGroupConcentricBracing,
                                                Texts.LayoutItemLateralBuckling,
                                                2, subControlConcentricBracingElements, null, IconBracing));
 
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.REXLT_Group,
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Group,
                                            Texts.LayoutIGroupEccentricBracing, "",
                                            Texts.LayoutIGroupEccentricBracing, 0, null, null, 0));
 
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.REXLT_Normal,
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page,
                                                "L4", Texts.LayoutIGroupEccentricBracing,
                                                Texts.LayoutItemLinks,
                                                2, subControlEccentricBracingLinks, null, IconLinks));
 
             // Shares its caption with L3 and is told apart only by its group and name.
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.REXLT_Normal,
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page,
                                                "L5", Texts.LayoutIGroupEccentricBracing,
                                                Texts.LayoutItemLateralBuckling,
                                                2, subControlEccentricBracingElements, null, IconLinks));

@@ -3,7 +3,6 @@ using REX.Common;
 using REX.DM2008SteelMembersCodeParameters.Resources.Strings;
 using DM2008Steel.DM2008GlobalFunctions;
 using Autodesk.REX.Framework;
-using Autodesk.REX.Framework.Forms;
 
 namespace REX.DM2008SteelMembersCodeParameters
 {
@@ -28,9 +27,9 @@ namespace REX.DM2008SteelMembersCodeParameters
                 REXContext context = new REXContext();
 
                 // Set Control Mode.
-                context.Control.Mode = REXMode.REXMD_Execute;
-                context.Control.ControlMode = REXControlMode.REXCM_Command;
-                context.Product.Type = REXInterfaceType.RXIF_SAP;
+                context.Control.Mode = REXMode.Dialog;
+                context.Control.ControlMode = REXControlMode.Dialog;
+                context.Product.Type = REXInterfaceType.NoProduct;
 
                 // Get Environment.
                 REXEnvironment rexEnvironment = new REXEnvironment("2012");

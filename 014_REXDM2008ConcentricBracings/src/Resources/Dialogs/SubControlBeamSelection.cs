@@ -6,12 +6,9 @@ using DM2008Steel.DM2008GlobalFunctions;
 using DM2008Steel;
 using DM2008Steel.DM2008GlobalCostants;
 using REX.DM2008ConcentricBracings;
-using REX.Common.Extensions;
-using REX.Controls.Components;
 using REX.Controls.Forms;
 using REX.DM2008ConcentricBracings.Resources;
 using REX.DM2008ConcentricBracings.Resources.Strings;
-using REX.Foundation.Managers;
 using ROHTMLLib;
 using System;
 using System.Collections.Generic;
@@ -66,8 +63,8 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
                 rexProgress.Show(ThisExtension.GetWindowForParent());
 
                 List<DM2008SteelElementType> dm2008ElementType = new List<DM2008SteelElementType>();
-                dm2008ElementType.Add(DM2008SteelElementType.BRACE);
-                dm2008ElementType.Add(DM2008SteelElementType.COLUMN);
+                dm2008ElementType.Add(DM2008SteelElementType.BEAM_CONCENTRIC_BRACINGS);
+                dm2008ElementType.Add(DM2008SteelElementType.BEAM_V_CONCENTRIC_BRACINGS);
 
                 data.beamVerifications = new DM2008ConcentricElementVerifications(data.robotApp, dm2008ElementType, data.slvCombinationsList, rexProgress);
                 

@@ -74,7 +74,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
                 // Column 1 is the image column added without a name, so it gets a narrow width.
                 if (i == 1)
                 {
-                    cell.Width = 22;
+                    cell.Width = global::System.Math.Max(22, cell.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
                 }
                 else
                 {

@@ -30,8 +30,8 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
 
             // Binds each edit box to a DFM key. The handlers below read and write through these
             // same keys, so the strings must match exactly.
-            this.ThisExtension.DFM.AddUnitObject(rexEditBoxMaxDirTolerance, "MaxTolerance", EUnitType.UT_Length, 1);
-            this.ThisExtension.DFM.AddUnitObject(rexEditBoxPointDivision, "NumOfDivisionPoints", EUnitType.UT_Integer, 1);
+            this.ThisExtension.DFM.AddUnitObject(rexEditBoxMaxDirTolerance, "MaxTolerance", EUnitType.Dimensions_Length, 1);
+            this.ThisExtension.DFM.AddUnitObject(rexEditBoxPointDivision, "NumOfDivisionPoints", EUnitType.Other_Number, 1);
             // Tolerance accepted by the DFM lies in 0.0001..0.1 and the division count in 3..100,
             // in base units.
             this.ThisExtension.DFM.SetBaseMinValue("MaxTolerance", true, 0.0001);
@@ -172,7 +172,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
             Data data = ((Extension)ThisExtension).Data;
             // Only a valid, non-empty entry reaches Data. Every keystroke still marks results as
             // stale, even one the DFM rejects.
-            if (rexEditBoxMaxDirTolerance.ControlState == EControlState.CS_Normal && rexEditBoxMaxDirTolerance.Text != "")
+            if (rexEditBoxMaxDirTolerance.ControlState == EControlState.eOK && rexEditBoxMaxDirTolerance.Text != "")
             {
                 data.DirectionTolerance = this.ThisExtension.DFM.GetDataBase("MaxTolerance");
             }
@@ -183,7 +183,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
         private void rexEditBoxMaxDirTolerance_Leave(object sender, EventArgs e)
         {
             Data data = ((Extension)ThisExtension).Data;
-            if (rexEditBoxMaxDirTolerance.ControlState == EControlState.CS_Normal && rexEditBoxMaxDirTolerance.Text != "")
+            if (rexEditBoxMaxDirTolerance.ControlState == EControlState.eOK && rexEditBoxMaxDirTolerance.Text != "")
             {
                 data.DirectionTolerance = this.ThisExtension.DFM.GetDataBase("MaxTolerance");
             }
@@ -200,7 +200,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
         private void rexEditBoxPointDivision_TextChanged(object sender, EventArgs e)
         {
             Data data = ((Extension)ThisExtension).Data;
-            if (rexEditBoxPointDivision.ControlState == EControlState.CS_Normal && rexEditBoxPointDivision.Text != "")
+            if (rexEditBoxPointDivision.ControlState == EControlState.eOK && rexEditBoxPointDivision.Text != "")
             {
                 // The DFM value is a double, and the cast truncates it to a whole number of
                 // points.
@@ -213,7 +213,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
         private void rexEditBoxPointDivision_Leave(object sender, EventArgs e)
         {
             Data data = ((Extension)ThisExtension).Data;
-            if (rexEditBoxPointDivision.ControlState == EControlState.CS_Normal && rexEditBoxPointDivision.Text != "")
+            if (rexEditBoxPointDivision.ControlState == EControlState.eOK && rexEditBoxPointDivision.Text != "")
             {
                 data.NumOfDivisionPoint = (int)this.ThisExtension.DFM.GetDataBase("NumOfDivisionPoints");
             }
@@ -460,19 +460,19 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
             this.rexEditBoxMaxDirTolerance.ComplexSpaceSeparator = false;
             this.rexEditBoxMaxDirTolerance.ComplexUnitOnEnd = false;
             this.rexEditBoxMaxDirTolerance.CorrectValue = "";
-            this.rexEditBoxMaxDirTolerance.DataType = EControlType.CT_UNIT;
+            this.rexEditBoxMaxDirTolerance.DataType = EControlType.Double;
             this.rexEditBoxMaxDirTolerance.Epsilon = 0;
             this.rexEditBoxMaxDirTolerance.Font = null;
             this.rexEditBoxMaxDirTolerance.InvalidCharacters = "";
             this.rexEditBoxMaxDirTolerance.MaxTokens = 0;
             this.rexEditBoxMaxDirTolerance.MinTokens = 0;
             this.rexEditBoxMaxDirTolerance.Name = "rexEditBoxMaxDirTolerance";
-            this.rexEditBoxMaxDirTolerance.OnDisableAction = EOnDisable.DefaultValue;
+            this.rexEditBoxMaxDirTolerance.OnDisableAction = EOnDisable.ReadOnly;
             this.rexEditBoxMaxDirTolerance.OriginalTextOnEnter = false;
             this.rexEditBoxMaxDirTolerance.RangeMax = 0;
             this.rexEditBoxMaxDirTolerance.RangeMin = 0;
             this.rexEditBoxMaxDirTolerance.RememberCorrect = false;
-            this.rexEditBoxMaxDirTolerance.RoundingFractional = EFractialRound.NONE;
+            this.rexEditBoxMaxDirTolerance.RoundingFractional = EFractialRound.None;
             this.rexEditBoxMaxDirTolerance.RoundingIncrement = 1E-08;
             this.rexEditBoxMaxDirTolerance.Separator = ".";
             this.rexEditBoxMaxDirTolerance.TextChanged += new EventHandler(this.rexEditBoxMaxDirTolerance_TextChanged);
@@ -528,19 +528,19 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
             this.rexEditBoxPointDivision.ComplexSpaceSeparator = false;
             this.rexEditBoxPointDivision.ComplexUnitOnEnd = false;
             this.rexEditBoxPointDivision.CorrectValue = "";
-            this.rexEditBoxPointDivision.DataType = EControlType.CT_UNIT;
+            this.rexEditBoxPointDivision.DataType = EControlType.Double;
             this.rexEditBoxPointDivision.Epsilon = 0;
             this.rexEditBoxPointDivision.Font = null;
             this.rexEditBoxPointDivision.InvalidCharacters = "";
             this.rexEditBoxPointDivision.MaxTokens = 0;
             this.rexEditBoxPointDivision.MinTokens = 0;
             this.rexEditBoxPointDivision.Name = "rexEditBoxPointDivision";
-            this.rexEditBoxPointDivision.OnDisableAction = EOnDisable.DefaultValue;
+            this.rexEditBoxPointDivision.OnDisableAction = EOnDisable.ReadOnly;
             this.rexEditBoxPointDivision.OriginalTextOnEnter = false;
             this.rexEditBoxPointDivision.RangeMax = 0;
             this.rexEditBoxPointDivision.RangeMin = 0;
             this.rexEditBoxPointDivision.RememberCorrect = false;
-            this.rexEditBoxPointDivision.RoundingFractional = EFractialRound.NONE;
+            this.rexEditBoxPointDivision.RoundingFractional = EFractialRound.None;
             this.rexEditBoxPointDivision.RoundingIncrement = 1E-08;
             this.rexEditBoxPointDivision.Separator = ".";
             this.rexEditBoxPointDivision.TextChanged += new EventHandler(this.rexEditBoxPointDivision_TextChanged);

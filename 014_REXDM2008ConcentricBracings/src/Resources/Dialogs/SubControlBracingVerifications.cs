@@ -84,7 +84,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
                 {
                     // Column 1 is the image column added above, so it is kept narrow to fit the
                     // status icon.
-                    col.Width = 22;
+                    col.Width = global::System.Math.Max(22, col.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
                 }
                 else
                 {
@@ -253,7 +253,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
                 labelDeltaOmegaVal.Text = DM2008Steel.DM2008GlobalFunctions.FormatFunctions.FormatValue(
                                                                                             ThisExtension.Units,
                                                                                             data.concentricBracingVerifications.GetMaxDeltaOmegaPercent,
-                                                                                            EUnitType.UT_NO_DIMENSION,
+                                                                                            EUnitType.Other_Coefficient,
                                                                                             false);
 
                 labelOmegaVerified.Text = data.concentricBracingVerifications.OmegaVerified ? Texts.Verified : Texts.NotVerified;

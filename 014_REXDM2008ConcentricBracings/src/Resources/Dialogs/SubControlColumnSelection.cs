@@ -41,7 +41,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
                 progress.Show(ThisExtension.GetWindowForParent());
 
                 List<DM2008SteelElementType> typeList = new List<DM2008SteelElementType>();
-                typeList.Add(DM2008SteelElementType.COLUMN);
+                typeList.Add(DM2008SteelElementType.COLUMNS_CONCENTRIC_BRACINGS);
                 data.columnVerifications = new DM2008ConcentricElementVerifications(data.robotApp, typeList, data.slvCombinationsList, progress);
                 
                 AddDataGridViewColumns();

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using REX.Controls;
 using DM2008Steel.DM2008ConcentricBracingFrames;
-using DM2008Steel.DM2008FrameFolders;
 using DM2008Steel.DM2008GlobalFunctions;
 using REX.DM2008ConcentricBracings.Resources.Strings;
 
@@ -93,7 +92,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
 
                 if (i == 1)
                 {
-                    dataGridViewColumn.Width = 22;
+                    dataGridViewColumn.Width = global::System.Math.Max(22, dataGridViewColumn.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
                 }
                 else
                 {

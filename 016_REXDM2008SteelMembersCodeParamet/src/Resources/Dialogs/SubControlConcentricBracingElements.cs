@@ -46,13 +46,13 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             InitializeComponent();
 
             //unit settings
-            ThisExtension.DFM.AddUnitObject(this.rexEditBoxElementBetaY, "ConcElementBetaY", EUnitType.STEELCUSTOM_numberfloat, 1);
-            ThisExtension.DFM.AddUnitObject(this.rexEditBoxElementBetaZ, "ConcElementBetaZ", EUnitType.STEELCUSTOM_numberfloat, 1);
+            ThisExtension.DFM.AddUnitObject(this.rexEditBoxElementBetaY, "ConcElementBetaY", EUnitType.Other_Coefficient, 1);
+            ThisExtension.DFM.AddUnitObject(this.rexEditBoxElementBetaZ, "ConcElementBetaZ", EUnitType.Other_Coefficient, 1);
             // βy and βz are limited to 0.1 through 10.0 in base units.
-            ThisExtension.DFM.SetBaseMinValue("ConcElementBetaY", first: true, 0.1);
-            ThisExtension.DFM.SetBaseMaxValue("ConcElementBetaY", first: true, 10.0);
-            ThisExtension.DFM.SetBaseMinValue("ConcElementBetaZ", first: true, 0.1);
-            ThisExtension.DFM.SetBaseMaxValue("ConcElementBetaZ", first: true, 10.0);
+            ThisExtension.DFM.SetBaseMinValue("ConcElementBetaY", true, 0.1);
+            ThisExtension.DFM.SetBaseMaxValue("ConcElementBetaY", true, 10.0);
+            ThisExtension.DFM.SetBaseMinValue("ConcElementBetaZ", true, 0.1);
+            ThisExtension.DFM.SetBaseMaxValue("ConcElementBetaZ", true, 10.0);
 
             // Columns must exist before rows are added, because each row is built as a six-value
             // array.
@@ -150,11 +150,11 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
                 // The stored text comes from double.ToString() in SetSteelElementValue and is
                 // parsed here with the same current culture. Both sides must keep one format for
                 // the value to round-trip.
-                row[1] = FormatFunctions.FormatValue(this.ThisMainExtension.Units, double.Parse(result), EUnitType.STEELCUSTOM_numberfloat, false);
+                row[1] = FormatFunctions.FormatValue(this.ThisMainExtension.Units, double.Parse(result), EUnitType.Other_Coefficient, false);
 
                 //beta Z
                 data.schema.GetElementParameterValue(element.uniqueID, "BucklingBetaZ", ref result);
-                row[2] = FormatFunctions.FormatValue(this.ThisMainExtension.Units, double.Parse(result), EUnitType.STEELCUSTOM_numberfloat, false);
+                row[2] = FormatFunctions.FormatValue(this.ThisMainExtension.Units, double.Parse(result), EUnitType.Other_Coefficient, false);
 
                 //diagram Y
                 data.schema.GetElementParameterValue(element.uniqueID, "BucklingYDiagram", ref result);
@@ -247,7 +247,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             Data data = ThisMainExtension.Data;
             // Only a neutral, non-empty box is copied into Data, so text still being typed or out
             // of range never reaches it.
-            if (rexEditBoxElementBetaY.ControlState == EControlState.StateNeutral && rexEditBoxElementBetaY.Text != "")
+            if (rexEditBoxElementBetaY.ControlState == EControlState.eOK && rexEditBoxElementBetaY.Text != "")
             {
                 data.ConcentricBracingElementBetaY = ThisExtension.DFM.GetDataBase("ConcElementBetaY");
             }
@@ -256,7 +256,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
         private void rexEditBoxElementBetaZ_TextChanged(object sender, EventArgs e)
         {
             Data data = ThisMainExtension.Data;
-            if (rexEditBoxElementBetaZ.ControlState == EControlState.StateNeutral && rexEditBoxElementBetaZ.Text != "")
+            if (rexEditBoxElementBetaZ.ControlState == EControlState.eOK && rexEditBoxElementBetaZ.Text != "")
             {
                 data.ConcentricBracingElementBetaZ = ThisExtension.DFM.GetDataBase("ConcElementBetaZ");
             }
@@ -267,7 +267,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             Data data = ThisMainExtension.Data;
             // On leaving the box, an invalid or empty entry is replaced by the last accepted value
             // from Data, so the box and Data agree again.
-            if (rexEditBoxElementBetaY.ControlState == EControlState.StateNeutral && rexEditBoxElementBetaY.Text != "")
+            if (rexEditBoxElementBetaY.ControlState == EControlState.eOK && rexEditBoxElementBetaY.Text != "")
             {
                 data.ConcentricBracingElementBetaY = ThisExtension.DFM.GetDataBase("ConcElementBetaY");
             }
@@ -277,7 +277,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
         private void rexEditBoxElementBetaZ_Leave(object sender, EventArgs e)
         {
             Data data = ThisMainExtension.Data;
-            if (rexEditBoxElementBetaZ.ControlState == EControlState.StateNeutral && rexEditBoxElementBetaZ.Text != "")
+            if (rexEditBoxElementBetaZ.ControlState == EControlState.eOK && rexEditBoxElementBetaZ.Text != "")
             {
                 data.ConcentricBracingElementBetaZ = ThisExtension.DFM.GetDataBase("ConcElementBetaZ");
             }
@@ -286,8 +286,8 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 
         private void SetRowValues(DataGridViewRow row, double betaY, double betaZ, int diagramTypeY, int diagramTypeZ, BucklingAxis bucklingAxis)
         {
-            row.Cells[1].Value = FormatFunctions.FormatValue(this.ThisMainExtension.Units, betaY, EUnitType.STEELCUSTOM_numberfloat, false);
-            row.Cells[2].Value = FormatFunctions.FormatValue(this.ThisMainExtension.Units, betaZ , EUnitType.STEELCUSTOM_numberfloat, false);
+            row.Cells[1].Value = FormatFunctions.FormatValue(this.ThisMainExtension.Units, betaY, EUnitType.Other_Coefficient, false);
+            row.Cells[2].Value = FormatFunctions.FormatValue(this.ThisMainExtension.Units, betaZ , EUnitType.Other_Coefficient, false);
             row.Cells[3].Value = BucklingFunctions.LateralBucklingDiagramTypeToString(diagramTypeY);
             row.Cells[4].Value = BucklingFunctions.LateralBucklingDiagramTypeToString(diagramTypeZ);
             row.Cells[5].Value = bucklingAxis.ToString();
@@ -473,19 +473,19 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             this.rexEditBoxSelection.ComplexSpaceSeparator = false;
             this.rexEditBoxSelection.ComplexUnitOnEnd = false;
             this.rexEditBoxSelection.CorrectValue = "";
-            this.rexEditBoxSelection.DataType = REX.Controls.Common.EControlType.CT_Text;
+            this.rexEditBoxSelection.DataType = REX.Controls.Common.EControlType.Text;
             this.rexEditBoxSelection.Epsilon = 0D;
             this.rexEditBoxSelection.InvalidCharacters = "";
             resources.ApplyResources(this.rexEditBoxSelection, "rexEditBoxSelection");
             this.rexEditBoxSelection.MaxTokens = 0;
             this.rexEditBoxSelection.MinTokens = 0;
             this.rexEditBoxSelection.Name = "rexEditBoxSelection";
-            this.rexEditBoxSelection.OnDisableAction = REX.Controls.Common.EOnDisable.DO_Nothing;
+            this.rexEditBoxSelection.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
             this.rexEditBoxSelection.OriginalTextOnEnter = false;
             this.rexEditBoxSelection.RangeMax = 0D;
             this.rexEditBoxSelection.RangeMin = 0D;
             this.rexEditBoxSelection.RememberCorrect = false;
-            this.rexEditBoxSelection.RoundingFractional = REX.Controls.Common.EFractialRound.RF_NoRound;
+            this.rexEditBoxSelection.RoundingFractional = REX.Controls.Common.EFractialRound.None;
             this.rexEditBoxSelection.RoundingIncrement = 1E-08D;
             this.rexEditBoxSelection.Separator = ".";
             // 
@@ -504,19 +504,19 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             this.rexEditBoxElementBetaZ.ComplexSpaceSeparator = false;
             this.rexEditBoxElementBetaZ.ComplexUnitOnEnd = false;
             this.rexEditBoxElementBetaZ.CorrectValue = "";
-            this.rexEditBoxElementBetaZ.DataType = REX.Controls.Common.EControlType.CT_Text;
+            this.rexEditBoxElementBetaZ.DataType = REX.Controls.Common.EControlType.Text;
             this.rexEditBoxElementBetaZ.Epsilon = 0D;
             this.rexEditBoxElementBetaZ.InvalidCharacters = "";
             resources.ApplyResources(this.rexEditBoxElementBetaZ, "rexEditBoxElementBetaZ");
             this.rexEditBoxElementBetaZ.MaxTokens = 0;
             this.rexEditBoxElementBetaZ.MinTokens = 0;
             this.rexEditBoxElementBetaZ.Name = "rexEditBoxElementBetaZ";
-            this.rexEditBoxElementBetaZ.OnDisableAction = REX.Controls.Common.EOnDisable.DO_Nothing;
+            this.rexEditBoxElementBetaZ.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
             this.rexEditBoxElementBetaZ.OriginalTextOnEnter = false;
             this.rexEditBoxElementBetaZ.RangeMax = 0D;
             this.rexEditBoxElementBetaZ.RangeMin = 0D;
             this.rexEditBoxElementBetaZ.RememberCorrect = false;
-            this.rexEditBoxElementBetaZ.RoundingFractional = REX.Controls.Common.EFractialRound.RF_NoRound;
+            this.rexEditBoxElementBetaZ.RoundingFractional = REX.Controls.Common.EFractialRound.None;
             this.rexEditBoxElementBetaZ.RoundingIncrement = 1E-08D;
             this.rexEditBoxElementBetaZ.Separator = ".";
             this.rexEditBoxElementBetaZ.TextChanged += new System.EventHandler(this.rexEditBoxElementBetaZ_TextChanged);
@@ -537,19 +537,19 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             this.rexEditBoxElementBetaY.ComplexSpaceSeparator = false;
             this.rexEditBoxElementBetaY.ComplexUnitOnEnd = false;
             this.rexEditBoxElementBetaY.CorrectValue = "";
-            this.rexEditBoxElementBetaY.DataType = REX.Controls.Common.EControlType.CT_Text;
+            this.rexEditBoxElementBetaY.DataType = REX.Controls.Common.EControlType.Text;
             this.rexEditBoxElementBetaY.Epsilon = 0D;
             this.rexEditBoxElementBetaY.InvalidCharacters = "";
             resources.ApplyResources(this.rexEditBoxElementBetaY, "rexEditBoxElementBetaY");
             this.rexEditBoxElementBetaY.MaxTokens = 0;
             this.rexEditBoxElementBetaY.MinTokens = 0;
             this.rexEditBoxElementBetaY.Name = "rexEditBoxElementBetaY";
-            this.rexEditBoxElementBetaY.OnDisableAction = REX.Controls.Common.EOnDisable.DO_Nothing;
+            this.rexEditBoxElementBetaY.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
             this.rexEditBoxElementBetaY.OriginalTextOnEnter = false;
             this.rexEditBoxElementBetaY.RangeMax = 0D;
             this.rexEditBoxElementBetaY.RangeMin = 0D;
             this.rexEditBoxElementBetaY.RememberCorrect = false;
-            this.rexEditBoxElementBetaY.RoundingFractional = REX.Controls.Common.EFractialRound.RF_NoRound;
+            this.rexEditBoxElementBetaY.RoundingFractional = REX.Controls.Common.EFractialRound.None;
             this.rexEditBoxElementBetaY.RoundingIncrement = 1E-08D;
             this.rexEditBoxElementBetaY.Separator = ".";
             this.rexEditBoxElementBetaY.TextChanged += new System.EventHandler(this.rexEditBoxElementBetaY_TextChanged);

@@ -51,8 +51,8 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 			// Both beta boxes are bound to DFM keys. "ConcBetaY"/"ConcBetaZ" must match the keys
 			// used in SetDialog and the TextChanged/Leave handlers. Entries outside 0.1..10.0 are
 			// outside the base range set below.
-			base.ThisExtension.DFM.AddUnitObject(this.rexEditBoxBracingBetaY, "ConcBetaY", EUnitType.UT_LENGTH, 1);
-			base.ThisExtension.DFM.AddUnitObject(this.rexEditBoxBracingBetaZ, "ConcBetaZ", EUnitType.UT_LENGTH, 1);
+			base.ThisExtension.DFM.AddUnitObject(this.rexEditBoxBracingBetaY, "ConcBetaY", EUnitType.Dimensions_Length, 1);
+			base.ThisExtension.DFM.AddUnitObject(this.rexEditBoxBracingBetaZ, "ConcBetaZ", EUnitType.Dimensions_Length, 1);
 			base.ThisExtension.DFM.SetBaseMinValue("ConcBetaY", true, 0.1);
 			base.ThisExtension.DFM.SetBaseMaxValue("ConcBetaY", true, 10.0);
 			base.ThisExtension.DFM.SetBaseMinValue("ConcBetaZ", true, 0.1);
@@ -192,9 +192,9 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 				// The parameters are stored with double.ToString() and read back with
 				// double.Parse, both in the current culture. Text written under a different
 				// decimal separator would not parse the same way.
-				arrayObject[1] = FormatFunctions.FormatValue(base.ThisExtension.Units, double.Parse(strPar), EUnitType.UT_LENGTH, false);
+				arrayObject[1] = FormatFunctions.FormatValue(base.ThisExtension.Units, double.Parse(strPar), EUnitType.Dimensions_Length, false);
 				Data.schema.GetElementParameterValue(steelElement.uniqueID, "BetaZ", ref strPar);
-				arrayObject[2] = FormatFunctions.FormatValue(base.ThisExtension.Units, double.Parse(strPar), EUnitType.UT_LENGTH, false);
+				arrayObject[2] = FormatFunctions.FormatValue(base.ThisExtension.Units, double.Parse(strPar), EUnitType.Dimensions_Length, false);
 				Data.schema.GetElementParameterValue(steelElement.uniqueID, "Landa", ref strPar);
 				// bool.Parse accepts only "True"/"False" (case-insensitive) and throws on any
 				// other text. The writers in this class store bool.ToString(), which matches.
@@ -237,7 +237,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 			var data = ((REX.DM2008SteelMembersCodeParameters.Extension)base.ThisExtension).Data;
 			// The value is copied only when the box holds a valid, non-empty entry. Otherwise data
 			// keeps its last good value.
-			if (this.rexEditBoxBracingBetaY.ControlState == EControlState.CS_STANDARD && this.rexEditBoxBracingBetaY.Text != "")
+			if (this.rexEditBoxBracingBetaY.ControlState == EControlState.eOK && this.rexEditBoxBracingBetaY.Text != "")
 			{
 				data.ConcentricBracingElementBetaY = base.ThisExtension.DFM.GetDataBase("ConcBetaY");
 			}
@@ -246,7 +246,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 		private void rexEditBoxBracingBetaZ_TextChanged(object sender, System.EventArgs e)
 		{
 			var data = ((REX.DM2008SteelMembersCodeParameters.Extension)base.ThisExtension).Data;
-			if (this.rexEditBoxBracingBetaZ.ControlState == EControlState.CS_STANDARD && this.rexEditBoxBracingBetaZ.Text != "")
+			if (this.rexEditBoxBracingBetaZ.ControlState == EControlState.eOK && this.rexEditBoxBracingBetaZ.Text != "")
 			{
 				data.ConcentricBracingElementBetaZ = base.ThisExtension.DFM.GetDataBase("ConcBetaZ");
 			}
@@ -255,7 +255,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 		private void rexEditBoxBracingBetaY_Leave(object sender, System.EventArgs e)
 		{
 			var data = ((REX.DM2008SteelMembersCodeParameters.Extension)base.ThisExtension).Data;
-			if (this.rexEditBoxBracingBetaY.ControlState == EControlState.CS_STANDARD && this.rexEditBoxBracingBetaY.Text != "")
+			if (this.rexEditBoxBracingBetaY.ControlState == EControlState.eOK && this.rexEditBoxBracingBetaY.Text != "")
 			{
 				data.ConcentricBracingElementBetaY = base.ThisExtension.DFM.GetDataBase("ConcBetaY");
 			}
@@ -270,7 +270,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 		private void rexEditBoxBracingBetaZ_Leave(object sender, System.EventArgs e)
 		{
 			var data = ((REX.DM2008SteelMembersCodeParameters.Extension)base.ThisExtension).Data;
-			if (this.rexEditBoxBracingBetaZ.ControlState == EControlState.CS_STANDARD && this.rexEditBoxBracingBetaZ.Text != "")
+			if (this.rexEditBoxBracingBetaZ.ControlState == EControlState.eOK && this.rexEditBoxBracingBetaZ.Text != "")
 			{
 				data.ConcentricBracingElementBetaZ = base.ThisExtension.DFM.GetDataBase("ConcBetaZ");
 			}
@@ -290,8 +290,8 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 				data.schema.SetElementParameter(steelElement.uniqueID, "BetaZ", data.ConcentricBracingElementBetaZ.ToString());
 				data.schema.SetElementParameter(steelElement.uniqueID, "Landa", this.checkBoxLambda.Checked.ToString());
 				data.schema.SetElementParameter(steelElement.uniqueID, "OmegaConcActive", this.checkBoxOmegaActive.Checked.ToString());
-				this.dataGridViewBracingBuckling.Rows[row].Cells[2].Value = FormatFunctions.FormatValue(base.ThisExtension.Units, data.ConcentricBracingElementBetaY, EUnitType.UT_LENGTH, false);
-				this.dataGridViewBracingBuckling.Rows[row].Cells[3].Value = FormatFunctions.FormatValue(base.ThisExtension.Units, data.ConcentricBracingElementBetaZ, EUnitType.UT_LENGTH, false);
+				this.dataGridViewBracingBuckling.Rows[row].Cells[2].Value = FormatFunctions.FormatValue(base.ThisExtension.Units, data.ConcentricBracingElementBetaY, EUnitType.Dimensions_Length, false);
+				this.dataGridViewBracingBuckling.Rows[row].Cells[3].Value = FormatFunctions.FormatValue(base.ThisExtension.Units, data.ConcentricBracingElementBetaZ, EUnitType.Dimensions_Length, false);
 				this.dataGridViewBracingBuckling.Rows[row].Cells[4].Value = this.checkBoxLambda.Checked;
 				this.dataGridViewBracingBuckling.Rows[row].Cells[5].Value = this.checkBoxOmegaActive.Checked;
 				row++;
@@ -355,8 +355,8 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 					// updated.
 					if (row != null)
 					{
-						row.Cells[1].Value = FormatFunctions.FormatValue(base.ThisExtension.Units, data.ConcentricBracingElementBetaY, EUnitType.UT_LENGTH, false);
-						row.Cells[2].Value = FormatFunctions.FormatValue(base.ThisExtension.Units, data.ConcentricBracingElementBetaZ, EUnitType.UT_LENGTH, false);
+						row.Cells[1].Value = FormatFunctions.FormatValue(base.ThisExtension.Units, data.ConcentricBracingElementBetaY, EUnitType.Dimensions_Length, false);
+						row.Cells[2].Value = FormatFunctions.FormatValue(base.ThisExtension.Units, data.ConcentricBracingElementBetaZ, EUnitType.Dimensions_Length, false);
 						row.Cells[3].Value = this.checkBoxLambda.Checked;
 						row.Cells[4].Value = this.checkBoxOmegaActive.Checked;
 					}
@@ -671,19 +671,19 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 			this.rexEditBoxSelectionTube.ComplexSpaceSeparator = false;
 			this.rexEditBoxSelectionTube.ComplexUnitOnEnd = false;
 			this.rexEditBoxSelectionTube.CorrectValue = "";
-			this.rexEditBoxSelectionTube.DataType = REX.Controls.Common.EControlType.CT_Text;
+			this.rexEditBoxSelectionTube.DataType = REX.Controls.Common.EControlType.Text;
 			this.rexEditBoxSelectionTube.Epsilon = 0;
 			this.rexEditBoxSelectionTube.InvalidCharacters = "";
 			resources.ApplyResources(this.rexEditBoxSelectionTube, "rexEditBoxSelectionTube");
 			this.rexEditBoxSelectionTube.MaxTokens = 0;
 			this.rexEditBoxSelectionTube.MinTokens = 0;
 			this.rexEditBoxSelectionTube.Name = "rexEditBoxSelectionTube";
-			this.rexEditBoxSelectionTube.OnDisableAction = REX.Controls.Common.EOnDisable.DT_Empty;
+			this.rexEditBoxSelectionTube.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
 			this.rexEditBoxSelectionTube.OriginalTextOnEnter = false;
 			this.rexEditBoxSelectionTube.RangeMax = 0D;
 			this.rexEditBoxSelectionTube.RangeMin = 0D;
 			this.rexEditBoxSelectionTube.RememberCorrect = false;
-			this.rexEditBoxSelectionTube.RoundingFractional = REX.Controls.Common.EFractialRound.ER_None;
+			this.rexEditBoxSelectionTube.RoundingFractional = REX.Controls.Common.EFractialRound.None;
 			this.rexEditBoxSelectionTube.RoundingIncrement = 1E-08D;
 			this.rexEditBoxSelectionTube.Separator = ".";
 			// 
@@ -801,19 +801,19 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 			this.rexEditBoxBarList.ComplexSpaceSeparator = false;
 			this.rexEditBoxBarList.ComplexUnitOnEnd = false;
 			this.rexEditBoxBarList.CorrectValue = "";
-			this.rexEditBoxBarList.DataType = REX.Controls.Common.EControlType.CT_Text;
+			this.rexEditBoxBarList.DataType = REX.Controls.Common.EControlType.Text;
 			this.rexEditBoxBarList.Epsilon = 0;
 			this.rexEditBoxBarList.InvalidCharacters = "";
 			resources.ApplyResources(this.rexEditBoxBarList, "rexEditBoxBarList");
 			this.rexEditBoxBarList.MaxTokens = 0;
 			this.rexEditBoxBarList.MinTokens = 0;
 			this.rexEditBoxBarList.Name = "rexEditBoxBarList";
-			this.rexEditBoxBarList.OnDisableAction = REX.Controls.Common.EOnDisable.DT_Empty;
+			this.rexEditBoxBarList.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
 			this.rexEditBoxBarList.OriginalTextOnEnter = false;
 			this.rexEditBoxBarList.RangeMax = 0D;
 			this.rexEditBoxBarList.RangeMin = 0D;
 			this.rexEditBoxBarList.RememberCorrect = false;
-			this.rexEditBoxBarList.RoundingFractional = REX.Controls.Common.EFractialRound.ER_None;
+			this.rexEditBoxBarList.RoundingFractional = REX.Controls.Common.EFractialRound.None;
 			this.rexEditBoxBarList.RoundingIncrement = 1E-08D;
 			this.rexEditBoxBarList.Separator = ".";
 			// 
@@ -840,19 +840,19 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 			this.rexEditBoxBracingBetaZ.ComplexSpaceSeparator = false;
 			this.rexEditBoxBracingBetaZ.ComplexUnitOnEnd = false;
 			this.rexEditBoxBracingBetaZ.CorrectValue = "";
-			this.rexEditBoxBracingBetaZ.DataType = REX.Controls.Common.EControlType.CT_Text;
+			this.rexEditBoxBracingBetaZ.DataType = REX.Controls.Common.EControlType.Text;
 			this.rexEditBoxBracingBetaZ.Epsilon = 0;
 			this.rexEditBoxBracingBetaZ.InvalidCharacters = "";
 			resources.ApplyResources(this.rexEditBoxBracingBetaZ, "rexEditBoxBracingBetaZ");
 			this.rexEditBoxBracingBetaZ.MaxTokens = 0;
 			this.rexEditBoxBracingBetaZ.MinTokens = 0;
 			this.rexEditBoxBracingBetaZ.Name = "rexEditBoxBracingBetaZ";
-			this.rexEditBoxBracingBetaZ.OnDisableAction = REX.Controls.Common.EOnDisable.DT_Empty;
+			this.rexEditBoxBracingBetaZ.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
 			this.rexEditBoxBracingBetaZ.OriginalTextOnEnter = false;
 			this.rexEditBoxBracingBetaZ.RangeMax = 0D;
 			this.rexEditBoxBracingBetaZ.RangeMin = 0D;
 			this.rexEditBoxBracingBetaZ.RememberCorrect = false;
-			this.rexEditBoxBracingBetaZ.RoundingFractional = REX.Controls.Common.EFractialRound.ER_None;
+			this.rexEditBoxBracingBetaZ.RoundingFractional = REX.Controls.Common.EFractialRound.None;
 			this.rexEditBoxBracingBetaZ.RoundingIncrement = 1E-08D;
 			this.rexEditBoxBracingBetaZ.Separator = ".";
 			this.rexEditBoxBracingBetaZ.TextChanged += new System.EventHandler(this.rexEditBoxBracingBetaZ_TextChanged);
@@ -873,19 +873,19 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 			this.rexEditBoxBracingBetaY.ComplexSpaceSeparator = false;
 			this.rexEditBoxBracingBetaY.ComplexUnitOnEnd = false;
 			this.rexEditBoxBracingBetaY.CorrectValue = "";
-			this.rexEditBoxBracingBetaY.DataType = REX.Controls.Common.EControlType.CT_Text;
+			this.rexEditBoxBracingBetaY.DataType = REX.Controls.Common.EControlType.Text;
 			this.rexEditBoxBracingBetaY.Epsilon = 0;
 			this.rexEditBoxBracingBetaY.InvalidCharacters = "";
 			resources.ApplyResources(this.rexEditBoxBracingBetaY, "rexEditBoxBracingBetaY");
 			this.rexEditBoxBracingBetaY.MaxTokens = 0;
 			this.rexEditBoxBracingBetaY.MinTokens = 0;
 			this.rexEditBoxBracingBetaY.Name = "rexEditBoxBracingBetaY";
-			this.rexEditBoxBracingBetaY.OnDisableAction = REX.Controls.Common.EOnDisable.DT_Empty;
+			this.rexEditBoxBracingBetaY.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
 			this.rexEditBoxBracingBetaY.OriginalTextOnEnter = false;
 			this.rexEditBoxBracingBetaY.RangeMax = 0D;
 			this.rexEditBoxBracingBetaY.RangeMin = 0D;
 			this.rexEditBoxBracingBetaY.RememberCorrect = false;
-			this.rexEditBoxBracingBetaY.RoundingFractional = REX.Controls.Common.EFractialRound.ER_None;
+			this.rexEditBoxBracingBetaY.RoundingFractional = REX.Controls.Common.EFractialRound.None;
 			this.rexEditBoxBracingBetaY.RoundingIncrement = 1E-08D;
 			this.rexEditBoxBracingBetaY.Separator = ".";
 			this.rexEditBoxBracingBetaY.TextChanged += new System.EventHandler(this.rexEditBoxBracingBetaY_TextChanged);

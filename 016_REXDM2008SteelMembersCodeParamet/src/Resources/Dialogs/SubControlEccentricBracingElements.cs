@@ -203,7 +203,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
                 // BucklingAxis must match this mapping.
                 if (bucklingType == 0)
                 {
-                    array[5] = DM2008Steel.DM2008GlobalCostants.BucklingAxis.NO.ToString();
+                    array[5] = DM2008Steel.DM2008GlobalCostants.BucklingAxis.YZ.ToString();
                 }
                 else if (bucklingType == 1)
                 {
@@ -269,7 +269,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             Data data = ThisMainExtension.Data;
             // Only a non-empty entry in the non-alerted state is copied. Partial or rejected text
             // while typing leaves the stored beta unchanged.
-            if (rexEditBoxElementBetaYEcc.ControlState == EControlState.csNonAlerted
+            if (rexEditBoxElementBetaYEcc.ControlState == EControlState.eOK
                 && rexEditBoxElementBetaYEcc.Text != "")
             {
                 // Read through the DFM entry rather than the raw text, so the value is taken in
@@ -281,7 +281,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
         private void rexEditBoxElementBetaZEcc_TextChanged(object sender, EventArgs e)
         {
             Data data = ThisMainExtension.Data;
-            if (rexEditBoxElementBetaZEcc.ControlState == EControlState.csNonAlerted
+            if (rexEditBoxElementBetaZEcc.ControlState == EControlState.eOK
                 && rexEditBoxElementBetaZEcc.Text != "")
             {
                 data.EccentricBracingElementBetaZ = ThisExtension.DFM.GetDataBase("ElementEccBetaZ");
@@ -291,7 +291,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
         private void rexEditBoxElementBetaYEcc_Leave(object sender, EventArgs e)
         {
             Data data = ThisMainExtension.Data;
-            if (rexEditBoxElementBetaYEcc.ControlState == EControlState.csNonAlerted
+            if (rexEditBoxElementBetaYEcc.ControlState == EControlState.eOK
                 && rexEditBoxElementBetaYEcc.Text != "")
             {
                 data.EccentricBracingElementBetaY = ThisExtension.DFM.GetDataBase("ElementEccBetaY");
@@ -307,7 +307,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
         private void rexEditBoxElementBetaZEcc_Leave(object sender, EventArgs e)
         {
             Data data = ThisMainExtension.Data;
-            if (rexEditBoxElementBetaZEcc.ControlState == EControlState.csNonAlerted
+            if (rexEditBoxElementBetaZEcc.ControlState == EControlState.eOK
                 && rexEditBoxElementBetaZEcc.Text != "")
             {
                 data.EccentricBracingElementBetaZ = ThisExtension.DFM.GetDataBase("ElementEccBetaZ");
@@ -343,9 +343,9 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             // get buckling values
             int bucklingDiagramTypeY = (radioButtonYtype1.Checked) ? 1 : 2;
             int bucklingDiagramTypeZ = (radioButtonZtype1.Checked) ? 1 : 2;
-            DM2008Steel.DM2008GlobalCostants.BucklingAxis bucklingAxis = DM2008Steel.DM2008GlobalCostants.BucklingAxis.NO;
+            DM2008Steel.DM2008GlobalCostants.BucklingAxis bucklingAxis = DM2008Steel.DM2008GlobalCostants.BucklingAxis.YZ;
             // Only the Y and Z buttons have a branch, so the default YZ button yields
-            // BucklingAxis.NO.
+            // BucklingAxis.YZ.
             if (this.radioButtonY.Checked)
             {
                 bucklingAxis = DM2008Steel.DM2008GlobalCostants.BucklingAxis.Y;

@@ -146,19 +146,19 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             this.rexEditBoxSelection.ComplexSpaceSeparator = false;
             this.rexEditBoxSelection.ComplexUnitOnEnd = false;
             this.rexEditBoxSelection.CorrectValue = "";
-            this.rexEditBoxSelection.DataType = REX.Controls.Common.EControlType.Selection;
+            this.rexEditBoxSelection.DataType = REX.Controls.Common.EControlType.Text;
             this.rexEditBoxSelection.Epsilon = 0;
             this.rexEditBoxSelection.Font = null;
             this.rexEditBoxSelection.InvalidCharacters = "";
             this.rexEditBoxSelection.MaxTokens = 0;
             this.rexEditBoxSelection.MinTokens = 0;
             this.rexEditBoxSelection.Name = "rexEditBoxSelection";
-            this.rexEditBoxSelection.OnDisableAction = REX.Controls.Common.EOnDisable.MakeNeutral;
+            this.rexEditBoxSelection.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
             this.rexEditBoxSelection.OriginalTextOnEnter = false;
             this.rexEditBoxSelection.RangeMax = 0;
             this.rexEditBoxSelection.RangeMin = 0;
             this.rexEditBoxSelection.RememberCorrect = false;
-            this.rexEditBoxSelection.RoundingFractional = REX.Controls.Common.EFractialRound.Nearest;
+            this.rexEditBoxSelection.RoundingFractional = REX.Controls.Common.EFractialRound.None;
             this.rexEditBoxSelection.RoundingIncrement = 1E-08;
             this.rexEditBoxSelection.Separator = ".";
             // 

@@ -48,8 +48,8 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             InitializeComponent();
 
             // Both betas are bound to unit conversion and limited to 0.1 to 10 in base units.
-            base.ThisExtension.DFM.AddUnitObject(rexEditBoxElementBetaY, "MRFColumnBetaY", EUnitType.UT_LENGTH, 1);
-            base.ThisExtension.DFM.AddUnitObject(rexEditBoxElementBetaZ, "MRFColumnBetaZ", EUnitType.UT_LENGTH, 1);
+            base.ThisExtension.DFM.AddUnitObject(rexEditBoxElementBetaY, "MRFColumnBetaY", EUnitType.Dimensions_Length, 1);
+            base.ThisExtension.DFM.AddUnitObject(rexEditBoxElementBetaZ, "MRFColumnBetaZ", EUnitType.Dimensions_Length, 1);
             base.ThisExtension.DFM.SetBaseMinValue("MRFColumnBetaY", true, 0.1);
             base.ThisExtension.DFM.SetBaseMaxValue("MRFColumnBetaY", true, 10.0);
             base.ThisExtension.DFM.SetBaseMinValue("MRFColumnBetaZ", true, 0.1);
@@ -127,9 +127,9 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
                 data.schema.GetElementParameterValue(mrfColumn.uniqueID, "BucklingBetaY", ref value);
                 // The value was written with betaY.ToString() in the current culture, so this
                 // Parse relies on the same culture.
-                values[1] = DM2008Steel.DM2008GlobalFunctions.FormatFunctions.FormatValue(base.ThisExtension.Units, double.Parse(value), EUnitType.UT_LENGTH, false);
+                values[1] = DM2008Steel.DM2008GlobalFunctions.FormatFunctions.FormatValue(base.ThisExtension.Units, double.Parse(value), EUnitType.Dimensions_Length, false);
                 data.schema.GetElementParameterValue(mrfColumn.uniqueID, "BucklingBetaZ", ref value);
-                values[2] = DM2008Steel.DM2008GlobalFunctions.FormatFunctions.FormatValue(base.ThisExtension.Units, double.Parse(value), EUnitType.UT_LENGTH, false);
+                values[2] = DM2008Steel.DM2008GlobalFunctions.FormatFunctions.FormatValue(base.ThisExtension.Units, double.Parse(value), EUnitType.Dimensions_Length, false);
 
                 data.schema.GetElementParameterValue(mrfColumn.uniqueID, "BucklingYDiagram", ref value);
                 values[3] = DM2008Steel.DM2008GlobalFunctions.BucklingFunctions.LateralBucklingDiagramTypeToString(int.Parse(value));
@@ -142,11 +142,11 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
                 // This must agree with the integer that SetSteelElementValue writes from
                 // BucklingAxis.
                 if (bucklAxis == 0)
-                    values[5] = BucklingAxis.Y_AND_Z.ToString();
+                    values[5] = BucklingAxis.YZ.ToString();
                 else if (bucklAxis == 1)
-                    values[5] = BucklingAxis.Y_AXIS.ToString();
+                    values[5] = BucklingAxis.Y.ToString();
                 else
-                    values[5] = BucklingAxis.Z_AXIS.ToString();
+                    values[5] = BucklingAxis.Z.ToString();
 
                 dataGridViewElementBuckling.Rows.Add(values);
             }
@@ -159,7 +159,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             Data data = ((Extension)(object)base.ThisExtension).Data;
             // Only valid, non-empty text is committed, so the stored beta keeps its last good
             // value while the user is typing.
-            if (rexEditBoxElementBetaY.ControlState == EControlState.CST_OK && rexEditBoxElementBetaY.Text != "")
+            if (rexEditBoxElementBetaY.ControlState == EControlState.eOK && rexEditBoxElementBetaY.Text != "")
             {
                 data.MRFColumnBetaY = base.ThisExtension.DFM.GetDataBase("MRFColumnBetaY");
             }
@@ -168,7 +168,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
         private void rexEditBoxElementBetaZ_TextChanged(object sender, EventArgs e)
         {
             Data data = ((Extension)(object)base.ThisExtension).Data;
-            if (rexEditBoxElementBetaZ.ControlState == EControlState.CST_OK && rexEditBoxElementBetaZ.Text != "")
+            if (rexEditBoxElementBetaZ.ControlState == EControlState.eOK && rexEditBoxElementBetaZ.Text != "")
             {
                 data.MRFColumnBetaZ = base.ThisExtension.DFM.GetDataBase("MRFColumnBetaZ");
             }
@@ -180,7 +180,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 
             // On leaving, invalid or empty text is replaced by the last committed value, so the
             // box never stays out of step with data.
-            if (rexEditBoxElementBetaY.ControlState == (EControlState.CST_OK) && rexEditBoxElementBetaY.Text != "")
+            if (rexEditBoxElementBetaY.ControlState == (EControlState.eOK) && rexEditBoxElementBetaY.Text != "")
                 data.MRFColumnBetaY = base.ThisExtension.DFM.GetDataBase("MRFColumnBetaY");
             else
                 base.ThisExtension.DFM.SetDataBase("MRFColumnBetaY", data.MRFColumnBetaY);
@@ -190,7 +190,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
         {
             Data data = ((Extension)(object)base.ThisExtension).Data;
 
-            if (rexEditBoxElementBetaZ.ControlState == (EControlState.CST_OK) && rexEditBoxElementBetaZ.Text != "")
+            if (rexEditBoxElementBetaZ.ControlState == (EControlState.eOK) && rexEditBoxElementBetaZ.Text != "")
                 data.MRFColumnBetaZ = base.ThisExtension.DFM.GetDataBase("MRFColumnBetaZ");
             else
                 base.ThisExtension.DFM.SetDataBase("MRFColumnBetaZ", data.MRFColumnBetaZ);
@@ -238,9 +238,9 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             int diagramTypeY = radioButtonYtype1.Checked ? 1 : 2;
             int diagramTypeZ = radioButtonZtype1.Checked ? 1 : 2;
             // Y_AND_Z is kept when neither the Y nor the Z radio button is checked.
-            BucklingAxis bucklingAxis = BucklingAxis.Y_AND_Z;
-            if (radioButtonY.Checked) bucklingAxis = BucklingAxis.Y_AXIS;
-            else if (radioButtonZ.Checked) bucklingAxis = BucklingAxis.Z_AXIS;
+            BucklingAxis bucklingAxis = BucklingAxis.YZ;
+            if (radioButtonY.Checked) bucklingAxis = BucklingAxis.Y;
+            else if (radioButtonZ.Checked) bucklingAxis = BucklingAxis.Z;
           
 
             SteelElement element = null;
@@ -274,8 +274,8 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 
         private void SetRowValues(DataGridViewRow row, double betaY, double betaZ, int diagramTypeY, int diagramTypeZ, BucklingAxis bucklingAxis)
         {
-            row.Cells[1].Value = DM2008Steel.DM2008GlobalFunctions.FormatFunctions.FormatValue(base.ThisExtension.Units, betaY, EUnitType.UT_LENGTH, false);
-            row.Cells[2].Value = DM2008Steel.DM2008GlobalFunctions.FormatFunctions.FormatValue(base.ThisExtension.Units, betaZ, EUnitType.UT_LENGTH, false);
+            row.Cells[1].Value = DM2008Steel.DM2008GlobalFunctions.FormatFunctions.FormatValue(base.ThisExtension.Units, betaY, EUnitType.Dimensions_Length, false);
+            row.Cells[2].Value = DM2008Steel.DM2008GlobalFunctions.FormatFunctions.FormatValue(base.ThisExtension.Units, betaZ, EUnitType.Dimensions_Length, false);
             row.Cells[3].Value = DM2008Steel.DM2008GlobalFunctions.BucklingFunctions.LateralBucklingDiagramTypeToString(diagramTypeY);
             row.Cells[4].Value = DM2008Steel.DM2008GlobalFunctions.BucklingFunctions.LateralBucklingDiagramTypeToString(diagramTypeZ);
             row.Cells[5].Value = bucklingAxis.ToString();
@@ -449,19 +449,19 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             rexEditBoxSelection.ComplexSpaceSeparator = false;
             rexEditBoxSelection.ComplexUnitOnEnd = false;
             rexEditBoxSelection.CorrectValue = "";
-            rexEditBoxSelection.DataType = EControlType.CT_SELECTION;
+            rexEditBoxSelection.DataType = EControlType.Text;
             rexEditBoxSelection.Epsilon = 0;
             rexEditBoxSelection.Font = null;
             rexEditBoxSelection.InvalidCharacters = "";
             rexEditBoxSelection.MaxTokens = 0;
             rexEditBoxSelection.MinTokens = 0;
             rexEditBoxSelection.Name = "rexEditBoxSelection";
-            rexEditBoxSelection.OnDisableAction = EOnDisable.ODA_NONE;
+            rexEditBoxSelection.OnDisableAction = EOnDisable.ReadOnly;
             rexEditBoxSelection.OriginalTextOnEnter = false;
             rexEditBoxSelection.RangeMax = 0;
             rexEditBoxSelection.RangeMin = 0;
             rexEditBoxSelection.RememberCorrect = false;
-            rexEditBoxSelection.RoundingFractional = EFractialRound.FR_NONE;
+            rexEditBoxSelection.RoundingFractional = EFractialRound.None;
             rexEditBoxSelection.RoundingIncrement = 1E-08;
             rexEditBoxSelection.Separator = ".";
             // 
@@ -483,19 +483,19 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             rexEditBoxElementBetaZ.ComplexSpaceSeparator = false;
             rexEditBoxElementBetaZ.ComplexUnitOnEnd = false;
             rexEditBoxElementBetaZ.CorrectValue = "";
-            rexEditBoxElementBetaZ.DataType = EControlType.CT_SELECTION;
+            rexEditBoxElementBetaZ.DataType = EControlType.Text;
             rexEditBoxElementBetaZ.Epsilon = 0;
             rexEditBoxElementBetaZ.Font = null;
             rexEditBoxElementBetaZ.InvalidCharacters = "";
             rexEditBoxElementBetaZ.MaxTokens = 0;
             rexEditBoxElementBetaZ.MinTokens = 0;
             rexEditBoxElementBetaZ.Name = "rexEditBoxElementBetaZ";
-            rexEditBoxElementBetaZ.OnDisableAction = EOnDisable.ODA_NONE;
+            rexEditBoxElementBetaZ.OnDisableAction = EOnDisable.ReadOnly;
             rexEditBoxElementBetaZ.OriginalTextOnEnter = false;
             rexEditBoxElementBetaZ.RangeMax = 0;
             rexEditBoxElementBetaZ.RangeMin = 0;
             rexEditBoxElementBetaZ.RememberCorrect = false;
-            rexEditBoxElementBetaZ.RoundingFractional = EFractialRound.FR_NONE;
+            rexEditBoxElementBetaZ.RoundingFractional = EFractialRound.None;
             rexEditBoxElementBetaZ.RoundingIncrement = 1E-08;
             rexEditBoxElementBetaZ.Separator = ".";
             rexEditBoxElementBetaZ.TextChanged += new EventHandler(rexEditBoxElementBetaZ_TextChanged);
@@ -519,19 +519,19 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             rexEditBoxElementBetaY.ComplexSpaceSeparator = false;
             rexEditBoxElementBetaY.ComplexUnitOnEnd = false;
             rexEditBoxElementBetaY.CorrectValue = "";
-            rexEditBoxElementBetaY.DataType = EControlType.CT_SELECTION;
+            rexEditBoxElementBetaY.DataType = EControlType.Text;
             rexEditBoxElementBetaY.Epsilon = 0;
             rexEditBoxElementBetaY.Font = null;
             rexEditBoxElementBetaY.InvalidCharacters = "";
             rexEditBoxElementBetaY.MaxTokens = 0;
             rexEditBoxElementBetaY.MinTokens = 0;
             rexEditBoxElementBetaY.Name = "rexEditBoxElementBetaY";
-            rexEditBoxElementBetaY.OnDisableAction = EOnDisable.ODA_NONE;
+            rexEditBoxElementBetaY.OnDisableAction = EOnDisable.ReadOnly;
             rexEditBoxElementBetaY.OriginalTextOnEnter = false;
             rexEditBoxElementBetaY.RangeMax = 0;
             rexEditBoxElementBetaY.RangeMin = 0;
             rexEditBoxElementBetaY.RememberCorrect = false;
-            rexEditBoxElementBetaY.RoundingFractional = EFractialRound.FR_NONE;
+            rexEditBoxElementBetaY.RoundingFractional = EFractialRound.None;
             rexEditBoxElementBetaY.RoundingIncrement = 1E-08;
             rexEditBoxElementBetaY.Separator = ".";
             rexEditBoxElementBetaY.TextChanged += new EventHandler(rexEditBoxElementBetaY_TextChanged);
