@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using REX.Common;
-using REX.DSteelConnColumnC.UI;
 using Autodesk.REX.Framework;
-using REX.Common.Robot.UI;
 using REX.Common.Robot.Tools;
-using REX.Common.AppSettings;
 
 namespace REX.DSteelConnColumnC
 {

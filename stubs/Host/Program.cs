@@ -3,10 +3,13 @@
 // the framework's folders the way an installation does, pointed at the build output.
 // Its second verb (revit) plays the BIM host instead: it opens a document file in the BIM host API's stand-in and
 // runs a command (IExternalCommand) or starts an application (IExternalApplication) class of an add-in assembly.
+// Its third verb (joint) plays the host's joint frame, in which the steel-joint editors are embedded: the module's
+// control in a window with the host's Apply button.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Microsoft.Win32;
 
@@ -29,9 +32,14 @@ namespace Host
             {
                 return RunBimHost(args);
             }
+            bool Joint = args.Length > 0 && args[0] == "joint";
+            if (Joint)
+            {
+                args = args.Skip(1).ToArray();
+            }
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: Host.exe <Module> <model.xml> [context]");
+                Console.Error.WriteLine("usage: Host.exe [joint] <Module> <model.xml> [context]");
                 Console.Error.WriteLine("       Host.exe revit <assembly.dll> <full class name> <document.xml> [selected element ids]");
                 return 1;
             }
@@ -47,7 +55,7 @@ namespace Host
             int Result = Loader.Init(ref Root, 0, "robot" + Version);
             if (Result == 0)
             {
-                Result = Loader.Run(args[0], args.Length > 2 ? args[2] : "");
+                Result = Joint ? RunJointFrame(Loader, args[0], args.Length > 2 ? args[2] : "") : Loader.Run(args[0], args.Length > 2 ? args[2] : "");
             }
             Loader.Dispose();
 
@@ -56,6 +64,32 @@ namespace Host
                 Console.Error.WriteLine("The loader returned " + Result + " for " + args[0] + ".");
             }
             return Result;
+        }
+
+        /// <summary>
+        /// Host.exe joint &lt;Module&gt; &lt;model.xml&gt; [context]: the module is created as a control
+        /// (Create(false, true)) and started (Run), its control shown in the host's joint frame, and the frame's Apply sends the host's Run
+        /// (StandardCommand(Run)), which writes the edited joint back into the model.
+        /// </summary>
+        private static int RunJointFrame(Integrator Loader, string Name, string Context)
+        {
+            IRexExtensionCOM Module = Loader.Extension(Name, Context);
+            if (Module == null || !Module.Create(false, true) || !Module.Run())
+            {
+                return -2;
+            }
+            using (System.Windows.Forms.Form Frame = new System.Windows.Forms.Form { Text = Name, Width = 900, Height = 700 })
+            {
+                System.Windows.Forms.Control Page = (System.Windows.Forms.Control)Module.Control();
+                Page.Dock = System.Windows.Forms.DockStyle.Fill;
+                System.Windows.Forms.Button Apply = new System.Windows.Forms.Button { Text = "Apply", Dock = System.Windows.Forms.DockStyle.Bottom };
+                Apply.Click += (Sender, Args) => Console.WriteLine("Apply: " + Module.StandardCommand(IRexExtensionCommand.Run, null));
+                Frame.Controls.Add(Page);
+                Frame.Controls.Add(Apply);
+                System.Windows.Forms.Application.Run(Frame);
+            }
+            Module.Close();
+            return 0;
         }
 
         /// <summary>

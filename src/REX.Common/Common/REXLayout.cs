@@ -57,6 +57,22 @@ namespace REX.Common
         }
 
         /// <summary>
+        /// Takes a page out (the toolbox shows it no more after Setup); a removed current page leaves none current.
+        /// </summary>
+        public void RemoveLayout(string Name)
+        {
+            REXLayoutItem Item = GetItem(Name);
+            if (Item != null)
+            {
+                Items.Remove(Item);
+                if (Item == CurrentRef)
+                {
+                    CurrentRef = null;
+                }
+            }
+        }
+
+        /// <summary>
         /// The entry of that name, null when there is none.
         /// </summary>
         public REXLayoutItem GetItem(string Name)

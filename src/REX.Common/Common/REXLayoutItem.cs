@@ -15,6 +15,11 @@ namespace REX.Common
         {
             Group,
             Page,
+            LAYOUT_CONTROL = Page,
+            LAYOUT_TREE_MENU = Group, LAYOUT_STANDARD = Page,
+            MainForm = Page,
+            Control = Page,
+            Dialog = Page,
         }
 
         public REXLayoutItem(LayoutType Type, string Name, string Parent, string Text)
@@ -63,6 +68,9 @@ namespace REX.Common
         public string Parent { get; set; }
 
         public string Text { get; set; }
+
+        /// <summary>The page's text under the name the splice joint uses.</summary>
+        public string Description { get => Text; set => Text = value; }
 
         public long Options { get; set; }
 
