@@ -5,7 +5,6 @@ using DM2008Steel.DM2008SteelElement;
 using DM2008Steel.DM2008GlobalFunctions;
 using ROHTMLLib;
 using REX.DM2008SteelMembersDefinition.Resources.Dialogs;
-using REX.DM2008SteelMembersDefinition.Main.Common;
 
 namespace REX.DM2008SteelMembersDefinition
 {
@@ -130,7 +129,7 @@ namespace REX.DM2008SteelMembersDefinition
             }
             else
             {
-                System.Errors.AddError(REX.DM2008SteelMembersDefinition.Resources.Strings.Texts.MessageBox_Caption_Warnings,  // CAPTION della messageBox
+                System.SystemBase.Errors.AddError(REX.DM2008SteelMembersDefinition.Resources.Strings.Texts.MessageBox_Caption_Warnings,  // CAPTION della messageBox
                     message, null, REXErrorLevel.Critical);
             }//end if
 
@@ -744,7 +743,7 @@ namespace REX.DM2008SteelMembersDefinition
                 {
                     tableRegRef.AddRow();
                     // A newline is appended after the type name in every row.
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRFPrimaryBeam) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRF_PRIMARY_BEAM) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.4.1)");
                     if (AddGroup)
@@ -762,7 +761,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRFSecondaryBeam) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRF_SECONDARY_BEAM) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.4.1)");
                     if (AddGroup)
@@ -778,7 +777,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRFColumn) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRF_COLUMN) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.4.2)");
                     if (AddGroup)
@@ -794,7 +793,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.XConcentricBracing) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.X_CONCENTRIC_BRACINGS) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.5)");
                     if (AddGroup)
@@ -809,7 +808,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.DiagonalConcentricBracing) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.DIAGONAL_CONCENTRIC_BRACINGS) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.5)");
                     if (AddGroup)
@@ -825,7 +824,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.VConcentricBracing) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.V_CONCENTRIC_BRACINGS) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.5)");
                     if (AddGroup)
@@ -841,7 +840,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ConcentricBracingBeam) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.BEAM_CONCENTRIC_BRACINGS) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.4.1)");
                     if (AddGroup)
@@ -857,7 +856,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.VConcentricBracingBeam) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.BEAM_V_CONCENTRIC_BRACINGS) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.4.1)");
                     if (AddGroup)
@@ -875,7 +874,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ConcentricBracingColumn) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.COLUMNS_CONCENTRIC_BRACINGS) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.4.1)");
                     if (AddGroup)
@@ -891,7 +890,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.HLink) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_HORIZONTAL_LINKS) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.6)");
                     if (AddGroup)
@@ -907,7 +906,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.VLink) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_VERTICAL_LINKS) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.6)");
                     if (AddGroup)
@@ -923,7 +922,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.EccentricBracingsBeams) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_BEAMS) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.6)");
                     if (AddGroup)
@@ -939,7 +938,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.EccentricBracingsColumns) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_COLUMNS) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.6)");
                     if (AddGroup)
@@ -957,7 +956,7 @@ namespace REX.DM2008SteelMembersDefinition
                 if (strSelectionTemp != "")
                 {
                     tableRegRef.AddRow();
-                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.EccentricBracingsDiagonals) + "\n");
+                    tableRegRef.Cell[rowCount, 1].AddText(DM2008Steel.DM2008GlobalFunctions.ElementTypeFunctions.DM2008ElementTypeToGUIString(DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_DIAGONALS) + "\n");
                     tableRegRef.Cell[rowCount, 2].AddText(strSelectionTemp);
                     tableRegRef.Cell[rowCount, 3].AddText("(7.5.6)");
                     if (AddGroup)
@@ -969,9 +968,8 @@ namespace REX.DM2008SteelMembersDefinition
                     rowCount++;
                 }
 
-                // The format flags are combined by addition, which gives the intended result only
-                // as long as each flag is a distinct bit.
-                tableRegRef.AutoFormat(ROHTMLTableFormats.ROHTML_FORMAT_3DEFFECT1 + ROHTMLTableFormats.ROHTML_FORMAT_FONT_SMALL +
+                // The format flags are distinct bits, combined with |.
+                tableRegRef.AutoFormat(ROHTMLTableFormats.ROHTML_FORMAT_3DEFFECT1 | ROHTMLTableFormats.ROHTML_FORMAT_FONT_SMALL |
                     ROHTMLTableFormats.ROHTML_FORMAT_LAST_COLUMN);
             }
             // Set even when steelElementList is empty and no table was built. OnDataSave checks

@@ -20,9 +20,9 @@ namespace REX.DM2008SteelMembersDefinition
 				AppRef = new Application();
 
 				REXContext Context = new REXContext();
-				Context.Control.Mode = REXMode.Auto;
+				Context.Control.Mode = REXMode.Dialog;
 				Context.Control.ControlMode = REXControlMode.Dialog;
-				Context.Product.Type = REXInterfaceType.AUTOCAD;
+				Context.Product.Type = REXInterfaceType.NoProduct;
 
 				REXEnvironment Env = new REXEnvironment("2012");
 				if (Env.LoadEngine(ref Context) && AppRef.Create(ref Context))

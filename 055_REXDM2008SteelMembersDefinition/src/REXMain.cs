@@ -36,13 +36,13 @@ namespace REX.DM2008SteelMembersDefinition
 		{
 			switch (Version)
 			{
-				case REXVersionType.Product:
-				case REXVersionType.File:
+				case REXVersionType.Framework:
+				case REXVersionType.Forms:
 				case REXVersionType.Extension:
 					return "1.0";
-				case REXVersionType.Specification:
+				case REXVersionType.Engine:
 					return "2.3";
-				case REXVersionType.Loaded:
+				case REXVersionType.DataModel:
 					return "2.3";
 			}
 			// Any version type not listed above gets an empty string rather than an error.
@@ -241,46 +241,46 @@ namespace REX.DM2008SteelMembersDefinition
             int groupColor = 0;
             switch (steelElementType)
             {
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRFPrimaryBeam: //--> Primary beam
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRF_PRIMARY_BEAM: //--> Primary beam
                     groupColor = 1; //--> dybrown
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRFSecondaryBeam: //--> Secondary beam
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRF_SECONDARY_BEAM: //--> Secondary beam
                     groupColor = 2; //--> red
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRFColumn: //--> Column
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRF_COLUMN: //--> Column
                     groupColor = 5; //--> brick
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.XConcentricBracing: //--> X-Concentric Brace
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.X_CONCENTRIC_BRACINGS: //--> X-Concentric Brace
                     groupColor = 6; //--> brown
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.DiagonalConcentricBracing: //--> Single diagonal Concentric Brace
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.DIAGONAL_CONCENTRIC_BRACINGS: //--> Single diagonal Concentric Brace
                     groupColor = 7; //--> dred
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.VConcentricBracing: //--> V-Concentric Brace
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.V_CONCENTRIC_BRACINGS: //--> V-Concentric Brace
                     groupColor = 10; //--> ocher
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ConcentricBracingBeam: //--> Beam associated with Concentric Bracing
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.BEAM_CONCENTRIC_BRACINGS: //--> Beam associated with Concentric Bracing
                     groupColor = 11; //--> orange
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.VConcentricBracingBeam: //--> Beam associated with Concentric Bracing
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.BEAM_V_CONCENTRIC_BRACINGS: //--> Beam associated with Concentric Bracing
                     groupColor = 14; //--> lime
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ConcentricBracingColumn: //--> Column associated with Concentric Bracing
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.COLUMNS_CONCENTRIC_BRACINGS: //--> Column associated with Concentric Bracing
                     groupColor = 15; //--> dlime
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.HorizontalLinks: //--> Eccentric link of Eccentric Concentric
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_HORIZONTAL_LINKS: //--> Eccentric link of Eccentric Concentric
                     groupColor = 16; //--> olive
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.VerticalLinks: //--> Eccentric link of Eccentric Concentric
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_VERTICAL_LINKS: //--> Eccentric link of Eccentric Concentric
                     groupColor = 17; //--> green
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.EccentricBracingsBeams: //--> Beam associated with Eccentric Bracing
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_BEAMS: //--> Beam associated with Eccentric Bracing
                     groupColor = 72; //--> dgreen
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.EccentricBracingsColumns: //--> Column associated with Eccentric Bracing
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_COLUMNS: //--> Column associated with Eccentric Bracing
                     groupColor = 22; //--> cyan
                     break;
-                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.EccentricBracingsDiagonals: //--> Beam associated with Eccentric Bracing
+                case DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_DIAGONALS: //--> Beam associated with Eccentric Bracing
                     groupColor = 19; //--> azure
                     break;
                 // Types not listed keep colour 0.
@@ -367,59 +367,59 @@ namespace REX.DM2008SteelMembersDefinition
             {
                 if (this.AddMRFPrimaryBeamGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRFPrimaryBeam, this.NameMRFPrimaryBeamGroup, barRobotSelectionString.MRFPrimaryBeamsStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRF_PRIMARY_BEAM, this.NameMRFPrimaryBeamGroup, barRobotSelectionString.MRFPrimaryBeamsStr);
                 }
                 if (this.AddMRFSecondaryBeamGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRFSecondaryBeam, this.NameMRFSecondaryBeamGroup, barRobotSelectionString.MRFSecondaryBeamsStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRF_SECONDARY_BEAM, this.NameMRFSecondaryBeamGroup, barRobotSelectionString.MRFSecondaryBeamsStr);
                 }
                 if (this.AddMRFColumnGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRFColumn, this.NameMRFColumnGroup, barRobotSelectionString.MRFColumnsStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.MRF_COLUMN, this.NameMRFColumnGroup, barRobotSelectionString.MRFColumnsStr);
                 }
                 if (this.AddXConcentricGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.XConcentricBracing, this.NameXConcentricGroup, barRobotSelectionString.XConcentricBracingsStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.X_CONCENTRIC_BRACINGS, this.NameXConcentricGroup, barRobotSelectionString.XConcentricBracingsStr);
                 }
                 if (this.AddDiagonalConcentricBracingGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.DiagonalConcentricBracing, this.NameDiagonalConcentricGroup, barRobotSelectionString.DiagonalConcentricBracingStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.DIAGONAL_CONCENTRIC_BRACINGS, this.NameDiagonalConcentricGroup, barRobotSelectionString.DiagonalConcentricBracingStr);
                 }
                 if (this.AddVConcentricGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.VConcentricBracing, this.NameVConcentricGroup, barRobotSelectionString.VConcentricBracingsStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.V_CONCENTRIC_BRACINGS, this.NameVConcentricGroup, barRobotSelectionString.VConcentricBracingsStr);
                 }
                 if (this.AddConcentricBracingBeamGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ConcentricBracingBeam, this.NameConcentricBracingBeamGroup, barRobotSelectionString.ConcentricBracingBeamsStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.BEAM_CONCENTRIC_BRACINGS, this.NameConcentricBracingBeamGroup, barRobotSelectionString.ConcentricBracingBeamsStr);
                 }
                 if (this.AddVConcentricBracingBeamGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.VConcentricBracingBeam, this.NameVConcentricBracingBeamGroup, barRobotSelectionString.VConcentricBracingBeamsStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.BEAM_V_CONCENTRIC_BRACINGS, this.NameVConcentricBracingBeamGroup, barRobotSelectionString.VConcentricBracingBeamsStr);
                 }
                 if (this.AddConcentricBracingColumnGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ConcentricBracingColumn, this.NameConcentricBracingColumnGroup, barRobotSelectionString.ConcentricBracingColumnsStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.COLUMNS_CONCENTRIC_BRACINGS, this.NameConcentricBracingColumnGroup, barRobotSelectionString.ConcentricBracingColumnsStr);
                 }
                 if (this.AddHorizontalLinksGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.HorizontalLinks, this.NameHorizontalLinksGroup, barRobotSelectionString.HorizontalLinksStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_HORIZONTAL_LINKS, this.NameHorizontalLinksGroup, barRobotSelectionString.HorizontalLinksStr);
                 }
                 if (this.AddVerticalLinksGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.VerticalLinks, this.NameVerticalLinksGroup, barRobotSelectionString.VerticalLinksStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_VERTICAL_LINKS, this.NameVerticalLinksGroup, barRobotSelectionString.VerticalLinksStr);
                 }
                 if (this.AddEccentricBeamsGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.EccentricBracingsBeams, this.NameEccentricBracingsBeamsGroup, barRobotSelectionString.EccentricBracingsBeamsStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_BEAMS, this.NameEccentricBracingsBeamsGroup, barRobotSelectionString.EccentricBracingsBeamsStr);
                 }
                 if (this.AddEccentricColumnsGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.EccentricBracingsColumns, this.NameEccentricBracingsColumnsGroup, barRobotSelectionString.EccentricBracingsColumnsStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_COLUMNS, this.NameEccentricBracingsColumnsGroup, barRobotSelectionString.EccentricBracingsColumnsStr);
                 }
                 if (this.AddEccentricDiagonalsGroup)
                 {
-                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.EccentricBracingsDiagonals, this.NameEccentricBracingsDiagonalsGroup, barRobotSelectionString.EccentricBracingsDiagonalsStr);
+                    this.AddRobotGroup(this.robotApp, DM2008Steel.DM2008GlobalCostants.DM2008SteelElementType.ECCENTRIC_BRACINGS_DIAGONALS, this.NameEccentricBracingsDiagonalsGroup, barRobotSelectionString.EccentricBracingsDiagonalsStr);
                 }
             }
         }

@@ -23,7 +23,7 @@ namespace REX.DM2008SteelMembersDefinition
         /// parameter list must keep this exact form.
         /// </summary>
         protected ResultsSerializable(System.Runtime.Serialization.SerializationInfo info,
-            System.Runtime.Serialization.StreamingContext ctx) : base(info, ctx)
+            System.Runtime.Serialization.StreamingContext ctx) : base()
         {
         }
 

@@ -28,7 +28,7 @@ namespace REX.DM2008SteelMembersDefinition.Main.Robot
         /// </summary>
         public bool OnCanClose(REXCanCloseType Type)
         {
-            if (Type == REXCanCloseType.RC_OK)
+            if (Type == REXCanCloseType.OK)
             {
                 Data data = ((Extension)ThisExtension).Data;
 

@@ -164,39 +164,39 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
             if (comboBoxDM2008FrameType.SelectedIndex == 2)
             {
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.DCS_4_COLUMN));
+                    DM2008SteelElementType.MRF_COLUMN));
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.DCS_4_GIRDER));
+                    DM2008SteelElementType.MRF_PRIMARY_BEAM));
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.DCS_4_BEAM));
+                    DM2008SteelElementType.MRF_SECONDARY_BEAM));
             }
             else if (comboBoxDM2008FrameType.SelectedIndex == 0)
             {
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.CPS_4_VERTICAL_BRACE));
+                    DM2008SteelElementType.X_CONCENTRIC_BRACINGS));
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.CPS_4_HORIZONTAL_BRACE));
+                    DM2008SteelElementType.DIAGONAL_CONCENTRIC_BRACINGS));
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.CPS_4_CHEVRON_BRACE));
+                    DM2008SteelElementType.V_CONCENTRIC_BRACINGS));
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.CPS_4_OUT_X_BRACE));
+                    DM2008SteelElementType.BEAM_CONCENTRIC_BRACINGS));
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.CPS_4_IN_X_BRACE));
+                    DM2008SteelElementType.BEAM_V_CONCENTRIC_BRACINGS));
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.CPS_4_K_BRACE));
+                    DM2008SteelElementType.COLUMNS_CONCENTRIC_BRACINGS));
             }
             else
             {
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.MRF_4_COLUMN));
+                    DM2008SteelElementType.ECCENTRIC_BRACINGS_HORIZONTAL_LINKS));
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.MRF_4_GIRDER));
+                    DM2008SteelElementType.ECCENTRIC_BRACINGS_VERTICAL_LINKS));
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.MRF_4_BEAM));
+                    DM2008SteelElementType.ECCENTRIC_BRACINGS_BEAMS));
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.MRF_4_COLUMN_IN_GIRDER));
+                    DM2008SteelElementType.ECCENTRIC_BRACINGS_COLUMNS));
                 comboBoxDM2008ElementType.Items.Add(ElementTypeFunctions.DM2008ElementTypeToComboBoxString(
-                    DM2008SteelElementType.MRF_4_CONTROVENTATURA));
+                    DM2008SteelElementType.ECCENTRIC_BRACINGS_DIAGONALS));
             }
 
             comboBoxDM2008ElementType.SelectedIndex = 0;
@@ -252,7 +252,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
                     {
                         notValidElements.Add(steelElement.elementNumber);
                         barMessageManager.AddWarning(steelElement.elementNumber,
-                            BAR_MESSAGE_CODE.STEEL_SECTION_NOT_COMPATIBLE);
+                            BAR_MESSAGE_CODE.BAR_SECTION_NOT_RECOGNIZED);
                     }
                     else
                     {
@@ -268,7 +268,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
                             notValidSections.Add(steelElement.sectionName);
                             notValidElements.Add(steelElement.elementNumber);
                             barMessageManager.AddWarning(steelElement.elementNumber,
-                                BAR_MESSAGE_CODE.STEEL_SECTION_NOT_COMPATIBLE);
+                                BAR_MESSAGE_CODE.BAR_SECTION_NOT_RECOGNIZED);
                         }
                     }
                 }
@@ -753,65 +753,65 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
             {
                 if (comboBoxDM2008ElementType.SelectedIndex == 0)
                 {
-                    return DM2008SteelElementType.CPS_4_VERTICAL_BRACE;
+                    return DM2008SteelElementType.X_CONCENTRIC_BRACINGS;
                 }
                 else if (comboBoxDM2008ElementType.SelectedIndex == 1)
                 {
-                    return DM2008SteelElementType.CPS_4_HORIZONTAL_BRACE;
+                    return DM2008SteelElementType.DIAGONAL_CONCENTRIC_BRACINGS;
                 }
                 else if (comboBoxDM2008ElementType.SelectedIndex == 2)
                 {
-                    return DM2008SteelElementType.CPS_4_CHEVRON_BRACE;
+                    return DM2008SteelElementType.V_CONCENTRIC_BRACINGS;
                 }
                 else if (comboBoxDM2008ElementType.SelectedIndex == 3)
                 {
-                    return DM2008SteelElementType.CPS_4_OUT_X_BRACE;
+                    return DM2008SteelElementType.BEAM_CONCENTRIC_BRACINGS;
                 }
                 else if (comboBoxDM2008ElementType.SelectedIndex == 4)
                 {
-                    return DM2008SteelElementType.CPS_4_IN_X_BRACE;
+                    return DM2008SteelElementType.BEAM_V_CONCENTRIC_BRACINGS;
                 }
                 else
                 {
-                    return DM2008SteelElementType.CPS_4_K_BRACE;
+                    return DM2008SteelElementType.COLUMNS_CONCENTRIC_BRACINGS;
                 }
             }
             else if (comboBoxDM2008FrameType.SelectedIndex == 1)
             {
                 if (comboBoxDM2008ElementType.SelectedIndex == 0)
                 {
-                    return DM2008SteelElementType.MRF_4_COLUMN;
+                    return DM2008SteelElementType.ECCENTRIC_BRACINGS_HORIZONTAL_LINKS;
                 }
                 else if (comboBoxDM2008ElementType.SelectedIndex == 1)
                 {
-                    return DM2008SteelElementType.MRF_4_GIRDER;
+                    return DM2008SteelElementType.ECCENTRIC_BRACINGS_VERTICAL_LINKS;
                 }
                 else if (comboBoxDM2008ElementType.SelectedIndex == 2)
                 {
-                    return DM2008SteelElementType.MRF_4_BEAM;
+                    return DM2008SteelElementType.ECCENTRIC_BRACINGS_BEAMS;
                 }
                 else if (comboBoxDM2008ElementType.SelectedIndex == 3)
                 {
-                    return DM2008SteelElementType.MRF_4_COLUMN_IN_GIRDER;
+                    return DM2008SteelElementType.ECCENTRIC_BRACINGS_COLUMNS;
                 }
                 else
                 {
-                    return DM2008SteelElementType.MRF_4_CONTROVENTATURA;
+                    return DM2008SteelElementType.ECCENTRIC_BRACINGS_DIAGONALS;
                 }
             }
             else
             {
                 if (comboBoxDM2008ElementType.SelectedIndex == 0)
                 {
-                    return DM2008SteelElementType.DCS_4_COLUMN;
+                    return DM2008SteelElementType.MRF_COLUMN;
                 }
                 else if (comboBoxDM2008ElementType.SelectedIndex == 1)
                 {
-                    return DM2008SteelElementType.DCS_4_GIRDER;
+                    return DM2008SteelElementType.MRF_PRIMARY_BEAM;
                 }
                 else
                 {
-                    return DM2008SteelElementType.DCS_4_BEAM;
+                    return DM2008SteelElementType.MRF_SECONDARY_BEAM;
                 }
             }
         }

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 using Autodesk.REX.Framework;
 using REX.Common;
-using REX.DM2008SteelMembersDefinition.Elements;
-using REX.DM2008SteelMembersDefinition.Structures;
 
 namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
 {

@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Autodesk.REX.Framework;
+using Autodesk.REX.Loader;
+using Microsoft.Win32;
+using REX.Common;
+using REX.Controls.Forms;
+using RobotOM;
+using Xunit;
+
+namespace REX.Tests
+{
+    /// <summary>
+    /// The DM2008 steel members definition module (part 055) as the analysis host starts it, on the sample
+    /// model stubs/RobotOM/samples/dm2008-members-definition.xml: MRF columns 1 and 2 already tagged, beams
+    /// 5 to 9 (IPE 300, 8 is the eccentric link), tube bracings 10 and 11 (group "Bracings"), the concrete
+    /// column 14 and the secondary beam 15.
+    /// </summary>
+    public class MembersDefinitionTests : IDisposable
+    {
+        private readonly int version = new Random().Next(10000, 99999);
+        private readonly RobotApplicationClass robot = new RobotApplicationClass();
+        private readonly Form host = new Form { Size = new Size(1000, 700) };
+        private REXExtension extension;
+
+        public MembersDefinitionTests()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+            string Engine = Path.Combine(Root(), "src", "REX.Engine", "bin", Path.GetFileName(bin));
+            using (RegistryKey Key = new REXRegistry(version.ToString()).GetEngineUserKey(true, true))
+            using (RegistryKey Directories = Key.CreateSubKey(REXRegistry.DirectoriesKey))
+            {
+                Directories.SetValue("Engine", Engine + Path.DirectorySeparatorChar);
+                Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
+                Directories.SetValue("Modules", Path.Combine(Root(), "bin", "modules") + Path.DirectorySeparatorChar);
+            }
+            robot.Project.Open(Path.Combine(Root(), "stubs", "RobotOM", "samples", "dm2008-members-definition.xml"));
+        }
+
+        private Integrator Loader()
+        {
+            Integrator Loader = new Integrator();
+            object Root_ = robot;
+            Assert.Equal(0, Loader.Init(ref Root_, 0, "robot" + version));
+            return Loader;
+        }
+
+        /// <summary>Starts the module in the host's window (control mode).</summary>
+        private void Start()
+        {
+            IRexExtensionCOM Module = Loader().Extension("DM2008SteelMembersDefinition", "");
+            Assert.True(Module.Create(false, true));
+            Assert.True(Module.Run());
+
+            REXExtensionMainControl Main = Assert.IsAssignableFrom<REXExtensionMainControl>(Module.Control());
+            Main.Dock = DockStyle.Fill;
+            host.Controls.Add(Main);
+            host.Show();
+            Application.DoEvents();
+            extension = Main.ThisExtension;
+        }
+
+        public void Dispose()
+        {
+            host.Dispose();
+            Registry.CurrentUser.DeleteSubKeyTree(REXRegistry.RootKey + "\\" + version, false);
+        }
+
+        private static string Root([CallerFilePath] string source = "")
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
+        }
+
+        private Control Page(string Name)
+        {
+            Assert.True(extension.Layout.SelectLayout(Name));
+            Application.DoEvents();
+            return extension.Layout.GetItem(Name).Dialog;
+        }
+
+        private static T Find<T>(Control Dialog, string Name) where T : Control
+        {
+            return (T)Dialog.Controls.Find(Name, true).Single();
+        }
+
+        private ToolStripItem FileCommand(string Name)
+        {
+            ToolStripDropDownItem File = (ToolStripDropDownItem)extension.UI.GetMenuBar().Items["ToolStripButtonFile"];
+            return File.DropDownItems[Name];
+        }
+
+        private static string Report()
+        {
+            return File.ReadAllText(new REXEnvironment(REXConst.ENG_DedicatedVersionName).GetUserLocation() + "\\DM2008SteelMembersDefinition.mht");
+        }
+
+        /// <summary>The DM2008 role stored for the bar in the model's NTC2008 schema ("" when none).</summary>
+        private string Role(int Bar)
+        {
+            string Value;
+            robot.Project.Structure.ExtParams.Schemas.GetByName("NTC2008").GetParam(robot.Project.Structure.Bars.Get(Bar).UniqueId, "SteelElementType", out Value);
+            return Value ?? "";
+        }
+
+        /// <summary>Adds the bars of the selection text with the role at the given frame and member positions of the page's lists.</summary>
+        private void Add(Control Members, int Frame, int Member, string Bars)
+        {
+            Find<ComboBox>(Members, "comboBoxDM2008FrameType").SelectedIndex = Frame;
+            Find<ComboBox>(Members, "comboBoxDM2008ElementType").SelectedIndex = Member;
+            Find<RadioButton>(Members, "radioButtonBarSelection").Checked = true;
+            Find<REXEditBox>(Members, "rexEditBoxSelection").Text = Bars;
+            Find<Button>(Members, "buttonAdd").PerformClick();
+        }
+
+        /// <summary>Runs the action and gives the text of the message box it shows, closing it.</summary>
+        private static string MessageDuring(Action Action)
+        {
+            string Text = null;
+            using (Timer Timer = new Timer { Interval = 200 })
+            {
+                Timer.Tick += (sender, e) =>
+                {
+                    foreach (Form Box in Application.OpenForms.Cast<Form>().Where(F => F.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        Timer.Stop();
+                        Text = (string)Box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Box);
+                        Box.Close();
+                    }
+                };
+                Timer.Start();
+                Action();
+            }
+            return Text;
+        }
+
+        [Fact]
+        public void BarsPickedBySectionGroupOrListGetTheirRoleInTheModel()
+        {
+            Start();
+            Control Members = Page("L1");
+            DataGridView Grid = Find<DataGridView>(Members, "dataGridViewSteelMembers");
+            Assert.Equal(new[] { "1", "2" }, Grid.Rows.Cast<DataGridViewRow>().Select(Row => Row.Cells[0].Value.ToString()));
+
+            // moment resisting frame (third list), primary beam: every IPE 300 bar
+            Find<ComboBox>(Members, "comboBoxDM2008FrameType").SelectedIndex = 2;
+            Find<ComboBox>(Members, "comboBoxDM2008ElementType").SelectedIndex = 1;
+            Find<RadioButton>(Members, "radioButtonSection").Checked = true;
+            Find<ComboBox>(Members, "comboBoxSections").SelectedItem = "IPE 300";
+            Find<Button>(Members, "buttonAdd").PerformClick();
+            // concentric bracings, X bracing: the bars of the group "Bracings"
+            Find<ComboBox>(Members, "comboBoxDM2008FrameType").SelectedIndex = 0;
+            Find<ComboBox>(Members, "comboBoxDM2008ElementType").SelectedIndex = 0;
+            Find<RadioButton>(Members, "radioButtonGroupSelection").Checked = true;
+            Find<ComboBox>(Members, "comboBoxGroups").SelectedItem = "Bracings";
+            Find<Button>(Members, "buttonAdd").PerformClick();
+            // eccentric bracings, horizontal link: bar 8 changes its role
+            Find<ComboBox>(Members, "comboBoxDM2008FrameType").SelectedIndex = 1;
+            Find<ComboBox>(Members, "comboBoxDM2008ElementType").SelectedIndex = 0;
+            Find<RadioButton>(Members, "radioButtonBarSelection").Checked = true;
+            Find<REXEditBox>(Members, "rexEditBoxSelection").Text = "8";
+            Find<Button>(Members, "buttonModify").PerformClick();
+
+            Assert.Equal(9, Grid.Rows.Count);
+            Assert.Equal("MRF_COLUMN", Role(1));
+            Assert.Equal("MRF_PRIMARY_BEAM", Role(5));
+            Assert.Equal("MRF_PRIMARY_BEAM", Role(9));
+            Assert.Equal("ECCENTRIC_BRACINGS_HORIZONTAL_LINKS", Role(8));
+            Assert.Equal("X_CONCENTRIC_BRACINGS", Role(10));
+            Assert.Equal("X_CONCENTRIC_BRACINGS", Role(11));
+            Assert.Equal("", Role(3));
+        }
+
+        [Fact]
+        public void BarsNotSteelSecondaryOrAlreadyDefinedAreRefusedWithTheirReasons()
+        {
+            Start();
+            Control Members = Page("L1");
+
+            string Message = MessageDuring(() => Add(Members, 0, 0, "1 14 15"));
+
+            Assert.Contains("Secondary elements: 15", Message);
+            Assert.Contains("Elements already present: 1", Message);
+            Assert.Contains("Elements not in steel: 14", Message);
+            Assert.Equal("MRF_COLUMN", Role(1));
+            Assert.Equal("", Role(14));
+            Assert.Equal("", Role(15));
+        }
+
+        [Fact]
+        public void OkMakesAColouredGroupPerChosenRoleAndSwitchesOffTheChosenBraces()
+        {
+            // As the start runs it: the module's own window, closed from its File menu.
+            bool Closed = false;
+            using (Timer Timer = new Timer { Interval = 300 })
+            {
+                Timer.Tick += (sender, e) =>
+                {
+                    REXExtensionForm Window = Application.OpenForms.OfType<REXExtensionForm>().FirstOrDefault(F => F.Visible);
+                    if (Window == null)
+                        return;
+                    Timer.Stop();
+                    extension = Window.ThisExtension;
+                    Add(Page("L1"), 0, 0, "10 11");
+                    Control Groups = Page("L2");
+                    Find<CheckBox>(Groups, "checkBoxMRFColumns").Checked = true;
+                    Find<CheckBox>(Groups, "checkBoxXConcentricBracings").Checked = true;
+                    Find<CheckBox>(Groups, "checkBoxInactiveXBracings").Checked = true;
+                    Assert.False(Find<CheckBox>(Groups, "checkBoxVConcentricBracings").Enabled);
+                    Find<CheckBox>(Groups, "checkBoxMRFColumns").Focus();
+                    FileCommand("ToolStripMenuItemClose").PerformClick();
+                    Closed = !Window.Visible;
+                };
+                Timer.Start();
+                Assert.Equal(0, Loader().Run("DM2008SteelMembersDefinition", ""));
+            }
+            Assert.True(Closed);
+
+            RobotGroupServer Server = robot.Project.Structure.Groups;
+            RobotGroup Columns = Server.Get(IRobotObjectType.I_OT_BAR, Server.Find(IRobotObjectType.I_OT_BAR, "MRF columns"));
+            Assert.Equal("1 2", Columns.SelList);
+            Assert.Equal(5, Columns.Color);
+            RobotGroup Bracings = Server.Get(IRobotObjectType.I_OT_BAR, Server.Find(IRobotObjectType.I_OT_BAR, "CB X bracings"));
+            Assert.Equal("10 11", Bracings.SelList);
+            Assert.Equal(6, Bracings.Color);
+            Assert.Equal(3, Server.GetCount(IRobotObjectType.I_OT_BAR));
+            Assert.True(robot.Project.Structure.Bars.Get(10).InactiveBar);
+            Assert.True(robot.Project.Structure.Bars.Get(11).InactiveBar);
+            Assert.False(robot.Project.Structure.Bars.Get(1).InactiveBar);
+        }
+
+        [Fact]
+        public void TheReportListsTheRolesWithTheirGroupColoursAndIsSavedWhereTheUserChooses()
+        {
+            Start();
+            Add(Page("L1"), 0, 0, "10 11");
+            Find<CheckBox>(Page("L2"), "checkBoxXConcentricBracings").Checked = true;
+            Page("L3");
+
+            string Text = Report();
+            Assert.Contains("X diagonal concentric bracing", Text);
+            Assert.Contains("10 11", Text);
+            Assert.Contains("(7.5.5)", Text);
+            Assert.Contains("1 2", Text);
+            Assert.Contains("<img", Text);
+
+            string Saved = Path.Combine(Path.GetTempPath(), "members-" + Guid.NewGuid().ToString("N") + ".mht");
+            bool Shown = false;
+            using (Timer Timer = new Timer { Interval = 200 })
+            {
+                Timer.Tick += (sender, e) =>
+                {
+                    Form Dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(F => F.Text == "Save As" && F.Visible);
+                    if (Dialog != null)
+                    {
+                        Timer.Stop();
+                        Shown = true;
+                        List<Control> Controls = Dialog.Controls.Cast<Control>().ToList();
+                        Controls.OfType<ComboBox>().First(Box => Box.Text == "").Text = Saved;
+                        Controls.OfType<Button>().First(Button => Button.Text == "Save").PerformClick();
+                    }
+                };
+                Timer.Start();
+                FileCommand("ToolStripMenuItemSaveAs").PerformClick();
+            }
+            Assert.True(Shown);
+            Assert.Equal(Report(), File.ReadAllText(Saved));
+            File.Delete(Saved);
+        }
+
+        [Fact]
+        public void PrintHandsTheReportToTheBrowsersPrintDialog()
+        {
+            Start();
+            Page("L3");
+
+            // Mono's web browser has no engine and no print dialog: reaching it is as far as printing goes here.
+            Assert.Throws<NotImplementedException>(() => FileCommand("ToolStripMenuItemPrint").PerformClick());
+        }
+    }
+}
