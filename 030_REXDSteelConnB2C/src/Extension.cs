@@ -267,7 +267,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 	/// </summary>
 	public RJointProfile GetLUSeat()
 	{
-		if (Data.SeatLeft.seatType == Data.ESeatType.EseatTypeTwoAngles)
+		if (Data.SeatLeft.seatType == Data.SeatsParams.SeatType.seatL)
 		{
 			return ((IRJointBeamSeatL)((IRJointBeamColumn)RobotFactory.JointBeam).LSeatLeftUp).Profile;
 		}
@@ -276,7 +276,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 
 	public RJointProfile GetLLSeat()
 	{
-		if (Data.SeatLeft.seatType == Data.ESeatType.EseatTypeTwoAngles)
+		if (Data.SeatLeft.seatType == Data.SeatsParams.SeatType.seatL)
 		{
 			return ((IRJointBeamSeatL)((IRJointBeamColumn)RobotFactory.JointBeam).LSeatLeftDown).Profile;
 		}
@@ -285,7 +285,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 
 	public RJointProfile GetRUSeat()
 	{
-		if (Data.SeatRight.seatType == Data.ESeatType.EseatTypeTwoAngles)
+		if (Data.SeatRight.seatType == Data.SeatsParams.SeatType.seatL)
 		{
 			return ((IRJointBeamSeatL)((IRJointBeamColumn)RobotFactory.JointBeam).LSeatRightUp).Profile;
 		}
@@ -294,7 +294,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 
 	public RJointProfile GetRLSeat()
 	{
-		if (Data.SeatRight.seatType == Data.ESeatType.EseatTypeTwoAngles)
+		if (Data.SeatRight.seatType == Data.SeatsParams.SeatType.seatL)
 		{
 			return ((IRJointBeamSeatL)((IRJointBeamColumn)RobotFactory.JointBeam).LSeatRightDown).Profile;
 		}
@@ -666,7 +666,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 	{
 		if (base.ThisApplication.Context2.Product.Type == (REXInterfaceType)4)
 		{
-			if (m_DataRef.Selection.beamType == Data.EBeamType.EbeamTypeWeb)
+			if (m_DataRef.Selection.beamType == Data.SelectionParams.BeamType.web)
 			{
 				((Control)m_FormRef).Text = Texts.ROBOT_B2C_Web;
 			}
@@ -755,7 +755,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		CheckBitmap(pictures3, checkBitmap);
 		// Which picture set a page gets is fixed when the page is built, from the beam type
 		// selected at that moment. A later change of beam type does not rebuild these pages.
-		if (Data.Selection.beamType == Data.EBeamType.EbeamTypeWeb)
+		if (Data.Selection.beamType == Data.SelectionParams.BeamType.web)
 		{
 			m_CtrlPlate = new UsrCtrlAngles(this, array3, array5, array4, pictures1, Data, Data.DialogType.plate, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
 		}
@@ -781,7 +781,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		CheckBitmap(pictures7, checkBitmap);
 		string[] pictures8 = new string[8] { "Angle_ColFlange_Combo_bolted_to_col", "Angle_ColFlange_Combo_welded_to_col", "Angle_ColFlange_Combo_bolted_to_beam", "Angle_ColFlange_Combo_welded_to_beam", "Angle_ColFlange_Combo_long_arm_to_beam", "Angle_ColFlange_Combo_short_arm_to_beam", "Combo_Angle_Long", "Combo_Angle_Short" };
 		CheckBitmap(pictures8, checkBitmap);
-		if (Data.Selection.beamType == Data.EBeamType.EbeamTypeWeb)
+		if (Data.Selection.beamType == Data.SelectionParams.BeamType.web)
 		{
 			m_CtrlAngles = new UsrCtrlAngles(this, array6, pictures4, pictures5, array7, array8, Data, Data.DialogType.angle, AppResources.ResourceManager, Texts.ROBOT_ToColumn);
 		}
@@ -811,7 +811,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		CheckBitmap(array11, checkBitmap);
 		string[] pictures9 = new string[6] { "combo_column_web_bolts_table_up", "combo_column_web_welds_table_up", "combo_bolts_table_beam_right", "combo_welds_table_beam_right", "combo_column_web_table_up_pos_short_beam_right", "combo_column_web_table_up_pos_long_beam_right" };
 		CheckBitmap(pictures9, checkBitmap);
-		if (Data.Selection.beamType == Data.EBeamType.EbeamTypeWeb)
+		if (Data.Selection.beamType == Data.SelectionParams.BeamType.web)
 		{
 			m_CtrlSeats = new UsrCtrlAngles(this, array9, array11, pictures9, null, Data, Data.DialogType.seat, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
 		}
@@ -852,7 +852,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		CheckBitmap(pictures12, checkBitmap);
 		string[] pictures13 = new string[9] { "Welds_Butt_Plate_ColFlange_beam_right_bolted", "Welds_Butt_Plate_ColFlange_beam_right", "Welds_Fillet_Plate_ColFlange_beam_right_bolted", "Welds_Fillet_Plate_ColFlange_beam_right", "Welds_Angle_ColFlange_beam_right_bolted", "Welds_Angle_Bolted_ColFlange_beam_right", "Welds_Angle_ColFlange_beam_right", "NULL", "NULL" };
 		CheckBitmap(pictures13, checkBitmap);
-		if (Data.Selection.beamType == Data.EBeamType.EbeamTypeWeb)
+		if (Data.Selection.beamType == Data.SelectionParams.BeamType.web)
 		{
 			m_CtrlWelds = new UsrCtrlAngles(this, pictures10, pictures11, null, null, Data, Data.DialogType.weld, AppResources.ResourceManager, Texts.ROBOT_Column, Texts.ROBOT_Col_Angle_Welds);
 		}
@@ -875,7 +875,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		CheckBitmap(pictures14, checkBitmap);
 		string[] pictures15 = new string[9] { "Welds_Seats_ColFlange_beam_right", "Welds_Butt_Bracket_Up_ColFlange_bolted_beam_right", "Welds_Fillet_Bracket_Up_ColFlange_bolted_beam_right", "Welds_Butt_Bracket_Up_ColFlange_welded_beam_right", "Welds_Fillet_Bracket_Up_ColFlange_welded_beam_right", "Welds_Butt_Bracket_Down_ColFlange_bolted_beam_right", "Welds_Fillet_Bracket_Down_ColFlange_bolted_beam_right", "Welds_Butt_Bracket_Down_ColFlange_welded_beam_right", "Welds_Fillet_Bracket_Down_ColFlange_welded_beam_right" };
 		CheckBitmap(pictures15, checkBitmap);
-		if (Data.Selection.beamType == Data.EBeamType.EbeamTypeWeb)
+		if (Data.Selection.beamType == Data.SelectionParams.BeamType.web)
 		{
 			m_CtrlSBWelds = new UsrCtrlAngles(this, array19, array20, null, null, Data, Data.DialogType.sb_weld, AppResources.ResourceManager, Texts.ROBOT_Column, Texts.ROBOT_Column);
 		}

@@ -1,11 +1,9 @@
 using System;
 using RobotOM;
-using REX.Foundation;
 using REX.Common;
 using REX.DSteelConnBeamData;
 using static REX.DSteelConnBeamData.Data;
 using REX.Common.Robot.Tools;
-using REX.Common.Robot.Derived.CrossSections;
 using Autodesk.REX.Framework;
 
 
@@ -246,9 +244,9 @@ namespace REX.DSteelConnB2C
             jAngle.Element.DistFromUpperBeamEdge = UnitConv.Interface(par.distance, enumUnits);
             jAngle.Element.Length = UnitConv.Interface(par.length.val, enumUnits);
 
-            jAngle.ConnectorsBeam = par.joint2beam;
-            jAngle.ConnectorsMain = par.joint2main;
-            jAngle.Element.ProfilePosition = par.position;
+            jAngle.ConnectorsBeam = (IRJointConnectorsType)par.joint2beam;
+            jAngle.ConnectorsMain = (IRJointConnectorsType)par.joint2main;
+            jAngle.Element.ProfilePosition = (IRJointAngleProfilePosition)par.position;
             jAngle.Element.Profile.Material = par.section.materialName;
             jAngle.CenterElement = par.center == true ? TRUE : FALSE;
         }
@@ -262,9 +260,9 @@ namespace REX.DSteelConnB2C
             par.distance = UnitConv.BaseFromInterface(jAngle.Element.DistFromUpperBeamEdge, this.enumUnits);
             par.length.val = UnitConv.BaseFromInterface(jAngle.Element.Length, this.enumUnits);
 
-            par.joint2beam = jAngle.ConnectorsBeam;
-            par.joint2main = jAngle.ConnectorsMain;
-            par.position = jAngle.Element.ProfilePosition;
+            par.joint2beam = (FixType)jAngle.ConnectorsBeam;
+            par.joint2main = (FixType)jAngle.ConnectorsMain;
+            par.position = (Position)jAngle.Element.ProfilePosition;
 
             RobotDataManagers.ReadSectionData(jAngle.Element.Profile, ref par.section, this.m_RobotApp, UnitConv, m_JointInfo.DefType);
             par.section.materialName = jAngle.Element.Profile.Material;
@@ -319,7 +317,7 @@ namespace REX.DSteelConnB2C
         private void GetData(SelectionParams par, RobotOM.RJointBeamColumn jBeam)
         {
             ElemTypeC elem = ((Extension)this.ThisExtension).ControlSelection.bMgr.GetElemType();
-            jBeam.ElementType = elem;
+            jBeam.ElementType = (RobotOM.IRJointBeamColumnElementType)elem;
             switch (elem)
             {
                 case ElemTypeC.angles_web:

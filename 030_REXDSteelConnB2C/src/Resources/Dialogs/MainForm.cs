@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Autodesk.REX.Framework;
 using REX.Common;
 using REX.Common.Engine.Controls;
-using REX.Common.Robot.Computations;
 using REX.Common.Robot.Layout;
 
 namespace REX.DSteelConnB2C.Resources.Dialogs

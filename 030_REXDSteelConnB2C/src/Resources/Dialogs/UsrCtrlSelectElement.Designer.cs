@@ -6,7 +6,6 @@ using REX.Common;
 using REX.Common.Engine.Controls;
 using REX.Common.Robot.Tools;
 using REX.Controls;
-using REX.DSteelConnB2C.Controls.Dialogs;
 using REX.DSteelConnB2C.Properties;
 using REX.DSteelConnBeamData;
 
@@ -42,8 +41,8 @@ namespace REX.DSteelConnB2C.Resources.Dialogs
       this.UnthreadedRadioButton = new System.Windows.Forms.RadioButton();
       this.ThreadedRadioButton = new System.Windows.Forms.RadioButton();
       this.ShearPlaneCheckBox = new System.Windows.Forms.CheckBox();
-      this.ctrlComponentType = new REX.DSteelConnB2C.Controls.Dialogs.UsrCtrlComponentType();
-      this.ctrlBeamsNumber = new REX.DSteelConnB2C.Controls.Dialogs.UsrCtrlBeamsNumber();
+      this.ctrlComponentType = new REX.DSteelConnB2C.Resources.Dialogs.UsrCtrlComponentType();
+      this.ctrlBeamsNumber = new REX.DSteelConnB2C.Resources.Dialogs.UsrCtrlBeamsNumber();
       ((System.ComponentModel.ISupportInitialize)(this.pictureBox)).BeginInit();
       this.SherPlaneGroupBox.SuspendLayout();
       this.SuspendLayout();

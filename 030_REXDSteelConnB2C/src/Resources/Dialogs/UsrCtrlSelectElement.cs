@@ -5,18 +5,13 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using REX.Common;
-using REX.Common.Collections;
 using REX.Common.Engine.Controls;
-using REX.Common.Engine.VersionControl;
-using REX.Common.Engine.XMLTools;
 using REX.Common.Robot.Components;
 using REX.Common.Robot.Tools;
 using REX.Controls;
-using REX.DSteelConnB2C.Controls.Dialogs;
 using REX.DSteelConnB2C.Properties;
 using REX.DSteelConnBeamData;
 using REX.Mathematics;
-using REX.Mathematics.Extensions.Systems;
 
 namespace REX.DSteelConnB2C.Resources.Dialogs
 {
