@@ -180,7 +180,7 @@ namespace REX.DInventor2Robot
             {
             }
 
-            int Version = VersionLoaded;
+            int Version = (int)VersionLoaded;
 
             return true;
         }
