@@ -20,21 +20,6 @@ namespace Autodesk.REX.Framework
         Dimensions_DispDistLen = 8,
         Dimensions_AngleLen = 9,
         Dimensions_ConnectionDim = 10,
-        // Names the steel-joint pages use for their lengths.
-        UT_Length1 = Dimensions_ConnectionDim, Length = Dimensions_ConnectionDim, UT_LENGTH = Dimensions_ConnectionDim, utLength = Dimensions_ConnectionDim,
-        DIMENSIONS = Dimensions_ConnectionDim, eUT_LENGTH = Dimensions_ConnectionDim, REX_UT_LENGTH = Dimensions_ConnectionDim, LENGTH = Dimensions_ConnectionDim,
-        T_LENGTH = Dimensions_ConnectionDim,
-        // The splice joint's names: joint lengths, section dimensions (thin: plate and weld thicknesses), counts and factors.
-        eLength = Dimensions_ConnectionDim, GT_LENGTH_BASESECOND = Dimensions_ConnectionDim, UT_Section_Dim = Dimensions_SectionDim, UT_Length_Thin = Dimensions_SectionDim,
-        UT_NUMBER = Other_Number, Other_Count = Other_Number, GT_BASESECFACTOR = Other_Coefficient,
-        // The column-in-footing joint's names: lengths, section lengths, concrete strength, dosage and coefficient, texts.
-        UT_Length = Dimensions_ConnectionDim, EU_LENGTH = Dimensions_ConnectionDim, UT_LENGTH_SECTION = Dimensions_SectionDim,
-        UT_Strength = Forces_Stress, UT_STRESS_MODUL = Forces_Stress, UT_MOMENT = Forces_Moment, Unitless = Other_Text,
-        // The timber walls module's names.
-        utStructureDimension = Dimensions_StructureDim, Structure_Length = Dimensions_StructureDim, ECUT_Length = Dimensions_StructureDim,
-        Section_Length = Dimensions_SectionDim, Large = Dimensions_SectionDim, ECUT_Thickness = Dimensions_SectionDim,
-        Dist_ForceLen = Forces_ForceDistLen, ForcePerLength = Forces_ForceDistLen, Force = Forces_Force, ForcePerArea = Forces_ForceDistSurf,
-        Dist_Coefficient = Other_Coefficient, MassDens = MassWeight_MassDens, ECUT_MassVolume = MassWeight_MassDens,
         Dimensions_CoverChar = 11,
         Dimensions_Spacing = 12,
         Dimensions_Station = 13,
@@ -87,7 +72,6 @@ namespace Autodesk.REX.Framework
         Other_Coefficient = 57,
         Other_Number = 58,
         Other_Text = 59,
-        UT_NONE = Other_Text,
         Cost_CostTimeWork = 60,
         Cost_CostTimeMachine = 61,
         Cost_CostCurr = 62,
@@ -104,5 +88,26 @@ namespace Autodesk.REX.Framework
         /// </summary>
         Rotational_PointSpringCoefficient = 71,
         Rotational_LineSpringCoefficient = 72,
+        // Other generations' names of these values, after the last value: a value's first name is its unit category
+        // (REXUnits.GetUnitName).
+        // Names the steel-joint pages use for their lengths.
+        UT_Length1 = Dimensions_ConnectionDim, Length = Dimensions_ConnectionDim, UT_LENGTH = Dimensions_ConnectionDim, utLength = Dimensions_ConnectionDim,
+        DIMENSIONS = Dimensions_ConnectionDim, eUT_LENGTH = Dimensions_ConnectionDim, REX_UT_LENGTH = Dimensions_ConnectionDim, LENGTH = Dimensions_ConnectionDim,
+        T_LENGTH = Dimensions_ConnectionDim,
+        // The splice joint's names: joint lengths, section dimensions (thin: plate and weld thicknesses), counts and factors.
+        eLength = Dimensions_ConnectionDim, GT_LENGTH_BASESECOND = Dimensions_ConnectionDim, UT_Section_Dim = Dimensions_SectionDim, UT_Length_Thin = Dimensions_SectionDim,
+        UT_NUMBER = Other_Number, Other_Count = Other_Number, GT_BASESECFACTOR = Other_Coefficient,
+        // The column-in-footing joint's names: lengths, section lengths, concrete strength, dosage and coefficient, texts.
+        UT_Length = Dimensions_ConnectionDim, EU_LENGTH = Dimensions_ConnectionDim, UT_LENGTH_SECTION = Dimensions_SectionDim,
+        UT_Strength = Forces_Stress, UT_STRESS_MODUL = Forces_Stress, UT_MOMENT = Forces_Moment, Unitless = Other_Text,
+        // The timber walls module's names.
+        utStructureDimension = Dimensions_StructureDim, Structure_Length = Dimensions_StructureDim, ECUT_Length = Dimensions_StructureDim,
+        Section_Length = Dimensions_SectionDim, Large = Dimensions_SectionDim, ECUT_Thickness = Dimensions_SectionDim,
+        Dist_ForceLen = Forces_ForceDistLen, ForcePerLength = Forces_ForceDistLen, Force = Forces_Force, ForcePerArea = Forces_ForceDistSurf,
+        Dist_Coefficient = Other_Coefficient, MassDens = MassWeight_MassDens, ECUT_MassVolume = MassWeight_MassDens,
+        // The column base's names.
+        kLength = Dimensions_ConnectionDim, UT_Edit_LENGTH = Dimensions_ConnectionDim, UT_Position = Dimensions_ConnectionDim, LengthMedium = Dimensions_ConnectionDim,
+        EUT_LengthMetric = Dimensions_ConnectionDim, UT_LENGTH_SMALL = Dimensions_SectionDim, UT_Count = Other_Number, Stress = Forces_Stress, Fraction = Other_Coefficient, eUtText = Other_Text,
+        UT_NONE = Other_Text,
     }
 }

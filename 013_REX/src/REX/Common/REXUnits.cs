@@ -566,7 +566,8 @@ namespace REX.Common
         /// </summary>
         public static string GetUnitName(EUnitType u)
         {
-            string name = Enum.GetName(typeof(EUnitType), u);
+            // The first declared name of the value: the later names of a value are other generations' names for it.
+            string name = System.Linq.Enumerable.First(typeof(EUnitType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static), Field => (EUnitType)Field.GetValue(null) == u).Name;
             int num = name.IndexOf('_');
             return num > 0 ? "UC_" + name.Substring(num + 1) : "";
         }
