@@ -2,3 +2,13 @@ using System.Runtime.CompilerServices;
 
 // The tests reach the framework's internal helpers (serialization, XML).
 [assembly: InternalsVisibleTo("REX.Tests")]
+// The beam-to-girder module shows its choices in the framework's ComboBoxImage.
+[assembly: InternalsVisibleTo("DSteelConnB2G")]
+// The splice module lays out and fills the bar components (UserControlRobotElemWithLabels) and shows ComboBoxImage.
+[assembly: InternalsVisibleTo("DSteelConnSplice")]
+// The beam-to-column module shows its choices in the framework's ComboBoxImage.
+[assembly: InternalsVisibleTo("DSteelConnB2C")]
+// The column-in-footing module lays out and fills the column component (UserControlRobotElemWithLabels) and shows ComboBoxImage.
+[assembly: InternalsVisibleTo("DSteelConnColumnC")]
+// The column base module lays out and fills the column and profile components (UserControlRobotElemWithLabels, UserCtrlProfile) and shows ComboBoxImage.
+[assembly: InternalsVisibleTo("DSteelConnColumnB")]

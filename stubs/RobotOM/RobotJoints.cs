@@ -32,6 +32,8 @@ namespace RobotOM
         // a joint placed by position (its node) or made on a selection of bars
         JCDT_DEF_POSITION = I_JCDT_EXPLICIT,
         JCDT_DEF_SELECTION = I_JCDT_FROM_STRUCTURE,
+        // a column base given by its column alone (not taken from the structure's bars)
+        I_RJCDT_COLUMN = I_JCDT_EXPLICIT,
     }
 
     public enum IRJointComponentType
@@ -545,7 +547,7 @@ namespace RobotOM
     }
 
     /// <summary>A steel column base joint: its column (and wedge) profile and its stored parameters.</summary>
-    public class RJointColumnBase : RJointConnection, IRJointColumnBase
+    public partial class RJointColumnBase : RJointConnection, IRJointColumnBase
     {
         internal RJointColumnBase(RJointConnectionServer server, Dictionary<string, string> values)
             : base(server, IRJointConnectionType.JCT_COLUMN_BASE, values)

@@ -11,6 +11,11 @@ namespace REX.Common.Geometry
         public double tf;
         public double tw;
         public double r;
+        // An angle's legs: the part of each leg beyond the corner (bf, hadd) and the rest (bf2, hadd2); b and h are their sums.
+        public double bf;
+        public double bf2;
+        public double hadd;
+        public double hadd2;
 
         public void Copy(REXSectionDimens pattern)
         {
@@ -19,6 +24,10 @@ namespace REX.Common.Geometry
             tf = pattern.tf;
             tw = pattern.tw;
             r = pattern.r;
+            bf = pattern.bf;
+            bf2 = pattern.bf2;
+            hadd = pattern.hadd;
+            hadd2 = pattern.hadd2;
         }
     }
 }

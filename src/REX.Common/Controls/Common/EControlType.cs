@@ -18,6 +18,9 @@ namespace REX.Controls.Common
         // The column-in-footing joint's names.
         Length = Double, eNUMERIC = Double, CT_COMPLEX = Double, eTEXT_CYRILLIC = Text,
         // The timber walls module's names.
-        DISTANCE = Double, e1DecimalPositive = Double, EditBox = Double
+        DISTANCE = Double, e1DecimalPositive = Double, EditBox = Double,
+        // The column base's names.
+        POSITIVE_NUMERIC = Double, LengthDimension = Double, DT_Float = Double, kDouble = Double, UnitValue = Double, TypeDouble = Double, ectDouble = Double,
+        eCtString = Text
     }
 }

@@ -26,6 +26,9 @@ namespace REX.Controls.Common
         // The column-in-footing joint's names.
         ButEpsilon = None, NoRounding = None, eTRUNCATED = None, ROUND_DEFAULT = None,
         // The timber walls module's names.
-        TwoDecimals = None, Normal = None
+        TwoDecimals = None, Normal = None,
+        // The column base's names.
+        BASIC = None, Nearest = None, Ceiling = None, RF_NONE = None, rUp = None, kRegular = None, Standard = None, efrNone = None, eFrNone = None,
+        REX_UNIT_OBJECT_FRACTIAL_ROUND_RECALCULATE = None
     }
 }

@@ -21,6 +21,10 @@ namespace REX.Controls.Common
         // The column-in-footing joint's names.
         DisplayData = ReadOnly, UnitDefault = ReadOnly, OD_TEXT_SAVE = ReadOnly, OD_TEXT_SAVE_CORECT = ReadOnly, eONREMOVEUNIT = ReadOnly, DisplayStandard = Hidden,
         // The timber walls module's names.
-        NoAction = ReadOnly, CLEAR = Hidden, ReturnEmptyString = Hidden
+        NoAction = ReadOnly, CLEAR = Hidden, ReturnEmptyString = Hidden,
+        // The column base's names.
+        OD_FIXEDVALUE = ReadOnly, OD_PERSISTVALUE = ReadOnly, eodContinue = ReadOnly, MEMORIZE_SETTED = ReadOnly, ResetOldValue = ReadOnly, KeepValue = ReadOnly,
+        Leave = ReadOnly, OriginalText = ReadOnly, Ignore = ReadOnly, Default = ReadOnly, eDsNone = ReadOnly, Disable = ReadOnly,
+        eodExit = Hidden, EmptyText = Hidden, ResetControl = Hidden, Empty = Hidden, REX_UNIT_OBJECT_ON_DISABLE_CLEAR = Hidden, ClearValue = Hidden
     }
 }

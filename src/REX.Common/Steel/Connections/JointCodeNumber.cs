@@ -58,5 +58,19 @@ namespace REX.Common.Steel.Connections
         SteelCodeIndiaIS = 530,
         CISC_BASE_PLATE = 531,
         ROBOT_CLAMPED3P_COLUMN_BEAM_EUROCODE = 532,
+        // the column base on a tube or hollow-section core (the detail that has a third, base plate)
+        SteelColumn_TubeCore = 533,
+        SteelColumn_HssCore = 534,
+        // The column base's names: the base-column-end codes with a base plate, the CM66 clamped (CP) and pinned (PP)
+        // plate codes, the PN90 code and its friction and quarter variants, the CN90 code and its friction variant.
+        RS_AISC_BASE_COLUMN_END_STANDARD = SteelColumn_TubeCore,
+        RS_AISC_BASE_COLUMN_END_3D = SteelColumn_HssCore,
+        cod_CP_CM66 = CM66,
+        cod_PP_CM66 = 544,
+        cod_PN90 = PN03200,
+        cod_PN90_FRICTION = 545,
+        cod_PN90_QUARTER = 546,
+        cod_CN90 = 547,
+        cod_CN90_FRICTION = 548,
     }
 }

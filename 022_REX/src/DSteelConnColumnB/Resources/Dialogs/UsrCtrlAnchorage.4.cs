@@ -4,10 +4,7 @@ using System.Windows.Forms;
 using Autodesk.REX.Framework;
 using REX.Controls.Common;
 using REX.DSteelConnColumnB.Data;
-using REX.DSteelConnColumnB.ContentGenerator;
-using REX.DSteelConnColumnB.RobotAutomation.UIAnchors;
 using REX.Common.Engine.Controls;
-using REX.DSteelConnColumnB.CodeFactory;
 
 namespace REX.DSteelConnColumnB.Resources.Dialogs
 {

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 
 using REX.Common.Engine.Controls;
 using REX.Controls.Forms;
-using REX.Resources;
 using REX.DSteelConnColumnB.Data;
-using REX.Common.Engine.Controls.Extensions;
 
 using ColumnBaseType = REX.DSteelConnColumnB.Data.ColumnBaseType;
 using static REX.DSteelConnColumnB.Data.FootBoltsParams;

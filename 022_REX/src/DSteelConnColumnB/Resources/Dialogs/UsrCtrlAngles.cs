@@ -205,7 +205,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
          Extension extension = (Extension)base.ThisExtension;
          // The column profile is read from the joint only in the Robot context with a pinned
          // joint; otherwise the view keeps only its layout.
-         if (base.ThisMainExtension.IsRobotContext && extension.RobotFactory.JointType == Extension.JOINT_TYPE.JT_PINNED)
+         if (base.ThisMainExtension.IsRobotContext && extension.RobotFactory.JointType == RobotColumnBFactory.ColumnBTypes.Pinned)
          {
             IRJointColumnSquare columnProfile = (IRJointColumnSquare)((IRJointPinnedColumnBase)extension.RobotFactory.JointPinnedColumn).Square;           
             this.m_CtrlRobotElement.SetDialog(columnProfile.Profile, extension.RobotFactory.JointInfo);

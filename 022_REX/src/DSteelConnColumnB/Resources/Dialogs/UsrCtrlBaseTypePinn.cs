@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using REX.Common;
 
-using Data = REX.DSteelConnColumnB.DataModel.Data;
+using Data = REX.DSteelConnColumnB.Data;
 using Strings = REX.DSteelConnColumnB.Resources.Strings;
 
 namespace REX.DSteelConnColumnB.Resources.Dialogs

@@ -23,7 +23,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             : base(Ext)
         {
             // Store reference to current extension.
-            ThisExtension = Ext;
+            ((REX.Common.REXExtensionControl)this).ThisExtension = Ext;
 
             // Initialize Component Designer.
             InitializeComponent();

@@ -13,7 +13,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         /// SetDialog fills the controls and SetData writes them back. Both rely on the edit boxes
         /// being registered with the DFM in the constructor.
         /// </summary>
-        private Data m_Data;
+        private Data.ColumnBData m_Data;
         private REXDFM m_dfm;
         public UsrCtrlCodeParamsCM66(REXExtension Ext) : base(Ext)
         {
@@ -24,8 +24,8 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             // Registering both boxes with the DFM is what lets SetDataBase and GetDataBase move
             // their values through unit conversion. It must happen before any SetDialog or SetData
             // call.
-            this.m_dfm.AddUnitObject((IUnitObject)(object)this.nCoeffEditBox, uEUnitType, 1);
-            this.m_dfm.AddUnitObject((IUnitObject)(object)this.KEditBox, uEUnitType, 1);
+            this.m_dfm.AddUnitObject(this.nCoeffEditBox, uEUnitType, 1);
+            this.m_dfm.AddUnitObject(this.KEditBox, uEUnitType, 1);
         }
 
         public void SetLayout()
@@ -37,7 +37,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         {
             // The stored value is loaded into the box before the mode decides whether the box is
             // enabled or disabled.
-            this.m_dfm.SetDataBase((IUnitObject)(object)this.nCoeffEditBox, this.m_Data.CM66Params.manualSteelConcrCoeff);
+            this.m_dfm.SetDataBase(this.nCoeffEditBox, this.m_Data.CM66Params.manualSteelConcrCoeff);
             switch (this.m_Data.CM66Params.coeffPunchMethod)
             {
                 case Data.ParamsCM66.CoeffPunchMethods.lescouarch:
@@ -79,7 +79,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                         this.ManulRadioButton.Checked = true;
                     break;
             }
-            this.m_dfm.SetDataBase((IUnitObject)(object)this.KEditBox, this.m_Data.CM66Params.coeffK);
+            this.m_dfm.SetDataBase(this.KEditBox, this.m_Data.CM66Params.coeffK);
             switch (this.m_Data.CM66Params.calcTypeCoeffK)
             {
                 case Data.ParamsCM66.CalcTypesCoeffK.coeff_K_1_5:
@@ -107,7 +107,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         {
             // Both edit-box values are written back whatever mode is selected, including while the
             // box is disabled.
-            this.m_Data.CM66Params.manualSteelConcrCoeff = this.m_dfm.GetDataBase((IUnitObject)(object)this.nCoeffEditBox);
+            this.m_Data.CM66Params.manualSteelConcrCoeff = this.m_dfm.GetDataBase(this.nCoeffEditBox);
             if (this.MethodLescouarchRadioButton.Checked)
                 this.m_Data.CM66Params.coeffPunchMethod = Data.ParamsCM66.CoeffPunchMethods.lescouarch;
             else if (this.MethodBaelRadioButton.Checked)
@@ -116,7 +116,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                 this.m_Data.CM66Params.steelConcrCoeffType = Data.ParamsCM66.SteelConcrCoeffType.auto;
             else if (this.ManulRadioButton.Checked)
                 this.m_Data.CM66Params.steelConcrCoeffType = Data.ParamsCM66.SteelConcrCoeffType.manual;
-            this.m_Data.CM66Params.coeffK = this.m_dfm.GetDataBase((IUnitObject)(object)this.KEditBox);
+            this.m_Data.CM66Params.coeffK = this.m_dfm.GetDataBase(this.KEditBox);
             if (this.CoeffsK_1_5RadioButton.Checked)
                 this.m_Data.CM66Params.calcTypeCoeffK = Data.ParamsCM66.CalcTypesCoeffK.coeff_K_1_5;
             else if (this.CoeffKAutomaticRadioButton.Checked)

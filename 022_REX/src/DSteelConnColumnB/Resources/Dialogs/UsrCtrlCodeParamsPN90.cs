@@ -9,7 +9,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
     /// </summary>
     public class UsrCtrlCodeParamsPN90 : REXExtensionControl
     {
-        Data m_Data = null;
+        Data.ColumnBData m_Data = null;
 
         private System.ComponentModel.IContainer components = null;
         private GroupBox ModelCalcGroupBox;
@@ -63,7 +63,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                     break;
             }
 
-            if(m_Data.Global.columnBaseType == Data.Global.ColumnBaseTypes.rigid)
+            if(m_Data.Global.columnBaseType == Data.ColumnBaseType.FIXED)
             {
                 this.ModelCalcGroupBox.Visible = true;
                 switch (m_Data.PN90Params.calcModel)
@@ -116,7 +116,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             }
             // The model choice is written only for rigid bases; for other base types the stored
             // model is left unchanged while its group is hidden.
-            if (m_Data.Global.columnBaseType == Data.Global.ColumnBaseTypes.rigid)
+            if (m_Data.Global.columnBaseType == Data.ColumnBaseType.FIXED)
             {
                 if (this.ElasticRadioButton.Checked)
                 {

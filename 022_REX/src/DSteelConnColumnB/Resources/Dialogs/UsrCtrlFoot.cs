@@ -33,28 +33,28 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                 LEditBox.Enabled = false;
                 // For CB508 the disabled boxes show empty text instead of their stored value. The
                 // else branch restores OriginalText, the designer default.
-                LEditBox.OnDisableAction = Controls.Common.EOnDisable.EmptyText;
+                LEditBox.OnDisableAction = REX.Controls.Common.EOnDisable.EmptyText;
                 BLabel.Enabled = false;
                 BIndexLabel.Enabled = false;
                 BEditBox.Enabled = false;
-                BEditBox.OnDisableAction = Controls.Common.EOnDisable.EmptyText;
+                BEditBox.OnDisableAction = REX.Controls.Common.EOnDisable.EmptyText;
                 HLabel.Enabled = false;
                 HIndexLabel.Enabled = false;
                 HEditBox.Enabled = false;
-                HEditBox.OnDisableAction = Controls.Common.EOnDisable.EmptyText;
+                HEditBox.OnDisableAction = REX.Controls.Common.EOnDisable.EmptyText;
             } else {
                 LLabel.Enabled = true;
                 LIndexLabel.Enabled = true;
                 LEditBox.Enabled = true;
-                LEditBox.OnDisableAction = Controls.Common.EOnDisable.OriginalText;
+                LEditBox.OnDisableAction = REX.Controls.Common.EOnDisable.OriginalText;
                 BLabel.Enabled = true;
                 BIndexLabel.Enabled = true;
                 BEditBox.Enabled = true;
-                BEditBox.OnDisableAction = Controls.Common.EOnDisable.OriginalText;
+                BEditBox.OnDisableAction = REX.Controls.Common.EOnDisable.OriginalText;
                 HLabel.Enabled = true;
                 HIndexLabel.Enabled = true;
                 HEditBox.Enabled = true;
-                HEditBox.OnDisableAction = Controls.Common.EOnDisable.OriginalText;
+                HEditBox.OnDisableAction = REX.Controls.Common.EOnDisable.OriginalText;
             }
 
             // Keep this joint-code list the same as the one in SetProperPicture, so the grout
@@ -62,11 +62,11 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             if( JointCodeNumber.CB523 == code || JointCodeNumber.CB524 == code || JointCodeNumber.CB526 == code || JointCodeNumber.CB527 == code ) {
                 GroutLayerGroupBox.Enabled = true;
                 tgEditBox.Enabled = true;
-                tgEditBox.OnDisableAction = Controls.Common.EOnDisable.OriginalText;
+                tgEditBox.OnDisableAction = REX.Controls.Common.EOnDisable.OriginalText;
             } else {
                 GroutLayerGroupBox.Enabled = false;
                 tgEditBox.Enabled = false;
-                tgEditBox.OnDisableAction = Controls.Common.EOnDisable.EmptyText;
+                tgEditBox.OnDisableAction = REX.Controls.Common.EOnDisable.EmptyText;
             }
             // The picture follows the joint code, so it is refreshed on every layout pass.
             SetProperPicture();

@@ -1,13 +1,10 @@
 using Autodesk.REX.Framework;
 using REX.Common;
 using REX.Common.Engine.Controls;
-using REX.Common.Items.Eccentricity;
 using REX.Common.Steel.Connections;
 using REX.Controls.Common;
 using REX.Controls.Forms;
 using REX.DSteelConnColumnB.Data;
-using REX.DSteelConnColumnB.Extensions;
-using REX.DSteelConnColumnB.Members;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -69,7 +66,7 @@ internal class UsrCtrlPlate : UserControlBaseClass
     {
         m_Type = Type;
 
-        ThisExtension = Ext;
+        ((REX.Common.REXExtensionControl)this).ThisExtension = Ext;
         InitializeControl();
     }
 

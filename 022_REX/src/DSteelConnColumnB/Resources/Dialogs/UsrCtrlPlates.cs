@@ -4,7 +4,7 @@ using REX.DSteelConnColumnB.Properties;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using static REX.DSteelConnColumnB.Data;
+using REX.DSteelConnColumnB.Data;
 using static REX.DSteelConnColumnB.Data.BaseStiffTypesParams;
 
 namespace REX.DSteelConnColumnB.Resources.Dialogs
@@ -226,7 +226,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             // 
             resources.ApplyResources(UsrCtrlUpPlate, "UsrCtrlUpPlate");
             UsrCtrlUpPlate.Name = "UsrCtrlUpPlate";
-            UsrCtrlUpPlate.ThisExtension = null;
+            ((REX.Common.REXExtensionControl)UsrCtrlUpPlate).ThisExtension = null;
             // 
             // DownGroupBox
             // 
@@ -247,7 +247,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             // 
             resources.ApplyResources(UsrCtrlDownPlate, "UsrCtrlDownPlate");
             UsrCtrlDownPlate.Name = "UsrCtrlDownPlate";
-            UsrCtrlDownPlate.ThisExtension = null;
+            ((REX.Common.REXExtensionControl)UsrCtrlDownPlate).ThisExtension = null;
             // 
             // columnBasePlateGroupBox
             // 
@@ -268,7 +268,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             // 
             resources.ApplyResources(UsrCtrlBasePlate, "UsrCtrlBasePlate");
             UsrCtrlBasePlate.Name = "UsrCtrlBasePlate";
-            UsrCtrlBasePlate.ThisExtension = null;
+            ((REX.Common.REXExtensionControl)UsrCtrlBasePlate).ThisExtension = null;
             // 
             // $this
             // 

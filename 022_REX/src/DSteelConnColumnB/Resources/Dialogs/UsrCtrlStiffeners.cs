@@ -388,7 +388,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
       case querySetShapeParam:
         // The section shape used by the combo builders and the pictures is derived from the column
         // shape through the Robot factory. It has to run before StiffTypeComboInitialize.
-        SectionShapeTypeParams.SectionShapeType sstBottomColumn = base.ThisData.Column.shapeType;
+        int sstBottomColumn = base.ThisData.Column.shapeType;
         base.ThisData.SectionShapeType.sectionShapeType = base.ThisMainExtension.RobotFactory.SectionShapeType(sstBottomColumn);
         break;
       case queryShowProperControls:
@@ -813,7 +813,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
 
       // Robot notifies the welds panel only for a pinned joint with welds under a CM66 code. Revit
       // notifies it for any pinned base with welds, whatever the code.
-      if (base.IsRobotContext)
+      if (base.ThisMainExtension.IsRobotContext)
       {
         bool bPin = this.ThisMainExtension.RobotFactory.JointType == RobotColumnBFactory.ColumnBTypes.Pinned;
         JC = base.ThisData.Global.code;

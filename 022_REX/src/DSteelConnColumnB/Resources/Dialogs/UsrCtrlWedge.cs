@@ -6,7 +6,7 @@ using REX.Common;
 
 namespace REX.DSteelConnColumnB.Resources.Dialogs
 {
-  internal partial class UsrCtrlWedge : REX.Common.UserControlBaseClass
+  internal partial class UsrCtrlWedge : UserControlBaseClass
   {
     #region InnerMessage
 

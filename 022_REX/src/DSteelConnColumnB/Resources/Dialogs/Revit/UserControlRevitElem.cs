@@ -71,7 +71,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs.Revit
 		REXDFM m_Dfm;
 
 		// global data handle
-		Data m_Data;
+		Data.ColumnBData m_Data;
 
 		#endregion PRIVATE VARIABLES
 

@@ -1,0 +1,179 @@
+// Stand-in for the analysis host's COM object model (type library RobotOM): the steel column base (RJointColumnBase),
+// a joint of Project.Connections; its plates, anchorage, stiffeners, shear key, bearing plate, welds and concrete foot
+// read and write the joint's stored parameters (see RobotJoints.cs). Lengths are in the host's interface units;
+// kinds are the numbers of the editor's choices; flags are 1 or 0.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace RobotOM
+{
+    public enum IRJointColumnBaseType
+    {
+        I_JCBT_FIXED = 0,
+        I_JCBT_PINNED = 1,
+    }
+
+    /// <summary>A plate of the base (the plate under the column, the upper plate over the stiffeners, the base plate under a tube core): its size and steel.</summary>
+    public class RJointColumnBasePlate : RJointPart
+    {
+        internal RJointColumnBasePlate(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
+
+        public double Length { get => GetDouble("Length"); set => SetDouble("Length", value); }
+        public double Width { get => GetDouble("Width"); set => SetDouble("Width", value); }
+        public double Thick { get => GetDouble("Thick"); set => SetDouble("Thick", value); }
+        public string Material { get => GetText("Material"); set => SetText("Material", value); }
+    }
+
+    /// <summary>The anchorage: its kind, the anchor bolts' grid, spacings, class and diameter, the hook lengths and the shear plane.</summary>
+    public class RJointColumnBaseAnchors : RJointPart
+    {
+        internal RJointColumnBaseAnchors(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
+
+        public int Type { get => GetInt("Type"); set => SetInt("Type", value); }
+        public int Rows { get => GetInt("Rows"); set => SetInt("Rows", value); }
+        public int Cols { get => GetInt("Cols"); set => SetInt("Cols", value); }
+        public double SpacingH { get => GetDouble("SpacingH"); set => SetDouble("SpacingH", value); }
+        public double SpacingV { get => GetDouble("SpacingV"); set => SetDouble("SpacingV", value); }
+        public string Class { get => GetText("Class"); set => SetText("Class", value); }
+        public string DiameterName { get => GetText("DiameterName"); set => SetText("DiameterName", value); }
+        public double Diameter { get => GetDouble("Diameter"); set => SetDouble("Diameter", value); }
+        public double L1 { get => GetDouble("L1"); set => SetDouble("L1", value); }
+        public double L2 { get => GetDouble("L2"); set => SetDouble("L2", value); }
+        public double L3 { get => GetDouble("L3"); set => SetDouble("L3", value); }
+        public double L4 { get => GetDouble("L4"); set => SetDouble("L4", value); }
+        public IRJointBoltShearPortion ShearPortion { get => GetEnum<IRJointBoltShearPortion>("ShearPortion"); set => SetEnum("ShearPortion", value); }
+    }
+
+    /// <summary>The base's stiffening: its kind, the upper plate flag and the stiffener's size.</summary>
+    public class RJointColumnBaseStiffeners : RJointPart
+    {
+        internal RJointColumnBaseStiffeners(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
+
+        public int Type { get => GetInt("Type"); set => SetInt("Type", value); }
+        public int UpperPlate { get => GetInt("UpperPlate"); set => SetInt("UpperPlate", value); }
+        public double Length { get => GetDouble("Length"); set => SetDouble("Length", value); }
+        public double Height { get => GetDouble("Height"); set => SetDouble("Height", value); }
+        public double Thick { get => GetDouble("Thick"); set => SetDouble("Thick", value); }
+    }
+
+    /// <summary>The shear key under the base plate: its kind and size (a profile key's section is the joint's Wedge profile).</summary>
+    public class RJointColumnBaseWedge : RJointPart
+    {
+        internal RJointColumnBaseWedge(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
+
+        public int Type { get => GetInt("Type"); set => SetInt("Type", value); }
+        public double Length { get => GetDouble("Length"); set => SetDouble("Length", value); }
+        public double Width { get => GetDouble("Width"); set => SetDouble("Width", value); }
+        public double Height { get => GetDouble("Height"); set => SetDouble("Height", value); }
+        public double Thick { get => GetDouble("Thick"); set => SetDouble("Thick", value); }
+    }
+
+    /// <summary>The bearing (shim) plate: whether there is one (1) and its size and steel.</summary>
+    public class RJointColumnBaseBearing : RJointPart
+    {
+        internal RJointColumnBaseBearing(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
+
+        public int Exist { get => GetInt("Exist"); set => SetInt("Exist", value); }
+        public double Length { get => GetDouble("Length"); set => SetDouble("Length", value); }
+        public double Width { get => GetDouble("Width"); set => SetDouble("Width", value); }
+        public double Thick { get => GetDouble("Thick"); set => SetDouble("Thick", value); }
+        public string Material { get => GetText("Material"); set => SetText("Material", value); }
+    }
+
+    /// <summary>The weld thicknesses: column to plate, stiffeners, the base plate under the plate, and the shear key.</summary>
+    public class RJointColumnBaseWelds : RJointPart
+    {
+        internal RJointColumnBaseWelds(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
+
+        public double Column { get => GetDouble("Column"); set => SetDouble("Column", value); }
+        public double Stiffeners { get => GetDouble("Stiffeners"); set => SetDouble("Stiffeners", value); }
+        public double BasePlate { get => GetDouble("BasePlate"); set => SetDouble("BasePlate", value); }
+        public double Wedge { get => GetDouble("Wedge"); set => SetDouble("Wedge", value); }
+    }
+
+    /// <summary>The concrete foot: its size, grout thickness and concrete.</summary>
+    public class RJointColumnBaseFoot : RJointPart
+    {
+        internal RJointColumnBaseFoot(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
+
+        public double Length { get => GetDouble("Length"); set => SetDouble("Length", value); }
+        public double Width { get => GetDouble("Width"); set => SetDouble("Width", value); }
+        public double Height { get => GetDouble("Height"); set => SetDouble("Height", value); }
+        public double GroutThick { get => GetDouble("GroutThick"); set => SetDouble("GroutThick", value); }
+        public string Concrete { get => GetText("Concrete"); set => SetText("Concrete", value); }
+    }
+
+    public interface IRJointColumnSquare
+    {
+        RJointProfile Profile { get; }
+    }
+
+    /// <summary>The angles a pinned column stands in: their profile.</summary>
+    public class RJointColumnSquare : RJointPart, IRJointColumnSquare
+    {
+        internal RJointColumnSquare(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
+
+        public RJointProfile Profile => Part("Profile", (v, p) => new RJointProfile(v, p));
+    }
+
+    public interface IRJointPinnedColumnBase
+    {
+        IRJointColumnSquare Square { get; }
+    }
+
+    /// <summary>The parts only a pinned base has.</summary>
+    public class RJointPinnedColumnBase : RJointPart, IRJointPinnedColumnBase
+    {
+        internal RJointPinnedColumnBase(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
+
+        public IRJointColumnSquare Square => Part("Square", (v, p) => new RJointColumnSquare(v, p));
+    }
+
+    public partial class RJointColumnBase
+    {
+        public IRJointColumnBaseType BaseType { get => GetEnum<IRJointColumnBaseType>("BaseType"); set => SetEnum("BaseType", value); }
+
+        public RJointColumnBasePlate Plate => Part("Plate", (v, p) => new RJointColumnBasePlate(v, p));
+        public RJointColumnBasePlate UpperPlate => Part("UpperPlate", (v, p) => new RJointColumnBasePlate(v, p));
+        public RJointColumnBasePlate BasePlate => Part("BasePlate", (v, p) => new RJointColumnBasePlate(v, p));
+        public RJointColumnBaseAnchors Anchors => Part("Anchors", (v, p) => new RJointColumnBaseAnchors(v, p));
+        public RJointColumnBaseStiffeners Stiffeners => Part("Stiffeners", (v, p) => new RJointColumnBaseStiffeners(v, p));
+        public RJointColumnBaseWedge WedgeParams => Part("WedgeParams", (v, p) => new RJointColumnBaseWedge(v, p));
+        public RJointColumnBaseBearing Bearing => Part("Bearing", (v, p) => new RJointColumnBaseBearing(v, p));
+        public RJointColumnBaseWelds Welds => Part("Welds", (v, p) => new RJointColumnBaseWelds(v, p));
+        public RJointColumnBaseFoot Foot => Part("Foot", (v, p) => new RJointColumnBaseFoot(v, p));
+        public IRJointPinnedColumnBase Pinned => Part("Pinned", (v, p) => new RJointPinnedColumnBase(v, p));
+
+        public double FrictionCoeff { get => GetDouble("FrictionCoeff"); set => SetDouble("FrictionCoeff", value); }
+        public double ColumnLength { get => GetDouble("ColumnLength"); set => SetDouble("ColumnLength", value); }
+
+        /// <summary>The anchor bolt classes of the host's bolt database (the model's "AnchorBolts.Classes", ';'-separated).</summary>
+        public RobotNamesArray AnchorBoltsClassVector => new RobotNamesArray(List("AnchorBolts.Classes"));
+
+        /// <summary>
+        /// The anchor bolt diameters of a kind of anchor (0: the joint's anchor bolts; 1..5: the anchor kinds of the
+        /// codes that have them, "AnchorBolts.Diameters&lt;kind&gt;", else the general list), as names (M16) and sizes.
+        /// </summary>
+        public RobotNamesArray GetAnchorBoltsDimensionNames(int kind)
+        {
+            return new RobotNamesArray(Diameters(kind).Select(d => "M" + d));
+        }
+
+        public RobotDoubleArray GetAnchorBoltsDimensions(int kind)
+        {
+            return new RobotDoubleArray(Diameters(kind).Select(d => double.Parse(d, System.Globalization.CultureInfo.InvariantCulture)));
+        }
+
+        private IEnumerable<string> Diameters(int kind)
+        {
+            string[] own = kind > 0 ? List("AnchorBolts.Diameters" + kind) : new string[0];
+            return own.Length > 0 ? own : List("AnchorBolts.Diameters");
+        }
+
+        private string[] List(string name)
+        {
+            return GetText(name).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+    }
+}

@@ -1,0 +1,172 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Autodesk.REX.Framework;
+using Autodesk.REX.Loader;
+using Microsoft.Win32;
+using REX.Common;
+using REX.Controls.Forms;
+using RobotOM;
+using Xunit;
+
+namespace REX.Tests
+{
+    /// <summary>
+    /// The column base editor (part 022) as the analysis host starts it on the sample model, whose current joint 1 is
+    /// a fixed base of column bar 1 (HEA 300): a 500 x 450 x 25 mm plate (the page shows mm, the joint holds m), simple stiffeners, 2 x 2 anchor bolts M24,
+    /// no shear key; the test works its pages as a user does and reads the joint back from the host.
+    /// </summary>
+    public class ColumnBaseTests : IDisposable
+    {
+        private readonly int version = new Random().Next(10000, 99999);
+        private readonly RobotApplicationClass robot = new RobotApplicationClass();
+        private readonly Form host = new Form { Size = new System.Drawing.Size(1000, 700) };
+        private readonly REXExtension extension;
+
+        public ColumnBaseTests()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+            string Engine = Path.Combine(Root(), "src", "REX.Engine", "bin", Path.GetFileName(bin));
+            using (RegistryKey Key = new REXRegistry(version.ToString()).GetEngineUserKey(true, true))
+            using (RegistryKey Directories = Key.CreateSubKey(REXRegistry.DirectoriesKey))
+            {
+                Directories.SetValue("Engine", Engine + Path.DirectorySeparatorChar);
+                Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
+                Directories.SetValue("Modules", Path.Combine(Root(), "bin", "modules") + Path.DirectorySeparatorChar);
+            }
+            robot.Project.Open(Path.Combine(Root(), "stubs", "RobotOM", "samples", "column-base-model.xml"));
+
+            Integrator Loader = new Integrator();
+            object Root_ = robot;
+            Assert.Equal(0, Loader.Init(ref Root_, 0, "robot" + version));
+            IRexExtensionCOM Module = Loader.Extension("DSteelConnColumnB", "");
+            Assert.True(Module.Create(false, true));
+            Assert.True(Module.Run());
+
+            REXExtensionMainControl Main = Assert.IsAssignableFrom<REXExtensionMainControl>(Module.Control());
+            Main.Dock = DockStyle.Fill;
+            host.Controls.Add(Main);
+            host.Show();
+            Application.DoEvents();
+            extension = Main.ThisExtension;
+        }
+
+        public void Dispose()
+        {
+            host.Dispose();
+            Registry.CurrentUser.DeleteSubKeyTree(REXRegistry.RootKey + "\\" + version, false);
+            string User = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "REX", version.ToString());
+            if (Directory.Exists(User))
+                Directory.Delete(User, true);
+        }
+
+        private static string Root([CallerFilePath] string source = "")
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
+        }
+
+        /// <summary>Shows a page (Column, Plates, Anchorage, ...), as its toolbox item does, and gives its dialog.</summary>
+        private Control Page(string Name)
+        {
+            Assert.True(extension.Layout.SelectLayout(Name));
+            Application.DoEvents();
+            return extension.Layout.GetItem(Name).Dialog;
+        }
+
+        private static T Find<T>(Control Dialog, string Name) where T : Control
+        {
+            return (T)Dialog.Controls.Find(Name, true).First();
+        }
+
+        /// <summary>Types a text into an edit box between the focus events a user gives it.</summary>
+        private static void Type(Control Box, string Text)
+        {
+            Invoke(Box, "OnEnter");
+            ((TextBox)Box).Text = Text;
+            Invoke(Box, "OnLeave");
+            Invoke(Box, "OnValidated");
+        }
+
+        private static void Invoke(Control Box, string Method)
+        {
+            typeof(Control).GetMethod(Method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Box, new object[] { EventArgs.Empty });
+        }
+
+        private void Run()
+        {
+            REXCommand Com = new REXCommand(REXCommandType.CalculationStart);
+            extension.Command(ref Com);
+            Application.DoEvents();
+        }
+
+        private RJointColumnBase Joint(int Number) => (RJointColumnBase)robot.Project.Connections.Get(Number);
+
+        [Fact]
+        public void OpensOnTheColumnBaseAndShowsItsValues()
+        {
+            Control Plate = Find<Control>(Page("Plates"), "UsrCtrlDownPlate");
+            Assert.Equal(500, Find<REXEditBox>(Plate, "lpEditBox").GetValue(), 6);
+            Assert.Equal(25, Find<REXEditBox>(Plate, "tpEditBox").GetValue(), 6);
+
+            Control Anchorage = Page("Anchorage");
+            Assert.Equal(2, Find<REXEditBox>(Anchorage, "nVEditBox").GetValue(), 6);
+            Assert.Equal(0.6, Find<REXEditBox>(Anchorage, "L2EditBox").GetValue(), 6);
+            Assert.Equal("M24", Find<ComboBox>(Anchorage, "DiameterComboBox").Text);
+        }
+
+        [Fact]
+        public void AChangeOnAPageAndRunIsWrittenIntoTheJoint()
+        {
+            Control Plate = Find<Control>(Page("Plates"), "UsrCtrlDownPlate");
+            Type(Find<REXEditBox>(Plate, "tpEditBox"), "30");
+            Run();
+
+            RJointColumnBase Stored = Joint(1);
+            Assert.Equal(0.03, Stored.Plate.Thick, 6);
+            Assert.Equal(0.5, Stored.Plate.Length, 6);
+            Assert.Equal(2, Stored.Anchors.Rows);
+            Assert.Equal("M24", Stored.Anchors.DiameterName);
+        }
+
+        [Fact]
+        public void APlateThicknessOutOfRangeIsRefused()
+        {
+            REXEditBox Thick = Find<REXEditBox>(Find<Control>(Page("Plates"), "UsrCtrlDownPlate"), "tpEditBox");
+            Type(Thick, "-5");
+            Assert.Equal(25, Thick.GetValue(), 6);
+        }
+    
+        [Fact]
+        public void ABaseWithoutStiffenersHasNoStiffenerWeldAndIsWrittenSo()
+        {
+            Control Welds = Page("Welds");
+            Assert.True(Find<REXEditBox>(Welds, "asEditBox").Enabled);
+
+            Find<RadioButton>(Page("Column"), "NoneRadioButton").Checked = true;
+            Application.DoEvents();
+            Assert.False(Find<REXEditBox>(Welds, "asEditBox").Enabled);
+            Assert.False(extension.Layout.GetItem("Stiffeners").Visible);
+
+            Run();
+            Assert.Equal(0, Joint(1).Stiffeners.Type);
+            Assert.Equal(0.008, Joint(1).Welds.Column, 6);
+        }
+
+        [Fact]
+        public void TheHostsRefreshReloadsTheJointIntoThePages()
+        {
+            RJointColumnBase Changed = Joint(1);
+            Changed.Plate.Thick = 0.04;
+            Changed.SetToRobot(robot.Project.Connections.GetInfo(1));
+
+            REXCommand Com = new REXCommand(REXCommandType.OvOther, "RASS:Refresh");
+            extension.Command(ref Com);
+            Application.DoEvents();
+
+            Assert.Equal(40, Find<REXEditBox>(Find<Control>(Page("Plates"), "UsrCtrlDownPlate"), "tpEditBox").GetValue(), 6);
+        }
+    }
+}
