@@ -25,11 +25,6 @@ namespace REX.Manager
         /// </summary>
         public List<string> Modules;
 
-        /// <summary>
-        /// The last report shown to the user.
-        /// </summary>
-        public string Message { get; protected set; }
-
         protected static UIApplication Application(REXContext Context)
         {
             return REXRevitContext.GetCommandData(Context).Application;
@@ -82,7 +77,6 @@ namespace REX.Manager
 
         protected void Report(string Text)
         {
-            Message = Text;
             REXLogger.Log(REXLogger.Level.Info, Text);
             MessageBox.Show(Text, "Extensions", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 
 using Autodesk.Revit.DB;
 using REX.Common.Revit.Storage;
@@ -33,18 +31,9 @@ namespace REX.Common.Revit.Parameters
         /// </summary>
         public bool SaveToHost(Element element, string name, object data)
         {
-            string text;
-            try
+            string text = REXHostDataText.Serialize(data);
+            if (text == null)
             {
-                using (MemoryStream stream = new MemoryStream())
-                {
-                    new BinaryFormatter().Serialize(stream, data);
-                    text = Convert.ToBase64String(stream.ToArray());
-                }
-            }
-            catch (Exception ex)
-            {
-                REXLogger.Log(REXLogger.Level.Failure, "REXParameters.SaveToHost exception!:", ex);
                 return false;
             }
             using (REXStorageElementData storage = new REXStorageElementData(element, false))
@@ -64,24 +53,7 @@ namespace REX.Common.Revit.Parameters
             {
                 text = storage.GetData(name);
             }
-            if (string.IsNullOrEmpty(text))
-            {
-                return null;
-            }
-            using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(text)))
-            {
-                return new BinaryFormatter().Deserialize(stream);
-            }
-        }
-
-        /// <summary>
-        /// True when the element holds the id of an extension module.
-        /// </summary>
-        public bool IsExtensionsData(Element element)
-        {
-            List<Element> hostElements = new List<Element>();
-            List<string> ids = GetExtensionsIdFromElement(element, ref hostElements, false);
-            return ids != null && ids.Count > 0;
+            return REXHostDataText.Deserialize(text);
         }
 
         /// <summary>

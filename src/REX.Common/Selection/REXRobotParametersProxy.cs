@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 
 using REX.Common.Parameters;
 using RobotOM;
@@ -51,18 +48,9 @@ namespace REX.Common.Robot.Parameters
         /// </summary>
         public bool SaveToHost(long id, string name, object data)
         {
-            string text;
-            try
+            string text = REXHostDataText.Serialize(data);
+            if (text == null)
             {
-                using (MemoryStream stream = new MemoryStream())
-                {
-                    new BinaryFormatter().Serialize(stream, data);
-                    text = Convert.ToBase64String(stream.ToArray());
-                }
-            }
-            catch (Exception ex)
-            {
-                REXLogger.Log(REXLogger.Level.Failure, "REXParameters.SaveToHost exception!:", ex);
                 return false;
             }
             Schema(true).SetParam((int)id, name, text);
@@ -76,14 +64,11 @@ namespace REX.Common.Robot.Parameters
         {
             RobotParamSchema schema = Schema(false);
             string text;
-            if (schema == null || !schema.GetParam((int)id, name, out text) || string.IsNullOrEmpty(text))
+            if (schema == null || !schema.GetParam((int)id, name, out text))
             {
                 return null;
             }
-            using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(text)))
-            {
-                return new BinaryFormatter().Deserialize(stream);
-            }
+            return REXHostDataText.Deserialize(text);
         }
 
         /// <summary>

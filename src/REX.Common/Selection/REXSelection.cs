@@ -26,8 +26,8 @@ namespace REX.Selection
         }
 
         /// <summary>
-        /// Marks the modules of the entry that work on the category, and adds the category's other modules (without
-        /// data), compared without regard to case.
+        /// Marks the modules of the entry that work on the category, and adds the category's other modules, compared
+        /// without regard to case.
         /// </summary>
         public static void SetModules(REXSelectionElement element, REXSelectionCategory category)
         {
@@ -40,7 +40,6 @@ namespace REX.Selection
                 if (!element.Modules.Exists(m => string.Compare(m.Name, name, true) == 0))
                 {
                     REXSelectionModule module = new REXSelectionModule(name);
-                    module.HasData = false;
                     module.Available = true;
                     element.Modules.Add(module);
                 }

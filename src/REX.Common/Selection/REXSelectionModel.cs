@@ -48,20 +48,17 @@ namespace REX.Selection
     }
 
     /// <summary>
-    /// A module of a selected element: one whose data the element holds (HasData), and whether it works on the
-    /// element's category (Available).
+    /// A module of a selected element (one whose data the element holds, or one that works on its category), and
+    /// whether it works on the element's category (Available).
     /// </summary>
     public class REXSelectionModule
     {
         public REXSelectionModule(string name)
         {
             Name = name;
-            HasData = true;
         }
 
         public string Name { get; private set; }
-
-        public bool HasData { get; set; }
 
         public bool Available { get; set; }
     }
@@ -153,14 +150,5 @@ namespace REX.Selection
     /// </summary>
     public class REXSelectionGroupData
     {
-        public REXSelectionGroupData(string elementType)
-        {
-            ElementType = elementType;
-            Elements = new List<REXSelectionElement>();
-        }
-
-        public string ElementType { get; private set; }
-
-        public List<REXSelectionElement> Elements { get; private set; }
     }
 }

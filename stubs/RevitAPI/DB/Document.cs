@@ -56,11 +56,6 @@ namespace Autodesk.Revit.DB
             return id != null && Elements.TryGetValue(id.Value, out Found) ? Found : null;
         }
 
-        public Element GetElement(string uniqueId)
-        {
-            return Elements.Values.FirstOrDefault(e => e.UniqueId == uniqueId);
-        }
-
         /// <summary>Deletes the element and the elements hosted by it; returns the ids deleted.</summary>
         public ICollection<ElementId> Delete(ElementId elementId)
         {

@@ -128,16 +128,6 @@ namespace Autodesk.Revit.DB
             Document.Changed();
         }
 
-        public bool DeleteEntity(Schema schema)
-        {
-            bool Removed = Entities.Remove(schema.GUID);
-            if (Removed)
-            {
-                Document.Changed();
-            }
-            return Removed;
-        }
-
         /// <summary>The element's geometry: the boxes its file gives; null when it gives none.</summary>
         public GeometryElement get_Geometry(Options options)
         {

@@ -121,11 +121,6 @@ namespace Autodesk.Revit.UI
             return Stack;
         }
 
-        public void AddSeparator()
-        {
-            Items.Add(new RibbonSeparator());
-        }
-
         public IList<RibbonItem> GetItems()
         {
             return Items.ToList();
@@ -144,8 +139,6 @@ namespace Autodesk.Revit.UI
         public string Text { get; set; }
 
         public string ToolTip { get; set; }
-
-        public string LongDescription { get; set; }
 
         internal abstract RibbonItem Create();
     }
@@ -184,7 +177,7 @@ namespace Autodesk.Revit.UI
         }
     }
 
-    public class RibbonItem
+    public abstract class RibbonItem
     {
         internal RibbonItem(string name, string text, string toolTip)
         {
@@ -207,22 +200,11 @@ namespace Autodesk.Revit.UI
 
         internal bool Stacked { get; set; }
 
-        internal virtual void List(List<string> Lines, string Indent)
-        {
-            Lines.Add(Indent + "Separator");
-        }
+        internal abstract void List(List<string> Lines, string Indent);
 
         protected string Label
         {
             get { return (ItemText ?? "").Replace("\n", " ").Trim() + (Stacked ? " (stacked)" : "") + (Visible ? "" : " (hidden)"); }
-        }
-    }
-
-    public class RibbonSeparator : RibbonItem
-    {
-        internal RibbonSeparator()
-            : base("", "", "")
-        {
         }
     }
 

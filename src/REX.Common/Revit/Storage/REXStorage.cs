@@ -17,7 +17,7 @@ namespace REX.Common.Revit.Storage
     {
         const string FieldName = "Values";
 
-        readonly Element Element;
+        protected readonly Element Element;
         readonly Schema Schema;
         protected readonly Dictionary<string, string> Values = new Dictionary<string, string>();
         bool Changed;
@@ -96,10 +96,7 @@ namespace REX.Common.Revit.Storage
         public REXStorageCommon(Element Element, bool ReadOnly)
             : base(Element, ReadOnly, new Guid("{6C0E2A8B-3A1D-4E55-9D2B-7F0B1D6C2E01}"), "REXStorageCommon")
         {
-            this.Element = Element;
         }
-
-        readonly Element Element;
 
         public long ElementId
         {
