@@ -1,4 +1,6 @@
+using System;
 using System.Runtime.InteropServices;
+using Microsoft.Win32;
 
 namespace REX.DInventor2Robot
 {
@@ -12,6 +14,20 @@ namespace REX.DInventor2Robot
         public static object GetActiveObject(string progID)
         {
             return RunningObjects.RunningObjectTable.GetActiveObject(progID);
+        }
+    
+        /// <summary>
+        /// The class registered for the ProgID, as Type.GetTypeFromProgID gives it on the full framework (Mono has no
+        /// unmanaged activation and throws there): read from HKEY_CLASSES_ROOT\&lt;ProgID&gt;\CLSID; null when the program
+        /// is not installed.
+        /// </summary>
+        public static Type GetTypeFromProgID(string progID)
+        {
+            using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(progID + "\\CLSID"))
+            {
+                string clsid = key == null ? null : key.GetValue("") as string;
+                return clsid == null ? null : Type.GetTypeFromCLSID(new Guid(clsid));
+            }
         }
     }
 }

@@ -5,6 +5,8 @@
 // runs a command (IExternalCommand) or starts an application (IExternalApplication) class of an add-in assembly.
 // Its third verb (joint) plays the host's joint frame, in which the steel-joint editors are embedded: the module's
 // control in a window with the host's Apply button.
+// Its fourth verb (inventor) plays the CAD program: it runs with a frame model file open and starts its add-in, the
+// frame-model transfer module (or runs beside the analysis host while that runs a module).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -32,6 +34,10 @@ namespace Host
             {
                 return RunBimHost(args);
             }
+            if (args.Length > 0 && args[0] == "inventor")
+            {
+                return RunCadProgram(args);
+            }
             bool Joint = args.Length > 0 && args[0] == "joint";
             if (Joint)
             {
@@ -41,6 +47,7 @@ namespace Host
             {
                 Console.Error.WriteLine("usage: Host.exe [joint] <Module> <model.xml> [context]");
                 Console.Error.WriteLine("       Host.exe revit <assembly.dll> <full class name> <document.xml> [selected element ids]");
+                Console.Error.WriteLine("       Host.exe inventor <frame.xml> [<Module> <model.xml> [context]]");
                 return 1;
             }
 
@@ -48,6 +55,7 @@ namespace Host
             Register(Version);
 
             RobotApplicationClass Robot = new RobotApplicationClass();
+            RunningObjects.RunningObjectTable.Register("Robot.Application", Robot);
             Robot.Project.Open(Path.GetFullPath(args[1]));
 
             Integrator Loader = new Integrator();
@@ -64,6 +72,49 @@ namespace Host
                 Console.Error.WriteLine("The loader returned " + Result + " for " + args[0] + ".");
             }
             return Result;
+        }
+
+        /// <summary>
+        /// Host.exe inventor &lt;frame.xml&gt; [&lt;Module&gt; &lt;model.xml&gt; [context]]: plays the CAD program, which runs
+        /// (registered as "Inventor.Application") with the frame model file as its active document. Alone, it runs its
+        /// add-in, the transfer module's own start (REX.DInventor2Robot.ExtensionModule.Run of
+        /// bin/modules/DInventor2Robot/DInventor2Robot.dll), and keeps its message loop while the add-in's window is
+        /// open. With a module and a model, the analysis host runs that module (as Host.exe &lt;Module&gt; &lt;model.xml&gt;)
+        /// while the CAD program runs beside it.
+        /// </summary>
+        public static int RunCadProgram(string[] args)
+        {
+            if (args.Length != 2 && args.Length < 4)
+            {
+                Console.Error.WriteLine("usage: Host.exe inventor <frame.xml> [<Module> <model.xml> [context]]");
+                return 1;
+            }
+            Inventor.Application Cad = new Inventor.Application(args[1]);
+            Cad.Start();
+            try
+            {
+                if (args.Length > 2)
+                {
+                    return Main(args.Skip(2).ToArray());
+                }
+
+                Register(REXConst.ENG_DedicatedVersionName);
+                string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "..", "..", "..", ".."));
+                object AddIn = Activator.CreateInstance(Assembly.LoadFrom(Path.Combine(Root, "bin", "modules", "DInventor2Robot", "DInventor2Robot.dll"))
+                    .GetType("REX.DInventor2Robot.ExtensionModule", true));
+                bool Result = (bool)AddIn.GetType().GetMethod("Run").Invoke(AddIn, null);
+                Console.WriteLine("Add-in started: " + Result);
+                while (System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Any(Form => Form.Visible))
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                return Result ? 0 : 1;
+            }
+            finally
+            {
+                Cad.Quit();
+            }
         }
 
         /// <summary>
@@ -185,6 +236,11 @@ namespace Host
                 Directories.SetValue("Engine", Engine + Path.DirectorySeparatorChar);
                 Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
                 Directories.SetValue("Modules", Path.Combine(Root, "bin", "modules") + Path.DirectorySeparatorChar);
+            }
+            // the analysis host's ProgID, as its installation registers it (its clients check it is installed)
+            using (RegistryKey ProgID = Registry.ClassesRoot.CreateSubKey(@"Robot.Application\CLSID"))
+            {
+                ProgID.SetValue("", "{0E5A4E1C-3B7D-4F4A-9C61-2D8F5B7A9E33}");
             }
         }
     }

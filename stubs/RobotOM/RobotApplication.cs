@@ -13,23 +13,39 @@ namespace RobotOM
 
     public class RobotApplication : IRobotApplication
     {
+        /// <summary>
+        /// A client's new application attaches to the host's running one (registered as "Robot.Application" in the
+        /// running object table stand-in), as the host's single-instance server does; else it is a program of its own.
+        /// </summary>
         protected RobotApplication()
         {
-            Project = new RobotProject();
-            Preferences = new RobotPreferences();
-            Kernel = new RobotKernel(Project);
-            Window = new RobotWindow();
+            RobotApplication running = RunningObjects.RunningObjectTable.Find("Robot.Application") as RobotApplication;
+            Project = running != null ? running.Project : new RobotProject();
+            Preferences = running != null ? running.Preferences : new RobotPreferences();
+            Kernel = running != null ? running.Kernel : new RobotKernel(Project);
+            Window = running != null ? running.Window : new RobotWindow();
+            CmpntFactory = new RobotComponentFactory();
         }
 
         public RobotProject Project { get; }
         public RobotPreferences Preferences { get; }
         public RobotKernel Kernel { get; }
         public RobotWindow Window { get; }
+        public RobotComponentFactory CmpntFactory { get; }
+
+        /// <summary>1 while the host's window is shown, 0 hidden; the stand-in has none on screen.</summary>
+        public int Visible { get; set; }
+
+        /// <summary>True once the user controls the program (it stays open after the client ends).</summary>
+        public bool UserControl { get; set; }
+
+        /// <summary>1 while the host's window follows changes; the stand-in has none on screen.</summary>
+        public int Interactive { get; set; }
 
         /// <summary>The version of the object model the stand-in follows, as the host gives its own: major.minor.patch.build.</summary>
         public string ProgramVersion
         {
-            get { return "23.0.0.0"; }
+            get { return "40.0.0.0"; }
         }
     }
 
@@ -46,6 +62,7 @@ namespace RobotOM
         RobotStructure Structure { get; }
         RobotProjectPreferences Preferences { get; }
         RobotPrintEngine PrintEngine { get; }
+        RobotProjectComponentMngr ComponentMngr { get; }
     }
 
     public class RobotProject : IRobotProject
@@ -57,6 +74,7 @@ namespace RobotOM
             ViewMngr = new RobotViewMngr();
             Preferences = new RobotProjectPreferences(this);
             PrintEngine = new RobotPrintEngine();
+            Connections = new RJointConnectionServer(Structure);
         }
 
         public string FileName { get; private set; }
@@ -65,6 +83,24 @@ namespace RobotOM
         public RobotViewMngr ViewMngr { get; }
         public RobotProjectPreferences Preferences { get; }
         public RobotPrintEngine PrintEngine { get; }
+        public RJointConnectionServer Connections { get; private set; }
+        public RobotProjectComponentMngr ComponentMngr { get; private set; } = RobotProjectComponentMngr.Load(null);
+
+        /// <summary>-1 (true) while a project is open: the stand-in's always is.</summary>
+        public int IsActive
+        {
+            get { return -1; }
+        }
+
+        /// <summary>Starts a new, empty project of the type.</summary>
+        public void New(IRobotProjectType type)
+        {
+            Type = type;
+            Structure = new RobotStructure();
+            Connections = new RJointConnectionServer(Structure);
+            ComponentMngr = RobotProjectComponentMngr.Load(null);
+            FileName = "";
+        }
 
         /// <summary>Reads the structure of an XML model file.</summary>
         public void Open(string fileName)
@@ -72,6 +108,9 @@ namespace RobotOM
             RobotStructure structure = new RobotStructure();
             Type = RobotModelLoader.Load(fileName, structure);
             Structure = structure;
+            Connections = new RJointConnectionServer(structure);
+            Connections.Load(System.Xml.Linq.XDocument.Load(fileName).Root.Element("joints"));
+            ComponentMngr = RobotProjectComponentMngr.Load(System.Xml.Linq.XDocument.Load(fileName).Root);
             FileName = fileName;
         }
     }
@@ -86,5 +125,19 @@ namespace RobotOM
         public void Refresh()
         {
         }
+
+        /// <summary>The view of that number (1: the main view), kept while the program runs.</summary>
+        public RobotView GetView(int number)
+        {
+            RobotView view;
+            if (!m_Views.TryGetValue(number, out view))
+            {
+                view = new RobotView();
+                m_Views.Add(number, view);
+            }
+            return view;
+        }
+
+        private readonly System.Collections.Generic.Dictionary<int, RobotView> m_Views = new System.Collections.Generic.Dictionary<int, RobotView>();
     }
 }

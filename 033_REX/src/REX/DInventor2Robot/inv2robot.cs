@@ -139,7 +139,7 @@ namespace REX.DInventor2Robot
                     // This only checks that the ProgID is registered; it does not start the
                     // application. A real connection is attempted only when an instance is already
                     // held.
-                    if (Type.GetTypeFromProgID("Robot.Application") != null)
+                    if (MarshalNet8.GetTypeFromProgID("Robot.Application") != null)
                     {
                         ret = true;
                         mergeExist = true;
@@ -387,7 +387,7 @@ namespace REX.DInventor2Robot
                     if (add2log) Add2Log(Texts.INFO_InventorNotRun, REXErrorLevel.REX_ERROR_LEVEL_INFO);
                     // The first message is logged whenever no instance is running. The "not
                     // installed" message is added only when the ProgID is also unregistered.
-                    if (Type.GetTypeFromProgID("Inventor.Application") == null)
+                    if (MarshalNet8.GetTypeFromProgID("Inventor.Application") == null)
                     {
                         if (add2log) Add2Log(Texts.INFO_InventorNotInstalled, REXErrorLevel.REX_ERROR_LEVEL_INFO);
                     }
