@@ -32,7 +32,7 @@ namespace REX.AWoodWall
 
         protected override bool OnLoad(ref BinaryReader Data)
         {
-            int Version = VersionLoaded;
+            int Version = (int)VersionLoaded;
 
             return true;
         }

@@ -355,7 +355,7 @@ namespace REX.AWoodWall
                 List<object> _row = new List<object>();
                 _row.Add(_ass.Name);
                 string _typ = "";
-                if (_ass.ConnectionSettings.ConnectionType == REX.AWoodWall.ConnectionType.Nail)
+                if (_ass.ConnectionSettings.ConnectionType == Connection.ConnType.Nails)
                 {
                     _typ = Texts.tbConnNails;
                 }

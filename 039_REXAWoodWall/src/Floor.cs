@@ -6,9 +6,7 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using REX.Mathematics;
-using REX.Foundation;
 using REX.Controls;
-using REX.AWoodWall.Main.WoodWall;
 
 namespace REX.AWoodWall
 {

@@ -530,7 +530,7 @@ namespace REX.AWoodWall
                 c6.AddValue(PARAGRAPH_END);
                 
                 string connType = "";
-                if (w.ConnectionSettings.ConnectionType == Connection.Type.Nails)
+                if (w.ConnectionSettings.ConnectionType == Connection.ConnType.Nails)
                     connType = Texts.tbConnNails;
                 else 
                     connType = Texts.tbConnStaples;

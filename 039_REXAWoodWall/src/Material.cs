@@ -45,7 +45,7 @@ namespace REX.AWoodWall
         {
             DBaccess Access = new DBaccess();
 
-            Access.GetPath(syspathsLib.SYSNPathTypeDataFiles.SYSN_DATA_FILES_DB, syspathsLib.SYSNPaths.SYSN_PATH_DB, EC5Utils.GetDatabaseName(EC5Utils.DatabaseName.Materials)); 
+            Access.GetPath(syspathsLib.SYSNPathTypeDataFiles.FTT_REGLE_FILES, syspathsLib.SYSNPaths.SYSN_PATH_DB, EC5Utils.GetDatabaseName(EC5Utils.DatabaseName.Materials)); 
 
             // Quotes are doubled so names containing an apostrophe still form a valid query.
             Dictionary<string, object> dic = Access.GetRow("Select * From Materials Where NAME='" + EscapeSql(newMaterial) + "'");
@@ -86,7 +86,7 @@ namespace REX.AWoodWall
 
             DBaccess Access = new DBaccess();
 
-            Access.GetPath(syspathsLib.SYSNPathTypeDataFiles.SYSN_DATA_FILES_DB, syspathsLib.SYSNPaths.SYSN_PATH_DB, EC5Utils.GetDatabaseName(EC5Utils.DatabaseName.Materials)); 
+            Access.GetPath(syspathsLib.SYSNPathTypeDataFiles.FTT_REGLE_FILES, syspathsLib.SYSNPaths.SYSN_PATH_DB, EC5Utils.GetDatabaseName(EC5Utils.DatabaseName.Materials)); 
 
             Dictionary<string, object> dic = Access.GetRow("Select * From Materials Where NAME='" + EscapeSql(newMaterial) + "'");
             Access.Dispose();

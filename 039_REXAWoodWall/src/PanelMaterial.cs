@@ -37,7 +37,7 @@ namespace REX.AWoodWall
         {
             string filename = EC5Utils.GetDatabaseName(EC5Utils.DatabaseName.PanelMaterials);
             DBaccess db = new DBaccess();
-            db.GetPath(syspathsLib.SYSNPathTypeDataFiles.SYSN_PATHT_SUPPORT, syspathsLib.SYSNPaths.SYSN_PATH_USER, filename);
+            db.GetPath(syspathsLib.SYSNPathTypeDataFiles.FTT_DRESSE, syspathsLib.SYSNPaths.SYSN_PATH_USER, filename);
             Dictionary<string, object> dic;
 
             string str = "Select * From Panels Where NAME='" + EscapeSql(newPanelMaterial) + "'";
@@ -82,7 +82,7 @@ namespace REX.AWoodWall
         {
             string filename = EC5Utils.GetDatabaseName(EC5Utils.DatabaseName.PanelMaterials);
             DBaccess db = new DBaccess();
-            db.GetPath(syspathsLib.SYSNPathTypeDataFiles.SYSN_PATHT_SUPPORT, syspathsLib.SYSNPaths.SYSN_PATH_USER, filename);
+            db.GetPath(syspathsLib.SYSNPathTypeDataFiles.FTT_DRESSE, syspathsLib.SYSNPaths.SYSN_PATH_USER, filename);
             Dictionary<string, object> dic;
 
             string str = "Select * From PANELS Where NAME='" + EscapeSql(panelMaterial) + "'";

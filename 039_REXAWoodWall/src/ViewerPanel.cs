@@ -4,7 +4,7 @@ namespace REX.AWoodWall {
 	/// <summary>
 	/// For the viewer...
 	/// </summary>
-	internal class ViewerPanel : Panel {
+	internal class ViewerPanel : System.Windows.Forms.Panel {
 		/// <summary>
 		/// Not painting the background avoids clearing the panel before each repaint, which would
 		/// cause flicker.

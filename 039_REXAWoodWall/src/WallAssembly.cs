@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using REX.Foundation.Forms;
 using REX.Mathematics;
 using REX.Controls.Forms;
 
@@ -12,7 +11,7 @@ namespace REX.AWoodWall
     /// </summary>
     internal class WallAssembly : Frame, IDisposable
     {
-        public enum AssType { None, Internal, External };
+        public enum AssType { None, Internal, External, floor = External, wall = Internal };
 
         private double _Height = 3.0;
         private double _CalcHeight = 3.0;
@@ -2007,9 +2006,9 @@ namespace REX.AWoodWall
         public void DisplacementAndForces(double u, double v, double theta, double Kpref)
         {
             double a = 2 * Math.PI * _Angle / 360.0;
-            Point p = StiffnessCenter;
+            Point p = new Point(StiffnessCenter);
 
-            // The stiffness-centre coordinates are scaled by 1000 so they share the thousandth
+            // A copy of the stiffness centre is scaled by 1000 so it shares the thousandth
             // units that Calculate uses for the connector spacings.
             p.X *= 1000;
             p.Y *= 1000;

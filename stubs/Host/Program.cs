@@ -237,6 +237,12 @@ namespace Host
                 Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
                 Directories.SetValue("Modules", Path.Combine(Root, "bin", "modules") + Path.DirectorySeparatorChar);
             }
+            // The analysis host's program folder, whose Data folder holds the databases the modules read (AWoodWall's
+            // nails, staples, sections, materials and panels are copied to bin/Data by its build).
+            using (RegistryKey Directories = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Autodesk\Structural\RESC\2025.0\Directories"))
+            {
+                Directories.SetValue("BinPath", Path.Combine(Root, "bin") + Path.DirectorySeparatorChar);
+            }
             // the analysis host's ProgID, as its installation registers it (its clients check it is installed)
             using (RegistryKey ProgID = Registry.ClassesRoot.CreateSubKey(@"Robot.Application\CLSID"))
             {

@@ -18,8 +18,8 @@ namespace ROHTMLLib
         /// <summary>Adds bold text.</summary>
         void AddTextBold(string Text);
 
-        /// <summary>Adds markup as it is given (not escaped), for example a paragraph tag.</summary>
-        void AddValue(string Value);
+        /// <summary>Adds a value: markup as it is given (not escaped), for example a paragraph tag, or a number.</summary>
+        void AddValue(object Value);
 
         /// <summary>Adds a line of text as a block of its own.</summary>
         void AddLine(string Text);

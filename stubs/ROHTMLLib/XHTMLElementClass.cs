@@ -73,9 +73,9 @@ namespace ROHTMLLib
             Append(Piece("<b>" + Encode(Text) + "</b>"));
         }
 
-        public void AddValue(string Value)
+        public void AddValue(object Value)
         {
-            Append(Piece(Value));
+            Append(Piece(System.Convert.ToString(Value)));
         }
 
         public void AddLine(string Text)

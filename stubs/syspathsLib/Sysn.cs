@@ -10,6 +10,7 @@ namespace syspathsLib
     public enum SYSNProductEnum
     {
         EC_RSA = 1,
+        ANALYSIS_SYSTEM = 2,
     }
 
     public interface Sysn
@@ -60,6 +61,24 @@ namespace syspathsLib
         /// Looks for a configuration file of the program: found is 1 and path its full path when the CFG folder holds
         /// it, found is 0 and path empty otherwise. The stand-in has one configuration folder for every kind.
         /// </summary>
+        /// <summary>
+        /// The full path of a data file of the given kind: the stand-in keeps each kind in its own folder under Data in
+        /// the folder it runs from (Mate, Conn, Prof, Other; every other kind in Data itself). The path kind is taken
+        /// and not used.
+        /// </summary>
+        public void Repert(int fileType, int pathType, string name, out string path)
+        {
+            string folder = Path.Combine(Path.GetDirectoryName(typeof(SysnRepert).Assembly.Location), "Data");
+            switch ((SYSNPathTypeDataFiles)fileType)
+            {
+                case SYSNPathTypeDataFiles.FTT_REGLE_FILES: folder = Path.Combine(folder, "Mate"); break;
+                case SYSNPathTypeDataFiles.FTT_CONNECTION_FILES: folder = Path.Combine(folder, "Conn"); break;
+                case SYSNPathTypeDataFiles.FTT_PROFIL_FILES: folder = Path.Combine(folder, "Prof"); break;
+                case SYSNPathTypeDataFiles.FTT_DRESSE: folder = Path.Combine(folder, "Other"); break;
+            }
+            path = Path.Combine(folder, name);
+        }
+
         public void ChkCfg(int kind, string name, out string path, out int found)
         {
             string file = Path.Combine(Path.GetDirectoryName(typeof(SysnRepert).Assembly.Location), "CFG", name);

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using REX.Common;
-using REX.Common.UI.WinForms;
 
 using REX.AWoodWall.Resources.Strings;
 using System.Xml.Serialization;

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using REX.Common.Engine.Controls;
 using REX.Common;
 using Autodesk.REX.Framework;
-using WE = Autodesk.Common.AResourcesControl.WindowExtender;
 using REX.Mathematics;
-using REX.Foundation;
 
 namespace REX.AWoodWall.Resources.Dialogs
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using REX.Common;
-using REX.Foundation;
 
 
 namespace REX.AWoodWall.Resources.Dialogs

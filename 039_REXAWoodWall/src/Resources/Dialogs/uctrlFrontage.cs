@@ -1,7 +1,6 @@
 using System;
 using REX.Common;
 using System.Drawing;
-using REX.Calculations.Ec5Timber;
 
 
 namespace REX.AWoodWall.Resources.Dialogs

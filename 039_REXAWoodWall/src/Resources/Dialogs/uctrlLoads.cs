@@ -161,7 +161,7 @@ namespace REX.AWoodWall.Resources.Dialogs
         {
             // The same row index is the facade index and is also passed to FindLoad for the wind
             // load, so facade and wind load are paired by that index.
-            _ActiveLoad = _Extension.CurrentFloor.FindLoad(Load.Type.Wind, row);
+            _ActiveLoad = _Extension.CurrentFloor.FindLoad(REX.AWoodWall.Load.Type.Wind, row);
             LoadWind l = (LoadWind)_ActiveLoad;
 
             Frontage f = _Extension.CurrentFloor.Frontages[row];
@@ -200,7 +200,7 @@ namespace REX.AWoodWall.Resources.Dialogs
             // The wall and nature texts must equal an item of their combo column, or the grid
             // raises DataError when it formats the cell.
             concentratedLoad[3, row].Value = load._WallAssembly.Name;
-            concentratedLoad[4, row].Value = Load.LoadNatureName(load.LoadNature);
+            concentratedLoad[4, row].Value = REX.AWoodWall.Load.LoadNatureName(load.LoadNature);
         }
         //------------------------------------------------------
         private void SetUniformLoad(int row, LoadUniform load)
@@ -209,7 +209,7 @@ namespace REX.AWoodWall.Resources.Dialogs
             uniformLoad[1, row].Value = BaseToTextForceDistLen(load.Intensity);
 
             uniformLoad[2, row].Value = load._WallAssembly.Name;
-            uniformLoad[3, row].Value = Load.LoadNatureName(load.LoadNature);
+            uniformLoad[3, row].Value = REX.AWoodWall.Load.LoadNatureName(load.LoadNature);
         }
         //------------------------------------------------------
         void uniformLoad_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
@@ -218,7 +218,7 @@ namespace REX.AWoodWall.Resources.Dialogs
             // load on the floor.
             if (!_RefreshingUniform)
             {
-                long Id = _Extension.CurrentFloor.NextLoadId(Load.Type.Uniform);
+                long Id = _Extension.CurrentFloor.NextLoadId(REX.AWoodWall.Load.Type.Uniform);
 
                 // New line loads start at intensity 1.0 in base units on the first wall. The floor
                 // must have at least one wall assembly here.
@@ -243,7 +243,7 @@ namespace REX.AWoodWall.Resources.Dialogs
             if (_ActiveLoad != null)
                 _ActiveLoad.Active = false;
 
-            _ActiveLoad = _Extension.CurrentFloor.FindLoad(Load.Type.Concentrated, e.RowIndex);
+            _ActiveLoad = _Extension.CurrentFloor.FindLoad(REX.AWoodWall.Load.Type.Concentrated, e.RowIndex);
             if (_ActiveLoad != null)
                 _ActiveLoad.Active = true;
 
@@ -261,7 +261,7 @@ namespace REX.AWoodWall.Resources.Dialogs
             if (_ActiveLoad != null)
                 _ActiveLoad.Active = false;
 
-            _ActiveLoad = _Extension.CurrentFloor.FindLoad(Load.Type.Uniform, e.RowIndex);
+            _ActiveLoad = _Extension.CurrentFloor.FindLoad(REX.AWoodWall.Load.Type.Uniform, e.RowIndex);
             if (_ActiveLoad != null)
                 _ActiveLoad.Active = true;
 
@@ -277,7 +277,7 @@ namespace REX.AWoodWall.Resources.Dialogs
             if (_ActiveLoad != null)
                 _ActiveLoad.Active = false;
 
-            _ActiveLoad = _Extension.CurrentFloor.FindLoad(Load.Type.Wind, e.RowIndex);
+            _ActiveLoad = _Extension.CurrentFloor.FindLoad(REX.AWoodWall.Load.Type.Wind, e.RowIndex);
             _ActiveLoad.Active = true;
 
             _DataGridView = horizontalWind;
@@ -351,7 +351,7 @@ namespace REX.AWoodWall.Resources.Dialogs
                 concentratedLoad.Rows.Clear();
                 for (int n = 0; n < _Extension.CurrentFloor.Loads.Count; n++)
                 {
-                    if (_Extension.CurrentFloor.Loads[n].LoadType == Load.Type.Concentrated)
+                    if (_Extension.CurrentFloor.Loads[n].LoadType == REX.AWoodWall.Load.Type.Concentrated)
                     {
                         LoadConcentrated l = (LoadConcentrated)_Extension.CurrentFloor.Loads[n];
                         concentratedLoad.Rows.Add();
@@ -389,7 +389,7 @@ namespace REX.AWoodWall.Resources.Dialogs
                 uniformLoad.Rows.Clear();
                 for (int n = 0; n < _Extension.CurrentFloor.Loads.Count; n++)
                 {
-                    if (_Extension.CurrentFloor.Loads[n].LoadType == Load.Type.Uniform)
+                    if (_Extension.CurrentFloor.Loads[n].LoadType == REX.AWoodWall.Load.Type.Uniform)
                     {
                         LoadUniform l = (LoadUniform)_Extension.CurrentFloor.Loads[n];
                         uniformLoad.Rows.Add();
@@ -448,7 +448,7 @@ namespace REX.AWoodWall.Resources.Dialogs
         {
             if (!_RefreshingConcentrated)
             {
-                long Id = _Extension.CurrentFloor.NextLoadId(Load.Type.Concentrated);
+                long Id = _Extension.CurrentFloor.NextLoadId(REX.AWoodWall.Load.Type.Concentrated);
 
                 _ActiveLoad = new LoadConcentrated(Id);
 
@@ -542,7 +542,7 @@ namespace REX.AWoodWall.Resources.Dialogs
                     LoadConcentrated l = (LoadConcentrated)_ActiveLoad;
                     string value = concentratedLoad[e.ColumnIndex, e.RowIndex].FormattedValue.ToString();
 
-                    l.LoadNature = Load.LoadNatureEnum(value);
+                    l.LoadNature = REX.AWoodWall.Load.LoadNatureEnum(value);
                 }
             }
         }
@@ -588,7 +588,7 @@ namespace REX.AWoodWall.Resources.Dialogs
                         LoadUniform l = (LoadUniform)_ActiveLoad;
                         string value = uniformLoad[e.ColumnIndex, e.RowIndex].FormattedValue.ToString();
 
-                        l.LoadNature = Load.LoadNatureEnum(value);
+                        l.LoadNature = REX.AWoodWall.Load.LoadNatureEnum(value);
                         UpdateActiveLoad();
                     }
                 }
@@ -641,7 +641,7 @@ namespace REX.AWoodWall.Resources.Dialogs
             if (_ActiveLoad != null)
                 _ActiveLoad.Active = false;
 
-            _ActiveLoad = _Extension.CurrentFloor.FindLoad(Load.Type.Wind, e.RowIndex);
+            _ActiveLoad = _Extension.CurrentFloor.FindLoad(REX.AWoodWall.Load.Type.Wind, e.RowIndex);
             _ActiveLoad.Active = true;
         }
         //------------------------------------------------------
@@ -657,7 +657,7 @@ namespace REX.AWoodWall.Resources.Dialogs
             if (!_RefreshingUniform)
             {
                 // e.RowIndex is taken as the position among the floor's line loads.
-                LoadUniform l = (LoadUniform)_Extension.CurrentFloor.FindLoad(Load.Type.Uniform, e.RowIndex);
+                LoadUniform l = (LoadUniform)_Extension.CurrentFloor.FindLoad(REX.AWoodWall.Load.Type.Uniform, e.RowIndex);
 
                 _Extension.CurrentFloor.RemoveLoad(l);
 
@@ -672,7 +672,7 @@ namespace REX.AWoodWall.Resources.Dialogs
         {
             if (!_RefreshingConcentrated)
             {
-                LoadConcentrated l = (LoadConcentrated)_Extension.CurrentFloor.FindLoad(Load.Type.Concentrated, e.RowIndex);
+                LoadConcentrated l = (LoadConcentrated)_Extension.CurrentFloor.FindLoad(REX.AWoodWall.Load.Type.Concentrated, e.RowIndex);
 
                 _Extension.CurrentFloor.RemoveLoad(l);
 
@@ -687,7 +687,7 @@ namespace REX.AWoodWall.Resources.Dialogs
             concentratedLoad.Rows.Clear();
             for (int n = 0; n < _Extension.CurrentFloor.Loads.Count; n++)
             {
-                if (_Extension.CurrentFloor.Loads[n].LoadType == Load.Type.Concentrated)
+                if (_Extension.CurrentFloor.Loads[n].LoadType == REX.AWoodWall.Load.Type.Concentrated)
                 {
                     LoadConcentrated l = (LoadConcentrated)_Extension.CurrentFloor.Loads[n];
                     concentratedLoad.Rows.Add();
@@ -706,7 +706,7 @@ namespace REX.AWoodWall.Resources.Dialogs
             uniformLoad.Rows.Clear();
             for (int n = 0; n < _Extension.CurrentFloor.Loads.Count; n++)
             {
-                if (_Extension.CurrentFloor.Loads[n].LoadType == Load.Type.Uniform)
+                if (_Extension.CurrentFloor.Loads[n].LoadType == REX.AWoodWall.Load.Type.Uniform)
                 {
                     LoadUniform l = (LoadUniform)_Extension.CurrentFloor.Loads[n];
                     uniformLoad.Rows.Add();

@@ -5,8 +5,6 @@ using REX.Common;
 using REX.Common.Engine.Controls;
 using REX.Controls.Common;
 using REX.Controls.Forms;
-using REX.Geometry.EC5Geometry;
-using REX.Geometry;
 using REX.AWoodWall.Resources.Strings;
 
 

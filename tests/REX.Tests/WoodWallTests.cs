@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Linq;
+using Microsoft.Win32;
+using REX.AWoodWall;
+using REX.Common;
+using Xunit;
+
+namespace REX.Tests
+{
+    /// <summary>
+    /// The timber shear walls module (part 039): a storey written for the tests (WoodWall/Storey.xml: a 5 m x 10 m box
+    /// of four wall assemblies with a door, wind on each facade, a line load and a point load, two combinations) is
+    /// given to the module through its script entry, computed, reported and given back as the script host's tables.
+    /// </summary>
+    public class WoodWallTests : IDisposable
+    {
+        private readonly Timer timer = new Timer { Interval = 300 };
+        private readonly List<string> messages = new List<string>();
+
+        private static readonly string Root = RootFolder();
+        private static readonly string StoreyXml = File.ReadAllText(Path.Combine(Root, "tests", "REX.Tests", "WoodWall", "Storey.xml"));
+
+        public WoodWallTests()
+        {
+            Host.Program.Register(REXConst.ENG_DedicatedVersionName);
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+
+        private static string RootFolder([CallerFilePath] string source = "")
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
+        }
+
+        private static Floor ReadStorey()
+        {
+            Floor floor = new Floor();
+            XmlTextReader reader = new XmlTextReader(new StringReader(StoreyXml));
+            while (reader.Read())
+            {
+                if (reader.Name == "Floor" && reader.NodeType == XmlNodeType.Element)
+                {
+                    floor.ReadXml(reader);
+                    break;
+                }
+            }
+            return floor;
+        }
+
+        /// <summary>
+        /// Runs the script entry with the module's windows answered by the user: its messages read and closed, and OK
+        /// pressed in its main window once it shows.
+        /// </summary>
+        private ExtensionModule StartScriptEntry()
+        {
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form window in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (window.GetType().Name.Contains("MessageBox"))
+                    {
+                        messages.Add(string.Join("|", window.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Where(field => field.FieldType == typeof(string)).Select(field => (string)field.GetValue(window))));
+                        window.Close();
+                    }
+                    else if (window.Visible && window.Controls.Find("ButtonOK", true).FirstOrDefault() is Button ok)
+                    {
+                        ok.PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+            ExtensionModule module = new ExtensionModule();
+            Assert.True(module.Run(0, -1));
+            return module;
+        }
+
+        private static Extension ExtensionOf(ExtensionModule module)
+        {
+            return (Extension)typeof(ExtensionModule).GetField("Ext", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(module);
+        }
+
+        [Fact]
+        public void ScriptEntry_GivesTheStoreyAndItsResultTablesAfterOK()
+        {
+            ExtensionModule module = StartScriptEntry();
+            module.SetData(StoreyXml);
+            Assert.Equal("", module.GetData());
+            module.Show();
+
+            XElement data = XElement.Parse(module.GetData());
+            Assert.Equal("Storey1", (string)data.Attribute("Name"));
+            Assert.Equal(new[] { "WA1", "WA2", "WA3", "WA4" }, data.Descendants("WallAssembly").Select(wa => (string)wa.Attribute("Name")));
+
+            XElement tables = XElement.Parse(module.GetResult());
+            Assert.Equal(tables.Elements("Table").Count(), (int)tables.Attribute("Count"));
+            XElement geometry = tables.Elements("Table").First();
+            Assert.Equal(new[] { "WA1", "WA2", "WA3", "WA4" }, geometry.Descendants("Row").Select(row => (string)row.Attribute("Col1")));
+        }
+
+        [Fact]
+        public void Floor_SharesTheWindAmongTheWallsByTheirStiffness()
+        {
+            Floor floor = ReadStorey();
+            string error = "";
+            Assert.True(floor.Calculate(ref error));
+
+            // the door splits WA1 into two walls of 1.5 m and 2.5 m; the longer wall is the stiffer
+            WallAssembly wa1 = floor.WallAssemblies[0];
+            Assert.Equal(2, wa1.Walls.Count);
+            Assert.True(wa1.Walls[1].K_wall > wa1.Walls[0].K_wall);
+
+            // ULS 14: the wind on the fourth facade (along X) is taken by WA1 and WA3, each wall by its stiffness
+            Combination uls14 = floor.Combinations.FindComb("ULS 14");
+            Assert.True(floor.CalculateFrontage(uls14, Frontage.CalculationCase.Case1, floor.Frontages[3]));
+            Wall left = wa1.Walls[0], right = wa1.Walls[1];
+            Assert.NotEqual(0.0, left.Fvedsm);
+            Assert.Equal(left.K_wall / right.K_wall, left.Fvedsm / right.Fvedsm, 9);
+
+            // ULS 12: the line load on WA1 (5 kN/m, permanent, 1.35) goes half to each support of a wall
+            floor.CalculateReactions(floor.Combinations.FindComb("ULS 12"));
+            Assert.Equal(0.5 * 1.35 * 5000 * 1.5, left.Rminus, 6);
+        }
+
+        [Fact]
+        public void Report_HoldsTheStoreysTables()
+        {
+            ExtensionModule module = StartScriptEntry();
+            module.SetData(StoreyXml);
+            Extension extension = ExtensionOf(module);
+            // the Report page's Calculate button
+            extension.SetResults("");
+            Floor floor = extension.CurrentFloor;
+            string report = File.ReadAllText(Path.Combine(new HTMLresults(ref floor, extension).getTempPath(), "AWoodWallHtmlRes.htm"));
+            Assert.Contains("<table", report);
+            Assert.Contains("WA4", report);
+            module.Show();
+        }
+
+        [Fact]
+        public void Database_GivesTheNailsAndSections()
+        {
+            Connection connection = new Connection();
+            Assert.True(connection.Change("RN 3.1x70", Connection.ConnType.Nails));
+            Assert.Equal(0.0031, connection.Diameter, 9);
+            Assert.False(connection.Change("no such nail", Connection.ConnType.Nails));
+            Assert.Contains("R 60x140", EC5Utils.GetSections());
+            Assert.Equal(new[] { "ST 1.53x50", "ST 1.8x55", "ST 2x60" }, EC5Utils.GetConnectors(Connection.ConnType.Staples));
+        }
+
+        [Fact]
+        public void Opening_WithoutAValidRectangleIsRefusedWithItsMessage()
+        {
+            ExtensionModule module = StartScriptEntry();
+            module.SetData(StoreyXml);
+            Extension extension = ExtensionOf(module);
+            extension.FinishOpeningAdvancedAdd();
+            System.Windows.Forms.Application.DoEvents();
+            Assert.Contains(REX.AWoodWall.Resources.Strings.Texts.MsgInvalidOpening, string.Join("\n", messages));
+            module.Show();
+        }
+    }
+}
