@@ -35,6 +35,8 @@ namespace Autodesk.REX.Framework
         Function = Query, Message = Command,
         // The timber walls module's menu commands.
         CALCULATE = Execute, HELP = Help, CLOSE = Close, ABOUT = About,
+        // The model transfer module's dialog buttons: OK, Apply (check), Cancel.
+        REX_COMMAND_OK = OK, REX_COMMAND_CHECK = Apply, REX_COMMAND_CANCEL = Close,
     }
 
     public enum REXControlMode
@@ -53,6 +55,8 @@ namespace Autodesk.REX.Framework
         StandAloneForm = Dialog,
         // The timber walls module's script entry: the script waits for the dialog.
         Synchron = ModalDialog,
+        // The model transfer module's standalone run: the module's dialog within the application.
+        ControlModeAddinToApplication = Dialog,
     }
 
     /// <summary>
@@ -90,6 +94,7 @@ namespace Autodesk.REX.Framework
         Error = 3,
         Critical = 4,
         LEVEL_ERROR = Error,
+        REX_ERROR_LEVEL_INFO = Info, REX_ERROR_LEVEL_WARNING = Warning, REX_ERROR_LEVEL_ERROR = Error,
     }
 
     public delegate void REXErrorsEventHandler(object sender, REXErrorsEventArgs e);
@@ -163,6 +168,9 @@ namespace Autodesk.REX.Framework
         EngineeringPlus = Robot, Hsbx = ASD, V2D = Common,
         // The timber walls module's script host.
         Script = ESOP,
+        // The model transfer module's names: the hosts, and a standalone (Windows application) run.
+        InterfaceTypeRobot = Robot, InterfaceTypeInventor = Inventor, REX_INVENTOR = Inventor,
+        InterfaceTypeApplication = None, REX_WINDOWS = None,
     }
 
     /// <summary>
@@ -199,6 +207,7 @@ namespace Autodesk.REX.Framework
         Standalone = Application,
         Module = Application,
         System = Application,
+        ModeAsApplication = Application, ModeAsAddin = Dialog,
     }
 
     public enum REXPresentationTechnologyType
@@ -347,6 +356,7 @@ namespace Autodesk.REX.Framework
         SIUnits = Metric,
         REX_METRIC_SYSTEM = Metric, REX_IMPERIAL_METRIC_SYSTEM = Imperial,
         S = Metric,
+        REX_UNITS_US = Imperial,
     }
 
     public enum REXVersionType
@@ -368,5 +378,8 @@ namespace Autodesk.REX.Framework
         MinORCADVersion = CommercialEngine,
         // The timber walls module's parts.
         Kernel = Engine, Interface = Forms, Font = 9, Script = 10, Help = 11,
+        // The model transfer module's names.
+        REX_VERSION_BASIC = Engine, REX_VERSION_FOUNDATION = Framework, REX_VERSION_APPLICATION = Extension,
+        REX_VERSION_INTERFACE = Forms, REX_VERSION_ADDITIONAL = DataModel,
     }
 }

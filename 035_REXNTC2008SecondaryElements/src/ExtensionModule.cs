@@ -20,7 +20,7 @@ namespace REX.NTC2008SecondaryElements
                 AppRef = new Application();
                 REXContext context = new REXContext();
                 context.Control.Mode = REXMode.Dialog;                
-                context.Control.ControlMode = Autodesk.REX.Framework.REXControlMode.Dialog;
+                context.Control.ControlMode = Autodesk.REX.Framework.REXControlMode.Interactive;
                 // The product type is left at the enum's default value.
                 context.Product.Type = default(REXInterfaceType);
                 REXEnvironment environment = new REXEnvironment(REX.Common.REXConst.ENG_DedicatedVersionName);

@@ -660,7 +660,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             rexEditBoxMasonryQxy.ComplexSpaceSeparator = false;
             rexEditBoxMasonryQxy.ComplexUnitOnEnd = false;
             rexEditBoxMasonryQxy.CorrectValue = "";
-            rexEditBoxMasonryQxy.DataType = EControlType.Double;
+            rexEditBoxMasonryQxy.DataType = EControlType.Real;
             resources.ApplyResources(rexEditBoxMasonryQxy, "rexEditBoxMasonryQxy");
             rexEditBoxMasonryQxy.Epsilon = 0D;
             rexEditBoxMasonryQxy.Font = null;
@@ -693,7 +693,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             rexEditBoxMasonryQ0.ComplexSpaceSeparator = false;
             rexEditBoxMasonryQ0.ComplexUnitOnEnd = false;
             rexEditBoxMasonryQ0.CorrectValue = "";
-            rexEditBoxMasonryQ0.DataType = EControlType.Double;
+            rexEditBoxMasonryQ0.DataType = EControlType.Real;
             resources.ApplyResources(rexEditBoxMasonryQ0, "rexEditBoxMasonryQ0");
             rexEditBoxMasonryQ0.Epsilon = 0D;
             rexEditBoxMasonryQ0.Font = null;
@@ -724,7 +724,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             rexEditBoxMasonryAlfauAlfa1.ComplexSpaceSeparator = false;
             rexEditBoxMasonryAlfauAlfa1.ComplexUnitOnEnd = false;
             rexEditBoxMasonryAlfauAlfa1.CorrectValue = "";
-            rexEditBoxMasonryAlfauAlfa1.DataType = EControlType.Double;
+            rexEditBoxMasonryAlfauAlfa1.DataType = EControlType.Real;
             resources.ApplyResources(rexEditBoxMasonryAlfauAlfa1, "rexEditBoxMasonryAlfauAlfa1");
             rexEditBoxMasonryAlfauAlfa1.Epsilon = 0D;
             rexEditBoxMasonryAlfauAlfa1.Font = null;
@@ -757,7 +757,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             rexEditBoxMasonryKr.ComplexSpaceSeparator = false;
             rexEditBoxMasonryKr.ComplexUnitOnEnd = false;
             rexEditBoxMasonryKr.CorrectValue = "";
-            rexEditBoxMasonryKr.DataType = EControlType.Double;
+            rexEditBoxMasonryKr.DataType = EControlType.Real;
             resources.ApplyResources(rexEditBoxMasonryKr, "rexEditBoxMasonryKr");
             rexEditBoxMasonryKr.Epsilon = 0D;
             rexEditBoxMasonryKr.Font = null;

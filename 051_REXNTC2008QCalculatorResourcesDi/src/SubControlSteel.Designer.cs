@@ -1377,7 +1377,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.rexEditBoxSteelAlfauAlfa1.MaxTokens = 0;
 			this.rexEditBoxSteelAlfauAlfa1.MinTokens = 0;
 			this.rexEditBoxSteelAlfauAlfa1.Name = "rexEditBoxSteelAlfauAlfa1";
-			this.rexEditBoxSteelAlfauAlfa1.OnDisableAction = REX.Controls.Common.EOnDisable.Hidden;
+			this.rexEditBoxSteelAlfauAlfa1.OnDisableAction = REX.Controls.Common.EOnDisable.CLEAR;
 			this.rexEditBoxSteelAlfauAlfa1.OriginalTextOnEnter = false;
 			this.rexEditBoxSteelAlfauAlfa1.RangeMax = 0.0;
 			this.rexEditBoxSteelAlfauAlfa1.RangeMin = 0.0;
@@ -1410,7 +1410,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.rexEditBoxSteelQxy.MaxTokens = 0;
 			this.rexEditBoxSteelQxy.MinTokens = 0;
 			this.rexEditBoxSteelQxy.Name = "rexEditBoxSteelQxy";
-			this.rexEditBoxSteelQxy.OnDisableAction = REX.Controls.Common.EOnDisable.Hidden;
+			this.rexEditBoxSteelQxy.OnDisableAction = REX.Controls.Common.EOnDisable.CLEAR;
 			this.rexEditBoxSteelQxy.OriginalTextOnEnter = false;
 			this.rexEditBoxSteelQxy.RangeMax = 0.0;
 			this.rexEditBoxSteelQxy.RangeMin = 0.0;
@@ -1443,7 +1443,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.rexEditBoxSteelQ0.MaxTokens = 0;
 			this.rexEditBoxSteelQ0.MinTokens = 0;
 			this.rexEditBoxSteelQ0.Name = "rexEditBoxSteelQ0";
-			this.rexEditBoxSteelQ0.OnDisableAction = REX.Controls.Common.EOnDisable.Hidden;
+			this.rexEditBoxSteelQ0.OnDisableAction = REX.Controls.Common.EOnDisable.CLEAR;
 			this.rexEditBoxSteelQ0.OriginalTextOnEnter = false;
 			this.rexEditBoxSteelQ0.RangeMax = 0.0;
 			this.rexEditBoxSteelQ0.RangeMin = 0.0;
@@ -1474,7 +1474,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 			this.rexEditBoxSteelKr.MaxTokens = 0;
 			this.rexEditBoxSteelKr.MinTokens = 0;
 			this.rexEditBoxSteelKr.Name = "rexEditBoxSteelKr";
-			this.rexEditBoxSteelKr.OnDisableAction = REX.Controls.Common.EOnDisable.Hidden;
+			this.rexEditBoxSteelKr.OnDisableAction = REX.Controls.Common.EOnDisable.CLEAR;
 			this.rexEditBoxSteelKr.OriginalTextOnEnter = false;
 			this.rexEditBoxSteelKr.RangeMax = 0.0;
 			this.rexEditBoxSteelKr.RangeMin = 0.0;

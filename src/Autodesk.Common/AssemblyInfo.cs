@@ -9,3 +9,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("DOptionSetOrganizer")]
 [assembly: InternalsVisibleTo("REX.Common")]
 [assembly: InternalsVisibleTo("DRobotSectLblMngr")]
+[assembly: InternalsVisibleTo("DInventor2Robot")]

@@ -92,6 +92,19 @@ namespace REX.DSteelConnColumnB
             global.availableDimensionsBolts = Enumerable.Range(1, sizes.Count).Select(i => sizes.Get(i) / 1000.0).ToArray();
         }
 
+        /// <summary>The bolt classes and diameter names the host offers for the angles' bolts, into Global.</summary>
+        public void LoadBolts()
+        {
+            if (m_Joint == null)
+            {
+                return;
+            }
+
+            GlobalParams global = ThisData.Global;
+            Converter.Convert(m_Joint.BoltsClassVector, ref global.availableBoltsClasses);
+            Converter.Convert(m_Joint.BoltsDimensionNamesVector, ref global.availableBoltDiameters);
+        }
+
         public void Create()
         {
             LoadDB();
@@ -104,6 +117,7 @@ namespace REX.DSteelConnColumnB
             RobotDataManagers.LoadConcreteMaterials(ref ThisData.Global.availableConcrets, m_RobotApp);
             ThisData.availableMaterials = ThisData.Global.availableMaterials;
             LoadAnchorBolts(0);
+            LoadBolts();
         }
 
         public override void OnRun()
@@ -220,6 +234,17 @@ namespace REX.DSteelConnColumnB
             data.Wedge.height = ToBase(wedge.Height);
             data.Wedge.thick = ToBase(wedge.Thick);
 
+            IRJointPinnedColumnBase pinned = m_Joint.Pinned;
+            data.BaseStiffTypes.pinnCompl = (BaseStiffTypesParams.PinnCompls)pinned.Complement;
+            RJointColumnSquare angles = (RJointColumnSquare)pinned.Square;
+            RobotDataManagers.ReadSectionData(m_JointInfo.Node, angles.Profile, ref data.Angles.section, m_RobotApp, Units, m_JointInfo.DefType);
+            data.Angles.l = ToBase(angles.Length);
+            data.Angles.n = angles.BoltsNumber;
+            data.Angles.className = angles.BoltsClassName;
+            data.Angles.diam = angles.BoltsDiameterName;
+            data.Angles.a = ToBase(angles.BoltsEdgeDistance);
+            data.Angles.e = ToBase(angles.BoltsSpacing);
+
             RJointColumnBaseBearing bearing = m_Joint.Bearing;
             data.Bearing.Exists = bearing.Exist > 0;
             data.Bearing.length = ToBase(bearing.Length);
@@ -242,6 +267,17 @@ namespace REX.DSteelConnColumnB
 
             data.EC32Params.frictionCoeff = m_Joint.FrictionCoeff;
             data.EC32Params.columnLength = ToBase(m_Joint.ColumnLength);
+
+            RJointColumnBaseCM66 cm66 = m_Joint.CM66;
+            data.CM66Params.steelConcrCoeffType = (ParamsCM66.SteelConcrCoeffType)cm66.SteelConcreteCoeffType;
+            data.CM66Params.manualSteelConcrCoeff = cm66.SteelConcreteCoeff;
+            data.CM66Params.coeffPunchMethod = (ParamsCM66.CoeffPunchMethods)cm66.PunchingMethod;
+            data.CM66Params.calcTypeCoeffK = (ParamsCM66.CalcTypesCoeffK)cm66.CoeffKType;
+            data.CM66Params.coeffK = cm66.CoeffK;
+
+            RJointColumnBasePN90 pn90 = m_Joint.PN90;
+            data.PN90Params.columnEndType = (ParamsPN90.ColumnEndTypes)pn90.ColumnEndMilled;
+            data.PN90Params.calcModel = (ParamsPN90.CalcModels)pn90.CalcModel;
             return true;
         }
 
@@ -309,6 +345,18 @@ namespace REX.DSteelConnColumnB
             wedge.Height = ToHost(data.Wedge.height);
             wedge.Thick = ToHost(data.Wedge.thick);
 
+            IRJointPinnedColumnBase pinned = m_Joint.Pinned;
+            pinned.Complement = (int)data.BaseStiffTypes.pinnCompl;
+            RJointColumnSquare angles = (RJointColumnSquare)pinned.Square;
+            angles.Profile.Section = data.Angles.section.name;
+            angles.Profile.Material = data.Angles.section.materialName;
+            angles.Length = ToHost(data.Angles.l);
+            angles.BoltsNumber = data.Angles.n;
+            angles.BoltsClassName = data.Angles.className;
+            angles.BoltsDiameterName = data.Angles.diam;
+            angles.BoltsEdgeDistance = ToHost(data.Angles.a);
+            angles.BoltsSpacing = ToHost(data.Angles.e);
+
             RJointColumnBaseBearing bearing = m_Joint.Bearing;
             bearing.Exist = data.Bearing.Exists ? 1 : 0;
             bearing.Length = ToHost(data.Bearing.length);
@@ -331,6 +379,17 @@ namespace REX.DSteelConnColumnB
 
             m_Joint.FrictionCoeff = data.EC32Params.frictionCoeff;
             m_Joint.ColumnLength = ToHost(data.EC32Params.columnLength);
+
+            RJointColumnBaseCM66 cm66 = m_Joint.CM66;
+            cm66.SteelConcreteCoeffType = (int)data.CM66Params.steelConcrCoeffType;
+            cm66.SteelConcreteCoeff = data.CM66Params.manualSteelConcrCoeff;
+            cm66.PunchingMethod = (int)data.CM66Params.coeffPunchMethod;
+            cm66.CoeffKType = (int)data.CM66Params.calcTypeCoeffK;
+            cm66.CoeffK = data.CM66Params.coeffK;
+
+            RJointColumnBasePN90 pn90 = m_Joint.PN90;
+            pn90.ColumnEndMilled = (int)data.PN90Params.columnEndType;
+            pn90.CalcModel = (int)data.PN90Params.calcModel;
 
             if (ThisMainExtension.CtrlColumn != null && ThisMainExtension.CtrlColumn.UsrCtrlRobotJointNoName != null && ThisMainExtension.CtrlColumn.UsrCtrlRobotJointNoName.WasChanged)
             {

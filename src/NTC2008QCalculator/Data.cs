@@ -62,11 +62,6 @@ namespace REX.NTC2008QCalculator
         {
         }
 
-        public RobotApplication robotApp
-        {
-            get { return (RobotApplication)ThisExtension.Robot.RobotApplication; }
-        }
-
         /// <summary>
         /// The pages' defaults: a regular building of ordinary masonry, one storey, automatic au/a1 and
         /// q (Kr 1.0, au/a1 1.4, q0 2.8, q 2.8); a steel structure without ductility (q 1.0). The saved
@@ -112,7 +107,7 @@ namespace REX.NTC2008QCalculator
             SteelQ0 = 1.0;
             SteelQxy = 1.0;
 
-            schema = new DM2008RobotSchema(robotApp, GenericCostants.SCHEMA_NAME_Q_CALCULATOR);
+            schema = new DM2008RobotSchema((RobotApplication)ThisExtension.Robot.RobotApplication, GenericCostants.SCHEMA_NAME_Q_CALCULATOR);
         }
 
         public double Qx

@@ -108,16 +108,12 @@ namespace Autodesk.Private.InfoCenterLib
 {
     /// <summary>
     /// The communication center of one process: PollDataNow fetches its news at once instead of
-    /// at the next interval.
+    /// at the next interval. There is no news server here, so a poll finds nothing.
     /// </summary>
     public class CommCntrManager
     {
-        public int ProcessId { get; internal set; }
-        public DateTime LastPoll { get; private set; }
-
         public void PollDataNow()
         {
-            LastPoll = DateTime.Now;
         }
     }
 
@@ -133,7 +129,7 @@ namespace Autodesk.Private.InfoCenterLib
             CommCntrManager manager;
             if (!managers.TryGetValue(processId, out manager))
             {
-                manager = new CommCntrManager { ProcessId = processId };
+                manager = new CommCntrManager();
                 managers.Add(processId, manager);
             }
             return manager;

@@ -43,8 +43,6 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Workbooks
     {
-        private readonly List<Workbook> m_Workbooks = new List<Workbook>();
-
         internal Workbooks()
         {
         }
@@ -52,9 +50,7 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>A new workbook with one empty worksheet; a template file is not read.</summary>
         public Workbook Add(object Template)
         {
-            Workbook workbook = new WorkbookClass();
-            m_Workbooks.Add(workbook);
-            return workbook;
+            return new WorkbookClass();
         }
     }
 

@@ -11,6 +11,7 @@ namespace RobotOM
 
     public enum IRobotProjectType
     {
+        I_PT_NORMAL = 0,
         I_PT_FRAME_2D = 1,
         I_PT_TRUSS_2D = 2,
         I_PT_GRILLAGE = 3,
@@ -93,6 +94,7 @@ namespace RobotOM
     {
         I_PVT_STRING = 0,
         I_PVT_DOUBLE = 1,
+        I_PVT_LOGICAL = 2,
     }
 
     public enum IRobotBarSectionDataValue
@@ -150,6 +152,12 @@ namespace RobotOM
         I_BSST_GEN_CAZ = 18,
         I_BSST_GEN_Y = 19,
         I_BSST_GEN_V = 20,
+        // tubes: round, rectangular, square; the user's tube and rectangular hollow sections
+        I_BSST_TRON = 21,
+        I_BSST_TREC = 22,
+        I_BSST_TCAR = 23,
+        I_BSST_USER_TUBE = 24,
+        I_BSST_USER_RECT = 25,
         I_BSST_WELD_2CC = 30,
         I_BSST_WELD_2CO = 31,
         I_BSST_WELD_2LL = 32,

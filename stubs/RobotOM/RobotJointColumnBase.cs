@@ -1,6 +1,6 @@
 // Stand-in for the analysis host's COM object model (type library RobotOM): the steel column base (RJointColumnBase),
-// a joint of Project.Connections; its plates, anchorage, stiffeners, shear key, bearing plate, welds and concrete foot
-// read and write the joint's stored parameters (see RobotJoints.cs). Lengths are in the host's interface units;
+// a joint of Project.Connections; its plates, anchorage, stiffeners, shear key, angles, bearing plate, welds, concrete foot
+// and code parameters read and write the joint's stored parameters (see RobotJoints.cs). Lengths are in the host's interface units;
 // kinds are the numbers of the editor's choices; flags are 1 or 0.
 using System;
 using System.Collections.Generic;
@@ -109,25 +109,61 @@ namespace RobotOM
         RJointProfile Profile { get; }
     }
 
-    /// <summary>The angles a pinned column stands in: their profile.</summary>
+    /// <summary>
+    /// The angles a pinned column stands in: their profile, length, and the bolts through each angle (their number,
+    /// class and diameter name, the distance of the first from the edge and their spacing).
+    /// </summary>
     public class RJointColumnSquare : RJointPart, IRJointColumnSquare
     {
         internal RJointColumnSquare(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
 
         public RJointProfile Profile => Part("Profile", (v, p) => new RJointProfile(v, p));
+
+        public double Length { get => GetDouble("Length"); set => SetDouble("Length", value); }
+        public int BoltsNumber { get => GetInt("BoltsNumber"); set => SetInt("BoltsNumber", value); }
+        public string BoltsClassName { get => GetText("BoltsClassName"); set => SetText("BoltsClassName", value); }
+        public string BoltsDiameterName { get => GetText("BoltsDiameterName"); set => SetText("BoltsDiameterName", value); }
+        public double BoltsEdgeDistance { get => GetDouble("BoltsEdgeDistance"); set => SetDouble("BoltsEdgeDistance", value); }
+        public double BoltsSpacing { get => GetDouble("BoltsSpacing"); set => SetDouble("BoltsSpacing", value); }
     }
 
     public interface IRJointPinnedColumnBase
     {
         IRJointColumnSquare Square { get; }
+        int Complement { get; set; }
     }
 
-    /// <summary>The parts only a pinned base has.</summary>
+    /// <summary>The parts only a pinned base has: the angles, and the column's complement (the editor's kinds: 0 none, 1 welds, 2 angles).</summary>
     public class RJointPinnedColumnBase : RJointPart, IRJointPinnedColumnBase
     {
         internal RJointPinnedColumnBase(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
 
         public IRJointColumnSquare Square => Part("Square", (v, p) => new RJointColumnSquare(v, p));
+        public int Complement { get => GetInt("Complement"); set => SetInt("Complement", value); }
+    }
+
+    /// <summary>
+    /// The CM66 code's parameters: how the steel/concrete coefficient n is had (0 automatic, 1 the manual value) and
+    /// that value, the punching coefficient's method, how the coefficient K is had (0: 1.5, 1 automatic, 2 the manual value) and that value.
+    /// </summary>
+    public class RJointColumnBaseCM66 : RJointPart
+    {
+        internal RJointColumnBaseCM66(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
+
+        public int SteelConcreteCoeffType { get => GetInt("SteelConcreteCoeffType"); set => SetInt("SteelConcreteCoeffType", value); }
+        public double SteelConcreteCoeff { get => GetDouble("SteelConcreteCoeff"); set => SetDouble("SteelConcreteCoeff", value); }
+        public int PunchingMethod { get => GetInt("PunchingMethod"); set => SetInt("PunchingMethod", value); }
+        public int CoeffKType { get => GetInt("CoeffKType"); set => SetInt("CoeffKType", value); }
+        public double CoeffK { get => GetDouble("CoeffK"); set => SetDouble("CoeffK", value); }
+    }
+
+    /// <summary>The PN90 code's parameters: whether the column's end is milled (1) and the check model of a fixed base (0 elastic, 1 plastic).</summary>
+    public class RJointColumnBasePN90 : RJointPart
+    {
+        internal RJointColumnBasePN90(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
+
+        public int ColumnEndMilled { get => GetInt("ColumnEndMilled"); set => SetInt("ColumnEndMilled", value); }
+        public int CalcModel { get => GetInt("CalcModel"); set => SetInt("CalcModel", value); }
     }
 
     public partial class RJointColumnBase
@@ -144,12 +180,18 @@ namespace RobotOM
         public RJointColumnBaseWelds Welds => Part("Welds", (v, p) => new RJointColumnBaseWelds(v, p));
         public RJointColumnBaseFoot Foot => Part("Foot", (v, p) => new RJointColumnBaseFoot(v, p));
         public IRJointPinnedColumnBase Pinned => Part("Pinned", (v, p) => new RJointPinnedColumnBase(v, p));
+        public RJointColumnBaseCM66 CM66 => Part("CM66", (v, p) => new RJointColumnBaseCM66(v, p));
+        public RJointColumnBasePN90 PN90 => Part("PN90", (v, p) => new RJointColumnBasePN90(v, p));
 
         public double FrictionCoeff { get => GetDouble("FrictionCoeff"); set => SetDouble("FrictionCoeff", value); }
         public double ColumnLength { get => GetDouble("ColumnLength"); set => SetDouble("ColumnLength", value); }
 
         /// <summary>The anchor bolt classes of the host's bolt database (the model's "AnchorBolts.Classes", ';'-separated).</summary>
         public RobotNamesArray AnchorBoltsClassVector => new RobotNamesArray(List("AnchorBolts.Classes"));
+
+        /// <summary>The classes and diameter names (M16) of the host's bolt database for the angles' bolts (the model's "Bolts.Classes" and "Bolts.Diameters", ';'-separated).</summary>
+        public RobotNamesArray BoltsClassVector => new RobotNamesArray(List("Bolts.Classes"));
+        public RobotNamesArray BoltsDimensionNamesVector => new RobotNamesArray(List("Bolts.Diameters").Select(d => "M" + d));
 
         /// <summary>
         /// The anchor bolt diameters of a kind of anchor (0: the joint's anchor bolts; 1..5: the anchor kinds of the

@@ -130,6 +130,7 @@ namespace RobotOM
     {
         RobotLabel Get(IRobotLabelType type, string name);
         RobotNamesArray GetAvailableNames(IRobotLabelType type);
+        IRobotCollection GetMany(IRobotLabelType type);
     }
 
     public class RobotLabelServer : IRobotLabelServer
@@ -157,6 +158,12 @@ namespace RobotOM
         public RobotNamesArray GetAvailableNames(IRobotLabelType type)
         {
             return new RobotNamesArray(m_Labels.Where(label => label.Type == type).Select(label => label.Name));
+        }
+
+        /// <summary>The labels of a type, in the order they were defined.</summary>
+        public IRobotCollection GetMany(IRobotLabelType type)
+        {
+            return new RobotCollection(m_Labels.Where(label => label.Type == type));
         }
 
         /// <summary>Whether a bar uses the section or material label.</summary>
@@ -194,6 +201,16 @@ namespace RobotOM
         public void Delete(IRobotLabelType type, string name)
         {
             m_Labels.RemoveAll(label => label.Type == type && label.Name == name);
+        }
+
+        internal IEnumerable<RobotLabel> All
+        {
+            get { return m_Labels; }
+        }
+
+        internal void Clear()
+        {
+            m_Labels.Clear();
         }
 
         internal IEnumerable<string> MaterialNames(IRobotMaterialType type)

@@ -60,7 +60,14 @@ namespace RobotOM
     ///   [&lt;results&gt;                                     makes results available; all of them are input
     ///     &lt;barForces bar="9" case="5" [component="1"] position="0" FX="-1.2E5" [FY=".."] [FZ=".."] [MX=".."] [MY=".."] [MZ=".."] /&gt;
     ///     &lt;nodeDisplacements node="5" case="5" [component="1"] UX="0.012" [UY=".."] [UZ=".."] [RX=".."] [RY=".."] [RZ=".."] /&gt;
+    ///     &lt;storeyForces storey="1" case="5" [FX=".."] [FY=".."] /&gt;   reduced forces of a storey (numbered from 1, lowest first)
     ///   &lt;/results&gt;]
+    ///   [&lt;joints [current="1"] [code="EN 1993-1-8:2005"] [codeNumber="514"]&gt;   steel joints (Project.Connections): the one the
+    ///                                                  editor opens, the active steel joints code (name, number)
+    ///     &lt;joint number="1" type="JCT_COLUMN_BASE" node="1" bars="1" [name="Base 1"] [defType="I_JCDT_FROM_STRUCTURE"]&gt;
+    ///       &lt;value name="Column.Section" value="HEA 240" /&gt;   the joint's stored parameters (see RobotJoints.cs),
+    ///     &lt;/joint&gt;                                      numbers in the host's interface units
+    ///   &lt;/joints&gt;]
     /// &lt;/model&gt;
     /// </code>
     /// Bar forces are in the bar's local axes (FX positive in compression), at relative positions from 0 (start) to 1
@@ -286,6 +293,18 @@ namespace RobotOM
 
                 double[] values = new[] { "FX", "FY", "FZ", "MX", "MY", "MZ" }.Select(name => Number(forces, name, 0.0)).ToArray();
                 structure.Results.AddBarForces(bar, caseNumber, Int(forces, "component", 0), Number(forces, "position"), values);
+            }
+
+            foreach (XElement forces in results.Elements("storeyForces"))
+            {
+                int storey = Int(forces, "storey");
+                int caseNumber = Int(forces, "case");
+                if (storey < 1 || storey > structure.Storeys.Count || structure.Cases.Find(caseNumber) == null)
+                {
+                    throw new InvalidDataException("Storey forces of a storey or case that does not exist: " + forces);
+                }
+
+                structure.Results.Storeys.Add(storey, caseNumber, new[] { Number(forces, "FX", 0.0), Number(forces, "FY", 0.0) });
             }
 
             foreach (XElement displacements in results.Elements("nodeDisplacements"))

@@ -18,6 +18,7 @@ namespace RobotOM
         public IRobotParamValueType ValueType { get; set; }
         public string DefaultValue { get; set; }
         public bool GuiVisible { get; set; }
+        public bool GuiReadOnly { get; set; }
     }
 
     public class RobotParamDefClass : RobotParamDef
@@ -31,6 +32,8 @@ namespace RobotOM
         internal RobotParamSchemaDef()
         {
         }
+
+        public string Name { get; internal set; }
 
         public int ParamCount
         {
@@ -70,7 +73,7 @@ namespace RobotOM
         internal RobotParamSchema(string name)
         {
             Name = name;
-            Def = new RobotParamSchemaDef();
+            Def = new RobotParamSchemaDef { Name = name };
         }
 
         public string Name { get; }
@@ -101,6 +104,13 @@ namespace RobotOM
             return false;
         }
 
+        /// <summary>The values the object holds, by name.</summary>
+        internal IEnumerable<KeyValuePair<string, string>> Values(int uniqueId)
+        {
+            Dictionary<string, string> values;
+            return m_Values.TryGetValue(uniqueId, out values) ? values : new Dictionary<string, string>();
+        }
+
         public void RemoveParam(int uniqueId, string name)
         {
             Dictionary<string, string> values;
@@ -111,12 +121,28 @@ namespace RobotOM
         }
     }
 
-    public class RobotParamSchemaMngr
+    public class RobotParamSchemaMngr : IRobotParamSchemaMngr
     {
         private readonly List<RobotParamSchema> m_Schemas = new List<RobotParamSchema>();
 
         internal RobotParamSchemaMngr()
         {
+        }
+
+        public int SchemaCount
+        {
+            get { return m_Schemas.Count; }
+        }
+
+        /// <summary>The schema at a 1-based index.</summary>
+        public RobotParamSchema Get(int idx)
+        {
+            return m_Schemas[idx - 1];
+        }
+
+        internal void Clear()
+        {
+            m_Schemas.Clear();
         }
 
         public bool Exist(string name)
@@ -137,7 +163,7 @@ namespace RobotOM
         }
     }
 
-    public class RobotParamServer
+    public class RobotParamServer : IRobotParamServer
     {
         internal RobotParamServer()
         {

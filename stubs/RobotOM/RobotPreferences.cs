@@ -29,6 +29,7 @@ namespace RobotOM
     {
         I_DIR_TYPE_RES = 1,
         I_CD_HELP = 2,
+        I_DIR_PROJECT = 3,
     }
 
     /// <summary>A 1-based array of names.</summary>
@@ -78,7 +79,7 @@ namespace RobotOM
         }
     }
 
-    public class RobotUnitData
+    public partial class RobotUnitData
     {
         internal RobotUnitData(string name)
         {
@@ -103,7 +104,7 @@ namespace RobotOM
 
         public RobotUnitData Get(IRobotUnitType type)
         {
-            return new RobotUnitData(type == IRobotUnitType.I_UT_MASS ? "kg" : "m");
+            return new RobotUnitData(type == IRobotUnitType.I_UT_MASS ? "kg" : "m") { Type = type };
         }
     }
 
@@ -238,7 +239,7 @@ namespace RobotOM
         RobotUnitMngr Units { get; }
     }
 
-    public class RobotProjectPreferences : IRobotProjectPreferences
+    public partial class RobotProjectPreferences : IRobotProjectPreferences
     {
         private readonly RobotProject m_Project;
 
@@ -284,9 +285,18 @@ namespace RobotOM
 
     public class RobotKernel
     {
+        private readonly RobotProject m_Project;
+
         internal RobotKernel(RobotProject project)
         {
+            m_Project = project;
             ProjectPreferences = project.Preferences;
+        }
+
+        /// <summary>The structure of the open project.</summary>
+        public RobotStructure Structure
+        {
+            get { return m_Project.Structure; }
         }
 
         public RobotProjectPreferences ProjectPreferences { get; }
@@ -304,10 +314,50 @@ namespace RobotOM
         }
     }
 
+    /// <summary>A view: its projection and display attributes, redrawn on request (the stand-in draws nothing).</summary>
     public class RobotView
     {
         internal RobotView()
         {
+            ParamsDisplay = new RobotViewDisplayParams();
+        }
+
+        public IRobotViewProjection Projection { get; set; }
+        public RobotViewDisplayParams ParamsDisplay { get; }
+
+        /// <summary>Times the view was redrawn.</summary>
+        public int Redraws { get; private set; }
+
+        public void Redraw(int all)
+        {
+            Redraws++;
+        }
+    }
+
+    /// <summary>The attributes a view displays.</summary>
+    public class RobotViewDisplayParams
+    {
+        private readonly System.Collections.Generic.HashSet<IRobotViewDisplayAttributes> m_Shown = new System.Collections.Generic.HashSet<IRobotViewDisplayAttributes>();
+
+        internal RobotViewDisplayParams()
+        {
+        }
+
+        public void Set(IRobotViewDisplayAttributes attribute, bool shown)
+        {
+            if (shown)
+            {
+                m_Shown.Add(attribute);
+            }
+            else
+            {
+                m_Shown.Remove(attribute);
+            }
+        }
+
+        public bool Get(IRobotViewDisplayAttributes attribute)
+        {
+            return m_Shown.Contains(attribute);
         }
     }
 
@@ -338,6 +388,11 @@ namespace RobotOM
     {
         internal RobotObjObjectServer()
         {
+        }
+
+        public IRobotCollection GetAll()
+        {
+            return new RobotCollection(new object[0]);
         }
     }
 

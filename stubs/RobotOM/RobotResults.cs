@@ -161,11 +161,13 @@ namespace RobotOM
             m_Structure = structure;
             Bars = new RobotBarResultServer(this);
             Nodes = new RobotNodeResultServer(this);
+            Storeys = new RobotStoreyResultServer(structure);
         }
 
         public int Available { get; internal set; }
         public RobotBarResultServer Bars { get; }
         public RobotNodeResultServer Nodes { get; }
+        public RobotStoreyResultServer Storeys { get; }
 
         internal void AddBarForces(int bar, int caseNumber, int component, double position, double[] values)
         {

@@ -14,6 +14,8 @@ namespace RobotOM
         RobotLabelServer Labels { get; }
         RobotParamServer ExtParams { get; }
         RobotObjObjectServer Objects { get; }
+        RobotSelectionFactory Selections { get; }
+        RobotGroupServer Groups { get; }
     }
 
     public class RobotStructure : IRobotStructure
@@ -49,6 +51,21 @@ namespace RobotOM
         /// <summary>The active section databases, which the model file lists.</summary>
         internal RobotSectionDatabaseList SectionDatabases { get; }
 
+        /// <summary>Merges the structure of the merge data into this one (see RobotStructureMerge for the commands).</summary>
+        public void Merge(RobotStructureMergeData mergeData, RobotNamesArray commands)
+        {
+            RobotStructureMerge.Merge(this, mergeData.Structure, commands);
+        }
+
+        /// <summary>Removes all objects, labels and parameters.</summary>
+        public void Clear()
+        {
+            Nodes.Clear();
+            Bars.Clear();
+            Labels.Clear();
+            ExtParams.Schemas.Clear();
+        }
+
         /// <summary>Unique ids are shared by all objects of the structure, as in the host.</summary>
         internal int NextUniqueId()
         {
@@ -71,7 +88,7 @@ namespace RobotOM
         }
     }
 
-    public class RobotNode
+    public class RobotNode : IRobotNode
     {
         internal RobotNode(int number, int uniqueId, double x, double y, double z)
         {
@@ -119,6 +136,16 @@ namespace RobotOM
         internal IEnumerable<RobotNode> All
         {
             get { return m_Nodes.Values; }
+        }
+
+        public IRobotCollection GetAll()
+        {
+            return new RobotCollection(m_Nodes.Values);
+        }
+
+        internal void Clear()
+        {
+            m_Nodes.Clear();
         }
 
         internal RobotNode Add(int number, double x, double y, double z)
@@ -309,6 +336,11 @@ namespace RobotOM
             get { return m_Bars.Values; }
         }
 
+        internal void Clear()
+        {
+            m_Bars.Clear();
+        }
+
         internal RobotBar Add(int number, int startNode, int endNode)
         {
             if (m_Structure.Nodes.Find(startNode) == null || m_Structure.Nodes.Find(endNode) == null)
@@ -333,7 +365,7 @@ namespace RobotOM
 
         public string Name { get; }
         public string SelList { get; internal set; }
-        internal int Color { get; set; }
+        public int Color { get; internal set; }
     }
 
     /// <summary>Named groups of objects, kept per object type and numbered from 1 in creation order.</summary>
@@ -365,6 +397,18 @@ namespace RobotOM
             }
         }
 
+        /// <summary>Number of groups of the object type.</summary>
+        public int GetCount(IRobotObjectType type)
+        {
+            return GroupsOf(type).Count;
+        }
+
+        /// <summary>The group at a 1-based index.</summary>
+        public RobotGroup Get(IRobotObjectType type, int index)
+        {
+            return GroupsOf(type)[index - 1];
+        }
+
         /// <summary>1-based index of the group with that name, 0 when there is none.</summary>
         public int Find(IRobotObjectType type, string name)
         {
@@ -384,7 +428,7 @@ namespace RobotOM
         }
     }
 
-    public class RobotStorey
+    public class RobotStorey : IRobotStorey
     {
         private readonly RobotStructure m_Structure;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Autodesk.REX.Framework;
 using Autodesk.REX.Loader;
 using Microsoft.Win32;
@@ -24,7 +25,8 @@ namespace REX.Tests
         private readonly int version = new Random().Next(10000, 99999);
         private readonly RobotApplicationClass robot = new RobotApplicationClass();
         private readonly Form host = new Form { Size = new System.Drawing.Size(1000, 700) };
-        private readonly REXExtension extension;
+        private readonly string temp = Path.Combine(Path.GetTempPath(), "column-base-" + Guid.NewGuid().ToString("N"));
+        private REXExtension extension;
 
         public ColumnBaseTests()
         {
@@ -37,7 +39,14 @@ namespace REX.Tests
                 Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
                 Directories.SetValue("Modules", Path.Combine(Root(), "bin", "modules") + Path.DirectorySeparatorChar);
             }
-            robot.Project.Open(Path.Combine(Root(), "stubs", "RobotOM", "samples", "column-base-model.xml"));
+            extension = Start(Path.Combine(Root(), "stubs", "RobotOM", "samples", "column-base-model.xml"));
+        }
+
+        /// <summary>Opens a model in the host and starts the editor on its current joint, as the host does.</summary>
+        private REXExtension Start(string Model)
+        {
+            host.Controls.Clear();
+            robot.Project.Open(Model);
 
             Integrator Loader = new Integrator();
             object Root_ = robot;
@@ -51,7 +60,34 @@ namespace REX.Tests
             host.Controls.Add(Main);
             host.Show();
             Application.DoEvents();
-            extension = Main.ThisExtension;
+            return Main.ThisExtension;
+        }
+
+        /// <summary>
+        /// A copy of the sample in the temp folder to the steel joints code of the number given, its joint pinned or
+        /// fixed, with angles for a pinned base (L 100x10, 200 mm long, 2 bolts M20 8.8, 50 mm from the edge, 100 mm apart).
+        /// </summary>
+        private string Model(int CodeNumber, bool Pinned)
+        {
+            XDocument Model = XDocument.Load(Path.Combine(Root(), "stubs", "RobotOM", "samples", "column-base-model.xml"));
+            XElement Joints = Model.Root.Element("joints");
+            Joints.SetAttributeValue("codeNumber", CodeNumber);
+            XElement Joint = Joints.Element("joint");
+            Joint.Elements("value").First(v => (string)v.Attribute("name") == "BaseType").SetAttributeValue("value", Pinned ? "I_JCBT_PINNED" : "I_JCBT_FIXED");
+            string[][] Angles =
+            {
+                new[] { "Pinned.Complement", "2" }, new[] { "Pinned.Square.Profile.Section", "L 100x10" },
+                new[] { "Pinned.Square.Profile.Material", "S235" }, new[] { "Pinned.Square.Length", "0.2" },
+                new[] { "Pinned.Square.BoltsNumber", "2" }, new[] { "Pinned.Square.BoltsClassName", "8.8" },
+                new[] { "Pinned.Square.BoltsDiameterName", "M20" }, new[] { "Pinned.Square.BoltsEdgeDistance", "0.05" },
+                new[] { "Pinned.Square.BoltsSpacing", "0.1" },
+            };
+            foreach (string[] Value in Angles)
+                Joint.Add(new XElement("value", new XAttribute("name", Value[0]), new XAttribute("value", Value[1])));
+            Directory.CreateDirectory(temp);
+            string Path_ = Path.Combine(temp, "model-" + CodeNumber + ".xml");
+            Model.Save(Path_);
+            return Path_;
         }
 
         public void Dispose()
@@ -61,6 +97,8 @@ namespace REX.Tests
             string User = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "REX", version.ToString());
             if (Directory.Exists(User))
                 Directory.Delete(User, true);
+            if (Directory.Exists(temp))
+                Directory.Delete(temp, true);
         }
 
         private static string Root([CallerFilePath] string source = "")
@@ -167,6 +205,65 @@ namespace REX.Tests
             Application.DoEvents();
 
             Assert.Equal(40, Find<REXEditBox>(Find<Control>(Page("Plates"), "UsrCtrlDownPlate"), "tpEditBox").GetValue(), 6);
+        }
+
+        [Fact]
+        public void TheAnglesOfAPinnedBaseAreShownAndAChangeIsWrittenBack()
+        {
+            extension = Start(Model(515, true));
+            Control Angles = Page("Angles");
+            Assert.True(extension.Layout.GetItem("Angles").Visible);
+            Assert.Equal(200, Find<REXEditBox>(Angles, "laEditBox").GetValue(), 6);
+            Assert.Equal(100, Find<REXEditBox>(Angles, "pEditBox").GetValue(), 6);
+
+            Type(Find<REXEditBox>(Angles, "laEditBox"), "250");
+            Run();
+
+            RJointColumnSquare Stored = (RJointColumnSquare)Joint(1).Pinned.Square;
+            Assert.Equal(0.25, Stored.Length, 6);
+            Assert.Equal(0.05, Stored.BoltsEdgeDistance, 6);
+            Assert.Equal(2, Stored.BoltsNumber);
+            Assert.Equal("L 100x10", Stored.Profile.Section);
+            Assert.Equal(2, Joint(1).Pinned.Complement);
+        }
+
+        [Fact]
+        public void TheAnglesBoltListsAreTheHostsBoltDatabaseAndAChosenDiameterIsWrittenBack()
+        {
+            extension = Start(Model(515, true));
+            Control Angles = Page("Angles");
+            ComboBox Diameter = Find<ComboBox>(Angles, "DiameterComboBox");
+            ComboBox Grade = Find<ComboBox>(Angles, "GradeComboBox");
+            Assert.Equal(new[] { "M12", "M16", "M20", "M24" }, Diameter.Items.Cast<string>());
+            Assert.Equal(new[] { "4.6", "5.6", "8.8", "10.9" }, Grade.Items.Cast<string>());
+            Assert.Equal("M20", Diameter.SelectedItem);
+            Assert.Equal("8.8", Grade.SelectedItem);
+
+            Diameter.SelectedItem = "M16";
+            Run();
+            Assert.Equal("M16", ((RJointColumnSquare)Joint(1).Pinned.Square).BoltsDiameterName);
+        }
+
+        [Fact]
+        public void TheCM66AndPN90CodeParametersAreStoredInTheJoint()
+        {
+            extension = Start(Model(515, true));
+            Control CM66 = Page("CodeParams");
+            Find<RadioButton>(CM66, "MethodBaelRadioButton").Checked = true;
+            Find<RadioButton>(CM66, "CoeffKManualRadioButton").Checked = true;
+            Type(Find<REXEditBox>(CM66, "KEditBox"), "1.8");
+            Run();
+            Assert.Equal(1, Joint(1).CM66.PunchingMethod);
+            Assert.Equal(2, Joint(1).CM66.CoeffKType);
+            Assert.Equal(1.8, Joint(1).CM66.CoeffK, 6);
+
+            extension = Start(Model(508, false));
+            Control PN90 = Page("CodeParams");
+            Find<RadioButton>(PN90, "frezRadioButton").Checked = true;
+            Find<RadioButton>(PN90, "PlasticRadioButton").Checked = true;
+            Run();
+            Assert.Equal(1, Joint(1).PN90.ColumnEndMilled);
+            Assert.Equal(1, Joint(1).PN90.CalcModel);
         }
     }
 }

@@ -44,16 +44,24 @@ namespace REX.Tests
         }
 
         /// <summary>
-        /// Opens the model and starts the module in the host's window (control mode), as the start does.
+        /// Opens the model and loads the module for the host, as the start does.
         /// </summary>
-        private void Start(string Model)
+        private IRexExtensionCOM Load(string Model)
         {
             robot.Project.Open(Model);
 
             Integrator Loader = new Integrator();
             object Root_ = robot;
             Assert.Equal(0, Loader.Init(ref Root_, 0, "robot" + version));
-            IRexExtensionCOM Module = Loader.Extension("NTC2008SecondaryElements", "");
+            return Loader.Extension("NTC2008SecondaryElements", "");
+        }
+
+        /// <summary>
+        /// Opens the model and starts the module in the host's window (control mode), as the start does.
+        /// </summary>
+        private void Start(string Model)
+        {
+            IRexExtensionCOM Module = Load(Model);
             Assert.True(Module.Create(false, true));
             Assert.True(Module.Run());
 
@@ -265,13 +273,8 @@ namespace REX.Tests
             XDocument Document = XDocument.Load(Path.Combine(Root(), "stubs", "RobotOM", "samples", "ntc2008-secondary.xml"));
             Document.Root.Element("results").Remove();
             Document.Save(Model);
-            robot.Project.Open(Model);
+            IRexExtensionCOM Module = Load(Model);
             File.Delete(Model);
-
-            Integrator Loader = new Integrator();
-            object Root_ = robot;
-            Assert.Equal(0, Loader.Init(ref Root_, 0, "robot" + version));
-            IRexExtensionCOM Module = Loader.Extension("NTC2008SecondaryElements", "");
             Assert.Equal("The model has no results. Calculate the model first.", MessageDuring(() => Module.Create(false, true)));
         }
 

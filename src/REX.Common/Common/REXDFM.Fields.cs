@@ -111,6 +111,19 @@ namespace REX.Common
             return ToBase(field, display);
         }
 
+        /// <summary>Shows a text (a box with no number).</summary>
+        public void SetDataText(Control Ctrl, string Text)
+        {
+            if (Ctrl is IEditControl edit)
+            {
+                edit.SetText(Text);
+            }
+            else
+            {
+                Ctrl.Text = Text;
+            }
+        }
+
         /// <summary>Shows a list of values given in base units (a complex edit box).</summary>
         public void SetComplexDataBase(Control Ctrl, List<double> BaseValues)
         {

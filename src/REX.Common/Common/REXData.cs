@@ -38,6 +38,12 @@ namespace REX.Common
         /// </summary>
         public long VersionLoaded { get; set; }
 
+        /// <summary>How the extension runs (the context's mode): as an application or inside a host.</summary>
+        public Autodesk.REX.Framework.REXMode Mode
+        {
+            get { return ThisContext.Control.Mode; }
+        }
+
         public void SetDefaults()
         {
             REXUnitsSystemType UnitsSystem = REXUnitsSystemType.Metric;

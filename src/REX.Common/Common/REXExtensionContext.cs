@@ -15,6 +15,7 @@ namespace REX.Common
             OperationClear,
             OperationUpdate,
             OperationEditTemplate,
+            OPTIMIZATION,
         }
 
         public class REXControl

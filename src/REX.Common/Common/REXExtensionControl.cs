@@ -24,6 +24,7 @@ namespace REX.Common
         public REXExtension ThisExtension
         {
             get { return ExtensionRef; }
+            set { ExtensionRef = value; }
         }
 
         public REXApplication ThisApplication

@@ -44,6 +44,12 @@ namespace REX.Common
             get { return ThisExtension.Context.Engine.System; }
         }
 
+        /// <summary>The licence level of the extension's module (a REXLevel).</summary>
+        public int Level
+        {
+            get { return (int)SystemBase.Modules.Level(ThisExtension.GetType().Assembly.GetName().Name); }
+        }
+
         public REXPreferences Preferences
         {
             get

@@ -246,6 +246,11 @@ namespace REX.UI
         }
 
         /// <summary>
+        /// The levels' names in a saved list (the level enum also holds other generations' names of the same values).
+        /// </summary>
+        private static readonly string[] LevelNames = { "", "Info", "Warning", "Error", "Critical" };
+
+        /// <summary>
         /// Writes the rows shown, one a line: "&lt;level&gt;: [&lt;source&gt;: ]&lt;text&gt;".
         /// </summary>
         public void SaveToFile(string FullPath)
@@ -256,7 +261,7 @@ namespace REX.UI
                 {
                     if (IsShown(Error))
                     {
-                        Writer.WriteLine(GetErrorLevel(Error.ImageIndex) + ": " + (Error.Source != "" ? Error.Source + ": " : "") + GetText(Error));
+                        Writer.WriteLine(LevelNames[(int)GetErrorLevel(Error.ImageIndex)] + ": " + (Error.Source != "" ? Error.Source + ": " : "") + GetText(Error));
                     }
                 }
             }

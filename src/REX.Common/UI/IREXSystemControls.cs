@@ -80,6 +80,18 @@ namespace REX.UI
     public class REXUnhandledExceptionEngine
     {
         public bool Send { get; set; }
+
+        /// <summary>
+        /// The report the user chose to send: the exception's details, the user's comment and the
+        /// optional e-mail address, kept with Send set for the one who sends it.
+        /// </summary>
+        public string Report { get; private set; }
+
+        public void SendToServer(string Details, string Comment, string EMail)
+        {
+            Report = Details + System.Environment.NewLine + Comment + System.Environment.NewLine + EMail;
+            Send = true;
+        }
     }
 
     /// <summary>
@@ -88,6 +100,20 @@ namespace REX.UI
     public class REXUIResources
     {
         private static readonly System.Resources.ResourceManager Texts = new System.Resources.ResourceManager("REX.UI.Resources.Texts", typeof(REXUIResources).Assembly);
+        private static readonly System.Resources.ResourceManager Images = new System.Resources.ResourceManager("REX.UI.Resources.Images", typeof(REXUIResources).Assembly);
+
+        public static REXUIResources NewResources()
+        {
+            return new REXUIResources();
+        }
+
+        /// <summary>
+        /// A GDI bitmap handle of an image of the system windows; the caller owns it.
+        /// </summary>
+        public System.IntPtr GetBitmapIntPtr(string Name)
+        {
+            return ((System.Drawing.Bitmap)Images.GetObject(Name)).GetHbitmap();
+        }
 
         /// <summary>
         /// A text of the system windows; its name when there is none.

@@ -99,6 +99,8 @@ namespace REX.Common
 		OK,
 		Check,
 		Nothing,
+		REX_USER_CLOSES_DIALOG = Close, REX_SYSTEM_CLOSES_DIALOGS = Nothing,
+		Normal = OK, Cancel = Close,
 	}
 
 	public enum REXExtensionNameContext

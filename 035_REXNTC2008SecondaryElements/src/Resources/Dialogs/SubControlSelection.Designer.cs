@@ -96,7 +96,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
             this.rexEditBoxSeismicFilter.RangeMax = 0D;
             this.rexEditBoxSeismicFilter.RangeMin = 0D;
             this.rexEditBoxSeismicFilter.RememberCorrect = false;
-            this.rexEditBoxSeismicFilter.RoundingFractional = REX.Controls.Common.EFractialRound.None;
+            this.rexEditBoxSeismicFilter.RoundingFractional = REX.Controls.Common.EFractialRound.Nearest;
             this.rexEditBoxSeismicFilter.RoundingIncrement = 1E-08D;
             this.rexEditBoxSeismicFilter.Separator = ".";
             // 
@@ -170,7 +170,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
             this.rexEditBoxStoriesFilter.RangeMax = 0D;
             this.rexEditBoxStoriesFilter.RangeMin = 0D;
             this.rexEditBoxStoriesFilter.RememberCorrect = false;
-            this.rexEditBoxStoriesFilter.RoundingFractional = REX.Controls.Common.EFractialRound.None;
+            this.rexEditBoxStoriesFilter.RoundingFractional = REX.Controls.Common.EFractialRound.Nearest;
             this.rexEditBoxStoriesFilter.RoundingIncrement = 1E-08D;
             this.rexEditBoxStoriesFilter.Separator = ".";
             // 
