@@ -189,9 +189,9 @@ namespace RobotOM
         /// <summary>The host's bolt classes.</summary>
         public RobotNamesArray BoltsClassVector => new RobotNamesArray(BoltClasses);
 
-        /// <summary>The host's metric bolt sizes by name, and their diameters (mm) in the same order.</summary>
+        /// <summary>The host's metric bolt sizes by name (M16), and their diameters (m) in the same order.</summary>
         public RobotNamesArray BoltsDimensionNamesVector => new RobotNamesArray(BoltDiameters.Select(d => "M" + d));
-        public RobotDoubleArray BoltsDimensionsVector => new RobotDoubleArray(BoltDiameters.Select(d => (double)d));
+        public RobotDoubleArray BoltsDimensionsVector => new RobotDoubleArray(BoltDiameters.Select(d => d / 1000.0));
 
         private static readonly string[] BoltClasses = { "4.6", "4.8", "5.6", "5.8", "6.8", "8.8", "10.9" };
         private static readonly int[] BoltDiameters = { 12, 14, 16, 18, 20, 22, 24, 27, 30, 33, 36 };

@@ -142,7 +142,7 @@ namespace REX.Tests
             Type(Length, "250");
             Run();
 
-            Assert.Equal(250, Joint.AngleRight.Element.Length, 6);
+            Assert.Equal(0.25, Joint.AngleRight.Element.Length, 6);
             Assert.Equal(IRJointBeamColumnElementType.I_BCET_ANGLE_FLANGE, Joint.ElementType);
 
             // the host's refresh reads the joint again: the page shows what the joint now holds
@@ -160,7 +160,7 @@ namespace REX.Tests
 
             Run();
             Assert.Equal(IRJointBeamColumnElementType.I_BCET_PLATE_FLANGE, Joint.ElementType);
-            Assert.Equal(120, Joint.PlateRight.Length, 6);
+            Assert.Equal(0.12, Joint.PlateRight.Length, 6);
         }
 
         [Fact]
@@ -176,7 +176,7 @@ namespace REX.Tests
             Invoke(Length, "OnLeave");
             Assert.Equal(200, Length.GetValue(), 6);
             Run();
-            Assert.Equal(200, Joint.AngleRight.Element.Length, 6);
+            Assert.Equal(0.2, Joint.AngleRight.Element.Length, 6);
         }
     }
 }

@@ -145,7 +145,7 @@ namespace REX.Tests
             Type(Length, "250");
             Run();
 
-            Assert.Equal(250, Joint.AngleRight.Element.Length, 6);
+            Assert.Equal(0.25, Joint.AngleRight.Element.Length, 6);
             Assert.Equal(IRJointElementType.I_SNG_BEAM_W_WEB, Joint.ElementType);
 
             // the host's refresh reads the joint again: the page shows what the joint now holds
@@ -178,7 +178,7 @@ namespace REX.Tests
             Invoke(Length, "OnLeave");
             Assert.Equal(200, Length.GetValue(), 6);
             Run();
-            Assert.Equal(200, Joint.AngleRight.Element.Length, 6);
+            Assert.Equal(0.2, Joint.AngleRight.Element.Length, 6);
         }
     }
 }

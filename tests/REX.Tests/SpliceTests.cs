@@ -133,8 +133,8 @@ namespace REX.Tests
             Run();
 
             RJointSplice Stored = Joint(1);
-            Assert.Equal(12, Stored.get_Plate(IRJointSplicePlateType.JSPT_WEB).Thick, 6);
-            Assert.Equal(250, Stored.get_Plate(IRJointSplicePlateType.JSPT_WEB).Length, 6);
+            Assert.Equal(0.012, Stored.get_Plate(IRJointSplicePlateType.JSPT_WEB).Thick, 6);
+            Assert.Equal(0.25, Stored.get_Plate(IRJointSplicePlateType.JSPT_WEB).Length, 6);
             Assert.Equal("M16", Stored.get_Bolts(IRJointSpliceBoltsSetType.JSBST_WEB_RIGHT).DiameterName);
             Assert.Equal(3, Stored.get_Bolts(IRJointSpliceBoltsSetType.JSBST_WEB_RIGHT).Rows);
         }

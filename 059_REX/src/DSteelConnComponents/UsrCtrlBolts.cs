@@ -115,8 +115,8 @@ public class UsrCtrlBolts : REX.Common.REXExtensionControl, REX.Common.Robot.Too
 
 	public void SetLayout()
 	{
-		dfm.AddUnitObject(kEditBox, Autodesk.REX.Framework.EUnitType.LENGTH, 1);
-		dfm.AddUnitObject(wEditBox, Autodesk.REX.Framework.EUnitType.LENGTH, 1);
+		dfm.AddUnitObject(kEditBox, Autodesk.REX.Framework.EUnitType.Other_Number, 1);
+		dfm.AddUnitObject(wEditBox, Autodesk.REX.Framework.EUnitType.Other_Number, 1);
 		dfm.AddUnitObject(e1EditBox, Autodesk.REX.Framework.EUnitType.DIMENSIONS, 1);
 		dfm.AddUnitObject(e2EditBox, Autodesk.REX.Framework.EUnitType.DIMENSIONS, 1);
 		dfm.AddUnitObject(pEditBox, Autodesk.REX.Framework.EUnitType.DIMENSIONS, 1);
