@@ -1,6 +1,5 @@
 using Autodesk.REX.Framework;
 using REX.Common;
-using System;
 
 namespace REX.DM2008MRFVerifications
 {
@@ -15,11 +14,6 @@ namespace REX.DM2008MRFVerifications
         public Application()
         {
             AppExtension = new Extension(this);
-        }
-
-        public override bool OnCreate()
-        {
-            return true;
         }
 
         public override REXExtension GetExtension()
@@ -44,14 +38,6 @@ namespace REX.DM2008MRFVerifications
                     return "2.3";
             }
             return "";
-        }
-
-        /// <summary>
-        /// Text lookups are routed through the extension so all strings come from one place.
-        /// </summary>
-        public override string GetText(string Name)
-        {
-            return AppExtension.OnGetText(Name);
         }
     }
 }

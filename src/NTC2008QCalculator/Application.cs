@@ -1,4 +1,3 @@
-using System;
 using Autodesk.REX.Framework;
 using REX.Common;
 
@@ -14,11 +13,6 @@ namespace REX.NTC2008QCalculator
         public Application()
         {
             AppExtension = new Extension(this);
-        }
-
-        public override bool OnCreate()
-        {
-            return true;
         }
 
         public override REXExtension GetExtension()
@@ -40,11 +34,6 @@ namespace REX.NTC2008QCalculator
                 default:
                     return "";
             }
-        }
-
-        public override string GetText(string Name)
-        {
-            return AppExtension.OnGetText(Name);
         }
     }
 }
