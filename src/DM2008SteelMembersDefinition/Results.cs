@@ -1,46 +1,19 @@
-using System.IO;
-using System.Runtime.Serialization;
 using REX.Common;
 
 namespace REX.DM2008SteelMembersDefinition
 {
     /// <summary>
-    /// Results of the extension. The report itself is the .mht file the extension writes, so the
-    /// results keep only their serializable companion, saved and read like the data's.
+    /// Results of the extension: the analysis-host modules' shared ones, with this module's serializable companion.
     /// </summary>
-    class Results : REXResults
+    class Results : REXModuleResults<ResultsSerializable>
     {
-        // Serialization object and references
-        internal ResultsSerializable ResultsSerializableRef = null;
-
         public Results(REXExtension Ext) : base(Ext)
         {
-            VersionCurrent = 1;
-
-            ResultsSerializableRef = new ResultsSerializable();
-            ResultsSerializableRef.SetResultsReference(this);
         }
 
-        public Extension ThisMainExtension { get { return (Extension)ThisExtension; } }
-
-        #region Serialization
-        protected override bool OnSave(ref Stream DataStream, ref IFormatter DataFormater)
+        protected override void SetResultsReference(ResultsSerializable ResultsSerializable)
         {
-            if (ResultsSerializableRef != null)
-            {
-                DataFormater.Serialize(DataStream, ResultsSerializableRef);
-            }
-
-            return true;
+            ResultsSerializable.SetResultsReference(this);
         }
-
-        protected override bool OnLoad(ref Stream DataStream, ref IFormatter DataFormater)
-        {
-            ResultsSerializableRef = (ResultsSerializable)DataFormater.Deserialize(DataStream);
-            ResultsSerializableRef.SetResultsReference(this);
-
-            return true;
-        }
-        #endregion
     }
 }
