@@ -238,15 +238,25 @@ namespace Host
                 Directories.SetValue("Modules", Path.Combine(Root, "bin", "modules") + Path.DirectorySeparatorChar);
             }
             // The analysis host's program folder, whose Data folder holds the databases the modules read (AWoodWall's
-            // nails, staples, sections, materials and panels are copied to bin/Data by its build).
-            using (RegistryKey Directories = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Autodesk\Structural\RESC\2025.0\Directories"))
+            // nails, staples, sections, materials and panels are copied to bin/Data by its build), and its ProgID, as its
+            // installation registers it (its clients check it is installed). These are the machine's keys, which only
+            // root may write: they are written when they don't hold these values yet.
+            SetMachineValue(Registry.LocalMachine, @"SOFTWARE\Autodesk\Structural\RESC\2025.0\Directories", "BinPath", Path.Combine(Root, "bin") + Path.DirectorySeparatorChar);
+            SetMachineValue(Registry.ClassesRoot, @"Robot.Application\CLSID", "", "{0E5A4E1C-3B7D-4F4A-9C61-2D8F5B7A9E33}");
+        }
+
+        private static void SetMachineValue(RegistryKey Hive, string Path, string Name, string Value)
+        {
+            using (RegistryKey Key = Hive.OpenSubKey(Path))
             {
-                Directories.SetValue("BinPath", Path.Combine(Root, "bin") + Path.DirectorySeparatorChar);
+                if (Key != null && Value.Equals(Key.GetValue(Name)))
+                {
+                    return;
+                }
             }
-            // the analysis host's ProgID, as its installation registers it (its clients check it is installed)
-            using (RegistryKey ProgID = Registry.ClassesRoot.CreateSubKey(@"Robot.Application\CLSID"))
+            using (RegistryKey Key = Hive.CreateSubKey(Path))
             {
-                ProgID.SetValue("", "{0E5A4E1C-3B7D-4F4A-9C61-2D8F5B7A9E33}");
+                Key.SetValue(Name, Value);
             }
         }
     }

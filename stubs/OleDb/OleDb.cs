@@ -131,13 +131,10 @@ namespace System.Data.OleDb
 
     public class OleDbParameter
     {
-        internal OleDbParameter(string name, object value)
+        internal OleDbParameter(object value)
         {
-            ParameterName = name;
             Value = value;
         }
-
-        public string ParameterName { get; }
 
         public object Value { get; }
     }
@@ -146,7 +143,7 @@ namespace System.Data.OleDb
     {
         public OleDbParameter AddWithValue(string parameterName, object value)
         {
-            OleDbParameter parameter = new OleDbParameter(parameterName, value);
+            OleDbParameter parameter = new OleDbParameter(value);
             Add(parameter);
             return parameter;
         }

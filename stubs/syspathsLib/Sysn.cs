@@ -58,10 +58,6 @@ namespace syspathsLib
         }
 
         /// <summary>
-        /// Looks for a configuration file of the program: found is 1 and path its full path when the CFG folder holds
-        /// it, found is 0 and path empty otherwise. The stand-in has one configuration folder for every kind.
-        /// </summary>
-        /// <summary>
         /// The full path of a data file of the given kind: the stand-in keeps each kind in its own folder under Data in
         /// the folder it runs from (Mate, Conn, Prof, Other; every other kind in Data itself). The path kind is taken
         /// and not used.
@@ -79,6 +75,10 @@ namespace syspathsLib
             path = Path.Combine(folder, name);
         }
 
+        /// <summary>
+        /// Looks for a configuration file of the program: found is 1 and path its full path when the CFG folder holds
+        /// it, found is 0 and path empty otherwise. The stand-in has one configuration folder for every kind.
+        /// </summary>
         public void ChkCfg(int kind, string name, out string path, out int found)
         {
             string file = Path.Combine(Path.GetDirectoryName(typeof(SysnRepert).Assembly.Location), "CFG", name);

@@ -34,15 +34,7 @@ namespace REX.Tests
         public DInventor2RobotTests()
         {
             Directory.CreateDirectory(folder);
-            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            string Engine = Path.Combine(Root(), "src", "REX.Engine", "bin", Path.GetFileName(bin));
-            using (RegistryKey Key = new REXRegistry(version.ToString()).GetEngineUserKey(true, true))
-            using (RegistryKey Directories = Key.CreateSubKey(REXRegistry.DirectoriesKey))
-            {
-                Directories.SetValue("Engine", Engine + Path.DirectorySeparatorChar);
-                Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
-                Directories.SetValue("Modules", Path.Combine(Root(), "bin", "modules") + Path.DirectorySeparatorChar);
-            }
+            Host.Program.Register(version.ToString());
             RunningObjects.RunningObjectTable.Register("Robot.Application", robot);
         }
 

@@ -1,18 +1,15 @@
 using System.Windows.Forms;
-using Autodesk.REX.Framework;
 using REX.Common;
 
 namespace REX.AWoodWall.Resources.Dialogs
 {
     /// <summary>
-    /// Main window of the extension: MainPanel, which the framework fills with the main control, over the OK and
-    /// Cancel buttons of the dialog. It tells whether it was closed with OK: the script entry gives the data and the
-    /// results only then.
+    /// Main window of the extension: the analysis-host modules' main window (MainPanel, which the framework fills with
+    /// the main control) over the OK and Cancel buttons of the dialog. It tells whether it was closed with OK: the
+    /// script entry gives the data and the results only then.
     /// </summary>
-    internal class MainForm : REXExtensionForm
+    internal class MainForm : REXModuleMainForm<MainForm>
     {
-        private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.Panel MainPanel;
         private System.Windows.Forms.Panel ButtonsPanel;
         private Button ButtonOK;
         private Button ButtonCancel;
@@ -44,32 +41,8 @@ namespace REX.AWoodWall.Resources.Dialogs
             Close();
         }
 
-        /// <summary>
-        /// A close the extension refuses (OnCanClose) keeps the window open; otherwise the extension closes with it.
-        /// </summary>
-        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            if (!ThisExtension.OnCanClose(REXCanCloseType.Check))
-            {
-                e.Cancel = true;
-                return;
-            }
-            REXCommand Com = new REXCommand(REXCommandType.Destroy, true);
-            ThisExtension.Command(ref Com);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.MainPanel = new System.Windows.Forms.Panel();
             this.ButtonsPanel = new System.Windows.Forms.Panel();
             this.ButtonOK = new Button();
             this.ButtonCancel = new Button();
@@ -89,18 +62,8 @@ namespace REX.AWoodWall.Resources.Dialogs
             this.ButtonsPanel.Size = new System.Drawing.Size(1000, 38);
             this.ButtonsPanel.Controls.Add(this.ButtonOK);
             this.ButtonsPanel.Controls.Add(this.ButtonCancel);
-            this.MainPanel.Dock = DockStyle.Fill;
-            this.MainPanel.Name = "MainPanel";
-            this.MainPanel.Size = new System.Drawing.Size(1000, 642);
-            this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1000, 680);
-            this.Controls.Add(this.MainPanel);
             this.Controls.Add(this.ButtonsPanel);
-            this.MinimumSize = new System.Drawing.Size(800, 560);
-            this.Name = "MainForm";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.FormClosing += new FormClosingEventHandler(this.MainForm_FormClosing);
             this.ResumeLayout(false);
         }
     }
