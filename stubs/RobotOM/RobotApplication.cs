@@ -84,7 +84,7 @@ namespace RobotOM
         public RobotProjectPreferences Preferences { get; }
         public RobotPrintEngine PrintEngine { get; }
         public RJointConnectionServer Connections { get; private set; }
-        public RobotProjectComponentMngr ComponentMngr { get; private set; } = RobotProjectComponentMngr.Load(null);
+        public RobotProjectComponentMngr ComponentMngr { get; private set; } = new RobotProjectComponentMngr();
 
         /// <summary>-1 (true) while a project is open: the stand-in's always is.</summary>
         public int IsActive
@@ -98,7 +98,7 @@ namespace RobotOM
             Type = type;
             Structure = new RobotStructure();
             Connections = new RJointConnectionServer(Structure);
-            ComponentMngr = RobotProjectComponentMngr.Load(null);
+            ComponentMngr = new RobotProjectComponentMngr();
             FileName = "";
         }
 
@@ -108,9 +108,10 @@ namespace RobotOM
             RobotStructure structure = new RobotStructure();
             Type = RobotModelLoader.Load(fileName, structure);
             Structure = structure;
+            System.Xml.Linq.XElement model = System.Xml.Linq.XDocument.Load(fileName).Root;
             Connections = new RJointConnectionServer(structure);
-            Connections.Load(System.Xml.Linq.XDocument.Load(fileName).Root.Element("joints"));
-            ComponentMngr = RobotProjectComponentMngr.Load(System.Xml.Linq.XDocument.Load(fileName).Root);
+            Connections.Load(model.Element("joints"));
+            ComponentMngr = RobotProjectComponentMngr.Load(model);
             FileName = fileName;
         }
     }

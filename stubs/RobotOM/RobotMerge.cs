@@ -164,19 +164,3 @@ namespace RobotOM
         }
     }
 }
-
-namespace RobotOM
-{
-    public enum IRobotViewProjection
-    {
-        I_VP_XZ = 1,
-        I_VP_XY = 2,
-        I_VP_YZ = 3,
-        I_VP_ISOMETRIC = 4,
-    }
-
-    public enum IRobotViewDisplayAttributes
-    {
-        I_VDA_NODES = 1,
-    }
-}

@@ -62,6 +62,11 @@ namespace RobotOM
     ///     &lt;nodeDisplacements node="5" case="5" [component="1"] UX="0.012" [UY=".."] [UZ=".."] [RX=".."] [RY=".."] [RZ=".."] /&gt;
     ///     &lt;storeyForces storey="1" case="5" [FX=".."] [FY=".."] /&gt;   reduced forces of a storey (numbered from 1, lowest first)
     ///   &lt;/results&gt;]
+    ///   [&lt;components&gt;                                  the project's components (Project.ComponentMngr) by level
+    ///     &lt;level name="Level 1"&gt;
+    ///       &lt;component type="I_PCT_BEAM" name="B1" uniqueId="5" [selected="false"] [elements="1"] /&gt;
+    ///     &lt;/level&gt;                                     type: an IRobotProjectComponentType name; selected: in the host's
+    ///   &lt;/components&gt;]                                 current selection; elements: the number of elements it groups
     ///   [&lt;joints [current="1"] [code="EN 1993-1-8:2005"] [codeNumber="514"]&gt;   steel joints (Project.Connections): the one the
     ///                                                  editor opens, the active steel joints code (name, number)
     ///     &lt;joint number="1" type="JCT_COLUMN_BASE" node="1" bars="1" [name="Base 1"] [defType="I_JCDT_FROM_STRUCTURE"]&gt;
@@ -304,7 +309,7 @@ namespace RobotOM
                     throw new InvalidDataException("Storey forces of a storey or case that does not exist: " + forces);
                 }
 
-                structure.Results.Storeys.Add(storey, caseNumber, new[] { Number(forces, "FX", 0.0), Number(forces, "FY", 0.0) });
+                structure.Results.AddStoreyForces(storey, caseNumber, new[] { Number(forces, "FX", 0.0), Number(forces, "FY", 0.0) });
             }
 
             foreach (XElement displacements in results.Elements("nodeDisplacements"))

@@ -325,39 +325,30 @@ namespace RobotOM
         public IRobotViewProjection Projection { get; set; }
         public RobotViewDisplayParams ParamsDisplay { get; }
 
-        /// <summary>Times the view was redrawn.</summary>
-        public int Redraws { get; private set; }
-
         public void Redraw(int all)
         {
-            Redraws++;
         }
     }
 
-    /// <summary>The attributes a view displays.</summary>
+    public enum IRobotViewProjection
+    {
+        I_VP_ISOMETRIC = 4,
+    }
+
+    public enum IRobotViewDisplayAttributes
+    {
+        I_VDA_NODES = 1,
+    }
+
+    /// <summary>The attributes a view displays (the stand-in draws nothing).</summary>
     public class RobotViewDisplayParams
     {
-        private readonly System.Collections.Generic.HashSet<IRobotViewDisplayAttributes> m_Shown = new System.Collections.Generic.HashSet<IRobotViewDisplayAttributes>();
-
         internal RobotViewDisplayParams()
         {
         }
 
         public void Set(IRobotViewDisplayAttributes attribute, bool shown)
         {
-            if (shown)
-            {
-                m_Shown.Add(attribute);
-            }
-            else
-            {
-                m_Shown.Remove(attribute);
-            }
-        }
-
-        public bool Get(IRobotViewDisplayAttributes attribute)
-        {
-            return m_Shown.Contains(attribute);
         }
     }
 

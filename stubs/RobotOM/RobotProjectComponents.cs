@@ -1,11 +1,5 @@
 // Stand-in for the analysis host's COM object model (type library RobotOM): the project's components (beams,
-// columns, ... of a building model) by level, as the model file lists them:
-//   <components>
-//     <level name="Level 1">
-//       <component type="I_PCT_BEAM" name="B1" uniqueId="5" [selected="true"] [elements="1"] />
-//     </level>
-//   </components>
-// selected: the component is in the host's current selection; elements: the number of elements it groups.
+// columns, ... of a building model) by level, as the model file lists them (see RobotModelLoader).
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -86,7 +80,7 @@ namespace RobotOM
         internal static RobotProjectComponentMngr Load(XElement model)
         {
             RobotProjectComponentMngr mngr = new RobotProjectComponentMngr();
-            XElement components = model == null ? null : model.Element("components");
+            XElement components = model.Element("components");
             if (components != null)
             {
                 foreach (XElement level in components.Elements("level"))

@@ -1,7 +1,7 @@
 // Stand-in for the analysis host's COM object model (type library RobotOM): results of the analysis. Nothing is
-// computed here: bar forces and node displacements of the cases are input from the XML model file. Results of a
-// combination (or of a code combination component) that the file does not give are the sum of its cases' results
-// times the factors, as the host builds them.
+// computed here: bar forces, node displacements and storey forces of the cases are input from the XML model file.
+// Results of a combination (or of a code combination component) that the file does not give are the sum of its
+// cases' results times the factors, as the host builds them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -148,20 +148,21 @@ namespace RobotOM
     /// <summary>
     /// Holds the results given by the model file: bar forces at relative positions (read in between by straight-line
     /// interpolation, held constant beyond the first and last position) and node displacements, per case and, for a
-    /// code combination, per component.
+    /// code combination, per component; the reduced forces of the storeys (FX, FY), per case.
     /// </summary>
     public class RobotResultServer
     {
         private readonly RobotStructure m_Structure;
         private readonly Dictionary<Tuple<int, int, int>, SortedList<double, double[]>> m_BarForces = new Dictionary<Tuple<int, int, int>, SortedList<double, double[]>>();
         private readonly Dictionary<Tuple<int, int, int>, double[]> m_NodeDisplacements = new Dictionary<Tuple<int, int, int>, double[]>();
+        private readonly Dictionary<Tuple<int, int>, double[]> m_StoreyForces = new Dictionary<Tuple<int, int>, double[]>();
 
         internal RobotResultServer(RobotStructure structure)
         {
             m_Structure = structure;
             Bars = new RobotBarResultServer(this);
             Nodes = new RobotNodeResultServer(this);
-            Storeys = new RobotStoreyResultServer(structure);
+            Storeys = new RobotStoreyResultServer(this);
         }
 
         public int Available { get; internal set; }
@@ -185,6 +186,11 @@ namespace RobotOM
         internal void AddNodeDisplacements(int node, int caseNumber, int component, double[] values)
         {
             m_NodeDisplacements[Tuple.Create(node, caseNumber, component)] = values;
+        }
+
+        internal void AddStoreyForces(int storey, int caseNumber, double[] values)
+        {
+            m_StoreyForces[Tuple.Create(storey, caseNumber)] = values;
         }
 
         internal double[] BarForces(int bar, int caseNumber, int component, double position)
@@ -217,6 +223,19 @@ namespace RobotOM
             }
 
             return Superpose(caseNumber, component, (number, factor) => Scale(NodeDisplacements(node, number, 0), factor));
+        }
+
+        internal double[] StoreyForces(int storey, int caseNumber)
+        {
+            m_Structure.Storeys.Get(storey);
+
+            double[] values;
+            if (m_StoreyForces.TryGetValue(Tuple.Create(storey, caseNumber), out values))
+            {
+                return values;
+            }
+
+            return Superpose(caseNumber, 0, (number, factor) => Scale(StoreyForces(storey, number), factor));
         }
 
         internal double[] BarDisplacements(int bar, double position, int caseNumber, int component)
@@ -268,7 +287,7 @@ namespace RobotOM
             foreach (Tuple<int, double> factor in factors)
             {
                 double[] values = caseResult(factor.Item1, factor.Item2);
-                for (int i = 0; i < sum.Length; i++)
+                for (int i = 0; i < values.Length; i++)
                 {
                     sum[i] += values[i];
                 }
