@@ -36,11 +36,6 @@ namespace REX.Common
             ThisExtension.Layout.Update();
         }
 
-        private void ToolBar_ItemClicked(object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
-        {
-            RunCommand(e.ClickedItem.Name);
-        }
-
         private void ToolMenu_ItemClicked(object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
         {
             RunCommand(e.ClickedItem.Name);
@@ -97,112 +92,13 @@ namespace REX.Common
             }
         }
 
-
-        private void MenuItemSave_Click(object sender, System.EventArgs e)
+        /// <summary>
+        /// A menu item or toolbar button runs the command of its name.
+        /// </summary>
+        private void Item_Click(object sender, System.EventArgs e)
         {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
+            RunCommand(((ToolStripItem)sender).Name);
         }
-
-        private void MenuItemSaveAs_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void MenuItemPrint_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void MenuItemClose_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void MenuItemCalc_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void MenuItemHelpIndex_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void MenuItemAbout_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-
-
-        private void MenuItemOpen_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void ToolStripMenuItemOpen_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void ToolStripMenuItemSave_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void ToolStripMenuItemSaveAs_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void ToolStripMenuItemPrint_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void ToolStripMenuItemClose_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void ToolStripMenuItemCalc_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void ToolStripMenuItemHelp_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-        private void ToolStripMenuItemAbout_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
-        }
-
-
-
-        private void ToolStripButtonOpen_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripButton)sender).Name);
-        }
-
-        private void ToolStripButtonSave_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripButton)sender).Name);
-        }
-
-        private void ToolStripButtonCalc_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripButton)sender).Name);
-        }
-
-        private void ToolStripButtonHelp_Click(object sender, System.EventArgs e)
-        {
-            RunCommand(((System.Windows.Forms.ToolStripButton)sender).Name);
-        }
-
-
 
         /// <summary>
         /// Takes items the module's window does not have out of their menus.
@@ -535,21 +431,21 @@ namespace REX.Common
             this.MenuItemOpen.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_open");
             this.MenuItemOpen.Name = "MenuItemOpen";
             resources.ApplyResources(this.MenuItemOpen, "MenuItemOpen");
-            this.MenuItemOpen.Click += new System.EventHandler(this.MenuItemOpen_Click);
+            this.MenuItemOpen.Click += new System.EventHandler(this.Item_Click);
             // 
             // MenuItemSave
             // 
             this.MenuItemSave.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_save");
             this.MenuItemSave.Name = "MenuItemSave";
             resources.ApplyResources(this.MenuItemSave, "MenuItemSave");
-            this.MenuItemSave.Click += new System.EventHandler(this.MenuItemSave_Click);
+            this.MenuItemSave.Click += new System.EventHandler(this.Item_Click);
             // 
             // MenuItemSaveAs
             // 
             this.MenuItemSaveAs.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_save_as");
             this.MenuItemSaveAs.Name = "MenuItemSaveAs";
             resources.ApplyResources(this.MenuItemSaveAs, "MenuItemSaveAs");
-            this.MenuItemSaveAs.Click += new System.EventHandler(this.MenuItemSaveAs_Click);
+            this.MenuItemSaveAs.Click += new System.EventHandler(this.Item_Click);
             // 
             // toolStripSeparator7
             // 
@@ -561,7 +457,7 @@ namespace REX.Common
             this.MenuItemPrint.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_print");
             this.MenuItemPrint.Name = "MenuItemPrint";
             resources.ApplyResources(this.MenuItemPrint, "MenuItemPrint");
-            this.MenuItemPrint.Click += new System.EventHandler(this.MenuItemPrint_Click);
+            this.MenuItemPrint.Click += new System.EventHandler(this.Item_Click);
             // 
             // toolStripSeparator8
             // 
@@ -573,7 +469,7 @@ namespace REX.Common
             this.MenuItemClose.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_close");
             this.MenuItemClose.Name = "MenuItemClose";
             resources.ApplyResources(this.MenuItemClose, "MenuItemClose");
-            this.MenuItemClose.Click += new System.EventHandler(this.MenuItemClose_Click);
+            this.MenuItemClose.Click += new System.EventHandler(this.Item_Click);
             // 
             // MenuItemCalculations
             // 
@@ -587,7 +483,7 @@ namespace REX.Common
             this.MenuItemCalc.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_calculate");
             this.MenuItemCalc.Name = "MenuItemCalc";
             resources.ApplyResources(this.MenuItemCalc, "MenuItemCalc");
-            this.MenuItemCalc.Click += new System.EventHandler(this.MenuItemCalc_Click);
+            this.MenuItemCalc.Click += new System.EventHandler(this.Item_Click);
             // 
             // MenuItemHelp
             // 
@@ -602,7 +498,7 @@ namespace REX.Common
             // 
             this.MenuItemHelpIndex.Name = "MenuItemHelpIndex";
             resources.ApplyResources(this.MenuItemHelpIndex, "MenuItemHelpIndex");
-            this.MenuItemHelpIndex.Click += new System.EventHandler(this.MenuItemHelpIndex_Click);
+            this.MenuItemHelpIndex.Click += new System.EventHandler(this.Item_Click);
             // 
             // toolStripSeparator9
             // 
@@ -613,7 +509,7 @@ namespace REX.Common
             // 
             this.MenuItemAbout.Name = "MenuItemAbout";
             resources.ApplyResources(this.MenuItemAbout, "MenuItemAbout");
-            this.MenuItemAbout.Click += new System.EventHandler(this.MenuItemAbout_Click);
+            this.MenuItemAbout.Click += new System.EventHandler(this.Item_Click);
             // 
             // ToolMenu
             // 
@@ -642,7 +538,7 @@ namespace REX.Common
             // 
             this.ToolStripMenuItemSaveAs.Name = "ToolStripMenuItemSaveAs";
             resources.ApplyResources(this.ToolStripMenuItemSaveAs, "ToolStripMenuItemSaveAs");
-            this.ToolStripMenuItemSaveAs.Click += new System.EventHandler(this.ToolStripMenuItemSaveAs_Click);
+            this.ToolStripMenuItemSaveAs.Click += new System.EventHandler(this.Item_Click);
             // 
             // toolStripSeparator6
             // 
@@ -654,7 +550,7 @@ namespace REX.Common
             this.ToolStripMenuItemPrint.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_print");
             this.ToolStripMenuItemPrint.Name = "ToolStripMenuItemPrint";
             resources.ApplyResources(this.ToolStripMenuItemPrint, "ToolStripMenuItemPrint");
-            this.ToolStripMenuItemPrint.Click += new System.EventHandler(this.ToolStripMenuItemPrint_Click);
+            this.ToolStripMenuItemPrint.Click += new System.EventHandler(this.Item_Click);
             // 
             // ToolStripSeparatorAPrint
             // 
@@ -666,7 +562,7 @@ namespace REX.Common
             this.ToolStripMenuItemClose.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_close");
             this.ToolStripMenuItemClose.Name = "ToolStripMenuItemClose";
             resources.ApplyResources(this.ToolStripMenuItemClose, "ToolStripMenuItemClose");
-            this.ToolStripMenuItemClose.Click += new System.EventHandler(this.ToolStripMenuItemClose_Click);
+            this.ToolStripMenuItemClose.Click += new System.EventHandler(this.Item_Click);
             // 
             // ToolStripButtonHelpDropDown
             // 
@@ -683,7 +579,7 @@ namespace REX.Common
             this.ToolStripMenuItemHelp.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_help");
             this.ToolStripMenuItemHelp.Name = "ToolStripMenuItemHelp";
             resources.ApplyResources(this.ToolStripMenuItemHelp, "ToolStripMenuItemHelp");
-            this.ToolStripMenuItemHelp.Click += new System.EventHandler(this.ToolStripMenuItemHelp_Click);
+            this.ToolStripMenuItemHelp.Click += new System.EventHandler(this.Item_Click);
             // 
             // toolStripSeparator13
             // 
@@ -695,7 +591,7 @@ namespace REX.Common
             this.ToolStripMenuItemAbout.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_info");
             this.ToolStripMenuItemAbout.Name = "ToolStripMenuItemAbout";
             resources.ApplyResources(this.ToolStripMenuItemAbout, "ToolStripMenuItemAbout");
-            this.ToolStripMenuItemAbout.Click += new System.EventHandler(this.ToolStripMenuItemAbout_Click);
+            this.ToolStripMenuItemAbout.Click += new System.EventHandler(this.Item_Click);
             // 
             // ToolBar
             // 
@@ -716,7 +612,7 @@ namespace REX.Common
             this.ToolStripButtonOpen.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_open");
             resources.ApplyResources(this.ToolStripButtonOpen, "ToolStripButtonOpen");
             this.ToolStripButtonOpen.Name = "ToolStripButtonOpen";
-            this.ToolStripButtonOpen.Click += new System.EventHandler(this.ToolStripButtonOpen_Click);
+            this.ToolStripButtonOpen.Click += new System.EventHandler(this.Item_Click);
             // 
             // ToolStripButtonSave
             // 
@@ -724,7 +620,7 @@ namespace REX.Common
             this.ToolStripButtonSave.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_save");
             resources.ApplyResources(this.ToolStripButtonSave, "ToolStripButtonSave");
             this.ToolStripButtonSave.Name = "ToolStripButtonSave";
-            this.ToolStripButtonSave.Click += new System.EventHandler(this.ToolStripButtonSave_Click);
+            this.ToolStripButtonSave.Click += new System.EventHandler(this.Item_Click);
             // 
             // ToolStripSeparatorBC
             // 
@@ -737,7 +633,7 @@ namespace REX.Common
             this.ToolStripButtonCalc.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_calculate");
             resources.ApplyResources(this.ToolStripButtonCalc, "ToolStripButtonCalc");
             this.ToolStripButtonCalc.Name = "ToolStripButtonCalc";
-            this.ToolStripButtonCalc.Click += new System.EventHandler(this.ToolStripButtonCalc_Click);
+            this.ToolStripButtonCalc.Click += new System.EventHandler(this.Item_Click);
             // 
             // ToolStripSeparatorAC
             // 
@@ -750,7 +646,7 @@ namespace REX.Common
             this.ToolStripButtonHelp.Image = (System.Drawing.Image)resources.GetObject("TOOLBAR_help");
             resources.ApplyResources(this.ToolStripButtonHelp, "ToolStripButtonHelp");
             this.ToolStripButtonHelp.Name = "ToolStripButtonHelp";
-            this.ToolStripButtonHelp.Click += new System.EventHandler(this.ToolStripButtonHelp_Click);
+            this.ToolStripButtonHelp.Click += new System.EventHandler(this.Item_Click);
             // 
             // toolStripSeparator4
             // 

@@ -472,7 +472,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
             this.rexEditBoxMaxDirTolerance.RangeMax = 0;
             this.rexEditBoxMaxDirTolerance.RangeMin = 0;
             this.rexEditBoxMaxDirTolerance.RememberCorrect = false;
-            this.rexEditBoxMaxDirTolerance.RoundingFractional = EFractialRound.None;
+            this.rexEditBoxMaxDirTolerance.RoundingFractional = EFractialRound.NONE;
             this.rexEditBoxMaxDirTolerance.RoundingIncrement = 1E-08;
             this.rexEditBoxMaxDirTolerance.Separator = ".";
             this.rexEditBoxMaxDirTolerance.TextChanged += new EventHandler(this.rexEditBoxMaxDirTolerance_TextChanged);
@@ -540,7 +540,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
             this.rexEditBoxPointDivision.RangeMax = 0;
             this.rexEditBoxPointDivision.RangeMin = 0;
             this.rexEditBoxPointDivision.RememberCorrect = false;
-            this.rexEditBoxPointDivision.RoundingFractional = EFractialRound.None;
+            this.rexEditBoxPointDivision.RoundingFractional = EFractialRound.NONE;
             this.rexEditBoxPointDivision.RoundingIncrement = 1E-08;
             this.rexEditBoxPointDivision.Separator = ".";
             this.rexEditBoxPointDivision.TextChanged += new EventHandler(this.rexEditBoxPointDivision_TextChanged);

@@ -158,12 +158,12 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
             this.rexEditBoxBarList.MaxTokens = 0;
             this.rexEditBoxBarList.MinTokens = 0;
             this.rexEditBoxBarList.Name = "rexEditBoxBarList";
-            this.rexEditBoxBarList.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
+            this.rexEditBoxBarList.OnDisableAction = REX.Controls.Common.EOnDisable.Unchanged;
             this.rexEditBoxBarList.OriginalTextOnEnter = false;
             this.rexEditBoxBarList.RangeMax = 0D;
             this.rexEditBoxBarList.RangeMin = 0D;
             this.rexEditBoxBarList.RememberCorrect = false;
-            this.rexEditBoxBarList.RoundingFractional = REX.Controls.Common.EFractialRound.None;
+            this.rexEditBoxBarList.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
             this.rexEditBoxBarList.RoundingIncrement = 1E-08D;
             this.rexEditBoxBarList.Separator = ".";
             // 

@@ -158,7 +158,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             this.rexEditBoxSelection.RangeMax = 0;
             this.rexEditBoxSelection.RangeMin = 0;
             this.rexEditBoxSelection.RememberCorrect = false;
-            this.rexEditBoxSelection.RoundingFractional = REX.Controls.Common.EFractialRound.None;
+            this.rexEditBoxSelection.RoundingFractional = REX.Controls.Common.EFractialRound.Nearest;
             this.rexEditBoxSelection.RoundingIncrement = 1E-08;
             this.rexEditBoxSelection.Separator = ".";
             // 

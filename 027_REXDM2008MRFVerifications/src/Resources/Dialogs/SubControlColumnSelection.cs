@@ -389,7 +389,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
             this.rexEditBoxBarList.RangeMax = 0.0;
             this.rexEditBoxBarList.RangeMin = 0.0;
             this.rexEditBoxBarList.RememberCorrect = false;
-            this.rexEditBoxBarList.RoundingFractional = REX.Controls.Common.EFractialRound.None;
+            this.rexEditBoxBarList.RoundingFractional = REX.Controls.Common.EFractialRound.NoRounding;
             this.rexEditBoxBarList.RoundingIncrement = 1E-08;
             this.rexEditBoxBarList.Separator = ".";
 
