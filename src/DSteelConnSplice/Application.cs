@@ -1,5 +1,4 @@
-using Autodesk.REX.Framework;
-using REX.Common;
+using REX.Common.Steel.Connections;
 
 namespace REX.DSteelConnSplice
 {
@@ -7,44 +6,11 @@ namespace REX.DSteelConnSplice
     /// Entry object of the module, the class the loader creates (REX.DSteelConnSplice.Application).
     /// It owns one Extension, created in the constructor.
     /// </summary>
-    public class Application : REXApplication
+    public class Application : ConnectionApplication
     {
-        Extension AppExtension;
-
         public Application()
         {
             AppExtension = new Extension(this);
-        }
-
-        public override bool OnCreate()
-        {
-            return true;
-        }
-
-        public override REXExtension GetExtension()
-        {
-            return AppExtension;
-        }
-
-        public override string GetVersion(REXVersionType Version)
-        {
-            switch (Version)
-            {
-                case REXVersionType.Framework:
-                case REXVersionType.Forms:
-                case REXVersionType.Controls:
-                    return "1.0";
-                case REXVersionType.Extension:
-                case REXVersionType.DataModel:
-                    return "1.0";
-                default:
-                    return "";
-            }
-        }
-
-        public override string GetText(string Name)
-        {
-            return AppExtension.OnGetText(Name);
         }
     }
 }

@@ -4,7 +4,6 @@
 // "AngleRight.Element.Length"); the joint's bolt classes and diameters are the host's bolt catalogue. The stand-in
 // designs and checks nothing.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace RobotOM
 {
@@ -147,7 +146,7 @@ namespace RobotOM
     /// A beam-to-column joint: the column, the right beam and an optional left beam, and the components that join
     /// them (JCT_BEAM_COLUMN joints of the model file).
     /// </summary>
-    public class RJointBeamColumn : RJointConnection, IRJointBeamColumn
+    public class RJointBeamColumn : RJointBeamConnection, IRJointBeamColumn
     {
         internal RJointBeamColumn(RJointConnectionServer server, Dictionary<string, string> values)
             : base(server, IRJointConnectionType.JCT_BEAM_COLUMN, values)
@@ -181,19 +180,5 @@ namespace RobotOM
         public RJointBeamColumnFlangePlate BracketRightDown => Part("BracketRightDown", (v, p) => new RJointBeamColumnFlangePlate(v, p));
 
         public IRJointBeamColumnElementType ElementType { get => GetEnum<IRJointBeamColumnElementType>("ElementType"); set => SetEnum("ElementType", value); }
-        public bool IsSymetric { get => GetInt("IsSymetric") != 0; set => SetInt("IsSymetric", value ? 1 : 0); }
-        public bool BeamLeftExist { get => GetInt("BeamLeftExist") != 0; set => SetInt("BeamLeftExist", value ? 1 : 0); }
-        public bool IsShearPortionAllBolts { get => GetInt("IsShearPortionAllBolts") != 0; set => SetInt("IsShearPortionAllBolts", value ? 1 : 0); }
-        public IRJointBoltShearPortion ShearPortionAllBolts { get => GetEnum<IRJointBoltShearPortion>("ShearPortionAllBolts"); set => SetEnum("ShearPortionAllBolts", value); }
-
-        /// <summary>The host's bolt classes.</summary>
-        public RobotNamesArray BoltsClassVector => new RobotNamesArray(BoltClasses);
-
-        /// <summary>The host's metric bolt sizes by name (M16), and their diameters (m) in the same order.</summary>
-        public RobotNamesArray BoltsDimensionNamesVector => new RobotNamesArray(BoltDiameters.Select(d => "M" + d));
-        public RobotDoubleArray BoltsDimensionsVector => new RobotDoubleArray(BoltDiameters.Select(d => d / 1000.0));
-
-        private static readonly string[] BoltClasses = { "4.6", "4.8", "5.6", "5.8", "6.8", "8.8", "10.9" };
-        private static readonly int[] BoltDiameters = { 12, 14, 16, 18, 20, 22, 24, 27, 30, 33, 36 };
     }
 }

@@ -216,10 +216,37 @@ namespace RobotOM
     }
 
     /// <summary>
+    /// What the beam joints (beam-to-girder, beam-to-column) share: the symmetry, the left beam, the shear portion of
+    /// all bolts, and the host's bolt catalogue.
+    /// </summary>
+    public abstract class RJointBeamConnection : RJointConnection
+    {
+        internal RJointBeamConnection(RJointConnectionServer server, IRJointConnectionType type, Dictionary<string, string> values)
+            : base(server, type, values)
+        {
+        }
+
+        public bool IsSymetric { get => GetInt("IsSymetric") != 0; set => SetInt("IsSymetric", value ? 1 : 0); }
+        public bool BeamLeftExist { get => GetInt("BeamLeftExist") != 0; set => SetInt("BeamLeftExist", value ? 1 : 0); }
+        public bool IsShearPortionAllBolts { get => GetInt("IsShearPortionAllBolts") != 0; set => SetInt("IsShearPortionAllBolts", value ? 1 : 0); }
+        public IRJointBoltShearPortion ShearPortionAllBolts { get => GetEnum<IRJointBoltShearPortion>("ShearPortionAllBolts"); set => SetEnum("ShearPortionAllBolts", value); }
+
+        /// <summary>The host's bolt classes.</summary>
+        public RobotNamesArray BoltsClassVector => new RobotNamesArray(BoltClasses);
+
+        /// <summary>The host's metric bolt sizes by name (M16), and their diameters (m) in the same order.</summary>
+        public RobotNamesArray BoltsDimensionNamesVector => new RobotNamesArray(BoltDiameters.Select(d => "M" + d));
+        public RobotDoubleArray BoltsDimensionsVector => new RobotDoubleArray(BoltDiameters.Select(d => d / 1000.0));
+
+        private static readonly string[] BoltClasses = { "4.6", "4.8", "5.6", "5.8", "6.8", "8.8", "10.9" };
+        private static readonly int[] BoltDiameters = { 12, 14, 16, 18, 20, 22, 24, 27, 30, 33, 36 };
+    }
+
+    /// <summary>
     /// A beam-to-girder joint: the girder, the right beam and an optional left beam, and the components that join
     /// them (JCT_BEAM_GIRDER joints of the model file).
     /// </summary>
-    public class RJointBeamGirder : RJointConnection
+    public class RJointBeamGirder : RJointBeamConnection
     {
         internal RJointBeamGirder(RJointConnectionServer server, Dictionary<string, string> values)
             : base(server, IRJointConnectionType.JCT_BEAM_GIRDER, values)
@@ -247,19 +274,5 @@ namespace RobotOM
         public RJointBeamGirderStiffener StiffenerRight => Part("StiffenerRight", (v, p) => new RJointBeamGirderStiffener(v, p));
 
         public IRJointElementType ElementType { get => GetEnum<IRJointElementType>("ElementType"); set => SetEnum("ElementType", value); }
-        public bool IsSymetric { get => GetInt("IsSymetric") != 0; set => SetInt("IsSymetric", value ? 1 : 0); }
-        public bool BeamLeftExist { get => GetInt("BeamLeftExist") != 0; set => SetInt("BeamLeftExist", value ? 1 : 0); }
-        public bool IsShearPortionAllBolts { get => GetInt("IsShearPortionAllBolts") != 0; set => SetInt("IsShearPortionAllBolts", value ? 1 : 0); }
-        public IRJointBoltShearPortion ShearPortionAllBolts { get => GetEnum<IRJointBoltShearPortion>("ShearPortionAllBolts"); set => SetEnum("ShearPortionAllBolts", value); }
-
-        /// <summary>The host's bolt classes.</summary>
-        public RobotNamesArray BoltsClassVector => new RobotNamesArray(BoltClasses);
-
-        /// <summary>The host's metric bolt sizes by name (M16), and their diameters (m) in the same order.</summary>
-        public RobotNamesArray BoltsDimensionNamesVector => new RobotNamesArray(BoltDiameters.Select(d => "M" + d));
-        public RobotDoubleArray BoltsDimensionsVector => new RobotDoubleArray(BoltDiameters.Select(d => d / 1000.0));
-
-        private static readonly string[] BoltClasses = { "4.6", "4.8", "5.6", "5.8", "6.8", "8.8", "10.9" };
-        private static readonly int[] BoltDiameters = { 12, 14, 16, 18, 20, 22, 24, 27, 30, 33, 36 };
     }
 }

@@ -13,7 +13,6 @@ namespace RobotOM
     public enum IRJointConnectionType
     {
         I_JCNT_UNKNOWN_JOINT = 0,
-        JCT_BEAM = 1,
         JCT_SPLICE = 2,
         I_JCT_RIBKNEECONN = 3,
         JCT_BEAM_GIRDER = 4,
@@ -42,7 +41,6 @@ namespace RobotOM
         I_JCT_BEAM = 2,
         I_JCT_LEFT_BEAM = 3,
         I_JCT_RIGHT_BEAM = 4,
-        I_JCOT_STIFFENER_BOLTED = 5,
         ICT_110_Wedge = 110,
         // Names the beam joint pages use: the beam, the girder (a column-like main member), an angle and the seats.
         I_CT_BEAM = I_JCT_BEAM,

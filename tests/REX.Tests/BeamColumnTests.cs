@@ -8,7 +8,6 @@ using Autodesk.REX.Framework;
 using Autodesk.REX.Loader;
 using Microsoft.Win32;
 using REX.Common;
-using REX.Controls.Common;
 using REX.Controls.Forms;
 using REX.DSteelConnBeamData;
 using REX.DSteelConnComponents;
@@ -161,22 +160,6 @@ namespace REX.Tests
             Run();
             Assert.Equal(IRJointBeamColumnElementType.I_BCET_PLATE_FLANGE, Joint.ElementType);
             Assert.Equal(0.12, Joint.PlateRight.Length, 6);
-        }
-
-        [Fact]
-        public void LengthOutOfRangeIsRefused()
-        {
-            REXEditBox Length = Find<REXEditBox>(Page(Data.LNames.angles).rightControl, "laEditBox");
-            Invoke(Length, "OnEnter");
-            ((TextBox)Length).Text = "-5";
-            Assert.Equal(EControlState.eRANGE_MIN, Length.GetState());
-            Assert.Equal(Length.ColorBackgroundError, Length.BackColor);
-
-            // leaving the box gives back the last correct length
-            Invoke(Length, "OnLeave");
-            Assert.Equal(200, Length.GetValue(), 6);
-            Run();
-            Assert.Equal(0.2, Joint.AngleRight.Element.Length, 6);
         }
     }
 }

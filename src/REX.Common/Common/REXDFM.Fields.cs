@@ -22,8 +22,6 @@ namespace REX.Common
             internal double BaseMin;
             internal bool MaxCheck;
             internal double BaseMax;
-            internal UserValidation Validation;
-            internal UserValidationComplex ValidationComplex;
             internal double KeptValue;
             internal List<double> KeptValues;
         }
@@ -62,7 +60,6 @@ namespace REX.Common
         public void SetUserValidFunction(Control Ctrl, UserValidation Function)
         {
             UnitField field = Field(Ctrl);
-            field.Validation = Function;
             if (Ctrl is REXEditBox box)
             {
                 box.SetUserValidation(Function == null ? (UserValidation)null : (value, unitObject) => Function(ToBase(field, value), unitObject));
@@ -72,7 +69,6 @@ namespace REX.Common
         public void SetUserValidFunctionComplex(Control Ctrl, UserValidationComplex Function)
         {
             UnitField field = Field(Ctrl);
-            field.ValidationComplex = Function;
             if (Ctrl is REXEditBox box)
             {
                 box.SetUserValidationComplex(Function == null ? (UserValidationComplex)null : (values, unitObject) => Function(values.ConvertAll(value => ToBase(field, value)), unitObject));

@@ -1,95 +1,14 @@
-using System.Windows.Forms;
-using Autodesk.REX.Framework;
 using REX.Common;
+using REX.Common.Steel.Connections;
 
 namespace REX.DSteelConnSplice.Resources.Dialogs
 {
-    /// <summary>
-    /// Main window of the extension. It holds only MainPanel, which the framework fills with the
-    /// main control (menus, toolbox of the pages, page area, status bar).
-    /// </summary>
-    public class MainForm : REXExtensionForm
+    /// <summary>Main window of the extension (the shared joint editor window).</summary>
+    public class MainForm : ConnectionMainForm
     {
-        private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.Panel MainPanel;
-
-        public MainForm()
-            : base()
-        {
-        }
-
         public MainForm(REXExtension Ext)
             : base(Ext)
         {
-            InitializeComponent();
-        }
-
-        /// <summary>
-        /// True while a main window of this extension is open, so a second instance is refused.
-        /// </summary>
-        public static bool Exists
-        {
-            get
-            {
-                foreach (Form Window in System.Windows.Forms.Application.OpenForms)
-                {
-                    if (Window is MainForm)
-                    {
-                        return true;
-                    }
-                }
-                return false;
-            }
-        }
-
-        /// <summary>
-        /// A close the extension refuses (OnCanClose) keeps the window open; otherwise the
-        /// extension closes with it.
-        /// </summary>
-        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            if (!ThisExtension.OnCanClose(REXCanCloseType.Check))
-            {
-                e.Cancel = true;
-                return;
-            }
-            REXCommand Com = new REXCommand(REXCommandType.Destroy, true);
-            ThisExtension.Command(ref Com);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            this.MainPanel = new System.Windows.Forms.Panel();
-            this.SuspendLayout();
-            // 
-            // MainPanel
-            // 
-            this.MainPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.MainPanel.Location = new System.Drawing.Point(0, 0);
-            this.MainPanel.Name = "MainPanel";
-            this.MainPanel.Size = new System.Drawing.Size(1000, 640);
-            this.MainPanel.TabIndex = 0;
-            // 
-            // MainForm
-            // 
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1000, 640);
-            this.Controls.Add(this.MainPanel);
-            this.MinimumSize = new System.Drawing.Size(800, 560);
-            this.Name = "MainForm";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
-            this.ResumeLayout(false);
         }
     }
 }

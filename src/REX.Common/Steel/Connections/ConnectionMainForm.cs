@@ -12,11 +12,6 @@ namespace REX.Common.Steel.Connections
     {
         private Panel MainPanel;
 
-        /// <summary>For the designer only.</summary>
-        public ConnectionMainForm()
-        {
-        }
-
         public ConnectionMainForm(REXExtension Ext)
             : base(Ext)
         {
