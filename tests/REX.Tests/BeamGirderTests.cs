@@ -1,13 +1,6 @@
 using System;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Autodesk.REX.Framework;
-using Autodesk.REX.Loader;
-using Microsoft.Win32;
-using REX.Common;
 using REX.Controls.Common;
 using REX.Controls.Forms;
 using REX.DSteelConnBeamData;
@@ -22,53 +15,11 @@ namespace REX.Tests
     /// current joint 1 is a beam (bar 3) fixed to the girder's web by two bolted angles (200 mm long, two bolts
     /// in each leg); the test works its pages as a user does and reads the joint back from the host.
     /// </summary>
-    public class BeamGirderTests : IDisposable
+    public class BeamGirderTests : ModuleHost
     {
-        private readonly int version = new Random().Next(10000, 99999);
-        private readonly RobotApplicationClass robot = new RobotApplicationClass();
-        private readonly Form host = new Form { Size = new System.Drawing.Size(1000, 700) };
-        private readonly REXExtension extension;
-
         public BeamGirderTests()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            string Engine = Path.Combine(Root(), "src", "REX.Engine", "bin", Path.GetFileName(bin));
-            using (RegistryKey Key = new REXRegistry(version.ToString()).GetEngineUserKey(true, true))
-            using (RegistryKey Directories = Key.CreateSubKey(REXRegistry.DirectoriesKey))
-            {
-                Directories.SetValue("Engine", Engine + Path.DirectorySeparatorChar);
-                Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
-                Directories.SetValue("Modules", Path.Combine(Root(), "bin", "modules") + Path.DirectorySeparatorChar);
-            }
-            robot.Project.Open(Path.Combine(Root(), "stubs", "RobotOM", "samples", "b2g-model.xml"));
-
-            Integrator Loader = new Integrator();
-            object Root_ = robot;
-            Assert.Equal(0, Loader.Init(ref Root_, 0, "robot" + version));
-            IRexExtensionCOM Module = Loader.Extension("DSteelConnB2G", "");
-            Assert.True(Module.Create(false, true));
-            Assert.True(Module.Run());
-
-            REXExtensionMainControl Main = Assert.IsAssignableFrom<REXExtensionMainControl>(Module.Control());
-            Main.Dock = DockStyle.Fill;
-            host.Controls.Add(Main);
-            host.Show();
-            Application.DoEvents();
-            extension = Main.ThisExtension;
-        }
-
-        public void Dispose()
-        {
-            host.Dispose();
-            Registry.CurrentUser.DeleteSubKeyTree(REXRegistry.RootKey + "\\" + version, false);
-            string User = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "REX", version.ToString());
-            if (Directory.Exists(User))
-                Directory.Delete(User, true);
-        }
-
-        private static string Root([CallerFilePath] string source = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
+            extension = Start("DSteelConnB2G", Sample("b2g-model.xml"));
         }
 
         private Data Data => (Data)extension.GetData();
@@ -78,42 +29,12 @@ namespace REX.Tests
         /// <summary>Shows a page of the layout, as its toolbox item does, and gives its dialog.</summary>
         private UsrCtrlAngles Page(Data.LNames Name)
         {
-            Assert.True(extension.Layout.SelectLayout(Name.ToString()));
-            Application.DoEvents();
-            return (UsrCtrlAngles)extension.Layout.GetItem(Name.ToString()).Dialog;
-        }
-
-        private static T Find<T>(Control Dialog, string Name) where T : Control
-        {
-            return (T)Dialog.Controls.Find(Name, true).Single();
-        }
-
-        /// <summary>Types a text into an edit box between the focus events a user gives it.</summary>
-        private static void Type(Control Box, string Text)
-        {
-            Invoke(Box, "OnEnter");
-            ((TextBox)Box).Text = Text;
-            Invoke(Box, "OnLeave");
-        }
-
-        private static void Invoke(Control Box, string Method)
-        {
-            typeof(Control).GetMethod(Method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Box, new object[] { EventArgs.Empty });
-        }
-
-        /// <summary>The Run button of the main window.</summary>
-        private void Run()
-        {
-            REXCommand Com = new REXCommand(REXCommandType.CalculationStart);
-            extension.Command(ref Com);
-            Application.DoEvents();
+            return (UsrCtrlAngles)Page(Name.ToString());
         }
 
         private void HostCommand(string Name)
         {
-            REXCommand Com = new REXCommand(REXCommandType.OvOther, Name);
-            extension.Command(ref Com);
-            Application.DoEvents();
+            Command(REXCommandType.OvOther, Name);
         }
 
         private RJointBeamGirder Joint => (RJointBeamGirder)robot.Project.Connections.Get(1);
@@ -142,7 +63,7 @@ namespace REX.Tests
         public void PageChangeAndRunAreWrittenIntoTheJoint()
         {
             REXEditBox Length = Find<REXEditBox>(Page(Data.LNames.angles).rightControl, "laEditBox");
-            Type(Length, "250");
+            Type(Length, "250", false);
             Run();
 
             Assert.Equal(0.25, Joint.AngleRight.Element.Length, 6);

@@ -1,13 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Autodesk.REX.Framework;
-using Autodesk.REX.Loader;
-using Microsoft.Win32;
 using REX.Common;
 using REX.Controls.Forms;
 using RobotOM;
@@ -20,47 +16,20 @@ namespace REX.Tests
     /// a fixed base of column bar 1 (HEA 300): a 500 x 450 x 25 mm plate (the page shows mm, the joint holds m), simple stiffeners, 2 x 2 anchor bolts M24,
     /// no shear key; the test works its pages as a user does and reads the joint back from the host.
     /// </summary>
-    public class ColumnBaseTests : IDisposable
+    public class ColumnBaseTests : ModuleHost
     {
-        private readonly int version = new Random().Next(10000, 99999);
-        private readonly RobotApplicationClass robot = new RobotApplicationClass();
-        private readonly Form host = new Form { Size = new System.Drawing.Size(1000, 700) };
         private readonly string temp = Path.Combine(Path.GetTempPath(), "column-base-" + Guid.NewGuid().ToString("N"));
-        private REXExtension extension;
 
         public ColumnBaseTests()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            string Engine = Path.Combine(Root(), "src", "REX.Engine", "bin", Path.GetFileName(bin));
-            using (RegistryKey Key = new REXRegistry(version.ToString()).GetEngineUserKey(true, true))
-            using (RegistryKey Directories = Key.CreateSubKey(REXRegistry.DirectoriesKey))
-            {
-                Directories.SetValue("Engine", Engine + Path.DirectorySeparatorChar);
-                Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
-                Directories.SetValue("Modules", Path.Combine(Root(), "bin", "modules") + Path.DirectorySeparatorChar);
-            }
-            extension = Start(Path.Combine(Root(), "stubs", "RobotOM", "samples", "column-base-model.xml"));
+            extension = Start(Sample("column-base-model.xml"));
         }
 
         /// <summary>Opens a model in the host and starts the editor on its current joint, as the host does.</summary>
         private REXExtension Start(string Model)
         {
             host.Controls.Clear();
-            robot.Project.Open(Model);
-
-            Integrator Loader = new Integrator();
-            object Root_ = robot;
-            Assert.Equal(0, Loader.Init(ref Root_, 0, "robot" + version));
-            IRexExtensionCOM Module = Loader.Extension("DSteelConnColumnB", "");
-            Assert.True(Module.Create(false, true));
-            Assert.True(Module.Run());
-
-            REXExtensionMainControl Main = Assert.IsAssignableFrom<REXExtensionMainControl>(Module.Control());
-            Main.Dock = DockStyle.Fill;
-            host.Controls.Add(Main);
-            host.Show();
-            Application.DoEvents();
-            return Main.ThisExtension;
+            return Start("DSteelConnColumnB", Model);
         }
 
         /// <summary>
@@ -69,7 +38,7 @@ namespace REX.Tests
         /// </summary>
         private string Model(int CodeNumber, bool Pinned)
         {
-            XDocument Model = XDocument.Load(Path.Combine(Root(), "stubs", "RobotOM", "samples", "column-base-model.xml"));
+            XDocument Model = XDocument.Load(Sample("column-base-model.xml"));
             XElement Joints = Model.Root.Element("joints");
             Joints.SetAttributeValue("codeNumber", CodeNumber);
             XElement Joint = Joints.Element("joint");
@@ -90,54 +59,11 @@ namespace REX.Tests
             return Path_;
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            host.Dispose();
-            Registry.CurrentUser.DeleteSubKeyTree(REXRegistry.RootKey + "\\" + version, false);
-            string User = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "REX", version.ToString());
-            if (Directory.Exists(User))
-                Directory.Delete(User, true);
+            base.Dispose();
             if (Directory.Exists(temp))
                 Directory.Delete(temp, true);
-        }
-
-        private static string Root([CallerFilePath] string source = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
-        }
-
-        /// <summary>Shows a page (Column, Plates, Anchorage, ...), as its toolbox item does, and gives its dialog.</summary>
-        private Control Page(string Name)
-        {
-            Assert.True(extension.Layout.SelectLayout(Name));
-            Application.DoEvents();
-            return extension.Layout.GetItem(Name).Dialog;
-        }
-
-        private static T Find<T>(Control Dialog, string Name) where T : Control
-        {
-            return (T)Dialog.Controls.Find(Name, true).First();
-        }
-
-        /// <summary>Types a text into an edit box between the focus events a user gives it.</summary>
-        private static void Type(Control Box, string Text)
-        {
-            Invoke(Box, "OnEnter");
-            ((TextBox)Box).Text = Text;
-            Invoke(Box, "OnLeave");
-            Invoke(Box, "OnValidated");
-        }
-
-        private static void Invoke(Control Box, string Method)
-        {
-            typeof(Control).GetMethod(Method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Box, new object[] { EventArgs.Empty });
-        }
-
-        private void Run()
-        {
-            REXCommand Com = new REXCommand(REXCommandType.CalculationStart);
-            extension.Command(ref Com);
-            Application.DoEvents();
         }
 
         private RJointColumnBase Joint(int Number) => (RJointColumnBase)robot.Project.Connections.Get(Number);
@@ -145,21 +71,21 @@ namespace REX.Tests
         [Fact]
         public void OpensOnTheColumnBaseAndShowsItsValues()
         {
-            Control Plate = Find<Control>(Page("Plates"), "UsrCtrlDownPlate");
-            Assert.Equal(500, Find<REXEditBox>(Plate, "lpEditBox").GetValue(), 6);
-            Assert.Equal(25, Find<REXEditBox>(Plate, "tpEditBox").GetValue(), 6);
+            Control Plate = Find<Control>(Page("Plates"), "UsrCtrlDownPlate", true);
+            Assert.Equal(500, Find<REXEditBox>(Plate, "lpEditBox", true).GetValue(), 6);
+            Assert.Equal(25, Find<REXEditBox>(Plate, "tpEditBox", true).GetValue(), 6);
 
             Control Anchorage = Page("Anchorage");
-            Assert.Equal(2, Find<REXEditBox>(Anchorage, "nVEditBox").GetValue(), 6);
-            Assert.Equal(0.6, Find<REXEditBox>(Anchorage, "L2EditBox").GetValue(), 6);
-            Assert.Equal("M24", Find<ComboBox>(Anchorage, "DiameterComboBox").Text);
+            Assert.Equal(2, Find<REXEditBox>(Anchorage, "nVEditBox", true).GetValue(), 6);
+            Assert.Equal(0.6, Find<REXEditBox>(Anchorage, "L2EditBox", true).GetValue(), 6);
+            Assert.Equal("M24", Find<ComboBox>(Anchorage, "DiameterComboBox", true).Text);
         }
 
         [Fact]
         public void AChangeOnAPageAndRunIsWrittenIntoTheJoint()
         {
-            Control Plate = Find<Control>(Page("Plates"), "UsrCtrlDownPlate");
-            Type(Find<REXEditBox>(Plate, "tpEditBox"), "30");
+            Control Plate = Find<Control>(Page("Plates"), "UsrCtrlDownPlate", true);
+            Type(Find<REXEditBox>(Plate, "tpEditBox", true), "30");
             Run();
 
             RJointColumnBase Stored = Joint(1);
@@ -172,7 +98,7 @@ namespace REX.Tests
         [Fact]
         public void APlateThicknessOutOfRangeIsRefused()
         {
-            REXEditBox Thick = Find<REXEditBox>(Find<Control>(Page("Plates"), "UsrCtrlDownPlate"), "tpEditBox");
+            REXEditBox Thick = Find<REXEditBox>(Find<Control>(Page("Plates"), "UsrCtrlDownPlate", true), "tpEditBox", true);
             Type(Thick, "-5");
             Assert.Equal(25, Thick.GetValue(), 6);
         }
@@ -181,11 +107,11 @@ namespace REX.Tests
         public void ABaseWithoutStiffenersHasNoStiffenerWeldAndIsWrittenSo()
         {
             Control Welds = Page("Welds");
-            Assert.True(Find<REXEditBox>(Welds, "asEditBox").Enabled);
+            Assert.True(Find<REXEditBox>(Welds, "asEditBox", true).Enabled);
 
-            Find<RadioButton>(Page("Column"), "NoneRadioButton").Checked = true;
+            Find<RadioButton>(Page("Column"), "NoneRadioButton", true).Checked = true;
             Application.DoEvents();
-            Assert.False(Find<REXEditBox>(Welds, "asEditBox").Enabled);
+            Assert.False(Find<REXEditBox>(Welds, "asEditBox", true).Enabled);
             Assert.False(extension.Layout.GetItem("Stiffeners").Visible);
 
             Run();
@@ -204,7 +130,7 @@ namespace REX.Tests
             extension.Command(ref Com);
             Application.DoEvents();
 
-            Assert.Equal(40, Find<REXEditBox>(Find<Control>(Page("Plates"), "UsrCtrlDownPlate"), "tpEditBox").GetValue(), 6);
+            Assert.Equal(40, Find<REXEditBox>(Find<Control>(Page("Plates"), "UsrCtrlDownPlate", true), "tpEditBox", true).GetValue(), 6);
         }
 
         [Fact]
@@ -213,10 +139,10 @@ namespace REX.Tests
             extension = Start(Model(515, true));
             Control Angles = Page("Angles");
             Assert.True(extension.Layout.GetItem("Angles").Visible);
-            Assert.Equal(200, Find<REXEditBox>(Angles, "laEditBox").GetValue(), 6);
-            Assert.Equal(100, Find<REXEditBox>(Angles, "pEditBox").GetValue(), 6);
+            Assert.Equal(200, Find<REXEditBox>(Angles, "laEditBox", true).GetValue(), 6);
+            Assert.Equal(100, Find<REXEditBox>(Angles, "pEditBox", true).GetValue(), 6);
 
-            Type(Find<REXEditBox>(Angles, "laEditBox"), "250");
+            Type(Find<REXEditBox>(Angles, "laEditBox", true), "250");
             Run();
 
             RJointColumnSquare Stored = (RJointColumnSquare)Joint(1).Pinned.Square;
@@ -232,8 +158,8 @@ namespace REX.Tests
         {
             extension = Start(Model(515, true));
             Control Angles = Page("Angles");
-            ComboBox Diameter = Find<ComboBox>(Angles, "DiameterComboBox");
-            ComboBox Grade = Find<ComboBox>(Angles, "GradeComboBox");
+            ComboBox Diameter = Find<ComboBox>(Angles, "DiameterComboBox", true);
+            ComboBox Grade = Find<ComboBox>(Angles, "GradeComboBox", true);
             Assert.Equal(new[] { "M12", "M16", "M20", "M24" }, Diameter.Items.Cast<string>());
             Assert.Equal(new[] { "4.6", "5.6", "8.8", "10.9" }, Grade.Items.Cast<string>());
             Assert.Equal("M20", Diameter.SelectedItem);
@@ -249,9 +175,9 @@ namespace REX.Tests
         {
             extension = Start(Model(515, true));
             Control CM66 = Page("CodeParams");
-            Find<RadioButton>(CM66, "MethodBaelRadioButton").Checked = true;
-            Find<RadioButton>(CM66, "CoeffKManualRadioButton").Checked = true;
-            Type(Find<REXEditBox>(CM66, "KEditBox"), "1.8");
+            Find<RadioButton>(CM66, "MethodBaelRadioButton", true).Checked = true;
+            Find<RadioButton>(CM66, "CoeffKManualRadioButton", true).Checked = true;
+            Type(Find<REXEditBox>(CM66, "KEditBox", true), "1.8");
             Run();
             Assert.Equal(1, Joint(1).CM66.PunchingMethod);
             Assert.Equal(2, Joint(1).CM66.CoeffKType);
@@ -259,8 +185,8 @@ namespace REX.Tests
 
             extension = Start(Model(508, false));
             Control PN90 = Page("CodeParams");
-            Find<RadioButton>(PN90, "frezRadioButton").Checked = true;
-            Find<RadioButton>(PN90, "PlasticRadioButton").Checked = true;
+            Find<RadioButton>(PN90, "frezRadioButton", true).Checked = true;
+            Find<RadioButton>(PN90, "PlasticRadioButton", true).Checked = true;
             Run();
             Assert.Equal(1, Joint(1).PN90.ColumnEndMilled);
             Assert.Equal(1, Joint(1).PN90.CalcModel);

@@ -1,14 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Autodesk.REX.Framework;
 using Autodesk.REX.Loader;
-using Microsoft.Win32;
 using REX.Common;
 using REX.Controls.Forms;
 using RobotOM;
@@ -22,82 +18,22 @@ namespace REX.Tests
     /// 5 to 9 (IPE 300, 8 is the eccentric link), tube bracings 10 and 11 (group "Bracings"), the concrete
     /// column 14 and the secondary beam 15.
     /// </summary>
-    public class MembersDefinitionTests : IDisposable
+    public class MembersDefinitionTests : ModuleHost
     {
-        private readonly int version = new Random().Next(10000, 99999);
-        private readonly RobotApplicationClass robot = new RobotApplicationClass();
-        private readonly Form host = new Form { Size = new Size(1000, 700) };
-        private REXExtension extension;
-
-        public MembersDefinitionTests()
-        {
-            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            string Engine = Path.Combine(Root(), "src", "REX.Engine", "bin", Path.GetFileName(bin));
-            using (RegistryKey Key = new REXRegistry(version.ToString()).GetEngineUserKey(true, true))
-            using (RegistryKey Directories = Key.CreateSubKey(REXRegistry.DirectoriesKey))
-            {
-                Directories.SetValue("Engine", Engine + Path.DirectorySeparatorChar);
-                Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
-                Directories.SetValue("Modules", Path.Combine(Root(), "bin", "modules") + Path.DirectorySeparatorChar);
-            }
-            robot.Project.Open(Path.Combine(Root(), "stubs", "RobotOM", "samples", "dm2008-members-definition.xml"));
-        }
-
         private Integrator Loader()
         {
-            Integrator Loader = new Integrator();
-            object Root_ = robot;
-            Assert.Equal(0, Loader.Init(ref Root_, 0, "robot" + version));
-            return Loader;
+            return Loader(Sample("dm2008-members-definition.xml"));
         }
 
         /// <summary>Starts the module in the host's window (control mode).</summary>
         private void Start()
         {
-            IRexExtensionCOM Module = Loader().Extension("DM2008SteelMembersDefinition", "");
-            Assert.True(Module.Create(false, true));
-            Assert.True(Module.Run());
-
-            REXExtensionMainControl Main = Assert.IsAssignableFrom<REXExtensionMainControl>(Module.Control());
-            Main.Dock = DockStyle.Fill;
-            host.Controls.Add(Main);
-            host.Show();
-            Application.DoEvents();
-            extension = Main.ThisExtension;
-        }
-
-        public void Dispose()
-        {
-            host.Dispose();
-            Registry.CurrentUser.DeleteSubKeyTree(REXRegistry.RootKey + "\\" + version, false);
-        }
-
-        private static string Root([CallerFilePath] string source = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
-        }
-
-        private Control Page(string Name)
-        {
-            Assert.True(extension.Layout.SelectLayout(Name));
-            Application.DoEvents();
-            return extension.Layout.GetItem(Name).Dialog;
-        }
-
-        private static T Find<T>(Control Dialog, string Name) where T : Control
-        {
-            return (T)Dialog.Controls.Find(Name, true).Single();
-        }
-
-        private ToolStripItem FileCommand(string Name)
-        {
-            ToolStripDropDownItem File = (ToolStripDropDownItem)extension.UI.GetMenuBar().Items["ToolStripButtonFile"];
-            return File.DropDownItems[Name];
+            extension = Show(Loader().Extension("DM2008SteelMembersDefinition", ""));
         }
 
         private static string Report()
         {
-            return File.ReadAllText(new REXEnvironment(REXConst.ENG_DedicatedVersionName).GetUserLocation() + "\\DM2008SteelMembersDefinition.mht");
+            return Report("DM2008SteelMembersDefinition");
         }
 
         /// <summary>The DM2008 role stored for the bar in the model's NTC2008 schema ("" when none).</summary>
@@ -116,27 +52,6 @@ namespace REX.Tests
             Find<RadioButton>(Members, "radioButtonBarSelection").Checked = true;
             Find<REXEditBox>(Members, "rexEditBoxSelection").Text = Bars;
             Find<Button>(Members, "buttonAdd").PerformClick();
-        }
-
-        /// <summary>Runs the action and gives the text of the message box it shows, closing it.</summary>
-        private static string MessageDuring(Action Action)
-        {
-            string Text = null;
-            using (Timer Timer = new Timer { Interval = 200 })
-            {
-                Timer.Tick += (sender, e) =>
-                {
-                    foreach (Form Box in Application.OpenForms.Cast<Form>().Where(F => F.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        Timer.Stop();
-                        Text = (string)Box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Box);
-                        Box.Close();
-                    }
-                };
-                Timer.Start();
-                Action();
-            }
-            return Text;
         }
 
         [Fact]
@@ -250,25 +165,7 @@ namespace REX.Tests
             Assert.Contains("<img", Text);
 
             string Saved = Path.Combine(Path.GetTempPath(), "members-" + Guid.NewGuid().ToString("N") + ".mht");
-            bool Shown = false;
-            using (Timer Timer = new Timer { Interval = 200 })
-            {
-                Timer.Tick += (sender, e) =>
-                {
-                    Form Dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(F => F.Text == "Save As" && F.Visible);
-                    if (Dialog != null)
-                    {
-                        Timer.Stop();
-                        Shown = true;
-                        List<Control> Controls = Dialog.Controls.Cast<Control>().ToList();
-                        Controls.OfType<ComboBox>().First(Box => Box.Text == "").Text = Saved;
-                        Controls.OfType<Button>().First(Button => Button.Text == "Save").PerformClick();
-                    }
-                };
-                Timer.Start();
-                FileCommand("ToolStripMenuItemSaveAs").PerformClick();
-            }
-            Assert.True(Shown);
+            Assert.True(SaveAs(Saved, () => FileCommand("ToolStripMenuItemSaveAs").PerformClick()));
             Assert.Equal(Report(), File.ReadAllText(Saved));
             File.Delete(Saved);
         }

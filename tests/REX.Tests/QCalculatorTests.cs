@@ -1,16 +1,9 @@
 using System;
-using System.Drawing;
-using System.IO;
-using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Autodesk.REX.Framework;
-using Autodesk.REX.Loader;
 using DM2008Steel.DM2008DuctilityClass;
 using DM2008Steel.DM2008GlobalCostants;
 using DM2008Steel.DM2008Schema;
-using Microsoft.Win32;
-using REX.Common;
 using REX.Controls.Forms;
 using RobotOM;
 using Xunit;
@@ -22,65 +15,11 @@ namespace REX.Tests
     /// model ntc2008-secondary.xml: the masonry page (L1) and the steel page (L2) compute q, and their
     /// Save buttons store it in the model, where the steel checks read it.
     /// </summary>
-    public class QCalculatorTests : IDisposable
+    public class QCalculatorTests : ModuleHost
     {
-        private readonly int version = new Random().Next(10000, 99999);
-        private readonly RobotApplicationClass robot = new RobotApplicationClass();
-        private readonly Form host = new Form { Size = new Size(1000, 700) };
-        private readonly REXExtension extension;
-
         public QCalculatorTests()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            string Engine = Path.Combine(Root(), "src", "REX.Engine", "bin", Path.GetFileName(bin));
-            using (RegistryKey Key = new REXRegistry(version.ToString()).GetEngineUserKey(true, true))
-            using (RegistryKey Directories = Key.CreateSubKey(REXRegistry.DirectoriesKey))
-            {
-                Directories.SetValue("Engine", Engine + Path.DirectorySeparatorChar);
-                Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
-                Directories.SetValue("Modules", Path.Combine(Root(), "bin", "modules") + Path.DirectorySeparatorChar);
-            }
-            robot.Project.Open(Path.Combine(Root(), "stubs", "RobotOM", "samples", "ntc2008-secondary.xml"));
-
-            Integrator Loader = new Integrator();
-            object Root_ = robot;
-            Assert.Equal(0, Loader.Init(ref Root_, 0, "robot" + version));
-            IRexExtensionCOM Module = Loader.Extension("NTC2008QCalculator", "");
-            Assert.True(Module.Create(false, true));
-            Assert.True(Module.Run());
-
-            REXExtensionMainControl Main = Assert.IsAssignableFrom<REXExtensionMainControl>(Module.Control());
-            Main.Dock = DockStyle.Fill;
-            host.Controls.Add(Main);
-            host.Show();
-            Application.DoEvents();
-            extension = Main.ThisExtension;
-        }
-
-        public void Dispose()
-        {
-            host.Dispose();
-            Registry.CurrentUser.DeleteSubKeyTree(REXRegistry.RootKey + "\\" + version, false);
-            string User = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "REX", version.ToString());
-            if (Directory.Exists(User))
-                Directory.Delete(User, true);
-        }
-
-        private static string Root([CallerFilePath] string source = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
-        }
-
-        private Control Page(string Name)
-        {
-            Assert.True(extension.Layout.SelectLayout(Name));
-            Application.DoEvents();
-            return extension.Layout.GetItem(Name).Dialog;
-        }
-
-        private static T Find<T>(Control Dialog, string Name) where T : Control
-        {
-            return (T)Dialog.Controls.Find(Name, true).Single();
+            extension = Start("NTC2008QCalculator", Sample("ntc2008-secondary.xml"));
         }
 
         private DM2008RobotSchema Saved()

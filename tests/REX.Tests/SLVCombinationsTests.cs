@@ -1,15 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Autodesk.REX.Framework;
-using Autodesk.REX.Loader;
-using Microsoft.Win32;
-using REX.Common;
 using REX.Controls.Common;
 using REX.Controls.Forms;
 using RobotOM;
@@ -23,143 +17,19 @@ namespace REX.Tests
     /// on the sample model (seismic cases Ex and Ey, SLV combinations 8, 9 and code combination 12, X
     /// bracings 25 to 48); the test then works its pages as a user does.
     /// </summary>
-    public class SLVCombinationsTests : IDisposable
+    public class SLVCombinationsTests : ModuleHost
     {
-        private readonly int version = new Random().Next(10000, 99999);
-        private readonly RobotApplicationClass robot = new RobotApplicationClass();
-        private readonly Form host = new Form { Size = new Size(1000, 700) };
-        private readonly REXExtension extension;
-
         /// <summary>
-        /// Registers the engine and the modules folders of the build the way the start does, opens the
-        /// sample model and starts the module in the host's window (control mode).
+        /// Opens the sample model and starts the module in the host's window (control mode), as the start does.
         /// </summary>
         public SLVCombinationsTests()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            string Engine = Path.Combine(Root(), "src", "REX.Engine", "bin", Path.GetFileName(bin));
-            using (RegistryKey Key = new REXRegistry(version.ToString()).GetEngineUserKey(true, true))
-            using (RegistryKey Directories = Key.CreateSubKey(REXRegistry.DirectoriesKey))
-            {
-                Directories.SetValue("Engine", Engine + Path.DirectorySeparatorChar);
-                Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
-                Directories.SetValue("Modules", Path.Combine(Root(), "bin", "modules") + Path.DirectorySeparatorChar);
-            }
-            robot.Project.Open(Path.Combine(Root(), "stubs", "RobotOM", "samples", "slv-model.xml"));
-
-            Integrator Loader = new Integrator();
-            object Root_ = robot;
-            Assert.Equal(0, Loader.Init(ref Root_, 0, "robot" + version));
-            IRexExtensionCOM Module = Loader.Extension("SLVCombinations", "");
-            Assert.True(Module.Create(false, true));
-            Assert.True(Module.Run());
-
-            REXExtensionMainControl Main = Assert.IsAssignableFrom<REXExtensionMainControl>(Module.Control());
-            Main.Dock = DockStyle.Fill;
-            host.Controls.Add(Main);
-            host.Show();
-            Application.DoEvents();
-            extension = Main.ThisExtension;
+            extension = Start("SLVCombinations", Sample("slv-model.xml"));
         }
 
-        public void Dispose()
-        {
-            host.Dispose();
-            Registry.CurrentUser.DeleteSubKeyTree(REXRegistry.RootKey + "\\" + version, false);
-            // the user's folder of the test version, made by the engine's look-ups
-            string User = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "REX", version.ToString());
-            if (Directory.Exists(User))
-                Directory.Delete(User, true);
-        }
-
-        private static string Root([CallerFilePath] string source = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
-        }
-
-        /// <summary>
-        /// Shows a page of the layout, as its toolbox item does, and gives its dialog.
-        /// </summary>
-        private Control Page(string Name)
-        {
-            Assert.True(extension.Layout.SelectLayout(Name));
-            Application.DoEvents();
-            return extension.Layout.GetItem(Name).Dialog;
-        }
-
-        private static T Find<T>(Control Dialog, string Name) where T : Control
-        {
-            return (T)Dialog.Controls.Find(Name, true).Single();
-        }
-
-        private static List<string> Column(DataGridView Grid, int Index)
-        {
-            return Grid.Rows.Cast<DataGridViewRow>().Select(Row => Convert.ToString(Row.Cells[Index].Value)).ToList();
-        }
-
-        /// <summary>
-        /// The report the module writes: &lt;user folder&gt;\&lt;module&gt;.mht.
-        /// </summary>
         private static string Report()
         {
-            string Path = new REXEnvironment(REXConst.ENG_DedicatedVersionName).GetUserLocation() + "\\SLVCombinations.mht";
-            return File.ReadAllText(Path);
-        }
-
-        /// <summary>
-        /// Clicks and gives the text of the message box the click shows, closing it.
-        /// </summary>
-        private static string MessageOf(Button Button)
-        {
-            string Text = null;
-            using (Timer Timer = new Timer { Interval = 200 })
-            {
-                Timer.Tick += (sender, e) =>
-                {
-                    foreach (Form Box in Application.OpenForms.Cast<Form>().Where(F => F.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        Timer.Stop();
-                        Text = (string)Box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Box);
-                        Box.Close();
-                    }
-                };
-                Timer.Start();
-                Button.PerformClick();
-            }
-            return Text;
-        }
-
-        /// <summary>
-        /// Opens a modal dialog and answers it once it shows: the dialog whose caption is given.
-        /// </summary>
-        private static bool Answer(string Caption, Action<Form> Answer, Action Open)
-        {
-            bool Shown = false;
-            using (Timer Timer = new Timer { Interval = 200 })
-            {
-                Timer.Tick += (sender, e) =>
-                {
-                    Form Dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(F => F.Text == Caption && F.Visible);
-                    if (Dialog != null)
-                    {
-                        Timer.Stop();
-                        Shown = true;
-                        Answer(Dialog);
-                    }
-                };
-                Timer.Start();
-                Open();
-            }
-            return Shown;
-        }
-
-        /// <summary>
-        /// A command of the File menu of the main control.
-        /// </summary>
-        private ToolStripItem FileCommand(string Name)
-        {
-            ToolStripDropDownItem File = (ToolStripDropDownItem)extension.UI.GetMenuBar().Items["ToolStripButtonFile"];
-            return File.DropDownItems[Name];
+            return Report("SLVCombinations");
         }
 
         private List<int> InactiveBars()
@@ -212,12 +82,7 @@ namespace REX.Tests
             string Saved = Path.Combine(Path.GetTempPath(), "slv-" + Guid.NewGuid().ToString("N") + ".mht");
             Page("L4");
 
-            Assert.True(Answer("Save As", Dialog =>
-            {
-                List<Control> All = Dialog.Controls.Cast<Control>().ToList();
-                All.OfType<ComboBox>().First(Box => Box.Text == "").Text = Saved;
-                All.OfType<Button>().First(Button => Button.Text == "Save").PerformClick();
-            }, () => FileCommand("ToolStripMenuItemSaveAs").PerformClick()));
+            Assert.True(SaveAs(Saved, () => FileCommand("ToolStripMenuItemSaveAs").PerformClick()));
 
             Assert.Equal(Report(), File.ReadAllText(Saved));
             File.Delete(Saved);
@@ -267,7 +132,7 @@ namespace REX.Tests
             Control Combinations = Page("L2");
             Find<DataGridView>(Combinations, "dataGridViewSLVCombinations").ClearSelection();
 
-            Assert.Equal("No rows selected.", MessageOf(Find<Button>(Combinations, "buttonAddSelected")));
+            Assert.Equal("No rows selected.", MessageDuring(Find<Button>(Combinations, "buttonAddSelected").PerformClick));
         }
 
         [Fact]

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Autodesk.REX.Framework;
 using Autodesk.REX.Loader;
-using Microsoft.Win32;
 using REX.Common;
 using REX.Controls.Forms;
 using RobotOM;
@@ -23,147 +20,24 @@ namespace REX.Tests
     /// marked secondary, seismic cases Ex (3) and Ey (4) and a seismic combination (5). In Ex the
     /// secondary columns carry 50 kN of 500 kN (storey 1) and 60 kN of 300 kN (storey 2).
     /// </summary>
-    public class SecondaryElementsTests : IDisposable
+    public class SecondaryElementsTests : ModuleHost
     {
-        private readonly int version = new Random().Next(10000, 99999);
-        private readonly RobotApplicationClass robot = new RobotApplicationClass();
-        private readonly Form host = new Form { Size = new Size(1000, 700) };
-        private REXExtension extension;
-
-        public SecondaryElementsTests()
-        {
-            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            string Engine = Path.Combine(Root(), "src", "REX.Engine", "bin", Path.GetFileName(bin));
-            using (RegistryKey Key = new REXRegistry(version.ToString()).GetEngineUserKey(true, true))
-            using (RegistryKey Directories = Key.CreateSubKey(REXRegistry.DirectoriesKey))
-            {
-                Directories.SetValue("Engine", Engine + Path.DirectorySeparatorChar);
-                Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
-                Directories.SetValue("Modules", Path.Combine(Root(), "bin", "modules") + Path.DirectorySeparatorChar);
-            }
-        }
-
         /// <summary>
         /// Opens the model and loads the module for the host, as the start does.
         /// </summary>
         private IRexExtensionCOM Load(string Model)
         {
-            robot.Project.Open(Model);
-
-            Integrator Loader = new Integrator();
-            object Root_ = robot;
-            Assert.Equal(0, Loader.Init(ref Root_, 0, "robot" + version));
-            return Loader.Extension("NTC2008SecondaryElements", "");
+            return Loader(Model).Extension("NTC2008SecondaryElements", "");
         }
 
-        /// <summary>
-        /// Opens the model and starts the module in the host's window (control mode), as the start does.
-        /// </summary>
         private void Start(string Model)
         {
-            IRexExtensionCOM Module = Load(Model);
-            Assert.True(Module.Create(false, true));
-            Assert.True(Module.Run());
-
-            REXExtensionMainControl Main = Assert.IsAssignableFrom<REXExtensionMainControl>(Module.Control());
-            Main.Dock = DockStyle.Fill;
-            host.Controls.Add(Main);
-            host.Show();
-            Application.DoEvents();
-            extension = Main.ThisExtension;
+            extension = Show(Load(Model));
         }
 
         private void Start()
         {
-            Start(Path.Combine(Root(), "stubs", "RobotOM", "samples", "ntc2008-secondary.xml"));
-        }
-
-        public void Dispose()
-        {
-            host.Dispose();
-            Registry.CurrentUser.DeleteSubKeyTree(REXRegistry.RootKey + "\\" + version, false);
-            string User = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "REX", version.ToString());
-            if (Directory.Exists(User))
-                Directory.Delete(User, true);
-        }
-
-        private static string Root([CallerFilePath] string source = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
-        }
-
-        private Control Page(string Name)
-        {
-            Assert.True(extension.Layout.SelectLayout(Name));
-            Application.DoEvents();
-            return extension.Layout.GetItem(Name).Dialog;
-        }
-
-        private static T Find<T>(Control Dialog, string Name) where T : Control
-        {
-            return (T)Dialog.Controls.Find(Name, true).Single();
-        }
-
-        private static List<string> Column(DataGridView Grid, int Index)
-        {
-            return Grid.Rows.Cast<DataGridViewRow>().Select(Row => Convert.ToString(Row.Cells[Index].Value)).ToList();
-        }
-
-        private ToolStripItem FileCommand(string Name)
-        {
-            ToolStripDropDownItem File = (ToolStripDropDownItem)extension.UI.GetMenuBar().Items["ToolStripButtonFile"];
-            return File.DropDownItems[Name];
-        }
-
-        /// <summary>
-        /// Runs the action and gives the text of the message box it shows, closing it.
-        /// </summary>
-        private static string MessageDuring(Action Action)
-        {
-            string Text = null;
-            using (Timer Timer = new Timer { Interval = 200 })
-            {
-                Timer.Tick += (sender, e) =>
-                {
-                    foreach (Form Box in Application.OpenForms.Cast<Form>().Where(F => F.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        Timer.Stop();
-                        Text = (string)Box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Box);
-                        Box.Close();
-                    }
-                };
-                Timer.Start();
-                Action();
-            }
-            return Text;
-        }
-
-        /// <summary>
-        /// Runs the action and answers the Save As dialog it opens with the file name (or cancels it).
-        /// </summary>
-        private static void SaveAs(string FileName, Action Open)
-        {
-            using (Timer Timer = new Timer { Interval = 200 })
-            {
-                Timer.Tick += (sender, e) =>
-                {
-                    Form Dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(F => F.Text == "Save As" && F.Visible);
-                    if (Dialog != null)
-                    {
-                        Timer.Stop();
-                        List<Control> All = Dialog.Controls.Cast<Control>().ToList();
-                        if (FileName == null)
-                        {
-                            All.OfType<Button>().First(Button => Button.Text == "Cancel").PerformClick();
-                            return;
-                        }
-                        All.OfType<ComboBox>().First(Box => Box.Text == "").Text = FileName;
-                        All.OfType<Button>().First(Button => Button.Text == "Save").PerformClick();
-                    }
-                };
-                Timer.Start();
-                Open();
-            }
+            Start(Sample("ntc2008-secondary.xml"));
         }
 
         private List<int> MarkedBars()

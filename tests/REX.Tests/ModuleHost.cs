@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Autodesk.REX.Framework;
+using Autodesk.REX.Loader;
+using Microsoft.Win32;
+using REX.Common;
+using RobotOM;
+using Xunit;
+
+namespace REX.Tests
+{
+    /// <summary>
+    /// The analysis host's part in the module tests: the build's folders registered for a test version as the start
+    /// does, a model opened in the host, the module loaded and started in the host's window (control mode), and the
+    /// look-ups a user's work on its pages takes.
+    /// </summary>
+    public abstract class ModuleHost : IDisposable
+    {
+        protected readonly int version = new Random().Next(10000, 99999);
+        protected readonly RobotApplicationClass robot = new RobotApplicationClass();
+        protected readonly Form host = new Form { Size = new Size(1000, 700) };
+        protected REXExtension extension;
+
+        protected ModuleHost()
+        {
+            Host.Program.Register(version.ToString());
+        }
+
+        public virtual void Dispose()
+        {
+            host.Dispose();
+            Registry.CurrentUser.DeleteSubKeyTree(REXRegistry.RootKey + "\\" + version, false);
+            // the user's folder of the test version, made by the engine's look-ups
+            string User = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "REX", version.ToString());
+            if (Directory.Exists(User))
+                Directory.Delete(User, true);
+        }
+
+        protected static string Root([CallerFilePath] string source = "")
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
+        }
+
+        /// <summary>A sample model of the object-model stand-in (stubs/RobotOM/samples).</summary>
+        protected static string Sample(string Name)
+        {
+            return Path.Combine(Root(), "stubs", "RobotOM", "samples", Name);
+        }
+
+        /// <summary>Opens the model in the host and gives the loader the host's root object, as the start does.</summary>
+        protected Integrator Loader(string Model)
+        {
+            robot.Project.Open(Model);
+            Integrator Loader = new Integrator();
+            object Root_ = robot;
+            Assert.Equal(0, Loader.Init(ref Root_, 0, "robot" + version));
+            return Loader;
+        }
+
+        /// <summary>Opens the model and starts the module in the host's window (control mode).</summary>
+        protected REXExtension Start(string Module, string Model)
+        {
+            return Show(Loader(Model).Extension(Module, ""));
+        }
+
+        /// <summary>Creates and runs the loaded module, its control shown in the host's window.</summary>
+        protected REXExtension Show(IRexExtensionCOM Module)
+        {
+            Assert.True(Module.Create(false, true));
+            Assert.True(Module.Run());
+            return Shown(Module);
+        }
+
+        private REXExtension Shown(IRexExtensionCOM Module)
+        {
+            REXExtensionMainControl Main = Assert.IsAssignableFrom<REXExtensionMainControl>(Module.Control());
+            Main.Dock = DockStyle.Fill;
+            host.Controls.Add(Main);
+            host.Show();
+            Application.DoEvents();
+            return Main.ThisExtension;
+        }
+
+        /// <summary>
+        /// Opens the model and starts the module in the host's window (control mode). The warning window of the
+        /// pre-checks, when it shows, is closed and its lines given.
+        /// </summary>
+        protected string StartOrWarning(string Module, string Model)
+        {
+            IRexExtensionCOM Loaded = Loader(Model).Extension(Module, "");
+            string Warning = null;
+            using (Timer Timer = new Timer { Interval = 200 })
+            {
+                Timer.Tick += (sender, e) =>
+                {
+                    Form Window = Application.OpenForms.Cast<Form>().FirstOrDefault(F => F.Visible && F.GetType().Name == "ErrorsForm");
+                    if (Window != null)
+                    {
+                        Timer.Stop();
+                        Warning = string.Join("\n", All(Window).Select(C => C is ListView List ? string.Join("\n", List.Items.Cast<ListViewItem>().Select(I => I.Text)) : "").Where(T => T != ""));
+                        Window.Close();
+                    }
+                };
+                Timer.Start();
+                if (Loaded.Create(false, true) && Loaded.Run())
+                    extension = Shown(Loaded);
+                for (int Wait = 0; Wait < 10 && Warning == null && extension == null; Wait++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+            return Warning;
+        }
+
+        private static IEnumerable<Control> All(Control Parent)
+        {
+            foreach (Control Child in Parent.Controls)
+            {
+                yield return Child;
+                foreach (Control Grandchild in All(Child))
+                    yield return Grandchild;
+            }
+        }
+
+        /// <summary>Shows a page of the layout, as its toolbox item does, and gives its dialog.</summary>
+        protected Control Page(string Name)
+        {
+            Assert.True(extension.Layout.SelectLayout(Name));
+            Application.DoEvents();
+            return extension.Layout.GetItem(Name).Dialog;
+        }
+
+        /// <summary>The control of the name (the only one, or the first where the dialog's parts repeat names).</summary>
+        protected static T Find<T>(Control Dialog, string Name, bool First = false) where T : Control
+        {
+            Control[] Found = Dialog.Controls.Find(Name, true);
+            return (T)(First ? Found.First() : Found.Single());
+        }
+
+        /// <summary>The texts of a grid's column (trimmed where asked).</summary>
+        protected static List<string> Column(DataGridView Grid, int Index, bool Trim = false)
+        {
+            return Grid.Rows.Cast<DataGridViewRow>().Select(Row => Convert.ToString(Row.Cells[Index].Value)).Select(Text => Trim ? Text.Trim() : Text).ToList();
+        }
+
+        /// <summary>The report the module writes: &lt;user folder&gt;\&lt;module&gt;.mht.</summary>
+        protected static string Report(string Module)
+        {
+            return File.ReadAllText(Path.Combine(new REXEnvironment(REXConst.ENG_DedicatedVersionName).GetUserLocation(), Module + ".mht"));
+        }
+
+        /// <summary>A command of the File menu of the main control.</summary>
+        protected ToolStripItem FileCommand(string Name)
+        {
+            ToolStripDropDownItem File = (ToolStripDropDownItem)extension.UI.GetMenuBar().Items["ToolStripButtonFile"];
+            return File.DropDownItems[Name];
+        }
+
+        private static string MessageText(Form Box)
+        {
+            return (string)Box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Box);
+        }
+
+        /// <summary>Does what is given and gives the texts of the message boxes it shows, closing them.</summary>
+        protected static List<string> Messages(Action Action)
+        {
+            List<string> Texts = new List<string>();
+            using (Timer Timer = new Timer { Interval = 200 })
+            {
+                Timer.Tick += (sender, e) =>
+                {
+                    foreach (Form Box in Application.OpenForms.Cast<Form>().Where(F => F.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        Texts.Add(MessageText(Box));
+                        Box.Close();
+                    }
+                };
+                Timer.Start();
+                Action();
+            }
+            return Texts;
+        }
+
+        /// <summary>Runs the action and gives the text of the message box it shows, closing it.</summary>
+        protected static string MessageDuring(Action Action)
+        {
+            string Text = null;
+            using (Timer Timer = new Timer { Interval = 200 })
+            {
+                Timer.Tick += (sender, e) =>
+                {
+                    foreach (Form Box in Application.OpenForms.Cast<Form>().Where(F => F.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        Timer.Stop();
+                        Text = MessageText(Box);
+                        Box.Close();
+                    }
+                };
+                Timer.Start();
+                Action();
+            }
+            return Text;
+        }
+
+        /// <summary>Runs the action and answers the Save As dialog it opens with the file name (or cancels it, given none); gives whether it showed.</summary>
+        protected static bool SaveAs(string FileName, Action Open)
+        {
+            bool Shown = false;
+            using (Timer Timer = new Timer { Interval = 200 })
+            {
+                Timer.Tick += (sender, e) =>
+                {
+                    Form Dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(F => F.Text == "Save As" && F.Visible);
+                    if (Dialog != null)
+                    {
+                        Timer.Stop();
+                        Shown = true;
+                        List<Control> Controls = Dialog.Controls.Cast<Control>().ToList();
+                        if (FileName == null)
+                        {
+                            Controls.OfType<Button>().First(Button => Button.Text == "Cancel").PerformClick();
+                            return;
+                        }
+                        Controls.OfType<ComboBox>().First(Box => Box.Text == "").Text = FileName;
+                        Controls.OfType<Button>().First(Button => Button.Text == "Save").PerformClick();
+                    }
+                };
+                Timer.Start();
+                Open();
+            }
+            return Shown;
+        }
+
+        /// <summary>Types a text into an edit box between the focus events a user gives it (and its validation, where asked).</summary>
+        protected static void Type(Control Box, string Text, bool Validated = true)
+        {
+            Invoke(Box, "OnEnter");
+            ((TextBox)Box).Text = Text;
+            Invoke(Box, "OnLeave");
+            if (Validated)
+                Invoke(Box, "OnValidated");
+        }
+
+        protected static void Invoke(Control Box, string Method)
+        {
+            typeof(Control).GetMethod(Method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Box, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>A command of the main window (Run: CalculationStart).</summary>
+        protected void Command(REXCommandType Type, object Object = null)
+        {
+            REXCommand Com = new REXCommand(Type, Object);
+            extension.Command(ref Com);
+            Application.DoEvents();
+        }
+
+        /// <summary>The Run button of the main window.</summary>
+        protected void Run()
+        {
+            Command(REXCommandType.CalculationStart);
+        }
+    }
+}
