@@ -654,7 +654,8 @@ namespace REX.AWoodWall.Resources.Dialogs
         //------------------------------------------------------
         private void uniformLoad_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
-            if (!_RefreshingUniform)
+            // Mono's grid also reports its new-row placeholder removed when the table first shows: no load stands there.
+            if (!_RefreshingUniform && _Extension.CurrentFloor.FindLoad(REX.AWoodWall.Load.Type.Uniform, e.RowIndex) != null)
             {
                 // e.RowIndex is taken as the position among the floor's line loads.
                 LoadUniform l = (LoadUniform)_Extension.CurrentFloor.FindLoad(REX.AWoodWall.Load.Type.Uniform, e.RowIndex);
@@ -670,7 +671,8 @@ namespace REX.AWoodWall.Resources.Dialogs
         //------------------------------------------------------
         private void concentratedLoad_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
-            if (!_RefreshingConcentrated)
+            // Mono's grid also reports its new-row placeholder removed when the table first shows: no load stands there.
+            if (!_RefreshingConcentrated && _Extension.CurrentFloor.FindLoad(REX.AWoodWall.Load.Type.Concentrated, e.RowIndex) != null)
             {
                 LoadConcentrated l = (LoadConcentrated)_Extension.CurrentFloor.FindLoad(REX.AWoodWall.Load.Type.Concentrated, e.RowIndex);
 
