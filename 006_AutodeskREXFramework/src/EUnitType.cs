@@ -109,5 +109,14 @@ namespace Autodesk.REX.Framework
         kLength = Dimensions_ConnectionDim, UT_Edit_LENGTH = Dimensions_ConnectionDim, UT_Position = Dimensions_ConnectionDim, LengthMedium = Dimensions_ConnectionDim,
         EUT_LengthMetric = Dimensions_ConnectionDim, UT_LENGTH_SMALL = Dimensions_SectionDim, UT_Count = Other_Number, Stress = Forces_Stress, Fraction = Other_Coefficient, eUtText = Other_Text,
         UT_NONE = Other_Text,
+        // The gusset bracing joint's unit of the joint's lengths.
+        I_MILIMETRE = Dimensions_ConnectionDim,
+        // The tube truss joint's names of its lengths and angles.
+        kU_MM = Dimensions_ConnectionDim, kUnitTypeLength = Dimensions_ConnectionDim, UtLength = Dimensions_ConnectionDim, E_UNIT_TYPE_LENGTH1 = Dimensions_ConnectionDim, E_UNIT_TYPE_ANG1 = Dimensions_Angle,
+        // The beam-to-column end-plate joint's names (UT_MAX_STANDARD + 2 is its section dimensions).
+        leLength = Dimensions_ConnectionDim, leAngle = Dimensions_Angle, UT_MAX_STANDARD = Dimensions_Length, General_SectionDim = Dimensions_SectionDim,
+        Factor = Other_Coefficient, FL_Small = Dimensions_SectionDim, Dimensionless = Other_Coefficient, UT_Length_Force_Dim = Dimensions_ConnectionDim, UT_Integer = Other_Number,
+        // The tie joint's names: its lengths, section and profile sizes, counts.
+        k_LENGTH_mm = Dimensions_ConnectionDim, UT_Profile_Size = Dimensions_SectionDim, UT_Geometry_SectionDimension = Dimensions_SectionDim, Integer = Other_Number,
     }
 }

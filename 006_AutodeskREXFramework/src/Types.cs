@@ -37,6 +37,12 @@ namespace Autodesk.REX.Framework
         CALCULATE = Execute, HELP = Help, CLOSE = Close, ABOUT = About,
         // The model transfer module's dialog buttons: OK, Apply (check), Cancel.
         REX_COMMAND_OK = OK, REX_COMMAND_CHECK = Apply, REX_COMMAND_CANCEL = Close,
+        // The gusset bracing joint's names: the host's question and its "RASS:" notices.
+        REX_C_QUESTION = Query, REX_C_RETURNSTRING = Command,
+        // The tube truss joint's names: the host's question ("UserInterface") and its "RASS:" notices.
+        LoadUserData = Query, RunCommand = Command,
+        // The tie joint's names: the system query ("APIInterface"), the host's "RASS:" notices, its question ("UserInterface").
+        keSystem = Query, k_CMDEVentData = Command, k_CMDAllowUserInterface = Query,
     }
 
     public enum REXControlMode
@@ -57,6 +63,10 @@ namespace Autodesk.REX.Framework
         Synchron = ModalDialog,
         // The model transfer module's standalone run: the module's dialog within the application.
         ControlModeAddinToApplication = Dialog,
+        // The tube truss joint's debug run.
+        Develop = Dialog,
+        // The tie joint's BIM-host command: the module's modal dialog.
+        Auto = ModalDialog,
     }
 
     /// <summary>
@@ -95,6 +105,9 @@ namespace Autodesk.REX.Framework
         Critical = 4,
         LEVEL_ERROR = Error,
         REX_ERROR_LEVEL_INFO = Info, REX_ERROR_LEVEL_WARNING = Warning, REX_ERROR_LEVEL_ERROR = Error,
+        REL_FATAL = Critical,
+        // The tie joint's error shown in a message box.
+        keShowErrorDialog = Critical,
     }
 
     public delegate void REXErrorsEventHandler(object sender, REXErrorsEventArgs e);
@@ -168,9 +181,17 @@ namespace Autodesk.REX.Framework
         EngineeringPlus = Robot, Hsbx = ASD, V2D = Common,
         // The timber walls module's script host.
         Script = ESOP,
+        // The tube truss joint's names: the analysis host's interface units, no host, the steel-detailing host.
+        iRPIM = Robot, kREXInterfaceTypeStandalone = None, ST = ASD,
         // The model transfer module's names: the hosts, and a standalone (Windows application) run.
         InterfaceTypeRobot = Robot, InterfaceTypeInventor = Inventor, REX_INVENTOR = Inventor,
         InterfaceTypeApplication = None, REX_WINDOWS = None,
+        // The gusset bracing joint's names: the analysis host, the steel-detailing host, an add-in of no host product.
+        RFP_PUBLIC_INTERFACE_ROBOT_APP = Robot, REX_PI_STRUCTURAL_CONCEPT_APP = ASD, RexTypeAddin = None,
+        // The beam-to-column end-plate joint's names: the units of an edit-box helper with no host.
+        Editor = None,
+        // The tie joint's names: the analysis host, and the steel-detailing host (its "ASDCreate"/"ASDModify" runs).
+        k_INTERFACE_TYPE_ROBOT = Robot, k_INTERFACE_TYPE_REX = ASD,
     }
 
     /// <summary>
@@ -208,6 +229,10 @@ namespace Autodesk.REX.Framework
         Module = Application,
         System = Application,
         ModeAsApplication = Application, ModeAsAddin = Dialog,
+        // The tube truss joint's debug run.
+        Develop = Application,
+        // The tie joint's BIM-host command.
+        Finish = Dialog,
     }
 
     public enum REXPresentationTechnologyType
@@ -316,6 +341,8 @@ namespace Autodesk.REX.Framework
         Invisible = 5,
         Closed = 6,
         Cancel = Cancelled,
+        // The tie joint's BIM-host command.
+        Success = Succeeded, Failure = Failed,
     }
 
     public enum REXStatusType
@@ -357,6 +384,10 @@ namespace Autodesk.REX.Framework
         REX_METRIC_SYSTEM = Metric, REX_IMPERIAL_METRIC_SYSTEM = Imperial,
         S = Metric,
         REX_UNITS_US = Imperial,
+        // The tube truss joint's names.
+        SI = Metric, US = Imperial,
+        // The tie joint's names.
+        keMetric = Metric, keEnglish = Imperial, METRIC = Metric, EMPERIAL = Imperial,
     }
 
     public enum REXVersionType

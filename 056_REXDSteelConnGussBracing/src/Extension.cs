@@ -6,19 +6,16 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using REX.Common;
-using REX.Common.REXDataBase;
 using REX.Common.Robot;
 using REX.Common.Robot.Tools;
 using REX.Common.Robot.Layout;
 
 using REX.DSteelConnGussBracing.Resources.Strings;
 using REX.DSteelConnGussBracing.Resources.Dialogs;
-using REXForms = REX.REX_Extensions_Forms;
 
 using REX.DSteelConnGuss;
 using System.IO;
 using REX.DSteelConnGussComponents;
-using RESULTS = Autodesk.REX.Framework.Results;
 
 
 namespace REX.DSteelConnGussBracing

@@ -3,6 +3,7 @@ using Autodesk.REX.Framework;
 using REX.Common;
 using REX.Common.Robot;
 using REX.Common.Robot.Tools;
+using REX.Common.Steel.Connections;
 using REX.DSteelConnGuss;
 using static REX.DSteelConnGuss.Data;
 using RobotOM;

@@ -19,6 +19,9 @@ namespace RobotOM
         JCT_BEAM_COLUMN = 5,
         JCT_COLUMN_BASE = 6,
         JCT_CONCRETE_COLUMN = 7,
+        JCT_GUSSET_CROSS = 56,
+        JCT_TUBE = 10,
+        JCT_FRAME_KNEE = 12,
     }
 
     public enum IRJointConnectionDefType
@@ -33,6 +36,10 @@ namespace RobotOM
         JCDT_DEF_SELECTION = I_JCDT_FROM_STRUCTURE,
         // a column base given by its column alone (not taken from the structure's bars)
         I_RJCDT_COLUMN = I_JCDT_EXPLICIT,
+        // a joint made on the structure's members (the gusset joint's name)
+        I_JDT_MEMBERS = I_JCDT_FROM_STRUCTURE,
+        // a joint the user defined by hand (not taken from the structure)
+        I_CDT_MANUALLY = I_JCDT_EXPLICIT,
     }
 
     public enum IRJointComponentType
@@ -48,6 +55,8 @@ namespace RobotOM
         rjcAngle = 6,
         I_JCOT_STIFFENER_BOLTED2L = 7,
         I_JCOT_STIFFENER_BOLTED3 = 8,
+        // The tie joint's name of its bars.
+        I_RJCT_BEAM = I_JCT_BEAM,
     }
 
     public enum IRJointExtType
@@ -180,7 +189,7 @@ namespace RobotOM
     }
 
     /// <summary>A bar of the joint (column, beam, wedge...): its bar number, section and material.</summary>
-    public class RJointProfile : RJointPart, IRJointProfile
+    public partial class RJointProfile : RJointPart, IRJointProfile
     {
         internal RJointProfile(Dictionary<string, string> values, string prefix)
             : base(values, prefix)
@@ -297,6 +306,14 @@ namespace RobotOM
                     return new RJointSplice(server, values);
                 case IRJointConnectionType.JCT_BEAM_COLUMN:
                     return new RJointBeamColumn(server, values);
+                case IRJointConnectionType.JCT_FRAME_KNEE:
+                    return new RJointKnee(server, values);
+                case IRJointConnectionType.JCT_GUSSET_CROSS:
+                    return new RJointGussetCross(server, values);
+                case IRJointConnectionType.JCT_TUBE:
+                    return new RJointTube(server, values);
+                case IRJointConnectionType.I_JCT_RIBKNEECONN:
+                    return new RJointTie(server, values);
                 default:
                     return new RJointConnection(server, type, values);
             }
@@ -465,6 +482,7 @@ namespace RobotOM
         I_CT_STEEL_JOINT = I_CT_STEEL_JOINTS,
         I_CT_STEEL_CONNECTION = I_CT_STEEL_JOINTS,
         I_CT_STEEL = I_CT_STEEL_JOINTS,
+        I_CT_JOINT = I_CT_STEEL_JOINTS,
     }
 
     public partial class RobotProjectPreferences
@@ -516,7 +534,7 @@ namespace RobotOM
 namespace RobotOM
 {
     /// <summary>A list of numbers the host gives (1-based), such as the bolt diameters of a joint's bolt database.</summary>
-    public class RobotDoubleArray
+    public partial class RobotDoubleArray
     {
         private readonly List<double> m_Values;
 

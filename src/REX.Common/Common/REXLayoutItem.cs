@@ -20,6 +20,10 @@ namespace REX.Common
             MainForm = Page,
             Control = Page,
             Dialog = Page,
+            LYT_DIALOG = Page,
+            LLForm = Page,
+            // The tie joint's name.
+            keDialog = Page,
         }
 
         public REXLayoutItem(LayoutType Type, string Name, string Parent, string Text)

@@ -101,6 +101,11 @@ namespace REX.Common
 		Nothing,
 		REX_USER_CLOSES_DIALOG = Close, REX_SYSTEM_CLOSES_DIALOGS = Nothing,
 		Normal = OK, Cancel = Close,
+		CCT_NEW = Close, CCT_ACCEPT = Check,
+		// The tube truss joint's names: the host closes, the user closes the extension.
+		CloseApplication = Nothing, CloseExtension = Close,
+		// The tie joint's names.
+		keOk = OK, keCancel = Close,
 	}
 
 	public enum REXExtensionNameContext

@@ -32,5 +32,15 @@ namespace REX.Common.Robot.Tools
                 List.Add(Ext.Units.BaseFromInterface(Values.Get(i), UnitType));
             }
         }
+
+        /// <summary>The numbers of the list, from base units to the host's interface unit of UnitType, into the host's list.</summary>
+        public static void Convert(List<double> List, RobotDoubleArray Values, EUnitType UnitType, REXExtension Ext)
+        {
+            Values.SetSize(List.Count);
+            for (int i = 0; i < List.Count; i++)
+            {
+                Values.Set(i + 1, Ext.Units.Interface(List[i], UnitType));
+            }
+        }
     }
 }
