@@ -107,7 +107,7 @@ namespace Autodesk.REX.Framework
         Dist_Coefficient = Other_Coefficient, MassDens = MassWeight_MassDens, ECUT_MassVolume = MassWeight_MassDens,
         // The column base's names.
         kLength = Dimensions_ConnectionDim, UT_Edit_LENGTH = Dimensions_ConnectionDim, UT_Position = Dimensions_ConnectionDim, LengthMedium = Dimensions_ConnectionDim,
-        EUT_LengthMetric = Dimensions_ConnectionDim, UT_LENGTH_SMALL = Dimensions_SectionDim, UT_Count = Other_Number, Stress = Forces_Stress, Fraction = Other_Coefficient, eUtText = Other_Text,
+        EUT_LengthMetric = Dimensions_ConnectionDim, UT_LENGTH_SMALL = Dimensions_SectionDim, UT_Count = Other_Number, Count = Other_Number, Stress = Forces_Stress, Fraction = Other_Coefficient, eUtText = Other_Text,
         UT_NONE = Other_Text,
         // The gusset bracing joint's unit of the joint's lengths.
         I_MILIMETRE = Dimensions_ConnectionDim,
@@ -118,5 +118,7 @@ namespace Autodesk.REX.Framework
         Factor = Other_Coefficient, FL_Small = Dimensions_SectionDim, Dimensionless = Other_Coefficient, UT_Length_Force_Dim = Dimensions_ConnectionDim, UT_Integer = Other_Number,
         // The tie joint's names: its lengths, section and profile sizes, counts.
         k_LENGTH_mm = Dimensions_ConnectionDim, UT_Profile_Size = Dimensions_SectionDim, UT_Geometry_SectionDimension = Dimensions_SectionDim, Integer = Other_Number,
+        // The content generator's rebar diameters and hook lengths.
+        utMillimeter = Dimensions_BarDiameter,
     }
 }

@@ -43,6 +43,14 @@ namespace Autodesk.REX.Framework
         LoadUserData = Query, RunCommand = Command,
         // The tie joint's names: the system query ("APIInterface"), the host's "RASS:" notices, its question ("UserInterface").
         keSystem = Query, k_CMDEVentData = Command, k_CMDAllowUserInterface = Query,
+        // The content generator's command carrying the content dialog's settings.
+        SET_DIALOG_SETTINGS = Command,
+        // The RC design transfer's request of a module's programming interface ("APIInterface").
+        REXCommand_GetAPIInterface = Requests,
+        // The content mapper's command from its owner (a "Refresh" rebuilds the map from the settings).
+        DesignerDialog = Command,
+        // The rotated end-plate joint's names in the steel-detailing host: its questions ("UserInterface", "MatchProp", ...), the engine's dialogs, the model changes.
+        Edit = Query, Read = 21, DialogPopUp = Read, Create = 22, Delete = 23,
     }
 
     public enum REXControlMode
@@ -59,6 +67,8 @@ namespace Autodesk.REX.Framework
         Attached = Control,
         Graphic = Dialog,
         StandAloneForm = Dialog,
+        // The RC design transfer's BIM-host command.
+        eINTERACTIVE_MANAGED = Dialog,
         // The timber walls module's script entry: the script waits for the dialog.
         Synchron = ModalDialog,
         // The model transfer module's standalone run: the module's dialog within the application.
@@ -189,9 +199,13 @@ namespace Autodesk.REX.Framework
         // The gusset bracing joint's names: the analysis host, the steel-detailing host, an add-in of no host product.
         RFP_PUBLIC_INTERFACE_ROBOT_APP = Robot, REX_PI_STRUCTURAL_CONCEPT_APP = ASD, RexTypeAddin = None,
         // The beam-to-column end-plate joint's names: the units of an edit-box helper with no host.
-        Editor = None,
+        Editor = None, CUSTOM = Common,
         // The tie joint's names: the analysis host, and the steel-detailing host (its "ASDCreate"/"ASDModify" runs).
         k_INTERFACE_TYPE_ROBOT = Robot, k_INTERFACE_TYPE_REX = ASD,
+        // The rotated end-plate joint's name of the steel-detailing host.
+        webUI = ASD,
+        // The content generator's name of the BIM host.
+        REXINTERFACE_REVIT = Revit,
     }
 
     /// <summary>
@@ -233,6 +247,8 @@ namespace Autodesk.REX.Framework
         Develop = Application,
         // The tie joint's BIM-host command.
         Finish = Dialog,
+        // The RC design transfer's BIM-host command.
+        eDIRECT = Dialog,
     }
 
     public enum REXPresentationTechnologyType
@@ -343,6 +359,8 @@ namespace Autodesk.REX.Framework
         Cancel = Cancelled,
         // The tie joint's BIM-host command.
         Success = Succeeded, Failure = Failed,
+        // The RC design transfer's BIM-host command.
+        eOK = Succeeded, eOK_CHANGED = Succeeded, eCANCEL = Cancelled,
     }
 
     public enum REXStatusType
@@ -369,6 +387,8 @@ namespace Autodesk.REX.Framework
         ImperialFractionalFeetInches = 3,
         Mixed = ImperialFractionalInches,
         FeetInchesFraction = ImperialFractionalFeetInches,
+        // 017's names.
+        DECIMAL = Decimal, IMPERIAL_FRACTIONAL_INCHES = ImperialFractionalInches, IMPERIAL_FRACTIONAL_FEET_INCHES = ImperialFractionalFeetInches,
     }
 
     /// <summary>
@@ -388,6 +408,8 @@ namespace Autodesk.REX.Framework
         SI = Metric, US = Imperial,
         // The tie joint's names.
         keMetric = Metric, keEnglish = Imperial, METRIC = Metric, EMPERIAL = Imperial,
+        // The RC design transfer's names.
+        REXSI = Metric, REXUS = Imperial,
     }
 
     public enum REXVersionType
@@ -405,6 +427,8 @@ namespace Autodesk.REX.Framework
         EngineAPIVersion = Engine,
         ExtensionAPIVersion = Extension,
         UnitsSystemAPIVersion = Common,
+        // The RC design transfer's names (each kind its own value: its GetVersion switches on them).
+        eENGINE_VERSION = Engine, eAPI_VERSION = Framework, eUI_VERSION = Forms, ePROGRAM_VERSION = Extension, eCONTENT_VERSION = DataModel,
         PluginVersion = Framework,
         MinORCADVersion = CommercialEngine,
         // The timber walls module's parts.
@@ -412,5 +436,7 @@ namespace Autodesk.REX.Framework
         // The model transfer module's names.
         REX_VERSION_BASIC = Engine, REX_VERSION_FOUNDATION = Framework, REX_VERSION_APPLICATION = Extension,
         REX_VERSION_INTERFACE = Forms, REX_VERSION_ADDITIONAL = DataModel,
+        // The rotated end-plate joint's names.
+        ExtensionInterface = Extension, NativeApplication = Engine, NativeExtensionInterface = Framework, NativeApplicationDuplication = Common, NativeExtensionInterfaceAlternative = Forms,
     }
 }

@@ -1,6 +1,5 @@
 using Autodesk.REX.Framework;
 using REX.Common;
-using REX.Common.Attributes;
 using REX.Common.Robot.Tools;
 using REX.DSteelConnTubeTruss.Resources.Strings;
 using System.Drawing;
@@ -140,7 +139,7 @@ namespace REX.DSteelConnTubeTruss
 
         public enum TubeType
         {
-            tube_T, tube_Y, tube_X, tube_N, tube_K, tube_KT, tube_NONE
+            tube_T, tube_Y, tube_X, tube_N, tube_K, tube_KT, tube_NONE, NONE = tube_NONE
         }
 
         public class Plate

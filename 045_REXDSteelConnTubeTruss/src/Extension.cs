@@ -10,8 +10,6 @@ using REX.DSteelConnTubeTruss.Resources.Strings;
 using System.Data;
 using System.IO;
 using System.Drawing;
-using REX.Common.Robot.Elements;
-using REX.Common.Utils.Exceptions;
 using REX.Common.Robot.Tools;
 using RobotOM;
 
@@ -499,7 +497,7 @@ namespace REX.DSteelConnTubeTruss
         public void LocateComponent()
         {
             // Read DialogPosition
-            IRobotApplication app = m_RobotFactory.m_RobotApp;
+            RobotApplication app = m_RobotFactory.m_RobotApp;
             // The stored position is read into the Location field by reference, then applied to
             // the form.
             RobotLayout.DialogLocation(app, ref m_DataRef.global.Location, false);

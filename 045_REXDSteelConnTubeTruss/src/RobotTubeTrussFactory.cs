@@ -376,9 +376,8 @@ namespace REX.DSteelConnTubeTruss
 			double alpha = 0.0;
 
 			// Inverse of the conversion in the matching SetData. For X joints a design alpha of
-			// 2pi/3 becomes -(pi - 2pi/3) = -pi/3, and reading it back gives pi + (-pi/3) = 2pi/3.
-			// For other joint types index 1 writes alpha unchanged, so pi - alpha on read does not
-			// undo it.
+			// 2pi/3 becomes -(pi - 2pi/3) = -pi/3, and reading it back gives pi + (-pi/3) = 2pi/3;
+			// for other joint types index 1 writes pi - alpha, which pi - alpha on read undoes.
 			switch (index)
 			{
 				case 0:
@@ -391,7 +390,7 @@ namespace REX.DSteelConnTubeTruss
 					}
 					else
 					{
-						alpha = par.alpha;
+						alpha = Math.PI - par.alpha;
 					}
 					break;
 			}

@@ -12,3 +12,11 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("DSteelConnColumnC")]
 // The column base module lays out and fills the column and profile components (UserControlRobotElemWithLabels, UserCtrlProfile) and shows ComboBoxImage.
 [assembly: InternalsVisibleTo("DSteelConnColumnB")]
+// The tube truss module shows its choices in the framework's ComboBoxImage and fills the profile component (UserCtrlProfile).
+[assembly: InternalsVisibleTo("DSteelConnTubeTruss")]
+// The tie module lays out and fills the bar components (UserControlRobotElemWithLabels) and shows ComboBoxImage.
+[assembly: InternalsVisibleTo("DSteelConnTie")]
+// The content generator module builds its trees on the framework's CompositeLevel (REX.Common.Modules.XML).
+[assembly: InternalsVisibleTo("DRevitContentGenerator")]
+// The beam-to-column end-plate module shows its choices in the framework's ComboBoxImage and lays out the bar components.
+[assembly: InternalsVisibleTo("DSteelConnB2CEP")]

@@ -24,6 +24,10 @@ namespace RobotOM
         I_PT_CABLE = 10,
         I_PT_BRIDGE = 11,
         I_PT_SPACE_FRAME_SHELL = 12,
+        I_PT_CONCRETE_BEAM = 13,
+        I_PT_CONCRETE_COLUMN = 14,
+        I_PT_BEAM_COLUMN = 15,
+        I_PT_RUNEX = 16,
     }
 
     public enum IRobotCaseType
@@ -88,6 +92,7 @@ namespace RobotOM
     {
         I_MT_STEEL = 1,
         I_MT_CONCRETE = 3,
+        I_MT_GENERIC = 5,
     }
 
     public enum IRobotParamValueType

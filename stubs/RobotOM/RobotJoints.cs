@@ -483,6 +483,7 @@ namespace RobotOM
         I_CT_STEEL_CONNECTION = I_CT_STEEL_JOINTS,
         I_CT_STEEL = I_CT_STEEL_JOINTS,
         I_CT_JOINT = I_CT_STEEL_JOINTS,
+        I_CT_WORKING_MATERIALS = 7,
     }
 
     public partial class RobotProjectPreferences
@@ -490,13 +491,13 @@ namespace RobotOM
         /// <summary>The name of the project's active design code of a kind (the model file's joints code).</summary>
         public string GetActiveCode(IRobotCodeType type)
         {
-            return m_Project.Connections.Code;
+            return type == IRobotCodeType.I_CT_WORKING_MATERIALS ? m_Project.RcCode : m_Project.Connections.Code;
         }
 
         /// <summary>The number of the project's active design code of a kind.</summary>
         public int GetActiveCodeNumber(IRobotCodeType type)
         {
-            return m_Project.Connections.CodeNumber;
+            return type == IRobotCodeType.I_CT_WORKING_MATERIALS ? m_Project.RcCodeNumber : m_Project.Connections.CodeNumber;
         }
     }
 }

@@ -24,6 +24,10 @@ namespace REX.Common
             LLForm = Page,
             // The tie joint's name.
             keDialog = Page,
+            // The content generator's pages.
+            MENU_ITEM = Page,
+            // The RC design transfer's pages.
+            Module = Page,
         }
 
         public REXLayoutItem(LayoutType Type, string Name, string Parent, string Text)

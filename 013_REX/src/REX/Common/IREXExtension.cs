@@ -119,5 +119,6 @@ namespace REX.Common
 		FileName,
 		Description,
 		UniqueId,
+		RemoteJobStep,
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using REX.Common.UI;
 using REX.Common.Engine.Controls;
 using REX.DSteelConnTubeTruss;
 using RobotOM;

@@ -6,7 +6,6 @@ using RobotOM;
 using REX;
 using REX.Common;
 using REX.Common.Engine;
-using REX.Common.Database;
 using REX.Common.Robot;
 using REX.Common.Robot.Components;
 using REX.Controls;
@@ -14,12 +13,8 @@ using REX.Controls.Common;
 using REX.Controls.Forms;
 using REX.Common.Engine.Controls;
 using Autodesk.Common.AResourcesControl;
-using REX.Geometry3D;
 
 using Autodesk.REX.Framework;
-using REX.Foundation;
-using Autodesk.REX.Framework.Resource;
-using REX.Controls.VisualControls;
 
 namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 {

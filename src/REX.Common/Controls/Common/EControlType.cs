@@ -21,6 +21,12 @@ namespace REX.Controls.Common
         DISTANCE = Double, e1DecimalPositive = Double, EditBox = Double,
         // The column base's names.
         POSITIVE_NUMERIC = Double, LengthDimension = Double, DT_Float = Double, kDouble = Double, UnitValue = Double, TypeDouble = Double, ectDouble = Double,
-        eCtString = Text
+        eCtString = Text,
+        // The tube truss joint's names.
+        UnitBox = Double, NumReal = Double, T_Double = Double,
+        // The beam-to-column end-plate joint's names.
+        DoubleNumber = Double, NumNonnegative = Double, Angle = Double, AngleType = Double, AnyText = Text,
+        // The tie joint's names.
+        NUMERIC = Double, CT_None = Double,
     }
 }

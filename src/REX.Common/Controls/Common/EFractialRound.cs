@@ -29,6 +29,12 @@ namespace REX.Controls.Common
         TwoDecimals = None, Normal = None,
         // The column base's names.
         BASIC = None, Nearest = None, Ceiling = None, RF_NONE = None, rUp = None, kRegular = None, Standard = None, efrNone = None, eFrNone = None,
-        REX_UNIT_OBJECT_FRACTIAL_ROUND_RECALCULATE = None
+        REX_UNIT_OBJECT_FRACTIAL_ROUND_RECALCULATE = None,
+        // The tube truss joint's names.
+        Safty = None, EBankers = None,
+        // The beam-to-column end-plate joint's names.
+        Decimal = None, Exact = None, Off = None, ToNearest = None, Accuracy = None, All = None, No = None, Base = None,
+        // The tie joint's names.
+        NoRound = None, Closest = None, RFR_DIST = None, FR_None = None,
     }
 }

@@ -25,6 +25,13 @@ namespace REX.Controls.Common
         // The column base's names.
         OD_FIXEDVALUE = ReadOnly, OD_PERSISTVALUE = ReadOnly, eodContinue = ReadOnly, MEMORIZE_SETTED = ReadOnly, ResetOldValue = ReadOnly, KeepValue = ReadOnly,
         Leave = ReadOnly, OriginalText = ReadOnly, Ignore = ReadOnly, Default = ReadOnly, eDsNone = ReadOnly, Disable = ReadOnly,
-        eodExit = Hidden, EmptyText = Hidden, ResetControl = Hidden, Empty = Hidden, REX_UNIT_OBJECT_ON_DISABLE_CLEAR = Hidden, ClearValue = Hidden
+        eodExit = Hidden, EmptyText = Hidden, ResetControl = Hidden, Empty = Hidden, REX_UNIT_OBJECT_ON_DISABLE_CLEAR = Hidden, ClearValue = Hidden,
+        // The tube truss joint's names.
+        DisableAndMainValueUsing = ReadOnly, Keep = ReadOnly, EShowValue = ReadOnly, DisableAndResetValue = Hidden, ERomoveValue = Hidden, Delete = Hidden,
+        // The beam-to-column end-plate joint's names.
+        edEnabled = ReadOnly, edDisabled = ReadOnly, STANDARD_COLOR = ReadOnly, NEUTRAL_COLOR = ReadOnly, ShowMark = ReadOnly, Set = ReadOnly,
+        Hide = Hidden, ShowNone = Hidden, UseZero = Hidden, CleanNotActive = Hidden, ResetValue = Hidden, ResetText = Hidden,
+        // The tie joint's names.
+        LeaveBackColor = ReadOnly, UpdateBack = ReadOnly, REMEMBER = ReadOnly, OD_Keep = ReadOnly, OD_Clear = Hidden,
     }
 }

@@ -48,7 +48,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs.Robot
         {
             Extension rExt = ThisExtension as Extension;
             m_Data = rExt.Data;
-            if(rExt.RobotFactory.JointInfo != null) { int type = rExt.RobotFactory.JointInfo.DefType; }
+            if(rExt.RobotFactory.JointInfo != null) { int type = (int)rExt.RobotFactory.JointInfo.DefType; }
             
             materialCombo.Items.Clear();
             materialCombo.Items.AddRange(rExt.RobotFactory.AvailableMaterials);

@@ -1,0 +1,34 @@
+using System.Windows.Forms;
+using Autodesk.REX.Framework;
+using REX.Common;
+using REX.Controls.Common;
+
+namespace REX.DSteelConnTubeTruss
+{
+    /// <summary>
+    /// The unit manager's field calls for the edit boxes the brackets page hands over as unit objects (the boxes
+    /// are controls: each call goes to the manager's control method).
+    /// </summary>
+    internal static class REXDFMUnitObjects
+    {
+        public static void AddUnitObject(this REXDFM dfm, IUnitObject unitObject, EUnitType type, int power)
+        {
+            dfm.AddUnitObject((Control)unitObject, type, power);
+        }
+
+        public static void SetBaseMinValue(this REXDFM dfm, IUnitObject unitObject, bool check, double baseValue)
+        {
+            dfm.SetBaseMinValue((Control)unitObject, check, baseValue);
+        }
+
+        public static void SetDataBase(this REXDFM dfm, IUnitObject unitObject, double baseValue)
+        {
+            dfm.SetDataBase((Control)unitObject, baseValue);
+        }
+
+        public static double GetDataBase(this REXDFM dfm, IUnitObject unitObject)
+        {
+            return dfm.GetDataBase((Control)unitObject);
+        }
+    }
+}
