@@ -35,6 +35,7 @@ namespace REX.Common
             interfaces.Add("Revit", new REXRevitAccess(AppRef));
             interfaces.Add("Robot", new REXRobotAccess(AppRef));
             interfaces.Add("Inventor", new REXInventorAccess(AppRef));
+            interfaces.Add("GALRIVO", new REXGalrivoAccess(AppRef));
         }
 // -------------------------------------------------------------------------------------------------------------------
 

@@ -62,6 +62,14 @@ namespace REX.Common
             }
         }
 
+        public REXGalrivoAccess GALRIVO
+        {
+            get
+            {
+                return (((object)AccessRef.Access("GALRIVO")) as REXGalrivoAccess);
+            }
+        }
+
         public REXRobotAccess Robot
         {
             get

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using Autodesk.REX.Common;
+using Autodesk.REX.Framework;
 
 namespace AssemblyResolution
 {

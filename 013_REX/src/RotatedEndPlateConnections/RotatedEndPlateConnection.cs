@@ -5,7 +5,6 @@ namespace RotatedEndPlateConnections
     using ASD.RbcsCommon.RBCSGeometry;
     using ASD.RbcsCommon.RBCSMachinings;
     using ASD.RbcsCommon.RBCSParts;
-    using Autodesk.ASD.Root;
     using Autodesk.ASD.Steel;
     using System;
     using System.Collections;
@@ -25,6 +24,7 @@ namespace RotatedEndPlateConnections
         /// tested against member axes below.
         /// </summary>
         private double angleTolerance = 0.05235987755982988;
+        private RbcsParameter kn4tleiRf { get { return BottomStiffenerParameter; } }
         public override bool CommandLine(bool e)
         {
             RbcsProfile profile;

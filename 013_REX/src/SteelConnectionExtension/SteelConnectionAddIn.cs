@@ -48,7 +48,7 @@ namespace SteelConnectionExtension
         public override void OnCreate()
         {
             // Selection restore is turned on only when hosted in Revit; other hosts skip it.
-            if (base.ThisApplication.Context2.Product.Type == Autodesk.REX.Common.REXInterfaceType.Revit)
+            if (base.ThisApplication.Context2.Product.Type == Autodesk.REX.Framework.REXInterfaceType.Revit)
             {
                 Revit.AutoSelectionRestore = true;
             }
@@ -128,7 +128,7 @@ namespace SteelConnectionExtension
             base.OnClose();
         }
 
-        public override void OnErrorSelected(Autodesk.REX.Common.REXErrorsEventArgs e)
+        public override void OnErrorSelected(Autodesk.REX.Framework.REXErrorsEventArgs e)
         {
             base.OnErrorSelected(e);
         }
@@ -145,7 +145,7 @@ namespace SteelConnectionExtension
         public override bool Create()
         {
             bool flag2;
-            if (base.ThisApplication.Context2.Product.Type == Autodesk.REX.Common.REXInterfaceType.webUI)
+            if (base.ThisApplication.Context2.Product.Type == Autodesk.REX.Framework.REXInterfaceType.webUI)
             {
                 // Common engine state is initialised from the AutoCAD objects before the accessor
                 // is built on the connection.
@@ -183,15 +183,15 @@ namespace SteelConnectionExtension
         /// Edit commands carrying a string are routed by name; Read opens engine dialogs; Create
         /// and Delete mark the model changed and then fall through to the base handler.
         /// </summary>
-        public override object Command(ref Autodesk.REX.Common.REXCommand e)
+        public override object Command(ref Autodesk.REX.Framework.REXCommand e)
         {
-            if ((e.Command == Autodesk.REX.Common.REXCommandType.Edit) && e.CommandObject.GetType().Equals(typeof(string)))
+            if ((e.Command == Autodesk.REX.Framework.REXCommandType.Edit) && e.CommandObject.GetType().Equals(typeof(string)))
             {
                 // The user interface request is answered by the engine only under webUI: true or
                 // false from create or modify, false for other contexts, and null outside webUI.
                 if (((string) e.CommandObject) == "UserInterface")
                 {
-                    if (base.ThisApplication.Context2.Product.Type == Autodesk.REX.Common.REXInterfaceType.webUI)
+                    if (base.ThisApplication.Context2.Product.Type == Autodesk.REX.Framework.REXInterfaceType.webUI)
                     {
                         if (base.ExtensionContext.Control.RunContext == "ASDCreate")
                         {
@@ -244,7 +244,7 @@ namespace SteelConnectionExtension
                 }
             }
             // Read handling returns true for any name and never reaches the base handler.
-            if (e.Command == Autodesk.REX.Common.REXCommandType.Read)
+            if (e.Command == Autodesk.REX.Framework.REXCommandType.Read)
             {
                 if (((string) e.CommandObject) == "BoltDialog")
                 {
@@ -256,18 +256,18 @@ namespace SteelConnectionExtension
                 }
                 return true;
             }
-            if (e.Command == Autodesk.REX.Common.REXCommandType.Create)
+            if (e.Command == Autodesk.REX.Framework.REXCommandType.Create)
             {
                 this.modelChanged = true;
             }
-            if (e.Command == Autodesk.REX.Common.REXCommandType.Delete)
+            if (e.Command == Autodesk.REX.Framework.REXCommandType.Delete)
             {
                 this.modelChanged = true;
             }
             return base.Command(ref e);
         }
 
-        public override object Event(ref Autodesk.REX.Common.REXEvent e)
+        public override object Event(ref Autodesk.REX.Framework.REXEvent e)
         {
             return base.Event(ref e);
         }

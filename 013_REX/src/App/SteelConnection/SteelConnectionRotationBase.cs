@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ASD.RbcsCommon;
-using ASD.RbcsCommon.Connector.WorkPanes;
 using ASD.RbcsCommon.RBCSGeometry;
 
 namespace App.SteelConnection

@@ -1,6 +1,6 @@
 using System;
 
-using Autodesk.REX.Common;
+using Autodesk.REX.Framework;
 using REX.Common;
 
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Autodesk.REX.Common;
+using Autodesk.REX.Framework;
 using REX.Common;
 
 

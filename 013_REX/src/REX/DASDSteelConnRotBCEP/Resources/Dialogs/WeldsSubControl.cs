@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using REX.Common;
-using Autodesk.REX.Controls;
+using REX.Controls.Forms;
 using ASD.RbcsCommon;
 using ASD.RbcsCommon.Resources.Dialogs;
 
@@ -92,7 +92,7 @@ namespace REX.DASDSteelConnRotBCEP.Resources.Dialogs
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WeldsSubControl));
-			this.picWelds = new Autodesk.REX.Controls.REXPictureBox();
+			this.picWelds = new REXPictureBox();
 			this.cmbType1 = new ASD.RbcsCommon.Resources.Dialogs.RbcsWeldCombo();
 			this.txtThickness1 = new System.Windows.Forms.TextBox();
 			this.txtThickness2 = new System.Windows.Forms.TextBox();
