@@ -45,8 +45,11 @@ namespace Autodesk.REX.Framework
             Help,
             REXAPI,
             Product = Products,
+            // A module's own folders (under its folder): the user's and the common settings.
+            perUser = 21, common = 22,
             Module = Modules,
             CONFIG = Configuration,
+            Install = Modules,
         };
 
         private global::REX.Common.REXRegistry Reg = null;

@@ -1,9 +1,6 @@
-using Autodesk.RO.BarShapeDb;
 using Autodesk.REX.Framework;
 using RobotOM;
-using REX.Forms;
 using REX.API.Reinforcement;
-using REX.API.Reinforcement.Settings;
 using System;
 using System.IO;
 using REX.DReinfDesign.Resources.Strings;
@@ -13,21 +10,10 @@ using REX.API;
 using System.Collections.Generic;
 using System.Linq;
 using REX.API.Interfaces;
-using REX.API.DraftCAD.Views;
-using REX.API.DraftCAD;
-using REX.DReinfDesign.GUI.Data;
-using REX.DReinfDesign.MappingData;
-using REX.API.Reinforcement.Checking;
-using REX.DReinfDesign.GUI;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Autodesk.RO.BarShapeDb.Data;
-using Autodesk.REX.Framework.Units;
 using REX.API.Reinforcement.Design;
-using REX.API.ApplicationData;
 using System.Reflection;
-using REX.API.Graphics;
-using REX.API.Reinforcement.DimensionOptions;
 
 namespace REX.DReinfDesign
 {
@@ -273,7 +259,7 @@ namespace REX.DReinfDesign
 
                 if (ModuleData != null && ModuleData.Instance != null && ModuleData.Instance.Extension != null && ModuleData.Draw != null)
                 {
-                    foreach (Main.ElementGroup el in ModuleData.Elements)
+                    foreach (ElementGroup el in ModuleData.Elements)
                     {
                         if (Progress)
                         {
@@ -346,7 +332,7 @@ namespace REX.DReinfDesign
 
                 if (ModuleData != null && ModuleData.Instance != null && ModuleData.Instance.Extension != null && ModuleData.Draw != null)
                 {
-                    foreach (Main.ElementGroup el in ModuleData.Elements)
+                    foreach (ElementGroup el in ModuleData.Elements)
                     {
                         if (Progress)
                         {

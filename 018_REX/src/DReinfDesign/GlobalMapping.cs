@@ -3,7 +3,6 @@ using Autodesk.REX.Framework;
 
 using REX.API;
 using REX.API.Reinforcement;
-using REX.API.Visualization;
 
 using ElementId = Autodesk.Revit.DB.ElementId;
 using Element = Autodesk.Revit.DB.Element;

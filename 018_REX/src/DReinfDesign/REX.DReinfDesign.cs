@@ -14,11 +14,10 @@ using REX.DReinfDesign.Resources.Dialogs;
 using REX.API.Reinforcement;
 using REX.DReinfDesign.Resources.Strings;
 using REX.DReinfDesign.Main;
-using REX.CommonData.Global;
 using REX.API;
+using ReinforcementSettings = REX.API.Reinforcement.ReinforcementSettings;
 
 #if (REVIT)
-using REX.Geometry.Revit;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.DB.Structure;
@@ -164,7 +163,7 @@ namespace REX.DReinfDesign
             }
         }
 
-        public bool StartReinforcementModules(bool startProgress)
+        public bool StartReinforcementModules(bool startProgress = false)
         {
             //-----Init modulu
             bool bNoUI = ExtensionContext.Control.NoUI;
@@ -224,7 +223,7 @@ namespace REX.DReinfDesign
             return true;
         }
 
-        public bool ElementControlCreate(REX.API.ElementCompareDelegate compare)
+        public bool ElementControlCreate(REX.API.ElementCompareDelegate compare = null)
         {
             NamingRef = new REX.DReinfDesign.Resources.Dialogs.uctrlNaming(this);
             if (Robot2Revit)
@@ -300,7 +299,7 @@ namespace REX.DReinfDesign
                 Progress.Hide();
         }
 
-        public void StartRevit2RobotMode(bool startProgress)
+        public void StartRevit2RobotMode(bool startProgress = false)
         {
             bool bNoUI = ExtensionContext.Control.NoUI;
             if (!bNoUI && startProgress)
@@ -339,7 +338,7 @@ namespace REX.DReinfDesign
                 Progress.Hide();
         }
 
-        public bool Connect2Robot(bool checkRobotProject)
+        public bool Connect2Robot(bool checkRobotProject = false)
         {
             bool bNoUI = ExtensionContext.Control.NoUI;
             if (!bNoUI)
@@ -878,7 +877,7 @@ namespace REX.DReinfDesign
         #region Variables
         public bool Robot2Revit { get; set; }
 
-        public void ShowErrorMessageBox(string Message, ModuleData ModuleData)
+        public void ShowErrorMessageBox(string Message, ModuleData ModuleData = null)
         {
             System.SystemBase.Errors.AddError(Texts.REX_ModuleDescription, Message, null);
             if (!ExtensionContext.Control.NoUI)

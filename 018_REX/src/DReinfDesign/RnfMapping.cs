@@ -6,7 +6,6 @@ using Autodesk.REX.Framework;
 
 using REX.API;
 using REX.API.Reinforcement;
-using REX.API.Visualization;
 
 using REX.ContentGenerator;
 using REX.ContentGenerator.Map;

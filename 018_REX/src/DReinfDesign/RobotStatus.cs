@@ -4,9 +4,8 @@ using REX.API;
 using REX.API.Reinforcement;
 using REX.Common;
 using REX.Common.Forms;
-using REX.Common.REXSystem;
+using static REX.Common.REXSystem;
 using REX.Common.Revit;
-using REX.DReinfDesign.Elements;
 using REX.DReinfDesign.Main;
 
 using System;
@@ -174,10 +173,10 @@ namespace REX.DReinfDesign
                     // Only lower-case or upper-case extensions are recognised; a mixed-case
                     // extension is kept in the returned name.
                     if (sDbName.Contains(".xml") || sDbName.Contains(".XML"))
-                        sDbName = sDbName[0..^4];
+                        sDbName = sDbName.Substring(0, sDbName.Length - 4);
 
                     if (sDbName.Contains(".mdb") || sDbName.Contains(".MDB"))
-                        sDbName = sDbName[0..^4];
+                        sDbName = sDbName.Substring(0, sDbName.Length - 4);
 
                     return sDbName;
                 }
@@ -347,10 +346,10 @@ namespace REX.DReinfDesign
                 string sDbName = _robProject.Preferences.GetCurrentDatabase(RobotOM.IRobotDatabaseType.I_DBT_WORKING_MATERIALS);
 
                 if (sDbName.Contains(".xml") || sDbName.Contains(".XML"))
-                    sDbName = sDbName[0..^4];
+                    sDbName = sDbName.Substring(0, sDbName.Length - 4);
 
                 if (sDbName.Contains(".mdb") || sDbName.Contains(".MDB"))
-                    sDbName = sDbName[0..^4];
+                    sDbName = sDbName.Substring(0, sDbName.Length - 4);
 
                 // The database is set with a ".xml" suffix, so _RnfDb is expected without
                 // extension, as RobotRcDb returns it.
@@ -435,10 +434,10 @@ namespace REX.DReinfDesign
                     // Expects a fixed layout with single-digit fields at positions 3 and 5 and the
                     // compilation from position 7 on, e.g. "39.4.1.1234" gives 39, 4, 1 and 1234.
                     // Parse failures leave zero; a shorter string throws and returns false.
-                    Int16.TryParse(version[..2], out MainVersion);
+                    Int16.TryParse(version.Substring(0, 2), out MainVersion);
                     Int16.TryParse(version.Substring(3, 1), out AddVersion);
                     Int16.TryParse(version.Substring(5, 1), out MPVersion);
-                    Int16.TryParse(version[7..], out Compilation);
+                    Int16.TryParse(version.Substring(7), out Compilation);
 
                     return true;
                 }
@@ -967,7 +966,7 @@ namespace REX.DReinfDesign
                     // loop over all columns in this level
                     for (int i = 1; i <= rcComponents1.Count; i++)
                     {
-                        RobotOM.IRConcrColumn rcCol = (RobotOM.IRConcrColumn)rcComponents1.Get(i).Data;
+                        RobotOM.IRConcrColumn rcCol = (RobotOM.IRConcrColumn)((RobotOM.IRobotProjectComponent)rcComponents1.Get(i)).Data;
 
                         if (rcCol != null)
                         {
@@ -1038,7 +1037,7 @@ namespace REX.DReinfDesign
                     // loop over all beams in this level
                     for (int i = 1; i <= rcComponents1.Count; i++)
                     {
-                        RobotOM.IRConcrBeam rcBeam = (RobotOM.IRConcrBeam)rcComponents1.Get(i).Data;
+                        RobotOM.IRConcrBeam rcBeam = (RobotOM.IRConcrBeam)((RobotOM.IRobotProjectComponent)rcComponents1.Get(i)).Data;
 
                         if (rcBeam != null)
                         {
@@ -1103,7 +1102,7 @@ namespace REX.DReinfDesign
                     // loop over all footings in this level
                     for (int i = 1; i <= rcComponents2.Count; i++)
                     {
-                        RobotOM.IRConcrFooting rcSpreadFootng = (RobotOM.IRConcrFooting)rcComponents2.Get(i).Data;
+                        RobotOM.IRConcrFooting rcSpreadFootng = (RobotOM.IRConcrFooting)((RobotOM.IRobotProjectComponent)rcComponents2.Get(i)).Data;
 
                         // Only spread footings are taken; other footing geometry types are
                         // skipped.
@@ -1346,13 +1345,13 @@ namespace REX.DReinfDesign
                     // loop over all columns in this level
                     for (int i = 1; i <= rcComponents1.Count; i++)
                     {
-                        RobotOM.IRConcrColumn rcCol = (RobotOM.IRConcrColumn)rcComponents1.Get(i).Data;
+                        RobotOM.IRConcrColumn rcCol = (RobotOM.IRConcrColumn)((RobotOM.IRobotProjectComponent)rcComponents1.Get(i)).Data;
 
                         if (rcCol != null)
                         {
                             if (rcCol.UniqueId == uniqueId)
                             {
-                                return rcComponents1.Get(i);
+                                return (RobotOM.IRobotProjectComponent)rcComponents1.Get(i);
                             }
                         }
                     }
@@ -1363,13 +1362,13 @@ namespace REX.DReinfDesign
                     // loop over all beams in this level
                     for (int i = 1; i <= rcComponents1.Count; i++)
                     {
-                        RobotOM.IRConcrBeam rcBeam = (RobotOM.IRConcrBeam)rcComponents1.Get(i).Data;
+                        RobotOM.IRConcrBeam rcBeam = (RobotOM.IRConcrBeam)((RobotOM.IRobotProjectComponent)rcComponents1.Get(i)).Data;
 
                         if (rcBeam != null)
                         {
                             if (rcBeam.UniqueId == uniqueId)
                             {
-                                return rcComponents1.Get(i);
+                                return (RobotOM.IRobotProjectComponent)rcComponents1.Get(i);
                             }
                         }
                     }
@@ -1380,13 +1379,13 @@ namespace REX.DReinfDesign
                     // loop over all footings in this level
                     for (int i = 1; i <= rcComponents2.Count; i++)
                     {
-                        RobotOM.IRConcrFooting rcSpreadFootng = (RobotOM.IRConcrFooting)rcComponents2.Get(i).Data;
+                        RobotOM.IRConcrFooting rcSpreadFootng = (RobotOM.IRConcrFooting)((RobotOM.IRobotProjectComponent)rcComponents2.Get(i)).Data;
 
                         // Non-spread footings are never returned even with a matching id.
                         if (rcSpreadFootng != null && rcSpreadFootng.Geometry.Type == RobotOM.IRConcrFootingType.I_RCFT_SPREAD
                             && rcSpreadFootng.UniqueId == uniqueId)
                         {
-                            return rcComponents2.Get(i);
+                            return (RobotOM.IRobotProjectComponent)rcComponents2.Get(i);
                         }
                     }
                 }

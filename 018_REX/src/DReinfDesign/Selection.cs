@@ -13,11 +13,11 @@ using Autodesk.REX.Framework;
 using REX.API;
 using REX.API.Reinforcement;
 using REX.Common.Geometry;
-using REX.Common.Revit.Conversion;
 using REX.Common.Revit.Geometry;
 using REX.Common.Revit.Concrete;
 
 using ElementType = REX.API.ElementType;
+using ReinforcementSettings = REX.API.Reinforcement.ReinforcementSettings;
 
 namespace REX.DReinfDesign
 {
@@ -324,7 +324,7 @@ namespace REX.DReinfDesign
         /// <param name="selectedOnly">Evalute only selected or all elements</param>
         /// <param name="elementId">Selected element_ids, if only one element, evaluate all elements selected element, if null all elements).</param>
         /// <returns></returns>
-        public bool GetElements(bool selectedOnly, List<long> elementId)
+        public bool GetElements(bool selectedOnly, List<long> elementId = null)
         {
             // All flags and the element list are reset first so results never mix with an earlier
             // run.

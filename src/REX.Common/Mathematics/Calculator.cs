@@ -6,7 +6,7 @@ namespace REX.Mathematics
     /// <summary>
     /// The calculators of the unit engine.
     /// </summary>
-    public static class REXCalculator
+    public static partial class REXCalculator
     {
         /// <summary>
         /// Evaluates arithmetic expressions such as "(212-32)*5/9+273.15".

@@ -6,7 +6,7 @@ namespace REX.Mathematics
     /// <summary>
     /// Number to text conversions of the unit displays.
     /// </summary>
-    public static class REXConversion
+    public static partial class REXConversion
     {
         /// <summary>
         /// Decimal text of a value rounded to the precision step, with as many decimals as the

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.IO;
-using REX.Common.Material;
 
 namespace REX.Common.Reinforcement
 {

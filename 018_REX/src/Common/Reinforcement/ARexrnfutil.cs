@@ -60,7 +60,7 @@ namespace REX.Common.Reinforcement
     /// <param name="_intDestIdx">kterej to ma nahradit</param>
     /// <param name="_dblSrcPnt">z ktereho se to ma kopirovat</param>
     /// <param name="_intSrcIdx">kterej se ma kopirovat</param>
-    public void GetFromPnt(double[] _dblDestPnt, int _intDestIdx, double[] _dblSrcPnt, int _intSrcIdx)
+    public void GetFromPnt(double[] _dblDestPnt, int _intDestIdx, double[] _dblSrcPnt, int _intSrcIdx = 1)
     {
       // Both indexes are 1-based point indexes, not array offsets.
       for (int i = 0; i < 3; i++)
@@ -73,7 +73,7 @@ namespace REX.Common.Reinforcement
     /// <param name="_dblPnt"></param>
     /// <param name="_n"></param>
     /// <returns></returns>
-    public double GetX(double[] _dblPnt, int _n)
+    public double GetX(double[] _dblPnt, int _n = 1)
     {
       return  _dblPnt[(_n - 1) * 3];
     }
@@ -84,7 +84,7 @@ namespace REX.Common.Reinforcement
     /// <param name="_dblPnt"></param>
     /// <param name="_n"></param>
     /// <returns></returns>
-    public double GetY(double[] _dblPnt, int _n)
+    public double GetY(double[] _dblPnt, int _n = 1)
     {
       return _dblPnt[(_n - 1) * 3 + 1];
     }

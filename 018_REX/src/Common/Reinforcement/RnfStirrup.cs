@@ -1,8 +1,6 @@
 using System;
 using REX.Common.Geometry;
 using System.Xml.Serialization;
-using REX.Common.Material;
-using REX.Common.Additional;
 
 namespace REX.Common.Reinforcement
 {

@@ -8,9 +8,6 @@ namespace REX.Common.Robot
     using REX.Common.Geometry;
     using REX.Common.Structural;
     using REX.Common.Structural.Material;
-    using REX.Common.Structural.Section;
-    using REX.Geometry;
-    using REX.Geometry.Revit;
     using REX.Common.Robot.Reinforcement;
     using Autodesk.REX.Framework;
     using System;

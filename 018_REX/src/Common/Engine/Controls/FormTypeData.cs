@@ -1,5 +1,4 @@
 using REX.Common.Reinforcement;
-using REX.Foundation;
 using System.Windows.Forms;
 
 namespace REX.Common.Engine.Controls

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using REX.Common.Revit.Geometry;
-using REX.Common.Revit.FamilyStructSymb;
 using Autodesk.Revit.DB.Structure;
 
 namespace REX.Common.Revit.Concrete

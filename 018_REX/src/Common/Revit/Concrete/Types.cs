@@ -40,7 +40,9 @@ namespace REX.Common.Revit.Concrete
 		/// <summary>
 		/// Last entry; new kinds appended here keep existing numeric values unchanged.
 		/// </summary>
-		PARAPET
+		PARAPET,
+		FOUNDATION,
+		BRACE
 	}
 
 	/// <summary>
@@ -143,6 +145,7 @@ namespace REX.Common.Revit.Concrete
 		/// Тип не определен
 		/// </summary>
 		NULL = 0,
+		COVER_NONE = NULL,
 
 		/// <summary>
 		///  общий защитный слой

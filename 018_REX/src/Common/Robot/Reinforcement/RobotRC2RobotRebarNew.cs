@@ -1,17 +1,7 @@
 using System;
 using System.Collections.Generic;
 using REX.Common;
-using REX.Common.Export;
-using REX.Common.SPIReinf;
 using RobotOM;
-using REX.Common.Robot.Parts;
-using REX.Geometry;
-using REX.Geometry.Structure.Mesh;
-using REX.Geometry.Structure.Transformations;
-using REX.Geometry.Structure.Parts;
-using REX.Geometry.Structure;
-using Autodesk.REX.ProjectModel;
-using REX.Common.RobotModel.Parts;
 namespace REX.Common.Robot.Reinforcement
 {
     class RobotRC2RobotRebarNew

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Threading;
-using REX.Mathematics.REXCalculator;
+using static REX.Mathematics.REXCalculator;
 
 namespace REX.Controls.Forms.CREXEditbox
 {

@@ -1,0 +1,124 @@
+using System.Globalization;
+
+namespace REX.Common.Geometry
+{
+    /// <summary>
+    /// A point or vector of the framework's geometry (x, y, z); the vector operations the parts call.
+    /// </summary>
+    public class REXxyz
+    {
+        public double x;
+        public double y;
+        public double z;
+
+        public REXxyz()
+        {
+        }
+
+        public REXxyz(double x, double y, double z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+
+        /// <summary>From the first three values of an array.</summary>
+        public REXxyz(double[] pt)
+        {
+            x = pt[0];
+            y = pt[1];
+            z = pt[2];
+        }
+
+        public REXxyz(REXxyz pt)
+        {
+            x = pt.x;
+            y = pt.y;
+            z = pt.z;
+        }
+
+        public double X
+        {
+            get { return x; }
+            set { x = value; }
+        }
+
+        public double Y
+        {
+            get { return y; }
+            set { y = value; }
+        }
+
+        public double Z
+        {
+            get { return z; }
+            set { z = value; }
+        }
+
+        public double[] getDblArray()
+        {
+            return new double[] { x, y, z };
+        }
+
+        public REXxyz Clone()
+        {
+            return new REXxyz(this);
+        }
+
+        public double GetLength()
+        {
+            return System.Math.Sqrt(x * x + y * y + z * z);
+        }
+
+        /// <summary>The vector scaled to length 1; a zero vector stays zero.</summary>
+        public REXxyz GetUnitVector()
+        {
+            return new REXxyz(REXGeometry.GetUnitVector(getDblArray()));
+        }
+
+        public REXxyz CrossProduct(REXxyz v)
+        {
+            return new REXxyz(y * v.z - z * v.y, z * v.x - x * v.z, x * v.y - y * v.x);
+        }
+
+        public double DotProduct(REXxyz v)
+        {
+            return x * v.x + y * v.y + z * v.z;
+        }
+
+        public static REXxyz operator +(REXxyz a, REXxyz b)
+        {
+            return new REXxyz(a.x + b.x, a.y + b.y, a.z + b.z);
+        }
+
+        public static REXxyz operator -(REXxyz a, REXxyz b)
+        {
+            return new REXxyz(a.x - b.x, a.y - b.y, a.z - b.z);
+        }
+
+        public static REXxyz operator -(REXxyz a)
+        {
+            return new REXxyz(-a.x, -a.y, -a.z);
+        }
+
+        public static REXxyz operator *(REXxyz a, double factor)
+        {
+            return new REXxyz(a.x * factor, a.y * factor, a.z * factor);
+        }
+
+        public static REXxyz operator *(double factor, REXxyz a)
+        {
+            return a * factor;
+        }
+
+        public static REXxyz operator /(REXxyz a, double divisor)
+        {
+            return new REXxyz(a.x / divisor, a.y / divisor, a.z / divisor);
+        }
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", x, y, z);
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using Autodesk.Revit.DB;
+using REX.Common.Geometry;
+using REX.Common.Revit.Geometry;
+using REX.Mathematics;
+using Xunit;
+
+namespace REX.Tests
+{
+    /// <summary>The shared geometry rules the reinforcement and joint transfers rest on, and the unit edit box's
+    /// imperial reading.</summary>
+    public class ReinforcementSharedTests
+    {
+        private static void Near(double[] expected, double[] actual)
+        {
+            Assert.Equal(expected.Length, actual.Length);
+            for (int i = 0; i < expected.Length; i++)
+            {
+                Assert.Equal(expected[i], actual[i], 9);
+            }
+        }
+
+        [Fact]
+        public void LocalSystemMapsPointsAndVectorsBothWays()
+        {
+            // A system turned 90° about Z, its origin at (1, 2, 3): its X is the document's Y.
+            TransformDbl System = new TransformDbl();
+            System.Origin = new double[] { 1, 2, 3 };
+            System.BasisX = new double[] { 0, 1, 0 };
+            System.BasisY = new double[] { -1, 0, 0 };
+
+            Near(new double[] { 2, -1, 0 }, REXGeometry.TransformSinglePt2Local(new double[] { 2, 4, 3 }, System));
+            Near(new double[] { 0, 3, 3 }, REXGeometry.TransformSinglePt2Global(new double[] { 1, 1, 0 }, System));
+            Near(new double[] { 0, 1, 0 }, REXGeometry.TransformVector2Global(new double[] { 1, 0, 0 }, System));
+            Near(new double[] { 2, -1, 0, 0, 0, 1 },
+                REXGeometry.TransformManyPt2Local(new double[] { 2, 4, 3, 1, 2, 4 }, System));
+        }
+
+        [Fact]
+        public void LinesCrossOnlyWhereTheyMeetAndWithinSegments()
+        {
+            double[] Point;
+            Assert.True(REXGeometry.IsIntersectionLine3D(new double[] { 0, 0, 0 }, new double[] { 0, 0, 4 },
+                new double[] { -1, 0, 1 }, new double[] { 1, 0, 1 }, true, out Point));
+            Near(new double[] { 0, 0, 1 }, Point);
+            // Skew lines do not meet; parallel lines have no crossing.
+            Assert.False(REXGeometry.IsIntersectionLine3D(new double[] { 0, 0, 0 }, new double[] { 0, 0, 4 },
+                new double[] { -1, 1, 1 }, new double[] { 1, 1, 1 }, false, out Point));
+            Assert.False(REXGeometry.IsIntersectionLine3D(new double[] { 0, 0, 0 }, new double[] { 0, 0, 4 },
+                new double[] { 1, 0, 0 }, new double[] { 1, 0, 4 }, false, out Point));
+            // Beyond the segment's end: found on the lines, refused on the segments.
+            Assert.True(REXGeometry.IsIntersectionLine3D(new double[] { 0, 0, 0 }, new double[] { 0, 0, 4 },
+                new double[] { -1, 0, 6 }, new double[] { 1, 0, 6 }, false, out Point));
+            Assert.False(REXGeometry.IsIntersectionLine3D(new double[] { 0, 0, 0 }, new double[] { 0, 0, 4 },
+                new double[] { -1, 0, 6 }, new double[] { 1, 0, 6 }, true, out Point));
+        }
+
+        [Fact]
+        public void BoxKeepsThePartOfALineInsideIt()
+        {
+            REXBoundBoxRevitElement Box = new REXBoundBoxRevitElement(new ElementId(7L), new XYZ(0, 0, 0), new XYZ(2, 1, 3));
+
+            REXxyz[] Part = Box.GetCommonEdgesWithIntersectionLine(new REXxyz(-5, 0.5, 1), new REXxyz(5, 0.5, 1), true)[0];
+            Assert.Equal(0.0, Part[0].x, 6);
+            Assert.Equal(2.0, Part[1].x, 6);
+            Assert.Empty(Box.GetCommonEdgesWithIntersectionLine(new REXxyz(-5, 2, 1), new REXxyz(5, 2, 1), true));
+        }
+
+        [Fact]
+        public void ImperialTextReadsInInchesOrFeet()
+        {
+            Assert.Equal(30.375, REXConversion.ToDouble("2'-6 3/8\"", (int)EnConversionType.eINCHES), 9);
+            Assert.Equal(2.53125, REXConversion.ToDouble("2'-6 3/8\"", (int)EnConversionType.eFEET), 9);
+            Assert.Equal(-0.375, REXConversion.ToDouble("-3/8\"", (int)EnConversionType.eINCHES), 9);
+            Assert.True(double.IsNaN(REXConversion.ToDouble("abc", (int)EnConversionType.eINCHES)));
+            Assert.Equal("12*2", REXFormat.Imperial.GetStringInInches("12*2"));
+        }
+    }
+}
