@@ -30,7 +30,7 @@ namespace Autodesk.Revit.ApplicationServices
         English_GB = 15,
     }
 
-    public class Application
+    public partial class Application
     {
         /// <summary>The application of the version given (e.g. "2027"), named "Autodesk Revit &lt;version&gt;".</summary>
         public Application(string versionNumber, LanguageType language)

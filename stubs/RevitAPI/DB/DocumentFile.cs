@@ -1,6 +1,6 @@
 // Stand-in for the BIM host API: reads and writes the plain XML file of a document. The format:
 //
-// <Document title="Sample">
+// <Document title="Sample" [family="true"]>          family: a family document (IsFamilyDocument)
 //   <Units>                                        display units by spec (default: lengths in feet)
 //     <FormatOptions spec="autodesk.spec.aec:length-2.0.0" unit="autodesk.unit.unit:millimeters" accuracy="1" />
 //   </Units>
@@ -34,7 +34,7 @@
 // </Document>
 //
 // class is one of Element, ElementType, ProjectInfo, Material, Level, FamilyInstance, Opening,
-// Rebar, BoundaryConditions, ViewFamilyType, View3D, RevitLinkInstance. A missing uniqueId is made from the id.
+// Rebar, BoundaryConditions, ViewFamilyType, View3D, RevitLinkInstance, Wall, Floor, WallFoundation. A missing uniqueId is made from the id.
 // Numbers are invariant; lengths are in feet (the host's internal unit). A view writes its hidden element ids
 // (hidden="5 6").
 using System;
@@ -65,12 +65,22 @@ namespace Autodesk.Revit.DB
             { "ViewFamilyType", () => new ViewFamilyType() },
             { "View3D", () => new View3D() },
             { "RevitLinkInstance", () => new RevitLinkInstance() },
+            { "Wall", () => new Wall() },
+            { "Floor", () => new Floor() },
+            { "WallFoundation", () => new WallFoundation() },
+            { "Family", () => new Family() },
+            { "FamilySymbol", () => new FamilySymbol() },
+            { "RebarBarType", () => new Autodesk.Revit.DB.Structure.RebarBarType() },
+            { "RebarCoverType", () => new Autodesk.Revit.DB.Structure.RebarCoverType() },
+            { "RebarHookType", () => new Autodesk.Revit.DB.Structure.RebarHookType() },
+            { "PropertySetElement", () => new PropertySetElement() },
         };
 
         /// <summary>Fills the document from the file's root node, replacing what it held.</summary>
         public static void Read(Document document, XElement root)
         {
             document.Title = (string)root.Attribute("title") ?? document.Title;
+            document.IsFamilyDocument = (bool?)root.Attribute("family") ?? false;
 
             document.Units = new Units();
             document.Units.SetFormatOptions(SpecTypeId.Length, new FormatOptions(UnitTypeId.Feet));
@@ -236,6 +246,10 @@ namespace Autodesk.Revit.DB
         public static XElement Write(Document document)
         {
             XElement Root = new XElement("Document", new XAttribute("title", document.Title ?? ""));
+            if (document.IsFamilyDocument)
+            {
+                Root.SetAttributeValue("family", true);
+            }
 
             XElement UnitsNode = new XElement("Units");
             foreach (KeyValuePair<ForgeTypeId, FormatOptions> Item in document.Units.All())

@@ -191,7 +191,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Material : Element
+    public partial class Material : Element
     {
         internal Material()
         {
@@ -209,6 +209,21 @@ namespace Autodesk.Revit.DB
     {
         internal FamilyInstance()
         {
+        }
+
+        /// <summary>The structural use of the instance, by its category (framing, column, foundation).</summary>
+        public Structure.StructuralType StructuralType
+        {
+            get
+            {
+                switch (CategoryId)
+                {
+                    case BuiltInCategory.OST_StructuralFraming: return Structure.StructuralType.Beam;
+                    case BuiltInCategory.OST_StructuralColumns: return Structure.StructuralType.Column;
+                    case BuiltInCategory.OST_StructuralFoundation: return Structure.StructuralType.Footing;
+                    default: return Structure.StructuralType.NonStructural;
+                }
+            }
         }
     }
 

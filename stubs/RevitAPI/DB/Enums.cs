@@ -17,6 +17,7 @@ namespace Autodesk.Revit.DB
         OST_StructuralFoundation = -2001300,
         OST_StructuralFraming = -2001320,
         OST_StructuralColumns = -2001330,
+        OST_StructConnections = -2009030,
         OST_ProjectInformation = -2003101,
         OST_Rebar = -2009000,
         OST_BoundaryConditions = -2009630,
@@ -31,6 +32,17 @@ namespace Autodesk.Revit.DB
         MATERIAL_ID_PARAM = -1001100,
         STRUCTURAL_REBAR_ELEMENT_VOLUME = -1013350,
         VIEW_DETAIL_LEVEL = -1005130,
+        FAMILY_STRUCT_MATERIAL_TYPE = -1001181,
+        PHY_MATERIAL_PARAM_CLASS = -1012350,
+        CLEAR_COVER = -1018301,
+        CLEAR_COVER_OTHER = -1018302,
+        CLEAR_COVER_TOP = -1018303,
+        CLEAR_COVER_BOTTOM = -1018304,
+        CLEAR_COVER_EXTERIOR = -1018305,
+        CLEAR_COVER_INTERIOR = -1018306,
+        REBAR_HOOK_ANGLE = -1018310,
+        REBAR_HOOK_LINE_LEN_FACTOR = -1018311,
+        STRUCTURAL_REBAR_COUNT = -1013352,
     }
 
     public enum StorageType

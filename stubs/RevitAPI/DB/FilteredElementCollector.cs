@@ -116,6 +116,11 @@ namespace Autodesk.Revit.DB
             return WherePasses(new ElementIsElementTypeFilter(true));
         }
 
+        public FilteredElementCollector WhereElementIsElementType()
+        {
+            return WherePasses(new ElementIsElementTypeFilter());
+        }
+
         public FilteredElementCollector OfClass(Type type)
         {
             return WherePasses(new ElementClassFilter(type));

@@ -8,6 +8,10 @@ namespace Autodesk.Revit.DB
 {
     public class XYZ
     {
+        public XYZ()
+        {
+        }
+
         public XYZ(double x, double y, double z)
         {
             X = x;

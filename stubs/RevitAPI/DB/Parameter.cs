@@ -42,6 +42,11 @@ namespace Autodesk.Revit.DB
             return StorageType == StorageType.Double && Value != null ? (double)Value : 0.0;
         }
 
+        public int AsInteger()
+        {
+            return StorageType == StorageType.Integer && Value != null ? Convert.ToInt32(Value, CultureInfo.InvariantCulture) : 0;
+        }
+
         public ElementId AsElementId()
         {
             return StorageType == StorageType.ElementId && Value != null ? new ElementId((long)Value) : ElementId.InvalidElementId;

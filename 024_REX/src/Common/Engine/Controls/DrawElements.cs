@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using REX.Common.Data;
 
 namespace REX.Common.Engine.Controls
 {

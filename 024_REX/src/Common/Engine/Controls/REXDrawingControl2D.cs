@@ -5,11 +5,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using Autodesk.Common.Utils;
 using Autodesk.REX.Framework;
 using Autodesk.Common.AResourcesControl;
 
-using REX.Geometry;
 
 
 

@@ -1,0 +1,104 @@
+namespace REX.ContentGenerator.Families
+{
+    /// <summary>
+    /// The content categories: database sections, parametric sections, materials, rebar bar types, rebar shapes and
+    /// hooks. The callers of several generations name the same category differently: those names stand for one value.
+    /// </summary>
+    public enum ECategoryType
+    {
+        Unknown = 0,
+        SECTION = 1,
+        DB = SECTION,
+        DB_Sections = SECTION,
+        DBSection = SECTION,
+        DBSECT = SECTION,
+        Section = SECTION,
+        StructuralSections = SECTION,
+        FamilySymbol = SECTION,
+        ctSectionDBProperties = SECTION,
+        PROFILE = 2,
+        PARAMETERS = PROFILE,
+        Section_Parametric = PROFILE,
+        ParamSection = PROFILE,
+        ParametricSectionSerie = PROFILE,
+        ctSectionsProperties = PROFILE,
+        CATEGORY_SectionBased = PROFILE,
+        MATERIAL = 3,
+        Material = MATERIAL,
+        DBMaterial = MATERIAL,
+        ctMaterialProperties = MATERIAL,
+        REBAR = 4,
+        REINFORCEMENT = REBAR,
+        RebarBars = REBAR,
+        Rebar = REBAR,
+        Rebars = REBAR,
+        RebarBarType = REBAR,
+        DBRebarType = REBAR,
+        RebarType = REBAR,
+        Reinforcing_Steel_Bar_Types = REBAR,
+        REBAR_SHAPE = 5,
+        SHAPE = REBAR_SHAPE,
+        RebarShapes = REBAR_SHAPE,
+        RebarShape = REBAR_SHAPE,
+        Shape = REBAR_SHAPE,
+        CT_RebarShapes = REBAR_SHAPE,
+        HOOK = 6,
+        Reinforcing_Steel_Hook_Types = HOOK,
+        RebarCouplerType = 7,
+        RebarAnchorType = 8,
+        AreaRebarType = 9,
+        PathRebarType = 10,
+        MEPSpaceType = 11,
+        Revit = 12,
+    }
+
+    /// <summary>Whether a family type stands for the family itself or for one of its types.</summary>
+    public enum EElementType
+    {
+        Element = 0,
+        ElementFamilyType = 1,
+        Beam = 2,
+        Column = 3,
+    }
+
+    /// <summary>The material kind of a section or a material.</summary>
+    public enum EMaterial
+    {
+        Unknown = 0,
+        Concrete = 1,
+        Steel = 2,
+        Wood = 3,
+    }
+
+    /// <summary>Hook angles of a rebar bar type, in degrees.</summary>
+    public enum EHookAngles
+    {
+        H0 = 0,
+        H90 = 90,
+        H135 = 135,
+        H180 = 180,
+    }
+
+    /// <summary>Hook orientation at a rebar shape's ends.</summary>
+    public enum EHookOrient
+    {
+        LeftTop = 0,
+        RightTop = 1,
+    }
+
+    /// <summary>
+    /// The section shapes: the parametric generic shapes the content generator builds, and the database shapes of
+    /// the section catalogues.
+    /// </summary>
+    public enum ESectionType
+    {
+        Any = 0,
+        GenericI, RectangularBeam, GenericCircular, CircularBeam, GenericCircularUnidirectional, CompositeSteelI,
+        GenericDoubleC, GenericDoubleL, GenericCruciform, GenericT, GenericTrapecial, GenericTubular, GenericGeneral,
+        GenericU, GenericZ, GenericL, GenericCircularUnidirectionalTubular, GenericRectangular, GenericDoubleRectangular,
+        GenericCircularRingUnidirectional,
+        RECTANGLE, CIRCLE, HOLLOWED, HEXAGON, WEDGE, TRIANGLE, IBEAM, IBEAM_Steel, IBEAM_CompleteSteel, TBEAM,
+        LCHANGINGBEAM, LSYMMETRICALBEAM, LASYMMETRICALBEAM, NOSECTION, NOSECTIONMETRIC, ASYMETRICALPROFILE, POLYGON,
+        HOLLOWEDPOLYGON, CHANNELBEAM, RECTANGLEWITHHOLE,
+    }
+}

@@ -1,0 +1,41 @@
+// Stand-in for the BIM host API: what the content generator module (024) asks the host: the disciplines the
+// product offers (the stand-in plays the full product: structure and architecture) and the document's reinforcement
+// settings (kept per document while it is open; rebar shapes define their hooks, the host's default).
+using System.Runtime.CompilerServices;
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public partial class Application
+    {
+        public bool IsStructureEnabled
+        {
+            get { return true; }
+        }
+
+        public bool IsArchitectureEnabled
+        {
+            get { return true; }
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public class ReinforcementSettings
+    {
+        private static readonly ConditionalWeakTable<Autodesk.Revit.DB.Document, ReinforcementSettings> Settings =
+            new ConditionalWeakTable<Autodesk.Revit.DB.Document, ReinforcementSettings>();
+
+        private ReinforcementSettings()
+        {
+        }
+
+        /// <summary>Whether a rebar shape holds its hooks (its shape's hooks are part of the shape's definition).</summary>
+        public bool RebarShapeDefinesHooks { get; set; } = true;
+
+        public static ReinforcementSettings GetReinforcementSettings(Autodesk.Revit.DB.Document document)
+        {
+            return Settings.GetValue(document, d => new ReinforcementSettings());
+        }
+    }
+}
