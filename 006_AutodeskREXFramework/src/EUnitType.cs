@@ -120,5 +120,7 @@ namespace Autodesk.REX.Framework
         k_LENGTH_mm = Dimensions_ConnectionDim, UT_Profile_Size = Dimensions_SectionDim, UT_Geometry_SectionDimension = Dimensions_SectionDim, Integer = Other_Number,
         // The content generator's rebar diameters and hook lengths.
         utMillimeter = Dimensions_BarDiameter,
+        // The RC element manager's volumes and angles.
+        VOLUME = Geometry_Volume, ANGLE = Dimensions_Angle,
     }
 }

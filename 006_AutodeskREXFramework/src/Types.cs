@@ -198,6 +198,8 @@ namespace Autodesk.REX.Framework
         InterfaceTypeApplication = None, REX_WINDOWS = None,
         // The gusset bracing joint's names: the analysis host, the steel-detailing host, an add-in of no host product.
         RFP_PUBLIC_INTERFACE_ROBOT_APP = Robot, REX_PI_STRUCTURAL_CONCEPT_APP = ASD, RexTypeAddin = None,
+        // The RC element utilities' name of the BIM host's interface units.
+        Value = Revit,
         // The beam-to-column end-plate joint's names: the units of an edit-box helper with no host.
         Editor = None, CUSTOM = Common,
         // The tie joint's names: the analysis host, and the steel-detailing host (its "ASDCreate"/"ASDModify" runs).

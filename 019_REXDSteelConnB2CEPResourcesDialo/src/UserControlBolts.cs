@@ -1,3 +1,4 @@
+using Autodesk.REX.Framework;
 using REX.Common;
 using REX.Common.Engine;
 using REX.Common.Steel.Connections;

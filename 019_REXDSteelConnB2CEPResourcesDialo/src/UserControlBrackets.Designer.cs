@@ -4,7 +4,7 @@ using REX.Common.Engine.Controls;
 using REX.Common.Robot.Tools;
 using REX.Controls.Common;
 using REX.Controls.Forms;
-using REX.DSteelConnB2CEP.Data;
+using static REX.DSteelConnB2CEP.Data;
 using REX.DSteelConnB2CEP.Languages;
 using REX.DSteelConnB2CEP.Resources.Images;
 using REX.DSteelConnB2CEP.Tools;

@@ -5,7 +5,7 @@ using REX.Common.Config;
 using REX.Common.Engine.Controls;
 using REX.Common.Identification;
 using REX.Controls.Common;
-using REX.DSteelConnB2CEP.Data;
+using static REX.DSteelConnB2CEP.Data;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -721,7 +721,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
             ThisExtension.Layout.GetItem("L4").Visible = boltedRadio.Checked;
             // L7 is toggled only in Robot context with this check code. Otherwise its visibility
             // is left as it was.
-            if (IsRobotContext && ThisConnectionExtension.CodeNumber == (int)Common.RConnectCode.CheckCode.RIS_B2_CHECK)
+            if (IsRobotContext && ThisConnectionExtension.CodeNumber == (Common.Steel.Connections.JointCodeNumber)Common.RConnectCode.CheckCode.RIS_B2_CHECK)
             {
                 ThisExtension.Layout.GetItem("L7").Visible = boltedRadio.Checked;
             }
@@ -747,7 +747,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
             // boltedRadio.Checked while exactly one button is checked.
             ThisExtension.Layout.GetItem("L3").Visible = !weldedRadio.Checked;
             ThisExtension.Layout.GetItem("L4").Visible = !weldedRadio.Checked;
-            if (IsRobotContext && ThisConnectionExtension.CodeNumber == (int)Common.RConnectCode.CheckCode.RIS_B2_CHECK)
+            if (IsRobotContext && ThisConnectionExtension.CodeNumber == (Common.Steel.Connections.JointCodeNumber)Common.RConnectCode.CheckCode.RIS_B2_CHECK)
             {
                 ThisExtension.Layout.GetItem("L7").Visible = !weldedRadio.Checked;
             }

@@ -13,7 +13,7 @@ using REX.Common.Steel;
 using REX.Common.Steel.Connections;
 using REX.Controls.Common;
 using REX.Controls.Forms;
-using REX.DSteelConnB2CEP.Data;
+using static REX.DSteelConnB2CEP.Data;
 using REX.DSteelConnB2CEP.Properties;
 
 namespace REX.DSteelConnB2CEP.Resources.Dialogs;
@@ -1611,7 +1611,7 @@ internal class UserControlPlates : UserControlBaseClass
 		((Control)pictureBox).Name = "pictureBox";
 		((PictureBox)pictureBox).TabStop = false;
 		componentResourceManager.ApplyResources(this, "$this");
-		((Control)this).AutoScaleMode = AutoScaleMode.Font;
+		AutoScaleMode = AutoScaleMode.Font;
 		((Control)this).Controls.Add((Control)(object)pictureBox);
 		((Control)this).Controls.Add((Control)(object)colDownBracketParamsGroup);
 		((Control)this).Controls.Add((Control)(object)colUpBracketParamsGroup);

@@ -9,7 +9,7 @@ using REX.Common.Robot.Tools;
 using REX.Common.Steel.Connections;
 using REX.Controls.Common;
 using REX.Controls.Forms;
-using REX.DSteelConnB2CEP.Data;
+using static REX.DSteelConnB2CEP.Data;
 using REX.DSteelConnB2CEP.Properties;
 using static REX.Common.Engine.Controls.REXTools;
 

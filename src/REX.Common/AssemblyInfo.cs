@@ -20,3 +20,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("DRevitContentGenerator")]
 // The beam-to-column end-plate module shows its choices in the framework's ComboBoxImage and lays out the bar components.
 [assembly: InternalsVisibleTo("DSteelConnB2CEP")]
+// The RC design transfer parents its window on the host's (HWnd) and keeps its element groups' reinforcement settings (RobotReinfSettings).
+[assembly: InternalsVisibleTo("DReinfDesign")]

@@ -28,6 +28,12 @@ namespace REX.Common
 
         private readonly Dictionary<Control, UnitField> m_Fields = new Dictionary<Control, UnitField>();
 
+        /// <summary>A box of a plain number, without a unit.</summary>
+        public void AddUnitObject(Control Ctrl)
+        {
+            AddUnitObject(Ctrl, EUnitType.Other_Coefficient, 1);
+        }
+
         public void AddUnitObject(Control Ctrl, EUnitType Type)
         {
             AddUnitObject(Ctrl, Type, 1);
@@ -40,10 +46,10 @@ namespace REX.Common
             ApplyUnit(Ctrl);
         }
 
-        public void SetBaseMinValue(Control Ctrl, bool Check, double BaseValue)
+        public void SetBaseMinValue(Control Ctrl, bool value, double BaseValue)
         {
             UnitField field = Field(Ctrl);
-            field.MinCheck = Check;
+            field.MinCheck = value;
             field.BaseMin = BaseValue;
             ApplyUnit(Ctrl);
         }

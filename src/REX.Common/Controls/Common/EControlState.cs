@@ -10,6 +10,8 @@ namespace REX.Controls.Common
         eFORMAT = 2,
         eRANGE_MAX = 3,
         eRANGE_MIN = 4,
-        eUNKNOWN = 5
+        eUNKNOWN = 5,
+        // The content generator's name of a valid value.
+        csValid = eOK
     }
 }

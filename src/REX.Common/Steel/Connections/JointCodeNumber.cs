@@ -72,5 +72,14 @@ namespace REX.Common.Steel.Connections
         cod_PN90_QUARTER = 546,
         cod_CN90 = 547,
         cod_CN90_FRICTION = 548,
+        // The tie joint's names: its code before the host gives one (the generic joint), and the EN 1993-1-8 national
+        // annexes and SIA 263 codes it designs to.
+        TieBar = keGenericCode,
+        SC_EN_1993_1_8_2005_BG = 560, SC_EN_1993_1_8_2005_CZ = 561, SC_EN_1993_1_8_2005_DK = 562, SC_EN_1993_1_8_2005_ES = 563,
+        SC_SIA_263_1993_CH = 564, SC_SIA_263_2013_CH = 565,
+        // The beam-to-column end-plate joint's names of the five Eurocode 3 (2004) codes, where the column's web plates are offered.
+        BETO_122_FU_D_D_x_D_D_x_D_x_1_0_D_D_x_D_D_x_S_S = EURO2004, BETO_211_FU_D_D_x_D_D_x_D_x_1_0_D_D_x_D_D_x_D_x = EURO2004_POL,
+        BETO_232_FU_D_D_x_D_D_x_D_x_1_0_D_D_x_D_D_x_D_x = EURO2004_ESP, BETO_233_FU_D_D_x_D_D_x_D_x_1_0_D_D_x_D_D_x_S_S = EURO2004_FRA,
+        BETO_244_FU_D_D_x_D_D_x_D_x_1_0_D_D_x_D_D_x_D_x = EURO2004_SWE,
     }
 }

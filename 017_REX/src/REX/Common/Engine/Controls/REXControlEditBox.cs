@@ -1,5 +1,6 @@
 using REX.Controls.Common;
 using REX.Controls.Forms;
+using CREXEditbox = REX.Controls.Forms.CREXEditbox;
 
 using System;
 using System.ComponentModel;
