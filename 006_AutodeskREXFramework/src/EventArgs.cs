@@ -45,6 +45,7 @@ namespace Autodesk.REX.Framework
             BUTTON_UP = MovedUp,
             BUTTON_DOWN = MovedDown,
             BUTTON_DEFAULT = SetCurrent,
+            AddCategoryRegionalSettingsSelect = Added, RemoveCategoryRegionalSettingsSelect = Removed,
         }
     }
 

@@ -217,15 +217,15 @@ namespace REX.DSteelConnTie
 				string msg = "";
 				// The same msg variable is reused, so each LoadDB call receives the message from
 				// the conversion just before it.
-				Plates.materialName = ContentConverter.ConvertGeneralToContext( SourceContext, EContentType.SteelMaterial, Plates.Content, out msg );
+				Plates.materialName = ContentConverter.ConvertGeneralToContext( SourceContext, EContentType.SteelMaterial, Plates.Content, ref msg );
 
-				Bolts.diam_selected = ContentConverter.ConvertGeneralToContext( SourceContext, EContentType.BoltDiam, Bolts.ContentList["diam"], out msg );
+				Bolts.diam_selected = ContentConverter.ConvertGeneralToContext( SourceContext, EContentType.BoltDiam, Bolts.ContentList["diam"], ref msg );
 
 				// The diameter database is reloaded before the class conversion and before
 				// VerifyContent checks the selection.
 				parent.LoadDB(EContentType.BoltDiam, msg);
 
-				Bolts.cls_selected = ContentConverter.ConvertGeneralToContext( SourceContext, EContentType.BoltProp, Bolts.ContentList["cls"], out msg );
+				Bolts.cls_selected = ContentConverter.ConvertGeneralToContext( SourceContext, EContentType.BoltProp, Bolts.ContentList["cls"], ref msg );
 
 				parent.LoadDB(EContentType.BoltProp, msg);
 
@@ -603,6 +603,7 @@ namespace REX.DSteelConnTie
 			public enum ArrangementType
 			{
 				Staggered,
+				Simple = Staggered,
 				Rectangular,
 				Edge
 			}

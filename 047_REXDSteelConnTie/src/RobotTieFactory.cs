@@ -8,7 +8,6 @@ using REX.Common.Steel.Connections;
 using REX.Common.Robot.Layout;
 using REX.Common.Robot.Tools;
 using RobotOM;
-using REX.Connections;
 
 namespace REX.DSteelConnTie
 {

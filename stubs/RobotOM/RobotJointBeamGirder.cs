@@ -238,8 +238,8 @@ namespace RobotOM
         public RobotNamesArray BoltsDimensionNamesVector => new RobotNamesArray(BoltDiameters.Select(d => "M" + d));
         public RobotDoubleArray BoltsDimensionsVector => new RobotDoubleArray(BoltDiameters.Select(d => d / 1000.0));
 
-        private static readonly string[] BoltClasses = { "4.6", "4.8", "5.6", "5.8", "6.8", "8.8", "10.9" };
-        private static readonly int[] BoltDiameters = { 12, 14, 16, 18, 20, 22, 24, 27, 30, 33, 36 };
+        internal static readonly string[] BoltClasses = { "4.6", "4.8", "5.6", "5.8", "6.8", "8.8", "10.9" };
+        internal static readonly int[] BoltDiameters = { 12, 14, 16, 18, 20, 22, 24, 27, 30, 33, 36 };
     }
 
     /// <summary>

@@ -16,6 +16,10 @@ namespace REX.Common
             OperationUpdate,
             OperationEditTemplate,
             OPTIMIZATION,
+            // The tie joint's run that only checks the capacity ratio (no dialog data is taken).
+            skCapacityRatioCheck,
+            // A run on the elements found in a range (the RC design transfer does nothing then).
+            FinderRange,
         }
 
         public class REXControl

@@ -28,6 +28,8 @@ namespace REX.Common
             MENU_ITEM = Page,
             // The RC design transfer's pages.
             Module = Page,
+            // The content mapper's pages.
+            UserControl = Page,
         }
 
         public REXLayoutItem(LayoutType Type, string Name, string Parent, string Text)

@@ -19,6 +19,12 @@ namespace REX.Common
             return unitName != "" ? BaseFromInterface(InterfaceValue, unitName, 1) : InterfaceValue;
         }
 
+        /// <summary>An interface value of the current host in base units (the tie joint's name of BaseFromInterface).</summary>
+        public double Base(double InterfaceValue, EUnitType UnitType)
+        {
+            return BaseFromInterface(InterfaceValue, UnitType);
+        }
+
         /// <summary>A base value in the units of a given interface (the unit raised to Power).</summary>
         public double Interface(double BaseValue, EUnitType UnitType, double Power, REXInterfaceType InterfaceType)
         {

@@ -1,5 +1,5 @@
 using System.Drawing;
-using REX.DSteelConnTie.Data;
+using static REX.DSteelConnTie.Data;
 
 using Bitmap = System.Drawing.Bitmap;
 
@@ -547,7 +547,8 @@ internal class ImageDrawing
         public enum TYPE_SECTION
         {
             TYPE_O,
-            TYPE_R
+            TYPE_R,
+            TYPE_NoDef
         }
         public enum Calc_Code
         {

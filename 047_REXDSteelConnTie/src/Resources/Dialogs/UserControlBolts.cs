@@ -5,7 +5,6 @@ using REX.Common.Engine.Controls;
 using REX.Controls.Common;
 using REX.Controls.Forms;
 using REX.DSteelConnTie.Resources.Strings;
-using REX.Geometry.Structure;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -120,7 +119,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             // always removes "F".
             this.connectionCategoryComboBox.Items.AddRange((object[])this.availableConnectionCategories);
             // Code_508 uses the a-style symbols. Other codes use the e/p symbols.
-            if (thisData.code == Data.ConnectionCode.Code_508)
+            if (thisData.code == REX.Common.Steel.Connections.JointCodeNumber.Code508)
             {
                 // ConnImage must be assigned before this method runs.
                 if (this.ConnImage.Params.boltsArrangement == Data.BoltsParams.ArrangementType.Staggered)
@@ -622,7 +621,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                 this.diameterComboBox.SelectedIndex = 0;
             this.connectionCategoryComboBox.Items.AddRange((object[])this.availableConnectionCategories);
             // Category F is offered only for Code_508.
-            if (thisData.code != Data.ConnectionCode.Code_508)
+            if (thisData.code != REX.Common.Steel.Connections.JointCodeNumber.Code508)
                 this.connectionCategoryComboBox.Items.RemoveAt(2);
             if (this.connectionCategoryComboBox.Items.Count > 0)
                 this.connectionCategoryComboBox.SelectedIndex = 0;

@@ -51,7 +51,7 @@ internal class UserControlCodeParams : UserControlBaseClass
 
 	public void AdjustControls()
 	{
-		if (base.ThisData.code == Data.SteelConnCode.EC)
+		if (base.ThisData.code == REX.Common.Steel.Connections.JointCodeNumber.SteelCodeEC3)
 		{
 			ksLabel.Text = "@a{s} =";
 		}

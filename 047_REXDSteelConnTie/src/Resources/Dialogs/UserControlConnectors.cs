@@ -89,7 +89,7 @@ internal class UserControlConnectors : UserControlBaseClass
 	{
 		// Also runs on Enter. The stiffener type here comes from the sketch's parameters, not from
 		// ThisData.
-		EnableWeldsControls(connImage.Params.stiffenersType != Data.StiffenersType.NONE);
+		EnableWeldsControls(connImage.Params.stiffenersType != Data.StiffenersParams.Type.No);
 		connImage.ReDraw();
 	}
 
@@ -182,7 +182,7 @@ internal class UserControlConnectors : UserControlBaseClass
 			stiffsWeldsTypeComboBox.Tag = num;
 		}
 		// Stiffener-weld inputs apply only when stiffeners exist.
-		EnableWeldsControls(thisData.Stiffeners.type != Data.StiffenersType.NONE);
+		EnableWeldsControls(thisData.Stiffeners.type != Data.StiffenersParams.Type.No);
 		connImage.Draw();
 	}
 

@@ -10,7 +10,6 @@ using Autodesk.REX.Framework;
 using REX.Common.Robot.Components;
 using REX.Common.Robot.Tools;
 using REX.Common.Engine.Controls;
-using REX.Common.Robot.Projection;
 using REX.Controls.Forms;
 using REX.Controls.Common;
 using REX.DSteelConnTie.Properties;

@@ -6,17 +6,13 @@ using Bitmap = System.Drawing.Bitmap;
 
 using Autodesk.REX.Framework;
 
-using REX.Foundation;
-using REX.Attributes;
-using REX.Foundation.Common;
 using REX.Common;
-using REX.SteelConnection;
 using REX.Controls.Forms;
 using REX.Controls.Common;
 using REX.Mathematics;
 using REX.Common.Engine.Controls;
 using REX.DSteelConnTie.Resources.Strings;
-using REX.DSteelConnTie.Data;
+using static REX.DSteelConnTie.Data;
 
 namespace REX.DSteelConnTie.Resources.Dialogs
 {
@@ -93,7 +89,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
         {
             // Varying loads are offered only under EN1993. Under other codes the stored flag is
             // still written back by SetData_Common.
-            varyingLoadsCheckBox.Visible = ThisData.code == DModel.CodeOption.EN1993;
+            varyingLoadsCheckBox.Visible = ThisData.code == REX.Common.Steel.Connections.JointCodeNumber.SteelCodeEC3;
         }
 
         public void ChangeProfile(double hi, double bi)

@@ -6,6 +6,8 @@ namespace REX.API.Steel
         REX_FROM_UNKOWN = 0,
         REX_FROM_ROBOT = 1,
         REX_FROM_CAD_WITH_WIRE = 2,
+        // The tie joint's name.
+        ECONTEXT_ROBOTSTEEL = REX_FROM_ROBOT,
     }
 
     /// <summary>The kinds of content (database entries) a connection's data names.</summary>
@@ -14,5 +16,7 @@ namespace REX.API.Steel
         Material = 0,
         BoltDiameter = 1,
         BoltClass = 2,
+        // The tie joint's names.
+        SteelMaterial = Material, BoltDiam = BoltDiameter, BoltProp = BoltClass,
     }
 }
