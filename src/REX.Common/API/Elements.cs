@@ -17,6 +17,32 @@ namespace REX.API
         string Mark { get; set; }
 
         string Name { get; set; }
+        ReadOnlyCollection<object> Elements { get; }
+        ReadOnlyCollection<object> Levels { get; }
+        object Material { get; set; }
+        object REXData { get; set; }
+        bool REXDataExist { get; set; }
+        object ReinfMappingData { get; set; }
+        bool ReinforcementExist { get; set; }
+        double ReinforcementVolume { get; set; }
+        object GeometricalData { get; set; }
+    }
+
+    public delegate bool ElementCompareDelegate(IElement el1, IElement el2);
+
+    public interface IDraw
+    {
+        void SetBoxModel(object boxes);
+        REXElementData GetExtendedElementData(object element, ref object mappingData, out string name, out string mark, out double volume, out bool reinforcementExist, out bool rexDataExist, out List<object> levels, out object material);
+        List<string> Revit2Robot(List<object> elements, object mappingData, bool geometry, bool reinforcement, bool freeze, bool progress, object rsaRcObject);
+        List<string> Robot2Revit(List<object> elements, object mappingData, bool progress, object rsaRcObject);
+        int CompareReinforcement(REXElementData d1, REXElementData d2);
+    }
+
+    public interface IExtensionAPI2
+    {
+        IAutomation Automation { get; }
+        IDraw Draw { get; }
     }
 
     /// <summary>

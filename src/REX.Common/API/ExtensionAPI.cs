@@ -20,6 +20,10 @@ namespace REX.API
         List<string> Execute(List<object> Element, string Template, bool Progress);
 
         List<string> Execute(object Element, string Template);
+
+        object GetElementData(object element);
+
+        int Compare(REXElementData d1, REXElementData d2);
     }
 
     /// <summary>
