@@ -86,7 +86,7 @@ namespace REX.DRevitContentGenerator
             editBox = new REXEditBox();
             // This is a length edit box, and the limits below are set in base units, not display
             // units.
-            DFM.AddUnitObject(editBox, REXEUnitType.LENGTH, 1);
+            DFM.AddUnitObject(editBox, EUnitType.LENGTH, 1);
             // pevne hodnoty
             DFM.SetBaseMinValue(editBox, true, 0.0001);
             DFM.SetBaseMaxValue(editBox, true, 10000000);

@@ -95,6 +95,29 @@ namespace REX.Common
         }
 
         /// <summary>
+        /// Connects to the analysis host: the root object the host passed in, else (from another host) the
+        /// running analysis host's application (registered as "Robot.Application"). False when none runs.
+        /// </summary>
+        public bool Connect()
+        {
+            if (RobotApplication == null)
+            {
+                RobotApplicationRef = RunningObjects.RunningObjectTable.Find("Robot.Application") as RobotOM.RobotApplication;
+            }
+            return RobotApplicationRef != null;
+        }
+
+        /// <summary>
+        /// The extension's data kept on the analysis host's objects.
+        /// </summary>
+        public REXRobotParameters Parameters
+        {
+            get { return ParametersRef ?? (ParametersRef = new REXRobotParameters(this)); }
+        }
+
+        private REXRobotParameters ParametersRef;
+
+        /// <summary>
         /// Closing for good lets the host's object go.
         /// </summary>
         public override bool Destroy()
@@ -113,6 +136,50 @@ namespace REX.Common
             : base(App)
         {
         }
+
+        /// <summary>
+        /// The command data the BIM host gave the command that started the extension (REXRevitContext), null outside it.
+        /// </summary>
+        public Autodesk.Revit.UI.ExternalCommandData CommandData()
+        {
+            return GetProductObject(REXRevitContext.CommandDataKey) as Autodesk.Revit.UI.ExternalCommandData;
+        }
+
+        /// <summary>
+        /// The BIM host's application, null outside it.
+        /// </summary>
+        public Autodesk.Revit.ApplicationServices.Application Application()
+        {
+            Autodesk.Revit.UI.ExternalCommandData Data = CommandData();
+            return Data != null ? Data.Application.Application : null;
+        }
+
+        /// <summary>
+        /// The document active in the BIM host, null outside it.
+        /// </summary>
+        public Autodesk.Revit.DB.Document ActiveDocument
+        {
+            get
+            {
+                Autodesk.Revit.UI.ExternalCommandData Data = CommandData();
+                return Data != null && Data.Application.ActiveUIDocument != null ? Data.Application.ActiveUIDocument.Document : null;
+            }
+        }
+
+        /// <summary>
+        /// The extension's data kept on the BIM host's elements.
+        /// </summary>
+        public REXRevitParameters Parameters
+        {
+            get { return ParametersRef ?? (ParametersRef = new REXRevitParameters(this)); }
+        }
+
+        private REXRevitParameters ParametersRef;
+
+        /// <summary>
+        /// Set by an extension whose work changes the host's selection and wants it given back when it ends.
+        /// </summary>
+        public bool AutoSelectionRestore { get; set; }
     }
 
     /// <summary>

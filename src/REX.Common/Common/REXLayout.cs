@@ -73,6 +73,15 @@ namespace REX.Common
         }
 
         /// <summary>
+        /// Takes every page and group out (Setup then shows the ones added again); none is current.
+        /// </summary>
+        public void Clear()
+        {
+            Items.Clear();
+            CurrentRef = null;
+        }
+
+        /// <summary>
         /// The entry of that name, null when there is none.
         /// </summary>
         public REXLayoutItem GetItem(string Name)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using REX.Controls.Forms.CREXToolbox;
@@ -104,7 +105,8 @@ namespace REX.Common
                 {
                     Strip.GripStyle = ToolStripGripStyle.Hidden;
                 }
-                foreach (ToolStripItem Item in Strip.Items)
+                // A copy: Mono moves the items of a strip too narrow into its overflow while they change.
+                foreach (ToolStripItem Item in new List<ToolStripItem>(Strip.Items.Cast<ToolStripItem>()))
                 {
                     EnableSubMenuItems(Item, LayoutItem != null ? LayoutItem.DisableCommands : null);
                 }

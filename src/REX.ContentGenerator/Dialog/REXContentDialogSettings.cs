@@ -13,10 +13,11 @@ namespace REX.ContentGenerator.Dialog
         SINGLE_ALTER = 1,
         MULTI = 2,
         SELECTION = 3,
-        NEW_FAMILY = 4,
-        NEW_TYPE = 5,
         CreateFamiliesDB = 6,
         UpdateFamiliesDB = 7,
+        // The tree's check boxes show in the generating modes under these names.
+        NEW_FAMILY = SINGLE,
+        NEW_TYPE = MULTI,
     }
 
     /// <summary>The content dialog's settings: its mode, which panels it shows, and the settings per category.</summary>

@@ -3,10 +3,8 @@ using REX.Common;
 using REX.ContentGenerator.Converters;
 using REX.ContentGenerator.Dialog;
 using REX.ContentGenerator.Settings;
-using REX.Common.WinForm;
 using System;
 using System.Collections.Generic;
-using REX.ContentGenerator.Families.Managers.Base;
 using Autodesk.Revit.DB;
 using Autodesk.REX.Framework;
 
@@ -26,7 +24,7 @@ namespace REX.DRevitContentGenerator.Main
         public ElementFactory_Revit(REXExtension ext) :
             base(ext)
         {
-            this.rvtConverter = new RVTFamilyConverter(ext.Revit.CommandData(),true);
+            this.rvtConverter = new RVTFamilyConverter(ext.Revit.CommandData(), !ext.Revit.CommandData().Application.ActiveUIDocument.Document.IsModifiable);
             this.rvtConverter.EventElementGenerated += rvtConverter_EventElementGenerated;
             this.rvtConverter.Settings.SetLanguage(ext.Context.Control.CultureInfoName);
             this.rvtConverter.Settings.IgnoreFamilyNameLanguage = false;

@@ -18,7 +18,7 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
     /// <summary>
     /// The user control
     /// </summary>
-    public class ContentDrawingControl : System.Windows.Forms.UserControl, Main.Observer, Main.Subject
+    public class ContentDrawingControl : System.Windows.Forms.UserControl, Main.Observer, Main.Subject, IDrawingControl2D
     {
         List<Observer> ObserverList;
         ContourMaker editor;

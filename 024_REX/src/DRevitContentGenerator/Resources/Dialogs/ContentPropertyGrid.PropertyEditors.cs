@@ -11,7 +11,6 @@ using REX.ContentGenerator.Converters;
 using REX.DRevitContentGenerator.Main;
 using REX.DRevitContentGenerator.Resources.Strings;
 using Autodesk.REX.Framework;
-using REX.Foundation.Forms;
 
 
 

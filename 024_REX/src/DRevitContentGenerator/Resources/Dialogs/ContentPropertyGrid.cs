@@ -14,7 +14,7 @@ using RevitDB = Autodesk.Revit.DB;
 
 namespace REX.DRevitContentGenerator.Resources.Dialogs
 {
-	internal class ContentPropertyGrid : REXPropertyGrid, Observer, Subject
+	internal class ContentPropertyGrid : REXPropertyGrid, Observer, Subject, IPropertyGrid, IDataLinkLoadSave
 	{
         List<Observer> ObserverList;
 		PropertyEditor editor;

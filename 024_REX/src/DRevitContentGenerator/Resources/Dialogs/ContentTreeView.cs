@@ -15,7 +15,7 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
 	/// Tree of categories, families and types built from a content composite level. It tells
 	/// registered observers about selection changes and takes state or shape parameters from them.
 	/// </summary>
-	class ContentTreeView : TreeView, Observer, Subject, IElementControl
+	class ContentTreeView : TreeView, Observer, Subject, IElementControl, IContentTreeView, IDataProviderCategory
 	{
 		#region Members
 

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace REX.DRevitContentGenerator.Resources.Dialogs
 {
-	public partial class ControlShapeParameters : UserControl, Subject, Observer
+	public partial class ControlShapeParameters : UserControl, Subject, Observer, IPropertyGrid, IDataLinkLoadSave
 	{
 		#region Members
 

@@ -6,11 +6,7 @@ using Autodesk.REX.Framework;
 using REX.ContentGenerator.Families;
 using REX.Common;
 using REX.ContentGenerator.Dialog;
-using REX.DRevitContentGenerator.Database;
 using REX.DRevitContentGenerator.Main;
-using Autodesk.Custom.Libraries.REX.ContentGenerator.Resources.Dialogs;
-using REX.DRevitContentGenerator.Database.Managers;
-using REX.ContentGenerator.Factory;
 
 namespace REX.DRevitContentGenerator.Resources.Dialogs
 {

@@ -5,10 +5,7 @@ using Autodesk.REX.Framework;
 using REX.ContentGenerator.Families;
 using REX.Common;
 using REX.ContentGenerator.Dialog;
-using REX.DRevitContentGenerator.Database;
 using REX.DRevitContentGenerator.Main;
-using Autodesk.Custom.Libraries.REX.ContentGenerator.Resources.Dialogs;
-using REX.DRevitContentGenerator.Database.Managers;
 
 namespace REX.DRevitContentGenerator.Resources.Dialogs
 {

@@ -6,11 +6,8 @@ using Autodesk.REX.Framework;
 using REX.ContentGenerator.Families;
 using REX.Common;
 using REX.ContentGenerator.Dialog;
-using REX.DRevitContentGenerator.Database;
 using REX.DRevitContentGenerator.Main;
-using REX.DRevitContentGenerator.Database.Managers;
 
-using Autodesk.Custom.Libraries.REX.ContentGenerator.Resources.Dialogs;
 
 namespace REX.DRevitContentGenerator.Resources.Dialogs
 {
