@@ -3,7 +3,7 @@ namespace SynchRevitAddin
     using System.Windows.Forms;
 
     using Autodesk.ASD.Root;
-    using Autodesk.REX.Common;
+    using Autodesk.REX.Framework;
 
     using REX.Common;
     using REX.DSynchRevit.Resources.Dialogs;

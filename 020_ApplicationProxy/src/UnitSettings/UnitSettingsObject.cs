@@ -1,6 +1,6 @@
 namespace UnitSettings
 {
-    using Autodesk.REX.Common;
+    using Autodesk.REX.Framework;
 
     using REX.Common;
 

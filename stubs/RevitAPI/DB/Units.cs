@@ -61,7 +61,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>How the values of one spec are shown.</summary>
-    public class FormatOptions
+    public partial class FormatOptions
     {
         private readonly ForgeTypeId unitTypeId;
 
