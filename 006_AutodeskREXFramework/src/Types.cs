@@ -67,8 +67,8 @@ namespace Autodesk.REX.Framework
         Attached = Control,
         Graphic = Dialog,
         StandAloneForm = Dialog,
-        // The RC design transfer's BIM-host command.
-        eINTERACTIVE_MANAGED = Dialog,
+        // The RC design transfer's BIM-host command: it reads the dialog's result as soon as it is shown.
+        eINTERACTIVE_MANAGED = ModalDialog,
         // The timber walls module's script entry: the script waits for the dialog.
         Synchron = ModalDialog,
         // The model transfer module's standalone run: the module's dialog within the application.
@@ -191,6 +191,8 @@ namespace Autodesk.REX.Framework
         EngineeringPlus = Robot, Hsbx = ASD, V2D = Common,
         // The timber walls module's script host.
         Script = ESOP,
+        // The BIM-host connections' geometry: the host's own (internal) units (the units' context "REX").
+        REX = 10,
         // The tube truss joint's names: the analysis host's interface units, no host, the steel-detailing host.
         iRPIM = Robot, kREXInterfaceTypeStandalone = None, ST = ASD,
         // The model transfer module's names: the hosts, and a standalone (Windows application) run.

@@ -65,7 +65,7 @@ namespace RobotOM
         RobotProjectComponentMngr ComponentMngr { get; }
     }
 
-    public class RobotProject : IRobotProject
+    public partial class RobotProject : IRobotProject
     {
         internal RobotProject()
         {
@@ -112,6 +112,7 @@ namespace RobotOM
             Connections = new RJointConnectionServer(structure);
             Connections.Load(model.Element("joints"));
             ComponentMngr = RobotProjectComponentMngr.Load(model);
+            ReadConcrete(model);
             FileName = fileName;
         }
     }

@@ -28,6 +28,9 @@ namespace RobotOM
         I_PT_CONCRETE_COLUMN = 14,
         I_PT_BEAM_COLUMN = 15,
         I_PT_RUNEX = 16,
+        I_PT_RC_BEAM = 17,
+        I_PT_RC_COLUMN = 18,
+        I_PT_RC_FOOT = 19,
     }
 
     public enum IRobotCaseType
@@ -86,6 +89,7 @@ namespace RobotOM
         I_LT_NODE_SUPPORT = 0,
         I_LT_BAR_SECTION = 3,
         I_LT_MATERIAL = 7,
+        I_LT_NODE_RIGID_LINK = 13,
     }
 
     public enum IRobotMaterialType

@@ -133,7 +133,7 @@ namespace RobotOM
         IRobotCollection GetMany(IRobotLabelType type);
     }
 
-    public class RobotLabelServer : IRobotLabelServer
+    public partial class RobotLabelServer : IRobotLabelServer
     {
         private readonly RobotStructure m_Structure;
         private readonly List<RobotLabel> m_Labels = new List<RobotLabel>();

@@ -18,6 +18,9 @@ namespace RobotOM
     ///   &lt;nodes&gt;
     ///     &lt;node number="1" x="0" y="0" z="0" /&gt;
     ///   &lt;/nodes&gt;
+    ///   [&lt;rigidLinks&gt;                                 rigid link definitions: a master node, its slave nodes as a
+    ///     &lt;rigidLink master="1" slaves="2 5to9By2" [label="Rigid"] /&gt;   selection text, the rigid link label
+    ///   &lt;/rigidLinks&gt;]
     ///   &lt;materials&gt;                                   material labels
     ///     &lt;material name="S275" type="I_MT_STEEL" E="2.1E11" RE="2.75E8" /&gt;     E modulus and yield strength, Pa
     ///   &lt;/materials&gt;
@@ -95,6 +98,8 @@ namespace RobotOM
             {
                 structure.Nodes.Add(Int(node, "number"), Number(node, "x"), Number(node, "y"), Number(node, "z"));
             }
+
+            structure.Nodes.RigidLinks.Load(model.Element("rigidLinks"));
 
             foreach (XElement material in Children(model, "materials", "material"))
             {

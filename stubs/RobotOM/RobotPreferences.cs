@@ -352,7 +352,7 @@ namespace RobotOM
         }
     }
 
-    public class RobotPageSetup
+    public partial class RobotPageSetup
     {
         internal RobotPageSetup()
         {

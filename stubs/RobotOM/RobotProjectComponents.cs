@@ -14,6 +14,7 @@ namespace RobotOM
         I_PCT_SLAB = 3,
         I_PCT_WALL = 4,
         I_PCT_SPREAD_FOOTING = 5,
+        I_PCT_FOOTING = I_PCT_SPREAD_FOOTING,
         I_PCT_CONTINUOUS_FOOTING = 6,
     }
 
@@ -22,6 +23,7 @@ namespace RobotOM
         /// <summary>The component's data: UniqueId, IsSelected, NumberOfElements (read by name).</summary>
         object Data { get; }
         string Name { get; }
+        IRobotProjectComponentType Type { get; }
     }
 
     public class RobotProjectComponentData
@@ -49,10 +51,10 @@ namespace RobotOM
 
         public IRobotProjectComponentType Type { get; private set; }
         public string Name { get; private set; }
-        public object Data { get; private set; }
+        public object Data { get; internal set; }
     }
 
-    public class RobotProjectComponentMngr
+    public partial class RobotProjectComponentMngr
     {
         private readonly List<KeyValuePair<string, List<RobotProjectComponent>>> m_Levels = new List<KeyValuePair<string, List<RobotProjectComponent>>>();
 

@@ -106,7 +106,7 @@ namespace RobotOM
         public double Z { get; }
     }
 
-    public class RobotNodeServer
+    public partial class RobotNodeServer
     {
         private readonly RobotStructure m_Structure;
         private readonly SortedDictionary<int, RobotNode> m_Nodes = new SortedDictionary<int, RobotNode>();

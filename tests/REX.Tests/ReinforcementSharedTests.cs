@@ -7,8 +7,8 @@ using Xunit;
 
 namespace REX.Tests
 {
-    /// <summary>The shared geometry rules the reinforcement and joint transfers rest on, and the unit edit box's
-    /// imperial reading.</summary>
+    /// <summary>The shared geometry rules the reinforcement and joint transfers rest on, the RC design project the
+    /// reinforcement transfer makes in the analysis host, and the unit edit box's imperial reading.</summary>
     public class ReinforcementSharedTests
     {
         private static void Near(double[] expected, double[] actual)
@@ -64,6 +64,32 @@ namespace REX.Tests
             Assert.Equal(0.0, Part[0].x, 6);
             Assert.Equal(2.0, Part[1].x, 6);
             Assert.Empty(Box.GetCommonEdgesWithIntersectionLine(new REXxyz(-5, 2, 1), new REXxyz(5, 2, 1), true));
+        }
+
+        [Fact]
+        public void NewBeamProjectKeepsCodeBarDatabaseSteelsAndTheElementsItWasMadeFor()
+        {
+            // The RC beam design project of the analysis host: a new project with the settings' code and bar database
+            // (named with ".xml"), the active beam's steels, and the BIM-host elements it was sent for.
+            REX.Common.Robot.RobotReinfSettings Settings = new REX.Common.Robot.RobotReinfSettings();
+            Settings.ReinfCode = "ACI 318-05";
+            Settings.BarDbName = "ASTM";
+            Settings.LongSteelName = "Grade 60";
+            Settings.TranSteelName = "Grade 40";
+            Settings.ElementIDs.AddRange(new long[] { 11, 12 });
+            RobotOM.RobotApplicationClass Host = new RobotOM.RobotApplicationClass();
+            REX.Common.Robot.RobotImport Import = new REX.Common.Robot.RobotImport(Host, Settings);
+
+            Assert.True(Import.CreateNewBeamProject("B1"));
+            Assert.Equal(727, Host.Project.Preferences.GetActiveCodeNumber(RobotOM.IRobotCodeType.I_CT_RC_DESIGN));
+            Assert.Equal("ASTM", Import.GetDbName());
+            butl.RCSteel Steel = (butl.RCSteel)Import.GetCurrentRnfBeam().Steel;
+            Assert.Equal("Grade 60", Steel.get_SelectedName(butl.IRCSteelType.LongitudinalReinforcingSteel));
+            Assert.Equal("Grade 40", Steel.get_SelectedName(butl.IRCSteelType.TransversalReinforcingSteel));
+            Assert.Equal(new[] { 11, 12 }, Import.GetElementIDsFromRMI());
+            // The project fits a selection holding its elements (more may be selected), not one missing an element.
+            Assert.True(Import.CheckElementIDs(new System.Collections.Generic.List<int> { 12 }));
+            Assert.False(Import.CheckElementIDs(new System.Collections.Generic.List<int> { 12, 13 }));
         }
 
         [Fact]

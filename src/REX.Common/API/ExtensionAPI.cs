@@ -21,7 +21,7 @@ namespace REX.API
 
         List<string> Execute(object Element, string Template);
 
-        object GetElementData(object element);
+        REXElementData GetElementData(object element);
 
         int Compare(REXElementData d1, REXElementData d2);
     }

@@ -16,6 +16,16 @@ namespace REX.Common
         }
 
         /// <summary>
+        /// Loads the standard extension Name (REX.Name.Application of Name.dll in its module folder) as the current
+        /// environment does; null when it is not installed or does not load.
+        /// </summary>
+        public static REXApplicationInstance LoadStandardExtension(string Name)
+        {
+            REXEnvironment Environment = REXEnvironment.Current ?? new REXEnvironment(REXConst.ENG_DedicatedVersionName);
+            return Environment.LoadStandardExtension(Name);
+        }
+
+        /// <summary>
         /// A module is external when it is installed outside the application's modules folder (in
         /// the user's modules or a folder registered for it) and was not registered as an internal
         /// module.

@@ -159,6 +159,12 @@ namespace REX.Common
         {
             ContextRef = AppContext;
             ContextRef.Extension.Result = REXResultType.None;
+            // A module a host command creates itself (not loaded by name) is named after its assembly, as the loader
+            // names the modules it loads.
+            if (string.IsNullOrEmpty(ContextRef.Extension.Name))
+            {
+                ContextRef.Extension.Name = GetType().Assembly.GetName().Name;
+            }
 
             if (!OnCreate())
             {

@@ -41,5 +41,27 @@ namespace REX.Common
         {
             return REXContext.GetObject("REX_ProductSubName", Context.Product.Data);
         }
+
+        /// <summary>
+        /// The window the context's dialogs take as their parent; a zero handle (or null) for none.
+        /// </summary>
+        public static void SetParentCurrent(REXContext Context, System.Windows.Forms.IWin32Window Parent)
+        {
+            Context.Control.Parent = Parent;
+        }
+
+        public static void SetParentCurrent(REXContext Context, System.IntPtr Parent)
+        {
+            Context.Control.Parent = Parent == System.IntPtr.Zero ? null : (object)new HWnd(Parent);
+        }
+
+        /// <summary>
+        /// Marks the context of a module another module drives through its programming interface: the module
+        /// runs without its window (its control mode the API's).
+        /// </summary>
+        public static void SetAPIRunContext(ref REXContext Context)
+        {
+            Context.Control.ControlMode = REXControlMode.APIVisible;
+        }
     }
 }

@@ -18,6 +18,12 @@ namespace REX.Common
             ePREFS_LOAD_UNITS = 3001,
             eXML_PARSER_FATAL = 4001,
             LoadExtensionsLibraryError = 5001,
+            /// <summary>An exception caught while a module reads its settings.</summary>
+            EC_SEXCEPTION = 6001,
+            /// <summary>An exception caught while a module works with another module or host.</summary>
+            RuntimeError = 6002,
+            /// <summary>A module's resource (file, folder) that is missing.</summary>
+            AssemblyResourceFail = 6003,
         }
 
         /// <summary>

@@ -43,7 +43,10 @@ namespace REX.Common
             Local,
             Program,
             Help,
-            REXAPI
+            REXAPI,
+            // A module's own folders (under its folder): the user's and the common settings.
+            perUser,
+            common,
         };
 
         public const string RootKey = "SOFTWARE\\Autodesk\\REX";

@@ -19,6 +19,7 @@ namespace REX.Common
         {
             All,
             Automatic,
+            Get,
         }
 
         /// <summary>
@@ -39,6 +40,14 @@ namespace REX.Common
         /// <summary>
         /// The engine's system of the extension's context; the engine is loaded on first use.
         /// </summary>
+        /// <summary>
+        /// The engine's list of the errors to show.
+        /// </summary>
+        public IREXSystemErrors Errors
+        {
+            get { return SystemBase.Errors; }
+        }
+
         public IREXSystem SystemBase
         {
             get { return ThisExtension.Context.Engine.System; }
@@ -317,6 +326,14 @@ namespace REX.Common
         public REXPreferences(REXExtension Ext)
             : base(Ext)
         {
+        }
+
+        /// <summary>
+        /// The engine's preferences (its regional settings with their catalogues).
+        /// </summary>
+        public IREXPreferences2 PreferencesBase2
+        {
+            get { return ThisExtension.Context.Engine.Preferences as IREXPreferences2; }
         }
     }
 

@@ -8,7 +8,7 @@ namespace REX.Common.Revit.Geometry
     /// An element's bounding box, grown to a minimum size, and the elements whose boxes touch it (its potential
     /// neighbours).
     /// </summary>
-    public class REXBoundBoxRevitElement
+    public partial class REXBoundBoxRevitElement
     {
         private readonly List<ElementId> neighbors = new List<ElementId>();
 
@@ -44,7 +44,7 @@ namespace REX.Common.Revit.Geometry
         }
     }
 
-    public static class REXBoundBoxExtended
+    public static partial class REXBoundBoxExtended
     {
         /// <summary>
         /// Builds the boxes of the elements that have geometry at the detail level, each grown about its centre to at

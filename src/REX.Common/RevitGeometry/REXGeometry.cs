@@ -6,7 +6,8 @@ namespace REX.Common.Geometry
     /// </summary>
     public static partial class REXGeometry
     {
-        /// <summary>The length below which two lengths are taken as equal (host units, feet).</summary>
-        public const double EpsilonLength = 1.0e-6;
+        /// <summary>The length below which two lengths are taken as equal (host units, feet); callers may change it
+        /// (SaveEpsilon/RestoreEpsilon keep it).</summary>
+        public static double EpsilonLength = 1.0e-6;
     }
 }

@@ -111,7 +111,7 @@ namespace REX.ContentGenerator.Converters
                 return new object[] { param.Parameters.Description, param.Parameters.Dimensions };
             REXFamilyType_RebarShape shape = family as REXFamilyType_RebarShape;
             if (shape != null)
-                return new object[] { shape.Parameters };
+                return new object[] { shape.Parameters, shape.Parameters.Dimensions };
             return new object[] { family.Description };
         }
 

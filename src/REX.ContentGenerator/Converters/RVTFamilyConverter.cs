@@ -12,12 +12,13 @@ namespace REX.ContentGenerator.Converters
     /// <summary>
     /// Turns family types into the active document's content and back: database and parametric sections become
     /// types (family symbols) of the family of their family name (loaded from "family name.rfa" in FamiliesPath when
-    /// missing), materials become materials, rebar bar types become rebar bar types (diameters from metres to feet).
+    /// missing), materials become materials, rebar bar types become rebar bar types (diameters from metres to feet), rebar
+    /// shapes become rebar shapes.
     /// An element already in the document under the same name is not made again. What the converter makes is marked
     /// (an extensible storage entity holds the category, database and entry it was made from) so that the mapper
     /// knows its certified content.
     /// </summary>
-    public class RVTFamilyConverter : REXFamilyConverter
+    public partial class RVTFamilyConverter : REXFamilyConverter
     {
         public static readonly Guid CertificationSchemaId = new Guid("5f0c2a7e-3b1d-4c8e-9a41-6d2e8b7c4f10");
         private const double FeetToMetres = 0.3048;
@@ -49,7 +50,7 @@ namespace REX.ContentGenerator.Converters
             get { return m_CommandData.Application.ActiveUIDocument.Document; }
         }
 
-        /// <summary>Sections, parametric sections, materials and rebar bar types can be made; rebar shapes and hooks not.</summary>
+        /// <summary>Sections, parametric sections, materials, rebar bar types and rebar shapes can be made; hooks not.</summary>
         public bool IsElementSupported(REXFamilyType ft, ECategoryType type)
         {
             switch (type)
@@ -58,6 +59,7 @@ namespace REX.ContentGenerator.Converters
                 case ECategoryType.PROFILE:
                 case ECategoryType.MATERIAL:
                 case ECategoryType.REBAR:
+                case ECategoryType.REBAR_SHAPE:
                     return true;
                 default:
                     return false;
@@ -109,6 +111,8 @@ namespace REX.ContentGenerator.Converters
                     Certify(made, family, type);
                     return made;
                 }
+                case ECategoryType.REBAR_SHAPE:
+                    return GetRebarShape((REXFamilyType_RebarShape)family);
                 default:
                 {
                     string familyName = Settings.GetFamilyName(GetFamilyName(family));

@@ -6,7 +6,7 @@ namespace REX.ContentGenerator.Families
 {
     /// <summary>
     /// The shape dimensions of a rebar as the reinforcement (REX.Common.Reinforcement) reads them: the lettered segment
-    /// lengths A..Z of the shape are the entries of Segments of that name (0 when the shape has none). Two sets compare
+    /// lengths A..Z of the shape are the entries of Segments of that name (0: the shape has none). Two sets compare
     /// equal when every segment length agrees; the set is kept with a bar in the element's stored data (REXSerialization).
     /// </summary>
     [Serializable]
@@ -25,20 +25,29 @@ namespace REX.ContentGenerator.Families
             }
         }
 
-        public double A { get { return Get("A"); } set { Segments["A"] = value; } }
-        public double B { get { return Get("B"); } set { Segments["B"] = value; } }
-        public double C { get { return Get("C"); } set { Segments["C"] = value; } }
-        public double D { get { return Get("D"); } set { Segments["D"] = value; } }
-        public double E { get { return Get("E"); } set { Segments["E"] = value; } }
-        public double F { get { return Get("F"); } set { Segments["F"] = value; } }
-        public double G { get { return Get("G"); } set { Segments["G"] = value; } }
-        public double H { get { return Get("H"); } set { Segments["H"] = value; } }
-        public double J { get { return Get("J"); } set { Segments["J"] = value; } }
-        public double K { get { return Get("K"); } set { Segments["K"] = value; } }
-        public double L { get { return Get("L"); } set { Segments["L"] = value; } }
-        public double O { get { return Get("O"); } set { Segments["O"] = value; } }
-        public double R { get { return Get("R"); } set { Segments["R"] = value; } }
-        public double Z { get { return Get("Z"); } set { Segments["Z"] = value; } }
+        public double A { get { return Get("A"); } set { Set("A", value); } }
+        public double B { get { return Get("B"); } set { Set("B", value); } }
+        public double C { get { return Get("C"); } set { Set("C", value); } }
+        public double D { get { return Get("D"); } set { Set("D", value); } }
+        public double E { get { return Get("E"); } set { Set("E", value); } }
+        public double F { get { return Get("F"); } set { Set("F", value); } }
+        public double G { get { return Get("G"); } set { Set("G", value); } }
+        public double H { get { return Get("H"); } set { Set("H", value); } }
+        public double J { get { return Get("J"); } set { Set("J", value); } }
+        public double K { get { return Get("K"); } set { Set("K", value); } }
+        public double L { get { return Get("L"); } set { Set("L", value); } }
+        public double O { get { return Get("O"); } set { Set("O", value); } }
+        public double R { get { return Get("R"); } set { Set("R", value); } }
+        public double Z { get { return Get("Z"); } set { Set("Z", value); } }
+
+        /// <summary>A length of 0 is no segment of that name.</summary>
+        private void Set(string name, double value)
+        {
+            if (value == 0.0)
+                Segments.Remove(name);
+            else
+                Segments[name] = value;
+        }
 
         private double Get(string name)
         {

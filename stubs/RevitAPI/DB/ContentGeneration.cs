@@ -10,7 +10,7 @@ using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.DB
 {
-    public class Family : Element
+    public partial class Family : Element
     {
         internal Family()
         {
@@ -22,7 +22,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class FamilySymbol : ElementType
+    public partial class FamilySymbol : ElementType
     {
         internal FamilySymbol()
         {

@@ -73,7 +73,9 @@ namespace Autodesk.Revit.DB
             { "RebarBarType", () => new Autodesk.Revit.DB.Structure.RebarBarType() },
             { "RebarCoverType", () => new Autodesk.Revit.DB.Structure.RebarCoverType() },
             { "RebarHookType", () => new Autodesk.Revit.DB.Structure.RebarHookType() },
+            { "RebarShape", () => new Autodesk.Revit.DB.Structure.RebarShape() },
             { "PropertySetElement", () => new PropertySetElement() },
+            { "WallType", () => new WallType() },
         };
 
         /// <summary>Fills the document from the file's root node, replacing what it held.</summary>

@@ -198,14 +198,14 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Level : Element
+    public partial class Level : Element
     {
         internal Level()
         {
         }
     }
 
-    public class FamilyInstance : Element
+    public partial class FamilyInstance : Element
     {
         internal FamilyInstance()
         {

@@ -8,7 +8,7 @@ using System.Globalization;
 
 namespace Autodesk.Revit.DB
 {
-    public class Parameter
+    public partial class Parameter
     {
         internal object Value;
 

@@ -104,7 +104,7 @@ namespace REX.Common.Robot
                 if (sFolderPath == "")
                 {
                     REXLogger.Set("");
-                    REXLogger.Log((int)REXErrors.ErrorCode.EC_SEXCEPTION, Environment.StackTrace.ToString());
+                    REXLogger.Log(REXErrors.ErrorCode.EC_SEXCEPTION, Environment.StackTrace.ToString());
                     return false;
                 }
 

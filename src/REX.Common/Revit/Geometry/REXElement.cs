@@ -44,6 +44,36 @@ namespace REX.Common.Revit.Geometry
         public REXSectionParams sectionLong;
         public REXSectionParams sectionWidth;
 
+        public REXElement()
+        {
+        }
+
+        /// <summary>
+        /// An element given by its contour in one cut (for example an opening's box in a wall's local XZ plane): the
+        /// cut's section holds the contour; the element (null for such a contour alone) is kept as read.
+        /// </summary>
+        public REXElement(Element element, XYZArray contour, REXSectionTypeCut cut, Autodesk.Revit.UI.ExternalCommandData commandData)
+        {
+            this.element = element;
+            familyInst = element;
+            REXSectionParams Section = new REXSectionParams();
+            Section.rvtContour = contour;
+            Section.dblContour = new double[3 * contour.Size];
+            for (int i = 0; i < contour.Size; i++)
+            {
+                Section.dblContour[3 * i] = contour[i].X;
+                Section.dblContour[3 * i + 1] = contour[i].Y;
+                Section.dblContour[3 * i + 2] = contour[i].Z;
+            }
+            switch (cut)
+            {
+                case REXSectionTypeCut.BASE: sectionBase = Section; break;
+                case REXSectionTypeCut.TOP: sectionTop = Section; break;
+                case REXSectionTypeCut.LONG: sectionLong = Section; break;
+                default: sectionWidth = Section; break;
+            }
+        }
+
         public XYZ Set_StartPoint
         {
             set { rvtStartPoint = value; }
@@ -89,5 +119,11 @@ namespace REX.Common.Revit.Geometry
                 return rvtBox.Size < 2 ? null : new[] { rvtBox[0].X, rvtBox[0].Y, rvtBox[0].Z, rvtBox[1].X, rvtBox[1].Y, rvtBox[1].Z };
             }
         }
+    }
+
+    /// <summary>An element whose axis is an arc: the axis runs from the start to the end point about the centre.</summary>
+    public class REXElementArc : REXElement
+    {
+        public XYZ rvtCenterPoint = new XYZ(0, 0, 0);
     }
 }

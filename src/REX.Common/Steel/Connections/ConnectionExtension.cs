@@ -53,6 +53,8 @@ namespace REX.Common.Steel.Connections
                     return ESteelConnectionContext.REX_FROM_ROBOT;
                 case REXInterfaceType.ASD:
                     return ESteelConnectionContext.REX_FROM_CAD_WITH_WIRE;
+                case REXInterfaceType.Revit:
+                    return ESteelConnectionContext.REX_FROM_REVIT;
                 default:
                     return ESteelConnectionContext.REX_FROM_UNKOWN;
             }

@@ -32,10 +32,19 @@ namespace REX.Common.Steel.Connections
         private void InitializeComponent()
         {
             MainPanel = new Panel { Dock = DockStyle.Fill, Name = "MainPanel", Size = new System.Drawing.Size(1000, 640) };
+            // OK runs the extension (the connection is written to its host) and closes the window; Cancel closes it.
+            Button OkButton = new Button { Name = "OkButton", Text = "OK", Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new System.Drawing.Point(820, 6), Size = new System.Drawing.Size(80, 24) };
+            OkButton.Click += (sender, e) => { REXCommand Com = new REXCommand(REXCommandType.ExecuteAndClose, null); ThisExtension.Command(ref Com); };
+            Button CancelButton = new Button { Name = "CancelButton", Text = "Cancel", Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new System.Drawing.Point(910, 6), Size = new System.Drawing.Size(80, 24) };
+            CancelButton.Click += (sender, e) => Close();
+            Panel ButtonsPanel = new Panel { Dock = DockStyle.Bottom, Name = "ButtonsPanel", Height = 36 };
+            ButtonsPanel.Controls.Add(OkButton);
+            ButtonsPanel.Controls.Add(CancelButton);
             SuspendLayout();
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(1000, 640);
             Controls.Add(MainPanel);
+            Controls.Add(ButtonsPanel);
             MinimumSize = new System.Drawing.Size(800, 560);
             Name = "MainForm";
             ShowInTaskbar = false;

@@ -6,6 +6,8 @@ namespace REX.API.Steel
         REX_FROM_UNKOWN = 0,
         REX_FROM_ROBOT = 1,
         REX_FROM_CAD_WITH_WIRE = 2,
+        /// <summary>The BIM host's elements.</summary>
+        REX_FROM_REVIT = 3,
         // The tie joint's name.
         ECONTEXT_ROBOTSTEEL = REX_FROM_ROBOT,
     }

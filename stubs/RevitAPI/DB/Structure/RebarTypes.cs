@@ -48,7 +48,7 @@ namespace Autodesk.Revit.DB.Structure
 namespace Autodesk.Revit.DB
 {
     /// <summary>A material's structural asset element: the structural values as its parameters.</summary>
-    public class PropertySetElement : Element
+    public partial class PropertySetElement : Element
     {
         internal PropertySetElement()
         {

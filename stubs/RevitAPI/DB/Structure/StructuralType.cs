@@ -17,7 +17,7 @@ namespace Autodesk.Revit.DB.Structure
 
 namespace Autodesk.Revit.DB
 {
-    public class Wall : Element
+    public partial class Wall : Element
     {
         internal Wall()
         {

@@ -200,7 +200,7 @@ namespace REX.Common.Robot.Reinforcement
                             // a 16 mm radius.
                             if (this.m_BendDiam > 0.001)
                             {
-                                short segmentCount = data.GetAttributeNumber("RBCR_ATT_BOUNDARYSEGMENT");
+                                short segmentCount = (short)data.GetAttributeNumber("RBCR_ATT_BOUNDARYSEGMENT");
                                 for (index = (short)0; (int)index < (int)segmentCount; ++index)
                                 {
                                     attrib = data.GetAttribute("RBCR_ATT_BOUNDARYSEGMENT", index);
@@ -945,7 +945,7 @@ namespace REX.Common.Robot.Reinforcement
         /// </summary>
         public static bool IsLike(RobotRebarNew _bar1, RobotRebarNew _bar2)
         {
-            if ((object)_bar1 != null && (object)_bar2 != null && (_bar1.NewShapeCode == _bar2.NewShapeCode && _bar1.Diameter == _bar2.Diameter && _bar1.BendDiam == _bar2.BendDiam) && (_bar1.HookBendDiam == _bar2.HookBendDiam && _bar1.BarSubType == _bar2.BarSubType && (_bar1.BarType == _bar2.BarType && _bar1.SteelType == _bar2.SteelType) && (_bar1.Span == _bar2.Span && _bar1.StartHook == _bar2.StartHook && _bar1.EndHook == _bar2.EndHook)) && ((REXDescription)_bar1.ShapeDims).CompareTo((object)_bar2.ShapeDims) == 0)
+            if ((object)_bar1 != null && (object)_bar2 != null && (_bar1.NewShapeCode == _bar2.NewShapeCode && _bar1.Diameter == _bar2.Diameter && _bar1.BendDiam == _bar2.BendDiam) && (_bar1.HookBendDiam == _bar2.HookBendDiam && _bar1.BarSubType == _bar2.BarSubType && (_bar1.BarType == _bar2.BarType && _bar1.SteelType == _bar2.SteelType) && (_bar1.Span == _bar2.Span && _bar1.StartHook == _bar2.StartHook && _bar1.EndHook == _bar2.EndHook)) && _bar1.ShapeDims.CompareTo(_bar2.ShapeDims) == 0)
                 return true;
             return false;
         }

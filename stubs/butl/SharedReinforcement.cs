@@ -1,0 +1,176 @@
+// Stand-in for the analysis host's RC design utility COM library butl: the members the shared reinforcement code
+// (REX.Common.Robot: RobotImport and the bar conversions) calls. The reinforcement and its bars are, as the host's COM
+// objects are, also the RC design views of the object model (RobotOM.IRConcrReinforcement, IRConcrReinforcingBars,
+// IRConcrReinforcingBar): a bar copied there shares the shape data (and so the shape editor id) of its source.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using ROBarShapeDbLib;
+
+namespace butl
+{
+    public partial interface IRCReinforcingBars
+    {
+        /// <summary>The bar of the 1-based index.</summary>
+        RCReinforcingBar this[int index] { get; }
+    }
+
+    public partial class RCReinforcingBars : RobotOM.IRConcrReinforcingBars
+    {
+        /// <summary>The bar of the 1-based index.</summary>
+        public RCReinforcingBar this[int index]
+        {
+            get { return m_Bars[index - 1]; }
+        }
+
+        RobotOM.IRConcrReinforcingBar RobotOM.IRConcrReinforcingBars.this[int index]
+        {
+            get { return this[index]; }
+        }
+
+        /// <summary>Adds the bar at the end; it belongs to these bars from then on.</summary>
+        internal void Append(RCReinforcingBar bar)
+        {
+            m_Bars.Add(bar);
+            bar.Owner = this;
+        }
+    }
+
+    public partial class RCReinforcingBar : RobotOM.IRConcrReinforcingBar
+    {
+        private static int s_LastEditorId;
+        private int m_EditorId;
+
+        /// <summary>A copy of the source bar (same description, directions and position, the same shape data).</summary>
+        private RCReinforcingBar(RCReinforcingBar source)
+            : this(source.NewShapeCode, source.Type, source.SubType, source.Diameter, source.BendDiameter)
+        {
+            ShapeCode = source.ShapeCode;
+            SteelType = source.SteelType;
+            Span = source.Span;
+            IsParametric = source.IsParametric;
+            m_ShapeData = source.m_ShapeData;
+            m_EditorId = source.ROBarEditorId;
+            foreach (KeyValuePair<string, object> attribute in source.m_Attributes)
+            {
+                m_Attributes[attribute.Key] = attribute.Value;
+            }
+            for (int i = 1; i <= source.Shape.Segments.Count; i++)
+            {
+                RCReinforcingBarSegment segment = Shape.Segments[i];
+                segment.Angle = source.Shape.Segments[i].Angle;
+                segment.Diameter = source.Shape.Segments[i].Diameter;
+                segment.Length = source.Shape.Segments[i].Length;
+            }
+            StartHook.Angle = source.StartHook.Angle;
+            StartHook.Length = source.StartHook.Length;
+            EndHook.Angle = source.EndHook.Angle;
+            EndHook.Length = source.EndHook.Length;
+            SetDirections(source.DirectionX.X, source.DirectionX.Y, source.DirectionX.Z, source.DirectionY.X, source.DirectionY.Y, source.DirectionY.Z);
+            Position.X = source.Position.X;
+            Position.Y = source.Position.Y;
+            Position.Z = source.Position.Z;
+        }
+
+        /// <summary>The bars the bar was added to.</summary>
+        internal RCReinforcingBars Owner { get; set; }
+
+        /// <summary>True for a bar laid out from parameters, false for an arbitrary (drawn) bar.</summary>
+        public bool IsParametric { get; set; }
+
+        /// <summary>The id of the bar's shape data in the bar shape editor (shared by copies of one bar).</summary>
+        public int ROBarEditorId
+        {
+            get
+            {
+                if (m_EditorId == 0)
+                {
+                    m_EditorId = ++s_LastEditorId;
+                }
+                return m_EditorId;
+            }
+        }
+
+        /// <summary>The bar's third direction: DirectionX x DirectionY.</summary>
+        public RCPoint DirectionZ
+        {
+            get
+            {
+                return new RCPoint
+                {
+                    X = DirectionX.Y * DirectionY.Z - DirectionX.Z * DirectionY.Y,
+                    Y = DirectionX.Z * DirectionY.X - DirectionX.X * DirectionY.Z,
+                    Z = DirectionX.X * DirectionY.Y - DirectionX.Y * DirectionY.X,
+                };
+            }
+        }
+
+        /// <summary>
+        /// Applies the edits of the bar's shape editor (GetROBarEditor) to the bar. The editor edits the bar's own shape
+        /// data in place, so the edits are the bar's already.
+        /// </summary>
+        public void SetROBarEditor(object editor)
+        {
+            IROBarEditor barEditor = (IROBarEditor)editor;
+        }
+
+        /// <summary>Appends count copies of the bar to its bars, each moved by (dx, dy, dz) from the one before.</summary>
+        public void CreateCopy(double dx, double dy, double dz, int count)
+        {
+            RCReinforcingBar last = this;
+            for (int i = 0; i < count; i++)
+            {
+                RCReinforcingBar copy = new RCReinforcingBar(last);
+                copy.Position.X += dx;
+                copy.Position.Y += dy;
+                copy.Position.Z += dz;
+                Owner.Append(copy);
+                last = copy;
+            }
+        }
+    }
+
+    public partial class RCReinforcement : RobotOM.IRConcrReinforcement
+    {
+        private bool m_RefreshLocked;
+
+        /// <summary>True when the reinforcement is frozen (the host's design leaves its bars as they are).</summary>
+        public bool IsFrozen { get; private set; }
+
+        RobotOM.IRConcrReinforcingBars RobotOM.IRConcrReinforcement.Bars
+        {
+            get { return (RobotOM.IRConcrReinforcingBars)Bars; }
+        }
+
+        /// <summary>Locks (or unlocks) the refresh of the host's views while bars change; gives the lock state before.</summary>
+        public bool LockRefresh(bool locked)
+        {
+            bool before = m_RefreshLocked;
+            m_RefreshLocked = locked;
+            return before;
+        }
+
+        public void Freeze(bool frozen)
+        {
+            IsFrozen = frozen;
+        }
+
+        /// <summary>Removes every bar.</summary>
+        public void RemoveAll()
+        {
+            Bars.Clear();
+        }
+    }
+
+    public partial interface IRCBarDiameters : IEnumerable
+    {
+    }
+
+    public partial class RCBarDiameters
+    {
+        public IEnumerator GetEnumerator()
+        {
+            return m_Diameters.GetEnumerator();
+        }
+    }
+}
