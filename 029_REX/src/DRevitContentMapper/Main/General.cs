@@ -1,4 +1,4 @@
-using Autodesk.REX.Framework.REXCatalogues;
+using static Autodesk.REX.Framework.REXCatalogues;
 using REX.ContentGenerator.Families;
 using REX.DRevitContentMapper.Resources.Strings;
 

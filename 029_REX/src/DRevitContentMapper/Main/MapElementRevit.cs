@@ -1,11 +1,7 @@
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Electrical;
-using Autodesk.Revit.DB.Mechanical;
-using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.DB.Structure;
-using Autodesk.Revit.DB.IFC;
 using Autodesk.Revit.ApplicationServices;
 
 using REX.ContentGenerator.Families;

@@ -3,19 +3,13 @@ using System.Windows.Forms;
 using REX.Common;
 using Autodesk.REX.Framework;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Electrical;
-using Autodesk.Revit.DB.Mechanical;
-using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.ApplicationServices;
 
-using REX.Common.Multilanguages;
-using REX.Common.Diagnostics;
 using REX.ContentGenerator;
 using REX.ContentGenerator.Families;
-using REX.Foundation.Common;
 
 namespace REX.DRevitContentMapper.Main.Revit {
   /// <summary>
