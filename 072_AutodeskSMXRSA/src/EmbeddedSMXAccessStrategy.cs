@@ -1,14 +1,10 @@
 namespace Autodesk.SMX.RSA
 {
-  using REX.ContentGeneratorLT;
   using Model;
   using Autodesk.SMX.Core;
   using System.Runtime.CompilerServices;
   using RobotOM;
   using System;
-  using Mapping;
-  using Mapping.Scia;
-  using Mapping.Scia.Internal;
 
   /// <summary>
   /// All exchange behaviour is inherited from SMXStrategy; this type adds none.

@@ -5,6 +5,7 @@
 // runs a command (IExternalCommand) or starts an application (IExternalApplication) class of an add-in assembly.
 // Its third verb (joint) plays the host's joint frame, in which the steel-joint editors are embedded: the module's
 // control in a window with the host's Apply button.
+// Its verb robot-transfer plays the analysis host asking the BIM host's transfer connector for a model (RobotTransfer.cs).
 // Its fourth verb (inventor) plays the CAD program: it runs with a frame model file open and starts its add-in, the
 // frame-model transfer module (or runs beside the analysis host while that runs a module).
 using System;
@@ -21,7 +22,7 @@ using RobotOM;
 
 namespace Host
 {
-    public static class Program
+    public static partial class Program
     {
         /// <summary>
         /// Host.exe &lt;Module&gt; &lt;model.xml&gt; [context]: opens the model in the object model, then
@@ -33,6 +34,10 @@ namespace Host
             if (args.Length > 0 && args[0] == "revit")
             {
                 return RunBimHost(args);
+            }
+            if (args.Length > 0 && args[0] == "robot-transfer")
+            {
+                return RunRobotTransfer(args);
             }
             if (args.Length > 0 && args[0] == "inventor")
             {
@@ -48,6 +53,7 @@ namespace Host
                 Console.Error.WriteLine("usage: Host.exe [joint] <Module> <model.xml> [context]");
                 Console.Error.WriteLine("       Host.exe revit <assembly.dll> <full class name> <document.xml> [selected element ids]");
                 Console.Error.WriteLine("       Host.exe inventor <frame.xml> [<Module> <model.xml> [context]]");
+                Console.Error.WriteLine("       Host.exe robot-transfer <assembly.dll> <application class> <document.xml> <exchange.xml> [apply]");
                 return 1;
             }
 
