@@ -16,8 +16,8 @@ namespace REX.Tests
     /// <summary>
     /// The content generator module (024) in the BIM host on a copy of its sample document: the manager starts it;
     /// what is ticked on its pages (database sections, a parametric section added on its page, materials, rebar bar
-    /// types) is generated into the document, which is saved; the rebar shapes' variants and a parametric section's
-    /// name refuse what the code rejects.
+    /// types, rebar shapes) is generated into the document, which is saved; the rebar shapes' variants and a
+    /// parametric section's name refuse what the code rejects.
     /// </summary>
     public class ContentGeneratorModuleTests : ModuleHost
     {
@@ -221,6 +221,30 @@ namespace REX.Tests
             Assert.Equal("GenericRectangular2", grid.GetValue("Name"));
             Assert.True(grid.SetValue("Name", "Column 40x40"));
             Assert.NotNull(Node(Tree("Param").Nodes, "Column 40x40"));
+        }
+
+        /// <summary>
+        /// A ticked rebar shape becomes rebar shapes of its segments, one per variant the shape page gives (bar or
+        /// stirrup, hook angles and orientations at its ends; no orientation without a hook): 2 x (1 + 12 + 36).
+        /// </summary>
+        [Fact]
+        public void TickedRebarShapeIsGeneratedWithItsSegmentsAndHooks()
+        {
+            Start();
+            Tick("Shape", "11");
+            Run();
+
+            List<XElement> shapes = Saved("RebarShape");
+            Func<XElement, string, string> value = (e, name) => (string)e.Elements("Parameter").Single(p => (string)p.Attribute("name") == name);
+            Assert.Equal(98, shapes.Select(e => (string)e.Attribute("name")).Distinct().Count());
+            XElement bar = shapes.Single(e => (string)e.Attribute("name") == "11");
+            Assert.Equal("Standard", value(bar, "Style"));
+            Assert.Equal("2", value(bar, "Segments"));
+            Assert.Equal(0.5 / 0.3048, double.Parse(value(bar, "A"), System.Globalization.CultureInfo.InvariantCulture), 9);
+            Assert.Equal(0.3 / 0.3048, double.Parse(value(bar, "B"), System.Globalization.CultureInfo.InvariantCulture), 9);
+            XElement stirrup = shapes.Single(e => (string)e.Attribute("name") == "11 stirrup 90L-135R");
+            Assert.Equal("StirrupTie", value(stirrup, "Style"));
+            Assert.Equal(new[] { "90", "Left", "135", "Right" }, new[] { "Hook At Start", "Hook Orientation At Start", "Hook At End", "Hook Orientation At End" }.Select(n => value(stirrup, n)));
         }
 
         /// <summary>
