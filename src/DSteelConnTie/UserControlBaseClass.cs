@@ -6,11 +6,6 @@ namespace REX.DSteelConnTie
     /// <summary>Base of the tie's pages: the connection page of this module's data and extension.</summary>
     internal class UserControlBaseClass : REX.Common.Steel.Connections.UserControlBaseClass<Data, Extension>
     {
-        /// <summary>For the designer only.</summary>
-        public UserControlBaseClass()
-        {
-        }
-
         public UserControlBaseClass(REXExtension Ext)
             : base(Ext)
         {

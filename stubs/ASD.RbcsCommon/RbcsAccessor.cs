@@ -28,9 +28,6 @@ namespace ASD.RbcsCommon
 
         public RbcsStructure Connection { get { return Structure; } }
 
-        /// <summary>The message the last refused value got (also shown to the user).</summary>
-        public string LastMessage;
-
         public void SetControl(Control Ctrl, int Slot)
         {
             Bindings[Ctrl] = Slot;
@@ -336,7 +333,6 @@ namespace ASD.RbcsCommon
 
         private bool Refuse(Control Ctrl, string Message)
         {
-            LastMessage = Message;
             if (Ctrl.FindForm() != null && Ctrl.FindForm().Visible)
             {
                 MessageBox.Show(Ctrl.FindForm(), Message, Structure.Name(), MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using Autodesk.REX.Framework;
+using Autodesk.REX.Common;
 
 namespace AssemblyResolution
 {

@@ -17,7 +17,6 @@ namespace REX.DSteelConnGussComponents
     {
         private readonly Extension m_Extension;
         private readonly string[] m_Bar1, m_Bar4, m_Bar13, m_Bar2, m_Bar3, m_Bar24;
-        private readonly DiagSections m_Section;
         private readonly Bitmap[] m_AngleOffsets;
 
         public BarsBitmapManager(Extension Ext, ref string[] Bar1, ref string[] Bar4, ref string[] Bar13, ref string[] Bar2, ref string[] Bar3, ref string[] Bar24,
@@ -30,11 +29,8 @@ namespace REX.DSteelConnGussComponents
             m_Bar2 = Bar2;
             m_Bar3 = Bar3;
             m_Bar24 = Bar24;
-            m_Section = Section;
             m_AngleOffsets = new[] { Bar1AngleOffset, Bar2AngleOffset, Bar3AngleOffset, Bar4AngleOffset };
         }
-
-        public DiagSections Section => m_Section;
 
         /// <summary>The index of a bar's image in a list: its shape and position, then +10 when bolted.</summary>
         public static int Index(Data.BarParams Bar)

@@ -21,7 +21,6 @@ namespace REX.DSteelConnGussComponents
     {
         private Extension m_Extension;
         private BarsBitmapManager m_Bitmaps;
-        private string[] m_PositionBitmaps;
         private DiagSections m_Section;
         private BarPanel upperBar;
         private BarPanel lowerBar;
@@ -39,7 +38,6 @@ namespace REX.DSteelConnGussComponents
             ThisExtension = Ext;
             m_Extension = Ext;
             m_Bitmaps = Bitmaps;
-            m_PositionBitmaps = PositionBitmaps;
             m_Section = Section;
             string[] names = Section == DiagSections.diag13 ? new[] { "Bar 1", "Bar 3" } : new[] { "Bar 2", "Bar 4" };
             upperBar = new BarPanel(this, "upperBar", names[0], 3);

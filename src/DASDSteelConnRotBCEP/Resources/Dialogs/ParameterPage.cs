@@ -34,14 +34,6 @@ namespace REX.DASDSteelConnRotBCEP.Resources.Dialogs
             Fields.Add(Id, Field);
         }
 
-        public void SetDialog()
-        {
-        }
-
-        public void SetData()
-        {
-        }
-
         public void SetControls(ASD.RbcsCommon.RbcsAccessor Accessor)
         {
             foreach (KeyValuePair<eControlID, Control> Field in Fields)
