@@ -280,6 +280,8 @@ namespace REX.DSteelConnB2CEP
             {
                 case ESteelConnectionContext.REX_FROM_ROBOT:
                     return new RobotB2CEPFactory(this);
+                case ESteelConnectionContext.REX_FROM_REVIT:
+                    return new RevitB2CEPFactory(this);
                 default:
                     return null;
             }

@@ -9,3 +9,5 @@ namespace REX.Common.GraphicalComputing { }
 namespace REX.Common.Identification { }
 namespace REX.Common.Config { }
 namespace REX.API.Common.REXData.Element { }
+// Named by the BIM host's factory (RevitB2CEPFactory).
+namespace Autodesk.REX.Framework.Components { }

@@ -1,5 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using Autodesk.REX.Framework;
+using REX.Common;
 using REX.Controls.Forms;
 using RobotOM;
 using Xunit;
@@ -82,6 +88,120 @@ namespace REX.Tests
         {
             Call("RemoveConnection");
             Assert.Null(robot.Project.Connections.Get(1));
+        }
+    }
+
+    /// <summary>
+    /// The end-plate connection in the BIM host, started by the host's revit verb on the sample frame (column 20, beam
+    /// 21): its window is answered as a user does (a value typed, OK), and the saved document is read back.
+    /// </summary>
+    public class DSteelConnB2CEPRevitTests : ModuleHost
+    {
+        private readonly string document = Path.Combine(Path.GetTempPath(), "b2cep-frame-" + new Random().Next(10000, 99999) + ".xml");
+
+        public DSteelConnB2CEPRevitTests()
+        {
+            File.Copy(Path.Combine(Root(), "src", "DSteelConnB2CEP", "samples", "frame.xml"), document, true);
+        }
+
+        public override void Dispose()
+        {
+            File.Delete(document);
+            base.Dispose();
+        }
+
+        /// <summary>Runs a command of the module on the document with the elements selected; the joint's window, when
+        /// it shows, is given to the answer (which closes it).</summary>
+        private int Command(string Class, Action<REXExtension> Answer, params string[] Selected)
+        {
+            string Module = Path.Combine(Root(), "bin", "modules", "DSteelConnB2CEP", "DSteelConnB2CEP.dll");
+            using (Timer Timer = new Timer { Interval = 200 })
+            {
+                Timer.Tick += (sender, e) =>
+                {
+                    REXExtensionForm Window = Application.OpenForms.OfType<REXExtensionForm>().FirstOrDefault(F => F.Visible);
+                    if (Window != null)
+                    {
+                        Timer.Stop();
+                        Answer(Window.ThisExtension);
+                    }
+                };
+                Timer.Start();
+                return global::Host.Program.RunBimHost(new[] { "revit", Module, "REX.DSteelConnB2CEP." + Class, document }.Concat(Selected).ToArray());
+            }
+        }
+
+        private static void Ok(REXExtension Extension)
+        {
+            REXCommand Com = new REXCommand(REXCommandType.ExecuteAndClose, null);
+            Extension.Command(ref Com);
+        }
+
+        private static Control PageOf(REXExtension Extension, string Name)
+        {
+            Assert.True(Extension.Layout.SelectLayout(Name));
+            return (Control)Extension.Layout.GetItem(Name).Dialog;
+        }
+
+        private List<XElement> Connections()
+        {
+            return XDocument.Load(document).Descendants("Element").Where(E => (string)E.Attribute("category") == "OST_StructConnections"
+                && (string)E.Attribute("class") == "FamilyInstance").ToList();
+        }
+
+        private XElement Element(string Id)
+        {
+            return XDocument.Load(document).Descendants("Element").Single(E => (string)E.Attribute("id") == Id);
+        }
+
+        /// <summary>Creates a connection of a 25 mm end plate on the frame; gives the connection instance's id.</summary>
+        private string Create()
+        {
+            Assert.Equal(0, Command("RevitCommand", Extension =>
+            {
+                Type(Find<REXEditBox>(PageOf(Extension, "L3"), "frontPlateThickEdit"), "25");
+                Ok(Extension);
+            }, "20", "21"));
+            return (string)Assert.Single(Connections()).Attribute("id");
+        }
+
+        [Fact]
+        public void OkCreatesTheConnectionOnTheColumnFaceWithItsDataStored()
+        {
+            XElement Connection = Element(Create());
+            Assert.Equal("20", (string)Connection.Attribute("host"));
+            Assert.NotEmpty(Connection.Elements("Entity"));
+            Assert.NotEmpty(Element("20").Elements("Entity"));
+            Assert.NotEmpty(Element("21").Elements("Entity"));
+        }
+
+        [Fact]
+        public void TheConnectionReopensWithItsStoredValuesAndItsDataIsGivenAndTaken()
+        {
+            string Id = Create();
+            double Thick = 0;
+            bool Refused = true;
+            Assert.Equal(1, Command("RevitCommand", Extension =>
+            {
+                Thick = Find<REXEditBox>(PageOf(Extension, "L3"), "frontPlateThickEdit").GetValue();
+                object Factory = Extension.GetType().GetProperty("CurrentFactory").GetValue(Extension);
+                object Copy = Factory.GetType().GetMethod("GetConnectionData").Invoke(Factory, null);
+                Refused = !(bool)Factory.GetType().GetMethod("SetConnectionData").Invoke(Factory, new[] { Copy })
+                    || (bool)Factory.GetType().GetMethod("SetConnectionData").Invoke(Factory, new object[] { "not the joint's data" });
+                Extension.ThisApplication.Close();
+            }, Id));
+            Assert.Equal(25, Thick, 6);
+            Assert.False(Refused);
+        }
+
+        [Fact]
+        public void RemoveDeletesTheConnectionAndItsRecordsOnTheMembers()
+        {
+            string Id = Create();
+            Assert.Equal(0, Command("RevitRemoveCommand", Extension => { }, Id));
+            Assert.Empty(Connections());
+            foreach (string Member in new[] { "20", "21" })
+                Assert.DoesNotContain(Element(Member).Descendants("Item"), Item => (string)Item.Attribute("key") == "DSteelConnB2CEP");
         }
     }
 }

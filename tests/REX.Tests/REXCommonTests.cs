@@ -417,6 +417,15 @@ namespace REX.Tests
             public System.Collections.ObjectModel.ReadOnlyCollection<object> ElementID { get; private set; }
             public string Mark { get; set; }
             public string Name { get; set; }
+            public System.Collections.ObjectModel.ReadOnlyCollection<object> Elements { get; private set; }
+            public System.Collections.ObjectModel.ReadOnlyCollection<object> Levels { get; private set; }
+            public object Material { get; set; }
+            public object REXData { get; set; }
+            public bool REXDataExist { get; set; }
+            public object ReinfMappingData { get; set; }
+            public bool ReinforcementExist { get; set; }
+            public double ReinforcementVolume { get; set; }
+            public object GeometricalData { get; set; }
         }
 
         [Fact]

@@ -7,7 +7,7 @@ namespace Autodesk.REX.Framework
     /// </summary>
     public static class REXELayoutConstOptions
     {
-        public const long MENU_LAYOUTS = 128 | 512 | 16384 | 65536;
+        public const long MENU_LAYOUTS = 128 | 512 | 16384;
         public const long MENU_LAYOUTS_LIST = 1;
         public const long MENU_PREF_REGIONAL_SETTINGS = 524288;
         public const long MENU_HELP = 1048576;

@@ -5,19 +5,9 @@ using System.Collections.Generic;
 
 namespace Autodesk.Revit.UI
 {
-    public enum ExternalEventRequest
-    {
-        Accepted = 0,
-        Pending = 1,
-        Denied = 2,
-        TimedOut = 3,
-    }
-
     public interface IExternalEventHandler
     {
         void Execute(UIApplication app);
-
-        string GetName();
     }
 
     public class ExternalEvent
@@ -36,17 +26,15 @@ namespace Autodesk.Revit.UI
             return new ExternalEvent(handler);
         }
 
-        /// <summary>Asks the host to run the handler; Pending when it was raised already and has not run yet.</summary>
-        public ExternalEventRequest Raise()
+        /// <summary>Asks the host to run the handler, once while it was raised already and has not run yet.</summary>
+        public void Raise()
         {
             lock (Raised)
             {
-                if (Raised.Contains(this))
+                if (!Raised.Contains(this))
                 {
-                    return ExternalEventRequest.Pending;
+                    Raised.Add(this);
                 }
-                Raised.Add(this);
-                return ExternalEventRequest.Accepted;
             }
         }
 

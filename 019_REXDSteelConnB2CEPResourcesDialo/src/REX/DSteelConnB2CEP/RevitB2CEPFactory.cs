@@ -484,7 +484,7 @@ namespace REX.DSteelConnB2CEP
         {
             List<FamilyInstance> fiList = new List<FamilyInstance>();
             // Scans every family instance in the document, so the cost grows with the model.
-            List<Element> elList = REXGeometryRvt.FilterElements(ActiveDocument, new Type[] { typeof(FamilyInstance) });
+            List<Element> elList = new List<Element>(REXGeometryRvt.FilterElements(ActiveDocument, new Type[] { typeof(FamilyInstance) }));
             foreach (Element elem in elList)
             {
                 FamilyInstance fi = elem as FamilyInstance;

@@ -37,7 +37,7 @@ namespace REX.Common.Steel.Connections
             OkButton.Click += (sender, e) => { REXCommand Com = new REXCommand(REXCommandType.ExecuteAndClose, null); ThisExtension.Command(ref Com); };
             Button CancelButton = new Button { Name = "CancelButton", Text = "Cancel", Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new System.Drawing.Point(910, 6), Size = new System.Drawing.Size(80, 24) };
             CancelButton.Click += (sender, e) => Close();
-            Panel ButtonsPanel = new Panel { Dock = DockStyle.Bottom, Name = "ButtonsPanel", Height = 36 };
+            Panel ButtonsPanel = new Panel { Dock = DockStyle.Bottom, Name = "ButtonsPanel", Size = new System.Drawing.Size(1000, 36) };
             ButtonsPanel.Controls.Add(OkButton);
             ButtonsPanel.Controls.Add(CancelButton);
             SuspendLayout();

@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Autodesk.REX.Framework;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using REX.API;
+using REX.API.Interfaces;
+using REX.Common;
+using REX.DReinfDesign;
+using RobotOM;
+using Xunit;
+
+namespace REX.Tests
+{
+    /// <summary>
+    /// The RC design transfer (018 DReinfDesign) from the BIM host's command, as the start runs it: the document of RC
+    /// elements (src/DReinfDesign/samples) copied for each test, the analysis host running with its RC project (its
+    /// application registered as the running one), the command run on a selection; the message boxes it shows are
+    /// read and closed.
+    /// </summary>
+    public class DReinfDesignTests : ModuleHost
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-dreinfdesign-" + Guid.NewGuid().ToString("N"));
+        private readonly string document;
+        private readonly string model;
+
+        public DReinfDesignTests()
+        {
+            Directory.CreateDirectory(folder);
+            document = Path.Combine(folder, "rc-elements.xml");
+            model = Path.Combine(folder, "rc-model.xml");
+            File.Copy(DesignSample("rc-elements.xml"), document);
+            File.Copy(DesignSample("rc-model.xml"), model);
+        }
+
+        public override void Dispose()
+        {
+            RunningObjects.RunningObjectTable.Revoke("Robot.Application");
+            Directory.Delete(folder, true);
+            base.Dispose();
+        }
+
+        private static string DesignSample(string Name)
+        {
+            return Path.Combine(Root(), "src", "DReinfDesign", "samples", Name);
+        }
+
+        /// <summary>The analysis host runs with the RC project open.</summary>
+        private void AnalysisHostRuns()
+        {
+            robot.Project.Open(model);
+            RunningObjects.RunningObjectTable.Register("Robot.Application", robot);
+        }
+
+        /// <summary>Runs the BIM host's command on the selected elements; gives the messages it showed and its exit code.</summary>
+        private List<string> Command(out int Result, params string[] Selected)
+        {
+            string Module = Path.Combine(Root(), "bin", "modules", "DReinfDesign", "DReinfDesign.dll");
+            int Code = -1;
+            List<string> Shown = Messages(() => Code = global::Host.Program.RunBimHost(new[] { "revit", Module, "REX.DReinfDesign.DirectRevitAccess", document }.Concat(Selected).ToArray()));
+            Result = Code;
+            return Shown;
+        }
+
+        /// <summary>
+        /// A selection with no RC element (a steel beam and a wall): the transfer says the wall is left out and that
+        /// nothing is left to send, and the command fails without touching the document.
+        /// </summary>
+        [Fact]
+        public void SelectionWithoutRcElementGivesTheModulesMessage()
+        {
+            AnalysisHostRuns();
+            string Before = File.ReadAllText(document);
+            List<string> Shown = Command(out int Result, "13", "14");
+            Assert.Contains("The selection holds elements that are not supported; they are left out.", Shown);
+            Assert.Contains("The selection holds no RC beam, column or spread footing.", Shown);
+            Assert.Equal(1, Result);
+            Assert.Equal(Before, File.ReadAllText(document));
+        }
+
+        /// <summary>
+        /// Without a running analysis host the command cannot connect and says which version it needs.
+        /// </summary>
+        [Fact]
+        public void NoRunningAnalysisHostCannotConnect()
+        {
+            List<string> Shown = Command(out int Result, "10");
+            Assert.Single(Shown);
+            Assert.StartsWith("Cannot connect to the analysis host", Shown[0]);
+            Assert.Equal(1, Result);
+        }
+
+        /// <summary>
+        /// RC beam, column and footing selected, the analysis host running with a supported RC code and version: the
+        /// transfer connects, takes the three elements and starts the per-element design modules by name; the beam's
+        /// module is not installed, which the transfer reports with the module's description from its settings.
+        /// </summary>
+        [Fact]
+        public void RcElementsStartThePerElementModules()
+        {
+            AnalysisHostRuns();
+            List<string> Shown = Command(out int Result, "10", "11", "12");
+            Assert.Contains(Shown, Text => Text.StartsWith("The module RC ") && Text.EndsWith(" design is not installed."));
+            Assert.Equal(1, Result);
+        }
+
+        /// <summary>
+        /// The module created as the BIM-host command creates it, without its window (REX_NoUI, as a caller of its
+        /// programming interface runs it), on the document with the elements selected.
+        /// </summary>
+        private Extension Created(params long[] Selected)
+        {
+            Autodesk.Revit.ApplicationServices.Application Revit = new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA);
+            UIApplication UIApp = new UIApplication(Revit);
+            UIDocument Active = UIApp.OpenAndActivateDocument(document);
+            Active.Selection.SetElementIds(Selected.Select(Id => new ElementId(Id)).ToList());
+            ExternalCommandData Data = new ExternalCommandData(UIApp);
+            string Message = "";
+            ElementSet Elements = new ElementSet();
+            REXContext Context = new REXContext();
+            new REXDirectRevitAccess().PresetContext(ref Data, ref Message, ref Elements, ref Context);
+            Context.Extension.References["REX_NoUI"] = true;
+            Assert.True(new REXEnvironment(REXConst.ENG_DedicatedVersionName).LoadEngine(ref Context));
+            REX.DReinfDesign.Application App = new REX.DReinfDesign.Application();
+            App.Create(ref Context);
+            return (Extension)((FoundationApplication)App.Application).GetExtension();
+        }
+
+        /// <summary>
+        /// The programming interface (IReinforcementDesign): the export of a beam to an analysis host's RC element
+        /// connects, finds the beam and stops where the beam's design module is missing, with a failed status and the
+        /// module's message in the errors; a steel beam gives no RC element with reinforcement.
+        /// </summary>
+        [Fact]
+        public void ReinforcementApiExportNeedsThePerElementModule()
+        {
+            AnalysisHostRuns();
+            Extension Module = Created(10);
+            IReinforcementDesign Api = (IReinforcementDesign)((ExtensionReinforcement)((IExtensionAPI)Module.GetAPI()).Reinforcement).Definition;
+            Assert.Empty(Api.IsElementWithRexReinf(new List<long> { 13 }));
+            RobotProjectComponent Component = robot.Project.ComponentMngr.Create(IRobotProjectComponentType.I_PCT_BEAM, "B1", "");
+            Api.ExportFromRST2RSA(10, Component.Data, false);
+            Assert.False(Api.GetOperationStatus());
+            Assert.Contains("not installed", Module.System.SystemBase.Errors.GetDescription("RC design"));
+        }
+
+        /// <summary>
+        /// The analysis host's side of the transfer: each group of the BIM host's RC elements becomes an RC component of
+        /// the analysis host (beam, column, spread footing), which keeps the ids of the elements it
+        /// stands for, by which the reinforced components are found again for the import.
+        /// </summary>
+        [Fact]
+        public void RcComponentsKeepTheirBimHostElements()
+        {
+            AnalysisHostRuns();
+            Extension Module = Created(10, 11, 12);
+            Module.Selection.BeamSupported = Module.RsaStatus.BeamSupported;
+            Module.Selection.ColumnSupported = Module.RsaStatus.ColumnSupported;
+            Module.Selection.SpreadFootSupported = Module.RsaStatus.SpreadFootSupported;
+            Module.Selection.GetRevitSelection();
+            Module.Selection.AnalyseElements();
+            foreach (REX.DReinfDesign.ModuleData Data in Module.Data.ProjectSet.ModuleList)
+                Data.StatusInstalled = Data.StatusSupported = Data.StatusVersion = true;
+            Assert.True(Module.ElementControlCreate());
+            Assert.True(Module.RsaStatus.CreateRcElements());
+
+            RobotProjectComponentMngr Components = robot.Project.ComponentMngr;
+            Assert.Equal(1, Components.Get(IRobotProjectComponentType.I_PCT_BEAM, "Level 1").Count);
+            Assert.Equal(1, Components.Get(IRobotProjectComponentType.I_PCT_COLUMN, "Level 1").Count);
+            IRConcrFooting Footing = (IRConcrFooting)((IRobotProjectComponent)Components.Get(IRobotProjectComponentType.I_PCT_FOOTING, "Level 1").Get(1)).Data;
+            Assert.Equal(IRConcrFootingType.I_RCFT_SPREAD, Footing.Geometry.Type);
+
+            Assert.True(Module.RsaStatus.GetElements(false, false));
+            Assert.Equal(new long[] { 10, 11, 12 }, Module.RsaStatus.Elements.SelectMany(E => E.ElementID).Cast<long>().OrderBy(Id => Id));
+        }
+    }
+}
