@@ -10,3 +10,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("REX.Common")]
 [assembly: InternalsVisibleTo("DRobotSectLblMngr")]
 [assembly: InternalsVisibleTo("DInventor2Robot")]
+[assembly: InternalsVisibleTo("DReinfDesign")]

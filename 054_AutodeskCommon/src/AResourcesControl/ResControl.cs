@@ -688,7 +688,7 @@ namespace Autodesk.Common.AResourcesControl
 	/// another culture), you may create an object of this class to set the current
 	/// thread culture.
 	/// </summary>
-	public class CultureManager : Manager
+	public partial class CultureManager : Manager
 	{
 		/// <overloads>
 		/// Overloaded constructor that instantiates a new resource manager, based on

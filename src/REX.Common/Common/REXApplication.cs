@@ -19,6 +19,15 @@ namespace REX.Common
         }
 
         /// <summary>
+        /// The culture the user interface runs in: the current thread's UI culture (the culture
+        /// managers set it when they load a culture's resources).
+        /// </summary>
+        public static System.Globalization.CultureInfo UICulture
+        {
+            get { return System.Globalization.CultureInfo.CurrentUICulture; }
+        }
+
+        /// <summary>
         /// The context the application was created with.
         /// </summary>
         public REXContext Context2
