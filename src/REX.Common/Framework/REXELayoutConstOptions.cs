@@ -2,12 +2,12 @@ namespace Autodesk.REX.Framework
 {
     /// <summary>
     /// The window's constant options (Layout.ConstOptions) named by what the window offers: the menu-driven window
-    /// with its pages (tool menu, toolbar with the run button, no docking, sized to its pages), the list of the pages, and the regional settings
+    /// with its pages (tool menu, no docking, sized to its pages; the module's window holds its run command in the tool menu), the list of the pages, and the regional settings
     /// and help entries of the menu (bits above REXUI.SetupOptions' and REXLayoutOption's).
     /// </summary>
     public static class REXELayoutConstOptions
     {
-        public const long MENU_LAYOUTS = 128 | 512 | 16384;
+        public const long MENU_LAYOUTS = 512 | 16384 | 65536;
         public const long MENU_LAYOUTS_LIST = 1;
         public const long MENU_PREF_REGIONAL_SETTINGS = 524288;
         public const long MENU_HELP = 1048576;
