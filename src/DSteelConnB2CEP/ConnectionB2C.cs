@@ -45,7 +45,6 @@ namespace REX.DSteelConnB2CEP.Main.Revit
         public readonly Component<Data.BoltsParams> Bolts;
 
         public ConnectionB2C(RevitB2CEPFactory factory)
-            : base(factory)
         {
             Func<Data> data = () => factory.ThisData;
             beam = new BeamMember(data);

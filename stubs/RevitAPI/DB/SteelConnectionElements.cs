@@ -15,19 +15,13 @@ namespace Autodesk.Revit.DB
         public Reference Reference { get; protected set; }
     }
 
-    /// <summary>A plane face: a side of an element's box, by a point of it and its outward normal.</summary>
+    /// <summary>A plane face: a side of an element's box.</summary>
     public class PlanarFace : Face
     {
-        public PlanarFace(Element element, XYZ origin, XYZ faceNormal)
+        public PlanarFace(Element element)
         {
             Reference = new Reference(element);
-            Origin = origin;
-            FaceNormal = faceNormal;
         }
-
-        public XYZ Origin { get; private set; }
-
-        public XYZ FaceNormal { get; private set; }
     }
 
     /// <summary>A reference to (a piece of geometry of) an element.</summary>
@@ -43,18 +37,13 @@ namespace Autodesk.Revit.DB
 
     public partial class FamilySymbol
     {
-        private bool Active;
-
         /// <summary>True once the type was activated.</summary>
-        public bool IsActive
-        {
-            get { return Active; }
-        }
+        public bool IsActive { get; private set; }
 
         /// <summary>Makes the type ready to place instances of.</summary>
         public void Activate()
         {
-            Active = true;
+            IsActive = true;
         }
     }
 

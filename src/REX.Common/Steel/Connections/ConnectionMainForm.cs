@@ -4,8 +4,8 @@ using Autodesk.REX.Framework;
 namespace REX.Common.Steel.Connections
 {
     /// <summary>
-    /// Main window of a joint editor. It holds only MainPanel, which the framework fills with the
-    /// main control. A close the extension refuses (OnCanClose) keeps the window open; otherwise
+    /// Main window of a joint editor. It holds MainPanel, which the framework fills with the
+    /// main control, and the OK button. A close the extension refuses (OnCanClose) keeps the window open; otherwise
     /// the extension closes with it.
     /// </summary>
     public class ConnectionMainForm : REXExtensionForm
@@ -32,14 +32,12 @@ namespace REX.Common.Steel.Connections
         private void InitializeComponent()
         {
             MainPanel = new Panel { Dock = DockStyle.Fill, Name = "MainPanel", Size = new System.Drawing.Size(1000, 640) };
-            // OK runs the extension (the connection is written to its host) and closes the window; Cancel closes it.
-            Button OkButton = new Button { Name = "OkButton", Text = "OK", Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new System.Drawing.Point(820, 6), Size = new System.Drawing.Size(80, 24) };
+            // OK runs the extension (the connection is written to its host) and closes the window with OK (a modal
+            // start keeps the host's changes only then); the menu's Close closes it without.
+            Button OkButton = new Button { Name = "OkButton", Text = "OK", Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new System.Drawing.Point(910, 6), Size = new System.Drawing.Size(80, 24) };
             OkButton.Click += (sender, e) => { REXCommand Com = new REXCommand(REXCommandType.ExecuteAndClose, null); ThisExtension.Command(ref Com); };
-            Button CancelButton = new Button { Name = "CancelButton", Text = "Cancel", Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new System.Drawing.Point(910, 6), Size = new System.Drawing.Size(80, 24) };
-            CancelButton.Click += (sender, e) => Close();
             Panel ButtonsPanel = new Panel { Dock = DockStyle.Bottom, Name = "ButtonsPanel", Size = new System.Drawing.Size(1000, 36) };
             ButtonsPanel.Controls.Add(OkButton);
-            ButtonsPanel.Controls.Add(CancelButton);
             SuspendLayout();
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(1000, 640);

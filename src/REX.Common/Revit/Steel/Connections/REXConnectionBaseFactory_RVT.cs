@@ -92,7 +92,7 @@ namespace REX.Common.Revit.Steel.Connections
             }
             RevitData = (TRevitData)CreateRevitDataObject();
             Connection = (TConnection)CreateConnectionObject();
-            ConnectionAnalyzer = new RexRevitConnectionAnalyzer(commandData);
+            ConnectionAnalyzer = new RexRevitConnectionAnalyzer();
             try
             {
                 SetConnectionFromSelection(true);

@@ -16,13 +16,6 @@ namespace REX.Common.Revit.Steel.Connections
         where TConnection : REXRvtSteelConnection<TData, TRevitData, TConnection, TExtension>
         where TExtension : ConnectionExtension<TData, TExtension>
     {
-        protected REXRvtSteelConnection(REXConnectionBaseFactory_RVT<TData, TRevitData, TConnection, TExtension> factory)
-        {
-            Factory = factory;
-        }
-
-        public REXConnectionBaseFactory_RVT<TData, TRevitData, TConnection, TExtension> Factory { get; private set; }
-
         /// <summary>The connection's family instance; null for a new connection.</summary>
         public FamilyInstance element;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using REX.Common.Geometry;
 using REX.Common.Revit.Geometry;
 
@@ -19,13 +18,6 @@ namespace REX.Common.Revit.Steel.Connections
     /// </summary>
     public class RexRevitConnectionAnalyzer
     {
-        private readonly ExternalCommandData m_CommandData;
-
-        public RexRevitConnectionAnalyzer(ExternalCommandData commandData)
-        {
-            m_CommandData = commandData;
-        }
-
         /// <summary>The connection's local system (the global one until SetConnectionLCS).</summary>
         public TransformDbl TransformObj { get; set; } = new TransformDbl();
 
@@ -163,23 +155,13 @@ namespace REX.Common.Revit.Steel.Connections
                 return null;
             }
             REXxyz n = normal.GetUnitVector();
-            XYZ centre = new XYZ((box.Min.X + box.Max.X) / 2, (box.Min.Y + box.Max.Y) / 2, (box.Min.Z + box.Max.Z) / 2);
-            var sides = new[]
-            {
-                new { Normal = new REXxyz(1, 0, 0), Origin = new XYZ(box.Max.X, centre.Y, centre.Z) },
-                new { Normal = new REXxyz(-1, 0, 0), Origin = new XYZ(box.Min.X, centre.Y, centre.Z) },
-                new { Normal = new REXxyz(0, 1, 0), Origin = new XYZ(centre.X, box.Max.Y, centre.Z) },
-                new { Normal = new REXxyz(0, -1, 0), Origin = new XYZ(centre.X, box.Min.Y, centre.Z) },
-                new { Normal = new REXxyz(0, 0, 1), Origin = new XYZ(centre.X, centre.Y, box.Max.Z) },
-                new { Normal = new REXxyz(0, 0, -1), Origin = new XYZ(centre.X, centre.Y, box.Min.Z) },
-            };
-            var best = sides.OrderByDescending(s => s.Normal.DotProduct(n)).First();
-            double cos = best.Normal.DotProduct(n);
+            REXxyz[] sides = { new REXxyz(1, 0, 0), new REXxyz(-1, 0, 0), new REXxyz(0, 1, 0), new REXxyz(0, -1, 0), new REXxyz(0, 0, 1), new REXxyz(0, 0, -1) };
+            double cos = sides.Max(s => s.DotProduct(n));
             if (cos <= 0 || (exact && cos < Math.Cos(REXGeometry.EpsilonLength)))
             {
                 return null;
             }
-            return new PlanarFace(fi, best.Origin, GetRvtXYZ(best.Normal));
+            return new PlanarFace(fi);
         }
 
         /// <summary>The turn of the member's section about its axis, radians.</summary>
