@@ -22,7 +22,6 @@ namespace Autodesk.SMX.RSA
         public SmxFile SmxOutput { get; set; }
         public SessionData SessionData { get; set; }
         public RobotStructure Structure { get; set; }
-        public IObserver Observer { get; set; }
     }
 
     /// <summary>
@@ -74,7 +73,7 @@ namespace Autodesk.SMX.RSA
         /// <summary>The structure's rigid links, and the nodes they join, as a new exchange model.</summary>
         public SmxFile ExportToSmx()
         {
-            Export = new ExportSession { SmxOutput = new SmxFile(new Core.Schema.SMXModel()), SessionData = new SessionData(), Structure = Structure, Observer = Observer };
+            Export = new ExportSession { SmxOutput = new SmxFile(new Core.Schema.SMXModel()), SessionData = new SessionData(), Structure = Structure };
             RigidLinks.ExportRigidLinksToSmx();
             return Export.SmxOutput;
         }

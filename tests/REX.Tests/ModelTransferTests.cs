@@ -53,7 +53,6 @@ namespace REX.Tests
 
             public void Message(Message message) { Messages.Add(Autodesk.SMX.Core.Message.SerializeToText(message)); }
             public bool ShouldContinue() { return true; }
-            public bool Confirm(ObserverConfirmationDesc observerConfirmationDesc) { return true; }
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Globalization;
 using REX.ContentGenerator.Converters;
 using REX.ContentGenerator.Families;
@@ -11,9 +10,6 @@ namespace REX.ContentGenerator.Settings
     /// </summary>
     public class REXFamilyConverterSettings
     {
-        private readonly Dictionary<string, FieldParams> m_Fields = new Dictionary<string, FieldParams>();
-        private readonly Dictionary<string, string> m_Resources = new Dictionary<string, string>();
-
         public EDBAccess DatabaseAccess = EDBAccess.READ;
         public bool SupportUserDatabases = true;
         /// <summary>When false, generated family names take the language's suffix (see GetFamilyName).</summary>
@@ -46,31 +42,17 @@ namespace REX.ContentGenerator.Settings
         }
 
         /// <summary>
-        /// How a database field is shown in the category: a set display, else the field's own name, shown.
+        /// How a database field is shown in the category: the field's own name, shown.
         /// </summary>
         public FieldParams GetParamsForField(string field, ECategoryType category)
         {
-            FieldParams fp;
-            if (m_Fields.TryGetValue((int)category + ":" + field, out fp))
-                return fp;
             return new FieldParams(field, true);
         }
 
-        public void SetParamsForField(string field, ECategoryType category, FieldParams fp)
-        {
-            m_Fields[(int)category + ":" + field] = fp;
-        }
-
-        /// <summary>The category's text for the key (e.g. a section type's name); the key itself when none is set.</summary>
+        /// <summary>The category's text for the key (e.g. a section type's name): the key itself.</summary>
         public string GetResource(ECategoryType category, string key)
         {
-            string text;
-            return m_Resources.TryGetValue((int)category + ":" + key, out text) ? text : key;
-        }
-
-        public void SetResource(ECategoryType category, string key, string text)
-        {
-            m_Resources[(int)category + ":" + key] = text;
+            return key;
         }
     }
 }

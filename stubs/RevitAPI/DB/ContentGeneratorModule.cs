@@ -1,6 +1,7 @@
 // Stand-in for the BIM host API: what the content generator module (024) asks the host: the disciplines the
 // product offers (the stand-in plays the full product: structure and architecture) and the document's reinforcement
-// settings (kept per document while it is open; rebar shapes define their hooks, the host's default).
+// settings (kept per document while it is open; rebar shapes define their hooks, the host's default), and whether the
+// document can be changed (a transaction is open in it).
 using System.Runtime.CompilerServices;
 
 namespace Autodesk.Revit.ApplicationServices
@@ -36,6 +37,18 @@ namespace Autodesk.Revit.DB.Structure
         public static ReinforcementSettings GetReinforcementSettings(Autodesk.Revit.DB.Document document)
         {
             return Settings.GetValue(document, d => new ReinforcementSettings());
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Document
+    {
+        /// <summary>Whether the document can be changed now: a transaction is open in it.</summary>
+        public bool IsModifiable
+        {
+            get { return OpenTransactions.Count > 0; }
         }
     }
 }

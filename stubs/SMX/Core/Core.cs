@@ -3,7 +3,6 @@
 // transfer session, and the plan of an incremental transfer (which elements of an incoming model match a base model's).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 
 using Autodesk.SMX.Core.Schema;
@@ -19,31 +18,18 @@ namespace Autodesk.SMX.Core
         }
 
         public SMXModel Data { get; private set; }
-
-        public static SmxFile Load(string fileName)
-        {
-            return new SmxFile(SMXModel.LoadFromText(File.ReadAllText(fileName)));
-        }
-
-        public void Save(string fileName)
-        {
-            File.WriteAllText(fileName, Data.SaveToText());
-        }
     }
 
     public enum ObserverConfirmationDesc
     {
-        ContinueWithWarnings = 0,
     }
 
-    /// <summary>What a transfer reports to: its messages, whether to go on, and questions to the user.</summary>
+    /// <summary>What a transfer reports to: its messages and whether to go on.</summary>
     public interface IObserver
     {
         void Message(Message message);
 
         bool ShouldContinue();
-
-        bool Confirm(ObserverConfirmationDesc observerConfirmationDesc);
     }
 
     public class Message
@@ -135,9 +121,6 @@ namespace Autodesk.SMX.Core
     public enum ETable
     {
         Nodes,
-        PointSupports,
-        RigidLinks,
-        Members,
     }
 
     /// <summary>One step of an incremental transfer: elements of the base and incoming models of one table.</summary>
