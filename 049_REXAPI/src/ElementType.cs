@@ -16,7 +16,6 @@ namespace REX.API
         Beam = 1,
         Column = 2,
         SpreadFooting = 4,
-        Spread = SpreadFooting,
         ContinuousFooting = 8,
         Parapet = 16,
         Pile = 32,

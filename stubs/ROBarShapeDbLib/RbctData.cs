@@ -13,10 +13,8 @@ namespace ROBarShapeDbLib
         int GetLongValue(string name);
         void SetLongValue(string name, int value);
         string GetStringValue(string name);
-        void SetStringValue(string name, string value);
         object GetPoint3dValue(string name);
         void SetPoint3dValue(string name, object value);
-        object GetMatrix3dValue(string name);
         void SetMatrix3dValue(string name, object value);
         IRbctData GetDataPointerValue(string name);
     }
@@ -25,9 +23,9 @@ namespace ROBarShapeDbLib
     {
         /// <summary>The attribute of the name at the index (0 when not given), created empty when missing.</summary>
         IRbctAttribute GetAttribute(string name, short index = 0);
-        int GetAttributeNumber(string name);
+        short GetAttributeNumber(string name);
         /// <summary>Sets how many attributes of the name the data holds (adding empty ones or dropping the last).</summary>
-        void SetAttributeNumber(string name, int number);
+        void SetAttributeNumber(string name, short number);
     }
 
     public interface IROBarEditor
@@ -53,7 +51,6 @@ namespace ROBarShapeDbLib
         public int GetLongValue(string name) { return Get(name, 0); }
         public void SetLongValue(string name, int value) { m_Values[name] = value; }
         public string GetStringValue(string name) { return Get(name, ""); }
-        public void SetStringValue(string name, string value) { m_Values[name] = value; }
 
         public object GetPoint3dValue(string name)
         {
@@ -62,12 +59,6 @@ namespace ROBarShapeDbLib
         }
 
         public void SetPoint3dValue(string name, object value) { m_Values[name] = ToDoubles(value); }
-
-        public object GetMatrix3dValue(string name)
-        {
-            double[] matrix = Get<double[]>(name, null);
-            return matrix == null ? new double[12] : (double[])matrix.Clone();
-        }
 
         public void SetMatrix3dValue(string name, object value) { m_Values[name] = ToDoubles(value); }
 
@@ -104,17 +95,17 @@ namespace ROBarShapeDbLib
 
         public IRbctAttribute GetAttribute(string name, short index = 0)
         {
-            SetAttributeNumber(name, Math.Max(GetAttributeNumber(name), index + 1));
+            SetAttributeNumber(name, (short)Math.Max(GetAttributeNumber(name), index + 1));
             return m_Attributes[name][index];
         }
 
-        public int GetAttributeNumber(string name)
+        public short GetAttributeNumber(string name)
         {
             List<RbctAttribute> list;
-            return m_Attributes.TryGetValue(name, out list) ? list.Count : 0;
+            return (short)(m_Attributes.TryGetValue(name, out list) ? list.Count : 0);
         }
 
-        public void SetAttributeNumber(string name, int number)
+        public void SetAttributeNumber(string name, short number)
         {
             List<RbctAttribute> list;
             if (!m_Attributes.TryGetValue(name, out list))

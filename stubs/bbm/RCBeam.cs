@@ -20,17 +20,10 @@ namespace bbm
 
     public class RCBeamSegment
     {
-        private readonly Dictionary<RCBeamSectionDim, double> m_Dims = new Dictionary<RCBeamSectionDim, double>();
-
+        /// <summary>The dimension; nothing sets one in the stand-in, so each is 0.</summary>
         public double get_Dim(RCBeamSectionDim dim)
         {
-            double value;
-            return m_Dims.TryGetValue(dim, out value) ? value : 0.0;
-        }
-
-        public void set_Dim(RCBeamSectionDim dim, double value)
-        {
-            m_Dims[dim] = value;
+            return 0.0;
         }
     }
 
@@ -93,23 +86,7 @@ namespace bbm
         void Activate();
     }
 
-    public class RCBeam : IRCBeam
+    public class RCBeam : RCElement<RCBeamGeometry>, IRCBeam
     {
-        /// <summary>The beam made active last (the one the host's RC design works on).</summary>
-        private static RCBeam s_Active;
-
-        public RCBeamGeometry Geometry { get; } = new RCBeamGeometry();
-        public object Steel { get; } = new RCSteel();
-        public object Reinforcement { get; } = new RCReinforcement();
-
-        public bool IsActive
-        {
-            get { return s_Active == this; }
-        }
-
-        public void Activate()
-        {
-            s_Active = this;
-        }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for the analysis host's RC column design COM library bcl: an RC column's geometry (section type and its
 // dimensions), its steel and reinforcement (butl), and whether it is the active one. It stores what the calls set and
 // gives it back; it designs nothing.
-using System.Collections.Generic;
 using butl;
 
 namespace bcl
@@ -30,19 +29,12 @@ namespace bcl
 
     public class RCColumnGeometry
     {
-        private readonly Dictionary<IRCColumnDimensionType, double> m_Dims = new Dictionary<IRCColumnDimensionType, double>();
-
         public IRCColumnSectionType Section { get; set; } = IRCColumnSectionType.SectionType_Rectangle;
 
+        /// <summary>The dimension; nothing sets one in the stand-in, so each is 0.</summary>
         public double get_Dim(IRCColumnDimensionType dim)
         {
-            double value;
-            return m_Dims.TryGetValue(dim, out value) ? value : 0.0;
-        }
-
-        public void set_Dim(IRCColumnDimensionType dim, double value)
-        {
-            m_Dims[dim] = value;
+            return 0.0;
         }
     }
 
@@ -55,23 +47,7 @@ namespace bcl
         void Activate();
     }
 
-    public class RCColumn : IRCColumn
+    public class RCColumn : RCElement<RCColumnGeometry>, IRCColumn
     {
-        /// <summary>The column made active last (the one the host's RC design works on).</summary>
-        private static RCColumn s_Active;
-
-        public RCColumnGeometry Geometry { get; } = new RCColumnGeometry();
-        public object Steel { get; } = new RCSteel();
-        public object Reinforcement { get; } = new RCReinforcement();
-
-        public bool IsActive
-        {
-            get { return s_Active == this; }
-        }
-
-        public void Activate()
-        {
-            s_Active = this;
-        }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for the analysis host's RC spread footing design COM library bsf: a spread footing's geometry (shape and its
 // dimensions), its steel and reinforcement (butl), and whether it is the active one. It stores what the calls set and
 // gives it back; it designs nothing.
-using System.Collections.Generic;
 using butl;
 
 namespace bsf
@@ -29,19 +28,12 @@ namespace bsf
 
     public class RCFootGeometry
     {
-        private readonly Dictionary<IRCFootDimensionType, double> m_Dims = new Dictionary<IRCFootDimensionType, double>();
-
         public IRCFootShape Shape { get; set; } = IRCFootShape.Foot_Rectangular;
 
+        /// <summary>The dimension; nothing sets one in the stand-in, so each is 0.</summary>
         public double get_Dim(IRCFootDimensionType dim)
         {
-            double value;
-            return m_Dims.TryGetValue(dim, out value) ? value : 0.0;
-        }
-
-        public void set_Dim(IRCFootDimensionType dim, double value)
-        {
-            m_Dims[dim] = value;
+            return 0.0;
         }
     }
 
@@ -54,23 +46,7 @@ namespace bsf
         void Activate();
     }
 
-    public class RCFoot : IRCFoot
+    public class RCFoot : RCElement<RCFootGeometry>, IRCFoot
     {
-        /// <summary>The footing made active last (the one the host's RC design works on).</summary>
-        private static RCFoot s_Active;
-
-        public RCFootGeometry Geometry { get; } = new RCFootGeometry();
-        public object Steel { get; } = new RCSteel();
-        public object Reinforcement { get; } = new RCReinforcement();
-
-        public bool IsActive
-        {
-            get { return s_Active == this; }
-        }
-
-        public void Activate()
-        {
-            s_Active = this;
-        }
     }
 }

@@ -134,9 +134,6 @@ namespace butl
     {
         private bool m_RefreshLocked;
 
-        /// <summary>True when the reinforcement is frozen (the host's design leaves its bars as they are).</summary>
-        public bool IsFrozen { get; private set; }
-
         RobotOM.IRConcrReinforcingBars RobotOM.IRConcrReinforcement.Bars
         {
             get { return (RobotOM.IRConcrReinforcingBars)Bars; }
@@ -150,9 +147,9 @@ namespace butl
             return before;
         }
 
+        /// <summary>Freezes the bars (the host's design leaves them as they are); the stand-in designs nothing.</summary>
         public void Freeze(bool frozen)
         {
-            IsFrozen = frozen;
         }
 
         /// <summary>Removes every bar.</summary>

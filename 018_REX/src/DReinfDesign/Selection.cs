@@ -276,7 +276,7 @@ namespace REX.DReinfDesign
                             case ElementType.Beam:
                                 mD.Name = "DReinfBeam";
                                 break;
-                            case ElementType.Spread:
+                            case ElementType.SpreadFooting:
                                 mD.Name = "DReinfFootingSpread";
                                 break;
                         }
@@ -484,7 +484,7 @@ namespace REX.DReinfDesign
                                                 if (!_beamSupported) addElement = false;
                                                 break;
                                             case StructuralType.Footing:
-                                                type = ElementType.Spread;
+                                                type = ElementType.SpreadFooting;
                                                 _isAnySupportedElement = true;
                                                 if (!_spreadFootSupported) addElement = false;
                                                 break;
@@ -1185,7 +1185,7 @@ namespace REX.DReinfDesign
                 case ElementType.Column:
                     allElems = REXGeometryRvt.FilterElements(_activeDocument, new BuiltInCategory[] { BuiltInCategory.OST_StructuralColumns });
                     break;
-                case ElementType.Spread:
+                case ElementType.SpreadFooting:
                     allElems = REXGeometryRvt.FilterElements(_activeDocument, new BuiltInCategory[] { BuiltInCategory.OST_StructuralFoundation });
                     break;
                 default:

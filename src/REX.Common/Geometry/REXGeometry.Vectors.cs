@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 
 namespace REX.Common.Geometry
 {
@@ -10,50 +9,14 @@ namespace REX.Common.Geometry
     public static partial class REXGeometry
     {
         /// <summary>The tolerance of values (lengths, coordinates, factors) compared as doubles.</summary>
-        public static double EpsilonDouble = 1.0e-9;
+        public const double EpsilonDouble = 1.0e-9;
 
         /// <summary>The tolerance of angles, in radians (callers use it as a constant).</summary>
         public const double EpsilonRadian = 1.0e-6;
 
-        private static readonly Stack<double[]> SavedEpsilons = new Stack<double[]>();
-
-        /// <summary>Keeps the current tolerances, so a caller may change them and RestoreEpsilon brings them back.</summary>
-        public static void SaveEpsilon()
-        {
-            SavedEpsilons.Push(new[] { EpsilonLength, EpsilonDouble });
-        }
-
-        /// <summary>Brings back the tolerances last kept by SaveEpsilon.</summary>
-        public static void RestoreEpsilon()
-        {
-            if (SavedEpsilons.Count == 0)
-            {
-                return;
-            }
-            double[] Saved = SavedEpsilons.Pop();
-            EpsilonLength = Saved[0];
-            EpsilonDouble = Saved[1];
-        }
-
         public static bool IsEqual(double a, double b)
         {
             return Math.Abs(a - b) < EpsilonDouble;
-        }
-
-        public static bool IsZero(double value)
-        {
-            return Math.Abs(value) < EpsilonDouble;
-        }
-
-        /// <summary>Whole degrees, rounded.</summary>
-        public static int RadiansToDegrees(double angle)
-        {
-            return (int)Math.Round(angle * 180.0 / Math.PI);
-        }
-
-        public static double DegreesToRadians(double angle)
-        {
-            return angle * Math.PI / 180.0;
         }
 
         /// <summary>The index wrapped into 0..size-1 (contours are closed).</summary>
@@ -146,11 +109,6 @@ namespace REX.Common.Geometry
             return a + b;
         }
 
-        public static REXxyz Subtract(REXxyz a, REXxyz b)
-        {
-            return a - b;
-        }
-
         public static REXxyz Multiply(REXxyz a, double factor)
         {
             return a * factor;
@@ -161,52 +119,11 @@ namespace REX.Common.Geometry
             return a.GetUnitVector();
         }
 
-        public static REXxyz CrossProduct(REXxyz a, REXxyz b)
-        {
-            return a.CrossProduct(b);
-        }
-
-        public static double DotProduct(REXxyz a, REXxyz b)
-        {
-            return a.DotProduct(b);
-        }
-
-        public static double GetLength(REXxyz a)
-        {
-            return a.GetLength();
-        }
-
-        public static double GetDistance(REXxyz a, REXxyz b)
-        {
-            return (b - a).GetLength();
-        }
-
         /// <summary>The vector turned about the Z axis by angle, counter-clockwise seen from +Z.</summary>
         public static double[] RotateXYAntiClockwise(double[] v, double angle)
         {
             double Cos = Math.Cos(angle), Sin = Math.Sin(angle);
             return new[] { v[0] * Cos - v[1] * Sin, v[0] * Sin + v[1] * Cos, v[2] };
-        }
-
-        public static double[] RotateXYClockwise(double[] v, double angle)
-        {
-            return RotateXYAntiClockwise(v, -angle);
-        }
-
-        public static REXxyz RotateXYAntiClockwise(REXxyz v, double angle)
-        {
-            return new REXxyz(RotateXYAntiClockwise(v.getDblArray(), angle));
-        }
-
-        public static REXxyz RotateXYClockwise(REXxyz v, double angle)
-        {
-            return new REXxyz(RotateXYClockwise(v.getDblArray(), angle));
-        }
-
-        /// <summary>The point turned clockwise about the center (in XY) by angle.</summary>
-        public static REXxyz RotateXYClockwise(REXxyz pt, REXxyz center, double angle)
-        {
-            return center + RotateXYClockwise(pt - center, angle);
         }
 
         /// <summary>
@@ -278,52 +195,9 @@ namespace REX.Common.Geometry
         }
 
         /// <summary>True when pt lies on the segment from pt1 to pt2.</summary>
-        public static bool IsPointOnLine(double[] pt1, double[] pt2, double[] pt)
-        {
-            return IsPointOnLine(pt1, pt2, pt, true);
-        }
-
         public static bool IsPointOnLine(REXxyz pt1, REXxyz pt2, REXxyz pt)
         {
             return IsPointOnLine(pt1.getDblArray(), pt2.getDblArray(), pt.getDblArray(), true);
-        }
-
-        /// <summary>The side of pt from the line pt1→pt2 in the XY plane: 1 on the left, -1 on the right, 0 on the
-        /// line.</summary>
-        public static int IsPointOnLineXY(double[] pt1, double[] pt2, double[] pt)
-        {
-            double Cross = (pt2[0] - pt1[0]) * (pt[1] - pt1[1]) - (pt2[1] - pt1[1]) * (pt[0] - pt1[0]);
-            double Scale = GetLength(Subtract(pt2, pt1));
-            if (Math.Abs(Cross) < EpsilonLength * Math.Max(Scale, 1.0))
-            {
-                return 0;
-            }
-            return Cross > 0 ? 1 : -1;
-        }
-
-        /// <summary>True when the closed contour (a flat point list) runs clockwise in the XY plane.</summary>
-        public static bool IsClockwiseOrientation(double[] contour)
-        {
-            int Count = contour.Length / 3;
-            double Area = 0.0;
-            for (int i = 0; i < Count; i++)
-            {
-                int j = (i + 1) % Count;
-                Area += contour[3 * i] * contour[3 * j + 1] - contour[3 * j] * contour[3 * i + 1];
-            }
-            return Area < 0.0;
-        }
-
-        public static bool IsClockwiseOrientation(List<REXxyz> contour)
-        {
-            double[] Flat = new double[contour.Count * 3];
-            for (int i = 0; i < contour.Count; i++)
-            {
-                Flat[3 * i] = contour[i].x;
-                Flat[3 * i + 1] = contour[i].y;
-                Flat[3 * i + 2] = contour[i].z;
-            }
-            return IsClockwiseOrientation(Flat);
         }
 
         /// <summary>
@@ -368,14 +242,6 @@ namespace REX.Common.Geometry
             }
             intersection[2] = a1[2];
             return true;
-        }
-
-        public static bool IsIntersectionLine2D(REXxyz a1, REXxyz a2, REXxyz b1, REXxyz b2, bool segment, out REXxyz intersection)
-        {
-            double[] Point;
-            bool Found = IsIntersectionLine2D(a1.getDblArray(), a2.getDblArray(), b1.getDblArray(), b2.getDblArray(), segment, out Point);
-            intersection = Found ? new REXxyz(Point) : null;
-            return Found;
         }
 
         /// <summary>Sorts the columns of a two-row table by the values of its second row (row 1), ascending.</summary>

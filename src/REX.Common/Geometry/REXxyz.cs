@@ -1,5 +1,3 @@
-using System.Globalization;
-
 namespace REX.Common.Geometry
 {
     /// <summary>
@@ -30,39 +28,9 @@ namespace REX.Common.Geometry
             z = pt[2];
         }
 
-        public REXxyz(REXxyz pt)
-        {
-            x = pt.x;
-            y = pt.y;
-            z = pt.z;
-        }
-
-        public double X
-        {
-            get { return x; }
-            set { x = value; }
-        }
-
-        public double Y
-        {
-            get { return y; }
-            set { y = value; }
-        }
-
-        public double Z
-        {
-            get { return z; }
-            set { z = value; }
-        }
-
         public double[] getDblArray()
         {
             return new double[] { x, y, z };
-        }
-
-        public REXxyz Clone()
-        {
-            return new REXxyz(this);
         }
 
         public double GetLength()
@@ -96,11 +64,6 @@ namespace REX.Common.Geometry
             return new REXxyz(a.x - b.x, a.y - b.y, a.z - b.z);
         }
 
-        public static REXxyz operator -(REXxyz a)
-        {
-            return new REXxyz(-a.x, -a.y, -a.z);
-        }
-
         public static REXxyz operator *(REXxyz a, double factor)
         {
             return new REXxyz(a.x * factor, a.y * factor, a.z * factor);
@@ -111,14 +74,5 @@ namespace REX.Common.Geometry
             return a * factor;
         }
 
-        public static REXxyz operator /(REXxyz a, double divisor)
-        {
-            return new REXxyz(a.x / divisor, a.y / divisor, a.z / divisor);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", x, y, z);
-        }
     }
 }

@@ -6,8 +6,7 @@ namespace REX.Common.Geometry
     /// </summary>
     public static partial class REXGeometry
     {
-        /// <summary>The length below which two lengths are taken as equal (host units, feet); callers may change it
-        /// (SaveEpsilon/RestoreEpsilon keep it).</summary>
+        /// <summary>The length below which two lengths are taken as equal (host units, feet); callers may change it.</summary>
         public static double EpsilonLength = 1.0e-6;
     }
 }

@@ -152,7 +152,9 @@ namespace REX.ContentGenerator.Converters
             if (param != null)
                 return Settings.GetResource(ECategoryType.PROFILE, param.Parameters.SectionType.ToString());
             REXDBDescription db = family.Description as REXDBDescription;
-            return db != null && !string.IsNullOrEmpty(db.DBName) ? db.DBName : family.CategoryType.ToString();
+            // The category's first declared name: ToString on a value with alias names may give any of them.
+            return db != null && !string.IsNullOrEmpty(db.DBName) ? db.DBName
+                : typeof(ECategoryType).GetFields().First(f => f.IsLiteral && Equals(f.GetValue(null), family.CategoryType)).Name;
         }
 
         /// <summary>

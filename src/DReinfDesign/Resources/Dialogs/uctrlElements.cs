@@ -14,19 +14,17 @@ namespace REX.DReinfDesign.Resources.Dialogs
     /// </summary>
     public class uctrlElements : REXExtensionControl
     {
-        private readonly Extension _ext;
         private readonly ElementsPage _page;
         private List<IElement> _elements;
         private ElementCompareDelegate _compare;
 
         public uctrlElements(REXExtension ext, List<IElement> elements, NamingPage namingPage, ElementCompareDelegate compare) : base(ext)
         {
-            _ext = (Extension)ext;
             _page = new ElementsPage();
             _page.Dock = DockStyle.Fill;
             _page.NamingPage = namingPage;
             Controls.Add(_page);
-            SetDialog(elements, compare, _ext.Robot2Revit);
+            SetDialog(elements, compare, ((Extension)ext).Robot2Revit);
         }
 
         /// <summary>

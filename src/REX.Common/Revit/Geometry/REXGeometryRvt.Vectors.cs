@@ -36,17 +36,6 @@ namespace REX.Common.Revit.Geometry
             return new XYZ(pt[0], pt[1], pt[2]);
         }
 
-        /// <summary>The system as TransformDbl (its origin and axes as arrays).</summary>
-        public static TransformDbl GetTransformDbl(this Transform transform)
-        {
-            TransformDbl Result = new TransformDbl();
-            Result.Origin = transform.Origin.getDblArray();
-            Result.BasisX = transform.BasisX.getDblArray();
-            Result.BasisY = transform.BasisY.getDblArray();
-            Result.BasisZ = transform.BasisZ.getDblArray();
-            return Result;
-        }
-
         /// <summary>The elements of the document of any of the given classes.</summary>
         public static IList<Element> FilterElements(Document doc, Type[] types)
         {
@@ -230,26 +219,6 @@ namespace REX.Common.Revit.Geometry
         public static XYZ TransformSinglePt2Local(XYZ pt, Transform transform)
         {
             return transform.Inverse.OfPoint(pt);
-        }
-
-        public static XYZ TransformSinglePt2Global(XYZ pt, Transform transform)
-        {
-            return transform.OfPoint(pt);
-        }
-
-        public static XYZ TransformVector2Global(XYZ v, Transform transform)
-        {
-            return transform.OfVector(v);
-        }
-
-        public static XYZArray TransformManyPt2Global(XYZArray points, Transform transform)
-        {
-            XYZArray Result = new XYZArray();
-            foreach (XYZ Point in points)
-            {
-                Result.Append(transform.OfPoint(Point));
-            }
-            return Result;
         }
 
         /// <summary>The structural material kind of the family instance (its FAMILY_STRUCT_MATERIAL_TYPE, else its

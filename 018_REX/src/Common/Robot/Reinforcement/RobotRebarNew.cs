@@ -200,7 +200,7 @@ namespace REX.Common.Robot.Reinforcement
                             // a 16 mm radius.
                             if (this.m_BendDiam > 0.001)
                             {
-                                short segmentCount = (short)data.GetAttributeNumber("RBCR_ATT_BOUNDARYSEGMENT");
+                                short segmentCount = data.GetAttributeNumber("RBCR_ATT_BOUNDARYSEGMENT");
                                 for (index = (short)0; (int)index < (int)segmentCount; ++index)
                                 {
                                     attrib = data.GetAttribute("RBCR_ATT_BOUNDARYSEGMENT", index);
