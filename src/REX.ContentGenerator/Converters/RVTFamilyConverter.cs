@@ -36,7 +36,7 @@ namespace REX.ContentGenerator.Converters
 
         /// <summary>
         /// ownTransaction: the converter opens one transaction at its first change and commits it at Close; without,
-        /// the caller's open transaction takes the changes.
+        /// or when the caller has one open, the caller's open transaction takes the changes.
         /// </summary>
         public RVTFamilyConverter(ExternalCommandData commandData, bool ownTransaction) : base()
         {
@@ -247,7 +247,7 @@ namespace REX.ContentGenerator.Converters
 
         private void Begin()
         {
-            if (m_OwnTransaction && m_Transaction == null)
+            if (m_OwnTransaction && m_Transaction == null && !Document.IsModifiable)
             {
                 m_Transaction = new Transaction(Document, "Content generation");
                 m_Transaction.Start();

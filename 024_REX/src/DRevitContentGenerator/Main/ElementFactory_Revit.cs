@@ -24,7 +24,7 @@ namespace REX.DRevitContentGenerator.Main
         public ElementFactory_Revit(REXExtension ext) :
             base(ext)
         {
-            this.rvtConverter = new RVTFamilyConverter(ext.Revit.CommandData(), !ext.Revit.CommandData().Application.ActiveUIDocument.Document.IsModifiable);
+            this.rvtConverter = new RVTFamilyConverter(ext.Revit.CommandData(),true);
             this.rvtConverter.EventElementGenerated += rvtConverter_EventElementGenerated;
             this.rvtConverter.Settings.SetLanguage(ext.Context.Control.CultureInfoName);
             this.rvtConverter.Settings.IgnoreFamilyNameLanguage = false;
