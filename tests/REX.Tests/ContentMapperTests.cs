@@ -30,11 +30,14 @@ namespace REX.Tests
         private readonly string globalMap = new REXContentMapper().GlobalMapPath;
         private readonly string globalKept;
         private UIDocument active;
+        private Exception failure;
 
         public ContentMapperTests()
         {
             Host.Program.Register(REXConst.ENG_DedicatedVersionName);
             Directory.CreateDirectory(folder);
+            // the file dialogs open in the user's desktop folder when the last one they showed is gone: a user has one
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             document = Path.Combine(folder, "Structure.xml");
             File.WriteAllText(document, @"<Document title='Structure'><Elements>
   <Element id='1' class='ProjectInfo' category='OST_ProjectInformation' name='Project Information' />
@@ -65,14 +68,49 @@ namespace REX.Tests
         }
 
         /// <summary>
-        /// Runs the module's command on the document; once its window shows, the work is done in it (the page's
+        /// Runs a step of a timer that drives a dialog: a failure is kept (Map throws it once the command returned) and
+        /// closes every window, so no modal one is left waiting (nor an exception dialog shown).
+        /// </summary>
+        private void Guard(Action step)
+        {
+            try
+            {
+                step();
+            }
+            catch (Exception e)
+            {
+                failure = failure ?? e;
+                CloseAll();
+            }
+        }
+
+        private void CloseAll()
+        {
+            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Reverse().Where(f => f != host).ToList())
+                form.Close();
+        }
+
+        /// <summary>
+        /// Runs the map owner's command (stubs/ContentMapperHost) on the document; once the module's window shows, the work is done in it (the page's
         /// extension set) and the window is closed with OK (or, where the work closes it, left to it).
         /// </summary>
         private Result Map(Action work, bool accept = true)
         {
             Result result = Result.Failed;
+            failure = null;
+            // nothing may wait for ever: after a minute every window is closed (again each second until all are)
+            DateTime deadline = DateTime.Now.AddMinutes(1);
+            using (Timer watchdog = new Timer { Interval = 1000 })
             using (Timer timer = new Timer { Interval = 200 })
             {
+                watchdog.Tick += (sender, e) =>
+                {
+                    if (DateTime.Now < deadline)
+                        return;
+                    failure = failure ?? new TimeoutException("a window was left open: " + string.Join(", ", System.Windows.Forms.Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "' " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f))));
+                    CloseAll();
+                };
+                watchdog.Start();
                 timer.Tick += (sender, e) =>
                 {
                     // shown once its pages are laid out
@@ -81,17 +119,20 @@ namespace REX.Tests
                         return;
                     timer.Stop();
                     extension = form.ThisExtension;
-                    work();
-                    if (accept)
-                        MenuCommand("MenuItemOK").PerformClick();
+                    Guard(() =>
+                    {
+                        work();
+                        if (accept)
+                            MenuCommand("MenuItemOK").PerformClick();
+                    });
                 };
                 timer.Start();
                 string message = "";
-                // the command as the host runs it: from the module's library
-                IExternalCommand command = (IExternalCommand)Activator.CreateInstance(Assembly.LoadFrom(Path.Combine(Root(), "bin", "modules", "DRevitContentMapper", "DRevitContentMapper.dll"))
-                    .GetType("REX.DRevitContentMapper.MapContentCommand", true));
-                result = command.Execute(Open(), ref message, new ElementSet());
+                // the map's owner in the host (stubs/ContentMapperHost) runs the module on the document
+                result = new ContentMapperHost.MapContentCommand().Execute(Open(), ref message, new ElementSet());
             }
+            if (failure != null)
+                throw new Exception("the mapper's window failed", failure);
             if (active.Document.IsModified)
                 active.Document.Save();
             return result;
@@ -115,7 +156,7 @@ namespace REX.Tests
         }
 
         /// <summary>Clicks the row's database element and chooses the entry in the dialog it opens.</summary>
-        private static void Choose(DataGridView grid, string source, string entry)
+        private void Choose(DataGridView grid, string source, string entry)
         {
             int row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == source).Index;
             using (Timer timer = new Timer { Interval = 200 })
@@ -126,36 +167,47 @@ namespace REX.Tests
                     if (dialog == null)
                         return;
                     timer.Stop();
-                    ListBox list = Find<ListBox>(dialog, "listEntries");
-                    list.SelectedIndex = list.Items.IndexOf(entry);
-                    Find<Button>(dialog, "buttonOK").PerformClick();
+                    Guard(() =>
+                    {
+                        ListBox list = Find<ListBox>(dialog, "listEntries");
+                        list.SelectedIndex = list.Items.IndexOf(entry);
+                        Find<Button>(dialog, "buttonOK").PerformClick();
+                    });
                 };
                 timer.Start();
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, row) });
             }
         }
 
-        /// <summary>Runs the action and answers the Open dialog it opens with the file name.</summary>
-        private static void OpenFile(string fileName, Action open)
+        /// <summary>
+        /// Runs the action and answers the file dialog it opens (Open or Save As) with the file name, once the dialog is
+        /// filled: its file type box shows the filter, the file name box is the one left empty.
+        /// </summary>
+        private void AnswerFile(string title, string fileName, Action open)
         {
             using (Timer timer = new Timer { Interval = 200 })
             {
                 timer.Tick += (sender, e) =>
                 {
-                    Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Open" && f.Visible);
+                    Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title && f.Visible);
                     if (dialog == null)
                         return;
+                    List<ComboBox> boxes = dialog.Controls.OfType<ComboBox>().ToList();
+                    if (boxes.Count(box => box.Text == "") != 1)
+                        return;
                     timer.Stop();
-                    List<Control> controls = dialog.Controls.Cast<Control>().ToList();
-                    controls.OfType<ComboBox>().First(box => box.Text == "").Text = fileName;
-                    controls.OfType<Button>().First(button => button.Text == "Open").PerformClick();
+                    Guard(() =>
+                    {
+                        boxes.Single(box => box.Text == "").Text = fileName;
+                        dialog.Controls.OfType<Button>().First(button => button.Text == (title == "Open" ? "Open" : "Save")).PerformClick();
+                    });
                 };
                 timer.Start();
                 open();
             }
         }
 
-        [Fact(Skip = "not yet verified under the shared run: its first run did not finish (a dialog left waiting)")]
+        [Fact]
         public void MappedRowsAreAppliedToTheSavedDocument()
         {
             List<string> shown = null;
@@ -175,7 +227,7 @@ namespace REX.Tests
             Assert.Equal(ECategoryType.SECTION, reader.GetCertifiedCategoryOfElement(active.Document.GetElement(new ElementId(11))));
         }
 
-        [Fact(Skip = "not yet verified under the shared run: its first run did not finish (a dialog left waiting)")]
+        [Fact]
         public void UserMapFileSavedAndLoadedGivesTheSameMap()
         {
             string file = Path.Combine(folder, "UserMap.xml");
@@ -183,10 +235,10 @@ namespace REX.Tests
             Map(() =>
             {
                 Choose(Grid("DB"), "I-Beam:W12x26", "EURO: HEB 300");
-                Assert.True(SaveAs(file, () => MenuCommand("MenuItemSaveAs").PerformClick()));
+                AnswerFile("Save As", file, () => MenuCommand("MenuItemSaveAs").PerformClick());
                 MenuCommand("MenuItemReloadGlobal").PerformClick();
                 reloaded = Column(Grid("DB"), 1);
-                OpenFile(file, () => MenuCommand("MenuItemOpen").PerformClick());
+                AnswerFile("Open", file, () => MenuCommand("MenuItemOpen").PerformClick());
                 loaded = Column(Grid("DB"), 1);
             });
 
@@ -196,7 +248,7 @@ namespace REX.Tests
             Assert.Contains(map.Elements("Map"), m => (string)m.Attribute("source") == "I-Beam:W12x26" && (string)m.Attribute("name") == "HEB 300" && (string)m.Attribute("db") == "EURO");
         }
 
-        [Fact(Skip = "not yet verified under the shared run: its first run did not finish (a dialog left waiting)")]
+        [Fact]
         public void MapSavedToTheGlobalMapComesBackOnItsReload()
         {
             File.Delete(globalMap);
@@ -222,7 +274,7 @@ namespace REX.Tests
         }
 
         /// <summary>The owner asks for everything mapped: OK on an unmapped row is refused with the module's message.</summary>
-        [Fact(Skip = "not yet verified under the shared run: its first run did not finish (a dialog left waiting)")]
+        [Fact]
         public void UnmappedRowRefusesToCloseWithItsMessage()
         {
             string refused = null;
@@ -238,7 +290,7 @@ namespace REX.Tests
         }
 
         /// <summary>A converter's family types (no document): the control the owner embeds maps them on Apply.</summary>
-        [Fact(Skip = "not yet verified under the shared run: its first run did not finish (a dialog left waiting)")]
+        [Fact]
         public void ConverterFamilyTypesAreMapped()
         {
             string message = "";
@@ -246,14 +298,13 @@ namespace REX.Tests
                 LanguageType.English_USA, Open(), ref message, new ElementSet());
             REXFamilyConverter converter = new REXFamilyConverter { DatabasesPath = Path.Combine(Root(), "bin", "modules", "DRevitContentMapper", "Data") };
             REXContentMapDialogSettings settings = converter.ContentMapper.DialogSettings;
+            settings.MaterialSettings.Visible = true;
             settings.MaterialSettings.Databases.Add("EUROCODE");
             REXFamilyType_Material named = new REXFamilyType_Material();
             named.Parameters.Description.NAME = "c25/30";
             REXFamilyType_Material unknown = new REXFamilyType_Material();
             unknown.Parameters.Description.NAME = "Concrete - Cast-in-Place";
             settings.MaterialSettings.Elements.AddRange(new object[] { named, unknown });
-            settings.SectionSettings.Visible = false;
-            settings.RebarTypeSettings.Visible = false;
 
             Control control = (Control)converter.ContentMapper.CreateMapControl(ref context);
             Assert.NotNull(control);
