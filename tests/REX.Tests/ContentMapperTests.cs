@@ -35,6 +35,8 @@ namespace REX.Tests
         public ContentMapperTests()
         {
             Host.Program.Register(REXConst.ENG_DedicatedVersionName);
+            // the mapper is loaded through the process's first environment, which another test may have made for its own version
+            typeof(REXEnvironment).GetProperty("Current").SetValue(null, new REXEnvironment(REXConst.ENG_DedicatedVersionName));
             Directory.CreateDirectory(folder);
             // the file dialogs open in the user's desktop folder when the last one they showed is gone: a user has one
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
