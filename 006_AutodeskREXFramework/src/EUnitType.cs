@@ -122,5 +122,26 @@ namespace Autodesk.REX.Framework
         utMillimeter = Dimensions_BarDiameter,
         // The RC element manager's volumes and angles.
         VOLUME = Geometry_Volume, ANGLE = Dimensions_Angle,
+        // The RC spread footing's names: spacings, bar diameters, covers, counts and lengths.
+        MPlus3 = Dimensions_Spacing, Meter = Dimensions_BarDiameter, REXDiameter = Dimensions_BarDiameter, URMS_BarDiameter = Dimensions_BarDiameter,
+        Millimeter = Dimensions_CoverChar, AnyNumber = Dimensions_CoverChar, URMS_CoverChar = Dimensions_CoverChar, URMS_Number = Other_Number, URMS_Dimension = Dimensions_Length,
+        // The RC column's names: section and structure lengths, bar diameters, covers, areas, counts, angles.
+        Length01 = Dimensions_SectionDim, Length02 = Dimensions_SectionDim,
+        Length03 = Dimensions_StructureDim, LengthThin = Dimensions_SectionDim,
+        DiameterThin = Dimensions_SectionDim, LengthThick = Dimensions_StructureDim,
+        UT_SECTION_DIM = Dimensions_SectionDim, UT_Section_Dimension = Dimensions_SectionDim,
+        UT_STRUCTURE_DIM = Dimensions_StructureDim, UT_GENERAL = Dimensions_Length,
+        U_DISTANCE = Dimensions_Length, mm = Dimensions_SectionDim,
+        UT_Reinforcement_Area = Reinforcement_ReinforcementArea,
+        UT_Reinforcement_Area_Along_Unit_Length = Reinforcement_ReinforcementAreaDisLen,
+        Dimensions_Cover = Dimensions_CoverChar, UT_BAR_DIAM = Dimensions_BarDiameter,
+        UT_BAR_DIAMETER = Dimensions_BarDiameter, UT_COEFF = Other_Coefficient, UT_Unitless = Other_Number,
+        ForNumber = Other_Number, Undefined = Other_Text, DEGREE = Dimensions_Angle,
+        Angle = Dimensions_Angle,
+        // The RC beam pages' names: structure lengths, bar diameters, areas, counts; no unit.
+        ut_StructureDim = Dimensions_StructureDim, BarDiameter = Dimensions_BarDiameter, ut_BarDiameter = Dimensions_BarDiameter, UT_Length_General = Dimensions_Length,
+        UT_Area_Reinforcement_Total = Reinforcement_ReinforcementArea, UT_Area_Reinforcement = Reinforcement_ReinforcementArea, UT_Number = Other_Number, None = Other_Text, UT_invalid = Other_Text,
+        // The RC beam's name of a rebar set's spacing (in the interface's millimetres).
+        suMillimeters = Dimensions_SectionDim,
     }
 }

@@ -116,7 +116,7 @@ namespace Autodesk.REX.Framework
             Materials = 3,
             ReinforcementBars = 4,
             ReinforcementShapes = 5,
-            Bar = ReinforcementBars,
+            Bar = ReinforcementBars, Rebars = ReinforcementBars,
             Sections = Profiles, Structure = Materials, Steel = ReinforcementBars, Families = 8,
             COMMON_TEXTURES = 6,
             COMMON_MATERIALS = 7,

@@ -118,6 +118,12 @@ namespace Autodesk.REX.Framework
         REL_FATAL = Critical,
         // The tie joint's error shown in a message box.
         keShowErrorDialog = Critical,
+        // The RC column's names (an invalid element is an error the user is shown).
+        eError = Error, eWarning = Warning, eInformation = Info, VALIDITY_INVALID_ELEMENT = Error,
+        // The RC beam's names (a run the user cancels or a creation that stops, an element error).
+        Abort = Critical, Cancel = Critical, TRC_ERROR = Error,
+        // The RC column's name of an error that stops the module.
+        FATAL = Critical,
     }
 
     public delegate void REXErrorsEventHandler(object sender, REXErrorsEventArgs e);
@@ -210,6 +216,21 @@ namespace Autodesk.REX.Framework
         webUI = ASD,
         // The content generator's name of the BIM host.
         REXINTERFACE_REVIT = Revit,
+        // The RC column's name of the analysis host.
+        RSA = Robot,
+        // The RC spread footing pages' names of the detailing host (its covers typed, not picked from the BIM host's cover types).
+        Abascus = ASD, AutoCAD = ASD, BentleyExtension = ASD, BentleyWorkspace = ASD,
+        // The RC column's names: the two hosts; the BIM host's foundation and plug-in products, its content products
+        // and versions (each its own value where the column's switch names them apart).
+        eREVIT = Revit, eROBOT = Robot, REX_INTERFACE_REVIT_FND = Revit, REX_INTERFACE_REVIT_PLUGIN = 14,
+        REXCONTENT = 11, REXCONTENT_DIRECT = 12, REXREVIT2008 = 13, REXREVIT2010 = Revit,
+        // The RC beam's additional bars page's name of the detailing host (GALRIVO, as its other pages name it).
+        rit_IntelliCAD = GALRIVO,
+        // The RC beam's names: the BIM host (and its architecture/MEP product); the content generator's and another
+        // vendor's hosts, the drawing album and the host's results products (each its own value, the beam's switches
+        // name them apart).
+        REVIT = Revit, ITF_REVIT = Revit, ARCMEP = Revit, CGC = 15, TEKLA = 16, ITF_ALBUM = 17, ResultsBuilderCalc = 18,
+        ResultsBuilderDesign = 19,
     }
 
     /// <summary>
@@ -414,6 +435,8 @@ namespace Autodesk.REX.Framework
         keMetric = Metric, keEnglish = Imperial, METRIC = Metric, EMPERIAL = Imperial,
         // The RC design transfer's names.
         REXSI = Metric, REXUS = Imperial,
+        // The RC column's names: metric, and the international (foot) units; its sample defaults' metric and imperial.
+        IS_METRIC = Metric, IS_INTERNAT = Imperial, REX_US_CUST_1 = Metric, REX_US_IMPERIAL = Imperial,
     }
 
     public enum REXVersionType

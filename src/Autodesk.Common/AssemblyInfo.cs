@@ -11,3 +11,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("DRobotSectLblMngr")]
 [assembly: InternalsVisibleTo("DInventor2Robot")]
 [assembly: InternalsVisibleTo("DReinfDesign")]
+[assembly: InternalsVisibleTo("DReinfBeam")]

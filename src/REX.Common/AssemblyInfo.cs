@@ -22,3 +22,9 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("DSteelConnB2CEP")]
 // The RC design transfer parents its window on the host's (HWnd) and keeps its element groups' reinforcement settings (RobotReinfSettings).
 [assembly: InternalsVisibleTo("DReinfDesign")]
+// The RC beam module builds on the shared reinforcement classes (RnfBar, RnfStirrup, AREXRnfUtil, REXBar, REXHook, ...).
+[assembly: InternalsVisibleTo("DReinfBeam")]
+// The RC column module reads the framework's reinforcement types (REXBar, REXHook, REXCover, RnfBar, RnfStirrup, ...) and shows ComboBoxImage.
+[assembly: InternalsVisibleTo("DReinfColumn")]
+// The spread footing module's pages show the framework's RC bars, hooks, covers (REX.Common.Structural.Concrete) and ComboBoxImage.
+[assembly: InternalsVisibleTo("DReinfFootingSpread")]

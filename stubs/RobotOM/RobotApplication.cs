@@ -112,8 +112,8 @@ namespace RobotOM
             Connections = new RJointConnectionServer(structure);
             Connections.Load(model.Element("joints"));
             ComponentMngr = RobotProjectComponentMngr.Load(model);
-            ReadConcrete(model);
             FileName = fileName;
+            ReadConcrete(model);
         }
     }
 

@@ -25,7 +25,7 @@ namespace RobotOM
         IRConcrReinforcingBar this[int index] { get; }
     }
 
-    public interface IRConcrReinforcement
+    public partial interface IRConcrReinforcement
     {
         IRConcrReinforcingBars Bars { get; }
     }

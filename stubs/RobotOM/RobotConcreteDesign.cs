@@ -41,6 +41,10 @@ namespace RobotOM
         I_RCST_TRANSVERSE = 2,
         I_RCST_TOP = 3,
         I_RCST_BOTTOM = 4,
+        rcstLongitudinal = I_RCST_LONGITUDAL,
+        I_icstRebarSteel = I_RCST_LONGITUDAL,
+        rcstTransverse = I_RCST_TRANSVERSE,
+        I_icstClipSteel = I_RCST_TRANSVERSE,
     }
 
     public enum IRConcrFootingType
@@ -55,7 +59,7 @@ namespace RobotOM
         int Count { get; }
     }
 
-    public interface IRConcrSteel
+    public partial interface IRConcrSteel
     {
         IRConcrSteelNames get_AvailableNames(IRConcrSteelSurfaceType type);
         string get_SelectedName(IRConcrSteelType type);
@@ -87,7 +91,7 @@ namespace RobotOM
     {
     }
 
-    public interface IRConcrColumn : IRConcrElement
+    public partial interface IRConcrColumn : IRConcrElement
     {
     }
 
@@ -117,7 +121,7 @@ namespace RobotOM
     }
 
     /// <summary>The element's steels: the names of the project's bar database and the one chosen per kind.</summary>
-    public class RConcrSteel : IRConcrSteel
+    public partial class RConcrSteel : IRConcrSteel
     {
         private readonly RobotProject m_Project;
         private readonly Dictionary<IRConcrSteelType, string> m_Selected = new Dictionary<IRConcrSteelType, string>();
@@ -195,7 +199,7 @@ namespace RobotOM
         }
     }
 
-    public class RConcrReinforcingBars : IRConcrReinforcingBars
+    public partial class RConcrReinforcingBars : IRConcrReinforcingBars
     {
         private readonly List<RConcrReinforcingBar> m_Bars = new List<RConcrReinforcingBar>();
 
@@ -223,7 +227,7 @@ namespace RobotOM
         }
     }
 
-    public class RConcrReinforcement : IRConcrReinforcement
+    public partial class RConcrReinforcement : IRConcrReinforcement
     {
         private readonly RConcrReinforcingBars m_Bars = new RConcrReinforcingBars();
 
@@ -234,7 +238,7 @@ namespace RobotOM
     }
 
     /// <summary>The data of an RC component (beam, column or spread footing) of the project.</summary>
-    public class RConcrElement : IRConcrBeam, IRConcrColumn, IRConcrFooting
+    public partial class RConcrElement : IRConcrBeam, IRConcrColumn, IRConcrFooting
     {
         private readonly RobotProjectComponent m_Component;
         private readonly RConcrReinforcement m_Reinforcement = new RConcrReinforcement();
@@ -252,10 +256,7 @@ namespace RobotOM
         public int UniqueId { get; }
         public bool IsSelected { get; }
         /// <summary>Read by name, as for the other components.</summary>
-        public int NumberOfElements
-        {
-            get { return 1; }
-        }
+        public int NumberOfElements { get; set; } = 1;
 
         public string Name
         {
@@ -459,6 +460,7 @@ namespace RobotOM
             RcSteels = concrete == null || concrete.Attribute("steels") == null ? new List<string>()
                 : ((string)concrete.Attribute("steels")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             ComponentMngr.ReadConcrete(this, model.Element("components"));
+            ComponentMngr.ReadDesignColumns(this, model.Element("rcColumns"));
         }
 
         /// <summary>Closes the project: an empty project of its type stays.</summary>
@@ -482,6 +484,8 @@ namespace RobotOM
             model.Add(new XElement("concrete", new XAttribute("code", RcCode), new XAttribute("codeNumber", RcCodeNumber.ToString(CultureInfo.InvariantCulture)),
                 new XAttribute("database", RcDatabase), new XAttribute("steels", string.Join(" ", RcSteels))));
             model.Add(ComponentMngr.Write());
+            model.Elements("rcColumns").Remove();
+            model.Add(ComponentMngr.WriteDesignColumns());
             document.Save(fileName);
         }
     }

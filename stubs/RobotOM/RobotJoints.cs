@@ -485,6 +485,7 @@ namespace RobotOM
         I_CT_JOINT = I_CT_STEEL_JOINTS,
         I_CT_WORKING_MATERIALS = 7,
         I_CT_RC_DESIGN = I_CT_WORKING_MATERIALS,
+        rcctConcrete = I_CT_WORKING_MATERIALS,
     }
 
     public partial class RobotProjectPreferences

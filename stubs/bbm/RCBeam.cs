@@ -20,10 +20,18 @@ namespace bbm
 
     public class RCBeamSegment
     {
-        /// <summary>The dimension; nothing sets one in the stand-in, so each is 0.</summary>
+        private readonly Dictionary<RCBeamSectionDim, double> m_Dims = new Dictionary<RCBeamSectionDim, double>();
+
+        /// <summary>The dimension set last (0 when none was).</summary>
         public double get_Dim(RCBeamSectionDim dim)
         {
-            return 0.0;
+            double value;
+            return m_Dims.TryGetValue(dim, out value) ? value : 0.0;
+        }
+
+        public void set_Dim(RCBeamSectionDim dim, double value)
+        {
+            m_Dims[dim] = value;
         }
     }
 
@@ -88,5 +96,17 @@ namespace bbm
 
     public class RCBeam : RCElement<RCBeamGeometry>, IRCBeam
     {
+        /// <summary>Number of alike beams the design stands for.</summary>
+        public int NumberOfElements { get; set; } = 1;
+
+        /// <summary>The design's options: the bars' covers.</summary>
+        public RCBeamCalculationOptions CalculationOptions { get; } = new RCBeamCalculationOptions();
+    }
+
+    public class RCBeamCalculationOptions
+    {
+        public double CoverBottom { get; set; }
+        public double CoverTop { get; set; }
+        public double CoverSide { get; set; }
     }
 }

@@ -47,7 +47,7 @@ namespace bcl
         void Activate();
     }
 
-    public class RCColumn : RCElement<RCColumnGeometry>, IRCColumn
+    public partial class RCColumn : RCElement<RCColumnGeometry>, IRCColumn
     {
     }
 }

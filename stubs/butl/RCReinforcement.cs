@@ -19,6 +19,9 @@ namespace butl
         eTrasStel = TransversalReinforcingSteel,
         rcstTransvers = TransversalReinforcingSteel,
         IDC_SIT_REINFORCING = TransversalReinforcingSteel,
+        // the RC beam's names
+        RCSTEEL_LONGITUDINAL = LongitudinalReinforcingSteel,
+        RCSTEEL_TRANSVERSAL = TransversalReinforcingSteel,
     }
 
     public enum IRCBarType
@@ -46,6 +49,13 @@ namespace butl
         I_RC_BAR_TYPE_TB_TOP,
         I_RC_BAR_TYPE_TB_WELDED,
         I_RC_BAR_TYPE_FOUNDATION_TIEBACK,
+        // the RC column's name of a stirrup
+        Stirrup = eStirrup,
+        // the RC beam's names: main bars, stirrups, and the construction (mounting) bars and their stirrups
+        REINF_BAR_TYPE_MAIN = I_BV_LONGITUDINAL_REINFORCING,
+        REINF_STIRRUP = eStirrup,
+        REINF_BAR_CONSTRUCTION = 1 << 16,
+        REINF_STIRRUP_CONSTRUCTION = 1 << 17,
     }
 
     public enum IRCBarSubType
@@ -56,6 +66,12 @@ namespace butl
         IDC_ST_BEAM_HORIZONTAL_REINF,
         IDC_ST_BEAM_TORSIONAL_REINF,
         IDC_ST_ROD_DESIGN_CALCULATION,
+        // the RC column's names: a column's standard bar or stirrup, a dowel (a bar spliced by coupling to the one below)
+        ColumnStandard,
+        Cadwelding,
+        // the RC beam's names: bars at the bottom and at the top of the section
+        REINF_BAR_SUBTYPE_DOWN,
+        REINF_BAR_SUBTYPE_TOP,
     }
 
     public class RCPoint
@@ -262,7 +278,7 @@ namespace butl
         }
     }
 
-    public interface IRCReinforcement
+    public partial interface IRCReinforcement
     {
         IRCReinforcingBars Bars { get; }
     }
@@ -307,7 +323,7 @@ namespace butl
     }
 
     /// <summary>The element's steel: the chosen steel name and the bar diameters of each steel type.</summary>
-    public class RCSteel
+    public partial class RCSteel
     {
         private readonly Dictionary<IRCSteelType, string> m_Names = new Dictionary<IRCSteelType, string>();
         private readonly Dictionary<IRCSteelType, RCBarDiameters> m_Diameters = new Dictionary<IRCSteelType, RCBarDiameters>();

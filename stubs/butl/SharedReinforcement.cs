@@ -147,9 +147,12 @@ namespace butl
             return before;
         }
 
-        /// <summary>Freezes the bars (the host's design leaves them as they are); the stand-in designs nothing.</summary>
-        public void Freeze(bool frozen)
+        /// <summary>Freezes (or unfreezes) the bars (the host's design leaves them as they are); gives the frozen state before.</summary>
+        public bool Freeze(bool frozen)
         {
+            bool before = m_Frozen;
+            m_Frozen = frozen;
+            return before;
         }
 
         /// <summary>Removes every bar.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Autodesk.Revit.DB;
 using REX.Common.Geometry;
 using REX.Common.Revit.Geometry;
@@ -100,6 +101,57 @@ namespace REX.Tests
             Assert.Equal(-0.375, REXConversion.ToDouble("-3/8\"", (int)EnConversionType.eINCHES), 9);
             Assert.True(double.IsNaN(REXConversion.ToDouble("abc", (int)EnConversionType.eINCHES)));
             Assert.Equal("12*2", REXFormat.Imperial.GetStringInInches("12*2"));
+        }
+
+        [Fact]
+        public void RebarZoneIsSavedWithItsBarTypeCountAndSpacing()
+        {
+            // A zone of 5 straight bars (0.016 m bar type), 0.15 m apart, defined by 017's rebar manager on a beam of a
+            // document and generated into it: the saved document holds one rebar set on the beam with its bar type,
+            // count and spacing.
+            string Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rex-rebar-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(Folder);
+            string File = System.IO.Path.Combine(Folder, "beam.xml");
+            System.IO.File.WriteAllText(File, @"<Document title=""Beam"">
+  <Elements>
+    <Element id=""1"" class=""Level"" name=""Level 1"" />
+    <Element id=""10"" class=""FamilyInstance"" category=""OST_StructuralFraming"" name=""Beam"" level=""1"">
+      <Parameter builtIn=""ALL_MODEL_MARK"" name=""Mark"" storage=""String"">B1</Parameter>
+      <Geometry><Box min=""0 -0.5 -1"" max=""20 0.5 0"" /></Geometry>
+    </Element>
+    <Element id=""20"" class=""RebarBarType"" category=""OST_Rebar"" name=""16M"">
+      <Parameter builtIn=""REBAR_BAR_DIAMETER"" name=""Bar Diameter"" storage=""Double"">0.052493438320209973</Parameter>
+    </Element>
+  </Elements>
+</Document>");
+            Autodesk.Revit.ApplicationServices.Application Revit = new Autodesk.Revit.ApplicationServices.Application(REX.Common.REXConst.ENG_DedicatedVersionName, Autodesk.Revit.ApplicationServices.LanguageType.English_USA);
+            Autodesk.Revit.UI.UIApplication UIApp = new Autodesk.Revit.UI.UIApplication(Revit);
+            Document Doc = UIApp.OpenAndActivateDocument(File).Document;
+            Autodesk.Revit.UI.ExternalCommandData Data = new Autodesk.Revit.UI.ExternalCommandData(UIApp);
+            string Message = "";
+            ElementSet Elements = new ElementSet();
+            Autodesk.REX.Framework.REXContext Context = new Autodesk.REX.Framework.REXContext();
+            new REX.Common.REXDirectRevitAccess().PresetContext(ref Data, ref Message, ref Elements, ref Context);
+            Context.Extension.References["REX_NoUI"] = true;
+            Assert.True(new Autodesk.REX.Framework.REXEnvironment(REX.Common.REXConst.ENG_DedicatedVersionName).LoadEngine(ref Context));
+            REX.DReinfDesign.Application App = new REX.DReinfDesign.Application();
+            App.Create(ref Context);
+            REX.Common.Revit.Concrete.REXRebar Rebars = new REX.Common.Revit.Concrete.REXRebar((REX.Common.REXExtension)((REX.DReinfDesign.FoundationApplication)App.Application).GetExtension());
+            Autodesk.Revit.DB.Structure.RebarBarType BarType = (Autodesk.Revit.DB.Structure.RebarBarType)Doc.GetElement(new ElementId(20L));
+
+            int Bar = Rebars.DefineBar(new[] { 0.1, 0.0, -0.05, 6.0, 0.0, -0.05 }, new[] { 0.0, 1.0, 0.0 }, BarType, null, null,
+                REX.Common.Revit.Concrete.REXTypeHookOrient.Orient1, REX.Common.Revit.Concrete.REXTypeHookOrient.Orient1);
+            Assert.True(Rebars.DrawZoneBars(Bar, Doc.GetElement(new ElementId(10L)), 0.0, 0.15, 5));
+            Assert.True(Doc.Save());
+
+            Document Saved = Revit.OpenDocumentFile(File);
+            Autodesk.Revit.DB.Structure.Rebar Made = new FilteredElementCollector(Saved).OfClass(typeof(Autodesk.Revit.DB.Structure.Rebar))
+                .Cast<Autodesk.Revit.DB.Structure.Rebar>().Single();
+            Assert.Equal(10L, Made.GetHostId().Value);
+            Assert.Equal(0.016, ((Autodesk.Revit.DB.Structure.RebarBarType)Saved.GetElement(Made.GetTypeId())).BarDiameter * 0.3048, 6);
+            Assert.Equal(5, Made.Quantity);
+            Assert.Equal(0.15, Made.MaxSpacing * 0.3048, 6);
+            Assert.Equal(5.9, Made.GetCenterlineCurves(false, false, false).Sum(c => c.Length) * 0.3048, 6);
         }
     }
 }

@@ -3415,7 +3415,7 @@ namespace REX.DReinfColumn
                 	for (int Start2 = 0; Start2 < Stir2.intNumPts - 1; Start2++)
                 	{
                         if (REXGeometry.IsIntersectionLine2D(Util.GetPoint(Stir1.dblPoints, Start1 + 1), Util.GetPoint(Stir1.dblPoints, Start1 + 2),
-                                                                Util.GetPoint(Stir2.dblPoints, Start2 + 1), Util.GetPoint(Stir2.dblPoints, Start2 + 2), true, ref IntersectionPoint))
+                                                                Util.GetPoint(Stir2.dblPoints, Start2 + 1), Util.GetPoint(Stir2.dblPoints, Start2 + 2), true, out IntersectionPoint))
                             return true;
 
                         if ((GetDistanceToVector2D(Util.GetPoint(Stir1.dblPoints, Start1 + 1), Util.GetPoint(Stir1.dblPoints, Start1 + 2), Util.GetPoint(Stir2.dblPoints, Start2 + 1)) < (Stir1.dblDiam)) ||

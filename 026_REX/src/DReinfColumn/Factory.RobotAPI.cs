@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using REX.Common;
 using REX.Common.Robot;
 using REX.Common.Parameters;
-using REX.Common.REXSystem;
+using static REX.Common.REXSystem;
 
 namespace REX.DReinfColumn
 {

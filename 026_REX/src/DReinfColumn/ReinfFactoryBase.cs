@@ -470,14 +470,14 @@ internal abstract class ReinfFactoryBase : REX.Common.REXExtensionObject
 	protected REXBar GetRexBar(double Diam, string Steel, out REXBarParam BarParam)
 	{
 		BarParam = null;
-		REXBar[] collectionReinfBar = this.ext.Data.InfoData.CollectionReinfBar;
+		var collectionReinfBar = this.ext.Data.InfoData.CollectionReinfBar;
 		foreach (REXBar bar in collectionReinfBar)
 		{
 			// Diameters are compared within a small tolerance, since exact equality of doubles
 			// would miss stored values.
 			if (Math.Abs(bar.Diameter - Diam) < REXGeometry.EpsilonRadian)
 			{
-				REXBarParam[] collectionParameter = bar.CollectionParameter;
+				var collectionParameter = bar.CollectionParameter;
 				foreach (REXBarParam param in collectionParameter)
 				{
 					// The first parameter whose material name matches exactly wins; the diameter
@@ -499,7 +499,7 @@ internal abstract class ReinfFactoryBase : REX.Common.REXExtensionObject
 	///</summary>
 	protected REXHook GetRexHook(int Angle)
 	{
-		REXHook[] collectionReinfHook = this.ext.Data.InfoData.CollectionReinfHook;
+		var collectionReinfHook = this.ext.Data.InfoData.CollectionReinfHook;
 		foreach (REXHook hook in collectionReinfHook)
 		{
 			// The stored hook angle is in radians and is converted to degrees before comparing:

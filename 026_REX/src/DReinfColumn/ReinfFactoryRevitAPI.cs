@@ -309,7 +309,7 @@ namespace REX.DReinfColumn
                 List<Element> extensionElements = new List<Element>();
                 // Stored reinforcement is read only when this extension's name is among the
                 // extension ids recorded on the element.
-                if (((IREXStorageGeneral<Element>)ThisExtension.Revit.Parameters).GetExtensionsIdFromElement(elem, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name))
+                if (ThisExtension.Revit.Parameters.GetExtensionsIdFromElement(elem, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name))
                 {
                     // Existing bars and mounting parts are collected only when loading the stored
                     // data ends in the CLEARED status.
@@ -386,7 +386,7 @@ namespace REX.DReinfColumn
                     Element element = objElem[i] as Element;
                     // Vyhladanie starej vystuze
                     List<Element> extensionElements = new List<Element>();
-                    if (((IREXStorageGeneral<Element>)ThisExtension.Revit.Parameters).GetExtensionsIdFromElement(element, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name))
+                    if (ThisExtension.Revit.Parameters.GetExtensionsIdFromElement(element, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name))
                     {
                         if (LoadFromHost(element, stmpinterface) && (((REXExtensionData)stmpinterface.Data).Status == REXExtensionData.OperationStatus.CLEARED))
                         {
@@ -619,7 +619,7 @@ namespace REX.DReinfColumn
                     {
                         Element element = listElem[i] as Element;
                         List<Element> extensionElements = new List<Element>();
-                        if (((IREXStorageGeneral<Element>)ThisExtension.Revit.Parameters).GetExtensionsIdFromElement(element, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name)
+                        if (ThisExtension.Revit.Parameters.GetExtensionsIdFromElement(element, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name)
                             && LoadFromHost(element, exten) && (((REXExtensionData)exten.Data).Status == REXExtensionData.OperationStatus.CLEARED))
                         {
                             SearchBarInObject(element, exten);
@@ -682,7 +682,7 @@ namespace REX.DReinfColumn
                     m_REXMountPartMng.Initialize();
                     Element element = Elements[0] as Element;
                     List<Element> extensionElements = new List<Element>();
-                    if (((IREXStorageGeneral<Element>)ThisExtension.Revit.Parameters).GetExtensionsIdFromElement(element, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name)
+                    if (ThisExtension.Revit.Parameters.GetExtensionsIdFromElement(element, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name)
                         && LoadFromHost(element, exten) && (((REXExtensionData)exten.Data).Status == REXExtensionData.OperationStatus.CLEARED))
                     {
                         SearchBarInObject(element, exten);
@@ -762,7 +762,7 @@ namespace REX.DReinfColumn
                 {
                     Element element = Elements[i] as Element;
                     List<Element> extensionElements = new List<Element>();
-                    if (((IREXStorageGeneral<Element>)ThisExtension.Revit.Parameters).GetExtensionsIdFromElement(element, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name))
+                    if (ThisExtension.Revit.Parameters.GetExtensionsIdFromElement(element, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name))
                     {
                         if (LoadFromHost(element, exten) && (((REXExtensionData)exten.Data).Status == REXExtensionData.OperationStatus.CLEARED))
                         {
@@ -1465,11 +1465,11 @@ namespace REX.DReinfColumn
                 {
                     #region sledovanie data geoetrie
                     Element ele = m_REXSectMng.FamilyObj(k);
-                    StateArray[k] = ((IREXStorageGeneral<Element>)ext1.Revit.Parameters).State(ele);
+                    StateArray[k] = ext1.Revit.Parameters.State(ele);
 
                     // Nacitanie data vystuze z rodiny
                     List<Element> extensionElements = new List<Element>();
-                    if (((IREXStorageGeneral<Element>)ThisExtension.Revit.Parameters).GetExtensionsIdFromElement(ele, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name))
+                    if (ThisExtension.Revit.Parameters.GetExtensionsIdFromElement(ele, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name))
                     {
                         if (LoadFromHost(ele, ext1) && (((REXExtensionData)ext1.Data).Status == REXExtensionData.OperationStatus.CLEARED))
                         {

@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using butl;
+using Autodesk.REX.Framework;
 using REX.Common;
 using REX.Common.Robot;
 using REX.Common.Robot.Reinforcement;
-using REX.Common.REXSystem;
+using static REX.Common.REXSystem;
 using REX.Common.Structural.Concrete;
 using REX.Common.Geometry;
 using RobotOM;
@@ -924,7 +925,7 @@ namespace REX.DReinfColumn
         /// generator result. Nothing is written to Robot, and m_RcColumn is not consulted. The same
         /// slot layout of 3 plus the additional stirrup count applies.
         /// </summary>
-        public override void GetColumnReinforcementParameters(ref RnfColParam rnfParams, ref RnfColReinforcement ColumnReinforcement)
+        public override void GetColumnReinforcementParameters(ref RnfColParam rnfParams, ref REX.Common.Reinforcement.RnfColReinforcement ColumnReinforcement)
         {
             Extension extension = (Extension)ThisExtension;
             REX.Common.Robot.RobotImport robot = new REX.Common.Robot.RobotImport(ThisExtension.Robot.RobotApplication, m_Settings);

@@ -55,7 +55,7 @@ namespace REX.DReinfColumn
         {
             // The loaded version is read but nothing depends on it yet; a future format change
             // should branch on it here before reading fields.
-            int tmpVersion = VersionLoaded;
+            int tmpVersion = (int)VersionLoaded;
             return true;
         }
 

@@ -33,6 +33,7 @@ namespace REX.API
     public interface IDraw
     {
         void SetBoxModel(object boxes);
+        REXElementData GetElementData(object element, ref object mappingData);
         REXElementData GetExtendedElementData(object element, ref object mappingData, out string name, out string mark, out double volume, out bool reinforcementExist, out bool rexDataExist, out List<object> levels, out object material);
         List<string> Revit2Robot(List<object> elements, object mappingData, bool geometry, bool reinforcement, bool freeze, bool progress, object rsaRcObject);
         List<string> Robot2Revit(List<object> elements, object mappingData, bool progress, object rsaRcObject);

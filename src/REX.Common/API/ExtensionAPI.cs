@@ -38,5 +38,12 @@ namespace REX.API
     /// </summary>
     public class REXElementData
     {
+        /// <summary>
+        /// A short text of the element's data (a column's section and dimensions) for the design's lists.
+        /// </summary>
+        public virtual string GetShortDescription()
+        {
+            return "";
+        }
     }
 }

@@ -34,6 +34,12 @@ namespace REX.API.Reinforcement
         public bool IsFreezed;
         public bool IncorrectElement;
         public string WarningMessage = "";
+        /// <summary>The elements' names (the transfer's messages name them); whether the element holds the module's reinforcement.</summary>
+        public List<string> ElementNames = new List<string>();
+        public bool IsReinfObject;
+        /// <summary>Whether the longitudinal and the transverse steel are ribbed (their bends and hooks follow from it).</summary>
+        public bool IsLongSteelRibbed;
+        public bool IsTranSteelRibbed;
 
         public ReinforcementSettings()
         {
@@ -63,6 +69,10 @@ namespace REX.API.Reinforcement
             IsFreezed = settings.IsFreezed;
             IncorrectElement = settings.IncorrectElement;
             WarningMessage = settings.WarningMessage;
+            ElementNames = new List<string>(settings.ElementNames);
+            IsReinfObject = settings.IsReinfObject;
+            IsLongSteelRibbed = settings.IsLongSteelRibbed;
+            IsTranSteelRibbed = settings.IsTranSteelRibbed;
         }
     }
 }

@@ -146,6 +146,14 @@ namespace REX.Common
         }
 
         /// <summary>
+        /// The changes the host's dynamic update handed the extension's update run (REXDynamicUpdater), null otherwise.
+        /// </summary>
+        public Autodesk.Revit.DB.UpdaterData UpdaterData()
+        {
+            return GetProductObject(REX.Common.Revit.REXDynamicUpdater.UpdaterDataKey) as Autodesk.Revit.DB.UpdaterData;
+        }
+
+        /// <summary>
         /// The BIM host's application, null outside it.
         /// </summary>
         public Autodesk.Revit.ApplicationServices.Application Application()

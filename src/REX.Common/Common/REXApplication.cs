@@ -35,6 +35,19 @@ namespace REX.Common
             get { return ContextRef; }
         }
 
+        /// <summary>
+        /// The product part of the context (its objects: the host's root objects and flags).
+        /// </summary>
+        public REXContextProduct ContextProduct2
+        {
+            get { return ContextRef.Product; }
+        }
+
+        public REXExtension ThisExtension
+        {
+            get { return GetExtension(); }
+        }
+
         #region module overrides
 
         /// <summary>
@@ -101,6 +114,7 @@ namespace REX.Common
                 Control.RunContext = (string)Value;
             }
             Control.StandardRunContext = REXExtensionContext.ParseStandardRunContext(Control.RunContext);
+            Control.APIContext = ContextRef.Control.ControlMode == REXControlMode.APIVisible;
 
             if (ContextRef.Extension.References.TryGetValue("REX_NoUI", out Value) && Value != null)
             {

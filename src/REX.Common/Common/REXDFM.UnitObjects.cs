@@ -15,14 +15,14 @@ namespace REX.Common
             dfm.AddUnitObject((Control)unitObject, type, power);
         }
 
-        public static void SetBaseMinValue(this REXDFM dfm, IUnitObject unitObject, bool check, double baseValue)
+        public static void SetBaseMinValue(this REXDFM dfm, IUnitObject unitObject, bool value, double baseValue)
         {
-            dfm.SetBaseMinValue((Control)unitObject, check, baseValue);
+            dfm.SetBaseMinValue((Control)unitObject, value, baseValue);
         }
 
-        public static void SetBaseMaxValue(this REXDFM dfm, IUnitObject unitObject, bool check, double baseValue)
+        public static void SetBaseMaxValue(this REXDFM dfm, IUnitObject unitObject, bool value, double baseValue)
         {
-            dfm.SetBaseMaxValue((Control)unitObject, check, baseValue);
+            dfm.SetBaseMaxValue((Control)unitObject, value, baseValue);
         }
 
         public static void SetDataBase(this REXDFM dfm, IUnitObject unitObject, double baseValue)

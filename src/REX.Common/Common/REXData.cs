@@ -21,7 +21,7 @@ namespace REX.Common
     /// and Load write and read it as the format version followed by the derived class's binary
     /// part and its serialized part, so VersionLoaded tells OnLoad which format it reads.
     /// </summary>
-    public class REXData : REXExtensionObject
+    public class REXData : REXExtensionData
     {
         public REXData(REXExtension Ext)
             : base(Ext)
@@ -75,20 +75,32 @@ namespace REX.Common
 
         public bool Load(BinaryReader Data)
         {
+            Status = OperationStatus.EMPTY;
             VersionLoaded = Data.ReadInt64();
             if (!OnLoad(ref Data))
             {
-                return false;
+                return Failed();
             }
 
             long Length = Data.ReadInt64();
             Stream DataStream = new MemoryStream(Data.ReadBytes((int)Length));
             IFormatter DataFormater = new BinaryFormatter();
-            if (Length > 0)
+            if (Length > 0 && !OnLoad(ref DataStream, ref DataFormater))
             {
-                return OnLoad(ref DataStream, ref DataFormater);
+                return Failed();
             }
+            Status = OperationStatus.CLEARED;
             return true;
+        }
+
+        /// <summary>A load that failed: ERROR unless the data's own check named its error.</summary>
+        private bool Failed()
+        {
+            if (Status == OperationStatus.EMPTY)
+            {
+                Status = OperationStatus.ERROR;
+            }
+            return false;
         }
 
         protected virtual void OnSetDefaults(REXUnitsSystemType UnitsSystem)

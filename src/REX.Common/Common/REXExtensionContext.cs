@@ -20,6 +20,13 @@ namespace REX.Common
             skCapacityRatioCheck,
             // A run on the elements found in a range (the RC design transfer does nothing then).
             FinderRange,
+            // The RC column's runs: asked for a maximum value only, started on loaded data (a template); the host's
+            // event run is the update.
+            eInquiryMaxValue,
+            OnLoadedData,
+            eEvent = OperationUpdate,
+            // The RC beam's run inside another vendor's host (its data always taken).
+            TsPlugin,
         }
 
         public class REXControl
@@ -40,6 +47,11 @@ namespace REX.Common
             /// Nothing is shown at all, not even a message box.
             /// </summary>
             public bool NoUI = false;
+
+            /// <summary>
+            /// True when the extension is run through its programming interface (the context's control mode APIVisible).
+            /// </summary>
+            public bool APIContext = false;
 
             public bool ShowErrorsDialog = true;
 

@@ -30,6 +30,8 @@ namespace REX.Common
             Module = Page,
             // The content mapper's pages.
             UserControl = Page,
+            // The RC column's pages.
+            eDEDICATED = Page,
         }
 
         public REXLayoutItem(LayoutType Type, string Name, string Parent, string Text)

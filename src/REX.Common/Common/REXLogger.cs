@@ -22,6 +22,7 @@ namespace REX.Common
             ERROR = Error,
             Failure = Error,
             CRITICAL = Critical,
+            error = Error,
         }
 
         private static string SourceName = "";

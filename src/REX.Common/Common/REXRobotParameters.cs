@@ -79,6 +79,14 @@ namespace REX.Common
         /// <summary>
         /// False when the object keeps no data of the extension.
         /// </summary>
+        public bool LoadFromHost(long Id)
+        {
+            return LoadFromHost(Id, REXSystem.DataOperationType.All);
+        }
+
+        /// <summary>
+        /// False when the object keeps no data of the extension.
+        /// </summary>
         public bool LoadFromHost(long Id, REXSystem.DataOperationType Operation)
         {
             if (!Bound())

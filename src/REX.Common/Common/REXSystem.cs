@@ -20,6 +20,13 @@ namespace REX.Common
             All,
             Automatic,
             Get,
+            // the RC column's names (026): the data read or written whole, on creating or through the API
+            create = All,
+            InternalDataIO = All,
+            // the RC column's parameters pushed before loading and popped back when the load is refused
+            ePARAMETERS = All,
+            // the RC beam's names: the data written to the host's element, creating its property when missing
+            SaveToHost = All, CreatePropertyIfNotExist = All,
         }
 
         /// <summary>
@@ -138,6 +145,85 @@ namespace REX.Common
             if (Window != null)
             {
                 Window.Text = GetCaption(AdditionalText);
+            }
+        }
+
+        /// <summary>
+        /// Writes the text alone (no module name) into the extension's main window.
+        /// </summary>
+        public void SetCaptionFull(string Text)
+        {
+            Form Window = ThisExtension.GetForm();
+            if (Window != null)
+            {
+                Window.Text = Text;
+            }
+        }
+
+        #endregion
+        #region system messages
+
+        /// <summary>
+        /// The framework's questions to the user.
+        /// </summary>
+        public enum SystemMesageType
+        {
+            // The element's data is written over by the run.
+            eExecuteSerialization,
+        }
+
+        public string SystemMessage(SystemMesageType Type)
+        {
+            switch (Type)
+            {
+                case SystemMesageType.eExecuteSerialization:
+                    return "The data kept on the element will be replaced. Continue?";
+            }
+            return "";
+        }
+
+        #endregion
+        #region data stack
+
+        private readonly System.Collections.Generic.Stack<byte[]> DataStack = new System.Collections.Generic.Stack<byte[]>();
+
+        /// <summary>
+        /// Keeps a copy of the extension's data (to be put back by DataStackPop).
+        /// </summary>
+        public bool DataStackPush(DataOperationType Operation, REXExtensionData.DataMode Mode)
+        {
+            REXData Data = ThisExtension.GetData();
+            if (Data == null)
+            {
+                return false;
+            }
+            using (MemoryStream Stream = new MemoryStream())
+            {
+                using (BinaryWriter Writer = new BinaryWriter(Stream))
+                {
+                    if (!Data.Save(Writer))
+                    {
+                        return false;
+                    }
+                }
+                DataStack.Push(Stream.ToArray());
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Puts back the copy kept last by DataStackPush.
+        /// </summary>
+        public bool DataStackPop(DataOperationType Operation, REXExtensionData.DataMode Mode)
+        {
+            REXData Data = ThisExtension.GetData();
+            if (Data == null || DataStack.Count == 0)
+            {
+                return false;
+            }
+            using (BinaryReader Reader = new BinaryReader(new MemoryStream(DataStack.Pop())))
+            {
+                return Data.Load(Reader);
             }
         }
 

@@ -9,7 +9,7 @@ namespace REX.Common.Geometry
     public static partial class REXGeometry
     {
         /// <summary>The tolerance of values (lengths, coordinates, factors) compared as doubles.</summary>
-        public const double EpsilonDouble = 1.0e-9;
+        public static double EpsilonDouble = 1.0e-9;
 
         /// <summary>The tolerance of angles, in radians (callers use it as a constant).</summary>
         public const double EpsilonRadian = 1.0e-6;

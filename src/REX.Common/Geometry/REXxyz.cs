@@ -20,12 +20,33 @@ namespace REX.Common.Geometry
             this.z = z;
         }
 
+        public REXxyz(REXxyz pt)
+            : this(pt.x, pt.y, pt.z)
+        {
+        }
+
+        /// <summary>A point of the XY plane (z = 0).</summary>
+        public REXxyz(double x, double y)
+            : this(x, y, 0.0)
+        {
+        }
+
         /// <summary>From the first three values of an array.</summary>
         public REXxyz(double[] pt)
         {
             x = pt[0];
             y = pt[1];
             z = pt[2];
+        }
+
+        public REXxyz Add(REXxyz v)
+        {
+            return this + v;
+        }
+
+        public REXxyz Subtract(REXxyz v)
+        {
+            return this - v;
         }
 
         public double[] getDblArray()

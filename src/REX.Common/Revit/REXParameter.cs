@@ -40,6 +40,9 @@ namespace REX.Common
             Own = LOADED,
             Typical = LOADED_OTHER,
             Updated = LOADED_CHILD,
+            // The RC beam's states of an element: it holds no module's data; the module's data (with other modules'
+            // too); no data of the module, with or without the other modules' defaults.
+            None = 4, DataHave = LOADED, CreatedOtherExtensionsPresent = LOADED_OTHER, DataNotHave = 5, DataNotHaveDefault = 6,
         }
 
         public REXParameter(ParameterType Type, string Name)

@@ -8,6 +8,12 @@ namespace REX.ContentGenerator.Converters
         ReadOnly = READ,
         WRITE = 1,
         DBAccessWrite = WRITE,
+        // The shape analysis reads the shape database.
+        REX_SHAPE_WSAS = READ,
+        // The RC column's update of the bar database (its bars written back).
+        Forms = WRITE,
+        // The RC beam's update of the bar database.
+        RSTAHLDB = WRITE,
     }
 
     /// <summary>

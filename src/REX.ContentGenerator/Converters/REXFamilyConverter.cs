@@ -16,7 +16,7 @@ namespace REX.ContentGenerator.Converters
     /// rebar bar types, Shape: rebar shapes); each row of its first table is one entry, its columns named as the
     /// entry's description, dimension and characteristic properties (NAME, SHAPE_TYPE, H, B, ...).
     /// </summary>
-    public class REXFamilyConverter
+    public partial class REXFamilyConverter
     {
         public REXFamilyConverterSettings Settings = new REXFamilyConverterSettings();
         public REXContentMapper ContentMapper;
@@ -71,8 +71,15 @@ namespace REX.ContentGenerator.Converters
         /// <summary>The entries of the category's database as family types; empty when there is no such database.</summary>
         public List<REXFamilyType> GetFamilies(ECategoryType category, string database)
         {
+            return GetFamilies(Path.Combine(DatabasesPath, GetCategoryFolder(category)), database, category);
+        }
+
+        /// <summary>The entries of the database in the folder given (empty: the category's folder) as family types.</summary>
+        public List<REXFamilyType> GetFamilies(string folder, string database, ECategoryType category)
+        {
             List<REXFamilyType> families = new List<REXFamilyType>();
-            string folder = Path.Combine(DatabasesPath, GetCategoryFolder(category));
+            if (string.IsNullOrEmpty(folder))
+                folder = Path.Combine(DatabasesPath, GetCategoryFolder(category));
             string path = Path.Combine(folder, database + ".mdb");
             if (!File.Exists(path))
                 path = Path.Combine(folder, database + ".xml");

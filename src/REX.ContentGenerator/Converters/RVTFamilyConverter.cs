@@ -197,10 +197,12 @@ namespace REX.ContentGenerator.Converters
         /// <summary>
         /// The family type that stands for a document element: the map's entry when it is mapped; for content the
         /// converter made (certified), the database entry it was made from; else one of the category named as the
-        /// element (a section by its type name, of its family).
+        /// element (a section by its type name, of its family); none for no element (a bar without a hook).
         /// </summary>
         public REXFamilyType GetFamily(Element el, ECategoryType category)
         {
+            if (el == null)
+                return null;
             REXFamilyType mapped = ContentMapper.GetMapElement(el, category);
             if (mapped != null)
                 return mapped;

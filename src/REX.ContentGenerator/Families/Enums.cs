@@ -44,6 +44,7 @@ namespace REX.ContentGenerator.Families
         DBRebarType = REBAR,
         RebarType = REBAR,
         Reinforcing_Steel_Bar_Types = REBAR,
+        Structural_Rebar = REBAR,
         SHAPE = REBAR_SHAPE,
         RebarShapes = REBAR_SHAPE,
         RebarShape = REBAR_SHAPE,
@@ -59,6 +60,9 @@ namespace REX.ContentGenerator.Families
         ElementFamilyType = 1,
         Beam = 2,
         Column = 3,
+        N_A = Element, INSTANCE = Element, Rebar = Element,
+        // The RC column's names of a rebar bar type (a family type).
+        ET_RebarBarType = ElementFamilyType, Structural = ElementFamilyType,
     }
 
     /// <summary>The material kind of a section or a material.</summary>
@@ -68,6 +72,11 @@ namespace REX.ContentGenerator.Families
         Concrete = 1,
         Steel = 2,
         Wood = 3,
+        N_A = Unknown, STEEL = Steel, CONCRETE = Concrete,
+        // The RC column's name.
+        M_Concrete = Concrete,
+        // The RC beam's name.
+        Core_Concrete = Concrete,
     }
 
     /// <summary>Hook angles of a rebar bar type, in degrees.</summary>
@@ -77,6 +86,9 @@ namespace REX.ContentGenerator.Families
         H90 = 90,
         H135 = 135,
         H180 = 180,
+        // The RC beam's and shape analysis' names.
+        Angle_0 = H0, HookAngle0 = H0, HookAngle90 = H90, HookAngle135 = H135, HookAngle180 = H180,
+        HA_NO = H0, HA_90 = H90, HA_135 = H135, HA_180 = H180,
     }
 
     /// <summary>Hook orientation at a rebar shape's ends.</summary>
@@ -84,6 +96,8 @@ namespace REX.ContentGenerator.Families
     {
         LeftTop = 0,
         RightTop = 1,
+        // The RC beam's and shape analysis' names: the first orientation turns left (standard), the second right.
+        Orient1 = LeftTop, Orient2 = RightTop, Left = LeftTop, Right = RightTop, HE_STANDARD = LeftTop, HE_REVERSED = RightTop,
     }
 
     /// <summary>

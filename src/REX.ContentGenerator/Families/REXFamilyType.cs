@@ -19,6 +19,8 @@ namespace REX.ContentGenerator.Families
         public EMaterial Material = EMaterial.Unknown;
         /// <summary>True for a type read back from content the converter made itself (certified content).</summary>
         public bool Certified;
+        /// <summary>The document element the family type stands for (set by its caller).</summary>
+        public Autodesk.Revit.DB.Element Element;
 
         protected REXFamilyType()
         {
@@ -30,6 +32,7 @@ namespace REX.ContentGenerator.Families
             FamilyName = pattern.FamilyName;
             TypeName = pattern.TypeName;
             Material = pattern.Material;
+            Element = pattern.Element;
         }
 
         public abstract ECategoryType CategoryType { get; }

@@ -46,6 +46,36 @@ namespace REX.ContentGenerator.Families
         {
         }
 
+        /// <summary>A description of an entry of the bar database named.</summary>
+        public REXRebarBarTypeDescription(string dbName)
+        {
+            DBName = dbName;
+        }
+
+        /// <summary>The folder of the bar database (empty: the converter's databases folder).</summary>
+        public string Directory { get; set; } = "";
+
+        /// <summary>The longest bar the database entry gives (metres; 0: none given).</summary>
+        public double MaxLength { get; set; }
+
+        public double StandardBendDiamBar
+        {
+            get { return StandardBendDiameter; }
+            set { StandardBendDiameter = value; }
+        }
+
+        public double StirrupBendDiamBar
+        {
+            get { return StirrupBendDiameter; }
+            set { StirrupBendDiameter = value; }
+        }
+
+        /// <summary>The bend diameter of a bar's hook (metres).</summary>
+        public double StandardBendDiamHook { get; set; }
+
+        /// <summary>The bend diameter of a stirrup's hook (metres).</summary>
+        public double StirrupBendDiamHook { get; set; }
+
         public REXRebarBarTypeDescription(REXRebarBarTypeDescription pattern)
         {
             CopyFrom(pattern);
@@ -171,7 +201,7 @@ namespace REX.ContentGenerator.Families
     public class REXFamilyType_RebarHook : REXFamilyType
     {
         public EHookAngles Angle;
-        public REXDBDescription Parameters = new REXDBDescription();
+        public REXRebarHookDescription Parameters = new REXRebarHookDescription();
 
         public REXFamilyType_RebarHook()
         {
@@ -180,7 +210,7 @@ namespace REX.ContentGenerator.Families
         public REXFamilyType_RebarHook(REXFamilyType_RebarHook pattern) : base(pattern)
         {
             Angle = pattern.Angle;
-            Parameters = new REXDBDescription { DBName = pattern.Parameters.DBName, NAME = pattern.Parameters.NAME };
+            Parameters = new REXRebarHookDescription(pattern.Parameters);
         }
 
         public override ECategoryType CategoryType
@@ -191,6 +221,24 @@ namespace REX.ContentGenerator.Families
         public override REXDescription Description
         {
             get { return Parameters; }
+        }
+    }
+
+    /// <summary>A hook of a bar: its angle, the side it turns to, for a stirrup or a bar, seismic or not.</summary>
+    public class REXRebarHookDescription : REXDBDescription
+    {
+        public EHookAngles Angle { get; set; }
+        public EHookOrient HookOrient { get; set; }
+        public bool Stirrup { get; set; }
+        public bool Seismic { get; set; }
+
+        public REXRebarHookDescription()
+        {
+        }
+
+        public REXRebarHookDescription(REXRebarHookDescription pattern)
+        {
+            CopyFrom(pattern);
         }
     }
 

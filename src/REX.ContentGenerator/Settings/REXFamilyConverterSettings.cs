@@ -12,9 +12,15 @@ namespace REX.ContentGenerator.Settings
     {
         public EDBAccess DatabaseAccess = EDBAccess.READ;
         public bool SupportUserDatabases = true;
+        /// <summary>The rebars generated are corrected afterwards to the user's rebars on the element (the RC beam's).</summary>
+        public bool RebarPostGenerateCorrection;
         /// <summary>When false, generated family names take the language's suffix (see GetFamilyName).</summary>
         public bool IgnoreFamilyNameLanguage = true;
         public string Language = "en-US";
+        /// <summary>The shape analysis also tries the mirrored outline.</summary>
+        public bool MirroredShapeAnalysis = true;
+        /// <summary>The shape analysis takes only the shape codes of the database's code (else every code).</summary>
+        public bool CodeFilteredShapeAnalysis = true;
 
         /// <summary>Sets the language of the names from a culture name (e.g. "fr-FR"); an unknown one keeps the present.</summary>
         public void SetLanguage(string cultureName)

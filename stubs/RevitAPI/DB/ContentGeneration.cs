@@ -85,7 +85,7 @@ namespace Autodesk.Revit.DB
 namespace Autodesk.Revit.DB.Structure
 {
     /// <summary>A rebar bar type: its name and diameters (in feet, kept as the type's parameters).</summary>
-    public class RebarBarType : ElementType
+    public partial class RebarBarType : ElementType
     {
         internal RebarBarType()
         {

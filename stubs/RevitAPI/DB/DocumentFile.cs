@@ -61,6 +61,8 @@ namespace Autodesk.Revit.DB
             { "FamilyInstance", () => new FamilyInstance() },
             { "Opening", () => new Opening() },
             { "Rebar", () => new Rebar() },
+            { "AreaReinforcement", () => new AreaReinforcement() },
+            { "AreaReinforcementType", () => new AreaReinforcementType() },
             { "BoundaryConditions", () => new BoundaryConditions() },
             { "ViewFamilyType", () => new ViewFamilyType() },
             { "View3D", () => new View3D() },
@@ -208,6 +210,10 @@ namespace Autodesk.Revit.DB
             {
                 Result.SetValueText(node.Value);
             }
+            if (node.Attribute("group") != null)
+            {
+                Result.Definition.GroupTypeId = new ForgeTypeId((string)node.Attribute("group"));
+            }
             return Result;
         }
 
@@ -341,6 +347,10 @@ namespace Autodesk.Revit.DB
                 if (!string.IsNullOrEmpty(Own.Definition.GetDataType().TypeId) && !Own.IsShared)
                 {
                     ParameterNode.Add(new XAttribute("spec", Own.Definition.GetDataType().TypeId));
+                }
+                if (!string.IsNullOrEmpty(Own.Definition.GroupTypeId.TypeId))
+                {
+                    ParameterNode.Add(new XAttribute("group", Own.Definition.GroupTypeId.TypeId));
                 }
                 if (Own.ValueText != null)
                 {

@@ -261,6 +261,9 @@ namespace Autodesk.Revit.DB
 
         public ElementId Id { get; private set; }
 
+        /// <summary>The category's material: none in a document file (null).</summary>
+        public Material Material { get; internal set; }
+
         public BuiltInCategory BuiltInCategory { get; private set; }
 
         public string Name { get; private set; }

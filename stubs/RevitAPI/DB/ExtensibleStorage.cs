@@ -37,6 +37,8 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public Type KeyType { get; private set; }
 
+        public ForgeTypeId Spec { get; internal set; }
+
         /// <summary>One value of the field's value or key type as the document file writes it.</summary>
         internal static string Write(object value)
         {
@@ -76,6 +78,13 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         internal FieldBuilder(Field field)
         {
             Field = field;
+        }
+
+        /// <summary>The spec of a value with a unit (length, area, ...): its values are given with a unit when set.</summary>
+        public FieldBuilder SetSpec(ForgeTypeId specTypeId)
+        {
+            Field.Spec = specTypeId;
+            return this;
         }
     }
 
@@ -227,6 +236,27 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public void Set<FieldType>(Field field, FieldType value)
         {
             Values[field.FieldName] = Copy(field, value);
+        }
+
+        /// <summary>A value given in a unit is kept in the host's internal unit (a map or array: each of its values).</summary>
+        public void Set<FieldType>(string fieldName, FieldType value, ForgeTypeId unitTypeId)
+        {
+            Field Found = FieldOf(fieldName);
+            object Internal = value;
+            if (value is double)
+            {
+                Internal = UnitUtils.ConvertToInternalUnits((double)(object)value, unitTypeId);
+            }
+            else if (value is IDictionary && Found.ValueType == typeof(double))
+            {
+                IDictionary Converted = (IDictionary)Activator.CreateInstance(value.GetType());
+                foreach (DictionaryEntry Entry in (IDictionary)value)
+                {
+                    Converted[Entry.Key] = UnitUtils.ConvertToInternalUnits((double)Entry.Value, unitTypeId);
+                }
+                Internal = Converted;
+            }
+            Values[Found.FieldName] = Copy(Found, (FieldType)Internal);
         }
 
         private Field FieldOf(string fieldName)

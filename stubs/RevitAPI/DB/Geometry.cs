@@ -6,7 +6,7 @@ using System.Globalization;
 
 namespace Autodesk.Revit.DB
 {
-    public class XYZ
+    public partial class XYZ
     {
         public XYZ()
         {
@@ -24,6 +24,21 @@ namespace Autodesk.Revit.DB
         public double Y { get; private set; }
 
         public double Z { get; private set; }
+
+        public XYZ Add(XYZ source)
+        {
+            return new XYZ(X + source.X, Y + source.Y, Z + source.Z);
+        }
+
+        public XYZ Subtract(XYZ source)
+        {
+            return new XYZ(X - source.X, Y - source.Y, Z - source.Z);
+        }
+
+        public XYZ Multiply(double value)
+        {
+            return new XYZ(X * value, Y * value, Z * value);
+        }
 
         /// <summary>"x y z" with invariant numbers, as the document file writes points.</summary>
         internal static XYZ Parse(string text)
@@ -50,6 +65,8 @@ namespace Autodesk.Revit.DB
     public class Options
     {
         public ViewDetailLevel DetailLevel { get; set; }
+
+        public bool ComputeReferences { get; set; }
     }
 
     /// <summary>The boxes of an element's geometry.</summary>

@@ -78,7 +78,9 @@ namespace Autodesk.Revit.DB
             {
                 return false;
             }
+            object Old = Value;
             Value = value;
+            ColumnOffsets.Apply(this, Old);
             Element.Document.Changed();
             return true;
         }
@@ -142,6 +144,14 @@ namespace Autodesk.Revit.DB
         public ForgeTypeId GetDataType()
         {
             return DataType;
+        }
+
+        /// <summary>The group the parameter is shown in (the document file's group of the parameter; none: empty).</summary>
+        internal ForgeTypeId GroupTypeId = new ForgeTypeId("");
+
+        public ForgeTypeId GetGroupTypeId()
+        {
+            return GroupTypeId;
         }
     }
 

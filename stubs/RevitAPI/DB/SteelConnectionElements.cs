@@ -10,13 +10,13 @@ using System.Xml.Linq;
 namespace Autodesk.Revit.DB
 {
     /// <summary>A face of an element's geometry.</summary>
-    public abstract class Face
+    public abstract partial class Face
     {
         public Reference Reference { get; protected set; }
     }
 
     /// <summary>A plane face: a side of an element's box.</summary>
-    public class PlanarFace : Face
+    public partial class PlanarFace : Face
     {
         public PlanarFace(Element element)
         {

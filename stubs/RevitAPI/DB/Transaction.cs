@@ -1,6 +1,7 @@
 // Stand-in for the BIM host API (Autodesk.Revit.DB): transactions. Starting one takes a copy of the document's
 // state (as its file would hold it); rolling back puts that state back, so elements read before are replaced by
-// fresh ones; committing a top-level transaction that changed the document marks it modified.
+// fresh ones; committing a top-level transaction that changed the document runs the registered updaters on the changed
+// elements (Updaters.cs) and marks it modified.
 using System;
 using System.Xml.Linq;
 
@@ -49,6 +50,10 @@ namespace Autodesk.Revit.DB
 
         public TransactionStatus Commit()
         {
+            if (Status == TransactionStatus.Started && Document.ChangeCount != ChangeCountAtStart)
+            {
+                UpdaterRegistry.Run(Document, Snapshot);
+            }
             End();
             if (Document.ChangeCount != ChangeCountAtStart)
             {

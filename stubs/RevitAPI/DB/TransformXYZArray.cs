@@ -81,6 +81,21 @@ namespace Autodesk.Revit.DB
             get { return Items.Count == 0; }
         }
 
+        public int Count
+        {
+            get { return Items.Count; }
+        }
+
+        public XYZArray()
+        {
+        }
+
+        public XYZArray(IEnumerable<XYZ> points)
+        {
+            Items.AddRange(points);
+        }
+
+        [System.Runtime.CompilerServices.IndexerName("Point")]
         public XYZ this[int index]
         {
             get { return Items[index]; }
@@ -90,6 +105,26 @@ namespace Autodesk.Revit.DB
         public void Append(XYZ item)
         {
             Items.Add(item);
+        }
+
+        public void Add(XYZ item)
+        {
+            Items.Add(item);
+        }
+
+        public XYZ get_Item(int index)
+        {
+            return Items[index];
+        }
+
+        public void RemoveAt(int index)
+        {
+            Items.RemoveAt(index);
+        }
+
+        public void Reverse(int index, int count)
+        {
+            Items.Reverse(index, count);
         }
 
         public void Insert(XYZ item, int index)

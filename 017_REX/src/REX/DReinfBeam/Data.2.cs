@@ -380,7 +380,7 @@ namespace REX.DReinfBeam
         /// </summary>
         public bool OnLoad(REXExtensibleStorageReader Data)
         {
-            if (Mode != REXExtensionData.DataMode.Automatic)
+            if (Mode != DataMode.Automatic)
                 InfoData.Load(Data);
 
             return true;
@@ -391,7 +391,7 @@ namespace REX.DReinfBeam
         /// </summary>
         public bool OnSave(REXExtensibleStorageWriter Data)
         {
-            if (Mode != REXExtensionData.DataMode.Automatic)
+            if (Mode != DataMode.Automatic)
                 InfoData.Save(Data);
 
             return true;

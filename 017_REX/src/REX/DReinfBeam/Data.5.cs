@@ -16,6 +16,7 @@ using REX.Common.Structural.Concrete;
 using REX.Forms;
 using REX.GeometryScene;
 using REX.Reinforcement;
+using ReinfAreas = REX.Reinforcement.ReinfAreas;
 
 namespace REX.DReinfBeam
     {

@@ -1,6 +1,5 @@
 using REX.API.Interfaces;
 using REX.API.Reinforcement.Beam;
-using Geometry=REX.API.Reinforcement.Beam.Geometry;
 
 using ASD;
 using ASD.REXCommand;
@@ -9,6 +8,8 @@ using REX.Common;
 
 namespace REX.DReinfBeam
 {
+    using Geometry=REX.API.Reinforcement.Beam.Geometry;
+
     /// <summary>
     /// Gives external callers the beam reinforcement API by passing each member through to the
     /// owning Extension.

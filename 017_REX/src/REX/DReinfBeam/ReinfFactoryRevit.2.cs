@@ -43,7 +43,7 @@ namespace REX.DReinfBeam
 
             REXSupportSpan supportSpan = m_REXSectMng.REXSupport() as REXSupportSpan;
 
-            ParamSection beamParam = m_REXSectMng.SectionParam(REXSectionTypeCut.Face);
+            REXSectionParams beamParam = m_REXSectMng.SectionParam(REXSectionTypeCut.Face) as REXSectionParams;
             geomData.GeomBBeam = beamParam.Dimens.b;
             geomData.GeomHBeam = beamParam.Dimens.h;
 

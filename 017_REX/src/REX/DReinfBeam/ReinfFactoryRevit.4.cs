@@ -19,7 +19,7 @@ using REX.Common.Revit.Geometry;             // REXSectionTypeCut.
 using REX.Common.Revit.Information;          // REXParameter, REXParameterGroup, REXParameterDefinition.
 using REX.Common.Revit.ElementData;          // AREXRevitExtension.
 using Element = Autodesk.Revit.DB.Element;
-using Dimension = Autodesk.Revit.DB.Dimension;
+using DataZone = REX.DReinfBeam.Data.UserCntrlZoneStirr;
 using Galrivo.Common;
 using Galrivo.Common.db_interfaces;
 using Galrivo.Common.Revit.Drawing;

@@ -24,7 +24,6 @@ using REX.Common.Revit.Reinforcement.ScheduleCounter;
 using REX.Common.Revit.Structural.Concrete;
 using REX.DReinfBeam.Forms;
 using REX.DReinfBeam.Properties;
-using RevitUtils = REX.Common.Revit.Utils.RevitUtils;
 
 using REX.ContentGenerator;
 using REX.ContentGenerator.Converters;

@@ -23,7 +23,7 @@ namespace REX.DReinfBeam
         {
             List<Int64> types = new List<Int64>();
 
-            Data data = ThisExtension.Data;
+            Data data = ((Extension)ThisExtension).Data;
             // A list passed in is cleared and filled in place, in step with the returned ids. A
             // null argument is replaced only locally, so the caller then gets no descriptions.
             if (Description == null) Description = new List<String>();

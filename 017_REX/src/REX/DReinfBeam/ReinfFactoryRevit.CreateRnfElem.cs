@@ -15,7 +15,7 @@ namespace REX.DReinfBeam
     using Autodesk.Revit.DB;
     using Autodesk.Revit.DB.Structure;
     using ContentGenerator = REX.ContentGenerator;
-    using REX.DReinfBeam.Data;
+    using static REX.DReinfBeam.Data;
 
     internal partial class ReinfFactoryRevit : ReinfFactoryBase, ReinfFactory
     {

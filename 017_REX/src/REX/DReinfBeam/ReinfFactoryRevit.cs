@@ -14,7 +14,7 @@ using REX.Common;
 using REX.Common.ACIS;
 using REX.Common.Upgrade;
 using REX.Common.Revit.Storage;
-using REX.Common.REXParameter;
+using static REX.Common.REXParameter;
 using REX.Common.Reinforcement;
 using REX.Common.Revit.Geometry;
 using REX.Common.Geometry;
@@ -700,7 +700,7 @@ namespace REX.DReinfBeam
                 // Get all the bounding boxes of the elements
                 ViewDetailLevel viewDetailLev = ViewDetailLevel.Fine;
                 double maxDistSameEdge = 2.0;
-                REXBoundBoxExtended.BuildElementsBoundingBox(docElements, 20, maxDistSameEdge, 0.25 * maxDistSameEdge, viewDetailLev, out m_BoxModel);
+                REXBoundBoxExtended.BuildElementsBoundingBox(docElements, 20, maxDistSameEdge, 0.25 * maxDistSameEdge, viewDetailLev, ref m_BoxModel);
             }
             return m_BoxModel;
         }

@@ -29,7 +29,9 @@ namespace REX.Common.Reinforcement
 			KeepLeft = 1,
 			KeepRight = 2,
 			Middle = 3,
-			BeamMode = 4
+			BeamMode = 4,
+			// the RC beam's names: zones of a count that divides them, zones laid from their start
+			Divisible = BeamMode, Free = KeepLeft
 		}
 
 		#region	Private Fields

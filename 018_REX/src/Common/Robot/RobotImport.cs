@@ -13,7 +13,7 @@ namespace REX.Common.Robot
     using System;
     using System.Collections.Generic;
 
-    internal class RobotImport
+    internal partial class RobotImport
     {
 
         public const double FT2M = 1.00;

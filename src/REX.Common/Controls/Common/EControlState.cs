@@ -12,6 +12,10 @@ namespace REX.Controls.Common
         eRANGE_MIN = 4,
         eUNKNOWN = 5,
         // The content generator's name of a valid value.
-        csValid = eOK
+        csValid = eOK,
+        // The RC column's names.
+        Standard = eOK, REX_CONTROL_VALID = eOK,
+        // The RC beam pages' names.
+        CS_Correct = eOK,
     }
 }

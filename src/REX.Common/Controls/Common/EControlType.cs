@@ -28,5 +28,13 @@ namespace REX.Controls.Common
         DoubleNumber = Double, NumNonnegative = Double, Angle = Double, AngleType = Double, AnyText = Text,
         // The tie joint's names.
         NUMERIC = Double, CT_None = Double,
+        // The RC beam's names.
+        INTEGER = Integer,
+        // The RC spread footing's names.
+        Numeric = Double, NotNegativeDouble = Double, ComboList = Text, SelectFromList = Text,
+        // The RC column's names.
+        ECT_Double = Double, NUMERICALLY_FLOAT = Double, String = Text,
+        // The RC beam pages' names.
+        Steel = Text, LIST = Text, DOUBLE = Double, ct_Integer = Integer, ct_List = Text, NUM = Double, CT_Integer = Integer, CT_Number = Double, STRING = Text,
     }
 }

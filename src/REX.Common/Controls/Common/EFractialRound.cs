@@ -36,5 +36,11 @@ namespace REX.Controls.Common
         Decimal = None, Exact = None, Off = None, ToNearest = None, Accuracy = None, All = None, No = None, Base = None,
         // The tie joint's names.
         NoRound = None, Closest = None, RFR_DIST = None, FR_None = None,
+        // The RC spread footing's names.
+        REX_UCBox_RoundNone = None, ToCeiling = None,
+        // The RC column's names.
+        EFR_None = None, Classic = None, ROUND_STANDARDLY = None,
+        // The RC beam pages' names.
+        General = None, fr_Binaly = None, DECIMAL_PART = None, ND = None,
     }
 }

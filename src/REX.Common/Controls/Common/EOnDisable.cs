@@ -33,5 +33,11 @@ namespace REX.Controls.Common
         Hide = Hidden, ShowNone = Hidden, UseZero = Hidden, CleanNotActive = Hidden, ResetValue = Hidden, ResetText = Hidden,
         // The tie joint's names.
         LeaveBackColor = ReadOnly, UpdateBack = ReadOnly, REMEMBER = ReadOnly, OD_Keep = ReadOnly, OD_Clear = Hidden,
+        // The RC spread footing's names.
+        REX_UCBox_SelectValue = ReadOnly, TextToArrow = ReadOnly, WithoutReaction = ReadOnly, DontCare = ReadOnly, SetDefaultValue = Hidden,
+        // The RC column's names.
+        EOD_AccessText = ReadOnly, DisableObject = ReadOnly, FormSetAndHold = ReadOnly, EOD_ReadOnly = ReadOnly, ValueAndKeep = ReadOnly, ShowCorrectValue = ReadOnly, Integrity = ReadOnly, DefaultText = ReadOnly, Erase = Hidden,
+        // The RC beam pages' names.
+        BACKGROUND = ReadOnly, oa_Normalize = ReadOnly, VALUE = ReadOnly, Undefined = ReadOnly, oa_Clear = Hidden,
     }
 }

@@ -71,7 +71,7 @@ namespace REX.Common.Revit.Geometry
             REXElement Result = Copy(element);
             Result.rvtStartPoint = ToLocal.OfPoint(element.rvtStartPoint);
             Result.rvtEndPoint = ToLocal.OfPoint(element.rvtEndPoint);
-            Result.rvtTransform = Compose(ToLocal, element.rvtTransform);
+            Result.rvtTransform = new TransformRvt(Compose(ToLocal, element.rvtTransform));
             foreach (REXSectionParams Section in new[] { Result.sectionBase, Result.sectionTop, Result.sectionLong, Result.sectionWidth })
             {
                 if (Section != null)
@@ -197,7 +197,7 @@ namespace REX.Common.Revit.Geometry
                 Height = SizeZ;
             }
             System.Origin = Result.rvtStartPoint;
-            Result.rvtTransform = System;
+            Result.rvtTransform = new TransformRvt(System);
             double Length = REXGeometryRvt.GetDistance(Result.rvtStartPoint, Result.rvtEndPoint);
             Result.rvtBox.Append(new XYZ(0, -Width / 2, -Height / 2));
             Result.rvtBox.Append(new XYZ(Length, Width / 2, Height / 2));

@@ -15,6 +15,23 @@ namespace REX.Common.Revit.Geometry
         public double[] dblContour = new double[0];
         public Transform transformFace = new Transform();
         public double angle;
+
+        /// <summary>The contour in the element's coordinates as x, y, z triples (the RC beam's outline).</summary>
+        public double[] dblContourFaceCoord
+        {
+            get
+            {
+                double[] coords = new double[3 * rvtContourFaceCoord.Size];
+                for (int i = 0; i < rvtContourFaceCoord.Size; i++)
+                {
+                    XYZ point = rvtContourFaceCoord.get_Item(i);
+                    coords[3 * i] = point.X;
+                    coords[3 * i + 1] = point.Y;
+                    coords[3 * i + 2] = point.Z;
+                }
+                return coords;
+            }
+        }
     }
 
     /// <summary>A section with its dimensions (b, h, ... in host units).</summary>
@@ -27,7 +44,7 @@ namespace REX.Common.Revit.Geometry
     /// A BIM-host element as the element analysis reads it: its kind, its axis (start and end in the document's
     /// coordinates, feet), its local system (X along the axis), its box in that system and its cuts.
     /// </summary>
-    public class REXElement
+    public partial class REXElement
     {
         public Element element;
         /// <summary>The element read (a family instance, wall, floor ...).</summary>
@@ -36,7 +53,7 @@ namespace REX.Common.Revit.Geometry
         public REXCurveType typeCurveObj = REXCurveType.CURVE_NULL;
         public XYZ rvtStartPoint = new XYZ(0, 0, 0);
         public XYZ rvtEndPoint = new XYZ(0, 0, 0);
-        public Transform rvtTransform = new Transform();
+        public TransformRvt rvtTransform = new TransformRvt();
         /// <summary>The element's box in its local system: minimum [0] and maximum [1].</summary>
         public XYZArray rvtBox = new XYZArray();
         public REXSectionParams sectionBase;
@@ -122,7 +139,7 @@ namespace REX.Common.Revit.Geometry
     }
 
     /// <summary>An element whose axis is an arc: the axis runs from the start to the end point about the centre.</summary>
-    public class REXElementArc : REXElement
+    public partial class REXElementArc : REXElement
     {
         public XYZ rvtCenterPoint = new XYZ(0, 0, 0);
     }

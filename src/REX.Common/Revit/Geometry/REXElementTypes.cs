@@ -43,5 +43,8 @@ namespace REX.Common.Revit.Geometry
         Top = TOP,
         Long = LONG,
         Width = WIDTH,
+        // the RC beam's names: the cross section at the beam's start face, the vertical section along its axis
+        Face = BASE, FACE = BASE, CUT_BEGIN = BASE, SectionHeight = BASE, GraphicCenter = BASE,
+        CanterlineVert = LONG, CutFront = LONG,
     }
 }

@@ -3,6 +3,7 @@
 // reads it as any element: its style, the hook angle (degrees) and orientation at each end, its number of
 // segments and the segments' lengths (feet) under the parameters' names the definition gives.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Autodesk.Revit.DB.Structure
 {
@@ -76,6 +77,17 @@ namespace Autodesk.Revit.DB.Structure
             }
             document.Changed();
             return Made;
+        }
+
+        /// <summary>The shape's style (its "Style" value; standard when it has none).</summary>
+        public RebarStyle RebarStyle
+        {
+            get
+            {
+                Parameter Found = OwnParameters.FirstOrDefault(p => p.Definition.Name == "Style");
+                RebarStyle Style;
+                return Found != null && System.Enum.TryParse(Found.AsString(), out Style) ? Style : RebarStyle.Standard;
+            }
         }
 
         private void Add(string name, ForgeTypeId spec, StorageType storage, object value)

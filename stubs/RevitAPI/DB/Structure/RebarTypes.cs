@@ -42,6 +42,16 @@ namespace Autodesk.Revit.DB.Structure
         internal RebarHookType()
         {
         }
+
+        /// <summary>The style of bars the hook is for: the type's REBAR_HOOK_STYLE (0 standard, 1 stirrup/tie).</summary>
+        public RebarStyle Style
+        {
+            get
+            {
+                Parameter Found = get_Parameter(BuiltInParameter.REBAR_HOOK_STYLE);
+                return Found == null ? RebarStyle.Standard : (RebarStyle)Found.AsInteger();
+            }
+        }
     }
 }
 

@@ -2,7 +2,7 @@
 // rebar's host, boundary conditions); read from the document file like other elements.
 namespace Autodesk.Revit.DB.Structure
 {
-    public class Rebar : Element
+    public partial class Rebar : Element
     {
         internal Rebar()
         {

@@ -1,4 +1,3 @@
-using Autodesk.ASD;
 using REX.Common.Geometry;
 using REX.ContentGenerator;
 using REX.ContentGenerator.Converters;

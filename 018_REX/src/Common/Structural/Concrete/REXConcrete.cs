@@ -90,6 +90,9 @@ namespace REX.Common.Structural.Concrete
 			return base.Equals(obj);
 		}
 
+		// The RC pages' lists show a family by its name and find it again by the shown text.
+		public override string ToString() => Name;
+
 		private static bool CompareName(string strMain, string strToCompare)
 		{
 			int length = strMain.Length;
@@ -184,6 +187,9 @@ namespace REX.Common.Structural.Concrete
 	/// </summary>
 	internal class REXBarParam
 	{
+		// The RC pages' grade lists show a bar's parameter by its material's name and find it again by the shown text.
+		public override string ToString() => Material != null ? Material.Name : "";
+
 		private double m_bendDiam;
 
 		private double m_bendHookDiam;

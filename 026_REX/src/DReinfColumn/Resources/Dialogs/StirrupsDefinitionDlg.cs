@@ -11,7 +11,6 @@ using REX.Common.Reinforcement;
 using REX.Common.Structural.Concrete;
 using REX.Controls;
 using REX.Foundation;
-using REX.Foundation.Common.Types;
 using REX.Controls.Common;
 using REX.DReinfColumn;
 using REX.DReinfColumn.Resources.Images;

@@ -11,7 +11,6 @@ using REX.Controls.Common;
 using REX.Controls.Forms;
 using REX.Common;
 using REX.Common.Reinforcement;
-using REX.Common.Standards;
 using REX.Common.Structural.Concrete;
 using REX.Common.Engine.Controls;
 using REX.DReinfColumn.Resources.Images;

@@ -10,7 +10,7 @@ namespace REX.Common
     /// extension's data (REXData.Save) on the element under the extension's name, LoadFromHost reads it back into the
     /// data, RemoveFromHost takes it off.
     /// </summary>
-    public class REXRevitParameters
+    public partial class REXRevitParameters
     {
         private readonly REXRevitAccess AccessRef;
 
@@ -51,7 +51,7 @@ namespace REX.Common
     }
 
     /// <summary>The extensions' parameters data on an element.</summary>
-    public class REXStorageParametersData : REXStorageExtensionData
+    public partial class REXStorageParametersData : REXStorageExtensionData
     {
         public REXStorageParametersData(Element Element, bool ReadOnly)
             : base(Element, ReadOnly, new Guid("{8E2D6A17-0C5B-4F39-A4D8-1B7E3C9F6250}"), "REXParameters")

@@ -1,11 +1,7 @@
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
-using REX.ApplicationServices;
-using REX.Geometry.Revit;
-using REX.Geometry.Structure;
 
 using Autodesk.Revit.DB.Structure;
-using REX.Geometry;
 
 
 namespace REX.Common.Revit.Concrete

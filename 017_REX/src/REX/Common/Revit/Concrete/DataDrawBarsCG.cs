@@ -1,8 +1,6 @@
 using Autodesk.Revit.DB.Structure;
-using REX.Common.AFrame;
 using REX.Common.Structural.Concrete;
 using System;
-using REXGeometry;
 
 namespace REX.Common.Revit.Concrete
 {

@@ -4,8 +4,6 @@ using System.Collections.ObjectModel;
 
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
-using Autodesk.Revit.DB.Structure.StructuralSections;
-using Autodesk.Revit.Exceptions;
 
 using REX.Common.Geometry;
 using REX.Common.Revit.Geometry;

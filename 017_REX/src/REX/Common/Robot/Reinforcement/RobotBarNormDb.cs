@@ -1,4 +1,3 @@
-using REX.Geometry;
 using ROBarNormDbLib;
 using System.Collections.Generic;
 

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 
 namespace REX.DReinfBeam.Resources.Dialogs
 {
+  using Images = REX.DReinfBeam.Resources.Images.Images;
   partial class UserControlBarsAdd : REXExtensionControl
   {
 

@@ -15,6 +15,7 @@ using REX.DReinfBeam.Resources.Images;
 using REX.DReinfBeam.Resources.Strings;
 
 namespace REX.DReinfBeam.Resources.Dialogs;
+using Images = REX.DReinfBeam.Resources.Images.Images;
 
 internal class UserControlBarsAdd2 : REXExtensionControl
 {

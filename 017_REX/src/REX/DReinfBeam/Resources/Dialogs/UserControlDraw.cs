@@ -46,7 +46,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
         /// </summary>
         private double m_HeightAdd, m_WidthAdd, m_HElement;
         private Data m_Data;
-        private EUnitType NameUnit = (EUnitType)3;
+        private REXUnits.EnumUnits NameUnit = (REXUnits.EnumUnits)3;
         private Extension m_Ext;
         private System.ComponentModel.IContainer components;
         private DrawControl.DrawingControl drawingControl1;

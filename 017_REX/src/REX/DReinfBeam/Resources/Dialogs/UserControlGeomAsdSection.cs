@@ -15,6 +15,7 @@ using REX.Controls.Forms;
 
 namespace REX.DReinfBeam.Resources.Dialogs
 {
+    using Images = REX.DReinfBeam.Resources.Images.Images;
     public class UserControlGeomAsdSection : REXExtensionControl
     {
         bool Started;

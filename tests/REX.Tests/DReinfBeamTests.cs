@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Autodesk.REX.Framework;
+using REX.Common;
+using Xunit;
+
+namespace REX.Tests
+{
+    /// <summary>
+    /// The RC beam module (017 DReinfBeam) in the BIM host on a copy of its sample document
+    /// (src/DReinfBeam/samples/beam.xml): started as the Manager starts it on the selected beam, the reinforcement
+    /// given in its data is generated as rebars on the beam and the saved document holds them; the RC design's API
+    /// of the module; a start on no beam is refused with the module's message.
+    /// </summary>
+    public class DReinfBeamTests : ModuleHost
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-dreinfbeam-" + Guid.NewGuid().ToString("N"));
+        private readonly string document;
+        private UIDocument active;
+        private REXApplication module;
+
+        public DReinfBeamTests()
+        {
+            Host.Program.Register(REXConst.ENG_DedicatedVersionName);
+            Directory.CreateDirectory(folder);
+            document = Path.Combine(folder, "beam.xml");
+            File.Copy(Path.Combine(Root(), "src", "DReinfBeam", "samples", "beam.xml"), document);
+        }
+
+        public override void Dispose()
+        {
+            if (module != null)
+                module.Close();
+            base.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private ExternalCommandData Open()
+        {
+            UIApplication ui = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
+            active = ui.OpenAndActivateDocument(document);
+            return new ExternalCommandData(ui);
+        }
+
+        /// <summary>
+        /// Loads the module on the selected elements as the Manager does (the BIM host's context, no window).
+        /// </summary>
+        private bool Create(params long[] selected)
+        {
+            ExternalCommandData data = Open();
+            active.Selection.SetElementIds(selected.Select(id => new ElementId(id)).ToList());
+            string message = "";
+            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
+                LanguageType.English_USA, data, ref message, new ElementSet());
+            context.Control.ControlMode = REXControlMode.Dialog;
+            context.Extension.Name = "DReinfBeam";
+            // no window: the module's messages are kept as its errors
+            context.Product.References["REX_NoUI"] = true;
+            REXApplicationInstance instance = new REXApplicationInstance();
+            Assert.True(instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfBeam", "DReinfBeam.dll"), "REX.DReinfBeam.Application"));
+            module = (REXApplication)instance.Extension;
+            bool created = instance.Extension.Create(ref context);
+            extension = module.GetExtension();
+            return created;
+        }
+
+        /// <summary>The saved document's rebars on the element.</summary>
+        private List<XElement> SavedRebars(long host)
+        {
+            if (active.Document.IsModified)
+                active.Document.Save();
+            return XElement.Load(document).Descendants("Element")
+                .Where(e => (string)e.Attribute("class") == "Rebar" && (string)e.Attribute("host") == host.ToString()).ToList();
+        }
+
+        [Fact]
+        public void GeneratedReinforcementIsInTheSavedDocument()
+        {
+            Assert.True(Create(10));
+            REX.DReinfBeam.Extension beam = (REX.DReinfBeam.Extension)extension;
+            beam.Data.FormsMain.CountTop = 3;
+            beam.Data.FormsMain.CountBot = 4;
+
+            beam.ReinfFactory.OnRun();
+
+            Assert.NotEmpty(SavedRebars(10));
+        }
+
+        [Fact]
+        public void TheApiIsTheDesignsInterface()
+        {
+            Assert.True(Create(10));
+            REXCommand api = new REXCommand(REXCommandType.REXCommand_GetAPIInterface, "APIInterface");
+            object apiObject = extension.Command(ref api);
+
+            Assert.IsAssignableFrom<REX.API.IExtensionAPI2>(apiObject);
+            Assert.IsAssignableFrom<REX.API.Reinforcement.Beam.IReinforcementBeam>(apiObject);
+        }
+
+        [Fact]
+        public void AStartOnNoBeamIsRefused()
+        {
+            Assert.False(Create());
+        }
+    }
+}

@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
+using Autodesk.Revit.UI;
+using Autodesk.REX.Framework;
+using REX.Common;
+using REX.Common.Structural.Concrete;
+using REX.Common.Structural.Material;
+using Xunit;
+
+namespace REX.Tests
+{
+    /// <summary>
+    /// The RC column module (026 DReinfColumn) in the BIM host on a copy of its sample document
+    /// (src/DReinfColumn/samples/column.xml): started as the Manager starts it on the selected column, the
+    /// reinforcement given in its data (bar counts along b and h, bar and stirrup types, stirrup spacing) is generated
+    /// as rebars on the column and the saved document holds them.
+    /// </summary>
+    public class DReinfColumnTests : ModuleHost
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-dreinfcolumn-bim-" + Guid.NewGuid().ToString("N"));
+        private readonly string document;
+        private UIDocument active;
+        private ExternalCommandData commandData;
+        private REXApplication module;
+
+        public DReinfColumnTests()
+        {
+            Host.Program.Register(REXConst.ENG_DedicatedVersionName);
+            Directory.CreateDirectory(folder);
+            document = Path.Combine(folder, "column.xml");
+            File.Copy(Path.Combine(Root(), "src", "DReinfColumn", "samples", "column.xml"), document);
+        }
+
+        public override void Dispose()
+        {
+            if (module != null)
+                module.Close();
+            base.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private ExternalCommandData Open()
+        {
+            UIApplication ui = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
+            active = ui.OpenAndActivateDocument(document);
+            commandData = new ExternalCommandData(ui);
+            return commandData;
+        }
+
+        /// <summary>
+        /// Starts the module on the selected elements as the Manager does (the BIM host's context); false when the
+        /// module refuses them.
+        /// </summary>
+        private bool TryStart(params long[] selected)
+        {
+            ExternalCommandData data = Open();
+            active.Selection.SetElementIds(selected.Select(id => new ElementId(id)).ToList());
+            string message = "";
+            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
+                LanguageType.English_USA, data, ref message, new ElementSet());
+            context.Control.ControlMode = REXControlMode.Dialog;
+            context.Extension.Name = "DReinfColumn";
+            REXApplicationInstance instance = new REXApplicationInstance();
+            Assert.True(instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfColumn", "DReinfColumn.dll"), "REX.DReinfColumn.Application"));
+            module = (REXApplication)instance.Extension;
+            extension = module.GetExtension();
+            return instance.Extension.Create(ref context);
+        }
+
+        private REX.DReinfColumn.Extension Start(params long[] selected)
+        {
+            Assert.True(TryStart(selected));
+            return (REX.DReinfColumn.Extension)extension;
+        }
+
+        private static REXBar Bar(string name, double diameter)
+        {
+            REXMaterialSteel steel = new REXMaterialSteel();
+            steel.Name = "B500B";
+            return new REXBar(name, diameter, new REXBarParam(4 * diameter, 4 * diameter, 4 * diameter, steel));
+        }
+
+        /// <summary>The input: 3 bars along b, 4 along h of 16 mm; closed stirrups of 8 mm every 200 mm along the column.</summary>
+        private static void Input(REX.DReinfColumn.Data data)
+        {
+            data.FormsRnfB.BarsExist = true;
+            data.FormsRnfB.DowelsExist = false;
+            data.FormsRnfB.NumberB = 3;
+            data.FormsRnfB.NumberH = 4;
+            data.FormsRnfB.RebarMain = Bar("16", 0.016);
+            data.FormsRnfB.ParamMain = data.FormsRnfB.RebarMain.GetParameter(0);
+            data.FormsRnfS.Exist = true;
+            data.FormsRnfS.TypeReinf = 1;
+            data.FormsRnfS.TypeDistReinf = 1;
+            data.FormsRnfS.Dn = 0.2;
+            data.FormsRnfS.Cover = 0.03;
+            data.FormsRnfS.RebarMain = Bar("8", 0.008);
+            data.FormsRnfS.ParamMain = data.FormsRnfS.RebarMain.GetParameter(0);
+            data.FormsRnfDowelS.DowelStirrupsExist = false;
+        }
+
+        /// <summary>The rebars on the column in the saved document, read back: the longitudinal ones and the stirrup sets.</summary>
+        private void SavedRebars(long host, out List<Rebar> bars, out List<Rebar> stirrups)
+        {
+            if (active.Document.IsModified)
+                active.Document.Save();
+            Document saved = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA))
+                .OpenAndActivateDocument(document).Document;
+            List<Rebar> rebars = new FilteredElementCollector(saved).OfClass(typeof(Rebar)).Cast<Rebar>().Where(r => r.GetHostId().Value == host).ToList();
+            bars = rebars.Where(r => r.get_Parameter(BuiltInParameter.REBAR_ELEM_HOOK_STYLE).AsInteger() == (int)RebarStyle.Standard).ToList();
+            stirrups = rebars.Where(r => r.get_Parameter(BuiltInParameter.REBAR_ELEM_HOOK_STYLE).AsInteger() == (int)RebarStyle.StirrupTie).ToList();
+        }
+
+        private static double Diameter(Rebar rebar)
+        {
+            return ((RebarBarType)rebar.Document.GetElement(rebar.GetTypeId())).BarDiameter * 0.3048;
+        }
+
+        private static double Length(Rebar rebar)
+        {
+            return rebar.get_Parameter(BuiltInParameter.REBAR_ELEM_LENGTH).AsDouble() * 0.3048;
+        }
+
+        /// <summary>
+        /// Run on the 400 x 500 column: 2 x (3 + 4) - 4 = 10 longitudinal bars of 16 mm, one set of 8 mm stirrups laid
+        /// every 200 mm along the column.
+        /// </summary>
+        [Fact]
+        public void GeneratedBarsAndStirrupsAreInTheSavedDocument()
+        {
+            REX.DReinfColumn.Extension column = Start(10);
+            Input(column.Data);
+
+            column.ReinfFactory.OnRun();
+
+            List<Rebar> bars, stirrups;
+            SavedRebars(10, out bars, out stirrups);
+            Assert.Equal(10, bars.Count);
+            Assert.All(bars, bar => Assert.Equal(0.016, Diameter(bar), 9));
+            Rebar stirrup = Assert.Single(stirrups);
+            Assert.Equal(0.008, Diameter(stirrup), 9);
+            Assert.Equal(0.2, stirrup.MaxSpacing * 0.3048, 9);
+            Assert.True(stirrup.NumberOfBarPositions > 10, stirrup.NumberOfBarPositions.ToString());
+        }
+
+        /// <summary>
+        /// The column's top raised by 1 m after the generation: the host's dynamic update starts the module's update,
+        /// which regenerates the bars on the higher column (each 1 m longer), the stirrup set over the new length.
+        /// </summary>
+        [Fact]
+        public void ColumnChangeRegeneratesItsReinforcement()
+        {
+            REX.DReinfColumn.Extension column = Start(10);
+            Input(column.Data);
+            column.ReinfFactory.OnRun();
+            List<Rebar> before, stirrupsBefore;
+            SavedRebars(10, out before, out stirrupsBefore);
+            module.Close();
+            module = null;
+
+            REX.Common.Revit.REXDynamicUpdater updater = new REX.Common.Revit.REXDynamicUpdater(commandData);
+            UpdaterRegistry.RegisterUpdater(updater);
+            try
+            {
+                using (Transaction change = new Transaction(active.Document, "Top offset"))
+                {
+                    change.Start();
+                    active.Document.GetElement(new ElementId(10)).get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM).Set(1.0 / 0.3048);
+                    change.Commit();
+                }
+            }
+            finally
+            {
+                UpdaterRegistry.UnregisterUpdater(updater);
+            }
+
+            List<Rebar> after, stirrupsAfter;
+            SavedRebars(10, out after, out stirrupsAfter);
+            Assert.Equal(10, after.Count);
+            Assert.Empty(after.Select(r => r.Id.Value).Intersect(before.Select(r => r.Id.Value)));
+            Assert.Equal(Length(before[0]) + 1.0, Length(after[0]), 6);
+            Assert.True(Assert.Single(stirrupsAfter).NumberOfBarPositions > Assert.Single(stirrupsBefore).NumberOfBarPositions);
+        }
+
+        /// <summary>
+        /// The RC design transfer's view of the column (its send): the module created as DReinfDesign creates it
+        /// (no windows, run context "GalriVo", the API's control mode) hands out IExtensionAPI2, whose Draw gives the
+        /// column's mark, levels and the reinforcement data the module keeps on it.
+        /// </summary>
+        [Fact]
+        public void DesignTransferReadsTheColumnThroughTheApi()
+        {
+            REX.DReinfColumn.Extension column = Start(10);
+            Input(column.Data);
+            column.ReinfFactory.OnRun();
+            module.Close();
+            module = null;
+
+            string message = "";
+            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
+                LanguageType.English_USA, commandData, ref message, new ElementSet());
+            context.Extension.Name = "DReinfColumn";
+            context.Extension.References["REX_RunContext"] = "GalriVo";
+            context.Product.References["REX_NoUI"] = true;
+            REXController.SetAPIRunContext(ref context);
+            REXApplicationInstance instance = REXAccessibility.LoadStandardExtension("DReinfColumn");
+            Assert.True(((IREXApplication2)instance.Extension).Create(ref context));
+            module = (REXApplication)instance.Extension;
+            REXCommand api = new REXCommand(REXCommandType.REXCommand_GetAPIInterface, "APIInterface");
+            REX.API.IExtensionAPI2 design = (REX.API.IExtensionAPI2)module.Command(ref api);
+
+            object mapping = null;
+            string name, mark;
+            double volume;
+            bool reinforcementExist, dataExist;
+            List<object> levels;
+            object material;
+            REX.DReinfColumn.DataContainer data = (REX.DReinfColumn.DataContainer)design.Draw.GetExtendedElementData(active.Document.GetElement(new ElementId(10)),
+                ref mapping, out name, out mark, out volume, out reinforcementExist, out dataExist, out levels, out material);
+
+            Assert.Equal("C1", mark);
+            Assert.True(dataExist);
+            REX.DReinfColumn.Data kept = (REX.DReinfColumn.Data)data.DataObject;
+            Assert.Equal(3, kept.FormsRnfB.NumberB);
+            Assert.Equal(4, kept.FormsRnfB.NumberH);
+            Assert.Equal(11, kept.InfoData.RebarInfoId.Count);
+        }
+
+        /// <summary>A steel column is no column the module reinforces: it says so with its own message and does not start.</summary>
+        [Fact]
+        public void SteelColumnIsRefusedWithTheModulesMessage()
+        {
+            bool created = true;
+            string shown = MessageDuring(() => created = TryStart(12));
+
+            Assert.False(created);
+            Assert.Equal(REX.DReinfColumn.Resources.Strings.Texts.ErrorElement, shown);
+        }
+    }
+}
