@@ -12,3 +12,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("DInventor2Robot")]
 [assembly: InternalsVisibleTo("DReinfDesign")]
 [assembly: InternalsVisibleTo("DReinfBeam")]
+[assembly: InternalsVisibleTo("DReinfColumn")]

@@ -1,4 +1,8 @@
+using System.Reflection;
 using System.Runtime.CompilerServices;
+
+// DReinfDesign starts the module when its version is at least the one its settings ask (1.0).
+[assembly: AssemblyVersion("1.0.0.0")]
 
 // The tests drive the module's extension, data and factories.
 [assembly: InternalsVisibleTo("REX.Tests")]

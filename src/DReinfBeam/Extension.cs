@@ -182,6 +182,35 @@ namespace REX.DReinfBeam
         {
             base.OnSetDialogs();
             RnfFactory.OnSetDialogs();
+
+            // The preview first: the pages draw on it while they are filled from the data.
+            userControlDraw.SetDialog();
+            userControlGeomAsd.SetDialog();
+            userControlGeomAsd.SetLayout();
+            userControlGeomAsdSection.SetDialog();
+            userControlGeomAsdSection.SetLayout();
+            userControlStirrup.SetDialog();
+            userControlStirrup.SetLayout();
+            userControlStirrupZone.SetDialog();
+            userControlStirrupZone.SetLayout();
+            userControlBarsMain.SetDialog();
+            userControlBarsMain.SetLayout();
+            userControlBarsAdd.SetDialog();
+            userControlBarsAdd.SetLayout();
+            userControlBarsAdd2.SetDialog();
+            userControlBarsAdd2.SetLayout();
+            userControlBarDivision.SetDialog();
+            userControlBarDivision.SetLayout();
+            if (userControlReinfAreas != null)
+            {
+                userControlReinfAreas.SetDialog();
+                userControlReinfAreas.SetLayout();
+            }
+            if (IsMountPartPanel && userControlMountingParts != null)
+            {
+                userControlMountingParts.SetDialog();
+                userControlMountingParts.SetLayout();
+            }
         }
 
         public override void OnDataLoaded(bool Result)
@@ -205,6 +234,25 @@ namespace REX.DReinfBeam
         public override void OnSetData()
         {
             base.OnSetData();
+
+            // Every page copies its values into the data (pages exist only with a UI); the factory then keeps them in range.
+            if (userControlDraw != null)
+            {
+                userControlGeomAsd.SetData();
+                userControlGeomAsdSection.SetData();
+                userControlStirrup.SetData();
+                userControlStirrupZone.SetData();
+                userControlBarsMain.SetData();
+                userControlBarsAdd.SetData();
+                userControlBarsAdd2.SetData();
+                userControlBarDivision.SetData();
+                if (userControlReinfAreas != null)
+                    userControlReinfAreas.SetData();
+                if (IsMountPartPanel && userControlMountingParts != null)
+                    userControlMountingParts.SetData();
+                userControlDraw.SetData();
+            }
+
             RnfFactory.OnDataBack();
         }
 
@@ -445,12 +493,16 @@ namespace REX.DReinfBeam
     }
 
     /// <summary>
-    /// The module's main control: the modules' shared one (menus, toolbar, page toolbox).
+    /// The module's main control: the modules' shared one (menus, toolbar, page toolbox). The window's calculation
+    /// command (which generates the reinforcement in the host) is offered at the top of the tool menu's File
+    /// drop-down, above Close.
     /// </summary>
     internal class MainControl : REXModuleMainControl
     {
         public MainControl(REXExtension Ext) : base(Ext)
         {
+            ToolStripItem Calc = ((ToolStripMenuItem)((MenuStrip)Controls.Find("Menu", true)[0]).Items["MenuItemCalculations"]).DropDownItems["MenuItemCalc"];
+            ((ToolStripDropDownItem)((ToolStrip)Controls.Find("ToolMenu", true)[0]).Items["ToolStripButtonFile"]).DropDownItems.Insert(0, Calc);
         }
     }
 }

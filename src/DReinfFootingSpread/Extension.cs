@@ -73,6 +73,11 @@ namespace REX.DReinfFootingSpread
             base.OnCreateLayout();
             System.SetCaption();
 
+            // The RC modules' window: the pages' list, the menus and the run command.
+            Layout.ConstOptions = 2049L;
+            Layout.ConstOptions |= 49216L;
+            Layout.ConstOptions |= 65536L;
+
             UI.HideCommand("ToolStripSeparatorBPrint");
             UI.HideCommand("ToolStripMenuItemPrint");
             UI.HideCommand("toolStripSeparator7");

@@ -9,7 +9,8 @@ namespace REX.DReinfFootingSpread
     internal partial class ReinfFactoryRevit
     {
         /// <summary>
-        /// The bar sets as rebars hosted by the footing, in one transaction of the document.
+        /// The bar sets as rebars hosted by the footing, in the transaction the host holds open (the manager's)
+        /// or else in one of the module's own.
         /// </summary>
         public void Generate()
         {
@@ -17,15 +18,15 @@ namespace REX.DReinfFootingSpread
             if (Doc == null)
                 return;
             Element Host = Doc.GetElement(new ElementId(Ext.Data.GeomData.FootingId));
-            using (Transaction Transaction = new Transaction(Doc, Texts.TransactionName))
-            {
+            Transaction Transaction = Doc.IsModifiable ? null : new Transaction(Doc, Texts.TransactionName);
+            if (Transaction != null)
                 Transaction.Start();
-                foreach (BarSet Set in BarSets())
-                {
-                    CreateRebar(Doc, Host, Set);
-                }
-                Transaction.Commit();
+            foreach (BarSet Set in BarSets())
+            {
+                CreateRebar(Doc, Host, Set);
             }
+            if (Transaction != null)
+                Transaction.Commit();
         }
 
         private static XYZ Point(double[] Meters)

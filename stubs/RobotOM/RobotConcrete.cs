@@ -95,6 +95,7 @@ namespace RobotOM
                 : type == RobotProjectComponentType.I_PCT_RCCOLUMN ? "bcl.RCColumn, bcl" : "bsf.RCFoot, bsf";
             RobotProjectComponent component = new RobotProjectComponent((IRobotProjectComponentType)(int)type, name ?? "", null);
             component.Data = System.Activator.CreateInstance(System.Type.GetType(dataType, true));
+            (component.Data as IRConcrDesignElement)?.SetComponent(component.Name, NextUniqueId());
             System.Collections.Generic.List<RobotProjectComponent> list;
             if (!m_DesignComponents.TryGetValue(levelName, out list))
             {

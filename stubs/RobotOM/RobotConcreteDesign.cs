@@ -301,6 +301,7 @@ namespace RobotOM
             {
                 m_Geometry.Type = (IRConcrFootingType)Enum.Parse(typeof(IRConcrFootingType), (string)rc.Attribute("type"));
             }
+            ReadFooting(rc);
             foreach (XElement node in rc.Elements("bar"))
             {
                 RConcrReinforcingBar bar = ((RConcrReinforcingBars)m_Reinforcement.Bars).Add();
@@ -323,6 +324,7 @@ namespace RobotOM
             if (m_Component.Type == IRobotProjectComponentType.I_PCT_SPREAD_FOOTING)
             {
                 rc.Add(new XAttribute("type", m_Geometry.Type));
+                WriteFooting(rc);
             }
             foreach (RConcrReinforcingBar bar in m_Reinforcement.Bars)
             {
@@ -486,6 +488,8 @@ namespace RobotOM
             model.Add(ComponentMngr.Write());
             model.Elements("rcColumns").Remove();
             model.Add(ComponentMngr.WriteDesignColumns());
+            model.Elements("rcBeams").Remove();
+            model.Add(ComponentMngr.WriteDesignBeams());
             document.Save(fileName);
         }
     }

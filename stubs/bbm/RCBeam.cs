@@ -94,7 +94,7 @@ namespace bbm
         void Activate();
     }
 
-    public class RCBeam : RCElement<RCBeamGeometry>, IRCBeam
+    public partial class RCBeam : RCElement<RCBeamGeometry>, IRCBeam
     {
         /// <summary>Number of alike beams the design stands for.</summary>
         public int NumberOfElements { get; set; } = 1;

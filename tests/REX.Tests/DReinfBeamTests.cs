@@ -79,17 +79,31 @@ namespace REX.Tests
                 .Where(e => (string)e.Attribute("class") == "Rebar" && (string)e.Attribute("host") == host.ToString()).ToList();
         }
 
+        private static string Value(XElement Rebar, string BuiltIn)
+        {
+            return Rebar.Elements("Parameter").Where(p => (string)p.Attribute("builtIn") == BuiltIn).Select(p => p.Value).FirstOrDefault();
+        }
+
         [Fact]
         public void GeneratedReinforcementIsInTheSavedDocument()
         {
             Assert.True(Create(10));
             REX.DReinfBeam.Extension beam = (REX.DReinfBeam.Extension)extension;
+            // the data the pages show (the beam's geometry, the document's bar and hook types), then the input
+            beam.ReinfFactory.OnSetDialogs();
             beam.Data.FormsMain.CountTop = 3;
             beam.Data.FormsMain.CountBot = 4;
 
+            // the Manager runs the module inside its transaction
+            Transaction transaction = new Transaction(active.Document, "REX Manager");
+            transaction.Start();
             beam.ReinfFactory.OnRun();
+            transaction.Commit();
 
-            Assert.NotEmpty(SavedRebars(10));
+            // the main bars are laid one by one (3 top, 4 bottom), the stirrups as sets along the spans
+            List<XElement> rebars = SavedRebars(10);
+            Assert.Equal(7, rebars.Count(r => Value(r, "REBAR_ELEM_LAYOUT_RULE") == "0"));
+            Assert.Contains(rebars, r => Value(r, "REBAR_ELEM_HOOK_START_TYPE") == "41" && int.Parse(Value(r, "REBAR_NUMBER_OF_BAR_POSITIONS")) > 1);
         }
 
         [Fact]

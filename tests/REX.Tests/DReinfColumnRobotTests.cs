@@ -9,11 +9,9 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.REX.Framework;
 using REX.Common;
+using REX.Reinforcement.ReinfAreas.CalculationPoints;
 using RobotOM;
 using Xunit;
-using Application = System.Windows.Forms.Application;
-using Control = System.Windows.Forms.Control;
-using Form = System.Windows.Forms.Form;
 
 namespace REX.Tests
 {
@@ -21,10 +19,7 @@ namespace REX.Tests
     /// The RC column module (026 DReinfColumn) in the analysis host, as the start runs it: the RC design project of one
     /// active column (stubs/RobotOM/samples/rc-column-model.xml with its bar database and bar types, copied for each
     /// test), the host's application registered as the running one, the module shown in the host's window; the
-    /// reinforcement generated on Run is written back into the host's column, which the test reads. The required areas
-    /// page is the BIM host's (its provided areas come from the BIM-host generation): there, started as the Manager starts
-    /// it on the column of src/DReinfColumn/samples/column.xml, the required areas are read from a CSV file the test
-    /// writes, through the page's Read button and the file dialog it opens.
+    /// reinforcement generated on Run is written back into the host's column, which the test reads.
     /// </summary>
     public class DReinfColumnRobotTests : ModuleHost
     {
@@ -42,8 +37,6 @@ namespace REX.Tests
 
         public override void Dispose()
         {
-            if (module != null)
-                module.Close();
             RunningObjects.RunningObjectTable.Revoke("Robot.Application");
             base.Dispose();
             Directory.Delete(folder, true);
@@ -80,97 +73,160 @@ namespace REX.Tests
             Assert.All(Written, Bar => Assert.True(Bar.IsParametric));
         }
 
+        /// <summary>
+        /// The host's geometry definition of the column ("RCT:GEOM", sent once the module is created): only the geometry
+        /// page shows; Run writes the width typed there (45 cm) into the host's column and no bars.
+        /// </summary>
+        [Fact]
+        public void GeometryDefinitionWritesTheSectionIntoTheHostsColumnAndNoBars()
+        {
+            Autodesk.REX.Loader.IRexExtensionCOM Loaded = Loader(model).Extension("DReinfColumn", "");
+            Assert.True(Loaded.Create(false, true));
+            Loaded.Command("RCT:GEOM");
+            Assert.True(Loaded.Run());
+            REXExtensionMainControl Main = Assert.IsAssignableFrom<REXExtensionMainControl>(Loaded.Control());
+            host.Controls.Add(Main);
+            host.Show();
+            System.Windows.Forms.Application.DoEvents();
+            extension = Main.ThisExtension;
+            Assert.False(extension.Layout.GetItem("L3").Visible);
+
+            Control Width = Find<Control>(Page("L1"), "editSectionB");
+            extension.DFM.SetDataBase(Width, 0.45);
+            Invoke(Width, "OnValidated");
+            Run();
+
+            IRobotCollection Columns = robot.Project.ComponentMngr.Get(RobotProjectComponentType.I_PCT_RCCOLUMN, "Level 1");
+            IRConcrColumn Column = (IRConcrColumn)((RobotProjectComponent)Columns.Get(1)).Data;
+            Assert.Equal(0.45, Column.Geometry.get_Dim(IRConcrColumnDimensionType.ColWidth), 6);
+            Assert.Empty(ColumnBars());
+        }
+    }
+
+    /// <summary>
+    /// The RC column module's required areas page (L6) in the BIM host on a copy of its sample document, the module
+    /// started on the rectangular column (10) as the Manager starts it. No caller of 026 shows the page (the beam's
+    /// host-data load ends with ShowReinfAreaLayout(true)); the test adds it so in the open window, its dialogs then
+    /// set again from the data (OnSetDialogs, as after a data Open).
+    /// Its open-CSV button (bOpenCsv) opens a file the user wrote; the areas read are in the grid and the module's data.
+    /// </summary>
+    public class DReinfColumnAreasTests : ModuleHost
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-dreinfcolumn-areas-" + Guid.NewGuid().ToString("N"));
+        private readonly string document;
         private REXApplication module;
 
-        /// <summary>
-        /// Starts the module in the BIM host on the sample document's column 10 (as the Manager does) and shows its
-        /// required areas page; gives the page.
-        /// </summary>
-        private Control AreasPage()
+        public DReinfColumnAreasTests()
         {
-            string Document = Path.Combine(folder, "column.xml");
-            File.Copy(Path.Combine(Root(), "src", "DReinfColumn", "samples", "column.xml"), Document);
             Host.Program.Register(REXConst.ENG_DedicatedVersionName);
-            UIApplication UI = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
-            UIDocument Active = UI.OpenAndActivateDocument(Document);
-            Active.Selection.SetElementIds(new List<ElementId> { new ElementId(10) });
-            string Message = "";
-            REXContext Context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
-                LanguageType.English_USA, new ExternalCommandData(UI), ref Message, new ElementSet());
-            Context.Control.ControlMode = REXControlMode.Dialog;
-            Context.Extension.Name = "DReinfColumn";
-            REXApplicationInstance Instance = new REXApplicationInstance();
-            Assert.True(Instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfColumn", "DReinfColumn.dll"), "REX.DReinfColumn.Application"));
-            module = (REXApplication)Instance.Extension;
+            Directory.CreateDirectory(folder);
+            document = Path.Combine(folder, "column.xml");
+            File.Copy(Path.Combine(Root(), "src", "DReinfColumn", "samples", "column.xml"), document);
+        }
+
+        public override void Dispose()
+        {
+            if (module != null)
+                module.Close();
+            base.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>Starts the module on the column 10 with the areas page, its window shown; gives the page.</summary>
+        private Control Start()
+        {
+            UIApplication ui = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
+            UIDocument active = ui.OpenAndActivateDocument(document);
+            active.Selection.SetElementIds(new[] { new ElementId(10L) });
+            ElementSet selected = new ElementSet();
+            selected.Insert(active.Document.GetElement(new ElementId(10L)));
+            string message = "";
+            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
+                LanguageType.English_USA, new ExternalCommandData(ui), ref message, selected);
+            context.Control.ControlMode = REXControlMode.Dialog;
+            context.Extension.Name = "DReinfColumn";
+            REXApplicationInstance instance = new REXApplicationInstance();
+            Assert.True(instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfColumn", "DReinfColumn.dll"), "REX.DReinfColumn.Application"));
+            Assert.True(instance.Extension.Create(ref context));
+            module = (REXApplication)instance.Extension;
             extension = module.GetExtension();
-            Assert.True(Instance.Extension.Create(ref Context));
-            extension.GetType().GetMethod("ShowReinfAreaLayout").Invoke(extension, new object[] { true });
+            Assert.True(module.Show());
+            System.Windows.Forms.Application.DoEvents();
+            ((REX.DReinfColumn.Extension)extension).ShowReinfAreaLayout(true);
+            extension.OnSetDialogs();
             return Page("L6");
         }
 
         /// <summary>
-        /// Clicks the page's Read button, answers the file dialog with the file, confirms the question whether the rows
-        /// are replaced; gives the texts of the message boxes shown.
+        /// Clicks the open-CSV button, answers its Open dialog with the file and the message boxes that follow with OK; gives
+        /// the messages' texts.
         /// </summary>
-        private static List<string> ReadCsv(Control Areas, string FileName)
+        private static List<string> ReadCsv(Control page, string file)
         {
-            List<string> Texts = new List<string>();
-            using (Timer Timer = new Timer { Interval = 200 })
+            List<string> shown = new List<string>();
+            using (Timer timer = new Timer { Interval = 200 })
             {
-                Timer.Tick += (sender, e) =>
+                timer.Tick += (sender, e) =>
                 {
-                    Form Dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(F => F.Text == "Open" && F.Visible);
-                    if (Dialog != null)
+                    Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Open");
+                    if (dialog != null)
                     {
-                        List<Control> Controls = Dialog.Controls.Cast<Control>().ToList();
-                        Controls.OfType<ComboBox>().First(Box => Box.Text == "").Text = FileName;
-                        Controls.OfType<Button>().First(Button => Button.Text == "Open").PerformClick();
+                        List<ComboBox> boxes = dialog.Controls.OfType<ComboBox>().ToList();
+                        if (boxes.Count(box => box.Text == "") != 1)
+                            return;
+                        boxes.Single(box => box.Text == "").Text = file;
+                        dialog.Controls.OfType<Button>().First(button => button.Text == "Open").PerformClick();
                         return;
                     }
-                    foreach (Form Box in Application.OpenForms.Cast<Form>().Where(F => F.GetType().Name == "MessageBoxForm").ToList())
+                    foreach (Form box in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
-                        Texts.Add((string)Box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Box));
-                        Button Ok = Box.Controls.OfType<Button>().FirstOrDefault(Button => Button.Text == "OK");
-                        if (Ok != null)
-                            Ok.PerformClick();
-                        else
-                            Box.Close();
+                        shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.DialogResult = DialogResult.OK;
                     }
                 };
-                Timer.Start();
-                Find<Button>(Areas, "bReadCsv").PerformClick();
+                timer.Start();
+                Find<Button>(page, "bOpenCsv").PerformClick();
             }
-            return Texts;
+            return shown;
         }
 
         /// <summary>
-        /// A CSV file of required areas (position; along B; along H, in the display units): read into the areas page's
-        /// rows after the page asks whether its rows are replaced.
+        /// A file of two positions with their required areas along b and h (";" between values, "." in numbers): after
+        /// the page's question it replaces the grid and the module's required areas, in the page's units (m, cm2).
         /// </summary>
         [Fact]
-        public void CsvFileOfRequiredAreasFillsTheAreasPage()
+        public void ReadCsvFillsTheGridAndTheRequiredAreas()
         {
-            Control Areas = AreasPage();
-            string Csv = Path.Combine(folder, "areas.csv");
-            File.WriteAllText(Csv, "0.5;4.2;3.1\r\n1.5;5.0;2.0\r\n");
-            List<string> Shown = ReadCsv(Areas, Csv);
-            Assert.Equal(new[] { "The rows from the pasting position on will be replaced. Continue?" }, Shown);
-            DataGridView Grid = Find<DataGridView>(Areas, "dgvAreaReinf");
-            Assert.Equal(2, Grid.Rows.Cast<DataGridViewRow>().Count(Row => !Row.IsNewRow));
+            Control page = Start();
+            string file = Path.Combine(folder, "areas.csv");
+            File.WriteAllText(file, "0.5;12.5;10\r\n1.5;8;6\r\n");
+
+            List<string> shown = ReadCsv(page, file);
+
+            Assert.Equal(new[] { "The rows from the pasting position on will be replaced. Continue?" }, shown);
+            List<ReinfAreaColumn> areas = ((REX.DReinfColumn.Extension)extension).Data.FormsAreas.TheoreticalReinf.Cast<ReinfAreaColumn>().ToList();
+            Assert.Equal(new[] { 0.5, 1.5 }, areas.Select(area => Math.Round(area.Position, 6)));
+            Assert.Equal(new[] { 12.5e-4, 8e-4 }, areas.Select(area => Math.Round(area.ReinfAlongB, 9)));
+            Assert.Equal(new[] { 10e-4, 6e-4 }, areas.Select(area => Math.Round(area.ReinfAlongH, 9)));
+            DataGridView grid = Find<DataGridView>(page, "dgvAreaReinf");
+            Assert.Equal(3, grid.Rows.Count);
+            Assert.Equal(file, Find<Control>(page, "ebOpenCsv").Text);
         }
 
-        /// <summary>A CSV file with a value that is no number is refused with the module's message; the rows stay.</summary>
+        /// <summary>A file with a word among the values: the page gives its message and keeps its grid and areas.</summary>
         [Fact]
-        public void CsvFileWithoutNumbersIsRefusedWithTheModulesMessage()
+        public void CsvFileWithTextIsRefusedWithTheModulesMessage()
         {
-            Control Areas = AreasPage();
-            DataGridView Grid = Find<DataGridView>(Areas, "dgvAreaReinf");
-            int Before = Grid.Rows.Count;
-            string Csv = Path.Combine(folder, "areas.csv");
-            File.WriteAllText(Csv, "0.5;much;3.1\r\n");
-            List<string> Shown = ReadCsv(Areas, Csv);
-            Assert.Equal(new[] { "The file does not hold valid reinforcement areas." }, Shown);
-            Assert.Equal(Before, Grid.Rows.Count);
+            Control page = Start();
+            List<double> before = ((REX.DReinfColumn.Extension)extension).Data.FormsAreas.TheoreticalReinf.Cast<ReinfAreaColumn>().Select(area => area.Position).ToList();
+            string file = Path.Combine(folder, "areas.csv");
+            File.WriteAllText(file, "0.5;twelve;10\r\n");
+
+            List<string> shown = ReadCsv(page, file);
+
+            Assert.Equal(new[] { "The file does not hold valid reinforcement areas." }, shown);
+            Assert.Equal(before, ((REX.DReinfColumn.Extension)extension).Data.FormsAreas.TheoreticalReinf.Cast<ReinfAreaColumn>().Select(area => area.Position));
+            Assert.Equal("", Find<Control>(page, "ebOpenCsv").Text);
         }
     }
 }

@@ -97,7 +97,7 @@ namespace REX.Common
         /// Reads the run context of the extension from the context's extension references:
         /// REX_RunContext (the run context given to the loader; OperationClear, OperationUpdate and
         /// OperationEditTemplate select the standard runs), REX_NoUI (run without any window or
-        /// message) and REX_Parent.
+        /// message; also read from the product references, where the RC design transfer puts it) and REX_Parent.
         /// </summary>
         public void SetStandardContext()
         {
@@ -116,7 +116,7 @@ namespace REX.Common
             Control.StandardRunContext = REXExtensionContext.ParseStandardRunContext(Control.RunContext);
             Control.APIContext = ContextRef.Control.ControlMode == REXControlMode.APIVisible;
 
-            if (ContextRef.Extension.References.TryGetValue("REX_NoUI", out Value) && Value != null)
+            if ((ContextRef.Extension.References.TryGetValue("REX_NoUI", out Value) || ContextRef.Product.References.TryGetValue("REX_NoUI", out Value)) && Value != null)
             {
                 Control.NoUI = (Value is bool) ? (bool)Value : Value.ToString().ToLower() == "true";
                 if (Control.NoUI)

@@ -5,7 +5,7 @@ namespace REX.Common.Revit.Parameters
     /// <summary>
     /// Data that writes itself by name into the element's extensible storage (Data.OnSave/OnLoad).
     /// </summary>
-    internal interface IREXRevitData
+    public interface IREXRevitData
     {
         bool OnLoad(REXExtensibleStorageReader Data);
 
@@ -15,13 +15,23 @@ namespace REX.Common.Revit.Parameters
     /// <summary>
     /// Named values written for the extensible storage of an element: each value or list under its name.
     /// </summary>
-    internal class REXExtensibleStorageWriter
+    public class REXExtensibleStorageWriter
     {
         private readonly Dictionary<string, object> ValuesRef;
+
+        public REXExtensibleStorageWriter()
+            : this(new Dictionary<string, object>())
+        {
+        }
 
         public REXExtensibleStorageWriter(Dictionary<string, object> Values)
         {
             ValuesRef = Values;
+        }
+
+        public void Write<T>(string Name, T Value)
+        {
+            ValuesRef[Name] = Value;
         }
 
         public void Write<T>(string Name, IList<T> Value)
@@ -33,7 +43,7 @@ namespace REX.Common.Revit.Parameters
     /// <summary>
     /// Named values read back from the extensible storage of an element; a name never written gives the type's default.
     /// </summary>
-    internal class REXExtensibleStorageReader
+    public class REXExtensibleStorageReader
     {
         private readonly Dictionary<string, object> ValuesRef;
 
