@@ -101,9 +101,9 @@ namespace Autodesk.REX.Framework
         public List<REXCatalogue> Get(KnownNames Name)
         {
             // The enum member name is the catalogue name, so KnownNames.Profiles matches a
-            // catalogue called "profiles" in any case.
-            string lowerName = Name.ToString().ToLower();
-            return this.Where(ct => ct.Name.ToLower() == lowerName).ToList();
+            // catalogue called "profiles" in any case; a value with alias names matches each of them.
+            List<string> lowerNames = System.Enum.GetNames(typeof(KnownNames)).Where(n => System.Enum.Parse(typeof(KnownNames), n).Equals(Name)).Select(n => n.ToLower()).ToList();
+            return this.Where(ct => lowerNames.Contains(ct.Name.ToLower())).ToList();
         }
 
         /// <summary>

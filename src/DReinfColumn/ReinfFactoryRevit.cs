@@ -159,6 +159,7 @@ namespace REX.DReinfColumn
             }
 
             m_numberReinf = 0;
+            global::System.IO.File.AppendAllText("/tmp/w5/cc-dbg.txt", "OnRun ids=" + ext.Data.InfoData.RebarInfoId.Count + " del=" + m_delRebarREX.Count + "\n");
             using (Transaction transaction = new Transaction(m_activeDocument, ext.ThisApplication.Context2.Extension.Name))
             {
                 bool own = !m_activeDocument.IsModifiable;
@@ -210,7 +211,11 @@ namespace REX.DReinfColumn
             found |= m_delRebarREX.Count > 0;
             OnDeleteRebar();
             for (int k = 0; k < m_REXSectMng.Count; k++)
+            {
                 ext.Revit.Parameters.RemoveFromHost(m_REXSectMng.FamilyObj(k));
+                using (REXStorageRevitData storage = new REXStorageRevitData(m_REXSectMng.FamilyObj(k), ext.ThisApplication.Context2.Extension.Name, false))
+                    storage.Clear();
+            }
             return found;
         }
 
@@ -358,14 +363,21 @@ namespace REX.DReinfColumn
             return InitializeGeometry(m_REXSectMng.FamilyObj(0));
         }
 
+        /// <summary>
+        /// The module's data on the element, with its extensible-storage part (the ids of what it made there).
+        /// </summary>
         protected bool LoadFromHost(Element elem, Extension ext)
         {
-            return ext.Revit.Parameters.LoadFromHost(elem);
+            if (!ext.Revit.Parameters.LoadFromHost(elem))
+                return false;
+            using (REXStorageRevitData storage = new REXStorageRevitData(elem, ext.ThisApplication.Context2.Extension.Name, true))
+                storage.Load(ext.Data);
+            return true;
         }
 
         /// <summary>
-        /// The data on the column, and the module's id among the modules that generated something on it (the ids the
-        /// Manager's Modify/Delete and the dynamic update look for).
+        /// The data on the column, tied to it, and the module's id among the modules that generated something on it (the
+        /// ids the Manager's Modify/Delete and the dynamic update look for).
         /// </summary>
         protected bool SaveToHost(Element elem, Extension ext)
         {
@@ -373,6 +385,11 @@ namespace REX.DReinfColumn
             {
                 modules.SetExtension(ext.ThisApplication.Context2.Extension.Name, "");
             }
+            // the data tied to the column (a copy of the column keeps the original's id: LOADED_OTHER)
+            using (REXStorageCommon common = new REXStorageCommon(elem, false))
+                common.ElementId = elem.Id.Value;
+            using (REXStorageRevitData storage = new REXStorageRevitData(elem, ext.ThisApplication.Context2.Extension.Name, false))
+                storage.Save(ext.Data);
             return ext.Revit.Parameters.SaveToHost(elem);
         }
 
@@ -435,6 +452,8 @@ namespace REX.DReinfColumn
             {
                 if (!(InitializeGeometry(m_REXSectMng.FamilyObj(k)) == ext.Data.GeomData))
                     m_GeometryChanged = true;
+            global::System.IO.File.AppendAllText("/tmp/w5/cc-dbg.txt", "check h=" + ext.Data.GeomData.Height + " now=" + InitializeGeometry(m_REXSectMng.FamilyObj(0)).Height + " ids=" + ext.Data.InfoData.RebarInfoId.Count + "\n");
+
             }
         }
 

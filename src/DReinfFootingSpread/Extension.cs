@@ -131,6 +131,12 @@ namespace REX.DReinfFootingSpread
             return Texts.ResourceManager.GetString(Name);
         }
 
+        /// <summary>The module's programming interface DReinfDesign asks for (ExtensionAPI).</summary>
+        public override object GetAPI()
+        {
+            return new ExtensionAPI(this);
+        }
+
         public override REXExtensionForm GetForm()
         {
             return FormRef ?? (FormRef = new MainForm(this));

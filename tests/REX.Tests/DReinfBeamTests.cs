@@ -53,12 +53,22 @@ namespace REX.Tests
         /// </summary>
         private bool Create(params long[] selected)
         {
+            return Create(false, selected);
+        }
+
+        /// <summary>
+        /// Loads the module as the Manager does, or (api) as the RC design loads it for its API.
+        /// </summary>
+        private bool Create(bool api, params long[] selected)
+        {
             ExternalCommandData data = Open();
             active.Selection.SetElementIds(selected.Select(id => new ElementId(id)).ToList());
             string message = "";
             REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
                 LanguageType.English_USA, data, ref message, new ElementSet());
             context.Control.ControlMode = REXControlMode.Dialog;
+            if (api)
+                REXController.SetAPIRunContext(ref context);
             context.Extension.Name = "DReinfBeam";
             // no window: the module's messages are kept as its errors
             context.Product.References["REX_NoUI"] = true;
@@ -109,12 +119,18 @@ namespace REX.Tests
         [Fact]
         public void TheApiIsTheDesignsInterface()
         {
-            Assert.True(Create(10));
+            Assert.True(Create(true));
             REXCommand api = new REXCommand(REXCommandType.REXCommand_GetAPIInterface, "APIInterface");
             object apiObject = extension.Command(ref api);
 
-            Assert.IsAssignableFrom<REX.API.IExtensionAPI2>(apiObject);
             Assert.IsAssignableFrom<REX.API.Reinforcement.Beam.IReinforcementBeam>(apiObject);
+            // the RC design reads the beam through it before sending it
+            object mapping = null;
+            REX.API.REXElementData data = Assert.IsAssignableFrom<REX.API.IExtensionAPI2>(apiObject).Draw.GetExtendedElementData(active.Document.GetElement(new ElementId(10)), ref mapping,
+                out string name, out string mark, out double volume, out bool reinforcementExist, out bool rexDataExist, out List<object> levels, out object material);
+            Assert.NotNull(data);
+            Assert.Equal("B1", mark);
+            Assert.False(reinforcementExist);
         }
 
         [Fact]

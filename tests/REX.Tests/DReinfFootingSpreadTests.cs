@@ -213,6 +213,43 @@ namespace REX.Tests
             Assert.Equal(8, Rebars().Count(b => b.Count == 1 && b.Type == "33"));
         }
 
+        /// <summary>
+        /// DReinfDesign's send and import of a footing through the module's API (created without a window):
+        /// Revit2Robot gives the analysis host's RC footing the footing's sizes and bar layers (9 bars of 12 mm at
+        /// 200 mm each way, 4 dowels); Robot2Revit writes the host's layers, one changed there to 16 mm, back into
+        /// the document as rebars hosted by the footing.
+        /// </summary>
+        [Fact]
+        public void TheDesignSendsTheFootingAndImportsItsBarsBack()
+        {
+            string message = "";
+            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
+                LanguageType.English_USA, Open(), ref message, new ElementSet());
+            REXController.SetAPIRunContext(ref context);
+            context.Extension.Name = "DReinfFootingSpread";
+            context.Product.References["REX_NoUI"] = true;
+            REXApplicationInstance instance = new REXApplicationInstance();
+            Assert.True(instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfFootingSpread", "DReinfFootingSpread.dll"), "REX.DReinfFootingSpread.Application"));
+            module = (REXApplication)instance.Extension;
+            Assert.True(module.Create(ref context));
+            REXCommand command = new REXCommand(REXCommandType.REXCommand_GetAPIInterface, "APIInterface");
+            REX.API.IExtensionAPI2 api = Assert.IsAssignableFrom<REX.API.IExtensionAPI2>(module.GetExtension().Command(ref command));
+
+            List<object> footing = new List<object> { active.Document.GetElement(new ElementId(12)) };
+            RobotOM.RobotProjectComponent component = new RobotOM.RobotApplicationClass().Project.ComponentMngr.Create(RobotOM.IRobotProjectComponentType.I_PCT_FOOTING, "F1", "Level 1");
+            Assert.Empty(api.Draw.Revit2Robot(footing, null, true, true, false, false, component));
+            RobotOM.RConcrElement sent = (RobotOM.RConcrElement)component.Data;
+            Assert.Equal((1.8, 1.8, 0.5), (Math.Round(sent.FootingLength, 6), Math.Round(sent.FootingWidth, 6), Math.Round(sent.FootingHeight, 6)));
+            Assert.Equal(new[] { (9, 0.012, 0.2), (9, 0.012, 0.2) }, sent.FootingLayers.Where(l => l.Count > 1).Select(l => (l.Count, Math.Round(l.Diameter, 6), Math.Round(l.Spacing, 6))));
+            Assert.Equal(4, sent.FootingLayers.Count(l => l.Count == 1));
+
+            sent.FootingLayers[0].Diameter = 0.016;
+            Assert.Empty(api.Draw.Robot2Revit(footing, null, false, component));
+            List<(string Type, int Count, double Spacing, double Length)> bars = Rebars();
+            Assert.Equal(new[] { ("32", 9, 0.2, 1.7), ("31", 9, 0.2, 1.7) }, bars.Where(b => b.Count > 1));
+            Assert.Equal(4, bars.Count(b => b.Count == 1));
+        }
+
         /// <summary>A selection without a spread footing is refused with the module's message.</summary>
         [Fact]
         public void SelectionWithoutFootingIsRefused()

@@ -46,6 +46,7 @@ namespace REX.Common.Revit
             }
             foreach (string Name in Modules)
             {
+                global::System.IO.File.AppendAllText("/tmp/w5/cc-dbg.txt", "updater module " + Name + "\n");
                 Update(Name, data);
             }
         }

@@ -82,8 +82,8 @@ namespace REX.DReinfBeam.Resources.Dialogs
             GetParam(L, H, Width, Height, true);
             H = 2 * m_HeightAdd + m_HElement;
             L = L + 2 * m_WidthAdd;
-            // One selected span per layout 0 to 7, stored 0-based.
-            m_CurSpan = new int[8];
+            // One selected span per layout 0 to 11 (11: the bar division), stored 0-based.
+            m_CurSpan = new int[12];
 
             // Pens: 0 and 1 thin black, 2 dashed black, 3 thin gray, 4 and 6 thick gray for
             // inactive items, 5 thick black, 7 thick red for the selected state, 8 thick blue for
