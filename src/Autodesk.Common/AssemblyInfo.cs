@@ -12,4 +12,3 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("DInventor2Robot")]
 [assembly: InternalsVisibleTo("DReinfDesign")]
 [assembly: InternalsVisibleTo("DReinfBeam")]
-[assembly: InternalsVisibleTo("DReinfColumn")]

@@ -2,9 +2,12 @@ using REX.Foundation.Forms;
 
 namespace Autodesk.Common.AResourcesControl
 {
-	// The resource form of the culture manager (part 054's CultureManager, ResControl.cs).
+	// The resource form of the culture manager (part 054's CultureManager, ResControl.cs), and the user's culture that
+	// 026's areas page reads from it.
 	public partial class CultureManager
 	{
+		public static System.Globalization.CultureInfo UserCurrentUICulture => AResourcesControlCultureManager.UserCurrentUICulture;
+
 		private REXResourceForm m_ResForm;
 
 		/// <summary>

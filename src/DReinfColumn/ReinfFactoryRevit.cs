@@ -279,7 +279,12 @@ namespace REX.DReinfColumn
         public Dictionary<long, REXBoundBoxRevitElement> GetBoxModel()
         {
             if (m_BoxModel == null)
-                m_BoxModel = new Dictionary<long, REXBoundBoxRevitElement>();
+            {
+                Document document = m_activeDocument ?? ((Extension)ThisExtension).Revit.CommandData().Application.ActiveUIDocument.Document;
+                Type[] filters = new Type[] { typeof(FamilyInstance), typeof(Wall), typeof(Opening), typeof(Floor), typeof(WallFoundation) };
+                // the section manager's own ranges: 20 boxes a side, 2 ft, 0.5 ft apart
+                REXBoundBoxExtended.BuildElementsBoundingBox(REXGeometryRvt.FilterElements(document, filters), 20, 2, 0.5, ViewDetailLevel.Fine, ref m_BoxModel);
+            }
             return m_BoxModel;
         }
 

@@ -100,8 +100,8 @@ namespace REX.DReinfColumn.Resources.Dialogs
                 string[] listSeparator = new string[] { String.Empty };
                 string[] decSeparator = new string[] { String.Empty };
 
-                listSeparator[0] = Autodesk.Common.AResourcesControlCultureManager.UserCurrentUICulture.TextInfo.ListSeparator;
-                decSeparator[0] = Autodesk.Common.AResourcesControlCultureManager.UserCurrentUICulture.NumberFormat.CurrencyDecimalSeparator;
+                listSeparator[0] = Autodesk.Common.AResourcesControl.CultureManager.UserCurrentUICulture.TextInfo.ListSeparator;
+                decSeparator[0] = Autodesk.Common.AResourcesControl.CultureManager.UserCurrentUICulture.NumberFormat.CurrencyDecimalSeparator;
 
                 // CSV clipboard data keeps the culture separators. Only text formats are sniffed,
                 // and only from their first line.
@@ -122,8 +122,8 @@ namespace REX.DReinfColumn.Resources.Dialogs
                 string[] listSeparator = new string[] { String.Empty };
                 string[] decSeparator = new string[] { String.Empty };
 
-                listSeparator[0] = Autodesk.Common.AResourcesControlCultureManager.UserCurrentUICulture.TextInfo.ListSeparator;
-                decSeparator[0] = Autodesk.Common.AResourcesControlCultureManager.UserCurrentUICulture.NumberFormat.CurrencyDecimalSeparator;
+                listSeparator[0] = Autodesk.Common.AResourcesControl.CultureManager.UserCurrentUICulture.TextInfo.ListSeparator;
+                decSeparator[0] = Autodesk.Common.AResourcesControl.CultureManager.UserCurrentUICulture.NumberFormat.CurrencyDecimalSeparator;
 
                 // File data has no format hint, so separators are always guessed from its first
                 // line.
