@@ -185,7 +185,7 @@ namespace REX.DReinfBeam
 
             // The preview first: the pages draw on it while they are filled from the data.
             userControlDraw.SetDialog();
-            try { userControlGeomAsd.SetDialog(); } catch (Exception e) { Console.Error.WriteLine("DBGUI2 " + e.Message); }
+            userControlGeomAsd.SetDialog();
             userControlGeomAsd.SetLayout();
             userControlGeomAsdSection.SetDialog();
             userControlGeomAsdSection.SetLayout();

@@ -114,6 +114,16 @@ namespace REX.DReinfColumn
                 SearchBarInObject(first, ext);
                 SearchMountPartInObject(first, ext);
             }
+            else
+            {
+                // a column without the module's data: the pages' defaults (bar counts, covers, lengths)
+                ext.Data.FormsGeom.SetDefault();
+                ext.Data.FormsRnfB.SetDefault();
+                ext.Data.FormsRnfS.SetDefault();
+                ext.Data.FormsRnfSAdd.SetDefault();
+                ext.Data.FormsRnfDowelS.SetDefault();
+                ext.Data.FormsAreas.SetDefault();
+            }
             OnSetDialogs();
         }
 
@@ -159,7 +169,6 @@ namespace REX.DReinfColumn
             }
 
             m_numberReinf = 0;
-            global::System.IO.File.AppendAllText("/tmp/w5/cc-dbg.txt", "OnRun ids=" + ext.Data.InfoData.RebarInfoId.Count + " del=" + m_delRebarREX.Count + "\n");
             using (Transaction transaction = new Transaction(m_activeDocument, ext.ThisApplication.Context2.Extension.Name))
             {
                 bool own = !m_activeDocument.IsModifiable;
@@ -297,11 +306,11 @@ namespace REX.DReinfColumn
         }
 
         /// <summary>
-        /// The faces of the column a mounting part can lie against.
+        /// The faces of the column a mounting part can lie against (none before the mounting parts are looked up).
         /// </summary>
         public List<PatternFace> GetElementFaces()
         {
-            return m_REXMountPartMng.Faces;
+            return m_REXMountPartMng.Faces ?? new List<PatternFace>();
         }
 
         /// <summary>
@@ -457,7 +466,6 @@ namespace REX.DReinfColumn
             {
                 if (!(InitializeGeometry(m_REXSectMng.FamilyObj(k)) == ext.Data.GeomData))
                     m_GeometryChanged = true;
-            global::System.IO.File.AppendAllText("/tmp/w5/cc-dbg.txt", "check h=" + ext.Data.GeomData.Height + " now=" + InitializeGeometry(m_REXSectMng.FamilyObj(0)).Height + " ids=" + ext.Data.InfoData.RebarInfoId.Count + "\n");
 
             }
         }

@@ -131,21 +131,28 @@ namespace REX.Tests
         }
 
         /// <summary>
-        /// The programming interface (IReinforcementDesign): the export of a beam to an analysis host's RC element
-        /// connects, finds the beam and stops where the beam's design module is missing, with a failed status and the
-        /// module's message in the errors; a steel beam gives no RC element with reinforcement.
+        /// The programming interface (IReinforcementDesign): the export of a spread footing to an analysis host's RC
+        /// element connects, finds the footing and, run, sends it through its design module: the RC element gets the
+        /// footing's sizes and its bar layers (9 bars of 12 mm at 200 mm each way, 4 dowels); a steel beam gives no RC
+        /// element with reinforcement.
         /// </summary>
         [Fact]
-        public void ReinforcementApiExportNeedsThePerElementModule()
+        public void ReinforcementApiExportSendsTheElementThroughItsModule()
         {
             AnalysisHostRuns();
-            Extension Module = Created(10);
+            Extension Module = Created(12);
             IReinforcementDesign Api = (IReinforcementDesign)((ExtensionReinforcement)((IExtensionAPI)Module.GetAPI()).Reinforcement).Definition;
             Assert.Empty(Api.IsElementWithRexReinf(new List<long> { 13 }));
-            RobotProjectComponent Component = robot.Project.ComponentMngr.Create(IRobotProjectComponentType.I_PCT_BEAM, "B1", "");
-            Api.ExportFromRST2RSA(10, Component.Data, false);
-            Assert.False(Api.GetOperationStatus());
-            Assert.Contains("not installed", Module.System.SystemBase.Errors.GetDescription("RC design"));
+            RobotProjectComponent Component = robot.Project.ComponentMngr.Create(IRobotProjectComponentType.I_PCT_FOOTING, "F1", "Level 1");
+            Api.ExportFromRST2RSA(12, Component.Data, false);
+            Assert.True(Api.GetOperationStatus());
+            Assert.True(Module.Run());
+            robot.Project.SaveAs(model);
+            System.Console.WriteLine("DBG model " + File.ReadAllText(model));
+            RConcrElement Sent = (RConcrElement)Component.Data;
+            Assert.Equal((1.8, 1.8, 0.5), (Math.Round(Sent.FootingLength, 6), Math.Round(Sent.FootingWidth, 6), Math.Round(Sent.FootingHeight, 6)));
+            Assert.Equal(new[] { (9, 0.012, 0.2), (9, 0.012, 0.2) }, Sent.FootingLayers.Where(l => l.Count > 1).Select(l => (l.Count, Math.Round(l.Diameter, 6), Math.Round(l.Spacing, 6))));
+            Assert.Equal(4, Sent.FootingLayers.Count(l => l.Count == 1));
         }
 
         /// <summary>

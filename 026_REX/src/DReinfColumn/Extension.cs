@@ -1126,7 +1126,6 @@ namespace REX.DReinfColumn
             ThisApplication.ContextProduct2.Objects.Add("REX_NoMessageForOverwrite", true);
 
             UpdaterData data = Revit.UpdaterData();
-            global::System.IO.File.AppendAllText("/tmp/w5/cc-dbg.txt", "OnUpdate data=" + (data != null) + "\n");
             List<Element> dataElements = new List<Element>();
             // Only modified elements that still exist, carry data stored by this extension
             // (REX_DRC_ID) and have dynamic update enabled in their header are collected. All
@@ -1139,7 +1138,6 @@ namespace REX.DReinfColumn
                     REXStorageGeneral REXStorageData = new REXStorageGeneral();
                     REXStorageData.Setup(data.GetDocument().Application);
 
-                    { List<Element> dd = new List<Element>(); global::System.IO.File.AppendAllText("/tmp/w5/cc-dbg.txt", "elem " + e.Id.Value + " isext=" + REXStorageData.IsExtensionsData(e) + " ids=" + string.Join(",", REXStorageData.GetExtensionsIdFromElement(e, ref dd)) + "\n"); }
                     if (REXStorageData.IsExtensionsData(e))
                     {
                         List<Element> dataElement = null;
@@ -1151,7 +1149,6 @@ namespace REX.DReinfColumn
                         //Look for this extension with dynamic update enabled
                         if (extensionsFromeElement.Contains(ExtensionId.REX_DRC_ID))
                         {
-                            global::System.IO.File.AppendAllText("/tmp/w5/cc-dbg.txt", "has ext, dyn=" + IsDynamicUpdateEnabled(e) + "\n");
                             if (IsDynamicUpdateEnabled(e))
                                 dataElements.Add(e);
                         }
@@ -1293,12 +1290,10 @@ namespace REX.DReinfColumn
                     // With a single element no grouping is needed. It is regenerated directly if
                     // its geometry changed.
                     REXElementDataRef = API_Draw.GetElementData(dataElements[0], ref API_ReinforcementSettingsRef);
-                    global::System.IO.File.AppendAllText("/tmp/w5/cc-dbg.txt", "elementdata=" + (REXElementDataRef != null) + "\n");
 
                     if (REXElementDataRef != null)
                     {
                         ReinfFactory.OnDataLoaded(true);
-                        global::System.IO.File.AppendAllText("/tmp/w5/cc-dbg.txt", "single: changed=" + ReinfFactory.IsGeometryChanged + "\n");
                         // In this path the element step is counted only when element data was
                         // returned.
                         progress.Step();

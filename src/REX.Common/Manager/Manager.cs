@@ -28,9 +28,10 @@ namespace REX.Manager
         public static void FindNewModules(REXContext Context, Settings Settings)
         {
             string FileName = Settings.getModulesFilename();
-            if (File.Exists(FileName)) return;
             REXEnvironment Env = Settings.GetEnv();
             string Modules = Env.GetPath(REXEnvironment.PathType.Modules);
+            // the list stands until a module folder is added or removed
+            if (File.Exists(FileName) && (!Directory.Exists(Modules) || File.GetLastWriteTimeUtc(FileName) >= Directory.GetLastWriteTimeUtc(Modules))) return;
             XElement Root = new XElement("Modules", new XAttribute("Version", Env.GetEngineVersion()));
             foreach (KeyValuePair<string, string> Module in Env.GetAllModulesList())
             {

@@ -46,7 +46,6 @@ namespace REX.Common.Revit
             }
             foreach (string Name in Modules)
             {
-                global::System.IO.File.AppendAllText("/tmp/w5/cc-dbg.txt", "updater module " + Name + "\n");
                 Update(Name, data);
             }
         }

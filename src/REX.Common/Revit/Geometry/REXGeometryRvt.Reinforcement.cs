@@ -133,12 +133,20 @@ namespace REX.Common.Revit.Geometry
             return new XYZArray(points.Select(ToLocal.OfPoint).ToList());
         }
 
-        /// <summary>The radius of the arc through the points: from the centre of their box to the first point (in XY).</summary>
+        /// <summary>
+        /// The radius of the circle the points lie on: from the centre of their box to the first point (in XY); 0 when
+        /// they don't lie on one (a straight or bent bar, whose points are all corners of their box).
+        /// </summary>
         public static double GetRadius(XYZArray points)
         {
             XYZArray Box = GetBoundaryBox(points);
             double Cx = (Box[0].X + Box[1].X) / 2, Cy = (Box[0].Y + Box[1].Y) / 2;
-            return Math.Sqrt((points[0].X - Cx) * (points[0].X - Cx) + (points[0].Y - Cy) * (points[0].Y - Cy));
+            Func<XYZ, double> Distance = p => Math.Sqrt((p.X - Cx) * (p.X - Cx) + (p.Y - Cy) * (p.Y - Cy));
+            double Radius = Distance(points[0]);
+            bool OnCircle = points.All(p => Math.Abs(Distance(p) - Radius) < REXGeometry.EpsilonLength)
+                && points.Any(p => p.X > Box[0].X + REXGeometry.EpsilonLength && p.X < Box[1].X - REXGeometry.EpsilonLength
+                    && p.Y > Box[0].Y + REXGeometry.EpsilonLength && p.Y < Box[1].Y - REXGeometry.EpsilonLength);
+            return OnCircle ? Radius : 0.0;
         }
 
         /// <summary>True when the closed contour runs clockwise in the XY plane.</summary>
