@@ -23,7 +23,7 @@ namespace REX.Common.Revit.Geometry
         {
         }
 
-        /// <param name="concrete">True when the elements are read as RC members.</param>
+        /// <param name="concrete">True when the elements are read as RC members (in metres).</param>
         public REXAnalyseElement(ExternalCommandData commandData, bool concrete)
         {
             m_CommandData = commandData;
@@ -158,6 +158,11 @@ namespace REX.Common.Revit.Geometry
             if (Kind == REXElementType.NULL || Box == null)
             {
                 return null;
+            }
+            if (m_Concrete)
+            {
+                // An RC member is read in metres, the base units its analysis works in (the document's are feet).
+                Box = new BoundingBoxXYZ { Min = Box.Min.Multiply(0.3048), Max = Box.Max.Multiply(0.3048) };
             }
             double SizeX = Box.Max.X - Box.Min.X, SizeY = Box.Max.Y - Box.Min.Y, SizeZ = Box.Max.Z - Box.Min.Z;
             XYZ Centre = new XYZ((Box.Min.X + Box.Max.X) / 2, (Box.Min.Y + Box.Max.Y) / 2, (Box.Min.Z + Box.Max.Z) / 2);
