@@ -65,13 +65,19 @@ namespace REX.DReinfColumn
     }
 
     /// <summary>
-    /// Main control of the module: the modules' shared one (menus, toolbar, page toolbox, page area).
+    /// Main control of the module: the modules' shared one (menus, toolbar, page toolbox, page area). The window's
+    /// calculation command (which generates the reinforcement in the host) is offered in the menu's File drop-down,
+    /// above Close.
     /// </summary>
     internal class MainControl : REXModuleMainControl
     {
         public MainControl(REXExtension Ext)
             : base(Ext)
         {
+            MenuStrip Menu = (MenuStrip)Controls.Find("Menu", true)[0];
+            ToolStripItem Calc = ((ToolStripMenuItem)Menu.Items["MenuItemCalculations"]).DropDownItems["MenuItemCalc"];
+            ToolStripItemCollection File = ((ToolStripMenuItem)Menu.Items["MenuItemFile"]).DropDownItems;
+            File.Insert(File.IndexOfKey("MenuItemClose"), Calc);
         }
     }
 }

@@ -13,6 +13,7 @@ using REX.Common.Revit.Concrete;
 using REX.Common.Revit.Geometry;
 using REX.Common.Revit.Storage;
 using REX.Common.Structural.Concrete;
+using REX.Common.Structural.Material;
 using REX.Reinforcement.ReinfAreas.CalculationPoints;
 using RobotOM;
 
@@ -108,6 +109,7 @@ namespace REX.DReinfColumn
                 return;
             }
 
+            FillBarCatalogue(ext.Data);
             Element first = m_REXSectMng.FamilyObj(0);
             if (LoadFromHost(first, ext))
             {
@@ -124,7 +126,7 @@ namespace REX.DReinfColumn
                 ext.Data.FormsRnfDowelS.SetDefault();
                 ext.Data.FormsAreas.SetDefault();
             }
-            OnSetDialogs();
+            ext.Data.GeomData = InitializeGeometry();
         }
 
         /// <summary>
@@ -147,13 +149,15 @@ namespace REX.DReinfColumn
         }
 
         /// <summary>
-        /// Puts the element's geometry and the document's bar types into the data the pages show.
+        /// Puts the element's geometry and the document's bar types into the data the pages show; the pages there, the
+        /// required-areas page (and its CSV import) is offered for the sections it serves.
         /// </summary>
         public virtual void OnSetDialogs()
         {
             Extension ext = (Extension)ThisExtension;
             if (m_REXSectMng != null && m_REXSectMng.Count > 0)
                 ext.Data.GeomData = InitializeGeometry();
+            ext.ShowReinfAreaLayout(true);
         }
 
         /// <summary>
@@ -898,6 +902,26 @@ namespace REX.DReinfColumn
                 found.BarDiameter = bar.Diameter * FeetPerMetre;
             }
             return found;
+        }
+
+        /// <summary>
+        /// The document's bar types into the data's bar catalogue (the bars the pages list and the stored bar names
+        /// resolve to): diameter and bend diameters in metres, the steel of the type's material.
+        /// </summary>
+        private void FillBarCatalogue(Data data)
+        {
+            if (data.InfoData.Count_ReinfBar > 0)
+                return;
+            foreach (RebarBarType type in new FilteredElementCollector(m_activeDocument).OfClass(typeof(RebarBarType)).Cast<RebarBarType>())
+            {
+                REXMaterialSteel steel = new REXMaterialSteel();
+                Parameter material = type.get_Parameter(BuiltInParameter.RELEVANT_ANALYTICAL_MATERIAL_TYPE_PARAM);
+                Element materialElement = material == null ? null : m_activeDocument.GetElement(material.AsElementId());
+                steel.Name = materialElement != null ? materialElement.Name : type.Name;
+                double bend = type.StandardBendDiameter / FeetPerMetre;
+                double stirrupBend = type.StirrupTieBendDiameter / FeetPerMetre;
+                data.InfoData.Add_ReinfBar(new REXBar(type.Name, type.BarDiameter / FeetPerMetre, new REXBarParam(bend, bend, stirrupBend, steel)));
+            }
         }
 
         private REXBar FindBar(string name, REXBar current)

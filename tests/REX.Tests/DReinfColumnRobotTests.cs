@@ -105,9 +105,8 @@ namespace REX.Tests
 
     /// <summary>
     /// The RC column module's required areas page (L6) in the BIM host on a copy of its sample document, the module
-    /// started on the rectangular column (10) as the Manager starts it. No caller of 026 shows the page (the beam's
-    /// host-data load ends with ShowReinfAreaLayout(true)); the test adds it so in the open window, its dialogs then
-    /// set again from the data (OnSetDialogs, as after a data Open).
+    /// started on the rectangular column (10) as the Manager starts it: the factory's host-data load ends by showing the
+    /// page (ShowReinfAreaLayout(true), as the beam's does).
     /// Its open-CSV button (bOpenCsv) opens a file the user wrote; the areas read are in the grid and the module's data.
     /// </summary>
     public class DReinfColumnAreasTests : ModuleHost
@@ -115,7 +114,6 @@ namespace REX.Tests
         private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-dreinfcolumn-areas-" + Guid.NewGuid().ToString("N"));
         private readonly string document;
         private REXApplication module;
-        private const string NotShownYet = "The module window does not open in the BIM host yet: ReinfFactoryRevit.OnCreate leaves the pages' data unset (bar counts, stirrup bar and hooks, FormsAreas.SetDefault, mounting-part faces), so Show throws in UserControlBars.SetDialog.";
 
         public DReinfColumnAreasTests()
         {
@@ -153,8 +151,6 @@ namespace REX.Tests
             extension = module.GetExtension();
             Assert.True(module.Show());
             System.Windows.Forms.Application.DoEvents();
-            ((REX.DReinfColumn.Extension)extension).ShowReinfAreaLayout(true);
-            extension.OnSetDialogs();
             return Page("L6");
         }
 
@@ -193,14 +189,14 @@ namespace REX.Tests
 
         /// <summary>
         /// A file of two positions with their required areas along b and h (";" between values, "." in numbers): after
-        /// the page's question it replaces the grid and the module's required areas, in the page's units (m, cm2).
+        /// the page's question it replaces the grid and the module's required areas, in the page's units (mm, cm2/m).
         /// </summary>
-        [Fact(Skip = NotShownYet)]
+        [Fact]
         public void ReadCsvFillsTheGridAndTheRequiredAreas()
         {
             Control page = Start();
             string file = Path.Combine(folder, "areas.csv");
-            File.WriteAllText(file, "0.5;12.5;10\r\n1.5;8;6\r\n");
+            File.WriteAllText(file, "500;12.5;10\r\n1500;8;6\r\n");
 
             List<string> shown = ReadCsv(page, file);
 
@@ -215,7 +211,7 @@ namespace REX.Tests
         }
 
         /// <summary>A file with a word among the values: the page gives its message and keeps its grid and areas.</summary>
-        [Fact(Skip = NotShownYet)]
+        [Fact]
         public void CsvFileWithTextIsRefusedWithTheModulesMessage()
         {
             Control page = Start();

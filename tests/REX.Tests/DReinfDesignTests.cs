@@ -96,16 +96,21 @@ namespace REX.Tests
 
         /// <summary>
         /// RC beam, column and footing selected, the analysis host running with a supported RC code and version: the
-        /// transfer connects, takes the three elements and starts the per-element design modules by name; the beam's
-        /// module is not installed, which the transfer reports with the module's description from its settings.
+        /// transfer starts the per-element design modules by name, each installed with the version the settings ask.
         /// </summary>
         [Fact]
         public void RcElementsStartThePerElementModules()
         {
             AnalysisHostRuns();
-            List<string> Shown = Command(out int Result, "10", "11", "12");
-            Assert.Contains(Shown, Text => Text.StartsWith("The module RC ") && Text.EndsWith(" design is not installed."));
-            Assert.Equal(1, Result);
+            Extension Module = Created(10, 11, 12);
+            Module.Selection.BeamSupported = Module.RsaStatus.BeamSupported;
+            Module.Selection.ColumnSupported = Module.RsaStatus.ColumnSupported;
+            Module.Selection.SpreadFootSupported = Module.RsaStatus.SpreadFootSupported;
+            Module.Selection.GetRevitSelection();
+            Module.Selection.AnalyseElements();
+            Assert.True(Module.StartReinforcementModules());
+            Assert.Equal(new[] { "DReinfBeam", "DReinfColumn", "DReinfFootingSpread" }, Module.Data.ProjectSet.ModuleList
+                .Where(Data => Data.StatusInstalled && Data.StatusVersion && Data.Instance != null).Select(Data => Data.Name).OrderBy(Name => Name));
         }
 
         /// <summary>
@@ -132,7 +137,7 @@ namespace REX.Tests
 
         /// <summary>
         /// The programming interface (IReinforcementDesign): the export of a spread footing to an analysis host's RC
-        /// element connects, finds the footing and, run, sends it through its design module: the RC element gets the
+        /// element connects, finds the footing and sends it through its design module: the RC element gets the
         /// footing's sizes and its bar layers (9 bars of 12 mm at 200 mm each way, 4 dowels); a steel beam gives no RC
         /// element with reinforcement.
         /// </summary>
@@ -146,9 +151,9 @@ namespace REX.Tests
             RobotProjectComponent Component = robot.Project.ComponentMngr.Create(IRobotProjectComponentType.I_PCT_FOOTING, "F1", "Level 1");
             Api.ExportFromRST2RSA(12, Component.Data, false);
             Assert.True(Api.GetOperationStatus());
-            Assert.True(Module.Run());
-            robot.Project.SaveAs(model);
-            System.Console.WriteLine("DBG model " + File.ReadAllText(model));
+            // What the run does next once the analysis host's process runs (the test's process is not it).
+            Assert.True(Module.Selection.SendRevit2Robot(true, true, false, false, out List<string> Errors));
+            Assert.Empty(Errors);
             RConcrElement Sent = (RConcrElement)Component.Data;
             Assert.Equal((1.8, 1.8, 0.5), (Math.Round(Sent.FootingLength, 6), Math.Round(Sent.FootingWidth, 6), Math.Round(Sent.FootingHeight, 6)));
             Assert.Equal(new[] { (9, 0.012, 0.2), (9, 0.012, 0.2) }, Sent.FootingLayers.Where(l => l.Count > 1).Select(l => (l.Count, Math.Round(l.Diameter, 6), Math.Round(l.Spacing, 6))));

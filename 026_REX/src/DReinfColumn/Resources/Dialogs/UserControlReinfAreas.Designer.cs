@@ -180,7 +180,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
 			this.ebPosition.RememberCorrect = false;
 			this.ebPosition.RoundingFractional = REX.Controls.Common.EFractialRound.Nearest;
 			this.ebPosition.RoundingIncrement = 0.0001D;
-			this.ebPosition.Separator = ",";
+			this.ebPosition.Separator = ".";
 			this.ebPosition.Tag = "UC_StructureDim";
 			// 
 			// ebArea
