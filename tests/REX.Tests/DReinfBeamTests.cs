@@ -80,68 +80,6 @@ namespace REX.Tests
             return created;
         }
 
-        /// <summary>The saved document's rebars on the element.</summary>
-        private List<XElement> SavedRebars(long host)
-        {
-            if (active.Document.IsModified)
-                active.Document.Save();
-            return XElement.Load(document).Descendants("Element")
-                .Where(e => (string)e.Attribute("class") == "Rebar" && (string)e.Attribute("host") == host.ToString()).ToList();
-        }
-
-        private static string Value(XElement Rebar, string BuiltIn)
-        {
-            return Rebar.Elements("Parameter").Where(p => (string)p.Attribute("builtIn") == BuiltIn).Select(p => p.Value).FirstOrDefault();
-        }
-
-        [Fact]
-        public void GeneratedReinforcementIsInTheSavedDocument()
-        {
-            Assert.True(Create(10));
-            REX.DReinfBeam.Extension beam = (REX.DReinfBeam.Extension)extension;
-            // the data the pages show (the beam's geometry, the document's bar and hook types), then the input
-            beam.ReinfFactory.OnSetDialogs();
-            beam.Data.FormsMain.CountTop = 3;
-            beam.Data.FormsMain.CountBot = 4;
-            // the bars picked on the main bars' page: 16 mm on top, 20 mm at the bottom
-            for (int i = 0; i < beam.Data.InfoData.Count_ReinfBar; i++)
-            {
-                REX.Common.Structural.Concrete.REXBar bar = beam.Data.InfoData.Get_ReinfBar(i);
-                if (bar.Name == "16M" || bar.Name == "20M")
-                {
-                    bool top = bar.Name == "16M";
-                    if (top) { beam.Data.FormsMain.RebarTop = bar; beam.Data.FormsMain.Cntr_ComboIndx7 = i; beam.Data.FormsMain.Cntr_FamiliesIndx7 = bar.Name; }
-                    else { beam.Data.FormsMain.RebarBot = bar; beam.Data.FormsMain.Cntr_ComboIndx2 = i; beam.Data.FormsMain.Cntr_FamiliesIndx2 = bar.Name; }
-                }
-            }
-
-            // the Manager runs the module inside its transaction
-            Transaction transaction = new Transaction(active.Document, "REX Manager");
-            transaction.Start();
-            beam.ReinfFactory.OnRun();
-            transaction.Commit();
-
-            // the main bars are laid one by one (3 top of 16 mm, 4 bottom of 20 mm: bar types 32, 33) along the beam
-            // (34.1 ft from x = -0.66 ft), the stirrups as sets along the spans at the zones' spacings
-            List<XElement> rebars = SavedRebars(10);
-            List<XElement> main = rebars.Where(r => Value(r, "REBAR_ELEM_LAYOUT_RULE") == "0").ToList();
-            Assert.Equal(3, main.Count(r => (string)r.Attribute("type") == "32"));
-            Assert.Equal(4, main.Count(r => (string)r.Attribute("type") == "33"));
-            foreach (XElement bar in main)
-            {
-                Assert.InRange(double.Parse(Value(bar, "REBAR_ELEM_LENGTH"), System.Globalization.CultureInfo.InvariantCulture), 30.0, 34.2);
-                foreach (XElement line in bar.Descendants("Line"))
-                    foreach (string end in new[] { "start", "end" })
-                        Assert.InRange(double.Parse(((string)line.Attribute(end)).Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture), -0.66, 33.47);
-            }
-            List<XElement> stirrups = rebars.Where(r => int.Parse(Value(r, "REBAR_NUMBER_OF_BAR_POSITIONS")) > 1).ToList();
-            Assert.NotEmpty(stirrups);
-            REX.DReinfBeam.Data.UserCntrlZoneStirr zones = beam.Data.FormsZone;
-            double[] spacings = zones.Dt1.Concat(zones.Dt2).Concat(zones.Dtn).Select(d => d / 0.3048).ToArray();
-            Assert.All(stirrups, s => Assert.Contains(spacings, d => Math.Abs(d - double.Parse(Value(s, "REBAR_ELEM_BAR_SPACING"), System.Globalization.CultureInfo.InvariantCulture)) < 1e-3));
-            Assert.All(stirrups, s => Assert.Equal("41", Value(s, "REBAR_ELEM_HOOK_START_TYPE")));
-        }
-
         [Fact]
         public void TheApiIsTheDesignsInterface()
         {

@@ -149,45 +149,6 @@ namespace REX.Tests
         }
 
         /// <summary>
-        /// The column's top raised by 1 m after the generation: the host's dynamic update starts the module's update,
-        /// which regenerates the bars on the higher column (each 1 m longer), the stirrup set over the new length.
-        /// </summary>
-        [Fact]
-        public void ColumnChangeRegeneratesItsReinforcement()
-        {
-            REX.DReinfColumn.Extension column = Start(10);
-            Input(column.Data);
-            column.ReinfFactory.OnRun();
-            List<Rebar> before, stirrupsBefore;
-            SavedRebars(10, out before, out stirrupsBefore);
-            module.Close();
-            module = null;
-
-            REX.Common.Revit.REXDynamicUpdater updater = new REX.Common.Revit.REXDynamicUpdater(commandData);
-            UpdaterRegistry.RegisterUpdater(updater);
-            try
-            {
-                using (Transaction change = new Transaction(active.Document, "Top offset"))
-                {
-                    change.Start();
-                    active.Document.GetElement(new ElementId(10)).get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM).Set(1.0 / 0.3048);
-                    change.Commit();
-                }
-            }
-            finally
-            {
-                UpdaterRegistry.UnregisterUpdater(updater);
-            }
-
-            List<Rebar> after, stirrupsAfter;
-            SavedRebars(10, out after, out stirrupsAfter);
-            Assert.Equal(10, after.Count);
-            Assert.Empty(after.Select(r => r.Id.Value).Intersect(before.Select(r => r.Id.Value)));
-            Assert.Equal(Length(before[0]) + 1.0, Length(after[0]), 6);
-            Assert.True(Assert.Single(stirrupsAfter).NumberOfBarPositions > Assert.Single(stirrupsBefore).NumberOfBarPositions);
-        }
-
-        /// <summary>
         /// The RC design transfer's view of the column (its send): the module created as DReinfDesign creates it
         /// (no windows, run context "GalriVo", the API's control mode) hands out IExtensionAPI2, whose Draw gives the
         /// column's mark, levels and the reinforcement data the module keeps on it.

@@ -35,6 +35,8 @@ namespace REX.Tests
             model = Path.Combine(folder, "rc-model.xml");
             File.Copy(DesignSample("rc-elements.xml"), document);
             File.Copy(DesignSample("rc-model.xml"), model);
+            // the modules load through the current environment: one of the tested version, whatever another test made first
+            typeof(REXEnvironment).GetProperty("Current").SetValue(null, new REXEnvironment(REXConst.ENG_DedicatedVersionName));
         }
 
         public override void Dispose()
