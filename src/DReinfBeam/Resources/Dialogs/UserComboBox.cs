@@ -1,66 +1,9 @@
-using System.Collections.Generic;
-using System.Windows.Forms;
-using REX.Common.Structural.Concrete;
-using REX.Controls.Forms;
-
 namespace REX.DReinfBeam.Resources.Dialogs
 {
     /// <summary>
-    /// The pages' list of bars, hooks or bar materials: a REXComboBox whose items are the catalog objects themselves
-    /// (so SelectedItem takes and gives a REXBar, REXHook or REXBarParam), shown by name.
+    /// The pages' list of bars, hooks or bar materials (REX.Common's, under the name the designers give it).
     /// </summary>
-    internal class UserComboBox : REXComboBox
+    internal class UserComboBox : REX.Common.Structural.Concrete.UserComboBox
     {
-        public UserComboBox()
-        {
-            FormattingEnabled = true;
-        }
-
-        /// <summary>
-        /// Appends the bars of the catalog to the list.
-        /// </summary>
-        public IEnumerable<REXBar> AddToItemBar
-        {
-            set { AddItems(value); }
-        }
-
-        /// <summary>
-        /// Appends the hooks of the catalog to the list.
-        /// </summary>
-        public IEnumerable<REXHook> AddToItemHook
-        {
-            set { AddItems(value); }
-        }
-
-        /// <summary>
-        /// Appends the materials (parameters) of a bar to the list.
-        /// </summary>
-        public IEnumerable<REXBarParam> AddToItemParam
-        {
-            set { AddItems(value); }
-        }
-
-        private void AddItems<T>(IEnumerable<T> items)
-        {
-            if (items == null)
-                return;
-            foreach (T item in items)
-            {
-                if (item != null)
-                    Items.Add(item);
-            }
-        }
-
-        /// <summary>
-        /// A bar or hook shows its family name, a bar parameter the name of its material.
-        /// </summary>
-        protected override void OnFormat(ListControlConvertEventArgs e)
-        {
-            if (e.ListItem is REXFamily family)
-                e.Value = family.Name;
-            else if (e.ListItem is REXBarParam param)
-                e.Value = param.Material != null ? param.Material.Name : "";
-            base.OnFormat(e);
-        }
     }
 }
