@@ -1,12 +1,11 @@
 using System.Collections.Generic;
-using System.Windows.Forms;
 using REX.Controls.Forms;
 
 namespace REX.Common.Structural.Concrete
 {
     /// <summary>
     /// The RC modules' pages' list of bars, hooks or bar materials: a REXComboBox whose items are the catalog objects themselves
-    /// (so SelectedItem takes and gives a REXBar, REXHook or REXBarParam), shown by name.
+    /// (so SelectedItem takes and gives a REXBar, REXHook or REXBarParam), shown by their names (ToString).
     /// </summary>
     internal class UserComboBox : REXComboBox
     {
@@ -48,18 +47,6 @@ namespace REX.Common.Structural.Concrete
                 if (item != null)
                     Items.Add(item);
             }
-        }
-
-        /// <summary>
-        /// A bar or hook shows its family name, a bar parameter the name of its material.
-        /// </summary>
-        protected override void OnFormat(ListControlConvertEventArgs e)
-        {
-            if (e.ListItem is REXFamily family)
-                e.Value = family.Name;
-            else if (e.ListItem is REXBarParam param)
-                e.Value = param.Material != null ? param.Material.Name : "";
-            base.OnFormat(e);
         }
     }
 }

@@ -1,28 +1,10 @@
-using System.Collections.ObjectModel;
-using REX.Common.Structural.Concrete;
-using REX.Controls.Forms;
-
 namespace REX.DReinfFootingSpread.Resources.Dialogs
 {
     /// <summary>
-    /// The pages' list of bars, grades or hooks: the catalog's own objects are the items (shown by name), so a
-    /// stored bar, grade or hook is selected again by setting SelectedItem.
+    /// The pages' list of bars, grades or hooks (REX.Common's, under the name the pages give it): the catalog's own
+    /// objects are the items, so a stored bar, grade or hook is selected again by setting SelectedItem.
     /// </summary>
-    internal class UserComboBox : REXComboBox
+    internal class UserComboBox : REX.Common.Structural.Concrete.UserComboBox
     {
-        public ReadOnlyCollection<REXBar> AddToItemBar
-        {
-            set { foreach (REXBar Item in value) Items.Add(Item); }
-        }
-
-        public ReadOnlyCollection<REXHook> AddToItemHook
-        {
-            set { foreach (REXHook Item in value) Items.Add(Item); }
-        }
-
-        public ReadOnlyCollection<REXBarParam> AddToItemParam
-        {
-            set { foreach (REXBarParam Item in value) Items.Add(Item); }
-        }
     }
 }
