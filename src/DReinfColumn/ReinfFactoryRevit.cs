@@ -118,7 +118,8 @@ namespace REX.DReinfColumn
             }
             else
             {
-                // a column without the module's data: the pages' defaults (bar counts, covers, lengths)
+                // a column without the module's data: the pages' defaults (bar counts, covers, lengths) from its geometry
+                ext.Data.GeomData = InitializeGeometry();
                 ext.Data.FormsGeom.SetDefault();
                 ext.Data.FormsRnfB.SetDefault();
                 ext.Data.FormsRnfS.SetDefault();
@@ -330,7 +331,7 @@ namespace REX.DReinfColumn
         #region Factory.Revit.cs / ReinfFactoryRevitAPI calls
 
         /// <summary>
-        /// New managers for a run; the document and selection of the current command.
+        /// New managers for a run; the document and selection of the current command, its bar types in the data's bar list.
         /// </summary>
         protected void ReInitialize()
         {
@@ -339,6 +340,7 @@ namespace REX.DReinfColumn
                 m_commandData = ext.Revit.CommandData();
             if (m_activeDocument == null)
                 m_activeDocument = m_commandData.Application.ActiveUIDocument.Document;
+            FillBarCatalogue(ext.Data);
 
             m_REXRebarMng = new REXRebarMngr(ext);
             if (m_REXMountPartMng == null)

@@ -149,9 +149,57 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// The column's top raised by 1 m after the generation (bars and stirrups of the document's 16M and 8M types, chosen
+        /// as the pages choose them): the host's dynamic update starts the module's update, which regenerates the bars on
+        /// the higher column (each 1 m longer), the stirrup set over the new length.
+        /// </summary>
+        [Fact]
+        public void ColumnChangeRegeneratesItsReinforcement()
+        {
+            REX.DReinfColumn.Extension column = Start(10);
+            Input(column.Data);
+            column.Data.FormsRnfB.RebarMain = column.Data.InfoData.CollectionReinfBar.First(bar => bar.Name == "16M");
+            column.Data.FormsRnfB.ParamMain = column.Data.FormsRnfB.RebarMain.GetParameter(0);
+            column.Data.FormsRnfB.Cntrl_FamiliesRebarMain = "16M";
+            column.Data.FormsRnfS.RebarMain = column.Data.InfoData.CollectionReinfBar.First(bar => bar.Name == "8M");
+            column.Data.FormsRnfS.ParamMain = column.Data.FormsRnfS.RebarMain.GetParameter(0);
+            column.Data.FormsRnfS.Cntrl_FamiliesRebarMain = "8M";
+            column.ReinfFactory.OnRun();
+            List<Rebar> before, stirrupsBefore;
+            SavedRebars(10, out before, out stirrupsBefore);
+            module.Close();
+            module = null;
+
+            REX.Common.Revit.REXDynamicUpdater updater = new REX.Common.Revit.REXDynamicUpdater(commandData);
+            UpdaterRegistry.RegisterUpdater(updater);
+            try
+            {
+                using (Transaction change = new Transaction(active.Document, "Top offset"))
+                {
+                    change.Start();
+                    active.Document.GetElement(new ElementId(10)).get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM).Set(1.0 / 0.3048);
+                    change.Commit();
+                }
+            }
+            finally
+            {
+                UpdaterRegistry.UnregisterUpdater(updater);
+            }
+
+            List<Rebar> after, stirrupsAfter;
+            SavedRebars(10, out after, out stirrupsAfter);
+            Assert.Equal(10, after.Count);
+            Assert.Empty(after.Select(r => r.Id.Value).Intersect(before.Select(r => r.Id.Value)));
+            Assert.All(after, bar => Assert.Equal(0.016, Diameter(bar), 9));
+            Assert.Equal(Length(before[0]) + 1.0, Length(after[0]), 6);
+            Assert.True(Assert.Single(stirrupsAfter).NumberOfBarPositions > Assert.Single(stirrupsBefore).NumberOfBarPositions);
+        }
+
+        /// <summary>
         /// The RC design transfer's view of the column (its send): the module created as DReinfDesign creates it
-        /// (no windows, run context "GalriVo", the API's control mode) hands out IExtensionAPI2, whose Draw gives the
-        /// column's mark, levels and the reinforcement data the module keeps on it.
+        /// (no windows, run context "GalriVo", the API's control mode) hands out IExtensionAPI2, whose Automation reads the
+        /// column's geometry first (as DReinfDesign's send does), whose Draw gives the column's mark, levels and the
+        /// reinforcement data the module keeps on it.
         /// </summary>
         [Fact]
         public void DesignTransferReadsTheColumnThroughTheApi()
@@ -175,6 +223,7 @@ namespace REX.Tests
             REXCommand api = new REXCommand(REXCommandType.REXCommand_GetAPIInterface, "APIInterface");
             REX.API.IExtensionAPI2 design = (REX.API.IExtensionAPI2)module.Command(ref api);
 
+            Assert.NotNull(design.Automation.GetElementData(active.Document.GetElement(new ElementId(10))));
             object mapping = null;
             string name, mark;
             double volume;
@@ -190,6 +239,23 @@ namespace REX.Tests
             Assert.Equal(3, kept.FormsRnfB.NumberB);
             Assert.Equal(4, kept.FormsRnfB.NumberH);
             Assert.Equal(11, kept.InfoData.RebarInfoId.Count);
+        }
+
+        /// <summary>
+        /// A column without the module's data generated from the window's defaults, which follow from its geometry: the 4
+        /// corner bars and one stirrup set over the 3 m column, its spacing the defaults' 3 m / 20.
+        /// </summary>
+        [Fact]
+        public void DefaultsGiveCornerBarsAndStirrups()
+        {
+            REX.DReinfColumn.Extension column = Start(10);
+
+            column.ReinfFactory.OnRun();
+
+            List<Rebar> bars, stirrups;
+            SavedRebars(10, out bars, out stirrups);
+            Assert.Equal(4, bars.Count);
+            Assert.Equal(0.15, Assert.Single(stirrups).MaxSpacing * 0.3048, 6);
         }
 
         /// <summary>A steel column is no column the module reinforces: it says so with its own message and does not start.</summary>

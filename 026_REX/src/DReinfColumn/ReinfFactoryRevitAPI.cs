@@ -864,6 +864,7 @@ namespace REX.DReinfColumn
         public override void OnCreate()
         {
             Extension exten = (Extension)ThisExtension;
+            ReInitialize();
 
             // Naplnenie kompozitnych dat podla vstupnych data objektu
             if (exten.API_ListObject.Count != 0)
