@@ -97,6 +97,43 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// The transfer window's OK, the analysis host's program running (a process named as it is): the module sends
+        /// the selected footing for RC design (its formwork: an RC spread footing of its sizes in the host's project)
+        /// and the window closes, the command succeeding.
+        /// </summary>
+        [Fact]
+        public void WindowsOkSendsTheFootingAndCloses()
+        {
+            AnalysisHostRuns();
+            string Program = Path.Combine(folder, "robot");
+            using (System.Diagnostics.Process Copy = System.Diagnostics.Process.Start("/bin/cp", "/bin/sleep " + Program))
+                Copy.WaitForExit();
+            using (System.Diagnostics.Process Running = System.Diagnostics.Process.Start(Program, "300"))
+            using (System.Windows.Forms.Timer Timer = new System.Windows.Forms.Timer { Interval = 500 })
+            {
+                Timer.Tick += (sender, e) =>
+                {
+                    System.Windows.Forms.Form Window = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                        .FirstOrDefault(F => F is REX.DReinfDesign.Resources.Dialogs.MainForm && F.Visible);
+                    if (Window != null)
+                    {
+                        Timer.Stop();
+                        ((System.Windows.Forms.Button)Window.Controls.Find("ButtonOK", true)[0]).PerformClick();
+                    }
+                };
+                Timer.Start();
+                List<string> Shown = Command(out int Result, "12");
+                Running.Kill();
+                Assert.Empty(Shown);
+                Assert.Equal(0, Result);
+            }
+            Assert.DoesNotContain(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>(), F => F is REX.DReinfDesign.Resources.Dialogs.MainForm);
+            RobotProjectComponentMngr Components = robot.Project.ComponentMngr;
+            RConcrElement Sent = (RConcrElement)((IRobotProjectComponent)Components.Get(IRobotProjectComponentType.I_PCT_FOOTING, "Level 1").Get(1)).Data;
+            Assert.Equal((1.8, 1.8, 0.5), (Math.Round(Sent.FootingLength, 6), Math.Round(Sent.FootingWidth, 6), Math.Round(Sent.FootingHeight, 6)));
+        }
+
+        /// <summary>
         /// RC beam, column and footing selected, the analysis host running with a supported RC code and version: the
         /// transfer starts the per-element design modules by name, each installed with the version the settings ask.
         /// </summary>
