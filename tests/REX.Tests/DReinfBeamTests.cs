@@ -80,6 +80,88 @@ namespace REX.Tests
             return created;
         }
 
+        /// <summary>The saved document's rebars on the element.</summary>
+        private List<XElement> SavedRebars(long host)
+        {
+            if (active.Document.IsModified)
+                active.Document.Save();
+            return XElement.Load(document).Descendants("Element")
+                .Where(e => (string)e.Attribute("class") == "Rebar" && (string)e.Attribute("host") == host.ToString()).ToList();
+        }
+
+        private static double[] Point(string text)
+        {
+            return text.Split(' ').Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+        }
+
+        private static string Value(XElement Rebar, string BuiltIn)
+        {
+            return Rebar.Elements("Parameter").Where(p => (string)p.Attribute("builtIn") == BuiltIn).Select(p => p.Value).FirstOrDefault();
+        }
+
+        [Fact]
+        public void GeneratedReinforcementIsInTheSavedDocument()
+        {
+            Assert.True(Create(10));
+            REX.DReinfBeam.Extension beam = (REX.DReinfBeam.Extension)extension;
+            // the data the pages show (the beam's geometry, the document's bar and hook types), then the input
+            beam.ReinfFactory.OnSetDialogs();
+            beam.Data.FormsMain.CountTop = 3;
+            beam.Data.FormsMain.CountBot = 4;
+            // the bars picked on the main bars' page: 16 mm on top, 20 mm at the bottom
+            for (int i = 0; i < beam.Data.InfoData.Count_ReinfBar; i++)
+            {
+                REX.Common.Structural.Concrete.REXBar bar = beam.Data.InfoData.Get_ReinfBar(i);
+                if (bar.Name == "16M" || bar.Name == "20M")
+                {
+                    bool top = bar.Name == "16M";
+                    if (top) { beam.Data.FormsMain.RebarTop = bar; beam.Data.FormsMain.Cntr_ComboIndx7 = i; beam.Data.FormsMain.Cntr_FamiliesIndx7 = bar.Name; }
+                    else { beam.Data.FormsMain.RebarBot = bar; beam.Data.FormsMain.Cntr_ComboIndx2 = i; beam.Data.FormsMain.Cntr_FamiliesIndx2 = bar.Name; }
+                }
+            }
+
+            // the Manager runs the module inside its transaction
+            Transaction transaction = new Transaction(active.Document, "REX Manager");
+            transaction.Start();
+            beam.ReinfFactory.OnRun();
+            transaction.Commit();
+
+            // the main bars are laid one by one (3 top of 16 mm, 4 bottom of 20 mm: bar types 32, 33) inside the beam
+            // (x -0.66 to 33.46 ft, y -0.49 to 0.49 ft, z 8.20 to 9.84 ft) along it, the top ones spread across the width
+            // at its top (their ends bent down into the end columns), the bottom ones across it at its bottom
+            List<XElement> rebars = SavedRebars(10);
+            List<XElement> main = rebars.Where(r => Value(r, "REBAR_ELEM_LAYOUT_RULE") == "0").ToList();
+            Assert.Equal(3, main.Count(r => (string)r.Attribute("type") == "32"));
+            Assert.Equal(4, main.Count(r => (string)r.Attribute("type") == "33"));
+            foreach (XElement bar in main)
+            {
+                List<double[][]> lines = bar.Descendants("Line").Select(l => new[] { Point((string)l.Attribute("start")), Point((string)l.Attribute("end")) }).ToList();
+                Assert.All(lines.SelectMany(l => l), p => { Assert.InRange(p[0], -0.66, 33.47); Assert.InRange(p[1], -0.50, 0.50); Assert.InRange(p[2], 8.20, 9.85); });
+                double[][] along = lines.OrderByDescending(l => Math.Abs(l[1][0] - l[0][0])).First();
+                Assert.InRange(Math.Abs(along[1][0] - along[0][0]), 30.0, 34.2);
+                if ((string)bar.Attribute("type") == "32")
+                    Assert.InRange(along[0][2], 9.4, 9.85);
+                else
+                    Assert.InRange(along[0][2], 8.20, 8.65);
+            }
+            Assert.Equal(3, main.Where(r => (string)r.Attribute("type") == "32").Select(r => Math.Round(Point((string)r.Descendants("Line").First().Attribute("start"))[1], 2)).Distinct().Count());
+            Assert.Equal(4, main.Where(r => (string)r.Attribute("type") == "33").Select(r => Math.Round(Point((string)r.Descendants("Line").First().Attribute("start"))[1], 2)).Distinct().Count());
+
+            // the stirrups as one set per span from the face of a column to the next one's (0.66 to 15.75 ft, 17.06 to
+            // 32.15 ft), in equal steps: the fewest that keep to the zone's spacing
+            List<XElement> stirrups = rebars.Where(r => int.Parse(Value(r, "REBAR_NUMBER_OF_BAR_POSITIONS")) > 1).ToList();
+            Assert.Equal(new[] { 0.66, 17.06 }, stirrups.Select(r => Math.Round(Point((string)r.Descendants("Line").First().Attribute("start"))[0], 2)).OrderBy(x => x));
+            double spacing = beam.Data.FormsZone.Dtn.Max() / 0.3048, clear = 15.7480314961 - 0.6561679790;
+            foreach (XElement set in stirrups)
+            {
+                double step = double.Parse(Value(set, "REBAR_ELEM_BAR_SPACING"), System.Globalization.CultureInfo.InvariantCulture);
+                int count = int.Parse(Value(set, "REBAR_NUMBER_OF_BAR_POSITIONS"));
+                Assert.Equal((int)Math.Ceiling(clear / spacing) + 1, count);
+                Assert.Equal(clear, (count - 1) * step, 3);
+            }
+            Assert.All(stirrups, s => Assert.Equal("41", Value(s, "REBAR_ELEM_HOOK_START_TYPE")));
+        }
+
         [Fact]
         public void TheApiIsTheDesignsInterface()
         {

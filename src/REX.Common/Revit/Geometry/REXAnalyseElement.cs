@@ -11,7 +11,8 @@ namespace REX.Common.Revit.Geometry
     /// its box in that system and its rectangular cuts (base, top, longitudinal, width), from the element's geometry box.
     /// A beam or wall runs along its longer horizontal side at mid-width and mid-height; a column or footing runs up
     /// its vertical centre line. The local system has X along the axis, Z up (for a vertical element, Y is the
-    /// document's Y), its origin at the axis start.
+    /// document's Y), its origin at the axis start; an RC member's origin is where its axis line passes nearest the
+    /// document's origin, so that its points (start, end, sections) keep their place along the axis in the local system.
     /// </summary>
     public class REXAnalyseElement
     {
@@ -201,7 +202,7 @@ namespace REX.Common.Revit.Geometry
                 Width = SizeX;
                 Height = SizeZ;
             }
-            System.Origin = Result.rvtStartPoint;
+            System.Origin = m_Concrete ? Result.rvtStartPoint.Subtract(System.BasisX.Multiply(Result.rvtStartPoint.X * System.BasisX.X + Result.rvtStartPoint.Y * System.BasisX.Y + Result.rvtStartPoint.Z * System.BasisX.Z)) : Result.rvtStartPoint;
             Result.rvtTransform = new TransformRvt(System);
             double Length = REXGeometryRvt.GetDistance(Result.rvtStartPoint, Result.rvtEndPoint);
             Result.rvtBox.Append(new XYZ(0, -Width / 2, -Height / 2));

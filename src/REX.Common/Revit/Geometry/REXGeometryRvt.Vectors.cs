@@ -189,8 +189,8 @@ namespace REX.Common.Revit.Geometry
         }
 
         /// <summary>
-        /// The contour's vertices seen from its centre in the XY plane: the one at the smallest direction angle from X
-        /// (indexMin) and the one at the largest (indexMax).
+        /// The contour's vertices seen from its centre in the XY plane: the one at the smallest angle to the X axis, 0..pi
+        /// on either side of it (indexMin), and the one at the largest (indexMax).
         /// </summary>
         public static void GetAngleSection(XYZArray section, ref int indexMin, ref int indexMax)
         {
@@ -202,7 +202,7 @@ namespace REX.Common.Revit.Geometry
             double Min = double.MaxValue, Max = double.MinValue;
             for (int i = 0; i < section.Size; i++)
             {
-                double Angle = AngleBetweenX(Centre, section[i]);
+                double Angle = Math.Abs(Math.Atan2(section[i].Y - Centre.Y, section[i].X - Centre.X));
                 if (Angle < Min - REXGeometry.EpsilonRadian)
                 {
                     Min = Angle;

@@ -413,9 +413,9 @@ namespace REX.Common.Revit.Concrete
                         isConcrete = REXGeometryRvt.GetFamilyMaterial(elem);
                     }
 
-                    // Columns always count as CENTER, whatever their ConnectType entry. A concrete
-                    // column gives type 1, and any other material gives type 2.
-                    if (connect.typeElement == REXElementType.Column)
+                    // A column in line with the element (CENTER) gives type 1 when concrete and type 2
+                    // otherwise; a column under or over it counts as a concrete beam does.
+                    if (connect.typeElement == REXElementType.Column && place == REXTypeSupport.CENTER)
                     {
                         if (isConcrete == StructuralMaterialType.Concrete && (centerWidthColumn < valueB))
                         {
@@ -430,7 +430,7 @@ namespace REX.Common.Revit.Concrete
                             centerWidthColumn = valueB;
                         }
                     }
-                    else if (connect.typeElement == REXElementType.Beam && isConcrete == StructuralMaterialType.Concrete ||
+                    else if ((connect.typeElement == REXElementType.Beam || connect.typeElement == REXElementType.Column) && isConcrete == StructuralMaterialType.Concrete ||
                              connect.typeElement == REXElementType.Unknown && isConcrete == StructuralMaterialType.Concrete ||
                              connect.typeElement == REXElementType.Unknown && isConcrete == StructuralMaterialType.Other)
                     {

@@ -1,0 +1,125 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Autodesk.REX.Framework;
+using REX.Common;
+using REX.Common.Reinforcement;
+using REX.DReinfBeam;
+using Xunit;
+
+namespace REX.Tests
+{
+    /// <summary>
+    /// The RC beam module's pages (017 DReinfBeam) in the BIM host on a copy of its sample beam, started as the manager
+    /// starts it on the selected beam: each page shows the beam's values, an entry on a page reaches the module's
+    /// data, and an entry the code rejects gives its own message.
+    /// </summary>
+    public class DReinfBeamPagesTests : ModuleHost
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-dreinfbeam-pages-" + Guid.NewGuid().ToString("N"));
+        private readonly string document;
+        private REXApplication module;
+
+        public DReinfBeamPagesTests()
+        {
+            Host.Program.Register(REXConst.ENG_DedicatedVersionName);
+            Directory.CreateDirectory(folder);
+            document = Path.Combine(folder, "beam.xml");
+            File.Copy(Path.Combine(Root(), "src", "DReinfBeam", "samples", "beam.xml"), document);
+        }
+
+        public override void Dispose()
+        {
+            if (module != null)
+                module.Close();
+            base.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>Starts the module on the beam (10) as the manager does, its window shown without waiting for it to close.</summary>
+        private Data Start()
+        {
+            UIApplication ui = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
+            UIDocument active = ui.OpenAndActivateDocument(document);
+            active.Selection.SetElementIds(new[] { new ElementId(10L) });
+            ElementSet selected = new ElementSet();
+            selected.Insert(active.Document.GetElement(new ElementId(10L)));
+            string message = "";
+            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
+                LanguageType.English_USA, new ExternalCommandData(ui), ref message, selected);
+            context.Control.ControlMode = REXControlMode.Dialog;
+            context.Extension.Name = "DReinfBeam";
+            REXApplicationInstance instance = new REXApplicationInstance();
+            Assert.True(instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfBeam", "DReinfBeam.dll"), "REX.DReinfBeam.Application"));
+            Assert.True(instance.Extension.Create(ref context));
+            module = (REXApplication)instance.Extension;
+            Assert.True(module.Show());
+            System.Windows.Forms.Application.DoEvents();
+            extension = module.GetExtension();
+            return ((Extension)extension).Data;
+        }
+
+        /// <summary>
+        /// Every page shows; the main bars page shows the data's bars and counts and takes a new count, the stirrup
+        /// distribution page a new kind of distribution for the span, the bar division page the division of the top
+        /// bars; the preview is drawn on each.
+        /// </summary>
+        [Fact]
+        public void PagesShowTheBeamAndTheirEntriesReachTheData()
+        {
+            Data data = Start();
+            foreach (string name in new[] { "L1", "L2", "L3", "L4", "L5", "L6", "L7", "L8", "L9" })
+                Assert.True(Page(name).Visible, name);
+
+            Control main = Page("L5");
+            NumericUpDown top = Find<NumericUpDown>(main, "updnTopCount");
+            Assert.Equal(data.FormsMain.CountTop, (int)top.Value);
+            Assert.Equal(data.FormsMain.RebarTop.Name, Find<ComboBox>(main, "cboTopBar").Text);
+            top.Value = 4;
+            Assert.Equal(4, data.FormsMain.CountTop);
+
+            Control zones = Page("L4");
+            ComboBox kind = Find<ComboBox>(zones, "cboTypeZone");
+            Assert.Equal(RnfStirDistType.SIMPLE, data.FormsZone.TypeZone[0]);
+            Assert.Equal(0, kind.SelectedIndex);
+            kind.SelectedIndex = 2;
+            Assert.Equal(RnfStirDistType.BOTH_DENSE, data.FormsZone.TypeZone[0]);
+            Assert.Equal(data.FormsZone.Lt1[0], extension.DFM.GetDataBase(Find<Control>(zones, "edL1")), 6);
+
+            Control division = Page("L8");
+            Find<CheckBox>(division, "chkTopDivision").Checked = true;
+            Assert.True(data.FormsBarDivision.TopBarDivision);
+        }
+
+        /// <summary>
+        /// Top bars divided by their length with a lap splice of 1 m: a largest bar length of 1.5 m leaves no piece
+        /// between two splices; the page says so and keeps the length it had.
+        /// </summary>
+        [Fact]
+        public void BarsTooShortForTheirLapSplicesAreRefusedWithTheirMessage()
+        {
+            Data data = Start();
+            Control division = Page("L8");
+            Find<CheckBox>(division, "chkTopDivision").Checked = true;
+            Find<RadioButton>(division, "rbTopLmax").PerformClick();
+            Find<RadioButton>(division, "rbTopLapLength").PerformClick();
+            Control lap = Find<Control>(division, "edTopLapLength");
+            extension.DFM.SetDataBase(lap, 1.0);
+            Invoke(lap, "OnValidated");
+            Assert.Equal(1.0, data.FormsBarDivision.TopLapSplice, 6);
+            double before = data.FormsBarDivision.TopLmax;
+
+            Control lmax = Find<Control>(division, "edTopLmax");
+            extension.DFM.SetDataBase(lmax, 1.5);
+            string message = MessageDuring(() => Invoke(lmax, "OnValidated"));
+
+            Assert.Equal("The top bars cannot be divided with these lengths.", message);
+            Assert.Equal(before, data.FormsBarDivision.TopLmax);
+            Assert.Equal(before, extension.DFM.GetDataBase(lmax), 6);
+        }
+    }
+}
