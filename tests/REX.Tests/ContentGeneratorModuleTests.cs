@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.REX.Framework;
@@ -21,29 +20,20 @@ namespace REX.Tests
     /// </summary>
     public class ContentGeneratorModuleTests : ModuleHost
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-contentgenerator-" + Guid.NewGuid().ToString("N"));
         private readonly string document;
         private readonly Queue<Action<Form>> drivers = new Queue<Action<Form>>();
         private readonly List<Form> driven = new List<Form>();
-        private UIDocument active;
-        private REXApplication module;
 
         public ContentGeneratorModuleTests()
         {
-            Host.Program.Register(REXConst.ENG_DedicatedVersionName);
-            Directory.CreateDirectory(folder);
-            document = Path.Combine(folder, "Structure.xml");
-            File.Copy(Path.Combine(Root(), "src", "DRevitContentGenerator", "samples", "Structure.xml"), document);
+            document = SampleDocument("DRevitContentGenerator", "Structure.xml");
             System.Windows.Forms.Application.Idle += Drive;
         }
 
         public override void Dispose()
         {
             System.Windows.Forms.Application.Idle -= Drive;
-            if (module != null)
-                module.Close();
             base.Dispose();
-            Directory.Delete(folder, true);
         }
 
         /// <summary>Runs the actions, one each, on the windows shown next (once shown).</summary>
@@ -74,31 +64,14 @@ namespace REX.Tests
             }
         }
 
-        private ExternalCommandData Open()
-        {
-            UIApplication ui = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
-            active = ui.OpenAndActivateDocument(document);
-            return new ExternalCommandData(ui);
-        }
-
         /// <summary>
         /// Starts the module on the document as the manager does (the BIM host's context), its window shown
         /// without waiting for it to close.
         /// </summary>
         private void Start()
         {
-            string message = "";
-            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
-                LanguageType.English_USA, Open(), ref message, new ElementSet());
-            context.Control.ControlMode = REXControlMode.Dialog;
-            context.Extension.Name = "DRevitContentGenerator";
-            REXApplicationInstance instance = new REXApplicationInstance();
-            Assert.True(instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DRevitContentGenerator", "DRevitContentGenerator.dll"), "REX.DRevitContentGenerator.Application"));
-            Assert.True(instance.Extension.Create(ref context));
-            module = (REXApplication)instance.Extension;
-            Assert.True(module.Show());
-            System.Windows.Forms.Application.DoEvents();
-            extension = module.GetExtension();
+            Assert.True(CreateModule("DRevitContentGenerator", OpenDocument(document)));
+            ShowModule();
             driven.Add(extension.GetForm());
         }
 
@@ -161,7 +134,7 @@ namespace REX.Tests
             });
 
             string message = "";
-            Assert.Equal(Result.Succeeded, new REX.AREXRevitMngr.Manager().Execute(Open(), ref message, new ElementSet()));
+            Assert.Equal(Result.Succeeded, new REX.AREXRevitMngr.Manager().Execute(OpenDocument(document), ref message, new ElementSet()));
 
             Assert.Equal(new[] { "IPE 300" }, Saved("FamilySymbol").Select(e => (string)e.Attribute("name")).Where(n => n.StartsWith("IPE")));
         }

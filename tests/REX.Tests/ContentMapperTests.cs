@@ -25,11 +25,10 @@ namespace REX.Tests
     /// </summary>
     public class ContentMapperTests : ModuleHost
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-contentmapper-" + Guid.NewGuid().ToString("N"));
+        private readonly string folder;
         private readonly string document;
         private readonly string globalMap = new REXContentMapper().GlobalMapPath;
         private readonly string globalKept;
-        private UIDocument active;
         private Exception failure;
 
         public ContentMapperTests()
@@ -37,7 +36,7 @@ namespace REX.Tests
             Host.Program.Register(REXConst.ENG_DedicatedVersionName);
             // the mapper is loaded through the process's first environment, which another test may have made for its own version
             typeof(REXEnvironment).GetProperty("Current").SetValue(null, new REXEnvironment(REXConst.ENG_DedicatedVersionName));
-            Directory.CreateDirectory(folder);
+            folder = TempFolder();
             // the file dialogs open in the user's desktop folder when the last one they showed is gone: a user has one
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             document = Path.Combine(folder, "Structure.xml");
@@ -59,14 +58,6 @@ namespace REX.Tests
             else
                 File.Delete(globalMap);
             base.Dispose();
-            Directory.Delete(folder, true);
-        }
-
-        private ExternalCommandData Open()
-        {
-            UIApplication ui = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
-            active = ui.OpenAndActivateDocument(document);
-            return new ExternalCommandData(ui);
         }
 
         /// <summary>
@@ -131,7 +122,7 @@ namespace REX.Tests
                 timer.Start();
                 string message = "";
                 // the map's owner in the host (stubs/ContentMapperHost) runs the module on the document
-                result = new ContentMapperHost.MapContentCommand().Execute(Open(), ref message, new ElementSet());
+                result = new ContentMapperHost.MapContentCommand().Execute(OpenDocument(document), ref message, new ElementSet());
             }
             if (failure != null)
                 throw new Exception("the mapper's window failed", failure);
@@ -221,7 +212,7 @@ namespace REX.Tests
             }));
 
             Assert.Equal(new[] { "I-Beam:IPE 300", "I-Beam:W12x26" }, shown);
-            RVTFamilyConverter reader = new RVTFamilyConverter(Open(), false) { DatabasesPath = Path.Combine(Root(), "bin", "modules", "DRevitContentMapper", "Data") };
+            RVTFamilyConverter reader = new RVTFamilyConverter(OpenDocument(document), false) { DatabasesPath = Path.Combine(Root(), "bin", "modules", "DRevitContentMapper", "Data") };
             REXFamilyType beam = reader.GetFamily(active.Document.GetElement(new ElementId(12)), ECategoryType.Section);
             Assert.Equal("HEB 300", beam.Description.GetName());
             Assert.Equal("EURO", ((REXDBDescription)beam.Description).DBName);
@@ -297,7 +288,7 @@ namespace REX.Tests
         {
             string message = "";
             REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
-                LanguageType.English_USA, Open(), ref message, new ElementSet());
+                LanguageType.English_USA, OpenDocument(document), ref message, new ElementSet());
             REXFamilyConverter converter = new REXFamilyConverter { DatabasesPath = Path.Combine(Root(), "bin", "modules", "DRevitContentMapper", "Data") };
             REXContentMapDialogSettings settings = converter.ContentMapper.DialogSettings;
             settings.MaterialSettings.Visible = true;

@@ -1,10 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Autodesk.Revit.ApplicationServices;
-using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using Autodesk.REX.Framework;
 using REX.Common;
 using REX.Common.Reinforcement;
@@ -20,46 +16,18 @@ namespace REX.Tests
     /// </summary>
     public class DReinfBeamPagesTests : ModuleHost
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-dreinfbeam-pages-" + Guid.NewGuid().ToString("N"));
         private readonly string document;
-        private REXApplication module;
 
         public DReinfBeamPagesTests()
         {
-            Host.Program.Register(REXConst.ENG_DedicatedVersionName);
-            Directory.CreateDirectory(folder);
-            document = Path.Combine(folder, "beam.xml");
-            File.Copy(Path.Combine(Root(), "src", "DReinfBeam", "samples", "beam.xml"), document);
-        }
-
-        public override void Dispose()
-        {
-            if (module != null)
-                module.Close();
-            base.Dispose();
-            Directory.Delete(folder, true);
+            document = SampleDocument("DReinfBeam", "beam.xml");
         }
 
         /// <summary>Starts the module on the beam (10) as the manager does, its window shown without waiting for it to close.</summary>
         private Data Start()
         {
-            UIApplication ui = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
-            UIDocument active = ui.OpenAndActivateDocument(document);
-            active.Selection.SetElementIds(new[] { new ElementId(10L) });
-            ElementSet selected = new ElementSet();
-            selected.Insert(active.Document.GetElement(new ElementId(10L)));
-            string message = "";
-            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
-                LanguageType.English_USA, new ExternalCommandData(ui), ref message, selected);
-            context.Control.ControlMode = REXControlMode.Dialog;
-            context.Extension.Name = "DReinfBeam";
-            REXApplicationInstance instance = new REXApplicationInstance();
-            Assert.True(instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfBeam", "DReinfBeam.dll"), "REX.DReinfBeam.Application"));
-            Assert.True(instance.Extension.Create(ref context));
-            module = (REXApplication)instance.Extension;
-            Assert.True(module.Show());
-            System.Windows.Forms.Application.DoEvents();
-            extension = module.GetExtension();
+            Assert.True(CreateModule("DReinfBeam", OpenDocument(document, 10), true));
+            ShowModule();
             return ((Extension)extension).Data;
         }
 

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using Autodesk.REX.Framework;
 using REX.Common;
 using Xunit;
@@ -20,32 +17,11 @@ namespace REX.Tests
     /// </summary>
     public class DReinfBeamTests : ModuleHost
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-dreinfbeam-" + Guid.NewGuid().ToString("N"));
         private readonly string document;
-        private UIDocument active;
-        private REXApplication module;
 
         public DReinfBeamTests()
         {
-            Host.Program.Register(REXConst.ENG_DedicatedVersionName);
-            Directory.CreateDirectory(folder);
-            document = Path.Combine(folder, "beam.xml");
-            File.Copy(Path.Combine(Root(), "src", "DReinfBeam", "samples", "beam.xml"), document);
-        }
-
-        public override void Dispose()
-        {
-            if (module != null)
-                module.Close();
-            base.Dispose();
-            Directory.Delete(folder, true);
-        }
-
-        private ExternalCommandData Open()
-        {
-            UIApplication ui = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
-            active = ui.OpenAndActivateDocument(document);
-            return new ExternalCommandData(ui);
+            document = SampleDocument("DReinfBeam", "beam.xml");
         }
 
         /// <summary>
@@ -61,23 +37,13 @@ namespace REX.Tests
         /// </summary>
         private bool Create(bool api, params long[] selected)
         {
-            ExternalCommandData data = Open();
-            active.Selection.SetElementIds(selected.Select(id => new ElementId(id)).ToList());
-            string message = "";
-            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
-                LanguageType.English_USA, data, ref message, new ElementSet());
-            context.Control.ControlMode = REXControlMode.Dialog;
-            if (api)
-                REXController.SetAPIRunContext(ref context);
-            context.Extension.Name = "DReinfBeam";
-            // no window: the module's messages are kept as its errors
-            context.Product.References["REX_NoUI"] = true;
-            REXApplicationInstance instance = new REXApplicationInstance();
-            Assert.True(instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfBeam", "DReinfBeam.dll"), "REX.DReinfBeam.Application"));
-            module = (REXApplication)instance.Extension;
-            bool created = instance.Extension.Create(ref context);
-            extension = module.GetExtension();
-            return created;
+            return CreateModule("DReinfBeam", OpenDocument(document, selected), false, context =>
+            {
+                if (api)
+                    REXController.SetAPIRunContext(ref context);
+                // no window: the module's messages are kept as its errors
+                context.Product.References["REX_NoUI"] = true;
+            });
         }
 
         /// <summary>The saved document's rebars on the element.</summary>

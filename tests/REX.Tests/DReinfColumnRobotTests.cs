@@ -4,9 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Autodesk.Revit.ApplicationServices;
-using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using Autodesk.REX.Framework;
 using REX.Common;
 using REX.Reinforcement.ReinfAreas.CalculationPoints;
@@ -111,46 +108,18 @@ namespace REX.Tests
     /// </summary>
     public class DReinfColumnAreasTests : ModuleHost
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-dreinfcolumn-areas-" + Guid.NewGuid().ToString("N"));
         private readonly string document;
-        private REXApplication module;
 
         public DReinfColumnAreasTests()
         {
-            Host.Program.Register(REXConst.ENG_DedicatedVersionName);
-            Directory.CreateDirectory(folder);
-            document = Path.Combine(folder, "column.xml");
-            File.Copy(Path.Combine(Root(), "src", "DReinfColumn", "samples", "column.xml"), document);
-        }
-
-        public override void Dispose()
-        {
-            if (module != null)
-                module.Close();
-            base.Dispose();
-            Directory.Delete(folder, true);
+            document = SampleDocument("DReinfColumn", "column.xml");
         }
 
         /// <summary>Starts the module on the column 10 with the areas page, its window shown; gives the page.</summary>
         private Control Start()
         {
-            UIApplication ui = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
-            UIDocument active = ui.OpenAndActivateDocument(document);
-            active.Selection.SetElementIds(new[] { new ElementId(10L) });
-            ElementSet selected = new ElementSet();
-            selected.Insert(active.Document.GetElement(new ElementId(10L)));
-            string message = "";
-            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
-                LanguageType.English_USA, new ExternalCommandData(ui), ref message, selected);
-            context.Control.ControlMode = REXControlMode.Dialog;
-            context.Extension.Name = "DReinfColumn";
-            REXApplicationInstance instance = new REXApplicationInstance();
-            Assert.True(instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfColumn", "DReinfColumn.dll"), "REX.DReinfColumn.Application"));
-            Assert.True(instance.Extension.Create(ref context));
-            module = (REXApplication)instance.Extension;
-            extension = module.GetExtension();
-            Assert.True(module.Show());
-            System.Windows.Forms.Application.DoEvents();
+            Assert.True(CreateModule("DReinfColumn", OpenDocument(document, 10), true));
+            ShowModule();
             return Page("L6");
         }
 
@@ -195,7 +164,7 @@ namespace REX.Tests
         public void ReadCsvFillsTheGridAndTheRequiredAreas()
         {
             Control page = Start();
-            string file = Path.Combine(folder, "areas.csv");
+            string file = Path.Combine(TempFolder(), "areas.csv");
             File.WriteAllText(file, "500;12.5;10\r\n1500;8;6\r\n");
 
             List<string> shown = ReadCsv(page, file);
@@ -216,7 +185,7 @@ namespace REX.Tests
         {
             Control page = Start();
             List<double> before = ((REX.DReinfColumn.Extension)extension).Data.FormsAreas.TheoreticalReinf.Cast<ReinfAreaColumn>().Select(area => area.Position).ToList();
-            string file = Path.Combine(folder, "areas.csv");
+            string file = Path.Combine(TempFolder(), "areas.csv");
             File.WriteAllText(file, "0.5;twelve;10\r\n");
 
             List<string> shown = ReadCsv(page, file);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
@@ -22,34 +21,12 @@ namespace REX.Tests
     /// </summary>
     public class DReinfColumnTests : ModuleHost
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-dreinfcolumn-bim-" + Guid.NewGuid().ToString("N"));
         private readonly string document;
-        private UIDocument active;
         private ExternalCommandData commandData;
-        private REXApplication module;
 
         public DReinfColumnTests()
         {
-            Host.Program.Register(REXConst.ENG_DedicatedVersionName);
-            Directory.CreateDirectory(folder);
-            document = Path.Combine(folder, "column.xml");
-            File.Copy(Path.Combine(Root(), "src", "DReinfColumn", "samples", "column.xml"), document);
-        }
-
-        public override void Dispose()
-        {
-            if (module != null)
-                module.Close();
-            base.Dispose();
-            Directory.Delete(folder, true);
-        }
-
-        private ExternalCommandData Open()
-        {
-            UIApplication ui = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
-            active = ui.OpenAndActivateDocument(document);
-            commandData = new ExternalCommandData(ui);
-            return commandData;
+            document = SampleDocument("DReinfColumn", "column.xml");
         }
 
         /// <summary>
@@ -58,18 +35,8 @@ namespace REX.Tests
         /// </summary>
         private bool TryStart(params long[] selected)
         {
-            ExternalCommandData data = Open();
-            active.Selection.SetElementIds(selected.Select(id => new ElementId(id)).ToList());
-            string message = "";
-            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
-                LanguageType.English_USA, data, ref message, new ElementSet());
-            context.Control.ControlMode = REXControlMode.Dialog;
-            context.Extension.Name = "DReinfColumn";
-            REXApplicationInstance instance = new REXApplicationInstance();
-            Assert.True(instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfColumn", "DReinfColumn.dll"), "REX.DReinfColumn.Application"));
-            module = (REXApplication)instance.Extension;
-            extension = module.GetExtension();
-            return instance.Extension.Create(ref context);
+            commandData = OpenDocument(document, selected);
+            return CreateModule("DReinfColumn", commandData);
         }
 
         private REX.DReinfColumn.Extension Start(params long[] selected)

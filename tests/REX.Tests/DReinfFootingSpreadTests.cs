@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.REX.Framework;
@@ -22,29 +21,20 @@ namespace REX.Tests
     /// </summary>
     public class DReinfFootingSpreadTests : ModuleHost
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "rex-footing-" + Guid.NewGuid().ToString("N"));
         private readonly string document;
         private readonly Queue<Action<Form>> drivers = new Queue<Action<Form>>();
         private readonly List<Form> driven = new List<Form>();
-        private UIDocument active;
-        private REXApplication module;
 
         public DReinfFootingSpreadTests()
         {
-            Host.Program.Register(REXConst.ENG_DedicatedVersionName);
-            Directory.CreateDirectory(folder);
-            document = Path.Combine(folder, "footing.xml");
-            File.Copy(Path.Combine(Root(), "src", "DReinfFootingSpread", "samples", "footing.xml"), document);
+            document = SampleDocument("DReinfFootingSpread", "footing.xml");
             System.Windows.Forms.Application.Idle += Drive;
         }
 
         public override void Dispose()
         {
             System.Windows.Forms.Application.Idle -= Drive;
-            if (module != null)
-                module.Close();
             base.Dispose();
-            Directory.Delete(folder, true);
         }
 
         /// <summary>The texts of windows no test step expected (closed at once, so a test fails instead of waiting).</summary>
@@ -65,31 +55,13 @@ namespace REX.Tests
             form.Close();
         }
 
-        private ExternalCommandData Open(params long[] selected)
-        {
-            UIApplication ui = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
-            active = ui.OpenAndActivateDocument(document);
-            active.Selection.SetElementIds(selected.Select(id => new ElementId(id)).ToList());
-            return new ExternalCommandData(ui);
-        }
-
         /// <summary>Starts the module on the selection as the manager does (the BIM host's context); its window shown.</summary>
         private bool Start(params long[] selected)
         {
-            string message = "";
-            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
-                LanguageType.English_USA, Open(selected), ref message, new ElementSet());
-            context.Control.ControlMode = REXControlMode.Dialog;
-            context.Extension.Name = "DReinfFootingSpread";
-            REXApplicationInstance instance = new REXApplicationInstance();
-            Assert.True(instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfFootingSpread", "DReinfFootingSpread.dll"), "REX.DReinfFootingSpread.Application"));
-            module = (REXApplication)instance.Extension;
-            extension = module.GetExtension();
-            if (!module.Create(ref context))
+            if (!CreateModule("DReinfFootingSpread", OpenDocument(document, selected)))
                 return false;
             driven.Add(extension.GetForm());
-            Assert.True(module.Show());
-            System.Windows.Forms.Application.DoEvents();
+            ShowModule();
             return true;
         }
 
@@ -155,7 +127,7 @@ namespace REX.Tests
             });
 
             string message = "";
-            Assert.Equal((Result.Succeeded, ""), (new REX.AREXRevitMngr.Manager().Execute(Open(12), ref message, new ElementSet()), message));
+            Assert.Equal((Result.Succeeded, ""), (new REX.AREXRevitMngr.Manager().Execute(OpenDocument(document, 12), ref message, new ElementSet()), message));
 
             List<(string Type, int Count, double Spacing, double Length)> bars = Rebars();
             Assert.Equal(new[] { ("31", 9, 0.2, 1.7), ("31", 9, 0.2, 1.7) }, bars.Where(b => b.Count > 1));
@@ -222,16 +194,11 @@ namespace REX.Tests
         [Fact]
         public void TheDesignSendsTheFootingAndImportsItsBarsBack()
         {
-            string message = "";
-            REXContext context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
-                LanguageType.English_USA, Open(), ref message, new ElementSet());
-            REXController.SetAPIRunContext(ref context);
-            context.Extension.Name = "DReinfFootingSpread";
-            context.Product.References["REX_NoUI"] = true;
-            REXApplicationInstance instance = new REXApplicationInstance();
-            Assert.True(instance.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfFootingSpread", "DReinfFootingSpread.dll"), "REX.DReinfFootingSpread.Application"));
-            module = (REXApplication)instance.Extension;
-            Assert.True(module.Create(ref context));
+            Assert.True(CreateModule("DReinfFootingSpread", OpenDocument(document), false, context =>
+            {
+                REXController.SetAPIRunContext(ref context);
+                context.Product.References["REX_NoUI"] = true;
+            }));
             REXCommand command = new REXCommand(REXCommandType.REXCommand_GetAPIInterface, "APIInterface");
             REX.API.IExtensionAPI2 api = Assert.IsAssignableFrom<REX.API.IExtensionAPI2>(module.GetExtension().Command(ref command));
 

@@ -26,6 +26,10 @@ namespace REX.Tests
         protected readonly RobotApplicationClass robot = new RobotApplicationClass();
         protected readonly Form host = new Form { Size = new Size(1000, 700) };
         protected REXExtension extension;
+        /// <summary>The BIM host's document a module was started on, and the module (closed with the test).</summary>
+        protected Autodesk.Revit.UI.UIDocument active;
+        protected REXApplication module;
+        private string temporary;
 
         protected ModuleHost()
         {
@@ -34,12 +38,16 @@ namespace REX.Tests
 
         public virtual void Dispose()
         {
+            if (module != null)
+                module.Close();
             host.Dispose();
             Registry.CurrentUser.DeleteSubKeyTree(REXRegistry.RootKey + "\\" + version, false);
             // the user's folder of the test version, made by the engine's look-ups
             string User = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "REX", version.ToString());
             if (Directory.Exists(User))
                 Directory.Delete(User, true);
+            if (temporary != null)
+                Directory.Delete(temporary, true);
         }
 
         protected static string Root([CallerFilePath] string source = "")
@@ -51,6 +59,66 @@ namespace REX.Tests
         protected static string Sample(string Name)
         {
             return Path.Combine(Root(), "stubs", "RobotOM", "samples", Name);
+        }
+
+        /// <summary>The test's own temporary folder (made at the first call, deleted with the test).</summary>
+        protected string TempFolder()
+        {
+            if (temporary == null)
+                temporary = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "rex-" + GetType().Name + "-" + Guid.NewGuid().ToString("N"))).FullName;
+            return temporary;
+        }
+
+        /// <summary>
+        /// A copy of a module's sample document of the BIM host (src/&lt;module&gt;/samples) in the test's folder, the
+        /// BIM host's version registered as the start registers it.
+        /// </summary>
+        protected string SampleDocument(string Module, string Name)
+        {
+            Host.Program.Register(REXConst.ENG_DedicatedVersionName);
+            string Document = Path.Combine(TempFolder(), Name);
+            File.Copy(Path.Combine(Root(), "src", Module, "samples", Name), Document);
+            return Document;
+        }
+
+        /// <summary>Opens the document in the BIM host, the elements of the ids selected; gives the data a command of the host is given.</summary>
+        protected Autodesk.Revit.UI.ExternalCommandData OpenDocument(string Document, params long[] Selected)
+        {
+            Autodesk.Revit.UI.UIApplication UI = new Autodesk.Revit.UI.UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, Autodesk.Revit.ApplicationServices.LanguageType.English_USA));
+            active = UI.OpenAndActivateDocument(Document);
+            active.Selection.SetElementIds(Selected.Select(Id => new Autodesk.Revit.DB.ElementId(Id)).ToList());
+            return new Autodesk.Revit.UI.ExternalCommandData(UI);
+        }
+
+        /// <summary>
+        /// Creates the module (bin/modules/&lt;module&gt;/&lt;module&gt;.dll) in the BIM host's context of the command's data as the
+        /// manager does (dialog mode; Handed: the selected elements given as the command's element set; Prepare: what the
+        /// start adds to the context); gives whether it was created, the module and its extension set either way.
+        /// </summary>
+        protected bool CreateModule(string Module, Autodesk.Revit.UI.ExternalCommandData Data, bool Handed = false, Action<REXContext> Prepare = null)
+        {
+            Autodesk.Revit.DB.ElementSet Selected = new Autodesk.Revit.DB.ElementSet();
+            if (Handed)
+                foreach (Autodesk.Revit.DB.ElementId Id in active.Selection.GetElementIds())
+                    Selected.Insert(active.Document.GetElement(Id));
+            string Message = "";
+            REXContext Context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
+                Autodesk.Revit.ApplicationServices.LanguageType.English_USA, Data, ref Message, Selected);
+            Context.Control.ControlMode = REXControlMode.Dialog;
+            Prepare?.Invoke(Context);
+            Context.Extension.Name = Module;
+            REXApplicationInstance Instance = new REXApplicationInstance();
+            Assert.True(Instance.LoadExtension(Path.Combine(Root(), "bin", "modules", Module, Module + ".dll"), "REX." + Module + ".Application"));
+            module = (REXApplication)Instance.Extension;
+            extension = module.GetExtension();
+            return module.Create(ref Context);
+        }
+
+        /// <summary>Shows the created module's window without waiting for it to close.</summary>
+        protected void ShowModule()
+        {
+            Assert.True(module.Show());
+            Application.DoEvents();
         }
 
         /// <summary>Opens the model in the host and gives the loader the host's root object, as the start does.</summary>
