@@ -498,6 +498,8 @@ namespace REX.DReinfColumn
             }
             if (data.FormsRnfS.RebarMain != null)
                 settings.RsaStirDiamName.Add(data.FormsRnfS.RebarMain.Name);
+            // the element holds the module's reinforcement (the rebars it generated there): the send may take it along
+            settings.IsReinfObject = data.InfoData.RebarInfoId.Count > 0;
         }
 
         /// <summary>
@@ -986,10 +988,80 @@ namespace REX.DReinfColumn
         }
 
         /// <summary>
-        /// The column's geometry and reinforcement to the analysis host's RC column (Revit2Robot).
+        /// The column's geometry and reinforcement to the analysis host's RC column (Revit2Robot): with the geometry the
+        /// heights, the section and its dimensions (the analysis host's factory writes them) and the number of columns it
+        /// stands for; with the reinforcement the generated bars, dowels and stirrups in
+        /// place of the column's parametric bars (as ReinfFactoryRobot.OnRun writes them; a frozen reinforcement stays as
+        /// it is), frozen when asked.
         /// </summary>
         private void SendToRobot(Extension ext)
         {
+            if (m_TransferGeometry)
+            {
+                new ReinfFactoryRobot(ext).SaveGeomInRCT(m_RobotColumn);
+                m_RobotColumn.NumberOfElements = m_Settings.ElementIDs.Count;
+            }
+
+            butl.RCReinforcement reinforcement = (butl.RCReinforcement)m_RobotColumn.Reinforcement;
+            if (!m_TransferReinforcement || reinforcement.IsFrozen || !ext.Robot.Connect())
+                return;
+            // the bars, steels and hooks the stored data names, as the drawing through the API takes them
+            CreateNewFamilyBarHook();
+            ext.Data.FormsRnfB.SetDefault();
+            ext.Data.FormsRnfS.SetDefault();
+            ext.Data.FormsRnfSAdd.SetDefault();
+            ext.Data.FormsRnfDowelS.SetDefault();
+            RnfColParam param;
+            RnfColSteelElemParam steel;
+            GetColumnParameters(ext.Data, out param, out steel);
+            RnfColReinforcement reinf = new AREXRnfColMngr().GetColReinf(ref param, steel);
+
+            // the generator's coordinates on the analysis host's column: its axis first, the section's from its box's
+            // corner as the generator has them here (ReinfFactoryRobot moves the host's centred section there)
+            TransformDbl transform = new TransformDbl();
+            transform.BasisX = new double[] { 0, 0, 1 };
+            transform.BasisY = new double[] { 1, 0, 0 };
+            transform.BasisZ = new double[] { 0, 1, 0 };
+            transform.Origin = new double[] { 0, 0, 0 };
+            REX.Common.Robot.RobotReinfSettings settings = new REX.Common.Robot.RobotReinfSettings(m_Settings);
+            settings.LongSteelName = ext.Data.FormsRnfB.ParamMain.Material.Name;
+            settings.TranSteelName = ext.Data.FormsRnfS.ParamMain.Material.Name;
+            REX.Common.Robot.RobotImport robot = new REX.Common.Robot.RobotImport(ext.Robot.RobotApplication, settings);
+            REX.Common.Robot.Reinforcement.AREXRnf2RobotRebarNew converter = new REX.Common.Robot.Reinforcement.AREXRnf2RobotRebarNew(robot.GetNewRobotReinfShapeCode(), transform);
+
+            List<REX.Common.Robot.Reinforcement.RobotRebarNew> bars = new List<REX.Common.Robot.Reinforcement.RobotRebarNew>();
+            List<REX.Common.Robot.Reinforcement.RobotRebarNew> stirrups = new List<REX.Common.Robot.Reinforcement.RobotRebarNew>();
+            for (int i = 0; ext.Data.FormsRnfB.BarsExist && i < reinf.intBarNum; i++)
+                bars.Add(converter.ConvertSimpleBar(reinf.Bar[i], reinf.Bar[i].dblHookStartLen, reinf.Bar[i].dblHookEndLen, reinf.Bar[i].dblHookBend, false));
+            for (int i = 0; ext.Data.FormsRnfB.DowelsExist && i < reinf.intDowelNum; i++)
+            {
+                REX.Common.Robot.Reinforcement.RobotRebarNew dowel = converter.ConvertSimpleBar(reinf.Dowel[i], reinf.Dowel[i].dblHookStartLen, reinf.Dowel[i].dblHookEndLen, reinf.Dowel[i].dblHookBend, false);
+                dowel.BarSubType = butl.IRCBarSubType.Cadwelding;
+                bars.Add(dowel);
+            }
+            for (int i = 0; ext.Data.FormsRnfS.Exist && i < reinf.intStirNum; i++)
+                stirrups.Add(RobotStirrup(converter, reinf.Stir[i], param.eStirType, reinf.DZone[i]));
+            for (int i = 0; i < reinf.intAddStirNum; i++)
+                stirrups.Add(RobotStirrup(converter, reinf.AddStir[i], RnfStirType.CLOSED, reinf.DAddZone[i]));
+            for (int i = 0; ext.Data.FormsRnfDowelS.DowelStirrupsExist && i < reinf.intDowelStirNum; i++)
+                stirrups.Add(RobotStirrup(converter, reinf.DowelStir[i], param.eDowelStirType, reinf.DDowelStirZone[i]));
+
+            butl.RCSteel rcSteel = (butl.RCSteel)m_RobotColumn.Steel;
+            m_RobotColumn.Reinforcement.RemoveParametric();
+            robot.CreateRnf(ref reinforcement, ref rcSteel, ref bars, ref stirrups, null, REX.Common.Robot.RobotImport.eCreateRnfType.CreateParametric);
+            ((butl.IRCReinforcement)reinforcement).Freeze(m_FreezeRobotReinforcement);
+        }
+
+        /// <summary>
+        /// A stirrup of the generator as the analysis host's column stirrup, set at each place of its zone.
+        /// </summary>
+        private static REX.Common.Robot.Reinforcement.RobotRebarNew RobotStirrup(REX.Common.Robot.Reinforcement.AREXRnf2RobotRebarNew converter, RnfStirrup stirrup, RnfStirType type, RnfDistZone[] zone)
+        {
+            REX.Common.Robot.Reinforcement.RobotRebarNew bar = converter.ConvertStir(stirrup, type, stirrup.dblHookStartLen, stirrup.dblHookBend, false, false);
+            bar.BarType = butl.IRCBarType.Stirrup;
+            bar.BarSubType = butl.IRCBarSubType.ColumnStandard;
+            converter.SetInsPnts(bar, zone, true);
+            return bar;
         }
 
         #endregion

@@ -11,7 +11,10 @@
 //       </rc>
 //     </component>
 //   </level> </components>
-// RC components without an <rc> child keep the plain component data.
+// RC components without an <rc> child keep the plain component data. A beam's or column's data is the RC design
+// library's element (bbm.RCBeam, bcl.RCColumn), written as the component's child in its own format (the rcBeams and
+// rcColumns nodes': stubs/RobotOM/RobotConcreteBeam.cs, RobotConcreteColumn.cs):
+//     <component type="I_PCT_COLUMN" name="C1" uniqueId="6"> <column uniqueId="6" .. /> </component>
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -364,7 +367,8 @@ namespace RobotOM
             RobotProjectComponent component = new RobotProjectComponent(type, name ?? "", new RobotProjectComponentData(uniqueId, false, 1));
             if (IsConcrete(type))
             {
-                component.Data = new RConcrElement(m_Project, component, uniqueId, false);
+                component.Data = DesignElement(type) ?? new RConcrElement(m_Project, component, uniqueId, false);
+                (component.Data as IRConcrDesignElement)?.SetComponent(component.Name, uniqueId);
             }
             m_Levels[index].Value.Add(component);
             return component;
@@ -379,6 +383,17 @@ namespace RobotOM
             }
             m_LastUniqueId = last + 1;
             return m_LastUniqueId;
+        }
+
+        /// <summary>
+        /// The RC design library's element of a beam (bbm.RCBeam) or column (bcl.RCColumn), created by name as the host's
+        /// COM server creates it; null for a footing, whose data is the object model's own.
+        /// </summary>
+        private static object DesignElement(IRobotProjectComponentType type)
+        {
+            string dataType = type == IRobotProjectComponentType.I_PCT_BEAM ? "bbm.RCBeam, bbm"
+                : type == IRobotProjectComponentType.I_PCT_COLUMN ? "bcl.RCColumn, bcl" : null;
+            return dataType == null ? null : Activator.CreateInstance(Type.GetType(dataType, true));
         }
 
         private static bool IsConcrete(IRobotProjectComponentType type)
@@ -403,7 +418,15 @@ namespace RobotOM
                 {
                     RobotProjectComponent component = m_Levels[levelIndex].Value[index++];
                     XElement rc = node.Element("rc");
-                    if (rc != null && IsConcrete(component.Type))
+                    XElement design = node.Element("column") ?? node.Element("beam");
+                    if (design != null && IsConcrete(component.Type))
+                    {
+                        object element = DesignElement(component.Type);
+                        (element as IRConcrModelFileElement)?.Read(design, project);
+                        ((IRConcrDesignElement)element).SetComponent(component.Name, (int)((RobotProjectComponentData)component.Data).UniqueId);
+                        component.Data = element;
+                    }
+                    else if (rc != null && IsConcrete(component.Type))
                     {
                         RobotProjectComponentData data = (RobotProjectComponentData)component.Data;
                         RConcrElement element = new RConcrElement(project, component, (int)data.UniqueId, data.IsSelected);
@@ -435,6 +458,10 @@ namespace RobotOM
                     if (element != null)
                     {
                         node.Add(element.Write());
+                    }
+                    else if (data is IRConcrDesignElement)
+                    {
+                        node.Add(((IRConcrDesignElement)data).Write());
                     }
                     levelNode.Add(node);
                 }

@@ -9,7 +9,7 @@ using RobotOM;
 
 namespace bcl
 {
-    public partial class RCColumn : IRConcrColumn, IRConcrModelFileElement
+    public partial class RCColumn : IRConcrColumn, IRConcrModelFileElement, IRConcrDesignElement
     {
         private readonly RConcrColumnGeometry m_ColumnGeometry = new RConcrColumnGeometry();
         private readonly RConcrCalculationOptions m_Options = new RConcrCalculationOptions();
@@ -55,6 +55,12 @@ namespace bcl
 
         public double UpperColumnDY { get; private set; }
         public double UpperColumnDZ { get; private set; }
+
+        public void SetComponent(string name, int uniqueId)
+        {
+            Name = name ?? "";
+            UniqueId = uniqueId;
+        }
 
         private static double Number(XElement node, string name)
         {

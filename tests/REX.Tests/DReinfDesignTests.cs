@@ -200,6 +200,46 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// The export of a concrete column the column module reinforced (its window's defaults, File > Calculate: 4 corner
+        /// bars and a stirrup set) through that module: the analysis host's RC column gets the column's section (the
+        /// sample's 1.3 ft square) and the module's bars; the saved model file holds them and gives them back.
+        /// </summary>
+        [Fact]
+        public void ReinforcementApiExportSendsTheColumnThroughItsModule()
+        {
+            UIApplication Reinforcing = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
+            UIDocument Reinforced = Reinforcing.OpenAndActivateDocument(document);
+            Reinforced.Selection.SetElementIds(new List<ElementId> { new ElementId(11) });
+            string Message = "";
+            REXContext Context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
+                LanguageType.English_USA, new ExternalCommandData(Reinforcing), ref Message, new ElementSet());
+            Context.Control.ControlMode = REXControlMode.Dialog;
+            Context.Extension.Name = "DReinfColumn";
+            REXApplicationInstance Column = new REXApplicationInstance();
+            Assert.True(Column.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfColumn", "DReinfColumn.dll"), "REX.DReinfColumn.Application"));
+            Assert.True(Column.Extension.Create(ref Context));
+            ((REX.DReinfColumn.Extension)((REXApplication)Column.Extension).GetExtension()).ReinfFactory.OnRun();
+            ((REXApplication)Column.Extension).Close();
+            Reinforced.Document.Save();
+
+            AnalysisHostRuns();
+            Extension Module = Created(11);
+            IReinforcementDesign Api = (IReinforcementDesign)((ExtensionReinforcement)((IExtensionAPI)Module.GetAPI()).Reinforcement).Definition;
+            RobotProjectComponent Component = robot.Project.ComponentMngr.Create(IRobotProjectComponentType.I_PCT_COLUMN, "C1", "Level 1");
+            Api.ExportFromRST2RSA(11, Component.Data, false);
+            Assert.True(Api.GetOperationStatus());
+            Assert.True(Module.Selection.SendRevit2Robot(true, true, false, false, out List<string> Errors));
+            Assert.Empty(Errors);
+            IRConcrColumnGeometry Sent = ((IRConcrColumn)Component.Data).Geometry;
+            Assert.Equal((IRConcrColumnSectionType.I_icSecTypeRectangle, 0.39624, 0.39624), (Sent.Section, Math.Round(Sent.get_Dim(IRConcrColumnDimensionType.I_icdimBX), 6), Math.Round(Sent.get_Dim(IRConcrColumnDimensionType.I_icdimBY), 6)));
+            Assert.Equal(4, ((IRConcrColumn)Component.Data).Reinforcement.Bars.Cast<IRConcrReinforcingBar>().Count(Bar => ((butl.RCReinforcingBar)Bar).SteelType == butl.IRCSteelType.LongitudinalReinforcingSteel));
+            robot.Project.SaveAs(model);
+            robot.Project.Open(model);
+            IRConcrColumn Saved = (IRConcrColumn)((IRobotProjectComponent)robot.Project.ComponentMngr.Get(IRobotProjectComponentType.I_PCT_COLUMN, "Level 1").Get(1)).Data;
+            Assert.Equal((0.39624, ((IRConcrColumn)Component.Data).Reinforcement.Bars.Count), (Math.Round(Saved.Geometry.get_Dim(IRConcrColumnDimensionType.I_icdimBX), 6), Saved.Reinforcement.Bars.Count));
+        }
+
+        /// <summary>
         /// The analysis host's side of the transfer: each group of the BIM host's RC elements becomes an RC component of
         /// the analysis host (beam, column, spread footing), which keeps the ids of the elements it
         /// stands for, by which the reinforced components are found again for the import.

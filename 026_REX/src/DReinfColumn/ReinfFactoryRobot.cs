@@ -95,7 +95,7 @@ namespace REX.DReinfColumn
         /// still continues. Section types that are not listed are not written at all; only the
         /// element count and heights are.
         /// </summary>
-        private void SaveGeomInRCT(IRConcrColumn robotColumn)
+        internal void SaveGeomInRCT(IRConcrColumn robotColumn)
         {
             Extension extension = (Extension)ThisExtension;
             Data data = extension.Data;
