@@ -54,16 +54,6 @@ namespace REX.Tests
             drivers.Dequeue()(form);
         }
 
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                    yield return grandChild;
-            }
-        }
-
         /// <summary>
         /// Starts the module on the document as the manager does (the BIM host's context), its window shown
         /// without waiting for it to close.

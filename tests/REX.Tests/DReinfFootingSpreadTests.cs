@@ -231,15 +231,5 @@ namespace REX.Tests
             Assert.Contains("Select a spread footing.", shown);
             Assert.Empty(Rebars());
         }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                    yield return grandChild;
-            }
-        }
     }
 }

@@ -187,7 +187,7 @@ namespace REX.Tests
             return Warning;
         }
 
-        private static IEnumerable<Control> All(Control Parent)
+        protected internal static IEnumerable<Control> All(Control Parent)
         {
             foreach (Control Child in Parent.Controls)
             {

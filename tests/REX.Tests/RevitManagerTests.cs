@@ -98,16 +98,6 @@ namespace REX.Tests
             action(form);
         }
 
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                    yield return grandChild;
-            }
-        }
-
         private Result Run(IExternalCommand command, params long[] selected)
         {
             Autodesk.Revit.ApplicationServices.Application application = new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA);
@@ -195,9 +185,9 @@ namespace REX.RevitTestModule {
         {
             OnDialog(form =>
             {
-                ListBox regions = All(form).OfType<ListBox>().First(l => l.Items.Cast<object>().Any(i => i.ToString() == "Poland"));
+                ListBox regions = ModuleHost.All(form).OfType<ListBox>().First(l => l.Items.Cast<object>().Any(i => i.ToString() == "Poland"));
                 regions.SelectedItem = regions.Items.Cast<object>().First(i => i.ToString() == "Poland");
-                All(form).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                ModuleHost.All(form).OfType<Button>().First(b => b.Text == "OK").PerformClick();
             });
 
             Assert.Equal(Result.Succeeded, Run(new REX.AREXRevitMngr.Preferences()));
