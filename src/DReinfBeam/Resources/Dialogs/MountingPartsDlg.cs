@@ -1,11 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Globalization;
-using System.Linq;
-using System.Windows.Forms;
 using REX.Common;
-using REX.Common.Revit.Concrete;
 using REX.DReinfBeam.Resources.Strings;
 
 namespace REX.DReinfBeam.Resources.Dialogs
@@ -20,96 +13,14 @@ namespace REX.DReinfBeam.Resources.Dialogs
     }
 
     /// <summary>
-    /// The parameters of a mounting part's family type (or of its instance) on one row of the mounting parts page:
-    /// their names and values, listed by name or by group (construction, dimensions); a value typed is taken in the
-    /// parameter's storage (a number where the parameter holds one, else the value before stays).
+    /// The parameters of a mounting part's family type (or of its instance) on one row of the mounting parts page: the
+    /// RC modules' dialog with this module's texts.
     /// </summary>
-    internal class MountingPartsDlg : Form
+    internal class MountingPartsDlg : REX.Common.Revit.Concrete.MountingPartsDialog
     {
-        private readonly REXExtension m_Ext;
-        private readonly DataGridView dgvParams;
-        private readonly RadioButton rbAlphabetic, rbCategorized;
-        private List<MountParam> m_Params = new List<MountParam>();
-
         public MountingPartsDlg(REXExtension Ext)
+            : base(Ext, Texts.ResourceManager)
         {
-            m_Ext = Ext;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = MaximizeBox = ShowInTaskbar = false;
-            ClientSize = new Size(380, 330);
-            rbCategorized = new RadioButton { Name = "rbCategorized", Text = Texts.Mount_Categorized, Location = new Point(8, 6), AutoSize = true, Checked = true };
-            rbAlphabetic = new RadioButton { Name = "rbAlphabetic", Text = Texts.Mount_Alphabetic, Location = new Point(150, 6), AutoSize = true };
-            dgvParams = new DataGridView
-            {
-                Name = "dgvParams", Location = new Point(8, 32), Size = new Size(364, 254), AllowUserToAddRows = false,
-                AllowUserToDeleteRows = false, RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
-            };
-            dgvParams.Columns.Add("colGroup", "");
-            dgvParams.Columns.Add("colName", "");
-            dgvParams.Columns.Add("colValue", "");
-            dgvParams.Columns[0].ReadOnly = dgvParams.Columns[1].ReadOnly = true;
-            Button btnOk = new Button { Name = "btnOk", Text = "OK", DialogResult = DialogResult.OK, Location = new Point(216, 296), Size = new Size(75, 25) };
-            Button btnCancel = new Button { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(297, 296), Size = new Size(75, 25) };
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
-            rbCategorized.CheckedChanged += (sender, e) => Fill();
-            Controls.AddRange(new Control[] { rbCategorized, rbAlphabetic, dgvParams, btnOk, btnCancel });
-        }
-
-        /// <summary>
-        /// Shows the parameters of the family type (isInstance false) or of the instance; on OK the list gets the
-        /// values typed (a new list, the one given left as it was).
-        /// </summary>
-        public DialogResult LoadDialog(bool isInstance, string family, string type, ref List<MountParam> pars)
-        {
-            Text = (isInstance ? Texts.Mount_InstanceDlg : Texts.Mount_TypeDlg) + " - " + family + " : " + type;
-            m_Params = (pars ?? new List<MountParam>()).Select(Param => new MountParam(Param)).ToList();
-            Fill();
-            DialogResult Result = ShowDialog(m_Ext != null ? m_Ext.GetWindowForParent() : null);
-            if (Result == DialogResult.OK)
-            {
-                dgvParams.EndEdit();
-                foreach (DataGridViewRow Row in dgvParams.Rows)
-                    Take((MountParam)Row.Tag, Convert.ToString(Row.Cells[2].Value));
-                pars = m_Params;
-            }
-            return Result;
-        }
-
-        private void Fill()
-        {
-            IEnumerable<MountParam> Shown = rbCategorized.Checked ? m_Params.OrderBy(Param => Param.ParamGroup).ThenBy(Param => Param.Name) : m_Params.OrderBy(Param => Param.Name);
-            dgvParams.Columns[0].Visible = rbCategorized.Checked;
-            dgvParams.Rows.Clear();
-            foreach (MountParam Param in Shown)
-            {
-                int Index = dgvParams.Rows.Add(Group(Param.ParamGroup), Param.Name, Convert.ToString(Param.Value, CultureInfo.CurrentCulture));
-                dgvParams.Rows[Index].Tag = Param;
-            }
-        }
-
-        private static string Group(eParameterGroup Group)
-        {
-            return Group == eParameterGroup.Construction ? Texts.Mount_Construction : Group == eParameterGroup.Geometry ? Texts.Mount_Dimensions : "";
-        }
-
-        private static void Take(MountParam Param, string Text)
-        {
-            switch (Param.ValueType)
-            {
-                case eStorageType.Integer:
-                    if (int.TryParse(Text, NumberStyles.Integer, CultureInfo.CurrentCulture, out int Integer))
-                        Param.Value = Integer;
-                    break;
-                case eStorageType.Double:
-                    if (double.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out double Number))
-                        Param.Value = Number;
-                    break;
-                case eStorageType.String:
-                    Param.Value = Text;
-                    break;
-            }
         }
     }
 }
