@@ -174,6 +174,8 @@ namespace REX.DReinfBeam
             REX.API.Reinforcement.ReinforcementSettings settings = objMappingData as REX.API.Reinforcement.ReinforcementSettings;
             if (settings == null)
                 settings = new REX.API.Reinforcement.ReinforcementSettings();
+            // the beam holds the module's reinforcement (the rebars it generated there): the send may take it along
+            settings.IsReinfObject = ext.Data.InfoData.Count_RebarInfoId > 0;
             objMappingData = settings;
 
             DataContainer container = new DataContainer();

@@ -172,6 +172,8 @@ namespace REX.DReinfColumn
                 SendToRobot(ext);
                 return;
             }
+            if (m_Rsa2Rst)
+                TakeStoredBars(ext);
 
             m_numberReinf = 0;
             using (Transaction transaction = new Transaction(m_activeDocument, ext.ThisApplication.Context2.Extension.Name))
@@ -1005,12 +1007,7 @@ namespace REX.DReinfColumn
             butl.RCReinforcement reinforcement = (butl.RCReinforcement)m_RobotColumn.Reinforcement;
             if (!m_TransferReinforcement || reinforcement.IsFrozen || !ext.Robot.Connect())
                 return;
-            // the bars, steels and hooks the stored data names, as the drawing through the API takes them
-            CreateNewFamilyBarHook();
-            ext.Data.FormsRnfB.SetDefault();
-            ext.Data.FormsRnfS.SetDefault();
-            ext.Data.FormsRnfSAdd.SetDefault();
-            ext.Data.FormsRnfDowelS.SetDefault();
+            TakeStoredBars(ext);
             RnfColParam param;
             RnfColSteelElemParam steel;
             GetColumnParameters(ext.Data, out param, out steel);
@@ -1050,6 +1047,19 @@ namespace REX.DReinfColumn
             m_RobotColumn.Reinforcement.RemoveParametric();
             robot.CreateRnf(ref reinforcement, ref rcSteel, ref bars, ref stirrups, null, REX.Common.Robot.RobotImport.eCreateRnfType.CreateParametric);
             ((butl.IRCReinforcement)reinforcement).Freeze(m_FreezeRobotReinforcement);
+        }
+
+        /// <summary>
+        /// The bars, steels and hooks the stored data names, as the drawing through the API takes them (a run with no
+        /// pages: the send to the analysis host and the way back).
+        /// </summary>
+        private void TakeStoredBars(Extension ext)
+        {
+            CreateNewFamilyBarHook();
+            ext.Data.FormsRnfB.SetDefault();
+            ext.Data.FormsRnfS.SetDefault();
+            ext.Data.FormsRnfSAdd.SetDefault();
+            ext.Data.FormsRnfDowelS.SetDefault();
         }
 
         /// <summary>

@@ -2,8 +2,8 @@
 // beam design library's bbm.RCBeam, seen as IRConcrBeam), given their component's name and unique id when the component
 // manager creates them, and written by SaveAs into the model file:
 //   <rcBeams> <level name="Level 1">
-//     <beam name="B1" uniqueId="7" elements="1" longitudinal="B500B" transverse="B500B">
-//       <span length="5.0" />                                                     the spans (m)
+//     <beam name="B1" uniqueId="7" elements="1" longitudinal="B500B" transverse="B500B" leftCantilever="false" rightCantilever="false">
+//       <span length="4.6" leftSupport="0.4" rightSupport="0.4" h="0.5" bw="0.3" hw="0.5" />   the spans: clear length, supports' widths, section (m)
 //       <bar shape="00" type=".." subType=".." steel=".." diameter="0.016" span="1" x=".." y=".." z=".." parametric="true" />
 //     </beam>
 //   </level> </rcBeams>

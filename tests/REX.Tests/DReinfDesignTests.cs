@@ -158,11 +158,7 @@ namespace REX.Tests
         /// </summary>
         private Extension Created(params long[] Selected)
         {
-            Autodesk.Revit.ApplicationServices.Application Revit = new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA);
-            UIApplication UIApp = new UIApplication(Revit);
-            UIDocument Active = UIApp.OpenAndActivateDocument(document);
-            Active.Selection.SetElementIds(Selected.Select(Id => new ElementId(Id)).ToList());
-            ExternalCommandData Data = new ExternalCommandData(UIApp);
+            ExternalCommandData Data = OpenDocument(document, Selected);
             string Message = "";
             ElementSet Elements = new ElementSet();
             REXContext Context = new REXContext();
@@ -202,25 +198,19 @@ namespace REX.Tests
         /// <summary>
         /// The export of a concrete column the column module reinforced (its window's defaults, File > Calculate: 4 corner
         /// bars and a stirrup set) through that module: the analysis host's RC column gets the column's section (the
-        /// sample's 1.3 ft square) and the module's bars; the saved model file holds them and gives them back.
+        /// sample's 1.3 ft square) and the module's bars; the saved model file holds them and gives them back. The import
+        /// from that column (ImportFromRSA2RST, then the import through the module) gives the BIM host's column its rebars
+        /// anew, the host's bars' count and diameter, in the saved document.
         /// </summary>
         [Fact]
         public void ReinforcementApiExportSendsTheColumnThroughItsModule()
         {
-            UIApplication Reinforcing = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA));
-            UIDocument Reinforced = Reinforcing.OpenAndActivateDocument(document);
-            Reinforced.Selection.SetElementIds(new List<ElementId> { new ElementId(11) });
-            string Message = "";
-            REXContext Context = (REXContext)new REXRevitContext().Get(REXConst.ENG_DedicatedVersionName, "Autodesk Revit " + REXConst.ENG_DedicatedVersionName,
-                LanguageType.English_USA, new ExternalCommandData(Reinforcing), ref Message, new ElementSet());
-            Context.Control.ControlMode = REXControlMode.Dialog;
-            Context.Extension.Name = "DReinfColumn";
-            REXApplicationInstance Column = new REXApplicationInstance();
-            Assert.True(Column.LoadExtension(Path.Combine(Root(), "bin", "modules", "DReinfColumn", "DReinfColumn.dll"), "REX.DReinfColumn.Application"));
-            Assert.True(Column.Extension.Create(ref Context));
-            ((REX.DReinfColumn.Extension)((REXApplication)Column.Extension).GetExtension()).ReinfFactory.OnRun();
-            ((REXApplication)Column.Extension).Close();
-            Reinforced.Document.Save();
+            Assert.True(CreateModule("DReinfColumn", OpenDocument(document, 11)));
+            ((REX.DReinfColumn.Extension)extension).ReinfFactory.OnRun();
+            module.Close();
+            module = null;
+            active.Document.Save();
+            List<long> Generated = new FilteredElementCollector(active.Document).OfClass(typeof(Autodesk.Revit.DB.Structure.Rebar)).Select(Bar => Bar.Id.Value).ToList();
 
             AnalysisHostRuns();
             Extension Module = Created(11);
@@ -237,6 +227,69 @@ namespace REX.Tests
             robot.Project.Open(model);
             IRConcrColumn Saved = (IRConcrColumn)((IRobotProjectComponent)robot.Project.ComponentMngr.Get(IRobotProjectComponentType.I_PCT_COLUMN, "Level 1").Get(1)).Data;
             Assert.Equal((0.39624, ((IRConcrColumn)Component.Data).Reinforcement.Bars.Count), (Math.Round(Saved.Geometry.get_Dim(IRConcrColumnDimensionType.I_icdimBX), 6), Saved.Reinforcement.Bars.Count));
+
+            Extension Importing = Created(11);
+            Api = (IReinforcementDesign)((ExtensionReinforcement)((IExtensionAPI)Importing.GetAPI()).Reinforcement).Definition;
+            Api.ImportFromRSA2RST(11, Saved);
+            Assert.True(Api.GetOperationStatus());
+            Assert.True(Importing.Selection.SendRobot2Revit(out Errors));
+            Assert.Empty(Errors);
+            Importing.Revit.CommandData().Application.ActiveUIDocument.Document.Save();
+            Document Imported = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA)).OpenAndActivateDocument(document).Document;
+            List<Autodesk.Revit.DB.Structure.Rebar> Bars = new FilteredElementCollector(Imported).OfClass(typeof(Autodesk.Revit.DB.Structure.Rebar)).Cast<Autodesk.Revit.DB.Structure.Rebar>()
+                .Where(Bar => Bar.GetHostId().Value == 11 && Bar.get_Parameter(BuiltInParameter.REBAR_ELEM_HOOK_STYLE).AsInteger() == (int)Autodesk.Revit.DB.Structure.RebarStyle.Standard).ToList();
+            List<butl.RCReinforcingBar> Host = Saved.Reinforcement.Bars.Cast<butl.RCReinforcingBar>().Where(Bar => Bar.SteelType == butl.IRCSteelType.LongitudinalReinforcingSteel).ToList();
+            Assert.Equal(Host.Count, Bars.Count);
+            Assert.DoesNotContain(Bars, Bar => Generated.Contains(Bar.Id.Value));
+            Assert.All(Bars, Bar => Assert.Equal(Host[0].Diameter, ((Autodesk.Revit.DB.Structure.RebarBarType)Imported.GetElement(Bar.GetTypeId())).BarDiameter * 0.3048, 6));
+        }
+
+        /// <summary>
+        /// The export of a concrete beam on three columns (the beam module's sample) the beam module reinforced (its
+        /// defaults, Calculate) through that module, the analysis host's bar database the content generator's: the host's
+        /// RC beam gets its two spans (4.6 m between the columns' faces), their 0.4 m supports, its 0.5 x 0.3 m section and
+        /// the module's bars (the main bars, a stirrup a position of the document's stirrup sets); the saved model file
+        /// holds them and gives them back.
+        /// </summary>
+        [Fact]
+        public void ReinforcementApiExportSendsTheBeamThroughItsModule()
+        {
+            File.Copy(Path.Combine(Root(), "src", "DReinfBeam", "samples", "beam.xml"), document, true);
+            Assert.True(CreateModule("DReinfBeam", OpenDocument(document, 10)));
+            REX.DReinfBeam.Extension Reinforcement = (REX.DReinfBeam.Extension)extension;
+            Reinforcement.ReinfFactory.OnSetDialogs();
+            Transaction Generation = new Transaction(active.Document, "REX Manager");
+            Generation.Start();
+            Reinforcement.ReinfFactory.OnRun();
+            Generation.Commit();
+            module.Close();
+            module = null;
+            active.Document.Save();
+            List<XElement> Rebars = XElement.Load(document).Descendants("Element").Where(E => (string)E.Attribute("class") == "Rebar").ToList();
+            int Positions(XElement Rebar) => int.Parse(Rebar.Elements("Parameter").First(P => (string)P.Attribute("builtIn") == "REBAR_NUMBER_OF_BAR_POSITIONS").Value);
+
+            AnalysisHostRuns();
+            robot.Project.Preferences.SetCurrentDatabase(IRobotDatabaseType.I_DTT_BARSBarLibName7, "barlib7_iso.xml");
+            Extension Module = Created(10);
+            IReinforcementDesign Api = (IReinforcementDesign)((ExtensionReinforcement)((IExtensionAPI)Module.GetAPI()).Reinforcement).Definition;
+            RobotProjectComponent Component = robot.Project.ComponentMngr.Create(IRobotProjectComponentType.I_PCT_BEAM, "B1", "Level 1");
+            Api.ExportFromRST2RSA(10, Component.Data, false);
+            Assert.True(Api.GetOperationStatus());
+            List<string> Errors = null;
+            Assert.Empty(Messages(() => Assert.True(Module.Selection.SendRevit2Robot(true, true, false, false, out Errors))));
+            Assert.Empty(Errors);
+            robot.Project.SaveAs(model);
+            robot.Project.Open(model);
+            bbm.RCBeam Saved = (bbm.RCBeam)((IRobotProjectComponent)robot.Project.ComponentMngr.Get(IRobotProjectComponentType.I_PCT_BEAM, "Level 1").Get(1)).Data;
+            foreach (bbm.RCBeam Sent in new[] { (bbm.RCBeam)Component.Data, Saved })
+            {
+                Assert.Equal(new[] { (4.6, 0.4, 0.4, 0.5, 0.3), (4.6, 0.4, 0.4, 0.5, 0.3) }, Enumerable.Range(1, Sent.Geometry.SpanNumber).Select(I => Sent.Geometry.get_Span((short)I))
+                    .Select(S => (Math.Round(S.Length, 6), Math.Round(S.LeftSupport.Width, 6), Math.Round(S.RightSupport.Width, 6),
+                        Math.Round(S.get_Segment(1).get_Dim(bbm.RCBeamSectionDim.SectionDim_H), 6), Math.Round(S.get_Segment(1).get_Dim(bbm.RCBeamSectionDim.SectionDim_Bw), 6))));
+                List<butl.RCReinforcingBar> Bars = ((butl.RCReinforcement)Sent.Reinforcement).Bars.Cast<butl.RCReinforcingBar>().ToList();
+                Assert.Equal(Rebars.Count(R => Positions(R) == 1), Bars.Count(Bar => Bar.SteelType == butl.IRCSteelType.LongitudinalReinforcingSteel));
+                Assert.Equal(Rebars.Where(R => Positions(R) > 1).Sum(Positions), Bars.Count(Bar => Bar.SteelType == butl.IRCSteelType.TransversalReinforcingSteel));
+            }
         }
 
         /// <summary>

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 using Autodesk.Revit.DB;
 using REX.Common.Revit.Storage;
@@ -8,8 +10,8 @@ namespace REX.Common.Revit.Parameters
 {
     /// <summary>
     /// The extension's data (REXData.Save) kept on a BIM-host element in its extensible storage, under the extension's
-    /// name: Save writes it, Load reads it back into the extension's data (when the element holds it), RemoveData
-    /// takes it off.
+    /// name, with the element id lists of a data that writes itself by name (IREXRevitData): Save writes it, Load reads
+    /// it back into the extension's data (when the element holds it), RemoveData takes it off.
     /// </summary>
     public class REXRevitExtensibleStorage
     {
@@ -17,6 +19,8 @@ namespace REX.Common.Revit.Parameters
         {
             using (REXStorageExtensionData storage = new REXStorageExtensionData(elem, false))
             {
+                if (ext.GetData() is IREXRevitData)
+                    storage.SaveNamed(ext, (IREXRevitData)ext.GetData());
                 return storage.Save(ext);
             }
         }
@@ -25,7 +29,10 @@ namespace REX.Common.Revit.Parameters
         {
             using (REXStorageExtensionData storage = new REXStorageExtensionData(elem, true))
             {
-                return storage.Load(ext);
+                bool loaded = storage.Load(ext);
+                if (loaded && ext.GetData() is IREXRevitData)
+                    storage.LoadNamed(ext, (IREXRevitData)ext.GetData());
+                return loaded;
             }
         }
 
@@ -90,11 +97,36 @@ namespace REX.Common.Revit.Parameters
             }
         }
 
+        /// <summary>The data's named element id lists (IREXRevitData), each under the extension's name and its own.</summary>
+        public void SaveNamed(REXExtension ext, IREXRevitData data)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            data.OnSave(new REXExtensibleStorageWriter(values));
+            foreach (KeyValuePair<string, object> value in values)
+            {
+                IList<ElementId> ids = value.Value as IList<ElementId>;
+                if (ids != null)
+                    Set(NameOf(ext) + "/" + value.Key, string.Join(" ", ids.Select(id => id.Value.ToString())));
+            }
+        }
+
+        /// <summary>Reads the data's named element id lists back (when the element holds them).</summary>
+        public void LoadNamed(REXExtension ext, IREXRevitData data)
+        {
+            string prefix = NameOf(ext) + "/";
+            Dictionary<string, object> values = Values.Where(v => v.Key.StartsWith(prefix)).ToDictionary(v => v.Key.Substring(prefix.Length),
+                v => (object)v.Value.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(id => new ElementId(long.Parse(id))).ToList());
+            if (values.Count > 0)
+                data.OnLoad(new REXExtensibleStorageReader(values));
+        }
+
         /// <summary>False when the element kept no data of the extension.</summary>
         public bool RemoveData(REXExtension ext)
         {
             bool held = Get(NameOf(ext)) != null;
             Remove(NameOf(ext));
+            foreach (string name in Values.Keys.Where(k => k.StartsWith(NameOf(ext) + "/")).ToList())
+                Remove(name);
             return held;
         }
     }
