@@ -70,14 +70,15 @@ namespace REX.DReinfFootingSpread
             return new FootingElementData { L = G.L, B = G.B, H = G.H, ColumnL = G.ColumnH, ColumnB = G.ColumnB };
         }
 
-        /// <summary>The footing's data, name, level and whether rebars are hosted by it.</summary>
+        /// <summary>The footing's data, name, mark, level and whether rebars are hosted by it.</summary>
         public REXElementData GetExtendedElementData(object Element, out string Name, out string Mark, out double Volume, out bool ReinforcementExist,
             out bool REXDataExist, out List<object> Levels, out object Material)
         {
             REXElementData Data = GetElementData(Element);
             Element Footing = Element as Element;
             Name = Footing == null ? "" : Footing.Name;
-            Mark = "";
+            Parameter MarkParameter = Footing == null ? null : Footing.get_Parameter(BuiltInParameter.ALL_MODEL_MARK);
+            Mark = MarkParameter == null ? "" : MarkParameter.AsString() ?? "";
             Volume = 0.0;
             REXDataExist = false;
             Material = null;

@@ -98,7 +98,7 @@ namespace REX.Tests
 
         /// <summary>
         /// The transfer window's OK, the analysis host's program running (a process named as it is): the module sends
-        /// the selected footing for RC design (its formwork: an RC spread footing of its sizes in the host's project)
+        /// the selected footing for RC design (its formwork: an RC spread footing of its sizes in the host's project, named by its mark)
         /// and the window closes, the command succeeding.
         /// </summary>
         [Fact]
@@ -129,7 +129,9 @@ namespace REX.Tests
             }
             Assert.DoesNotContain(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>(), F => F is REX.DReinfDesign.Resources.Dialogs.MainForm);
             RobotProjectComponentMngr Components = robot.Project.ComponentMngr;
-            RConcrElement Sent = (RConcrElement)((IRobotProjectComponent)Components.Get(IRobotProjectComponentType.I_PCT_FOOTING, "Level 1").Get(1)).Data;
+            IRobotProjectComponent Footing = (IRobotProjectComponent)Components.Get(IRobotProjectComponentType.I_PCT_FOOTING, "Level 1").Get(1);
+            Assert.Equal("F1", Footing.Name);
+            RConcrElement Sent = (RConcrElement)Footing.Data;
             Assert.Equal((1.8, 1.8, 0.5), (Math.Round(Sent.FootingLength, 6), Math.Round(Sent.FootingWidth, 6), Math.Round(Sent.FootingHeight, 6)));
         }
 
