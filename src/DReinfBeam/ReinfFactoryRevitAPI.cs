@@ -143,7 +143,8 @@ namespace REX.DReinfBeam
 
         /// <summary>
         /// The beam's data for the transfer: its stored data, name, mark, the volume of its
-        /// rebars, whether it is reinforced, its levels and material.
+        /// rebars, whether it is reinforced (by that volume or the module's rebars), its levels and
+        /// material, and the mapping's settings (the bar types of its rebars).
         /// </summary>
         public REXElementData GetExtendedElementData(object objElem, ref object objMappingData, out string Name, out string Mark, out double ReinforcementVolume, out bool ReinforcementExist, out bool REXDataExist, out List<object> Levels, out object Material)
         {
@@ -176,6 +177,20 @@ namespace REX.DReinfBeam
                 settings = new REX.API.Reinforcement.ReinforcementSettings();
             // the beam holds the module's reinforcement (the rebars it generated there): the send may take it along
             settings.IsReinfObject = ext.Data.InfoData.Count_RebarInfoId > 0;
+            ReinforcementExist |= settings.IsReinfObject;
+            // the bar types of its rebars (the stirrups' apart), which the RC design maps to the bar database's sizes and steels
+            settings.RstBarRebarBarFamilyId.Clear();
+            settings.RstStirRebarBarFamilyId.Clear();
+            for (int i = 0; i < ext.Data.InfoData.Count_RebarInfoId; i++)
+            {
+                Element rebar = m_activeDocument.GetElement(new ElementId(ext.Data.InfoData.Get_RebarInfoId(i)));
+                if (rebar == null)
+                    continue;
+                bool stirrup = rebar.get_Parameter(BuiltInParameter.REBAR_ELEM_HOOK_STYLE).AsInteger() == (int)Autodesk.Revit.DB.Structure.RebarStyle.StirrupTie;
+                List<long> types = stirrup ? settings.RstStirRebarBarFamilyId : settings.RstBarRebarBarFamilyId;
+                if (!types.Contains(rebar.GetTypeId().Value))
+                    types.Add(rebar.GetTypeId().Value);
+            }
             objMappingData = settings;
 
             DataContainer container = new DataContainer();

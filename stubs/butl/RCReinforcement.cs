@@ -53,7 +53,7 @@ namespace butl
         Stirrup = eStirrup,
         // the RC beam's names: main bars, stirrups, and the construction (mounting) bars and their stirrups
         REINF_BAR_TYPE_MAIN = I_BV_LONGITUDINAL_REINFORCING,
-        REINF_STIRRUP = eStirrup,
+        REINF_STIRRUP = rcbtBeamStirrups,
         REINF_BAR_CONSTRUCTION = 1 << 16,
         REINF_STIRRUP_CONSTRUCTION = 1 << 17,
     }

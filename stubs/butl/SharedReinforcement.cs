@@ -107,11 +107,31 @@ namespace butl
 
         /// <summary>
         /// Applies the edits of the bar's shape editor (GetROBarEditor) to the bar. The editor edits the bar's own shape
-        /// data in place, so the edits are the bar's already.
+        /// data in place, so the edits are the bar's already; the bar's abstract geometry (the segments the host gives
+        /// back) follows from the boundary set: a line from each boundary point to the next, or the one arc through a
+        /// single segment's three circle points (mm, in the bar's axes).
         /// </summary>
         public void SetROBarEditor(object editor)
         {
-            IROBarEditor barEditor = (IROBarEditor)editor;
+            IRbctData data = ((IROBarEditor)editor).GetData();
+            short count = data.GetAttributeNumber("RBCR_ATT_BOUNDARYSEGMENT");
+            bool arc = count == 1;
+            IRbctData geometry = data.GetAttribute("RBCR_ATT_ABSTRACT_GEOMETRY").GetDataPointerValue("RBCR_PAR_OBJECTDATA");
+            geometry.SetAttributeNumber("RBCR_ATT_AG_SHAPE", (short)(arc ? 1 : Math.Max(count - 1, 0)));
+            for (short i = 0; i < geometry.GetAttributeNumber("RBCR_ATT_AG_SHAPE"); i++)
+            {
+                IRbctAttribute boundary = data.GetAttribute("RBCR_ATT_BOUNDARYSEGMENT", i);
+                IRbctAttribute shape = geometry.GetAttribute("RBCR_ATT_AG_SHAPE", i);
+                shape.SetLongValue("RBCR_PAR_BOUNDARYSEGMENT_TYPE", arc ? 2 : 1);
+                shape.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_FIRSTPOINT", boundary.GetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_FIRSTPOINT"));
+                if (arc)
+                {
+                    shape.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_CURVESECONDPOINT", boundary.GetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_CURVESECONDPOINT"));
+                    shape.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_CIRCLETHIRDPOINT", boundary.GetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_CIRCLETHIRDPOINT"));
+                }
+                else
+                    shape.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_LASTPOINT", data.GetAttribute("RBCR_ATT_BOUNDARYSEGMENT", (short)(i + 1)).GetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_FIRSTPOINT"));
+            }
         }
 
         /// <summary>Appends count copies of the bar to its bars, each moved by (dx, dy, dz) from the one before.</summary>

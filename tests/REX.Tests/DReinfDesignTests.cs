@@ -248,10 +248,12 @@ namespace REX.Tests
 
         /// <summary>
         /// The export of a concrete beam on three columns (the beam module's sample) the beam module reinforced (its
-        /// defaults, Calculate) through that module, the analysis host's bar database the content generator's: the host's
+        /// defaults, Calculate) through that module, the RC project's bar database the content generator's: the host's
         /// RC beam gets its two spans (4.6 m between the columns' faces), their 0.4 m supports, its 0.5 x 0.3 m section and
-        /// the module's bars (the main bars, a stirrup a position of the document's stirrup sets); the saved model file
-        /// holds them and gives them back.
+        /// the module's bars (the main bars, a stirrup a position of the document's stirrup sets) of the steel the mapping
+        /// of the beam's bar types gives; the saved model file holds them and gives them back. The import from the RC
+        /// beam the host holds (ImportFromRSA2RST, then the import through the module) gives the BIM host's beam its main rebars anew,
+        /// the host's bars' count and diameters, in the saved document.
         /// </summary>
         [Fact]
         public void ReinforcementApiExportSendsTheBeamThroughItsModule()
@@ -271,7 +273,6 @@ namespace REX.Tests
             int Positions(XElement Rebar) => int.Parse(Rebar.Elements("Parameter").First(P => (string)P.Attribute("builtIn") == "REBAR_NUMBER_OF_BAR_POSITIONS").Value);
 
             AnalysisHostRuns();
-            robot.Project.Preferences.SetCurrentDatabase(IRobotDatabaseType.I_DTT_BARSBarLibName7, "barlib7_iso.xml");
             Extension Module = Created(10);
             IReinforcementDesign Api = (IReinforcementDesign)((ExtensionReinforcement)((IExtensionAPI)Module.GetAPI()).Reinforcement).Definition;
             RobotProjectComponent Component = robot.Project.ComponentMngr.Create(IRobotProjectComponentType.I_PCT_BEAM, "B1", "Level 1");
@@ -280,6 +281,20 @@ namespace REX.Tests
             List<string> Errors = null;
             Assert.Empty(Messages(() => Assert.True(Module.Selection.SendRevit2Robot(true, true, false, false, out Errors))));
             Assert.Empty(Errors);
+            Extension Importing = Created(10);
+            Api = (IReinforcementDesign)((ExtensionReinforcement)((IExtensionAPI)Importing.GetAPI()).Reinforcement).Definition;
+            Api.ImportFromRSA2RST(10, Component.Data);
+            Assert.True(Api.GetOperationStatus());
+            Assert.True(Importing.Selection.SendRobot2Revit(out Errors));
+            Assert.Empty(Errors);
+            Importing.Revit.CommandData().Application.ActiveUIDocument.Document.Save();
+            Document Imported = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA)).OpenAndActivateDocument(document).Document;
+            List<Autodesk.Revit.DB.Structure.Rebar> Main = new FilteredElementCollector(Imported).OfClass(typeof(Autodesk.Revit.DB.Structure.Rebar)).Cast<Autodesk.Revit.DB.Structure.Rebar>()
+                .Where(Bar => Bar.GetHostId().Value == 10 && Bar.get_Parameter(BuiltInParameter.REBAR_ELEM_HOOK_STYLE).AsInteger() == (int)Autodesk.Revit.DB.Structure.RebarStyle.Standard).ToList();
+            List<butl.RCReinforcingBar> Host = ((butl.RCReinforcement)((bbm.RCBeam)Component.Data).Reinforcement).Bars.Cast<butl.RCReinforcingBar>().Where(Bar => Bar.SteelType == butl.IRCSteelType.LongitudinalReinforcingSteel).ToList();
+            Assert.Equal(Host.Count, Main.Count);
+            Assert.DoesNotContain(Main, Bar => Rebars.Any(R => (long)R.Attribute("id") == Bar.Id.Value));
+            Assert.Equal(Host.Select(Bar => Math.Round(Bar.Diameter, 6)).OrderBy(D => D), Main.Select(Bar => Math.Round(((Autodesk.Revit.DB.Structure.RebarBarType)Imported.GetElement(Bar.GetTypeId())).BarDiameter * 0.3048, 6)).OrderBy(D => D));
             robot.Project.SaveAs(model);
             robot.Project.Open(model);
             bbm.RCBeam Saved = (bbm.RCBeam)((IRobotProjectComponent)robot.Project.ComponentMngr.Get(IRobotProjectComponentType.I_PCT_BEAM, "Level 1").Get(1)).Data;
@@ -291,6 +306,7 @@ namespace REX.Tests
                 List<butl.RCReinforcingBar> Bars = ((butl.RCReinforcement)Sent.Reinforcement).Bars.Cast<butl.RCReinforcingBar>().ToList();
                 Assert.Equal(Rebars.Count(R => Positions(R) == 1), Bars.Count(Bar => Bar.SteelType == butl.IRCSteelType.LongitudinalReinforcingSteel));
                 Assert.Equal(Rebars.Where(R => Positions(R) > 1).Sum(Positions), Bars.Count(Bar => Bar.SteelType == butl.IRCSteelType.TransversalReinforcingSteel));
+                Assert.Equal("B500B", ((butl.RCSteel)Sent.Steel).get_SelectedName(butl.IRCSteelType.LongitudinalReinforcingSteel));
             }
         }
 

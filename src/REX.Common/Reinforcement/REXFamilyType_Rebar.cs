@@ -163,14 +163,14 @@ namespace REX.Common
 
         /// <summary>
         /// The bar made in the converter's document in the host: its bar type (the bar type's element, else the
-        /// document's bar type of its name) and hook types (their elements), its centre line in feet; null when the
-        /// document has no such bar type.
+        /// document's bar type of its name, made from the database's entry when there is none) and hook types (their
+        /// elements), its centre line in feet.
         /// </summary>
         public static Rebar CreateRebar(this RVTFamilyConverter converter, REXFamilyType_Rebar rebar, Element host)
         {
             Document Doc = converter.Document;
             RebarBarType BarType = rebar.RebarType.Element as RebarBarType
-                ?? new FilteredElementCollector(Doc).OfClass(typeof(RebarBarType)).Cast<RebarBarType>().FirstOrDefault(t => t.Name == rebar.RebarType.Name);
+                ?? converter.GetElement(rebar.RebarType, ECategoryType.REBAR) as RebarBarType;
             if (BarType == null || host == null)
             {
                 return null;

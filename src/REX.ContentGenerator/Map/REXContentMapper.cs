@@ -54,7 +54,11 @@ namespace REX.ContentGenerator.Map
         {
             REXMapEntry entry;
             if (m_UserMap.TryGetValue(Key(elem, type), out entry) || m_GlobalMap.TryGetValue(Key(elem, type), out entry))
-                return entry.CreateFamily();
+            {
+                // the database's entry, filled by the converter that reads the database (the entry's name alone without it)
+                REXFamilyType family = entry.CreateFamily();
+                return (Converter == null ? null : Converter.GetFamily(family.Description as REXDBDescription, EElementType.N_A, EMaterial.N_A, type)) ?? family;
+            }
             return null;
         }
 
