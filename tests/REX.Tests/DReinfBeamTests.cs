@@ -150,5 +150,69 @@ namespace REX.Tests
         {
             Assert.False(Create());
         }
+
+        /// <summary>
+        /// The analysis host's drawing without dialogs: the module loaded in the host (rc-column-model.xml with an RC beam
+        /// B1 added) as the RC design loads it for its API; Draw on the element of the beam's component keeps the module's
+        /// data on the host's beam and gives the beam's unique id as the drawing's id.
+        /// </summary>
+        [Fact]
+        public void DrawInTheAnalysisHostSavesTheDataOnTheBeam()
+        {
+            string folder = TempFolder();
+            foreach (string Name in new[] { "rc-column-model.xml", "rc-column-bars.xml", "rc-column-types.xml" })
+                System.IO.File.Copy(Sample(Name), System.IO.Path.Combine(folder, Name));
+            RunningObjects.RunningObjectTable.Register("Robot.Application", robot);
+            try
+            {
+                Autodesk.REX.Loader.IRexExtensionCOM Loaded = Loader(System.IO.Path.Combine(folder, "rc-column-model.xml")).Extension("DReinfBeam", "");
+                RobotOM.RobotProjectComponent component = robot.Project.ComponentMngr.Create(RobotOM.IRobotProjectComponentType.I_PCT_BEAM, "B1", "Level 1");
+                bbm.RCBeam rcBeam = (bbm.RCBeam)component.Data;
+                // the RC design's start of the module: its context in the API's mode, no window
+                const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                REXContext context = (REXContext)Loaded.GetType().GetField("CtxRef", Private).GetValue(Loaded);
+                REXApplicationInstance instance = (REXApplicationInstance)Loaded.GetType().GetField("InstanceRef", Private).GetValue(Loaded);
+                REXController.SetAPIRunContext(ref context);
+                context.Product.References["REX_NoUI"] = true;
+                module = (REXApplication)instance.Extension;
+                Assert.True(module.Create(ref context));
+                REX.DReinfBeam.Extension beam = (REX.DReinfBeam.Extension)module.GetExtension();
+
+                string id = "";
+                List<string> errors = Assert.IsType<REX.DReinfBeam.ReinfFactoryRobotAPI>(beam.ReinfFactory).Draw(
+                    new List<object> { new BeamElement(component) },
+                    false, new REX.API.Reinforcement.ReinforcementSettings(), ref id);
+
+                Assert.Empty(errors);
+                Assert.Equal(rcBeam.UniqueId.ToString(), id);
+                Assert.True(beam.Robot.Parameters.LoadFromHost(rcBeam.UniqueId));
+            }
+            finally
+            {
+                RunningObjects.RunningObjectTable.Revoke("Robot.Application");
+            }
+        }
+
+        /// <summary>The RC design's element of one host component.</summary>
+        private class BeamElement : REX.API.IElement
+        {
+            public BeamElement(object Component)
+            {
+                Elements = new System.Collections.ObjectModel.ReadOnlyCollection<object>(new List<object> { Component });
+            }
+            public REX.API.ElementType ElementType => REX.API.ElementType.Beam;
+            public System.Collections.ObjectModel.ReadOnlyCollection<object> ElementID => Elements;
+            public string Mark { get; set; }
+            public string Name { get; set; }
+            public System.Collections.ObjectModel.ReadOnlyCollection<object> Elements { get; }
+            public System.Collections.ObjectModel.ReadOnlyCollection<object> Levels => null;
+            public object Material { get; set; }
+            public object REXData { get; set; }
+            public bool REXDataExist { get; set; }
+            public object ReinfMappingData { get; set; }
+            public bool ReinforcementExist { get; set; }
+            public double ReinforcementVolume { get; set; }
+            public object GeometricalData { get; set; }
+        }
     }
 }
