@@ -180,7 +180,7 @@ namespace REX.Tests
 
                 string id = "";
                 List<string> errors = Assert.IsType<REX.DReinfBeam.ReinfFactoryRobotAPI>(beam.ReinfFactory).Draw(
-                    new List<object> { new BeamElement(component) },
+                    new List<object> { new REXCommonTests.TestElement(REX.API.ElementType.Beam, "") { Elements = new List<object> { component }.AsReadOnly() } },
                     false, new REX.API.Reinforcement.ReinforcementSettings(), ref id);
 
                 Assert.Empty(errors);
@@ -191,28 +191,6 @@ namespace REX.Tests
             {
                 RunningObjects.RunningObjectTable.Revoke("Robot.Application");
             }
-        }
-
-        /// <summary>The RC design's element of one host component.</summary>
-        private class BeamElement : REX.API.IElement
-        {
-            public BeamElement(object Component)
-            {
-                Elements = new System.Collections.ObjectModel.ReadOnlyCollection<object>(new List<object> { Component });
-            }
-            public REX.API.ElementType ElementType => REX.API.ElementType.Beam;
-            public System.Collections.ObjectModel.ReadOnlyCollection<object> ElementID => Elements;
-            public string Mark { get; set; }
-            public string Name { get; set; }
-            public System.Collections.ObjectModel.ReadOnlyCollection<object> Elements { get; }
-            public System.Collections.ObjectModel.ReadOnlyCollection<object> Levels => null;
-            public object Material { get; set; }
-            public object REXData { get; set; }
-            public bool REXDataExist { get; set; }
-            public object ReinfMappingData { get; set; }
-            public bool ReinforcementExist { get; set; }
-            public double ReinforcementVolume { get; set; }
-            public object GeometricalData { get; set; }
         }
     }
 }

@@ -155,6 +155,24 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// The way back through the RC design: the analysis host's RC element imported into the BIM host's element of the
+        /// id by its module; gives that element's standard rebars in the saved document.
+        /// </summary>
+        private List<Autodesk.Revit.DB.Structure.Rebar> ImportedBars(long Id, object HostElement)
+        {
+            Extension Importing = Created(Id);
+            IReinforcementDesign Api = (IReinforcementDesign)((ExtensionReinforcement)((IExtensionAPI)Importing.GetAPI()).Reinforcement).Definition;
+            Api.ImportFromRSA2RST(Id, HostElement);
+            Assert.True(Api.GetOperationStatus());
+            Assert.True(Importing.Selection.SendRobot2Revit(out List<string> Errors));
+            Assert.Empty(Errors);
+            Importing.Revit.CommandData().Application.ActiveUIDocument.Document.Save();
+            Document Imported = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA)).OpenAndActivateDocument(document).Document;
+            return new FilteredElementCollector(Imported).OfClass(typeof(Autodesk.Revit.DB.Structure.Rebar)).Cast<Autodesk.Revit.DB.Structure.Rebar>()
+                .Where(Bar => Bar.GetHostId().Value == Id && Bar.get_Parameter(BuiltInParameter.REBAR_ELEM_HOOK_STYLE).AsInteger() == (int)Autodesk.Revit.DB.Structure.RebarStyle.Standard).ToList();
+        }
+
+        /// <summary>
         /// The module created as the BIM-host command creates it, without its window (REX_NoUI, as a caller of its
         /// programming interface runs it), on the document with the elements selected.
         /// </summary>
@@ -230,20 +248,11 @@ namespace REX.Tests
             IRConcrColumn Saved = (IRConcrColumn)((IRobotProjectComponent)robot.Project.ComponentMngr.Get(IRobotProjectComponentType.I_PCT_COLUMN, "Level 1").Get(1)).Data;
             Assert.Equal((0.39624, ((IRConcrColumn)Component.Data).Reinforcement.Bars.Count), (Math.Round(Saved.Geometry.get_Dim(IRConcrColumnDimensionType.I_icdimBX), 6), Saved.Reinforcement.Bars.Count));
 
-            Extension Importing = Created(11);
-            Api = (IReinforcementDesign)((ExtensionReinforcement)((IExtensionAPI)Importing.GetAPI()).Reinforcement).Definition;
-            Api.ImportFromRSA2RST(11, Saved);
-            Assert.True(Api.GetOperationStatus());
-            Assert.True(Importing.Selection.SendRobot2Revit(out Errors));
-            Assert.Empty(Errors);
-            Importing.Revit.CommandData().Application.ActiveUIDocument.Document.Save();
-            Document Imported = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA)).OpenAndActivateDocument(document).Document;
-            List<Autodesk.Revit.DB.Structure.Rebar> Bars = new FilteredElementCollector(Imported).OfClass(typeof(Autodesk.Revit.DB.Structure.Rebar)).Cast<Autodesk.Revit.DB.Structure.Rebar>()
-                .Where(Bar => Bar.GetHostId().Value == 11 && Bar.get_Parameter(BuiltInParameter.REBAR_ELEM_HOOK_STYLE).AsInteger() == (int)Autodesk.Revit.DB.Structure.RebarStyle.Standard).ToList();
+            List<Autodesk.Revit.DB.Structure.Rebar> Bars = ImportedBars(11, Saved);
             List<butl.RCReinforcingBar> Host = Saved.Reinforcement.Bars.Cast<butl.RCReinforcingBar>().Where(Bar => Bar.SteelType == butl.IRCSteelType.LongitudinalReinforcingSteel).ToList();
             Assert.Equal(Host.Count, Bars.Count);
             Assert.DoesNotContain(Bars, Bar => Generated.Contains(Bar.Id.Value));
-            Assert.All(Bars, Bar => Assert.Equal(Host[0].Diameter, ((Autodesk.Revit.DB.Structure.RebarBarType)Imported.GetElement(Bar.GetTypeId())).BarDiameter * 0.3048, 6));
+            Assert.All(Bars, Bar => Assert.Equal(Host[0].Diameter, ((Autodesk.Revit.DB.Structure.RebarBarType)Bar.Document.GetElement(Bar.GetTypeId())).BarDiameter * 0.3048, 6));
         }
 
         /// <summary>
@@ -281,20 +290,11 @@ namespace REX.Tests
             List<string> Errors = null;
             Assert.Empty(Messages(() => Assert.True(Module.Selection.SendRevit2Robot(true, true, false, false, out Errors))));
             Assert.Empty(Errors);
-            Extension Importing = Created(10);
-            Api = (IReinforcementDesign)((ExtensionReinforcement)((IExtensionAPI)Importing.GetAPI()).Reinforcement).Definition;
-            Api.ImportFromRSA2RST(10, Component.Data);
-            Assert.True(Api.GetOperationStatus());
-            Assert.True(Importing.Selection.SendRobot2Revit(out Errors));
-            Assert.Empty(Errors);
-            Importing.Revit.CommandData().Application.ActiveUIDocument.Document.Save();
-            Document Imported = new UIApplication(new Autodesk.Revit.ApplicationServices.Application(REXConst.ENG_DedicatedVersionName, LanguageType.English_USA)).OpenAndActivateDocument(document).Document;
-            List<Autodesk.Revit.DB.Structure.Rebar> Main = new FilteredElementCollector(Imported).OfClass(typeof(Autodesk.Revit.DB.Structure.Rebar)).Cast<Autodesk.Revit.DB.Structure.Rebar>()
-                .Where(Bar => Bar.GetHostId().Value == 10 && Bar.get_Parameter(BuiltInParameter.REBAR_ELEM_HOOK_STYLE).AsInteger() == (int)Autodesk.Revit.DB.Structure.RebarStyle.Standard).ToList();
+            List<Autodesk.Revit.DB.Structure.Rebar> Main = ImportedBars(10, Component.Data);
             List<butl.RCReinforcingBar> Host = ((butl.RCReinforcement)((bbm.RCBeam)Component.Data).Reinforcement).Bars.Cast<butl.RCReinforcingBar>().Where(Bar => Bar.SteelType == butl.IRCSteelType.LongitudinalReinforcingSteel).ToList();
             Assert.Equal(Host.Count, Main.Count);
             Assert.DoesNotContain(Main, Bar => Rebars.Any(R => (long)R.Attribute("id") == Bar.Id.Value));
-            Assert.Equal(Host.Select(Bar => Math.Round(Bar.Diameter, 6)).OrderBy(D => D), Main.Select(Bar => Math.Round(((Autodesk.Revit.DB.Structure.RebarBarType)Imported.GetElement(Bar.GetTypeId())).BarDiameter * 0.3048, 6)).OrderBy(D => D));
+            Assert.Equal(Host.Select(Bar => Math.Round(Bar.Diameter, 6)).OrderBy(D => D), Main.Select(Bar => Math.Round(((Autodesk.Revit.DB.Structure.RebarBarType)Bar.Document.GetElement(Bar.GetTypeId())).BarDiameter * 0.3048, 6)).OrderBy(D => D));
             robot.Project.SaveAs(model);
             robot.Project.Open(model);
             bbm.RCBeam Saved = (bbm.RCBeam)((IRobotProjectComponent)robot.Project.ComponentMngr.Get(IRobotProjectComponentType.I_PCT_BEAM, "Level 1").Get(1)).Data;

@@ -404,7 +404,7 @@ namespace REX.Tests
             }
         }
 
-        private class TestElement : REX.API.IElement
+        internal class TestElement : REX.API.IElement
         {
             public TestElement(REX.API.ElementType Type, string Mark, params object[] Ids)
             {
@@ -417,7 +417,7 @@ namespace REX.Tests
             public System.Collections.ObjectModel.ReadOnlyCollection<object> ElementID { get; private set; }
             public string Mark { get; set; }
             public string Name { get; set; }
-            public System.Collections.ObjectModel.ReadOnlyCollection<object> Elements { get; private set; }
+            public System.Collections.ObjectModel.ReadOnlyCollection<object> Elements { get; set; }
             public System.Collections.ObjectModel.ReadOnlyCollection<object> Levels { get; private set; }
             public object Material { get; set; }
             public object REXData { get; set; }
