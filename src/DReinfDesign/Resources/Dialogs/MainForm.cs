@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using Autodesk.REX.Framework;
 using REX.Common;
 
@@ -13,11 +12,7 @@ namespace REX.DReinfDesign.Resources.Dialogs
         public MainForm(REXExtension Ext)
             : base(Ext)
         {
-            Button ButtonOK = new Button { Name = "ButtonOK", Text = "OK", Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new System.Drawing.Point(910, 6), Size = new System.Drawing.Size(80, 24) };
-            ButtonOK.Click += (sender, e) => { REXCommand Com = new REXCommand(REXCommandType.Finish); ThisExtension.Command(ref Com); };
-            Panel Buttons = new Panel { Dock = DockStyle.Bottom, Name = "Buttons", Size = new System.Drawing.Size(1000, 36) };
-            Buttons.Controls.Add(ButtonOK);
-            Controls.Add(Buttons);
+            Controls.Add(OkButtonPanel("Buttons", "ButtonOK", REXCommandType.Finish));
         }
 
         /// <summary>

@@ -202,7 +202,7 @@ namespace REX.Common.Revit.Geometry
                 Width = SizeX;
                 Height = SizeZ;
             }
-            System.Origin = m_Concrete ? Result.rvtStartPoint.Subtract(System.BasisX.Multiply(Result.rvtStartPoint.X * System.BasisX.X + Result.rvtStartPoint.Y * System.BasisX.Y + Result.rvtStartPoint.Z * System.BasisX.Z)) : Result.rvtStartPoint;
+            System.Origin = m_Concrete ? Result.rvtStartPoint.Subtract(System.BasisX.Multiply(REXGeometryRvt.DotProduct(Result.rvtStartPoint, System.BasisX))) : Result.rvtStartPoint;
             Result.rvtTransform = new TransformRvt(System);
             double Length = REXGeometryRvt.GetDistance(Result.rvtStartPoint, Result.rvtEndPoint);
             Result.rvtBox.Append(new XYZ(0, -Width / 2, -Height / 2));

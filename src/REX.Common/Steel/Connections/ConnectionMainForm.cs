@@ -34,10 +34,7 @@ namespace REX.Common.Steel.Connections
             MainPanel = new Panel { Dock = DockStyle.Fill, Name = "MainPanel", Size = new System.Drawing.Size(1000, 640) };
             // OK runs the extension (the connection is written to its host) and closes the window with OK (a modal
             // start keeps the host's changes only then); the menu's Close closes it without.
-            Button OkButton = new Button { Name = "OkButton", Text = "OK", Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new System.Drawing.Point(910, 6), Size = new System.Drawing.Size(80, 24) };
-            OkButton.Click += (sender, e) => { REXCommand Com = new REXCommand(REXCommandType.ExecuteAndClose, null); ThisExtension.Command(ref Com); };
-            Panel ButtonsPanel = new Panel { Dock = DockStyle.Bottom, Name = "ButtonsPanel", Size = new System.Drawing.Size(1000, 36) };
-            ButtonsPanel.Controls.Add(OkButton);
+            Panel ButtonsPanel = OkButtonPanel("ButtonsPanel", "OkButton", REXCommandType.ExecuteAndClose);
             SuspendLayout();
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(1000, 640);
