@@ -225,7 +225,8 @@ namespace Host
         /// <summary>
         /// The folders the framework reads from SOFTWARE\Autodesk\REX\&lt;version&gt;\Directories: the engine
         /// (REX.Engine.dll) is src/REX.Engine's output, with the configuration files (units, regional settings) in its
-        /// Configuration folder, and the modules folder bin/modules holds &lt;Name&gt;/&lt;Name&gt;.dll; all found from this
+        /// Configuration folder, the modules folder bin/modules holds &lt;Name&gt;/&lt;Name&gt;.dll, and the host's folder
+        /// (Contexts\Robot\Local) holds its module manager library AREXRobotMngr.dll; all found from this
         /// program's place in the repository (stubs/Host/bin/&lt;configuration&gt;/, or a folder as deep, as the tests' output).
         /// </summary>
         public static void Register(string Version)
@@ -238,10 +239,12 @@ namespace Host
 
             using (RegistryKey Key = new REXRegistry(Version).GetEngineUserKey(true, true))
             using (RegistryKey Directories = Key.CreateSubKey(REXRegistry.DirectoriesKey))
+            using (RegistryKey Robot = Key.CreateSubKey(REXRegistry.ContextsKey + "\\Robot"))
             {
                 Directories.SetValue("Engine", Engine + Path.DirectorySeparatorChar);
                 Directories.SetValue("Configuration", Path.Combine(Engine, "Configuration") + Path.DirectorySeparatorChar);
                 Directories.SetValue("Modules", Path.Combine(Root, "bin", "modules") + Path.DirectorySeparatorChar);
+                Robot.SetValue("Local", Path.Combine(Root, "stubs", "AREXRobotMngr", "bin", Configuration) + Path.DirectorySeparatorChar);
             }
             // The analysis host's program folder, whose Data folder holds the databases the modules read (AWoodWall's
             // nails, staples, sections, materials and panels are copied to bin/Data by its build), and its ProgID, as its
