@@ -66,8 +66,9 @@ namespace REX.Engine
         }
 
         /// <summary>
-        /// A box with the module's description (the context's, for the module of the context) and
-        /// the version of its library.
+        /// The about window of the presentation technology (a box where it has none) with the
+        /// module's description (the context's, for the module of the context) and the version of
+        /// its library.
         /// </summary>
         public void About(string Name)
         {
@@ -82,7 +83,16 @@ namespace REX.Engine
             {
                 Text += "\n" + AssemblyName.GetAssemblyName(Library).Version;
             }
-            Factory.ShowMessageBox(REXErrorLevel.Info, Name, Text, EMessageBoxButtons.OK, REXLibrary.GetMainWindowForParent(Context));
+            IREXAboutDialog Dialog = Factory.CreateAboutDialog();
+            if (Dialog == null)
+            {
+                Factory.ShowMessageBox(REXErrorLevel.Info, Name, Text, EMessageBoxButtons.OK, REXLibrary.GetMainWindowForParent(Context));
+                return;
+            }
+            Dialog.SetCaption(Name);
+            Dialog.SetProduct(Name);
+            Dialog.SetDescription(Text);
+            Dialog.ShowDialog(REXLibrary.GetMainWindowForParent(Context));
         }
     }
 }

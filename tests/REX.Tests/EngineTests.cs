@@ -11,14 +11,15 @@ using Microsoft.Win32;
 using REX.Common;
 using REX.Preferences;
 using REX.Preferences.Resources.Dialogs;
+using REX.UI;
 using REX.UI.Forms;
 using Xunit;
 
 namespace REX.Tests
 {
     /// <summary>
-    /// The engine (REX.Engine.dll) as the framework loads it for a context, with its units, errors
-    /// and progress, and the regional settings of part 036.
+    /// The engine (REX.Engine.dll) as the framework loads it for a context, with its units, errors,
+    /// progress and about window, the crash report of its folder, and the regional settings of part 036.
     /// </summary>
     public class EngineTests : IDisposable
     {
@@ -33,13 +34,14 @@ namespace REX.Tests
             Path.GetFileName(Path.GetDirectoryName(typeof(EngineTests).Assembly.Location)))) + Path.DirectorySeparatorChar;
 
         /// <summary>
-        /// The version's configuration folder is the engine's, as the start registers it.
+        /// The version's engine and configuration folders are the engine's, as the start registers them.
         /// </summary>
         public EngineTests()
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             using (RegistryKey Key = Registry.CurrentUser.CreateSubKey(REXRegistry.RootKey + "\\" + version + "\\" + REXRegistry.DirectoriesKey))
             {
+                Key.SetValue("Engine", EngineFolder);
                 Key.SetValue("Configuration", Path.Combine(EngineFolder, "Configuration"));
             }
             new REXEnvironment(version).LoadSettings(true);
@@ -177,6 +179,90 @@ namespace REX.Tests
                 Assert.Equal("Columns", Header.Text);
                 Assert.Equal("1/4", Text.Text);
             }
+        }
+
+        /// <summary>
+        /// The about window of a technology that has one (the WPF one), as the engine fills it.
+        /// </summary>
+        private class AboutWindow : IREXAboutDialog
+        {
+            public readonly List<string> Calls = new List<string>();
+            public void SetBackground(string FileName) { }
+            public void SetCopyrightYear(string Year) { }
+            public void SetProduct(string Name) => Calls.Add("product " + Name);
+            public void SetCopyright(string Copyright) { }
+            public void SetDescription(string Description) => Calls.Add("description " + Description);
+            public void SetCaption(string Caption) => Calls.Add("caption " + Caption);
+            public object GetIcon() => null;
+            public void SetIcon(object icon) { }
+            public bool GetVisible() => false;
+            public void SetVisible(bool visible) { }
+            public void Show() { }
+            public void Show(object parent) { }
+            public void ShowDialog() => Calls.Add("shown");
+            public void ShowDialog(object parent) => Calls.Add("shown");
+            public void Hide() { }
+            public void Close() { }
+            public void SetStartPosition(EDialogStartPosition position) { }
+        }
+
+        private class AboutFactory : REXUIFactoryForms
+        {
+            public readonly AboutWindow Window = new AboutWindow();
+            public override IREXAboutDialog CreateAboutDialog() => Window;
+            public override void ShowMessageBox(REXErrorLevel error, string caption, string message, EMessageBoxButtons buttons, object parent) => Window.Calls.Add("box");
+        }
+
+        [Fact]
+        public void AboutShowsTheAboutWindowOfTheTechnologyWithTheModulesDescription()
+        {
+            REXContext Context = LoadEngine();
+            Context.Extension.Name = "SLVCombinations";
+            Context.Extension.Description = "SLV combinations";
+            IREXSystem System = Context.Engine.System;
+            AboutFactory Factory = new AboutFactory();
+            IREXSystemModules Modules = (IREXSystemModules)Activator.CreateInstance(System.GetType().Assembly.GetType("REX.Engine.REXSystemModules"), System, Factory);
+
+            Modules.About("SLVCombinations");
+
+            Assert.Equal(new[] { "caption SLVCombinations", "product SLVCombinations", "description SLV combinations", "shown" }, Factory.Window.Calls);
+        }
+
+        /// <summary>
+        /// A critical log with its dialog flag, as the engine's handler of an unhandled exception
+        /// writes it, shows the crash report of REX.Service.exe in the engine folder; closed with
+        /// "Do not show" ticked, it opens no more.
+        /// </summary>
+        [Fact]
+        public void ACriticalLogWithItsDialogFlagShowsTheCrashReportUntilItIsTurnedOff()
+        {
+            PropertyInfo Current = typeof(REXEnvironment).GetProperty("Current");
+            object Before = Current.GetValue(null);
+            Current.SetValue(null, new REXEnvironment(version));
+            List<string> Shown = new List<string>();
+            System.Windows.Forms.Timer Closer = new System.Windows.Forms.Timer { Interval = 500 };
+            Closer.Tick += (sender, e) =>
+            {
+                foreach (UnhandledException Report in Application.OpenForms.OfType<UnhandledException>().ToList())
+                {
+                    Shown.Add(Report.detailBox.Text);
+                    Report.checkBoxDontShow.Checked = true;
+                    Report.Close();
+                }
+            };
+            try
+            {
+                Closer.Start();
+                REXLogger.Log(REXLogger.Level.CRITICAL, "Unhandled exception!", new InvalidOperationException("The module failed."), true);
+                REXLogger.Log(REXLogger.Level.CRITICAL, "Unhandled exception!", new InvalidOperationException("Again."), true);
+            }
+            finally
+            {
+                Closer.Stop();
+                Current.SetValue(null, Before);
+            }
+
+            Assert.Equal("Unhandled exception!" + Environment.NewLine + "System.InvalidOperationException: The module failed.", Assert.Single(Shown));
         }
 
         /// <summary>

@@ -4,7 +4,8 @@ using Autodesk.REX.Framework;
 namespace REX.UI.Forms
 {
     /// <summary>
-    /// The WinForms system windows: Progress and ErrorsForm, and WinForms message boxes.
+    /// The WinForms system windows: Progress, ErrorsForm and the crash report (028's
+    /// UnhandledException), and WinForms message boxes.
     /// </summary>
     public class REXUIFactoryForms : REXUIFactory
     {
@@ -16,6 +17,11 @@ namespace REX.UI.Forms
         public override IREXProgressDialog CreateProgress()
         {
             return new Progress();
+        }
+
+        public override IREXUnhandledExceptionDialog CreateUnhandledException()
+        {
+            return new UnhandledException();
         }
 
         /// <summary>
