@@ -12,11 +12,11 @@ namespace REX.Common
     {
         private readonly Dictionary<string, Control> m_NamedFields = new Dictionary<string, Control>();
 
-        /// <summary>Registers an edit box under a name; a unit field holds a number, whatever text type the box had.</summary>
+        /// <summary>Registers an edit box under a name; a unit field holds a number, whatever text type the box had; a text field (Other_Text) keeps its type.</summary>
         public void AddUnitObject(Control Ctrl, string Name, EUnitType Type, int Power)
         {
             m_NamedFields[Name] = Ctrl;
-            if (Ctrl is REX.Controls.Forms.REXEditBox Box)
+            if (Ctrl is REX.Controls.Forms.REXEditBox Box && Type != EUnitType.Other_Text)
             {
                 Box.DataType = REX.Controls.Common.EControlType.Double;
             }
