@@ -148,6 +148,18 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void Closing_ABoxsEntryGoesToItsOwnPageOnly()
+        {
+            ExtensionModule module = StartScriptEntry();
+            module.SetData(StoreyXml);
+            Extension extension = ExtensionOf(module);
+            Control page = (Control)typeof(Extension).GetField("SubWallAssembly", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(extension);
+            // OK closes the view, then the form validates the boxes it shows: the openings page has no part in this one
+            extension.OnClose();
+            typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.Controls.Find("txtHeight", true)[0], new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
         public void Database_GivesTheNailsAndSections()
         {
             Connection connection = new Connection();

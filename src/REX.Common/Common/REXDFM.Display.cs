@@ -26,12 +26,22 @@ namespace REX.Common
                     if (ctrl is REXEditBox box && m_OkHooked.Add(box))
                     {
                         // the user's entry is taken when the box is left or Enter is pressed in it
-                        box.Validated += (sender, e) => m_ControlUnitObjectOk?.Invoke(box);
-                        box.KeyDown += (sender, e) => { if (e.KeyCode == Keys.Enter) m_ControlUnitObjectOk?.Invoke(box); };
+                        box.Validated += (sender, e) => RaiseControlUnitObjectOk(box);
+                        box.KeyDown += (sender, e) => { if (e.KeyCode == Keys.Enter) RaiseControlUnitObjectOk(box); };
                     }
                 }
             }
             remove { m_ControlUnitObjectOk -= value; }
+        }
+
+        /// <summary>A box's entry goes to the handlers of the page that holds it (a handler of no page gets every box's).</summary>
+        private void RaiseControlUnitObjectOk(REXEditBox box)
+        {
+            foreach (EventHandlerChange handler in m_ControlUnitObjectOk?.GetInvocationList() ?? new System.Delegate[0])
+            {
+                if (!(handler.Target is Control page) || page.Contains(box))
+                    handler(box);
+            }
         }
 
         /// <summary>Shows a value given in the display unit.</summary>
