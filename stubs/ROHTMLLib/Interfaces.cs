@@ -103,7 +103,7 @@ namespace ROHTMLLib
         /// <summary>The document's body, where everything is added.</summary>
         IXHTMLElement Body { get; }
 
-        /// <summary>Language of the document.</summary>
+        /// <summary>Language of the document; setting it starts the document anew.</summary>
         short Language { get; set; }
 
         /// <summary>Whether headers are numbered (1, 1.1, ...).</summary>

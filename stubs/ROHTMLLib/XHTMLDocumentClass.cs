@@ -24,7 +24,19 @@ namespace ROHTMLLib
             get { return body; }
         }
 
-        public short Language { get; set; }
+        private short language;
+
+        /// <summary>Setting the language starts the document anew in it: the body is emptied.</summary>
+        public short Language
+        {
+            get { return language; }
+            set
+            {
+                language = value;
+                body.Children.Clear();
+                body.Attributes.Clear();
+            }
+        }
 
         public bool NumberedHeaders { get; set; }
 
