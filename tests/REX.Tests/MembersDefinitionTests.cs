@@ -150,6 +150,21 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void GroupNamesAreTextAndARolesInactiveMarkOutlastsADialog()
+        {
+            Start();
+            Add(Page("L1"), 0, 0, "10 11");
+            Control Groups = Page("L2");
+            Assert.Equal(REX.Controls.Common.EControlState.eOK, Find<REXEditBox>(Groups, "rexEditBoxGroupXConcentricBracings").ControlState);
+            Find<CheckBox>(Groups, "checkBoxInactiveXBracings").Checked = true;
+
+            // a modal dialog disables the window's controls while it shows
+            MessageDuring(() => MessageBox.Show("Dialog"));
+
+            Assert.True(Find<CheckBox>(Groups, "checkBoxInactiveXBracings").Checked);
+        }
+
+        [Fact]
         public void TheReportListsTheRolesWithTheirGroupColoursAndIsSavedWhereTheUserChooses()
         {
             Start();

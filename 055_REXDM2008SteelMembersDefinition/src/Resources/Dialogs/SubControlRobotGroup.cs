@@ -1011,14 +1011,15 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
         }
 
         /// <summary>
-        /// A type with no members cannot keep an inactive mark. On disable, the Data flag is
-        /// cleared and the box unchecked, which fires CheckedChanged and writes false a second
-        /// time. Re-enabling does not restore the mark; the user has to check it again.
+        /// A type with no members cannot keep an inactive mark. When the box's enabled state
+        /// changes and the type has no members, the Data flag is cleared and the box unchecked,
+        /// which fires CheckedChanged and writes false a second time. A type with members keeps
+        /// its mark while its box is disabled (a modal dialog disables the window's controls).
         /// </summary>
         private void checkBoxInactiveXBracings_EnabledChanged(object sender, EventArgs e)
 		{
 			Data data = ((Extension)this.ThisExtension).Data;
-			if (!checkBoxInactiveXBracings.Enabled)
+			if (data.barStatistics.CountXConcentricBracings == 0)
 			{
 				data.InactiveXBracings = false;
 				checkBoxInactiveXBracings.Checked = false;
@@ -1026,12 +1027,12 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
 		}
 
         /// <summary>
-        /// Same rule as for the X bracings: disabling clears both the Data flag and the box.
+        /// Same rule as for the X bracings: with no members both the Data flag and the box are cleared.
         /// </summary>
         private void checkBoxInactiveDiagonalBracings_EnabledChanged(object sender, EventArgs e)
         {
             Data data = ((Extension)this.ThisExtension).Data;
-            if (!checkBoxInactiveDiagonalBracings.Enabled)
+            if (data.barStatistics.CountDiagonalConcentricBracing == 0)
             {
                 data.InactiveDiagonalBracings = false;
                 checkBoxInactiveDiagonalBracings.Checked = false;
@@ -1041,7 +1042,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
         private void checkBoxIncativeVBracings_EnabledChanged(object sender, EventArgs e)
         {
             Data data = ((Extension)this.ThisExtension).Data;
-            if (!checkBoxIncativeVBracings.Enabled)
+            if (data.barStatistics.CountVConcentricBracings == 0)
             {
                 data.InactiveVBracings = false;
                 checkBoxIncativeVBracings.Checked = false;
@@ -1060,12 +1061,12 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
         }
 
         /// <summary>
-        /// Same rule for vertical links: disabling clears InactiveEBFLinks and the box.
+        /// Same rule for vertical links: with no members InactiveEBFLinks and the box are cleared.
         /// </summary>
         private void checkBoxInactiveVerticalLinks_EnabledChanged(object sender, EventArgs e)
         {
 	        Data data = ((Extension)this.ThisExtension).Data;
-	        if (!checkBoxInactiveVerticalLinks.Enabled)
+	        if (data.barStatistics.CountVerticalLinks == 0)
 	        {
 		        data.InactiveEBFLinks = false;
 		        checkBoxInactiveVerticalLinks.Checked = false;
@@ -1075,7 +1076,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
         private void checkBoxInactiveEBFDiagonals_EnabledChanged(object sender, EventArgs e)
         {
 	        Data data = ((Extension)this.ThisExtension).Data;
-	        if (!checkBoxInactiveEBFDiagonals.Enabled)
+	        if (data.barStatistics.CountEccentricBracingsDiagonals == 0)
 	        {
 				data.InactiveEBFDiagonal = false;
 				checkBoxInactiveEBFDiagonals.Checked = false;
