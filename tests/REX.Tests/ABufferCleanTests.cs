@@ -97,7 +97,7 @@ namespace REX.Tests
         public void Opening_RemovesOrphansAndListsEachIndex()
         {
             string oldIndex = Index("old.bufidx", 1, "", false);
-            string orphan = Buffer("orphan.tmp", 4);
+            string orphan = Buffer("Orphan.tmp", 4);
 
             using (MainForm form = OpenTwoProjects())
             {

@@ -40,7 +40,7 @@ namespace Autodesk.Common.ABufferClean.Resources.Dialogs {
           foreach (string rawFileName in fileNames) {
             string fileName = rawFileName.ToLower();
             if (!goodFiles.ContainsKey(fileName)) {
-              File.Delete(fileName);
+              File.Delete(rawFileName);
             }
           }
         }
