@@ -111,6 +111,28 @@ namespace REX.Tests
             Assert.Equal(2, section.GetSectionClass.Class);
         }
 
+        [Fact]
+        public void SLVWarningsShowInABoxCaptionedWarnings()
+        {
+            SLVMessageManager messages = new SLVMessageManager();
+            messages.AddWarning(Combinations(Model(Path.Combine(Root(), "stubs", "RobotOM", "samples", "slv-model.xml")))[0], SLV_MESSAGE_CODE.ASSOCIATED_QPR_NOT_FOUND);
+            string caption = null;
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (System.Windows.Forms.Form box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        caption = box.Text;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                messages.ReportWarnings();
+            }
+            Assert.Equal("Warnings", caption);
+        }
+
         private static RobotApplication Model(string fileName)
         {
             RobotApplication robotApp = new RobotApplicationClass();
