@@ -166,6 +166,7 @@ namespace REX.DReinfBeam
             base.OnCreateLayout();
             System.SetCaption();
             Layout.ConstOptions = REXELayoutConstOptions.MENU_LAYOUTS;
+            Layout.ConstOptions |= REXELayoutConstOptions.MENU_LAYOUTS_LIST;
             Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L1", "", Texts.ListType1, 2, userControlGeomAsd, null, 0));
             Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L2", "", Texts.ListType2, 2, userControlGeomAsdSection, null, 1));
             Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L3", "", Texts.ListType3, 2, userControlStirrup, null, 2));

@@ -32,7 +32,7 @@ namespace REX.Tests
         }
 
         /// <summary>
-        /// Every page shows; the main bars page shows the data's bars and counts and takes a new count, the stirrup
+        /// Every page shows from the page list; the main bars page shows the data's bars and counts and takes a new count, the stirrup
         /// distribution page a new kind of distribution for the span, the bar division page the division of the top
         /// bars; the preview is drawn on each.
         /// </summary>
@@ -40,6 +40,7 @@ namespace REX.Tests
         public void PagesShowTheBeamAndTheirEntriesReachTheData()
         {
             Data data = Start();
+            Assert.True(extension.UI.GetToolbox().Visible);
             foreach (string name in new[] { "L1", "L2", "L3", "L4", "L5", "L6", "L7", "L8", "L9" })
                 Assert.True(Page(name).Visible, name);
 
