@@ -140,7 +140,10 @@ namespace REX.DReinfBeam
         {
             base.OnCreateDialogs();
             if (userControlDraw == null)
+            {
                 userControlDraw = new UserControlDraw(this);
+                userControlDraw.SizeChanged += (sender, e) => DrawPreview();
+            }
             if (userControlGeomAsd == null)
                 userControlGeomAsd = new UserControlGeomAsd(this);
             if (userControlGeomAsdSection == null)
@@ -165,18 +168,19 @@ namespace REX.DReinfBeam
         {
             base.OnCreateLayout();
             System.SetCaption();
-            Layout.ConstOptions = REXELayoutConstOptions.MENU_LAYOUTS;
+            // The page (dialog) and the preview (view) are tabs; the window keeps its size (sized to a page in a tab, it shrinks).
+            Layout.ConstOptions = REXELayoutConstOptions.MENU_LAYOUTS & ~(long)REXUI.SetupOptions.AutoSizeForm;
             Layout.ConstOptions |= REXELayoutConstOptions.MENU_LAYOUTS_LIST;
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L1", "", Texts.ListType1, 2, userControlGeomAsd, null, 0));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L2", "", Texts.ListType2, 2, userControlGeomAsdSection, null, 1));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L3", "", Texts.ListType3, 2, userControlStirrup, null, 2));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L4", "", Texts.ListType4, 2, userControlStirrupZone, null, 3));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L5", "", Texts.ListType5, 2, userControlBarsMain, null, 4));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L6", "", Texts.ListType6, 2, userControlBarsAdd, null, 5));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L7", "", Texts.ListType7, 2, userControlBarsAdd2, null, 6));
-            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L8", "", Texts.List_BarDivision, 2, userControlBarDivision, null, 7));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L1", "", Texts.ListType1, 6, userControlGeomAsd, userControlDraw, 0));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L2", "", Texts.ListType2, 6, userControlGeomAsdSection, userControlDraw, 1));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L3", "", Texts.ListType3, 6, userControlStirrup, userControlDraw, 2));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L4", "", Texts.ListType4, 6, userControlStirrupZone, userControlDraw, 3));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L5", "", Texts.ListType5, 6, userControlBarsMain, userControlDraw, 4));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L6", "", Texts.ListType6, 6, userControlBarsAdd, userControlDraw, 5));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L7", "", Texts.ListType7, 6, userControlBarsAdd2, userControlDraw, 6));
+            Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L8", "", Texts.List_BarDivision, 6, userControlBarDivision, userControlDraw, 7));
             if (IsMountPartPanel)
-                Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L10", "", Texts.ListType10, 2, userControlMountingParts, null, 9));
+                Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L10", "", Texts.ListType10, 6, userControlMountingParts, userControlDraw, 9));
         }
 
         public override void OnSetDialogs()
@@ -212,6 +216,27 @@ namespace REX.DReinfBeam
                 userControlMountingParts.SetDialog();
                 userControlMountingParts.SetLayout();
             }
+        }
+
+        /// <summary>
+        /// The preview (the pages' view) shows the drawing of the page shown: geometry, section, stirrups, zones, main
+        /// bars, bottom and top additional bars, bar division, areas (the mounting parts the geometry's). A new size
+        /// clears the drawing control, so the preview is drawn again at its size.
+        /// </summary>
+        private void DrawPreview()
+        {
+            REXLayoutItem Page = Layout.Current;
+            if (Page == null || Page.View != userControlDraw)
+                return;
+            userControlDraw.SetDialog();
+            userControlDraw.SetLayout(Page.Name == "L8" ? 11 : Math.Max(0, Array.IndexOf(new[] { "L1", "L3", "L4", "L5", "L7", "L6", "L2", "L9" }, Page.Name)));
+        }
+
+        public override void OnActivateLayout(REXLayoutItem LItem, bool Activate)
+        {
+            base.OnActivateLayout(LItem, Activate);
+            if (Activate)
+                DrawPreview();
         }
 
         public override void OnDataLoaded(bool Result)
@@ -381,7 +406,7 @@ namespace REX.DReinfBeam
                 if (userControlReinfAreas == null)
                 {
                     userControlReinfAreas = new UserControlReinfAreas(this);
-                    Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L9", "", Texts.ListType9, 2, userControlReinfAreas, null, 8));
+                    Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page, "L9", "", Texts.ListType9, 6, userControlReinfAreas, userControlDraw, 8));
                     Layout.Setup();
                 }
             }

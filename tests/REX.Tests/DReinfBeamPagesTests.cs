@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.REX.Framework;
@@ -32,17 +33,26 @@ namespace REX.Tests
         }
 
         /// <summary>
-        /// Every page shows from the page list; the main bars page shows the data's bars and counts and takes a new count, the stirrup
-        /// distribution page a new kind of distribution for the span, the bar division page the division of the top
-        /// bars; the preview is drawn on each.
+        /// Every page shows from the page list (its icons blank placeholders); the main bars page shows the data's bars
+        /// and counts and takes a new count, the stirrup distribution page a new kind of distribution for the span, the
+        /// bar division page the division of the top bars; the preview is drawn on each.
         /// </summary>
         [Fact]
         public void PagesShowTheBeamAndTheirEntriesReachTheData()
         {
             Data data = Start();
             Assert.True(extension.UI.GetToolbox().Visible);
+            Assert.All(extension.UI.GetToolbox().Categories.SelectMany(tab => tab.Items).Where(item => item.Image != null), item => Assert.Equal(0, ((Bitmap)item.Image).GetPixel(8, 8).A));
             foreach (string name in new[] { "L1", "L2", "L3", "L4", "L5", "L6", "L7", "L8", "L9" })
+            {
                 Assert.True(Page(name).Visible, name);
+                Control preview = All(extension.Layout.GetItem(name).View).OfType<DrawControl.DrawingControl>().Single().Controls.OfType<UserControl>().Single();
+                using (Bitmap shot = new Bitmap(preview.Width, preview.Height))
+                {
+                    preview.DrawToBitmap(shot, new Rectangle(Point.Empty, preview.Size));
+                    Assert.Contains(Enumerable.Range(2, shot.Height - 4).SelectMany(y => Enumerable.Range(2, shot.Width - 4).Select(x => shot.GetPixel(x, y))), c => c.ToArgb() == Color.Black.ToArgb());
+                }
+            }
 
             Control main = Page("L5");
             NumericUpDown top = Find<NumericUpDown>(main, "updnTopCount");
