@@ -32,6 +32,9 @@ namespace REX.Tests
             Assert.Equal(20, Find<REXEditBox>(Geometry, "e0EditBox").GetValue(), 6);
             Assert.Equal(4, Find<REXEditBox>(Geometry, "aEditBox").GetValue(), 6);
             Assert.Equal("RHS 200x120x8", Find<Button>(Find<Control>(Geometry, "ChordUsrCtrlBar"), "sectionButton").Text);
+            // the chord's and the post's widths from their sections
+            Assert.Equal(120, Find<REXEditBox>(Find<Control>(Geometry, "ChordUsrCtrlBar"), "bfEditBox").GetValue(), 6);
+            Assert.Equal(100, Find<REXEditBox>(Find<Control>(Geometry, "PostUsrCtrlBar"), "bfEditBox").GetValue(), 6);
 
             Control Diagonals = Page("Diagonals");
             Control Left = Find<Control>(Diagonals, "LeftUsrCtrlDiagonalBar");

@@ -74,7 +74,7 @@ namespace REX.Common.Robot.Tools
             Section.type = (int)data.ShapeType;
             REXSectionDimens dimens = Section.Dimens;
             dimens.h = data.GetValue(IRobotBarSectionDataValue.I_BSDV_D);
-            dimens.b = data.GetValue(IRobotBarSectionDataValue.I_BSDV_BF);
+            dimens.b = dimens.bf = data.GetValue(IRobotBarSectionDataValue.I_BSDV_BF);
             dimens.tf = data.GetValue(IRobotBarSectionDataValue.I_BSDV_TF);
             dimens.tw = data.GetValue(IRobotBarSectionDataValue.I_BSDV_TW);
             dimens.r = data.GetValue(IRobotBarSectionDataValue.I_BSDV_RA);
