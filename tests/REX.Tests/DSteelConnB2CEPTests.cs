@@ -195,6 +195,27 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void AnEditedConnectionIsKeptWithItsNewValues()
+        {
+            string Id = Create();
+            Assert.Empty(Messages(() => Assert.Equal(0, Command("RevitCommand", Extension =>
+            {
+                Type(Find<REXEditBox>(PageOf(Extension, "L3"), "frontPlateThickEdit"), "30");
+                Ok(Extension);
+            }, Id))));
+            // the instance, its type and family (of the deleted one's name, made again)
+            XElement Connection = Assert.Single(Connections());
+            Assert.Equal("Family", (string)Element((string)Element((string)Connection.Attribute("type")).Attribute("host")).Attribute("class"));
+            double Thick = 0;
+            Command("RevitCommand", Extension =>
+            {
+                Thick = Find<REXEditBox>(PageOf(Extension, "L3"), "frontPlateThickEdit").GetValue();
+                Extension.ThisApplication.Close();
+            }, (string)Connection.Attribute("id"));
+            Assert.Equal(30, Thick, 6);
+        }
+
+        [Fact]
         public void RemoveDeletesTheConnectionAndItsRecordsOnTheMembers()
         {
             string Id = Create();

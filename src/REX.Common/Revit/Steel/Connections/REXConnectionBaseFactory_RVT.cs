@@ -112,6 +112,7 @@ namespace REX.Common.Revit.Steel.Connections
         protected FamilySymbol CreateConnection(string familyName, string typeName, bool interactive)
         {
             Document doc = ActiveDocument;
+            RevitData.Load();
             if (RevitData.Families.ContainsKey(familyName) || doc.Application == null)
             {
                 return null;
