@@ -50,7 +50,7 @@ namespace ASD.RbcsCommon.RBCSParts
 
         /// <summary>
         /// True: the part is added to (or, when it has an id, written again into) the model. False: the part's data
-        /// is refreshed from the model when it has an id there.
+        /// is refreshed from the model when it has an id there, its connection kept.
         /// </summary>
         public virtual void Update(bool New)
         {
@@ -72,6 +72,8 @@ namespace ASD.RbcsCommon.RBCSParts
                 if (Material != "") Element.SetAttributeValue("Material", Material);
                 if (Hidden) Element.SetAttributeValue("Hidden", 1);
                 Write(Element);
+                // the part's cuts of its connection are written again, not added
+                Model.Root.Elements("Machining").Where(E => (int?)E.Attribute("Part") == IDPart && (int?)E.Attribute("Connection") == IDConn).Remove();
                 foreach (RbcsMachining M in Machinings)
                 {
                     M.Write(Model, IDPart, IDConn);
@@ -79,7 +81,12 @@ namespace ASD.RbcsCommon.RBCSParts
             }
             else if (IDPart != 0 && Model.Find(IDPart) != null)
             {
+                // the connection the part was given stays (it is written with the part)
+                int Conn = IDConn;
+                bool Base = IsBasePart;
                 Read(Model.Find(IDPart));
+                IDConn = Conn;
+                IsBasePart = Base;
             }
         }
 
@@ -218,9 +225,10 @@ namespace ASD.RbcsCommon.RBCSParts
             Vector3d Z = new Vector3d(Start, End);
             Length = Z.Length;
             Z.unitVector();
-            Vector3d X = AsdModel.ParseVector((string)Element.Attribute("XVector"));
-            X.unitVector();
-            Matrix = new Matrix(Start, Z, Z.ProdVector(X), X);
+            // an orthonormal frame: the file's rounded X is turned square to the axis
+            Vector3d Y = Z.ProdVector(AsdModel.ParseVector((string)Element.Attribute("XVector")));
+            Y.unitVector();
+            Matrix = new Matrix(Start, Z, Y, Y.ProdVector(Z));
         }
     }
 

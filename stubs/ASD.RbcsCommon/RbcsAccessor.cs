@@ -285,7 +285,7 @@ namespace ASD.RbcsCommon
         /// </summary>
         private bool Store(Control Ctrl)
         {
-            if (Filling) return true;
+            if (Filling || !Bindings.ContainsKey(Ctrl)) return true;
             RbcsParameter P = Structure[Bindings[Ctrl]];
             if (P == null) return true;
             if (Ctrl is CheckBox)
