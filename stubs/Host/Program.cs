@@ -51,6 +51,7 @@ namespace Host
             if (args.Length < 2)
             {
                 Console.Error.WriteLine("usage: Host.exe [joint] <Module> <model.xml> [context]");
+                Console.Error.WriteLine("       Host.exe joint <Module> <model.xml> <selected bar numbers>");
                 Console.Error.WriteLine("       Host.exe revit <assembly.dll> <full class name> <document.xml> [selected element ids]");
                 Console.Error.WriteLine("       Host.exe inventor <frame.xml> [<Module> <model.xml> [context]]");
                 Console.Error.WriteLine("       Host.exe robot-transfer <assembly.dll> <application class> <document.xml> <exchange.xml> [apply]");
@@ -63,13 +64,16 @@ namespace Host
             RobotApplicationClass Robot = new RobotApplicationClass();
             RunningObjects.RunningObjectTable.Register("Robot.Application", Robot);
             Robot.Project.Open(Path.GetFullPath(args[1]));
+            // The joint verb's bar numbers: the bars the user selected in the host for a new joint.
+            int[] Bars = Joint && args.Length > 2 && args.Skip(2).All(Arg => int.TryParse(Arg, out _)) ? args.Skip(2).Select(int.Parse).ToArray() : null;
+            Array.ForEach(Bars ?? new int[0], Robot.Project.Structure.Selections.Get(IRobotObjectType.I_OT_BAR).AddOne);
 
             Integrator Loader = new Integrator();
             object Root = Robot;
             int Result = Loader.Init(ref Root, 0, "robot" + Version);
             if (Result == 0)
             {
-                Result = Joint ? RunJointFrame(Loader, args[0], args.Length > 2 ? args[2] : "") : Loader.Run(args[0], args.Length > 2 ? args[2] : "");
+                Result = Joint ? RunJointFrame(Loader, args[0], args.Length > 2 && Bars == null ? args[2] : "", Bars) : Loader.Run(args[0], args.Length > 2 ? args[2] : "");
             }
             Loader.Dispose();
 
@@ -127,20 +131,41 @@ namespace Host
         /// Host.exe joint &lt;Module&gt; &lt;model.xml&gt; [context]: the module is created as a control
         /// (Create(false, true)) and started (Run), its control shown in the host's joint frame, and the frame's Apply sends the host's Run
         /// (StandardCommand(Run)), which writes the edited joint back into the model.
+        /// With selected bars, the host's create-on-selection: the module's factory is given the bars (SetSelection) and
+        /// creates a joint on them (CreateConnectionOnSelection), the pages show it, and Apply takes the pages' values
+        /// (OnSetData) and stores the joint (Execute), printing its number.
         /// </summary>
-        private static int RunJointFrame(Integrator Loader, string Name, string Context)
+        private static int RunJointFrame(Integrator Loader, string Name, string Context, int[] Bars)
         {
             IRexExtensionCOM Module = Loader.Extension(Name, Context);
             if (Module == null || !Module.Create(false, true) || !Module.Run())
             {
                 return -2;
             }
+            Action Store = null;
+            if (Bars != null)
+            {
+                REXExtension Extension = ((REXExtensionMainControl)Module.Control()).ThisExtension;
+                object Factory = Extension.GetType().GetProperty("CurrentFactory").GetValue(Extension);
+                Func<string, object[], object> Call = (Method, Args) => Factory.GetType().GetMethod(Method).Invoke(Factory, Args);
+                Call("SetSelection", new object[] { Bars.Cast<object>().ToArray(), true });
+                if (!(bool)Call("CreateConnectionOnSelection", null))
+                {
+                    Console.Error.WriteLine("No joint was created on the bars " + string.Join(" ", Bars) + ".");
+                    return 1;
+                }
+                Extension.GetType().GetMethod("SetDialogs", Type.EmptyTypes).Invoke(Extension, null);
+                Store = () => { Extension.OnSetData(); Console.WriteLine("Joint: " + Call("Execute", null)); };
+            }
             using (System.Windows.Forms.Form Frame = new System.Windows.Forms.Form { Text = Name, Width = 900, Height = 700 })
             {
                 System.Windows.Forms.Control Page = (System.Windows.Forms.Control)Module.Control();
                 Page.Dock = System.Windows.Forms.DockStyle.Fill;
                 System.Windows.Forms.Button Apply = new System.Windows.Forms.Button { Text = "Apply", Dock = System.Windows.Forms.DockStyle.Bottom };
-                Apply.Click += (Sender, Args) => Console.WriteLine("Apply: " + Module.StandardCommand(IRexExtensionCommand.Run, null));
+                if (Store == null)
+                    Apply.Click += (Sender, Args) => Console.WriteLine("Apply: " + Module.StandardCommand(IRexExtensionCommand.Run, null));
+                else
+                    Apply.Click += (Sender, Args) => Store();
                 Frame.Controls.Add(Page);
                 Frame.Controls.Add(Apply);
                 System.Windows.Forms.Application.Run(Frame);

@@ -1,7 +1,9 @@
 // Stand-in for the analysis host's COM object model (type library RobotOM): the splice of two beams or two columns
 // (RJointSplice), a joint of Project.Connections; its plates, bolt sets and welds read and write the joint's stored
-// parameters (see RobotJoints.cs). Lengths are in the host's interface units; flags are 1 or 0.
+// parameters (see RobotJoints.cs). Lengths are in the host's interface units; flags are 1 or 0. The bolt classes and
+// diameters are the host's bolt catalogue.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace RobotOM
 {
@@ -132,21 +134,13 @@ namespace RobotOM
         public double DistanceBetweenBarsEdge { get => GetDouble("DistanceBetweenBarsEdge"); set => SetDouble("DistanceBetweenBarsEdge", value); }
         public double DistanceFromBarAxis { get => GetDouble("DistanceFromBarAxis"); set => SetDouble("DistanceFromBarAxis", value); }
 
-        /// <summary>The bolt database's diameter names and bolt classes the host offers.</summary>
-        public RobotNamesArray BoltsDimensionNamesVector => NamesList("BoltsDimensionNames");
-        public RobotNamesArray BoltsClassVector => NamesList("BoltsClasses");
+        /// <summary>The host's bolt catalogue: its metric bolt sizes by name (M16) and its bolt classes.</summary>
+        public RobotNamesArray BoltsDimensionNamesVector => new RobotNamesArray(RJointBeamConnection.BoltDiameters.Select(d => "M" + d));
+        public RobotNamesArray BoltsClassVector => new RobotNamesArray(RJointBeamConnection.BoltClasses);
 
         public RJointSplicePlate get_Plate(IRJointSplicePlateType type) => Part("Plate" + type, (v, p) => new RJointSplicePlate(v, p));
         public RJointSpliceBolts get_Bolts(IRJointSpliceBoltsSetType type) => Part("Bolts" + type, (v, p) => new RJointSpliceBolts(v, p));
         public IRJointSplicePlateJointType get_PlateJointType(IRJointSplicePlatesSetType set) => GetEnum<IRJointSplicePlateJointType>("PlateJointType" + set);
         public void set_PlateJointType(IRJointSplicePlatesSetType set, IRJointSplicePlateJointType type) => SetEnum("PlateJointType" + set, type);
-
-        /// <summary>A list stored as one parameter, its entries separated by ";".</summary>
-        private RobotNamesArray NamesList(string name)
-        {
-            string text = GetText(name);
-            RobotNamesArray names = new RobotNamesArray(text.Length == 0 ? new string[0] : text.Split(';'));
-            return names;
-        }
     }
 }

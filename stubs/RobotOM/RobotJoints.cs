@@ -383,10 +383,27 @@ namespace RobotOM
             return RJointConnection.Create(this, joint.Type, new Dictionary<string, string>(joint.Values));
         }
 
-        /// <summary>A new joint of a kind, not yet stored, with no parameters.</summary>
+        /// <summary>
+        /// A new joint of a kind, not yet stored, made on the bars selected in the host: a joint of two bars (a splice,
+        /// a tie) takes their numbers, sections and materials as its primary and secondary profiles; nothing else is set.
+        /// </summary>
         public RJointConnection Create(IRJointConnectionType type)
         {
-            return RJointConnection.Create(this, type, new Dictionary<string, string>());
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            RobotSelection bars = m_Structure.Selections.Get(IRobotObjectType.I_OT_BAR);
+            if ((type == IRJointConnectionType.JCT_SPLICE || type == IRJointConnectionType.I_JCT_RIBKNEECONN) && bars.Count == 2)
+            {
+                string[] profiles = { "PrimaryProfile", "SecondaryProfile" };
+                for (int i = 0; i < 2; i++)
+                {
+                    RobotBar bar = m_Structure.Bars.Get(bars.Get(i + 1));
+                    RJointProfile profile = new RJointProfile(values, profiles[i] + ".");
+                    profile.BarNumber = bar.Number;
+                    profile.Section = bar.SectionName;
+                    profile.Material = bar.MaterialName;
+                }
+            }
+            return RJointConnection.Create(this, type, values);
         }
 
         /// <summary>A new identity under the first free number.</summary>
