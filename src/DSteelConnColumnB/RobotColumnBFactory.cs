@@ -266,6 +266,7 @@ namespace REX.DSteelConnColumnB
             data.Foot.materialName = foot.Concrete;
 
             data.EC32Params.frictionCoeff = m_Joint.FrictionCoeff;
+            data.EC32Params.charactResist = m_Joint.CharactResist;
             data.EC32Params.columnLength = ToBase(m_Joint.ColumnLength);
 
             RJointColumnBaseCM66 cm66 = m_Joint.CM66;
@@ -378,6 +379,7 @@ namespace REX.DSteelConnColumnB
             foot.Concrete = data.Foot.materialName;
 
             m_Joint.FrictionCoeff = data.EC32Params.frictionCoeff;
+            m_Joint.CharactResist = data.EC32Params.charactResist;
             m_Joint.ColumnLength = ToHost(data.EC32Params.columnLength);
 
             RJointColumnBaseCM66 cm66 = m_Joint.CM66;

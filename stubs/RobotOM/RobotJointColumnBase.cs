@@ -185,6 +185,8 @@ namespace RobotOM
 
         public double FrictionCoeff { get => GetDouble("FrictionCoeff"); set => SetDouble("FrictionCoeff", value); }
         public double ColumnLength { get => GetDouble("ColumnLength"); set => SetDouble("ColumnLength", value); }
+        /// <summary>The grout's characteristic strength (Pa).</summary>
+        public double CharactResist { get => GetDouble("CharactResist"); set => SetDouble("CharactResist", value); }
 
         /// <summary>The anchor bolt classes of the host's bolt database (the model's "AnchorBolts.Classes", ';'-separated).</summary>
         public RobotNamesArray AnchorBoltsClassVector => new RobotNamesArray(List("AnchorBolts.Classes"));

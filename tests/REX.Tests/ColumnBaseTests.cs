@@ -96,6 +96,18 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheGroutStrengthIsShownOnTheEC3PageAndAChangeIsWrittenBack()
+        {
+            REXEditBox Strength = Find<REXEditBox>(Page("CodeParams"), "fckgEditBox", true);
+            Assert.Equal(20, Strength.GetValue(), 6);
+
+            Type(Strength, "30");
+            Run();
+            Assert.Equal(3e7, Joint(1).CharactResist, 6);
+            Assert.Equal(0.3, Joint(1).FrictionCoeff, 6);
+        }
+
+        [Fact]
         public void APlateThicknessOutOfRangeIsRefused()
         {
             REXEditBox Thick = Find<REXEditBox>(Find<Control>(Page("Plates"), "UsrCtrlDownPlate", true), "tpEditBox", true);

@@ -55,6 +55,7 @@ namespace REX.DSteelConnColumnB.Data
             Foot.height = 0.8;
             Foot.tg = 0.03;
             EC32Params.frictionCoeff = 0.3;
+            EC32Params.charactResist = 2.5e7;
             EC32Params.betaCoeff = 0.67;
         }
 
