@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Autodesk.REX.Framework;
 using REX.Common;
@@ -218,6 +219,9 @@ namespace REX.DSteelConnColumnB
             anchor.Bolts.cols = anchors.Cols;
             anchor.Bolts.spacingH = ToBase(anchors.SpacingH);
             anchor.Bolts.spacingV = ToBase(anchors.SpacingV);
+            // A fixed base's page edits the spacings as lists (one value per gap); the joint holds one spacing each way.
+            anchor.Bolts.vecSpacingH = new List<double> { anchor.Bolts.spacingH };
+            anchor.Bolts.vecSpacingV = new List<double> { anchor.Bolts.spacingV };
             anchor.Bolts.className = anchors.Class;
             anchor.Bolts.diameterName = anchors.DiameterName;
             anchor.Bolts.diameter = ToBase(anchors.Diameter);
@@ -328,8 +332,8 @@ namespace REX.DSteelConnColumnB
             anchors.Type = (int)anchor.Type;
             anchors.Rows = anchor.Bolts.rows;
             anchors.Cols = anchor.Bolts.cols;
-            anchors.SpacingH = ToHost(anchor.Bolts.spacingH);
-            anchors.SpacingV = ToHost(anchor.Bolts.spacingV);
+            anchors.SpacingH = ToHost(JointType == ColumnBTypes.Fixed ? anchor.Bolts.vecSpacingH.FirstOrDefault() : anchor.Bolts.spacingH);
+            anchors.SpacingV = ToHost(JointType == ColumnBTypes.Fixed ? anchor.Bolts.vecSpacingV.FirstOrDefault() : anchor.Bolts.spacingV);
             anchors.Class = anchor.Bolts.className;
             anchors.DiameterName = anchor.Bolts.diameterName;
             anchors.Diameter = ToHost(anchor.Bolts.diameter);

@@ -96,6 +96,20 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheAnchorSpacingsAreShownAndAChangeIsWrittenBack()
+        {
+            Control Anchorage = Page("Anchorage");
+            REXEditBox Horizontal = Find<REXEditBox>(Anchorage, "eHEditBox", true);
+            Assert.Equal(new[] { 0.35 }, Horizontal.GetComplexDoubleValue());
+            Assert.Equal(new[] { 0.3 }, Find<REXEditBox>(Anchorage, "eVEditBox", true).GetComplexDoubleValue());
+
+            Type(Horizontal, "1");
+            Run();
+            Assert.Equal(1, Joint(1).Anchors.SpacingH, 6);
+            Assert.Equal(0.3, Joint(1).Anchors.SpacingV, 6);
+        }
+
+        [Fact]
         public void TheGroutStrengthIsShownOnTheEC3PageAndAChangeIsWrittenBack()
         {
             REXEditBox Strength = Find<REXEditBox>(Page("CodeParams"), "fckgEditBox", true);
