@@ -96,6 +96,32 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheAnchorSpacingsAreShownAndAChangeIsWrittenBack()
+        {
+            Control Anchorage = Page("Anchorage");
+            REXEditBox Horizontal = Find<REXEditBox>(Anchorage, "eHEditBox", true);
+            Assert.Equal(new[] { 0.35 }, Horizontal.GetComplexDoubleValue());
+            Assert.Equal(new[] { 0.3 }, Find<REXEditBox>(Anchorage, "eVEditBox", true).GetComplexDoubleValue());
+
+            Type(Horizontal, "1");
+            Run();
+            Assert.Equal(1, Joint(1).Anchors.SpacingH, 6);
+            Assert.Equal(0.3, Joint(1).Anchors.SpacingV, 6);
+        }
+
+        [Fact]
+        public void TheGroutStrengthIsShownOnTheEC3PageAndAChangeIsWrittenBack()
+        {
+            REXEditBox Strength = Find<REXEditBox>(Page("CodeParams"), "fckgEditBox", true);
+            Assert.Equal(20, Strength.GetValue(), 6);
+
+            Type(Strength, "30");
+            Run();
+            Assert.Equal(3e7, Joint(1).CharactResist, 6);
+            Assert.Equal(0.3, Joint(1).FrictionCoeff, 6);
+        }
+
+        [Fact]
         public void APlateThicknessOutOfRangeIsRefused()
         {
             REXEditBox Thick = Find<REXEditBox>(Find<Control>(Page("Plates"), "UsrCtrlDownPlate", true), "tpEditBox", true);
