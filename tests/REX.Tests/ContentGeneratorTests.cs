@@ -81,7 +81,9 @@ namespace REX.Tests
             Document saved = new Application("2027", LanguageType.English_USA).OpenDocumentFile(Path.Combine(folder, "Building.xml"));
             FamilySymbol symbol = new FilteredElementCollector(saved).OfClass(typeof(FamilySymbol)).Cast<FamilySymbol>().Single(s => s.Name == "IPE 300");
             Assert.Equal("I Sections", symbol.Family.Name);
-            Assert.Single(new FilteredElementCollector(saved).OfClass(typeof(Material)), m => m.Name == "C25/30");
+            Assert.Equal(0.3 / 0.3048, symbol.LookupParameter("H").AsDouble(), 9);
+            Material concrete = (Material)Assert.Single(new FilteredElementCollector(saved).OfClass(typeof(Material)), m => m.Name == "C25/30");
+            Assert.Equal(31000000000, saved.GetElement(concrete.StructuralAssetId).get_Parameter(BuiltInParameter.PHY_MATERIAL_PARAM_YOUNG_MOD1).AsDouble());
             RebarBarType bar = new FilteredElementCollector(saved).OfClass(typeof(RebarBarType)).Cast<RebarBarType>().Single(r => r.Name == "B500B 16");
             Assert.Equal(0.016 / 0.3048, bar.BarDiameter, 9);
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.DB.Structure;
@@ -12,8 +13,8 @@ namespace REX.ContentGenerator.Converters
     /// <summary>
     /// Turns family types into the active document's content and back: database and parametric sections become
     /// types (family symbols) of the family of their family name (loaded from "family name.rfa" in FamiliesPath when
-    /// missing), materials become materials, rebar bar types become rebar bar types (diameters from metres to feet), rebar
-    /// shapes become rebar shapes.
+    /// missing) with their dimensions and characteristics, materials become materials with a structural asset of their
+    /// values, rebar bar types become rebar bar types (diameters from metres to feet), rebar shapes become rebar shapes.
     /// An element already in the document under the same name is not made again. What the converter makes is marked
     /// (an extensible storage entity holds the category, database and entry it was made from) so that the mapper
     /// knows its certified content.
@@ -93,6 +94,7 @@ namespace REX.ContentGenerator.Converters
                         return found;
                     Begin();
                     Material made = (Material)doc.GetElement(Material.Create(doc, name));
+                    SetStructuralAsset(made, ((REXFamilyType_Material)family).Parameters);
                     Certify(made, family, type);
                     return made;
                 }
@@ -134,6 +136,10 @@ namespace REX.ContentGenerator.Converters
                         first.Name = name;
                     else
                         made = (FamilySymbol)first.Duplicate(name);
+                    if (family is REXFamilyType_ParamSection param)
+                        SetParameters(made, param.Parameters.Dimensions, param.Parameters.Characteristics);
+                    else if (family is REXFamilyType_DBSection section)
+                        SetParameters(made, section.Parameters.Dimensions, section.Parameters.Characteristics);
                     Certify(made, family, type);
                     return made;
                 }
@@ -254,6 +260,42 @@ namespace REX.ContentGenerator.Converters
                 m_Transaction = new Transaction(Document, "Content generation");
                 m_Transaction.Start();
             }
+        }
+
+        /// <summary>
+        /// Gives the type the values of the parameter groups, each under its name, from metres to feet: dimensions as
+        /// lengths, areas (A...) and moments of inertia (I...) as such.
+        /// </summary>
+        private static void SetParameters(Element type, params REXDescription[] groups)
+        {
+            foreach (REXDescription group in groups)
+                foreach (PropertyInfo p in group)
+                {
+                    Parameter parameter = type.LookupParameter(p.Name);
+                    if (parameter != null)
+                        parameter.Set((double)p.GetValue(group, null) / Math.Pow(FeetToMetres, p.Name.StartsWith("I") ? 4 : p.Name.StartsWith("A") ? 2 : 1));
+                }
+        }
+
+        /// <summary>
+        /// Gives the material a structural asset of its kind (steel: metal) with the entry's values: Young's modulus,
+        /// Poisson's ratio, the density of the unit weight (as the RC design reads it back) and the strength (a
+        /// concrete's compression, else the yield stress, where the asset has one).
+        /// </summary>
+        private static void SetStructuralAsset(Material material, REXMaterialParameters entry)
+        {
+            string kind = entry.Description.TYPE;
+            StructuralAssetClass assetClass = kind == "Steel" ? StructuralAssetClass.Metal : kind == "Concrete" ? StructuralAssetClass.Concrete
+                : kind == "Wood" ? StructuralAssetClass.Wood : StructuralAssetClass.Generic;
+            PropertySetElement asset = PropertySetElement.Create(material.Document, new StructuralAsset(material.Name, assetClass));
+            asset.get_Parameter(BuiltInParameter.PHY_MATERIAL_PARAM_YOUNG_MOD1).Set(entry.Characteristics.E);
+            asset.get_Parameter(BuiltInParameter.PHY_MATERIAL_PARAM_POISSON_MOD1).Set(entry.Characteristics.NU);
+            asset.get_Parameter(BuiltInParameter.PHY_MATERIAL_PARAM_STRUCTURAL_DENSITY).Set(0.3048 * entry.Characteristics.RO / 9.80665);
+            Parameter strength = asset.get_Parameter(assetClass == StructuralAssetClass.Concrete ? BuiltInParameter.PHY_MATERIAL_PARAM_CONCRETE_COMPRESSION
+                : BuiltInParameter.PHY_MATERIAL_PARAM_MINIMUM_YIELD_STRESS);
+            if (strength != null)
+                strength.Set(entry.Characteristics.RE);
+            material.SetMaterialAspectByPropertySet(MaterialAspect.Structural, asset.Id);
         }
 
         /// <summary>Marks the element as made from the family type: its category, database and entry name.</summary>

@@ -1,7 +1,8 @@
 // Stand-in for the BIM host API (Autodesk.Revit.DB): the content the content generator makes in a document:
 // families and their types (family symbols), materials and rebar bar types. A family file cannot be read here:
-// loading one makes the family named as the file with one type of the same name. Types hang on their family
-// through the element's host, so they are written to and read from the document file as any element.
+// loading one makes the family named as the file with one type of the same name; a type's parameters, the file's,
+// are made as they are looked up (LookupParameter). Types hang on their family through the element's host, so they
+// are written to and read from the document file as any element.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -302,10 +302,19 @@ namespace Autodesk.Revit.DB
             return collector.Select(e => e.Id).ToList();
         }
 
-        /// <summary>The element's parameter of the name (its own or a bound shared one); null when it has none.</summary>
+        /// <summary>
+        /// The element's parameter of the name (its own or a bound shared one); null when it has none. A family type's
+        /// parameters are its family file's, which can't be read here: the type makes one (a number, 0) as it is looked up.
+        /// </summary>
         public static Parameter LookupParameter(this Element element, string name)
         {
-            return element.Parameters.Cast<Parameter>().FirstOrDefault(p => p.Definition.Name == name);
+            Parameter Found = element.Parameters.Cast<Parameter>().FirstOrDefault(p => p.Definition.Name == name);
+            if (Found == null && element is FamilySymbol)
+            {
+                Found = new Parameter(element, new InternalDefinition(name, null, BuiltInParameter.INVALID), StorageType.Double);
+                element.OwnParameters.Add(Found);
+            }
+            return Found;
         }
     }
 }
