@@ -45,6 +45,7 @@ namespace REX.Tests
 
         private void Drive(object sender, EventArgs e)
         {
+            driven.RemoveAll(f => !System.Windows.Forms.Application.OpenForms.Cast<Form>().Contains(f));
             if (drivers.Count == 0)
                 return;
             Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !driven.Contains(f));
@@ -145,21 +146,35 @@ namespace REX.Tests
 
         /// <summary>
         /// Add on the parametric sections page asks for the kind of section (steel, its first type: rectangular) and
-        /// adds it ticked; Run makes it a type of its family.
+        /// adds it ticked, its dimensions typed in the grid; Add on the material asks again (an I section); Run makes
+        /// them types of their families with the dimensions typed.
         /// </summary>
         [Fact]
         public void AddedParametricSectionIsGenerated()
         {
             Start();
             Control page = Page("Param");
+            REXPropertyGrid grid = All(page).OfType<REXPropertyGrid>().Single();
             OnDialogs(form => ((Form)form).AcceptButton.PerformClick());
             Find<Button>(page, "button_add").PerformClick();
+            Assert.True(grid.SetValue("b", "300 mm"));
+            Tree("Param").SelectedNode = Node(Tree("Param").Nodes, "Steel");
+            OnDialogs(form =>
+            {
+                All(form).OfType<ComboBox>().Last().SelectedItem = "GenericI";
+                ((Form)form).AcceptButton.PerformClick();
+            });
+            Find<Button>(page, "button_add").PerformClick();
+            Assert.True(grid.SetValue("tf", "20 mm"));
 
             Assert.True(Node(Tree("Param").Nodes, "GenericRectangular1").Checked);
             Run();
 
             XElement family = Saved("Family").Single(e => (string)e.Attribute("name") == "GenericRectangular");
-            Assert.Contains(Saved("FamilySymbol"), e => (string)e.Attribute("name") == "GenericRectangular1" && (string)e.Attribute("host") == (string)family.Attribute("id"));
+            XElement symbol = Saved("FamilySymbol").Single(e => (string)e.Attribute("name") == "GenericRectangular1" && (string)e.Attribute("host") == (string)family.Attribute("id"));
+            Func<XElement, string, double> value = (e, name) => (double)e.Elements("Parameter").Single(p => (string)p.Attribute("name") == name);
+            Assert.Equal(0.3 / 0.3048, value(symbol, "b"), 9);
+            Assert.Equal(0.02 / 0.3048, value(Saved("FamilySymbol").Single(e => (string)e.Attribute("name") == "GenericI1"), "tf"), 9);
         }
 
         /// <summary>

@@ -67,10 +67,12 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
         public ESectionType SectionType { get { return Types[ComboType.SelectedIndex]; } }
 
         /// <summary>
-        /// The section types of the chosen material, by their names.
+        /// The section types of the chosen material, by their names (none chosen: LoadDialog clears the choice first).
         /// </summary>
         private void ComboMaterial_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (ComboMaterial.SelectedIndex < 0)
+                return;
             Types = Manager.GetSectionTypes(Material);
             ComboType.Items.Clear();
             foreach (ESectionType Type in Types)

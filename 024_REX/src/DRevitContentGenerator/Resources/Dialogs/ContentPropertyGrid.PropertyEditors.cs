@@ -548,6 +548,8 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
             {
                 //Rectangle,
                 case ESectionType.RECTANGLE:
+                case ESectionType.GenericRectangular:
+                case ESectionType.RectangularBeam:
                     if (name == "t" || name == "b" || name == "h") return true;
                     break;
                 
@@ -558,6 +560,7 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
                 
                 //Hollowed
                 case ESectionType.HOLLOWED:
+                case ESectionType.GenericCircularUnidirectionalTubular:
                     if (name == "d" || name == "t") return true;
                     break;
                 
@@ -572,6 +575,7 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
                 
                 //IBeam
                 case ESectionType.IBEAM:
+                case ESectionType.GenericI:
                     if (name == "b" || name == "h" || name == "tf" || name == "tw") return true;
                     break;
                 
@@ -588,6 +592,7 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
                 
                 //TBeam
                 case ESectionType.TBEAM:
+                case ESectionType.GenericT:
                     if (name == "b" || name == "h" || name == "tf" || name == "tw") return true;
                     break;
                 
@@ -599,6 +604,7 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
                 
                 //LSymmetricalBeam
                 case ESectionType.LSYMMETRICALBEAM:
+                case ESectionType.GenericL:
                 //LAsymmetricalBeam
                 case ESectionType.LASYMMETRICALBEAM:
                     //L1=b, L2=flenghtb2, H=h, T1=tw, T2=flengthtf
