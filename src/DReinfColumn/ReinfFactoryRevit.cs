@@ -912,7 +912,8 @@ namespace REX.DReinfColumn
 
         /// <summary>
         /// The document's bar types into the data's bar catalogue (the bars the pages list and the stored bar names
-        /// resolve to): diameter and bend diameters in metres, the steel of the type's material.
+        /// resolve to): diameter and bend diameters in metres, the steel of the type's material; its hook types after
+        /// "none" (standard ones for the bars, the others for the stirrups) and its cover types in metres.
         /// </summary>
         private void FillBarCatalogue(Data data)
         {
@@ -928,6 +929,20 @@ namespace REX.DReinfColumn
                 double stirrupBend = type.StirrupTieBendDiameter / FeetPerMetre;
                 data.InfoData.Add_ReinfBar(new REXBar(type.Name, type.BarDiameter / FeetPerMetre, new REXBarParam(bend, bend, stirrupBend, steel)));
             }
+            REXHook none = new REXHook(REX.DReinfColumn.Resources.Strings.Texts.ComboNull, 0.0, 0.0);
+            data.InfoData.Add_ReinfHook(none);
+            data.InfoData.Add_ReinfStirrupTieHook(none);
+            foreach (RebarHookType type in new FilteredElementCollector(m_activeDocument).OfClass(typeof(RebarHookType)).Cast<RebarHookType>())
+            {
+                Parameter angle = type.get_Parameter(BuiltInParameter.REBAR_HOOK_ANGLE);
+                REXHook hook = new REXHook(type.Name, angle == null ? 0.0 : angle.AsDouble(), 0.0);
+                if (type.Style == RebarStyle.Standard)
+                    data.InfoData.Add_ReinfHook(hook);
+                else
+                    data.InfoData.Add_ReinfStirrupTieHook(hook);
+            }
+            foreach (RebarCoverType type in new FilteredElementCollector(m_activeDocument).OfClass(typeof(RebarCoverType)).Cast<RebarCoverType>())
+                data.InfoData.Add_ReinfCover(new REXCover(type.Name, type.CoverDistance / FeetPerMetre));
         }
 
         private REXBar FindBar(string name, REXBar current)

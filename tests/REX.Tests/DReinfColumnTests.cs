@@ -210,7 +210,8 @@ namespace REX.Tests
 
         /// <summary>
         /// A column without the module's data generated from the window's defaults, which follow from its geometry: the 4
-        /// corner bars and one stirrup set over the 3 m column, its spacing the defaults' 3 m / 20.
+        /// corner bars and one stirrup set over the 3 m column, its spacing the defaults' 3 m / 20, laid at the document's
+        /// only cover type "Interior" (3 cm): the 8 mm stirrup's centre line 34 mm inside the column's face.
         /// </summary>
         [Fact]
         public void DefaultsGiveCornerBarsAndStirrups()
@@ -222,7 +223,9 @@ namespace REX.Tests
             List<Rebar> bars, stirrups;
             SavedRebars(10, out bars, out stirrups);
             Assert.Equal(4, bars.Count);
-            Assert.Equal(0.15, Assert.Single(stirrups).MaxSpacing * 0.3048, 6);
+            Rebar stirrup = Assert.Single(stirrups);
+            Assert.Equal(0.15, stirrup.MaxSpacing * 0.3048, 6);
+            Assert.Equal(0.034, stirrup.GetCenterlineCurves(false, true, false).Min(curve => Math.Min(curve.GetEndPoint(0).X, curve.GetEndPoint(1).X)) * 0.3048, 6);
         }
 
         /// <summary>A steel column is no column the module reinforces: it says so with its own message and does not start.</summary>

@@ -784,7 +784,7 @@ namespace REX.DReinfColumn
 
         /// <summary>
         /// Rebuilds the combo with only the covers whose distance falls within the combo's range,
-        /// which is converted to base length units. Each item shows the name and its distance as
+        /// which is converted from the cover unit to base units. Each item shows the name and its distance as
         /// text, for example "Interior &lt;25.0 mm&gt;". Returns true only when currCover matched
         /// an item by both distance and name; that item is then selected.
         /// </summary>
@@ -797,8 +797,8 @@ namespace REX.DReinfColumn
                 if (covers.Count > 0)
                 {
                     int id = -1;
-                    double min = ThisExtension.Units.Base(combo.RangeMin, EUnitType.UT_LENGTH);
-                    double max = ThisExtension.Units.Base(combo.RangeMax, EUnitType.UT_LENGTH);
+                    double min = ThisExtension.Units.Base(combo.RangeMin, REXUnits.EnumUnits.Dimensions_CoverChar);
+                    double max = ThisExtension.Units.Base(combo.RangeMax, REXUnits.EnumUnits.Dimensions_CoverChar);
 
                     for (int i = 0; i < covers.Count; i++)
                     {

@@ -227,7 +227,9 @@ namespace REX.Common
         private void ApplyUnit(Control Ctrl)
         {
             UnitField field = m_Fields[Ctrl];
-            if (!(Ctrl is REXEditBox box))
+            // a combo box keeps its unit and limits in its edit box (they share one engine)
+            REXEditBox box = Ctrl as REXEditBox ?? (Ctrl as REXComboBox)?.EditBox;
+            if (box == null)
             {
                 return;
             }

@@ -113,6 +113,12 @@ namespace REX.Controls.Common
             return false;
         }
 
+        protected override bool IsItem(string text)
+        {
+            RefreshItems();
+            return !TextBoxMode && items.Exists(item => string.Equals((item ?? "").Trim(), text, StringComparison.Ordinal));
+        }
+
         protected override bool InList(double val)
         {
             if (!ListValidation)

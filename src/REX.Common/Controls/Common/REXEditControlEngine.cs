@@ -573,6 +573,7 @@ namespace REX.Controls.Common
         protected class Parsed
         {
             public bool Complex;
+            public bool Item;
             public double Value;
             public string Text = "";
             public List<double> Values = new List<double>();
@@ -621,6 +622,14 @@ namespace REX.Controls.Common
 
             double val;
             EControlState state = EvaluateNumber(trimmed, out val);
+            // an item of a combo's list that names its entry ("Interior <3.0 cm>") is chosen as it stands, the value kept
+            if (state == EControlState.eFORMAT && IsItem(trimmed))
+            {
+                result.Value = value;
+                result.Text = trimmed;
+                result.Item = true;
+                return EControlState.eOK;
+            }
             if (state != EControlState.eOK)
                 return state;
             if (userValidation != null && !userValidation(val, control))
@@ -739,6 +748,14 @@ namespace REX.Controls.Common
             if (RangeMaxCheck && val - Epsilon > RangeMax)
                 return EControlState.eRANGE_MAX;
             return EControlState.eOK;
+        }
+
+        /// <summary>
+        /// A text that is an item of the control's list; the plain engine has no list.
+        /// </summary>
+        protected virtual bool IsItem(string text)
+        {
+            return false;
         }
 
         /// <summary>
@@ -880,7 +897,7 @@ namespace REX.Controls.Common
         {
             if (parsed.Complex)
                 return FormatComplex(parsed.Values, parsed.Tokens, unit);
-            if (DataType == EControlType.Text)
+            if (DataType == EControlType.Text || parsed.Item)
                 return parsed.Text;
             return FormatNumber(parsed.Value, unit);
         }
