@@ -115,6 +115,7 @@ namespace REX.DReinfColumn
             {
                 SearchBarInObject(first, ext);
                 SearchMountPartInObject(first, ext);
+                TakeStoredBars(ext);
             }
             else
             {

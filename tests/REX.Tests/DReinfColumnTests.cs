@@ -163,6 +163,26 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// A column the module reinforced, started again as the Manager and the Modifier start it: its window opens with
+        /// the stored bars.
+        /// </summary>
+        [Fact]
+        public void ReinforcedColumnOpensAgainWithItsBars()
+        {
+            REX.DReinfColumn.Extension column = Start(10);
+            Input(column.Data);
+            column.ReinfFactory.OnRun();
+            active.Document.Save();
+            module.Close();
+
+            column = Start(10);
+            ShowModule();
+
+            Assert.Equal(3, column.Data.FormsRnfB.NumberB);
+            Assert.Equal(4, column.Data.FormsRnfB.NumberH);
+        }
+
+        /// <summary>
         /// The RC design transfer's view of the column (its send): the module created as DReinfDesign creates it
         /// (no windows, run context "GalriVo", the API's control mode) hands out IExtensionAPI2, whose Automation reads the
         /// column's geometry first (as DReinfDesign's send does), whose Draw gives the column's mark, levels and the
