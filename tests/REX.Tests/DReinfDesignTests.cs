@@ -99,7 +99,8 @@ namespace REX.Tests
         /// <summary>
         /// The transfer window's OK, the analysis host's program running (a process named as it is): the module sends
         /// the selected footing for RC design (its formwork: an RC spread footing of its sizes in the host's project, named by its mark)
-        /// and the window closes, the command succeeding.
+        /// and the window closes, the command succeeding. Its Elements page lists the footing in a grid of named columns
+        /// that all fit in it.
         /// </summary>
         [Fact]
         public void WindowsOkSendsTheFootingAndCloses()
@@ -111,6 +112,7 @@ namespace REX.Tests
             using (System.Diagnostics.Process Running = System.Diagnostics.Process.Start(Program, "300"))
             using (System.Windows.Forms.Timer Timer = new System.Windows.Forms.Timer { Interval = 500 })
             {
+                List<System.Windows.Forms.DataGridView> Grids = null;
                 Timer.Tick += (sender, e) =>
                 {
                     System.Windows.Forms.Form Window = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
@@ -118,6 +120,8 @@ namespace REX.Tests
                     if (Window != null)
                     {
                         Timer.Stop();
+                        ((REXExtensionForm)Window).ThisExtension.Layout.SelectLayout("L2");
+                        Grids = All(Window).OfType<System.Windows.Forms.DataGridView>().ToList();
                         ((System.Windows.Forms.Button)Window.Controls.Find("ButtonOK", true)[0]).PerformClick();
                     }
                 };
@@ -126,6 +130,10 @@ namespace REX.Tests
                 Running.Kill();
                 Assert.Empty(Shown);
                 Assert.Equal(0, Result);
+                System.Windows.Forms.DataGridView Grid = Assert.Single(Grids);
+                Assert.Equal(new[] { "", "Element type", "Group name", "Count", "Element IDs" }, Grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Select(C => C.HeaderText));
+                Assert.Equal(new[] { "Spread footing", "F1" }, Grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(R => (string)(R.Cells[1].Value ?? R.Cells[2].Value)));
+                Assert.True(Grid.Columns.GetColumnsWidth(System.Windows.Forms.DataGridViewElementStates.Visible) < Grid.Width);
             }
             Assert.DoesNotContain(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>(), F => F is REX.DReinfDesign.Resources.Dialogs.MainForm);
             RobotProjectComponentMngr Components = robot.Project.ComponentMngr;
