@@ -309,7 +309,7 @@ namespace RobotOM
                 foreach (RobotProjectComponent component in found)
                 {
                     XElement node = ((IRConcrModelFileElement)component.Data).Write();
-                    node.AddFirst(new XAttribute("name", component.Name));
+                    node.SetAttributeValue("name", component.Name);
                     levelNode.Add(node);
                 }
                 columns.Add(levelNode);
