@@ -163,6 +163,26 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// A column the module reinforced, started again as the Manager and the Modifier start it: its window opens with
+        /// the stored bars.
+        /// </summary>
+        [Fact]
+        public void ReinforcedColumnOpensAgainWithItsBars()
+        {
+            REX.DReinfColumn.Extension column = Start(10);
+            Input(column.Data);
+            column.ReinfFactory.OnRun();
+            active.Document.Save();
+            module.Close();
+
+            column = Start(10);
+            ShowModule();
+
+            Assert.Equal(3, column.Data.FormsRnfB.NumberB);
+            Assert.Equal(4, column.Data.FormsRnfB.NumberH);
+        }
+
+        /// <summary>
         /// The RC design transfer's view of the column (its send): the module created as DReinfDesign creates it
         /// (no windows, run context "GalriVo", the API's control mode) hands out IExtensionAPI2, whose Automation reads the
         /// column's geometry first (as DReinfDesign's send does), whose Draw gives the column's mark, levels and the
@@ -210,7 +230,8 @@ namespace REX.Tests
 
         /// <summary>
         /// A column without the module's data generated from the window's defaults, which follow from its geometry: the 4
-        /// corner bars and one stirrup set over the 3 m column, its spacing the defaults' 3 m / 20.
+        /// corner bars and one stirrup set over the 3 m column, its spacing the defaults' 3 m / 20, laid at the document's
+        /// only cover type "Interior" (3 cm): the 8 mm stirrup's centre line 34 mm inside the column's face.
         /// </summary>
         [Fact]
         public void DefaultsGiveCornerBarsAndStirrups()
@@ -222,7 +243,9 @@ namespace REX.Tests
             List<Rebar> bars, stirrups;
             SavedRebars(10, out bars, out stirrups);
             Assert.Equal(4, bars.Count);
-            Assert.Equal(0.15, Assert.Single(stirrups).MaxSpacing * 0.3048, 6);
+            Rebar stirrup = Assert.Single(stirrups);
+            Assert.Equal(0.15, stirrup.MaxSpacing * 0.3048, 6);
+            Assert.Equal(0.034, stirrup.GetCenterlineCurves(false, true, false).Min(curve => Math.Min(curve.GetEndPoint(0).X, curve.GetEndPoint(1).X)) * 0.3048, 6);
         }
 
         /// <summary>A steel column is no column the module reinforces: it says so with its own message and does not start.</summary>
