@@ -259,13 +259,13 @@ namespace Autodesk.Revit.DB
             return Found;
         }
 
-        /// <summary>The element's integer parameter of the name, added empty when it has none.</summary>
-        internal static Parameter Named(Element element, string name)
+        /// <summary>The element's parameter of the name (an integer unless said), added empty when it has none.</summary>
+        internal static Parameter Named(Element element, string name, StorageType storage = StorageType.Integer)
         {
             Parameter Found = element.OwnParameters.FirstOrDefault(p => p.BuiltIn == BuiltInParameter.INVALID && !p.IsShared && p.Definition.Name == name);
             if (Found == null)
             {
-                Found = new Parameter(element, new InternalDefinition(name, null, BuiltInParameter.INVALID), StorageType.Integer);
+                Found = new Parameter(element, new InternalDefinition(name, null, BuiltInParameter.INVALID), storage);
                 element.OwnParameters.Add(Found);
             }
             return Found;

@@ -309,12 +309,7 @@ namespace Autodesk.Revit.DB
         public static Parameter LookupParameter(this Element element, string name)
         {
             Parameter Found = element.Parameters.Cast<Parameter>().FirstOrDefault(p => p.Definition.Name == name);
-            if (Found == null && element is FamilySymbol)
-            {
-                Found = new Parameter(element, new InternalDefinition(name, null, BuiltInParameter.INVALID), StorageType.Double);
-                element.OwnParameters.Add(Found);
-            }
-            return Found;
+            return Found == null && element is FamilySymbol ? ConcreteParameters.Named(element, name, StorageType.Double) : Found;
         }
     }
 }

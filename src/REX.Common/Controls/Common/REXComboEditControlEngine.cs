@@ -102,21 +102,19 @@ namespace REX.Controls.Common
 
         protected override bool InList(string text)
         {
-            if (!ListValidation)
-                return true;
-            RefreshItems();
-            foreach (string item in items)
-            {
-                if (string.Equals((item ?? "").Trim(), text, StringComparison.Ordinal))
-                    return true;
-            }
-            return false;
+            return !ListValidation || HasItem(text);
         }
 
         protected override bool IsItem(string text)
         {
+            return !TextBoxMode && HasItem(text);
+        }
+
+        /// <summary>Whether the text is one of the list's items as they stand (trimmed).</summary>
+        private bool HasItem(string text)
+        {
             RefreshItems();
-            return !TextBoxMode && items.Exists(item => string.Equals((item ?? "").Trim(), text, StringComparison.Ordinal));
+            return items.Exists(item => string.Equals((item ?? "").Trim(), text, StringComparison.Ordinal));
         }
 
         protected override bool InList(double val)
