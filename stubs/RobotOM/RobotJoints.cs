@@ -385,11 +385,13 @@ namespace RobotOM
 
         /// <summary>
         /// A new joint of a kind, not yet stored, made on the bars selected in the host: a joint of two bars (a splice,
-        /// a tie) takes their numbers, sections and materials as its primary and secondary profiles; nothing else is set.
+        /// a tie) takes their numbers, sections and materials as its primary and secondary profiles, and its plates (a tie's
+        /// stiffeners too) the first bar's material, as the host makes them; nothing else is set.
         /// </summary>
         public RJointConnection Create(IRJointConnectionType type)
         {
             Dictionary<string, string> values = new Dictionary<string, string>();
+            RJointConnection joint = RJointConnection.Create(this, type, values);
             RobotSelection bars = m_Structure.Selections.Get(IRobotObjectType.I_OT_BAR);
             if ((type == IRJointConnectionType.JCT_SPLICE || type == IRJointConnectionType.I_JCT_RIBKNEECONN) && bars.Count == 2)
             {
@@ -402,8 +404,14 @@ namespace RobotOM
                     profile.Section = bar.SectionName;
                     profile.Material = bar.MaterialName;
                 }
+                string material = values["PrimaryProfile.Material"];
+                if (joint is RJointSplice splice)
+                    foreach (IRJointSplicePlateType plate in Enum.GetValues(typeof(IRJointSplicePlateType)))
+                        splice.get_Plate(plate).Material = material;
+                else
+                    ((RJointTie)joint).Plates.Material = ((RJointTie)joint).Stiffeners.Material = material;
             }
-            return RJointConnection.Create(this, type, values);
+            return joint;
         }
 
         /// <summary>A new identity under the first free number.</summary>
