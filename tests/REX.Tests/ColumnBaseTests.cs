@@ -217,5 +217,13 @@ namespace REX.Tests
             Assert.Equal(1, Joint(1).PN90.ColumnEndMilled);
             Assert.Equal(1, Joint(1).PN90.CalcModel);
         }
+
+        [Fact]
+        public void ADecimalSpacingIsTypedWithTheUsersSeparator()
+        {
+            Type(Find<REXEditBox>(Page("Anchorage"), "eHEditBox", true), "0.4");
+            Run();
+            Assert.Equal(0.4, Joint(1).Anchors.SpacingH, 6);
+        }
     }
 }

@@ -234,6 +234,12 @@ namespace REX.Common
                 return;
             }
 
+            // decimals in the user's format, not the one the designer file was drawn with
+            if (ThisExtension.Units?.UnitsBase != null)
+            {
+                box.Separator = ThisExtension.Units.UnitsBase.DecimalSeparatorDisplay;
+            }
+
             string unit = UnitName(field);
             if (unit.Length > 0 && ThisExtension.Units != null)
             {
