@@ -146,8 +146,9 @@ namespace REX.Tests
 
         /// <summary>
         /// Add on the parametric sections page asks for the kind of section (steel, its first type: rectangular) and
-        /// adds it ticked, its dimensions typed in the grid; Add on the material asks again (an I section); Run makes
-        /// them types of their families with the dimensions typed.
+        /// adds it ticked, its dimensions typed in the grid; Add on the material asks again (an I section of
+        /// thickness t, then an L); Run makes them types of their families with the dimensions typed and the L's area
+        /// (0.4 x 0.05 + 0.1 x 0.75).
         /// </summary>
         [Fact]
         public void AddedParametricSectionIsGenerated()
@@ -158,14 +159,19 @@ namespace REX.Tests
             OnDialogs(form => ((Form)form).AcceptButton.PerformClick());
             Find<Button>(page, "button_add").PerformClick();
             Assert.True(grid.SetValue("b", "300 mm"));
-            Tree("Param").SelectedNode = Node(Tree("Param").Nodes, "Steel");
-            OnDialogs(form =>
+            foreach (string type in new[] { "GenericI", "GenericL" })
             {
-                All(form).OfType<ComboBox>().Last().SelectedItem = "GenericI";
-                ((Form)form).AcceptButton.PerformClick();
-            });
-            Find<Button>(page, "button_add").PerformClick();
-            Assert.True(grid.SetValue("tf", "20 mm"));
+                Tree("Param").SelectedNode = Node(Tree("Param").Nodes, "Steel");
+                OnDialogs(form =>
+                {
+                    All(form).OfType<ComboBox>().Last().SelectedItem = type;
+                    ((Form)form).AcceptButton.PerformClick();
+                });
+                Find<Button>(page, "button_add").PerformClick();
+            }
+            Assert.True(grid.SetValue("b", "400 mm") && grid.SetValue("tf", "50 mm"));
+            Tree("Param").SelectedNode = Node(Tree("Param").Nodes, "GenericI1");
+            Assert.True(grid.SetValue("t", "20 mm") && grid.SetValue("b", "200 mm"));
 
             Assert.True(Node(Tree("Param").Nodes, "GenericRectangular1").Checked);
             Run();
@@ -174,7 +180,8 @@ namespace REX.Tests
             XElement symbol = Saved("FamilySymbol").Single(e => (string)e.Attribute("name") == "GenericRectangular1" && (string)e.Attribute("host") == (string)family.Attribute("id"));
             Func<XElement, string, double> value = (e, name) => (double)e.Elements("Parameter").Single(p => (string)p.Attribute("name") == name);
             Assert.Equal(0.3 / 0.3048, value(symbol, "b"), 9);
-            Assert.Equal(0.02 / 0.3048, value(Saved("FamilySymbol").Single(e => (string)e.Attribute("name") == "GenericI1"), "tf"), 9);
+            Assert.Equal(0.2 / 0.3048, value(Saved("FamilySymbol").Single(e => (string)e.Attribute("name") == "GenericI1"), "b"), 9);
+            Assert.Equal(0.095 / 0.3048 / 0.3048, value(Saved("FamilySymbol").Single(e => (string)e.Attribute("name") == "GenericL1"), "A"), 9);
         }
 
         /// <summary>

@@ -129,8 +129,10 @@ namespace REX.ContentGenerator.Families
         }
 
         /// <summary>
-        /// Area and inertias of the solid and hollow rectangles and circles and of the symmetric I shape; other shapes
-        /// are summed as their bounding rectangle b x h.
+        /// Area and inertias of the solid and hollow rectangles (the tube's walls t, the generic rectangle's tw at the
+        /// sides and tf at top and bottom) and circles, of the symmetric I of thickness t, and of the T (flange b x tf
+        /// on top of the web tw) and the L (leg b x tf under the leg tw of height h); other shapes are summed as their
+        /// bounding rectangle b x h.
         /// </summary>
         public void Calculate(ESectionType type, REXSectionParamDimensions dim)
         {
@@ -150,8 +152,10 @@ namespace REX.ContentGenerator.Families
                     break;
                 }
                 case ESectionType.GenericTubular:
+                case ESectionType.GenericRectangular:
                 {
-                    double bi = dim.b - 2 * dim.t, hi = dim.h - 2 * dim.t;
+                    bool tube = type == ESectionType.GenericTubular;
+                    double bi = dim.b - 2 * (tube ? dim.t : dim.tw), hi = dim.h - 2 * (tube ? dim.t : dim.tf);
                     A = dim.b * dim.h - bi * hi;
                     Iy = (dim.b * Math.Pow(dim.h, 3) - bi * Math.Pow(hi, 3)) / 12;
                     Iz = (dim.h * Math.Pow(dim.b, 3) - hi * Math.Pow(bi, 3)) / 12;
@@ -159,10 +163,20 @@ namespace REX.ContentGenerator.Families
                 }
                 case ESectionType.GenericI:
                 {
-                    double hw = dim.h - 2 * dim.tf;
-                    A = 2 * dim.b * dim.tf + hw * dim.tw;
-                    Iy = (dim.b * Math.Pow(dim.h, 3) - (dim.b - dim.tw) * Math.Pow(hw, 3)) / 12;
-                    Iz = (2 * dim.tf * Math.Pow(dim.b, 3) + hw * Math.Pow(dim.tw, 3)) / 12;
+                    double hw = dim.h - 2 * dim.t;
+                    A = 2 * dim.b * dim.t + hw * dim.t;
+                    Iy = (dim.b * Math.Pow(dim.h, 3) - (dim.b - dim.t) * Math.Pow(hw, 3)) / 12;
+                    Iz = (2 * dim.t * Math.Pow(dim.b, 3) + hw * Math.Pow(dim.t, 3)) / 12;
+                    break;
+                }
+                case ESectionType.GenericT:
+                case ESectionType.GenericL:
+                {
+                    double hw = dim.h - dim.tf;
+                    A = dim.b * dim.tf + hw * dim.tw;
+                    Iy = TwoParts(dim.b, dim.tf, dim.tw, hw);
+                    Iz = type == ESectionType.GenericT ? (dim.tf * Math.Pow(dim.b, 3) + hw * Math.Pow(dim.tw, 3)) / 12
+                        : TwoParts(dim.h, dim.tw, dim.tf, dim.b - dim.tw);
                     break;
                 }
                 default:
@@ -171,6 +185,16 @@ namespace REX.ContentGenerator.Families
                     Iz = dim.h * Math.Pow(dim.b, 3) / 12;
                     break;
             }
+        }
+
+        /// <summary>
+        /// The moment of inertia of two rectangles laid one after the other along the axis across theirs (widths w1,
+        /// w2 along it, depths d1, d2 across it) about their common centroid.
+        /// </summary>
+        private static double TwoParts(double w1, double d1, double w2, double d2)
+        {
+            double a1 = w1 * d1, a2 = w2 * d2, e = (d1 + d2) / 2;
+            return (w1 * Math.Pow(d1, 3) + w2 * Math.Pow(d2, 3)) / 12 + a1 * a2 / (a1 + a2) * e * e;
         }
     }
 }

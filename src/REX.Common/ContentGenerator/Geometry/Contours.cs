@@ -188,6 +188,8 @@ namespace REX.ContentGenerator.Geometry
             switch (parameters.SectionType)
             {
                 case ESectionType.GenericI:
+                    MakeI(d.b, d.h, d.t, d.t, "b", "h");
+                    break;
                 case ESectionType.CompositeSteelI:
                     MakeI(d.b, d.h, d.tw, d.tf, "b", "h");
                     break;
@@ -198,7 +200,7 @@ namespace REX.ContentGenerator.Geometry
                     MakeU(d.b, d.h, d.tw, d.tf, "b", "h");
                     break;
                 case ESectionType.GenericL:
-                    MakeL(d.b, d.h, d.t, d.t, "b", "h");
+                    MakeL(d.b, d.h, d.tw, d.tf, "b", "h");
                     break;
                 case ESectionType.GenericCircular:
                 case ESectionType.CircularBeam:
@@ -213,9 +215,14 @@ namespace REX.ContentGenerator.Geometry
                     Dimensions.Add(new ContourDimensionRadius { Parameter = "d", Start = new REXxyz(0, 0, 0), End = new REXxyz(d.d / 2, 0, 0) });
                     break;
                 case ESectionType.GenericTubular:
+                case ESectionType.GenericRectangular:
+                {
+                    bool tube = parameters.SectionType == ESectionType.GenericTubular;
+                    double tw = tube ? d.t : d.tw, tf = tube ? d.t : d.tf;
                     MakeRect(d.b, d.h, "b", "h");
-                    AddPolygon(true, -d.b / 2 + d.t, -d.h / 2 + d.t, d.b / 2 - d.t, -d.h / 2 + d.t, d.b / 2 - d.t, d.h / 2 - d.t, -d.b / 2 + d.t, d.h / 2 - d.t);
+                    AddPolygon(true, -d.b / 2 + tw, -d.h / 2 + tf, d.b / 2 - tw, -d.h / 2 + tf, d.b / 2 - tw, d.h / 2 - tf, -d.b / 2 + tw, d.h / 2 - tf);
                     break;
+                }
                 case ESectionType.GenericTrapecial:
                     AddPolygon(false, -d.b1 / 2, -d.h / 2, d.b1 / 2, -d.h / 2, d.b2 / 2, d.h / 2, -d.b2 / 2, d.h / 2);
                     AddDimension("h", d.b1 / 2, -d.h / 2, d.b2 / 2, d.h / 2, false, 1);

@@ -548,13 +548,13 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
             {
                 //Rectangle,
                 case ESectionType.RECTANGLE:
-                case ESectionType.GenericRectangular:
-                case ESectionType.RectangularBeam:
+                case ESectionType.GenericI:
                     if (name == "t" || name == "b" || name == "h") return true;
                     break;
                 
                 //Circle,
                 case ESectionType.CIRCLE:
+                case ESectionType.RectangularBeam:
                     if (name == "b" || name == "h") return true;
                     break;
                 
@@ -575,7 +575,7 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
                 
                 //IBeam
                 case ESectionType.IBEAM:
-                case ESectionType.GenericI:
+                case ESectionType.GenericRectangular:
                     if (name == "b" || name == "h" || name == "tf" || name == "tw") return true;
                     break;
                 
