@@ -355,12 +355,14 @@ namespace Autodesk.REX.Framework
         /// </summary>
         public void SetRegistryData(string name, object value)
         {
-            this.GetEngineUserKey(true, true).SetValue(name, value);
+            using (var key = this.GetEngineUserKey(true, true))
+                key.SetValue(name, value);
         }
 
         public object GetRegistryData(string name)
         {
-            return this.GetEngineUserKey(true, true).GetValue(name);
+            using (var key = this.GetEngineUserKey(true, true))
+                return key.GetValue(name);
         }
 
         public bool UseService { get; set; }

@@ -95,6 +95,18 @@ namespace REX.Tests
             // Omega = Npl,Rd / Ned of the pulled diagonals: 581.9/250, 581.9/230 and 472.2/190 kN, a spread of 8.7%.
             Assert.True(verifications.OmegaVerified);
             Assert.Equal((581900.0 / 230000 - 581900.0 / 250000) / (581900.0 / 250000) * 100, verifications.GetMaxDeltaOmegaPercent, 6);
+
+            // The notes word the limits, and the headings of a failing bracing.
+            ROHTMLLib.XHTMLDocumentClass doc = new ROHTMLLib.XHTMLDocumentClass();
+            verifications.CreateBracingNotes(doc, units);
+            verifications.CreateOmegaNotes(doc, units);
+            verifications.XConcentricBracingList[4].CreateNotes(doc, true, units);
+            string notes = Path.GetTempFileName();
+            doc.Save(notes);
+            string html = File.ReadAllText(notes);
+            File.Delete(notes);
+            Assert.All(new[] { "<div>Warnings<br/>", "<div>Section class<br/>", "<div>Slenderness</div>", ">Slenderness of the X bracings: 1,3 &lt;=",
+                "2,0. Slenderness of the V and diagonal bracings: at most 2,0.<", ">Spread of the bracings' overstrength factors omega, (max - min) / min: " }, text => Assert.Contains(text, html));
         }
 
         [Fact]

@@ -231,7 +231,8 @@ namespace REX.Tests
         /// <summary>
         /// A critical log with its dialog flag, as the engine's handler of an unhandled exception
         /// writes it, shows the crash report of REX.Service.exe in the engine folder; closed with
-        /// "Do not show" ticked, it opens no more.
+        /// "Do not show" ticked, it opens no more, in a new process too: Mono writes the key to
+        /// disk as it is closed, and a crashing process has no normal exit to write it.
         /// </summary>
         [Fact]
         public void ACriticalLogWithItsDialogFlagShowsTheCrashReportUntilItIsTurnedOff()
@@ -263,6 +264,8 @@ namespace REX.Tests
             }
 
             Assert.Equal("Unhandled exception!" + Environment.NewLine + "System.InvalidOperationException: The module failed.", Assert.Single(Shown));
+            Assert.Contains("DoNotShowExceptionMessage", File.ReadAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal),
+                ".mono", "registry", "CurrentUser", (REXRegistry.RootKey + "/" + version).Replace('\\', '/').ToLowerInvariant(), "values.xml")));
         }
 
         /// <summary>
