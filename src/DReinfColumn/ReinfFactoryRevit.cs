@@ -116,6 +116,7 @@ namespace REX.DReinfColumn
                 SearchBarInObject(first, ext);
                 SearchMountPartInObject(first, ext);
                 TakeStoredBars(ext);
+                ext.IsStirrupAdd = ext.Data.FormsRnfSAdd.Allowed;
             }
             else
             {

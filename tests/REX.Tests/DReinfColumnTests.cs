@@ -183,6 +183,30 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// A column reinforced with an additional stirrup (3 bars along b), started again: its Additional stirrups page is
+        /// in the page list with the stored stirrup.
+        /// </summary>
+        [Fact]
+        public void ReinforcedColumnOpensAgainWithItsAdditionalStirrups()
+        {
+            REX.DReinfColumn.Extension column = Start(10);
+            Input(column.Data);
+            column.Data.FormsRnfSAdd.SetDefault();
+            REX.DReinfColumn.InternalStirrup tie = new REX.DReinfColumn.InternalStirrup(column.Data.FormsRnfSAdd.BarNumB, column.Data.FormsRnfSAdd.BarNumH);
+            tie.Type = 2;
+            tie.SetStirrupTies(1, 1);
+            column.Data.FormsRnfSAdd.Stirrups.Add(tie);
+            column.ReinfFactory.OnRun();
+            active.Document.Save();
+            module.Close();
+
+            column = Start(10);
+            ShowModule();
+
+            Assert.Single(Find<System.Windows.Forms.ListBox>(Page("L7"), "lbStirrups").Items);
+        }
+
+        /// <summary>
         /// The RC design transfer's view of the column (its send): the module created as DReinfDesign creates it
         /// (no windows, run context "GalriVo", the API's control mode) hands out IExtensionAPI2, whose Automation reads the
         /// column's geometry first (as DReinfDesign's send does), whose Draw gives the column's mark, levels and the

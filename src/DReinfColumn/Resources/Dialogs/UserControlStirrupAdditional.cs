@@ -13,12 +13,10 @@ namespace REX.DReinfColumn.Resources.Dialogs
     {
         private readonly ListBox lbStirrups;
         private readonly Button btnAdd, btnDelete;
-        private readonly StirrupsDefinitionDlg m_Dialog;
 
         public UserControlStirrupAdditional(REXExtension Ext)
             : base(Ext)
         {
-            m_Dialog = new StirrupsDefinitionDlg(Ext);
             lbStirrups = new ListBox { Name = "lbStirrups", Location = new Point(8, 8), Size = new Size(300, 220) };
             btnAdd = new Button { Name = "btnAdd", Text = "Add", Location = new Point(316, 8), Size = new Size(75, 25) };
             btnDelete = new Button { Name = "btnDelete", Text = "Delete", Location = new Point(316, 40), Size = new Size(75, 25) };
@@ -41,6 +39,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
 
         public void SetLayout()
         {
+            Data.FormsRnfSAdd.SetDefault();
             SetDialog();
         }
 
@@ -83,7 +82,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
         private void AddStirrup()
         {
             InternalStirrup stirrup = new InternalStirrup(Data.FormsRnfSAdd.BarNumB, Data.FormsRnfSAdd.BarNumH);
-            if (m_Dialog.LoadDialog(ref stirrup))
+            if (new StirrupsDefinitionDlg(ThisExtension).LoadDialog(ref stirrup))
             {
                 Data.FormsRnfSAdd.Stirrups.Add(stirrup);
                 SetDialog();
@@ -96,7 +95,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
             if (index < 0)
                 return;
             InternalStirrup stirrup = new InternalStirrup(Data.FormsRnfSAdd.Stirrups[index]);
-            if (m_Dialog.LoadDialog(ref stirrup))
+            if (new StirrupsDefinitionDlg(ThisExtension).LoadDialog(ref stirrup))
             {
                 Data.FormsRnfSAdd.Stirrups[index] = stirrup;
                 SetDialog();
