@@ -230,6 +230,9 @@ namespace REX.DSteelConnColumnB
             anchor.Tigle.L2 = ToBase(anchors.L2);
             anchor.Tigle.L3 = ToBase(anchors.L3);
             anchor.Tigle.L4 = ToBase(anchors.L4);
+            Read(anchor.AnchorPlate, anchors.Plate);
+            anchor.AnchorPlate.type = (AnchorPlateParams.AnchorPlateType)anchors.PlateType;
+            Read(anchor.Washer, anchors.Washer);
 
             RJointColumnBaseWedge wedge = m_Joint.WedgeParams;
             data.Wedge.type = (WedgeParams.Types)wedge.Type;
@@ -342,6 +345,9 @@ namespace REX.DSteelConnColumnB
             anchors.L2 = ToHost(anchor.Tigle.L2);
             anchors.L3 = ToHost(anchor.Tigle.L3);
             anchors.L4 = ToHost(anchor.Tigle.L4);
+            Write(anchor.AnchorPlate, anchors.Plate);
+            anchors.PlateType = (int)anchor.AnchorPlate.type;
+            Write(anchor.Washer, anchors.Washer);
 
             RJointColumnBaseWedge wedge = m_Joint.WedgeParams;
             wedge.Type = (int)data.Wedge.type;

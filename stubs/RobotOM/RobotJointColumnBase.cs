@@ -25,7 +25,7 @@ namespace RobotOM
         public string Material { get => GetText("Material"); set => SetText("Material", value); }
     }
 
-    /// <summary>The anchorage: its kind, the anchor bolts' grid, spacings, class and diameter, the hook lengths and the shear plane.</summary>
+    /// <summary>The anchorage: its kind, the anchor bolts' grid, spacings, class and diameter, the hook lengths, the shear plane, the anchor plate (its kind: 0 rectangular, 1 tube) and the washer.</summary>
     public class RJointColumnBaseAnchors : RJointPart
     {
         internal RJointColumnBaseAnchors(Dictionary<string, string> values, string prefix) : base(values, prefix) { }
@@ -43,6 +43,9 @@ namespace RobotOM
         public double L3 { get => GetDouble("L3"); set => SetDouble("L3", value); }
         public double L4 { get => GetDouble("L4"); set => SetDouble("L4", value); }
         public IRJointBoltShearPortion ShearPortion { get => GetEnum<IRJointBoltShearPortion>("ShearPortion"); set => SetEnum("ShearPortion", value); }
+        public RJointColumnBasePlate Plate => Part("Plate", (v, p) => new RJointColumnBasePlate(v, p));
+        public int PlateType { get => GetInt("PlateType"); set => SetInt("PlateType", value); }
+        public RJointColumnBasePlate Washer => Part("Washer", (v, p) => new RJointColumnBasePlate(v, p));
     }
 
     /// <summary>The base's stiffening: its kind, the upper plate flag and the stiffener's size.</summary>

@@ -110,6 +110,35 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheWasherAndTheAnchorTypeAreShownAndKeptThroughRunAndRefresh()
+        {
+            Control Anchorage = Page("Anchorage");
+            REXEditBox Length = Find<REXEditBox>(Anchorage, "lppEditBox", true);
+            Assert.Equal(0.07, Length.GetValue(), 6);
+            Assert.Equal(0.008, Find<REXEditBox>(Anchorage, "tppEditBox", true).GetValue(), 6);
+            ComboBox Kind = Find<ComboBox>(Anchorage, "TypeComboBoxImage", true);
+            Assert.Equal(4, Kind.SelectedIndex);
+
+            Type(Length, "0.08");
+            Kind.SelectedIndex = 0;
+            Run();
+            Command(REXCommandType.OvOther, "RASS:Refresh");
+            Assert.Equal(0.08, Joint(1).Anchors.Washer.Length, 6);
+            Assert.Equal(0.08, Length.GetValue(), 6);
+            Assert.Equal(0, Kind.SelectedIndex);
+        }
+
+        [Fact]
+        public void TheAnchorageSpacingsCanBeScrolledTo()
+        {
+            ScrollableControl Anchorage = (ScrollableControl)Page("Anchorage");
+            Control Spaces = Find<Control>(Anchorage, "SpacesGroupBox", true);
+            Assert.True(Spaces.Bottom > Anchorage.ClientSize.Height);
+            Anchorage.ScrollControlIntoView(Spaces);
+            Assert.InRange(Spaces.Top, 0, Anchorage.ClientSize.Height - 20);
+        }
+
+        [Fact]
         public void TheGroutStrengthIsShownOnTheEC3PageAndAChangeIsWrittenBack()
         {
             REXEditBox Strength = Find<REXEditBox>(Page("CodeParams"), "fckgEditBox", true);

@@ -187,7 +187,8 @@ namespace REX.DSteelConnColumnB.Data
         {
             rect = 0,
             tube = 1,
-            plate = 2,
+            // the page's other name of the rectangular plate (it sets rect and selects by plate)
+            plate = rect,
         }
 
         public AnchorPlateType type;

@@ -490,15 +490,14 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                     break;
 
                 case AnchorParams.AnchorType.simple:
-                    if ((ThisData.Global.code == Code.CM_66) || (ThisData.Global.code == Code.Khabaz_2018))
+                    if (TypeComboBoxImage.Items.Count > 4)
                     {
-                        // Index 4 is Type_5 in the five-image list built for these codes.
+                        // Index 4 is Type_5 in the five-image list (every code but the five below).
                         TypeComboBoxImage.SelectedIndex = 4;
                     }
                     if ((ThisData.Global.code == Code.AISC) || (ThisData.Global.code == Code.ASD) || (ThisData.Global.code == Code.IS800) || (ThisData.Global.code == Code.INSA) || (ThisData.Global.code == Code.Egypt))
                     {
                         // 5 - 2 = 3, which is Type_5 in the four-image list these codes build.
-                        // Codes outside both groups leave a simple anchor with no selection.
                         TypeComboBoxImage.SelectedIndex = (int)5 - 2;
                     }
                     break;
