@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.REX.Framework;
@@ -99,6 +100,34 @@ namespace REX.Tests
             Assert.Equal("The top bars cannot be divided with these lengths.", message);
             Assert.Equal(before, data.FormsBarDivision.TopLmax);
             Assert.Equal(before, extension.DFM.GetDataBase(lmax), 6);
+        }
+
+        /// <summary>
+        /// The stirrup page at the window's default size: the stirrups' bar type, low on the page, scrolls into view (with
+        /// its group: Mono scrolls to a page's own child) beside its name.
+        /// </summary>
+        [Fact]
+        public void StirrupBarTypeIsReachedAndNamed()
+        {
+            Start();
+            Control page = Page("L3");
+            Control bar = Find<Control>(page, "comboBox2");
+            ((ScrollableControl)page).ScrollControlIntoView(bar.Parent);
+            Assert.True(page.ClientRectangle.Contains(page.RectangleToClient(bar.RectangleToScreen(bar.ClientRectangle))));
+            Assert.Equal("Stirrup bar type", Find<Label>(page, "label9").Text);
+        }
+
+        /// <summary>A document holding a mounting part family: the family list of the mounting parts' new row holds it.</summary>
+        [Fact]
+        public void MountingPartFamilyIsListedInTheNewRow()
+        {
+            File.WriteAllText(document, File.ReadAllText(document).Replace("  </Elements>", "<Element id=\"50\" class=\"Family\" category=\"OST_StructConnections\" name=\"Anchor plate\" />"
+                + "<Element id=\"51\" class=\"FamilySymbol\" category=\"OST_StructConnections\" name=\"Plate\" host=\"50\"><Parameter builtIn=\"ALL_MODEL_TYPE_COMMENTS\" storage=\"String\">Mountingpart</Parameter></Element></Elements>"));
+            Start();
+            DataGridView grid = Find<DataGridView>(Page("L10"), "dgvMountParts");
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
+            grid.BeginEdit(false);
+            Assert.Equal(new[] { "Anchor plate" }, ((ComboBox)grid.EditingControl).Items.Cast<object>().Select(Convert.ToString));
         }
     }
 }

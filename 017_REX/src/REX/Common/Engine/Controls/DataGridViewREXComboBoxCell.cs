@@ -24,9 +24,8 @@ namespace REX.Common.Engine.Controls
 
     public override object Clone()
     {
-      // Returns a fresh cell, so only the constructor defaults carry over, not any state set on
-      // this instance.
-      return new DataGridViewREXComboBoxCell();
+      // The list (the column's) carries over to the grid's new rows.
+      return base.Clone();
     }
 
     /// <summary>

@@ -178,6 +178,8 @@ namespace REX.DReinfBeam.Resources.Dialogs
 				{
 					DataGridViewREXComboBoxCell cmb = (GetComboCell(ColFamilyIdx, 0)) as DataGridViewREXComboBoxCell;
 					RefreshComboList(infoRevit.MountPart.GetStrFamList(), cmb);
+					// The column's list too: the new rows the grid makes without RowsAdded take it.
+					((DataGridViewComboBoxColumn)dgvMountParts.Columns[ColFamilyIdx]).DataSource = infoRevit.MountPart.GetStrFamList();
 
 					List<MountingPart> mountPartList = m_Data.FormsMountParts.MountingPartList;
 					for (int i = 0; i < mountPartList.Count; i++)
