@@ -64,6 +64,11 @@ namespace REX.Common
                 if (LayoutItem.Dialog != null && DialogRef != null)
                 {
                     SetControl(DialogRef, LayoutItem.Dialog, true);
+                    // the page fills its container, so a page taller than its place scrolls itself
+                    if (LayoutItem.Dialog is ScrollableControl Page)
+                    {
+                        Page.AutoScroll = true;
+                    }
                 }
                 if (LayoutItem.View != null && ViewRef != null)
                 {
