@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Autodesk.REX.Framework;
 using REX.Common;
 using REX.Common.Reinforcement;
+using REX.Common.Revit.Concrete;
 using REX.DReinfBeam;
 using Xunit;
 
@@ -117,17 +118,45 @@ namespace REX.Tests
             Assert.Equal("Stirrup bar type", Find<Label>(page, "label9").Text);
         }
 
+        /// <summary>The document gets a mounting part family (Anchor plate) with its type (Plate).</summary>
+        private void AddMountingPartFamily()
+        {
+            File.WriteAllText(document, File.ReadAllText(document).Replace("  </Elements>", "<Element id=\"50\" class=\"Family\" category=\"OST_StructConnections\" name=\"Anchor plate\" />"
+                + "<Element id=\"51\" class=\"FamilySymbol\" category=\"OST_StructConnections\" name=\"Plate\" host=\"50\"><Parameter builtIn=\"ALL_MODEL_TYPE_COMMENTS\" storage=\"String\">Mountingpart</Parameter></Element></Elements>"));
+        }
+
         /// <summary>A document holding a mounting part family: the family list of the mounting parts' new row holds it.</summary>
         [Fact]
         public void MountingPartFamilyIsListedInTheNewRow()
         {
-            File.WriteAllText(document, File.ReadAllText(document).Replace("  </Elements>", "<Element id=\"50\" class=\"Family\" category=\"OST_StructConnections\" name=\"Anchor plate\" />"
-                + "<Element id=\"51\" class=\"FamilySymbol\" category=\"OST_StructConnections\" name=\"Plate\" host=\"50\"><Parameter builtIn=\"ALL_MODEL_TYPE_COMMENTS\" storage=\"String\">Mountingpart</Parameter></Element></Elements>"));
+            AddMountingPartFamily();
             Start();
             DataGridView grid = Find<DataGridView>(Page("L10"), "dgvMountParts");
             grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
             grid.BeginEdit(false);
             Assert.Equal(new[] { "Anchor plate" }, ((ComboBox)grid.EditingControl).Items.Cast<object>().Select(Convert.ToString));
+        }
+
+        /// <summary>
+        /// A beam generated with a mounting part, opened again: the part's row shows its family and type, and Calculate
+        /// keeps it and places it again.
+        /// </summary>
+        [Fact]
+        public void StoredMountingPartIsShownAndKept()
+        {
+            AddMountingPartFamily();
+            Data data = Start();
+            data.FormsMountParts.MountingPartList.Add(new MountingPart { FaceType = REXFaceType.TOP, FamilyName = "Anchor plate", TypeName = "Plate" });
+            ((Extension)extension).ReinfFactory.OnRun();
+            active.Document.Save();
+            module.Close();
+
+            data = Start();
+            DataGridView grid = Find<DataGridView>(Page("L10"), "dgvMountParts");
+            Assert.Equal(new object[] { "Anchor plate", "Plate" }, new[] { grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[2].Value });
+            Run();
+            Assert.Equal("Plate", Assert.Single(data.FormsMountParts.MountingPartList).TypeName);
+            Assert.Equal(1, data.InfoData.Count_MountPartInfoId);
         }
     }
 }

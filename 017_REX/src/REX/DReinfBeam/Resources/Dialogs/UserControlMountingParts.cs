@@ -204,7 +204,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
 						GetComboCell(ColFaceIdx, rowIdx).Value = faceIdx;
 
 						cmb = GetComboCell(ColFamilyIdx, rowIdx) as DataGridViewREXComboBoxCell;
-						if (null != cmb && cmb.Items.Count > 0)
+						if (null != cmb && (cmb.DataSource as List<string>)?.Count > 0)
 						{
 							cmb.Value = mountPartList[i].FamilyName;
 							cmb = GetComboCell(ColTypeIdx, rowIdx) as DataGridViewREXComboBoxCell;
@@ -388,7 +388,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
 							DataGridViewREXComboBoxCell typeCell = GetComboCell(2, cell.RowIndex) as DataGridViewREXComboBoxCell;
 							List<string> symList = infoRevit.MountPart.GetStrSymbList(fam);
 							RefreshComboList(symList, typeCell);
-							if (null != typeCell && typeCell.Items.Count > 0)
+							if (null != typeCell && (typeCell.DataSource as List<string>)?.Count > 0)
 								typeCell.Value = symList[0];
 
 							// Only X, Y and angle cells that are still empty get the face
