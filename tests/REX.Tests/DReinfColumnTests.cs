@@ -207,6 +207,37 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// A new additional stirrup (Add on its page, OK in its dialog) takes the hook its dialog shows: the document's
+        /// 135 degree stirrup hook at its start, not "(none)".
+        /// </summary>
+        [Fact]
+        public void NewAdditionalStirrupKeepsTheHookItsDialogShows()
+        {
+            REX.DReinfColumn.Extension column = Start(10);
+            Input(column.Data);
+            ShowModule();
+            column.ShowStirrupAddLayout(true);
+            string shown = null;
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    System.Windows.Forms.Form dialog = System.Windows.Forms.Application.OpenForms.OfType<REX.DReinfColumn.Resources.Dialogs.StirrupsDefinitionDlg>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    shown = Find<System.Windows.Forms.ComboBox>(dialog, "cboHookStart").Text;
+                    Find<System.Windows.Forms.Button>(dialog, "butOK").PerformClick();
+                };
+                timer.Start();
+                Find<System.Windows.Forms.Button>(Page("L7"), "btnAdd").PerformClick();
+            }
+
+            Assert.Equal("Stirrup/Tie Seismic - 135 deg.", shown);
+            Assert.Equal(shown, Assert.Single(column.Data.FormsRnfSAdd.Stirrups).Hook1Name);
+        }
+
+        /// <summary>
         /// The RC design transfer's view of the column (its send): the module created as DReinfDesign creates it
         /// (no windows, run context "GalriVo", the API's control mode) hands out IExtensionAPI2, whose Automation reads the
         /// column's geometry first (as DReinfDesign's send does), whose Draw gives the column's mark, levels and the

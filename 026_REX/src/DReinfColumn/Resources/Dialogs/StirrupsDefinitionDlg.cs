@@ -387,6 +387,8 @@ namespace REX.DReinfColumn.Resources.Dialogs {
         hooks = ThisMainExtension.Data.InfoData.
           CollectionReinfStirrupTieHookWithoutNull;
       }
+      cboHookStart.Items.Clear();
+      cboHookEnd.Items.Clear();
       cboHookStart.AddToItemHook = hooks;
       cboHookEnd.AddToItemHook = hooks;
     }
