@@ -105,7 +105,7 @@ namespace REX.Tests
 
         /// <summary>
         /// The stirrup page at the window's default size: the stirrups' bar type, low on the page, scrolls into view (with
-        /// its group: Mono scrolls to a page's own child) beside its name.
+        /// its group: Mono scrolls to a page's own child) beside its name; shown again, its hook list holds each hook once.
         /// </summary>
         [Fact]
         public void StirrupBarTypeIsReachedAndNamed()
@@ -116,6 +116,10 @@ namespace REX.Tests
             ((ScrollableControl)page).ScrollControlIntoView(bar.Parent);
             Assert.True(page.ClientRectangle.Contains(page.RectangleToClient(bar.RectangleToScreen(bar.ClientRectangle))));
             Assert.Equal("Stirrup bar type", Find<Label>(page, "label9").Text);
+            // shown again, the page lists each stirrup hook once
+            int hooks = Find<ComboBox>(page, "comboBox11").Items.Count;
+            ((REX.DReinfBeam.Resources.Dialogs.UserControlStirrup)page).SetDialog();
+            Assert.Equal(hooks, Find<ComboBox>(page, "comboBox11").Items.Count);
         }
 
         /// <summary>The document gets a mounting part family (Anchor plate) with its type (Plate).</summary>

@@ -498,6 +498,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		((ComboBox)comboBox7).Items.Clear();
 		((ComboBox)comboBox8).Items.Clear();
 		((ComboBox)comboBox10).Items.Clear();
+		((ComboBox)comboBox11).Items.Clear();
 		comboBoxImage1.Items.Clear();
 		comboBoxImage1.ImageList = imageList1;
 		comboBoxImage1.Items.Add(new ImageComboItem(0));
