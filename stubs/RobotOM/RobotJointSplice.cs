@@ -2,6 +2,7 @@
 // (RJointSplice), a joint of Project.Connections; its plates, bolt sets and welds read and write the joint's stored
 // parameters (see RobotJoints.cs). Lengths are in the host's interface units; flags are 1 or 0. The bolt classes and
 // diameters are the host's bolt catalogue.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -142,5 +143,56 @@ namespace RobotOM
         public RJointSpliceBolts get_Bolts(IRJointSpliceBoltsSetType type) => Part("Bolts" + type, (v, p) => new RJointSpliceBolts(v, p));
         public IRJointSplicePlateJointType get_PlateJointType(IRJointSplicePlatesSetType set) => GetEnum<IRJointSplicePlateJointType>("PlateJointType" + set);
         public void set_PlateJointType(IRJointSplicePlatesSetType set, IRJointSplicePlateJointType type) => SetEnum("PlateJointType" + set, type);
+
+        /// <summary>
+        /// What the host gives a new splice, from the first bar's section (d, bf, tw, tf, root radius r): a 10 mm gap;
+        /// bolts 8.8 of the largest catalogue size up to twice the web plate, edge distances 2.5 and spacings 3.5 bolt
+        /// diameters (up to 5 mm), as many rows as fit across each plate, one column on the web and two on the flanges;
+        /// web plates tw thick (up to the mm) as high as the straight web (down to 10 mm), flange plates tf thick, the
+        /// external ones as wide as the flange, the internal ones (not there) beside the web; every plate centred, as long
+        /// as its bolts on both bars and the gap; welds half the web thickness (up to the mm).
+        /// </summary>
+        internal void SetDefaults(IRobotBarSectionData s)
+        {
+            Func<double, double, double> up = (x, step) => Math.Ceiling(x / step - 1e-6) * step;
+            double d = s.GetValue(IRobotBarSectionDataValue.I_BSDV_D), bf = s.GetValue(IRobotBarSectionDataValue.I_BSDV_BF), r = s.GetValue(IRobotBarSectionDataValue.I_BSDV_RA);
+            double tw = up(s.GetValue(IRobotBarSectionDataValue.I_BSDV_TW), 0.001), tf = up(s.GetValue(IRobotBarSectionDataValue.I_BSDV_TF), 0.001);
+            double bolt = RJointBeamConnection.BoltDiameters.LastOrDefault(b => b <= 2000 * tw + 1e-6) / 1000.0;
+            bolt = bolt > 0 ? bolt : RJointBeamConnection.BoltDiameters[0] / 1000.0;
+            double e = up(2.5 * bolt, 0.005), p = up(3.5 * bolt, 0.005), inner = Math.Floor(((bf - tw) / 2 - r) / 0.005 + 1e-6) * 0.005;
+            double[] widths = { Math.Floor((d - 2 * tf - 2 * r) / 0.01 + 1e-6) * 0.01, bf, inner, bf, inner };
+            DistanceBetweenBarsEdge = 0.01;
+            foreach (IRJointSplicePlateType type in Enum.GetValues(typeof(IRJointSplicePlateType)))
+            {
+                RJointSplicePlate plate = get_Plate(type);
+                plate.Type = type;
+                plate.Exist = type == IRJointSplicePlateType.JSPT_UPPER_FLANGE_INTERNAL || type == IRJointSplicePlateType.JSPT_LOWER_FLANGE_INTERNAL ? 0 : 1;
+                plate.Center = 1;
+                plate.Width = widths[(int)type];
+                plate.Thick = type == IRJointSplicePlateType.JSPT_WEB ? tw : tf;
+                plate.DistanceFromPrimaryBarEdge = plate.DistanceFromSecondaryBarEdge = 2 * e + (type == IRJointSplicePlateType.JSPT_WEB ? 0 : p);
+                plate.Length = 2 * plate.DistanceFromPrimaryBarEdge + DistanceBetweenBarsEdge;
+            }
+            foreach (IRJointSpliceBoltsSetType set in Enum.GetValues(typeof(IRJointSpliceBoltsSetType)))
+            {
+                // the web's sets (0, 1) on the web plate, the flanges' (2, 3 and 4, 5) on the external plates (1 and 3)
+                int plate = (int)set < 2 ? 0 : (int)set - 1 - (int)set % 2;
+                RJointSpliceBolts bolts = get_Bolts(set);
+                bolts.SetType = set;
+                bolts.Diameter = bolt;
+                bolts.DiameterName = "M" + Math.Round(bolt * 1000);
+                bolts.ClassName = "8.8";
+                bolts.ShearPortion = IRJointBoltShearPortion.I_BSP_UNTHREADED;
+                bolts.SlipFactor = 0.5;
+                bolts.Ks = 1;
+                bolts.Rows = Math.Max(1, (int)Math.Floor((widths[plate] - 2 * e) / p + 1e-6) + 1);
+                bolts.Cols = plate == 0 ? 1 : 2;
+                bolts.DistanceFromHorizontalEdge = bolts.DistanceFromVerticalEdge = e;
+                bolts.SpacingH = bolts.SpacingV = p;
+            }
+            foreach (string weld in new[] { "Web", "UpperFlangeExternal", "UpperFlangeInternal", "LowerFlangeExternal", "LowerFlangeInternal" })
+                foreach (string bar in new[] { "Primary", "Secondary" })
+                    Welds.SetDouble(weld + "Thickness" + bar, up(tw / 2, 0.001));
+        }
     }
 }

@@ -386,7 +386,8 @@ namespace RobotOM
         /// <summary>
         /// A new joint of a kind, not yet stored, made on the bars selected in the host: a joint of two bars (a splice,
         /// a tie) takes their numbers, sections and materials as its primary and secondary profiles, and its plates (a tie's
-        /// stiffeners too) the first bar's material, as the host makes them; nothing else is set.
+        /// stiffeners too) the first bar's material, as the host makes them; a splice the host's defaults for the first
+        /// bar's section (RJointSplice.SetDefaults); nothing else is set.
         /// </summary>
         public RJointConnection Create(IRJointConnectionType type)
         {
@@ -406,8 +407,11 @@ namespace RobotOM
                 }
                 string material = values["PrimaryProfile.Material"];
                 if (joint is RJointSplice splice)
+                {
                     foreach (IRJointSplicePlateType plate in Enum.GetValues(typeof(IRJointSplicePlateType)))
                         splice.get_Plate(plate).Material = material;
+                    splice.SetDefaults((IRobotBarSectionData)m_Structure.Bars.Get(bars.Get(1)).GetLabel(IRobotLabelType.I_LT_BAR_SECTION).DataObject);
+                }
                 else
                     ((RJointTie)joint).Plates.Material = ((RJointTie)joint).Stiffeners.Material = material;
             }

@@ -45,6 +45,18 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheGeometryPageShowsTheNumberAndNameRowAndTheMembersWhole()
+        {
+            Control Geometry = Page("L1");
+            foreach (string Name in new[] { "jointNoNamePanel", "primaryBarPanel", "secondaryBarPanel" })
+            {
+                Control Panel = Find<Control>(Geometry, Name);
+                Assert.True(Panel.Controls[0].Height <= Panel.Height, Name);
+            }
+            Assert.True(Find<Control>(Geometry, "jointNoNamePanel").Bottom <= Find<Control>(Geometry, "primaryBarGroup").Top);
+        }
+
+        [Fact]
         public void ChangesOnThePagesAndRunAreWrittenIntoTheJoint()
         {
             REXEditBox Thickness = Find<REXEditBox>(Page("L2"), "thicknessEditBox");

@@ -77,5 +77,17 @@ namespace REX.Tests
             Assert.Equal(new[] { 1, 2 }, Enumerable.Range(1, robot.Project.Connections.GetInfo(2).Elements.Count).Select(robot.Project.Connections.GetInfo(2).Elements.Get));
             Assert.NotNull(Joint(1));
         }
+
+        [Fact]
+        public void ANewSpliceShowsTheNumberAndNameItIsStoredUnder()
+        {
+            Call("SetSelection", new object[] { 3, 4 }, true);
+            Assert.True((bool)Call("CreateConnectionOnSelection"));
+            extension.GetType().GetMethod("SetDialogs").Invoke(extension, null);
+
+            Control Geometry = Page("L1");
+            Assert.Equal("2", Find<ComboBox>(Geometry, "NumberComboBox").Text);
+            Assert.Equal("Splice", Find<ComboBox>(Geometry, "NameComboBox").Text);
+        }
     }
 }

@@ -564,9 +564,8 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
       }
       SetDialog_Common();
 
-      controlRobotJointNoName.SetDialog();
-
       RobotSpliceFactory factory = (RobotSpliceFactory)CurrentFactory;
+      controlRobotJointNoName.SetDialog(factory.JointInfo);
 
       controlPrimaryBar.SetDialog(factory.JointSplice.PrimaryProfile, factory.JointInfo);
       if(ThisData.General.isFromStructure)

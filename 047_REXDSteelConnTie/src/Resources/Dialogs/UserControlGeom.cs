@@ -247,9 +247,8 @@ namespace REX.DSteelConnTie.Resources.Dialogs
 
             SetDialog_Common();
 
-            controlRobotJointNoName.SetDialog();
-
             var factoryRobot = (RobotTieFactory)CurrentFactory;
+            controlRobotJointNoName.SetDialog(factoryRobot.JointInfo);
             controlPrimaryBar.SetDialog(factoryRobot.JointTie.PrimaryProfile, factoryRobot.JointInfo);
             // For joints taken from the structure, each bar control also receives the other bar's
             // profile.

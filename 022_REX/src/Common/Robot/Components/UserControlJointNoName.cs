@@ -67,11 +67,15 @@ namespace REX.Common.Robot.Components
         {
             m_RobotApp = m_Ext.Robot.RobotApplication as RobotApplication;
         }
-        public void SetDialog()
+        /// <summary>
+        /// Shows the host's current joint; a new joint the module made (number 0, not yet in the host) is shown
+        /// instead, under the number the host gives a new one.
+        /// </summary>
+        public void SetDialog(RJointConnectionInfo newJoint = null)
         {
             if (m_RobotApp == null) { return; }
 
-            m_JointInfo = ((IRJointConnectionServer)m_RobotApp.Project.Connections).GetInfo(-1) as RJointConnectionInfo;
+            m_JointInfo = newJoint != null && newJoint.Number == 0 ? null : ((IRJointConnectionServer)m_RobotApp.Project.Connections).GetInfo(-1) as RJointConnectionInfo;
             // Both lists are cleared before refilling so that repeated calls do not add duplicate
             // entries.
             NumberComboBox.Items.Clear();
@@ -83,6 +87,11 @@ namespace REX.Common.Robot.Components
             {
                 NumberComboBox.SelectedItem = ((IRJointConnectionInfo)m_JointInfo).Number;
                 NameComboBox.SelectedItem = ((IRJointConnectionInfo)m_JointInfo).Name;
+            }
+            else if (newJoint != null)
+            {
+                NumberComboBox.Text = m_RobotApp.Project.Connections.CreateInfo().Number.ToString();
+                NameComboBox.Text = newJoint.Name;
             }
         }
         public void SetData()
