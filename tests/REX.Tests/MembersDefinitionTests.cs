@@ -150,6 +150,37 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void FileCloseClosesWithOkAfterAMessageBox()
+        {
+            bool Closed = false;
+            using (Timer Timer = new Timer { Interval = 300 })
+            {
+                Timer.Tick += (sender, e) =>
+                {
+                    REXExtensionForm Window = Application.OpenForms.OfType<REXExtensionForm>().FirstOrDefault(F => F.Visible);
+                    if (Window == null)
+                        return;
+                    Timer.Stop();
+                    extension = Window.ThisExtension;
+                    Find<CheckBox>(Page("L2"), "checkBoxMRFColumns").Checked = true;
+                    Control Members = Page("L1");
+                    Find<REXEditBox>(Members, "rexEditBoxSelection").Focus();
+                    // the refusal's message box: the window is to get its focus back when it ends
+                    Assert.Contains("Elements already present: 1", MessageDuring(() => Add(Members, 0, 0, "1 10")));
+                    Application.DoEvents();
+                    FileCommand("ToolStripMenuItemClose").PerformClick();
+                    Closed = !Window.Visible;
+                    if (!Closed)
+                        Window.Dispose();
+                };
+                Timer.Start();
+                Assert.Equal(0, Loader().Run("DM2008SteelMembersDefinition", ""));
+            }
+            Assert.True(Closed);
+            Assert.True(robot.Project.Structure.Groups.Find(IRobotObjectType.I_OT_BAR, "MRF columns") > 0);
+        }
+
+        [Fact]
         public void GroupNamesAreTextAndARolesInactiveMarkOutlastsADialog()
         {
             Start();

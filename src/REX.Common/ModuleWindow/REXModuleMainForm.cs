@@ -60,6 +60,18 @@ namespace REX.Common
             ThisExtension.Command(ref Com);
         }
 
+        /// <summary>
+        /// A modal dialog disables the window while it shows. When it ends, Mono asks the window manager to give the
+        /// window its focus back, and under Xvfb there is none, so the window takes the focus back itself. The
+        /// modules close only while their window has the focus (OnCanClose).
+        /// </summary>
+        protected override void OnEnabledChanged(System.EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (Enabled && IsHandleCreated)
+                BeginInvoke((MethodInvoker)delegate { ActiveControl?.Focus(); });
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
