@@ -425,8 +425,12 @@ namespace REX.Controls.Forms.CREXToolbox
             int width = ClientSize.Width;
             foreach (Tab tab in Categories)
             {
-                rows.Add(new Row { Tab = tab, Bounds = new Rectangle(0, y, width, tabHeight) });
-                y += tabHeight;
+                // the pages of no group go without a header
+                if (!string.IsNullOrEmpty(tab.Text))
+                {
+                    rows.Add(new Row { Tab = tab, Bounds = new Rectangle(0, y, width, tabHeight) });
+                    y += tabHeight;
+                }
                 if (!(showAll || tab.Opened))
                     continue;
                 if (showPointer)
