@@ -3,6 +3,7 @@
 // connectors (bolts, welds); they read and write the joint's stored parameters (see RobotJoints.cs). Lengths are in
 // the host's interface units (m, its base units); flags are 1 or 0. The bolt classes and diameters are the host's bolt catalogue. The stand-in designs
 // and checks nothing.
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -136,5 +137,43 @@ namespace RobotOM
         /// <summary>The host's bolt classes, and its metric bolt sizes by name (M16).</summary>
         public RobotNamesArray BoltsClassVector => new RobotNamesArray(RJointBeamConnection.BoltClasses);
         public RobotNamesArray BoltsDimensionNamesVector => new RobotNamesArray(RJointBeamConnection.BoltDiameters.Select(d => "M" + d));
+
+        /// <summary>
+        /// What the host gives a new tie, from the first bar's section (d, bf, wall tw): bolts 8.8 of the largest catalogue
+        /// size up to twice the wall, 1.5 diameters (up to 5 mm) from the plate's edges, on a circle around a round tube (as
+        /// many as fit 3.5 diameters apart, up to 5 mm), else two by two in the corners; plates the section and seven bolt
+        /// diameters (up to 10 mm), twice the wall thick; stiffeners radial on a round tube, else vertical, as high as the
+        /// plate beyond the section (down to 5 mm), twice as long, the wall thick, cut a quarter of their height; fillet
+        /// welds 0.7 the wall on the bars and half the stiffener on the stiffeners (up to the mm).
+        /// </summary>
+        internal void SetDefaults(IRobotBarSectionData s)
+        {
+            Func<double, double, double> up = (x, step) => Math.Ceiling(x / step - 1e-6) * step;
+            double d = s.GetValue(IRobotBarSectionDataValue.I_BSDV_D), bf = s.GetValue(IRobotBarSectionDataValue.I_BSDV_BF), t = up(s.GetValue(IRobotBarSectionDataValue.I_BSDV_TW), 0.001);
+            bool round = s.ShapeType == IRobotBarSectionShapeType.I_BSST_TRON;
+            double bolt = RJointBeamConnection.BoltDiameters.LastOrDefault(b => b <= 2000 * t + 1e-6) / 1000.0;
+            bolt = bolt > 0 ? bolt : RJointBeamConnection.BoltDiameters[0] / 1000.0;
+            double e = up(1.5 * bolt, 0.005), p = up(3.5 * bolt, 0.005);
+            Plates.Length = up(bf + 7 * bolt, 0.01);
+            Plates.Width = up(d + 7 * bolt, 0.01);
+            Plates.Thick = 2 * t;
+            RJointTieBolts bolts = Connectors.Bolts;
+            bolts.DiameterName = "M" + Math.Round(bolt * 1000);
+            bolts.ClassName = "8.8";
+            bolts.Arrangement = round ? IRJointTieBoltsArrangementType.I_ARRANGEMENTTYPE_Circular : IRJointTieBoltsArrangementType.I_ARRANGEMENTTYPE_Rectangular;
+            bolts.CircularNumber = (int)Math.Floor(Math.PI * (Plates.Width - 2 * e) / p + 1e-6);
+            bolts.VerticalNumber = bolts.HorizontalNumber = 2;
+            bolts.DistanceFromCirclePlateEdge = bolts.DistanceFromHorizontalRectPlateEdge = bolts.DistanceFromVerticalRectPlateEdge = e;
+            bolts.HorizontalSpacing = round ? Math.PI * (Plates.Width - 2 * e) / bolts.CircularNumber : Plates.Length - 2 * e;
+            bolts.VerticalSpacing = round ? bolts.HorizontalSpacing : Plates.Width - 2 * e;
+            Stiffeners.Type = round ? IRJointTieStiffenersType.I_STIFFENERTYPE_Radial : IRJointTieStiffenersType.I_STIFFENERTYPE_Vertical;
+            Stiffeners.Heigth = Math.Floor((Plates.Width - d) / 2 / 0.005 + 1e-6) * 0.005;
+            Stiffeners.Length = 2 * Stiffeners.Heigth;
+            Stiffeners.Thickness = t;
+            Stiffeners.CutVertical = Stiffeners.CutHorizontal = up(Stiffeners.Heigth / 4, 0.005);
+            Connectors.Welds.a_w = up(0.7 * t, 0.001);
+            Connectors.Welds.a_s = up(t / 2, 0.001);
+            Connectors.Welds.BarsType = Connectors.Welds.StiffenersType = IRJointWeldType.I_JWT_FILLET;
+        }
     }
 }

@@ -386,8 +386,8 @@ namespace RobotOM
         /// <summary>
         /// A new joint of a kind, not yet stored, made on the bars selected in the host: a joint of two bars (a splice,
         /// a tie) takes their numbers, sections and materials as its primary and secondary profiles, and its plates (a tie's
-        /// stiffeners too) the first bar's material, as the host makes them; a splice the host's defaults for the first
-        /// bar's section (RJointSplice.SetDefaults); nothing else is set.
+        /// stiffeners too) the first bar's material, as the host makes them, and the host's defaults for the first bar's
+        /// section (RJointSplice.SetDefaults, RJointTie.SetDefaults); nothing else is set.
         /// </summary>
         public RJointConnection Create(IRJointConnectionType type)
         {
@@ -406,14 +406,18 @@ namespace RobotOM
                     profile.Material = bar.MaterialName;
                 }
                 string material = values["PrimaryProfile.Material"];
+                IRobotBarSectionData section = (IRobotBarSectionData)m_Structure.Bars.Get(bars.Get(1)).GetLabel(IRobotLabelType.I_LT_BAR_SECTION).DataObject;
                 if (joint is RJointSplice splice)
                 {
                     foreach (IRJointSplicePlateType plate in Enum.GetValues(typeof(IRJointSplicePlateType)))
                         splice.get_Plate(plate).Material = material;
-                    splice.SetDefaults((IRobotBarSectionData)m_Structure.Bars.Get(bars.Get(1)).GetLabel(IRobotLabelType.I_LT_BAR_SECTION).DataObject);
+                    splice.SetDefaults(section);
                 }
                 else
+                {
                     ((RJointTie)joint).Plates.Material = ((RJointTie)joint).Stiffeners.Material = material;
+                    ((RJointTie)joint).SetDefaults(section);
+                }
             }
             return joint;
         }

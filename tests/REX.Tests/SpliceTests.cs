@@ -58,6 +58,17 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheGeneralSettingsPageShowsTheJointsBoltsAndWelds()
+        {
+            Control General = Page("L2");
+            Assert.Equal(0.5, Find<REXEditBox>(General, "miEditBox", true).GetValue(), 6);
+            Assert.Equal(1, Find<REXEditBox>(General, "ksEditBox", true).GetValue(), 6);
+            Assert.Equal(4, Find<REXEditBox>(General, "awEditBox", true).GetValue(), 6);
+            Assert.Equal("M16", Find<ComboBox>(General, "diameterComboBox", true).Text);
+            Assert.Equal("8.8", Find<ComboBox>(General, "classComboBox", true).Text);
+        }
+
+        [Fact]
         public void ABoltRowCountOutOfRangeIsRefused()
         {
             REXEditBox Rows = Find<REXEditBox>(Find<Control>(Page("L6"), "rightBoltsParametersControl", true), "rowsEditBox", true);

@@ -478,6 +478,33 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
         }
 
         /// <summary>
+        /// Shows the joint's check boxes, the bolts of entry 1 of ThisData.Bolts and the web and upper flange welds.
+        /// </summary>
+        protected override void SetDialog_Common()
+        {
+            onSetFlag = true;
+            bolts = new BoltsParams(ThisData.Bolts[1]);
+            theSameMaterialCheckBox.Checked = connImage.Params.SameMaterials = ThisData.General.theSameMaterialForAllComponents;
+            theSameSettingsForAllBoltsCheckBox.Checked = connImage.Params.SameBolts = ThisData.General.theSameSettingsForAllBolts;
+            awCheckBox.Checked = connImage.Params.SameWebWelds = ThisData.General.theSameThicknessForWebWelds;
+            afCheckBox.Checked = connImage.Params.SameFlangesWelds = ThisData.General.theSameThicknessForFlangeWelds;
+            theSameMaterialComboBox.SelectedItem = ThisData.Plates[0].materialName;
+            diameterComboBox.SelectedItem = bolts.diam_selected;
+            classComboBox.SelectedItem = bolts.cls_selected;
+            shearPlaneComboBox.SelectedIndex = (int)bolts.shearPortion;
+            connectionCategoryComboBox.SelectedItem = bolts.category.ToString();
+            DFM.SetDataBase(miEditBox, bolts.mi);
+            DFM.SetDataBase(ksEditBox, bolts.ks);
+            DFM.SetDataBase(awEditBox, ThisData.Welds.webThicknessRight);
+            DFM.SetDataBase(afEditBox, ThisData.Welds.upperFlangeExternalThicknessRight);
+            ControlEnable.Enable(theSameMaterialComboBox, theSameMaterialCheckBox.Checked, false);
+            TheSameBoltsControlsEnable();
+            TheSameWeldsControlsEnable();
+            TheSameFlangesControlsEnable();
+            onSetFlag = false;
+        }
+
+        /// <summary>
         /// Fills the lists of the dialog.
         /// </summary>
         protected override void SetLayout_Common()
