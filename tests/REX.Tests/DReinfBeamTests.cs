@@ -128,6 +128,37 @@ namespace REX.Tests
             Assert.All(stirrups, s => Assert.Equal("41", Value(s, "REBAR_ELEM_HOOK_START_TYPE")));
         }
 
+        /// <summary>
+        /// A beam the module reinforced, then the manager's Remover on one of its rebars (its dialog accepted): the rebars
+        /// the module generated are deleted, the beam stays.
+        /// </summary>
+        [Fact]
+        public void RemoverOnARebarDeletesTheBeamsRebars()
+        {
+            Assert.True(Create(10));
+            REX.DReinfBeam.Extension beam = (REX.DReinfBeam.Extension)extension;
+            beam.ReinfFactory.OnSetDialogs();
+            Transaction transaction = new Transaction(active.Document, "REX Manager");
+            transaction.Start();
+            beam.ReinfFactory.OnRun();
+            transaction.Commit();
+            Autodesk.Revit.UI.ExternalCommandData data = OpenDocument(document, long.Parse((string)SavedRebars(10)[0].Attribute("id")));
+            string message = "";
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Visible).ToList())
+                        if (form is REX.Manager.ModulesForm) ((REX.Manager.ModulesForm)form).Accept.PerformClick(); else if (form.GetType().Name == "MessageBoxForm") form.Close();
+                };
+                timer.Start();
+                new REX.AREXRevitMngr.Remover().Execute(data, ref message, new ElementSet());
+            }
+
+            Assert.Empty(SavedRebars(10));
+            Assert.NotNull(active.Document.GetElement(new ElementId(10)));
+        }
+
         [Fact]
         public void TheApiIsTheDesignsInterface()
         {

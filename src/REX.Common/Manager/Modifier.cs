@@ -137,9 +137,13 @@ namespace REX.Manager
                 if (Form.ShowDialog() != DialogResult.OK || Form.Chosen.Count == 0) return REXResultType.Cancel;
                 foreach (string Name in Form.Chosen)
                 {
+                    // the host of the module's generated rebars (an RC beam) stays: the module's id is taken off it
+                    List<long> Hosts = Offered[Name].Select(e => new REXStorageGeneral().GetHostElement(e)).Where(h => h != null).Select(h => h.Id.Value).ToList();
                     foreach (Element Item in Offered[Name])
                     {
-                        if (Item.IsValidObject) Document.Delete(Item.Id);
+                        if (Hosts.Contains(Item.Id.Value))
+                            using (REXStorageExtensions Extensions = new REXStorageExtensions(Item, false)) Extensions.RemoveExtension(Name);
+                        else if (Item.IsValidObject) Document.Delete(Item.Id);
                     }
                 }
                 return REXResultType.Succeeded;

@@ -225,6 +225,12 @@ namespace Autodesk.Revit.DB
                 }
             }
         }
+
+        /// <summary>The element the instance was placed on (null when none).</summary>
+        public Element Host
+        {
+            get { return Document.GetElement(new ElementId(HostIdValue)); }
+        }
     }
 
     public class Opening : Element

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
 using REX.Common.Revit.Parameters;
 using REX.Common.Revit.Storage;
 
@@ -46,11 +47,15 @@ namespace REX.Common
         }
 
         /// <summary>
-        /// Writes the extension's data on the element (the RC beam's call for each rebar it generates; the data is
-        /// written whole whatever the operation).
+        /// Writes the extension's data on the element (the RC beam's call for each rebar and mounting part it generates;
+        /// the data is written whole whatever the operation), with the module's id among its modules, tied to its host.
         /// </summary>
         public bool SaveToHost(Element Elem, REXSystem.DataOperationType Operation, bool Notify)
         {
+            using (REXStorageExtensions Modules = new REXStorageExtensions(Elem, false))
+                Modules.SetExtension(Extension.Context.Extension.Name, "");
+            using (REXStorageCommon Common = new REXStorageCommon(Elem, false))
+                Common.ElementId = Elem is Rebar ? ((Rebar)Elem).GetHostId().Value : ((FamilyInstance)Elem).Host.Id.Value;
             return SaveToHost(Elem);
         }
 
