@@ -110,6 +110,12 @@ namespace REX.DReinfColumn
             }
 
             FillBarCatalogue(ext.Data);
+            // the document's mounting part types and the column's faces: the mounting parts page when there are (as the beam's)
+            ext.IsMountPartPanel = m_REXMountPartMng.Initialize();
+            Data.InfoContxRevit info = new Data.InfoContxRevit();
+            info.SetValue(ext.Data.InfoData);
+            info.Add_MountingParts(m_REXMountPartMng.MountSymFam);
+            ext.Data.InfoData = info;
             Element first = m_REXSectMng.FamilyObj(0);
             if (LoadFromHost(first, ext))
             {
@@ -186,6 +192,10 @@ namespace REX.DReinfColumn
 
                 OnDeleteRebar();
                 ext.Data.InfoData.RebarInfoId.Clear();
+                ext.Data.InfoData.MountPartInfoId.Clear();
+                foreach (MountingPart part in ext.Data.FormsMountParts.MountingPartList)
+                    m_REXMountPartMng.DrawMountingParts(part);
+                ext.Data.InfoData.MountPartInfoId.AddRange(m_REXMountPartMng.GetDrawMountingParts.Select(part => part.Id.Value));
 
                 for (int k = 0; k < m_REXSectMng.Count; k++)
                 {

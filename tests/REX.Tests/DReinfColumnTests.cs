@@ -272,6 +272,32 @@ namespace REX.Tests
             Assert.Equal(0.034, stirrup.GetCenterlineCurves(false, true, false).Min(curve => Math.Min(curve.GetEndPoint(0).X, curve.GetEndPoint(1).X)) * 0.3048, 6);
         }
 
+        /// <summary>
+        /// A document with a mounting part family (Anchor plate, its type Plate): the column generated with a part on its
+        /// top holds it (its id kept in the column's data); opened again, the part's row shows its family and type, and
+        /// the new row's family list (a click on it begins its edit) holds the family.
+        /// </summary>
+        [Fact]
+        public void MountingPartIsPlacedAndShownAgain()
+        {
+            System.IO.File.WriteAllText(document, System.IO.File.ReadAllText(document).Replace("  </Elements>", "<Element id=\"50\" class=\"Family\" category=\"OST_StructConnections\" name=\"Anchor plate\" />"
+                + "<Element id=\"51\" class=\"FamilySymbol\" category=\"OST_StructConnections\" name=\"Plate\" host=\"50\"><Parameter builtIn=\"ALL_MODEL_TYPE_COMMENTS\" storage=\"String\">Mountingpart</Parameter></Element></Elements>"));
+            REX.DReinfColumn.Extension column = Start(10);
+            column.Data.FormsMountParts.MountingPartList.Add(new REX.Common.Revit.Concrete.MountingPart { FaceType = REX.Common.Revit.Concrete.REXFaceType.TOP, FamilyName = "Anchor plate", TypeName = "Plate" });
+            column.ReinfFactory.OnRun();
+            active.Document.Save();
+            module.Close();
+
+            column = Start(10);
+            ShowModule();
+            Assert.Equal(Assert.Single(new FilteredElementCollector(active.Document).OfClass(typeof(FamilyInstance)), e => e.Name == "Plate").Id.Value, Assert.Single(column.Data.InfoData.MountPartInfoId));
+            System.Windows.Forms.DataGridView grid = Find<System.Windows.Forms.DataGridView>(Page("L5"), "dgvMountParts");
+            Assert.Equal(new object[] { "Anchor plate", "Plate" }, new[] { grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[2].Value });
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
+            grid.BeginEdit(false);
+            Assert.Equal("Anchor plate", Assert.Single(((System.Windows.Forms.ComboBox)grid.EditingControl).Items.Cast<object>()));
+        }
+
         /// <summary>A steel column is no column the module reinforces: it says so with its own message and does not start.</summary>
         [Fact]
         public void SteelColumnIsRefusedWithTheModulesMessage()

@@ -81,6 +81,9 @@ namespace REX.DReinfColumn.Resources.Dialogs
             base(Ext)
         {
             InitializeComponent();
+            // Its own binding context from the start: Mono's grid makes its new row again when the context is first made,
+            // which the first editing control asks for, and the cell being clicked is then no longer in the grid.
+            BindingContext = new BindingContext();
             InstanceDialog = new MountingPartsDlg(Ext);
         }
 
@@ -230,6 +233,8 @@ namespace REX.DReinfColumn.Resources.Dialogs
                     // placeholder already exists. Later rows are bound in RowsAdded.
                     var cmbCellFam = GetComboCell(ColFamilyIdx, 0) as DataGridViewREXComboBoxCell;
                     RefreshComboList(infoData.MountPart.GetStrFamList(), cmbCellFam);
+                    // The column's list too: the new rows the grid makes without RowsAdded take it.
+                    ((DataGridViewComboBoxColumn)dgvMountParts.Columns[ColFamilyIdx]).DataSource = infoData.MountPart.GetStrFamList();
 
                     var mountingParts = m_Data.FormsMountParts.MountingPartList;
 
@@ -256,7 +261,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
                             GetComboCell(ColFaceIdx, index).Value = upperIndex;
 
                             cmbCellFam = GetComboCell(ColFamilyIdx, index) as DataGridViewREXComboBoxCell;
-                            if (cmbCellFam != null && cmbCellFam.Items.Count > 0)
+                            if (cmbCellFam != null && (cmbCellFam.DataSource as List<string>)?.Count > 0)
                             {
                                 cmbCellFam.Value = mountingParts[i].FamilyName;
 
@@ -549,7 +554,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
 
                         RefreshComboList(typeList, typecb);
 
-                        if (typecb != null && typecb.Items.Count > 0)
+                        if (typecb != null && (typecb.DataSource as List<string>)?.Count > 0)
                         {
                             // A family change always selects the first type of the new family.
                             typecb.Value = typeList[0];
