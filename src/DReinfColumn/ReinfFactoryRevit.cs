@@ -214,6 +214,9 @@ namespace REX.DReinfColumn
                     m_numberReinf += ids.Count;
                     SaveToHost(column, ext);
                 }
+                // what it made carries the module's id, tied to the column (the Remover deletes these and keeps the column)
+                foreach (long id in ext.Data.InfoData.RebarInfoId.Concat(ext.Data.InfoData.MountPartInfoId))
+                    ext.Revit.Parameters.SaveToHost(m_activeDocument.GetElement(new ElementId(id)), REXSystem.DataOperationType.SaveToHost, false);
 
                 if (own)
                     transaction.Commit();

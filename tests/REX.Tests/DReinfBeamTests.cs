@@ -142,18 +142,7 @@ namespace REX.Tests
             transaction.Start();
             beam.ReinfFactory.OnRun();
             transaction.Commit();
-            Autodesk.Revit.UI.ExternalCommandData data = OpenDocument(document, long.Parse((string)SavedRebars(10)[0].Attribute("id")));
-            string message = "";
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
-            {
-                timer.Tick += (sender, e) =>
-                {
-                    foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Visible).ToList())
-                        if (form is REX.Manager.ModulesForm) ((REX.Manager.ModulesForm)form).Accept.PerformClick(); else if (form.GetType().Name == "MessageBoxForm") form.Close();
-                };
-                timer.Start();
-                new REX.AREXRevitMngr.Remover().Execute(data, ref message, new ElementSet());
-            }
+            Remove(OpenDocument(document, long.Parse((string)SavedRebars(10)[0].Attribute("id"))));
 
             Assert.Empty(SavedRebars(10));
             Assert.NotNull(active.Document.GetElement(new ElementId(10)));

@@ -183,6 +183,26 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// A column the module reinforced, then the manager's Remover on it: the rebars it generated are deleted, the column
+        /// stays.
+        /// </summary>
+        [Fact]
+        public void RemoverDeletesTheColumnsRebarsAndKeepsTheColumn()
+        {
+            REX.DReinfColumn.Extension column = Start(10);
+            Input(column.Data);
+            column.ReinfFactory.OnRun();
+            active.Document.Save();
+
+            Remove(OpenDocument(document, 10));
+
+            List<Rebar> bars, stirrups;
+            SavedRebars(10, out bars, out stirrups);
+            Assert.Empty(bars.Concat(stirrups));
+            Assert.NotNull(active.Document.GetElement(new ElementId(10)));
+        }
+
+        /// <summary>
         /// A column reinforced with an additional stirrup (3 bars along b), started again: its Additional stirrups page is
         /// in the page list with the stored stirrup.
         /// </summary>

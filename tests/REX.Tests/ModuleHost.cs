@@ -114,6 +114,22 @@ namespace REX.Tests
             return module.Create(ref Context);
         }
 
+        /// <summary>Runs the manager's Remover on the command's selection, its dialog accepted and its messages closed.</summary>
+        protected static void Remove(Autodesk.Revit.UI.ExternalCommandData Data)
+        {
+            string Message = "";
+            using (Timer Timer = new Timer { Interval = 200 })
+            {
+                Timer.Tick += (Sender, E) =>
+                {
+                    foreach (Form Shown in Application.OpenForms.Cast<Form>().Where(F => F.Visible).ToList())
+                        if (Shown is REX.Manager.ModulesForm) ((REX.Manager.ModulesForm)Shown).Accept.PerformClick(); else if (Shown.GetType().Name == "MessageBoxForm") Shown.Close();
+                };
+                Timer.Start();
+                new REX.AREXRevitMngr.Remover().Execute(Data, ref Message, new Autodesk.Revit.DB.ElementSet());
+            }
+        }
+
         /// <summary>Shows the created module's window without waiting for it to close.</summary>
         protected void ShowModule()
         {
