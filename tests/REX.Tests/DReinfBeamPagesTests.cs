@@ -141,6 +141,23 @@ namespace REX.Tests
             Assert.Equal(new[] { "Anchor plate" }, ((ComboBox)grid.EditingControl).Items.Cast<object>().Select(Convert.ToString));
         }
 
+        /// <summary>A new row's face list opened and left with no face chosen, twice: the face stays empty.</summary>
+        [Fact]
+        public void FaceListLeftWithoutChoiceKeepsNoFace()
+        {
+            AddMountingPartFamily();
+            Start();
+            DataGridView grid = Find<DataGridView>(Page("L10"), "dgvMountParts");
+            int row = grid.NewRowIndex;
+            for (int i = 0; i < 2; i++)
+            {
+                grid.CurrentCell = grid.Rows[row].Cells[0];
+                grid.BeginEdit(false);
+                grid.CurrentCell = grid.Rows[row].Cells[1];
+            }
+            Assert.Null(grid.Rows[row].Cells[0].Value);
+        }
+
         /// <summary>
         /// A beam generated with a mounting part, opened again: the part's row shows its family and type, and Calculate
         /// keeps it and places it again.

@@ -305,8 +305,9 @@ namespace REX.Tests
 
         /// <summary>
         /// A document with a mounting part family (Anchor plate, its type Plate): the column generated with a part on its
-        /// top holds it (its id kept in the column's data); opened again, the part's row shows its family and type, and
-        /// the new row's family list (a click on it begins its edit) holds the family.
+        /// top at X 0.1 m, Y 0.2 m holds it (its id kept in the column's data) on its top, 0.1 m and 0.2 m from a corner;
+        /// opened again, the part's row shows its family and type, and the new row's family list (a click on it
+        /// begins its edit) holds the family.
         /// </summary>
         [Fact]
         public void MountingPartIsPlacedAndShownAgain()
@@ -314,14 +315,17 @@ namespace REX.Tests
             System.IO.File.WriteAllText(document, System.IO.File.ReadAllText(document).Replace("  </Elements>", "<Element id=\"50\" class=\"Family\" category=\"OST_StructConnections\" name=\"Anchor plate\" />"
                 + "<Element id=\"51\" class=\"FamilySymbol\" category=\"OST_StructConnections\" name=\"Plate\" host=\"50\"><Parameter builtIn=\"ALL_MODEL_TYPE_COMMENTS\" storage=\"String\">Mountingpart</Parameter></Element></Elements>"));
             REX.DReinfColumn.Extension column = Start(10);
-            column.Data.FormsMountParts.MountingPartList.Add(new REX.Common.Revit.Concrete.MountingPart { FaceType = REX.Common.Revit.Concrete.REXFaceType.TOP, FamilyName = "Anchor plate", TypeName = "Plate" });
+            column.Data.FormsMountParts.MountingPartList.Add(new REX.Common.Revit.Concrete.MountingPart { FaceType = REX.Common.Revit.Concrete.REXFaceType.TOP, FamilyName = "Anchor plate", TypeName = "Plate", X = 0.1, Y = 0.2 });
             column.ReinfFactory.OnRun();
             active.Document.Save();
             module.Close();
 
             column = Start(10);
             ShowModule();
-            Assert.Equal(Assert.Single(new FilteredElementCollector(active.Document).OfClass(typeof(FamilyInstance)), e => e.Name == "Plate").Id.Value, Assert.Single(column.Data.InfoData.MountPartInfoId));
+            Element part = Assert.Single(new FilteredElementCollector(active.Document).OfClass(typeof(FamilyInstance)), e => e.Name == "Plate");
+            Assert.Equal(part.Id.Value, Assert.Single(column.Data.InfoData.MountPartInfoId));
+            XYZ at = part.get_BoundingBox(null).Min.Multiply(0.3048);
+            Assert.Equal(new[] { 0.2, 0.1, 3.0 }, new[] { at.X, at.Y, at.Z }.Select(v => Math.Round(v, 6)));
             System.Windows.Forms.DataGridView grid = Find<System.Windows.Forms.DataGridView>(Page("L5"), "dgvMountParts");
             Assert.Equal(new object[] { "Anchor plate", "Plate" }, new[] { grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[2].Value });
             grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];

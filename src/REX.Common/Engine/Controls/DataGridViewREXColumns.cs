@@ -91,6 +91,7 @@ namespace REX.Common.Engine.Controls
     {
         public DataGridViewREXImageComboBoxColumn(string header, ImageList images)
         {
+            CellTemplate = new DataGridViewREXImageComboBoxCell();
             HeaderText = header;
             Images = images;
             if (images != null)
@@ -103,5 +104,14 @@ namespace REX.Common.Engine.Controls
         }
 
         public ImageList Images { get; private set; }
+    }
+
+    /// <summary>A cell of the image combo column: its list closed with no image chosen leaves the cell's value as it was.</summary>
+    internal class DataGridViewREXImageComboBoxCell : DataGridViewComboBoxCell
+    {
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+        {
+            return string.Empty.Equals(formattedValue) ? Value : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
     }
 }

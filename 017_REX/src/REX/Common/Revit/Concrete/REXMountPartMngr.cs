@@ -243,10 +243,6 @@ namespace REX.Common.Revit.Concrete
 		private FamilyInstance DrawSinglePart(REXElement elem, FamilySymbol mountSymbol, REXFaceType faceType, double x, double y, double angle)
 		{
             FamilyInstance familyInstance = null;
-			// Copy of the element transform with its origin cleared, used only to turn direction
-			// vectors.
-			TransformRvt inverseTransform = new TransformRvt(elem.rvtTransform);
-            inverseTransform.Origin = new XYZ();
 			_ = elem.familyInst;
 
 			PatternFace userFace = null;
@@ -260,6 +256,10 @@ namespace REX.Common.Revit.Concrete
 					break;
 				}
 			}
+			// Copy of the face's transform (the system its faces were read in) with its origin
+			// cleared, used only to turn direction vectors.
+			TransformRvt inverseTransform = new TransformRvt(userFace.Transform);
+            inverseTransform.Origin = new XYZ();
 			double[]	normal_dblArray = XYZExt.getDblArray(userFace.Normal);
 			double[]	origin = userFace.ChangeOrgin ? XYZExt.getDblArray(userFace.BoundaryBox[1]) : XYZExt.getDblArray(userFace.BoundaryBox[0]); 
                                                                                                                
@@ -822,7 +822,8 @@ namespace REX.Common.Revit.Concrete
 		{
 			List<Face[]>	listOfFaces = new List<Face[]>();
 			XYZArray		localCoordenatesPoints = new XYZArray();
-			transformRvt = m_rexElemMngr.REXElement().rvtTransform;
+			// A column's local X runs up its axis: its faces are read in its section's system, whose Z does.
+			transformRvt = m_rexElemMngr.ElementType == REXObjectType.COLUMN ? new TransformRvt(m_rexElemMngr.REXElement().sectionBase.transformFace) : m_rexElemMngr.REXElement().rvtTransform;
 			localCoord = false;
 
 
