@@ -216,7 +216,7 @@ namespace REX.DReinfColumn
                 }
                 // what it made carries the module's id, tied to the column (the Remover deletes these and keeps the column)
                 foreach (long id in ext.Data.InfoData.RebarInfoId.Concat(ext.Data.InfoData.MountPartInfoId))
-                    ext.Revit.Parameters.SaveToHost(m_activeDocument.GetElement(new ElementId(id)), REXSystem.DataOperationType.SaveToHost, false);
+                    ext.Revit.Parameters.AddGenerated(m_activeDocument.GetElement(new ElementId(id)));
 
                 if (own)
                     transaction.Commit();
@@ -418,10 +418,7 @@ namespace REX.DReinfColumn
         /// </summary>
         protected bool SaveToHost(Element elem, Extension ext)
         {
-            using (REXStorageExtensions modules = new REXStorageExtensions(elem, false))
-            {
-                modules.SetExtension(ext.ThisApplication.Context2.Extension.Name, "");
-            }
+            ext.Revit.Parameters.AddExtensionId(elem);
             // the data tied to the column (a copy of the column keeps the original's id: LOADED_OTHER)
             using (REXStorageCommon common = new REXStorageCommon(elem, false))
                 common.ElementId = elem.Id.Value;

@@ -671,8 +671,7 @@ namespace REX.DReinfBeam
             revitES.Save(elem, ext);
 
             ext.Data.EnableDynamicUpdate = logSave;
-            using (REX.Common.Revit.Storage.REXStorageExtensions modules = new REX.Common.Revit.Storage.REXStorageExtensions(elem, false))
-                modules.SetExtension(ext.ThisApplication.Context2.Extension.Name, "");
+            ext.Revit.Parameters.AddExtensionId(elem);
             return ext.Revit.Parameters.SaveToHost(elem);
         }
 
