@@ -240,6 +240,16 @@ namespace RobotOM
 
         internal static readonly string[] BoltClasses = { "4.6", "4.8", "5.6", "5.8", "6.8", "8.8", "10.9" };
         internal static readonly int[] BoltDiameters = { 12, 14, 16, 18, 20, 22, 24, 27, 30, 33, 36 };
+
+        /// <summary>The bolt diameter (m) the host gives a new joint on a wall that thick: the largest catalogue size up to twice it (else the smallest).</summary>
+        internal static double DefaultBolt(double thick)
+        {
+            double bolt = BoltDiameters.LastOrDefault(b => b <= 2000 * thick + 1e-6) / 1000.0;
+            return bolt > 0 ? bolt : BoltDiameters[0] / 1000.0;
+        }
+
+        /// <summary>The value rounded up to the step (a new joint's sizes).</summary>
+        internal static double Up(double x, double step) => System.Math.Ceiling(x / step - 1e-6) * step;
     }
 
     /// <summary>

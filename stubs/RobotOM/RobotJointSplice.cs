@@ -154,11 +154,10 @@ namespace RobotOM
         /// </summary>
         internal void SetDefaults(IRobotBarSectionData s)
         {
-            Func<double, double, double> up = (x, step) => Math.Ceiling(x / step - 1e-6) * step;
+            Func<double, double, double> up = RJointBeamConnection.Up;
             double d = s.GetValue(IRobotBarSectionDataValue.I_BSDV_D), bf = s.GetValue(IRobotBarSectionDataValue.I_BSDV_BF), r = s.GetValue(IRobotBarSectionDataValue.I_BSDV_RA);
             double tw = up(s.GetValue(IRobotBarSectionDataValue.I_BSDV_TW), 0.001), tf = up(s.GetValue(IRobotBarSectionDataValue.I_BSDV_TF), 0.001);
-            double bolt = RJointBeamConnection.BoltDiameters.LastOrDefault(b => b <= 2000 * tw + 1e-6) / 1000.0;
-            bolt = bolt > 0 ? bolt : RJointBeamConnection.BoltDiameters[0] / 1000.0;
+            double bolt = RJointBeamConnection.DefaultBolt(tw);
             double e = up(2.5 * bolt, 0.005), p = up(3.5 * bolt, 0.005), inner = Math.Floor(((bf - tw) / 2 - r) / 0.005 + 1e-6) * 0.005;
             double[] widths = { Math.Floor((d - 2 * tf - 2 * r) / 0.01 + 1e-6) * 0.01, bf, inner, bf, inner };
             DistanceBetweenBarsEdge = 0.01;

@@ -148,11 +148,10 @@ namespace RobotOM
         /// </summary>
         internal void SetDefaults(IRobotBarSectionData s)
         {
-            Func<double, double, double> up = (x, step) => Math.Ceiling(x / step - 1e-6) * step;
+            Func<double, double, double> up = RJointBeamConnection.Up;
             double d = s.GetValue(IRobotBarSectionDataValue.I_BSDV_D), bf = s.GetValue(IRobotBarSectionDataValue.I_BSDV_BF), t = up(s.GetValue(IRobotBarSectionDataValue.I_BSDV_TW), 0.001);
             bool round = s.ShapeType == IRobotBarSectionShapeType.I_BSST_TRON;
-            double bolt = RJointBeamConnection.BoltDiameters.LastOrDefault(b => b <= 2000 * t + 1e-6) / 1000.0;
-            bolt = bolt > 0 ? bolt : RJointBeamConnection.BoltDiameters[0] / 1000.0;
+            double bolt = RJointBeamConnection.DefaultBolt(t);
             double e = up(1.5 * bolt, 0.005), p = up(3.5 * bolt, 0.005);
             Plates.Length = up(bf + 7 * bolt, 0.01);
             Plates.Width = up(d + 7 * bolt, 0.01);
