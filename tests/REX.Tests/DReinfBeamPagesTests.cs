@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.REX.Framework;
@@ -122,18 +121,11 @@ namespace REX.Tests
             Assert.Equal(hooks, Find<ComboBox>(page, "comboBox11").Items.Count);
         }
 
-        /// <summary>The document gets a mounting part family (Anchor plate) with its type (Plate).</summary>
-        private void AddMountingPartFamily()
-        {
-            File.WriteAllText(document, File.ReadAllText(document).Replace("  </Elements>", "<Element id=\"50\" class=\"Family\" category=\"OST_StructConnections\" name=\"Anchor plate\" />"
-                + "<Element id=\"51\" class=\"FamilySymbol\" category=\"OST_StructConnections\" name=\"Plate\" host=\"50\"><Parameter builtIn=\"ALL_MODEL_TYPE_COMMENTS\" storage=\"String\">Mountingpart</Parameter></Element></Elements>"));
-        }
-
         /// <summary>A document holding a mounting part family: the family list of the mounting parts' new row holds it.</summary>
         [Fact]
         public void MountingPartFamilyIsListedInTheNewRow()
         {
-            AddMountingPartFamily();
+            AddMountingPartFamily(document);
             Start();
             DataGridView grid = Find<DataGridView>(Page("L10"), "dgvMountParts");
             grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
@@ -145,7 +137,7 @@ namespace REX.Tests
         [Fact]
         public void FaceListLeftWithoutChoiceKeepsNoFace()
         {
-            AddMountingPartFamily();
+            AddMountingPartFamily(document);
             Start();
             DataGridView grid = Find<DataGridView>(Page("L10"), "dgvMountParts");
             int row = grid.NewRowIndex;
@@ -165,7 +157,7 @@ namespace REX.Tests
         [Fact]
         public void StoredMountingPartIsShownAndKept()
         {
-            AddMountingPartFamily();
+            AddMountingPartFamily(document);
             Data data = Start();
             data.FormsMountParts.MountingPartList.Add(new MountingPart { FaceType = REXFaceType.TOP, FamilyName = "Anchor plate", TypeName = "Plate" });
             ((Extension)extension).ReinfFactory.OnRun();

@@ -332,8 +332,7 @@ namespace REX.Tests
         [Fact]
         public void MountingPartIsPlacedAndShownAgain()
         {
-            System.IO.File.WriteAllText(document, System.IO.File.ReadAllText(document).Replace("  </Elements>", "<Element id=\"50\" class=\"Family\" category=\"OST_StructConnections\" name=\"Anchor plate\" />"
-                + "<Element id=\"51\" class=\"FamilySymbol\" category=\"OST_StructConnections\" name=\"Plate\" host=\"50\"><Parameter builtIn=\"ALL_MODEL_TYPE_COMMENTS\" storage=\"String\">Mountingpart</Parameter></Element></Elements>"));
+            AddMountingPartFamily(document);
             REX.DReinfColumn.Extension column = Start(10);
             column.Data.FormsMountParts.MountingPartList.Add(new REX.Common.Revit.Concrete.MountingPart { FaceType = REX.Common.Revit.Concrete.REXFaceType.TOP, FamilyName = "Anchor plate", TypeName = "Plate", X = 0.1, Y = 0.2 });
             column.ReinfFactory.OnRun();

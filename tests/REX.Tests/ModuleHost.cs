@@ -114,6 +114,13 @@ namespace REX.Tests
             return module.Create(ref Context);
         }
 
+        /// <summary>The document gets a mounting part family (Anchor plate) with its type (Plate).</summary>
+        protected static void AddMountingPartFamily(string Document)
+        {
+            File.WriteAllText(Document, File.ReadAllText(Document).Replace("  </Elements>", "<Element id=\"50\" class=\"Family\" category=\"OST_StructConnections\" name=\"Anchor plate\" />"
+                + "<Element id=\"51\" class=\"FamilySymbol\" category=\"OST_StructConnections\" name=\"Plate\" host=\"50\"><Parameter builtIn=\"ALL_MODEL_TYPE_COMMENTS\" storage=\"String\">Mountingpart</Parameter></Element></Elements>"));
+        }
+
         /// <summary>Runs the manager's Remover on the command's selection, its dialog accepted and its messages closed.</summary>
         protected static void Remove(Autodesk.Revit.UI.ExternalCommandData Data)
         {
