@@ -277,7 +277,8 @@ namespace REX.DM2008MRFVerifications
         }
 
         /// <summary>
-        /// A selection page is (re)filled when shown; a notes page is written from current results,
+        /// A selection page is (re)filled when shown, the column selection also before its verification
+        /// page, which checks the columns it lists; a notes page is written from current results,
         /// else as an empty page, and loaded into the notes view.
         /// </summary>
         public override void OnActivateLayout(REXLayoutItem LItem, bool Activate)
@@ -296,6 +297,7 @@ namespace REX.DM2008MRFVerifications
                 }
                 else if (LItem.Name == "L6")
                 {
+                    subControlColumnSelection.SetDialog();
                     subControlColumnVerification.SetDialog();
                 }
                 else if (LItem.Name == "L9")

@@ -81,6 +81,18 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheColumnsAreVerifiedAndReportedWithoutOpeningTheirSelection()
+        {
+            Assert.Null(Start(Sample()));
+            Verify("L2", "dataGridViewMRFBeams");
+            DataGridView Grid = Verify("L6", "dataGridViewMRFColumns");
+
+            Assert.Equal(Enumerable.Range(1, 8).Select(Bar => Bar.ToString()), Column(Grid, 0, true));
+            Page("L8");
+            Assert.Contains("HEB 240", Report());
+        }
+
+        [Fact]
         public void TheNodesAreVerifiedReportedAndSavedAsGroups()
         {
             Assert.Null(Start(Sample()));
