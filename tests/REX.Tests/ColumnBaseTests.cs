@@ -110,6 +110,21 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void AnEmptiedSpacingWithALetterGivesWayOnLeaveAndKeepsItsValue()
+        {
+            REXEditBox Horizontal = Find<REXEditBox>(Page("Anchorage"), "eHEditBox", true);
+            string Shown = Horizontal.Text;
+            Invoke(Horizontal, "OnEnter");
+            ((TextBox)Horizontal).Text = "";
+            ((TextBox)Horizontal).Text = "a";
+            Invoke(Horizontal, "OnLeave");
+
+            Assert.Equal(Shown, Horizontal.Text);
+            Run();
+            Assert.Equal(0.35, Joint(1).Anchors.SpacingH, 6);
+        }
+
+        [Fact]
         public void TheWasherAndTheAnchorTypeAreShownAndKeptThroughRunAndRefresh()
         {
             Control Anchorage = Page("Anchorage");

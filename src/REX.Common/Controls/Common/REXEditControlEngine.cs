@@ -841,7 +841,8 @@ namespace REX.Controls.Common
         }
 
         /// <summary>
-        /// Keeps the values of a valid or empty result; any other result only sets the state.
+        /// Keeps the values of a valid result; an empty one clears a text and keeps the last numbers
+        /// (as 018's edit box keeps orig_value); any other result only sets the state.
         /// </summary>
         private void Store(EControlState state, Parsed parsed)
         {
@@ -849,7 +850,7 @@ namespace REX.Controls.Common
             if (state == EControlState.eEMPTY)
             {
                 textValue = "";
-                if (parsed.Complex)
+                if (parsed.Complex && DataType == EControlType.Text)
                     SetComplex(new List<double>(), new List<string>());
                 return;
             }
