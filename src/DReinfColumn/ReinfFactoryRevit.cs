@@ -830,29 +830,33 @@ namespace REX.DReinfColumn
             }
 
             if (data.FormsRnfS.Exist && reinf.Stir != null)
-                CreateStirrups(column, BarType(data.FormsRnfS.RebarMain), reinf.Stir, reinf.DZone, origin, ids);
+                CreateStirrups(column, BarType(data.FormsRnfS.RebarMain), reinf.Stir, reinf.DZone, origin, ids, steel);
 
             if (reinf.AddStir != null && reinf.AddStir.Length > 0)
-                CreateStirrups(column, BarType(data.FormsRnfS.RebarMain), reinf.AddStir, reinf.DAddZone, origin, ids);
+                CreateStirrups(column, BarType(data.FormsRnfS.RebarMain), reinf.AddStir, reinf.DAddZone, origin, ids, steel);
 
             if (data.FormsRnfDowelS.DowelStirrupsExist && reinf.DowelStir != null)
-                CreateStirrups(column, BarType(data.FormsRnfS.RebarMain), reinf.DowelStir, reinf.DDowelStirZone, origin, ids);
+                CreateStirrups(column, BarType(data.FormsRnfS.RebarMain), reinf.DowelStir, reinf.DDowelStirZone, origin, ids, steel);
 
             return ids;
         }
 
         /// <summary>
-        /// Each stirrup shape is laid at the start of each of its zones and repeated by the zone's count and spacing.
+        /// Each stirrup shape is laid at the start of each of its zones and repeated by the zone's count and spacing, with
+        /// the document's hook types of its steel's hooks at the ends the generator hooks.
         /// </summary>
         private void CreateStirrups(FamilyInstance column, RebarBarType barType, RnfStirrup[] stirrups, RnfDistZone[][] zones,
-            double[] origin, List<long> ids)
+            double[] origin, List<long> ids, RnfColSteelElemParam steel)
         {
             for (int i = 0; i < stirrups.Length; i++)
             {
+                BarTerminationsData hooks = new BarTerminationsData(m_activeDocument);
+                hooks.HookTypeIdAtStart = stirrups[i].intHookStart != 0 ? HookTypeId(steel.Elem[stirrups[i].intMaterialIdx].HookObjStart as REXHook) : ElementId.InvalidElementId;
+                hooks.HookTypeIdAtEnd = stirrups[i].intHookEnd != 0 ? HookTypeId(steel.Elem[stirrups[i].intMaterialIdx].HookObjEnd as REXHook) : ElementId.InvalidElementId;
                 RnfDistZone[] stirZones = zones != null && i < zones.Length ? zones[i] : null;
                 if (stirZones == null || stirZones.Length == 0)
                 {
-                    Rebar single = CreateRebar(column, RebarStyle.StirrupTie, barType, stirrups[i].dblPoints, stirrups[i].intNumPts, stirrups[i].blnIsClosed, origin, new XYZ(0, 0, 1));
+                    Rebar single = CreateRebar(column, RebarStyle.StirrupTie, barType, stirrups[i].dblPoints, stirrups[i].intNumPts, stirrups[i].blnIsClosed, origin, new XYZ(0, 0, 1), hooks);
                     if (single != null)
                         ids.Add(single.Id.Value);
                     continue;
@@ -865,7 +869,7 @@ namespace REX.DReinfColumn
                     double shift = zone.dblStartPos - points[2];
                     for (int p = 2; p < points.Length; p += 3)
                         points[p] += shift;
-                    Rebar rebar = CreateRebar(column, RebarStyle.StirrupTie, barType, points, stirrups[i].intNumPts, stirrups[i].blnIsClosed, origin, new XYZ(0, 0, 1));
+                    Rebar rebar = CreateRebar(column, RebarStyle.StirrupTie, barType, points, stirrups[i].intNumPts, stirrups[i].blnIsClosed, origin, new XYZ(0, 0, 1), hooks);
                     if (rebar == null)
                         continue;
                     if (zone.intElemNum > 1)
@@ -876,10 +880,11 @@ namespace REX.DReinfColumn
         }
 
         /// <summary>
-        /// A rebar from the generator's centre line (metres, the section's axes) moved to the column's place (feet).
+        /// A rebar from the generator's centre line (metres, the section's axes) moved to the column's place (feet), with
+        /// the hooks given (none when not).
         /// </summary>
         private Rebar CreateRebar(FamilyInstance column, RebarStyle style, RebarBarType barType, double[] points, int count, bool closed,
-            double[] origin, XYZ normal)
+            double[] origin, XYZ normal, BarTerminationsData hooks = null)
         {
             if (points == null || barType == null)
                 return null;
@@ -898,7 +903,18 @@ namespace REX.DReinfColumn
             if (curves.Count == 0)
                 return null;
             return Rebar.CreateFromCurves(m_activeDocument, style, barType, column, normal, curves,
-                new BarTerminationsData(m_activeDocument), true, true);
+                hooks ?? new BarTerminationsData(m_activeDocument), true, true);
+        }
+
+        /// <summary>
+        /// The document's hook type of the data's hook (by name: the hooks the pages list are the document's); none when
+        /// there is no such type ("none").
+        /// </summary>
+        private ElementId HookTypeId(REXHook hook)
+        {
+            RebarHookType found = hook == null ? null : new FilteredElementCollector(m_activeDocument).OfClass(typeof(RebarHookType)).Cast<RebarHookType>()
+                .FirstOrDefault(t => t.Name == hook.Name);
+            return found != null ? found.Id : ElementId.InvalidElementId;
         }
 
         /// <summary>

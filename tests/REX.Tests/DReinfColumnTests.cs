@@ -258,6 +258,34 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// The window's stirrups (the page's hook, the document's 135 degree stirrup hook) with an additional stirrup of
+        /// that hook (the one its dialog shows), generated: the saved main and additional stirrup sets carry that hook type
+        /// at both ends.
+        /// </summary>
+        [Fact]
+        public void StirrupsCarryTheHookThePageShows()
+        {
+            REX.DReinfColumn.Extension column = Start(10);
+            Input(column.Data);
+            ShowModule();
+            column.Data.FormsRnfSAdd.SetDefault();
+            REX.DReinfColumn.InternalStirrup tie = new REX.DReinfColumn.InternalStirrup(column.Data.FormsRnfSAdd.BarNumB, column.Data.FormsRnfSAdd.BarNumH);
+            tie.Type = 2;
+            tie.SetStirrupTies(1, 1);
+            tie.Hook1Name = tie.Hook2Name = column.Data.FormsRnfS.HookMain.Name;
+            column.Data.FormsRnfSAdd.Stirrups.Add(tie);
+            column.Data.FormsRnfSAdd.SetDefault();
+            Assert.Equal("Stirrup/Tie Seismic - 135 deg.", tie.Hook1.Name);
+
+            column.ReinfFactory.OnRun();
+
+            List<Rebar> bars, stirrups;
+            SavedRebars(10, out bars, out stirrups);
+            Assert.Equal(2, stirrups.Count);
+            Assert.All(stirrups, stirrup => Assert.Equal(new long[] { 41, 41 }, new[] { stirrup.GetHookTypeId(0).Value, stirrup.GetHookTypeId(1).Value }));
+        }
+
+        /// <summary>
         /// The RC design transfer's view of the column (its send): the module created as DReinfDesign creates it
         /// (no windows, run context "GalriVo", the API's control mode) hands out IExtensionAPI2, whose Automation reads the
         /// column's geometry first (as DReinfDesign's send does), whose Draw gives the column's mark, levels and the
