@@ -133,7 +133,7 @@ namespace REX.Tests
             Assert.Equal(new[] { "Anchor plate" }, ((ComboBox)grid.EditingControl).Items.Cast<object>().Select(Convert.ToString));
         }
 
-        /// <summary>A new row's face list opened and left with no face chosen, twice: the face stays empty.</summary>
+        /// <summary>A new row's face list opened and left with no face chosen, twice: the face stays empty (-1).</summary>
         [Fact]
         public void FaceListLeftWithoutChoiceKeepsNoFace()
         {
@@ -147,7 +147,27 @@ namespace REX.Tests
                 grid.BeginEdit(false);
                 grid.CurrentCell = grid.Rows[row].Cells[1];
             }
-            Assert.Null(grid.Rows[row].Cells[0].Value);
+            Assert.Equal(-1, grid.Rows[row].Cells[0].Value);
+        }
+
+        /// <summary>
+        /// A new row of the mounting parts given its family (which presets its type) and no face, then Calculate: the
+        /// faceless row is dropped and the beam's rebars are generated.
+        /// </summary>
+        [Fact]
+        public void FacelessMountingPartRowIsDroppedAndTheRestGenerated()
+        {
+            AddMountingPartFamily(document);
+            Data data = Start();
+            DataGridView grid = Find<DataGridView>(Page("L10"), "dgvMountParts");
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
+            grid.BeginEdit(false);
+            ((ComboBox)grid.EditingControl).SelectedIndex = 0;
+            grid.EndEdit();
+            Assert.Equal("Plate", grid.Rows[0].Cells[2].Value);
+            Run();
+            Assert.Empty(data.FormsMountParts.MountingPartList);
+            Assert.True(data.InfoData.Count_RebarInfoId > 0);
         }
 
         /// <summary>

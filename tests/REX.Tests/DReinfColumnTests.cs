@@ -380,6 +380,27 @@ namespace REX.Tests
             Assert.Equal("Anchor plate", Assert.Single(((System.Windows.Forms.ComboBox)grid.EditingControl).Items.Cast<object>()));
         }
 
+        /// <summary>
+        /// A new row of the mounting parts given its family (which presets its type) and no face, then Calculate: the
+        /// faceless row is dropped and the column's rebars are generated.
+        /// </summary>
+        [Fact]
+        public void FacelessMountingPartRowIsDroppedAndTheRestGenerated()
+        {
+            AddMountingPartFamily(document);
+            REX.DReinfColumn.Extension column = Start(10);
+            ShowModule();
+            System.Windows.Forms.DataGridView grid = Find<System.Windows.Forms.DataGridView>(Page("L5"), "dgvMountParts");
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
+            grid.BeginEdit(false);
+            ((System.Windows.Forms.ComboBox)grid.EditingControl).SelectedIndex = 0;
+            grid.EndEdit();
+            Assert.Equal("Plate", grid.Rows[0].Cells[2].Value);
+            Run();
+            Assert.Empty(column.Data.FormsMountParts.MountingPartList);
+            Assert.NotEmpty(column.Data.InfoData.RebarInfoId);
+        }
+
         /// <summary>A steel column is no column the module reinforces: it says so with its own message and does not start.</summary>
         [Fact]
         public void SteelColumnIsRefusedWithTheModulesMessage()

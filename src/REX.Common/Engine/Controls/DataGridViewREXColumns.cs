@@ -106,9 +106,17 @@ namespace REX.Common.Engine.Controls
         public ImageList Images { get; private set; }
     }
 
-    /// <summary>A cell of the image combo column: its list closed with no image chosen leaves the cell's value as it was.</summary>
+    /// <summary>
+    /// A cell of the image combo column: no image chosen is -1 (a new row's cells, which the grid makes without a value);
+    /// its list closed with no image chosen leaves the cell's value as it was.
+    /// </summary>
     internal class DataGridViewREXImageComboBoxCell : DataGridViewComboBoxCell
     {
+        protected override object GetValue(int rowIndex)
+        {
+            return base.GetValue(rowIndex) ?? -1;
+        }
+
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
         {
             return string.Empty.Equals(formattedValue) ? Value : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
