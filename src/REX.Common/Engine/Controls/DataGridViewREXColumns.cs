@@ -107,14 +107,19 @@ namespace REX.Common.Engine.Controls
     }
 
     /// <summary>
-    /// A cell of the image combo column: no image chosen is -1 (a new row's cells, which the grid makes without a value);
-    /// its list closed with no image chosen leaves the cell's value as it was.
+    /// A cell of the image combo column: no image chosen is -1 (a new row's cells, which the grid makes without a value),
+    /// shown empty; its list closed with no image chosen leaves the cell's value as it was.
     /// </summary>
     internal class DataGridViewREXImageComboBoxCell : DataGridViewComboBoxCell
     {
         protected override object GetValue(int rowIndex)
         {
             return base.GetValue(rowIndex) ?? -1;
+        }
+
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            return Equals(value, -1) ? string.Empty : base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
         }
 
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
