@@ -812,7 +812,8 @@ namespace REX.DReinfColumn
                 RebarBarType barType = BarType(data.FormsRnfB.RebarMain);
                 foreach (RnfBar bar in reinf.Bar)
                 {
-                    Rebar rebar = CreateRebar(column, RebarStyle.Standard, barType, bar.dblPoints, bar.intNumPts, false, origin, new XYZ(1, 0, 0));
+                    Rebar rebar = CreateRebar(column, RebarStyle.Standard, barType, bar.dblPoints, bar.intNumPts, false, origin, new XYZ(1, 0, 0),
+                        Hooks(bar.intHookStart, bar.intHookEnd, steel.Elem[bar.intMaterialIdx]));
                     if (rebar != null)
                         ids.Add(rebar.Id.Value);
                 }
@@ -823,7 +824,8 @@ namespace REX.DReinfColumn
                 RebarBarType barType = BarType(data.FormsRnfB.RebarDowel);
                 foreach (RnfBar dowel in reinf.Dowel)
                 {
-                    Rebar rebar = CreateRebar(column, RebarStyle.Standard, barType, dowel.dblPoints, dowel.intNumPts, false, origin, new XYZ(1, 0, 0));
+                    Rebar rebar = CreateRebar(column, RebarStyle.Standard, barType, dowel.dblPoints, dowel.intNumPts, false, origin, new XYZ(1, 0, 0),
+                        Hooks(dowel.intHookStart, dowel.intHookEnd, steel.Elem[dowel.intMaterialIdx]));
                     if (rebar != null)
                         ids.Add(rebar.Id.Value);
                 }
@@ -843,16 +845,14 @@ namespace REX.DReinfColumn
 
         /// <summary>
         /// Each stirrup shape is laid at the start of each of its zones and repeated by the zone's count and spacing, with
-        /// the document's hook types of its steel's hooks at the ends the generator hooks.
+        /// its steel's hooks.
         /// </summary>
         private void CreateStirrups(FamilyInstance column, RebarBarType barType, RnfStirrup[] stirrups, RnfDistZone[][] zones,
             double[] origin, List<long> ids, RnfColSteelElemParam steel)
         {
             for (int i = 0; i < stirrups.Length; i++)
             {
-                BarTerminationsData hooks = new BarTerminationsData(m_activeDocument);
-                hooks.HookTypeIdAtStart = stirrups[i].intHookStart != 0 ? HookTypeId(steel.Elem[stirrups[i].intMaterialIdx].HookObjStart as REXHook) : ElementId.InvalidElementId;
-                hooks.HookTypeIdAtEnd = stirrups[i].intHookEnd != 0 ? HookTypeId(steel.Elem[stirrups[i].intMaterialIdx].HookObjEnd as REXHook) : ElementId.InvalidElementId;
+                BarTerminationsData hooks = Hooks(stirrups[i].intHookStart, stirrups[i].intHookEnd, steel.Elem[stirrups[i].intMaterialIdx]);
                 RnfDistZone[] stirZones = zones != null && i < zones.Length ? zones[i] : null;
                 if (stirZones == null || stirZones.Length == 0)
                 {
@@ -881,10 +881,10 @@ namespace REX.DReinfColumn
 
         /// <summary>
         /// A rebar from the generator's centre line (metres, the section's axes) moved to the column's place (feet), with
-        /// the hooks given (none when not).
+        /// the hooks given.
         /// </summary>
         private Rebar CreateRebar(FamilyInstance column, RebarStyle style, RebarBarType barType, double[] points, int count, bool closed,
-            double[] origin, XYZ normal, BarTerminationsData hooks = null)
+            double[] origin, XYZ normal, BarTerminationsData hooks)
         {
             if (points == null || barType == null)
                 return null;
@@ -902,8 +902,19 @@ namespace REX.DReinfColumn
             }
             if (curves.Count == 0)
                 return null;
-            return Rebar.CreateFromCurves(m_activeDocument, style, barType, column, normal, curves,
-                hooks ?? new BarTerminationsData(m_activeDocument), true, true);
+            return Rebar.CreateFromCurves(m_activeDocument, style, barType, column, normal, curves, hooks, true, true);
+        }
+
+        /// <summary>
+        /// The terminations of a generated bar or stirrup: the document's hook types of its steel's hooks at the ends the
+        /// generator hooks, none at the others.
+        /// </summary>
+        private BarTerminationsData Hooks(int hookStart, int hookEnd, RnfSteelElem steel)
+        {
+            BarTerminationsData hooks = new BarTerminationsData(m_activeDocument);
+            hooks.HookTypeIdAtStart = hookStart != 0 ? HookTypeId(steel.HookObjStart as REXHook) : ElementId.InvalidElementId;
+            hooks.HookTypeIdAtEnd = hookEnd != 0 ? HookTypeId(steel.HookObjEnd as REXHook) : ElementId.InvalidElementId;
+            return hooks;
         }
 
         /// <summary>

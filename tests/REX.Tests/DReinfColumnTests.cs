@@ -259,15 +259,25 @@ namespace REX.Tests
 
         /// <summary>
         /// The window's stirrups (the page's hook, the document's 135 degree stirrup hook) with an additional stirrup of
-        /// that hook (the one its dialog shows), generated: the saved main and additional stirrup sets carry that hook type
-        /// at both ends.
+        /// that hook (the one its dialog shows), and bars and dowels with the document's 90 degree hook at their start and
+        /// none at their end, generated: the saved main and additional stirrup sets carry that hook type at both ends, the
+        /// bars and the dowels the 90 degree one at their start and none at their end.
         /// </summary>
         [Fact]
-        public void StirrupsCarryTheHookThePageShows()
+        public void BarsDowelsAndStirrupsCarryTheHooksThePagesShow()
         {
             REX.DReinfColumn.Extension column = Start(10);
             Input(column.Data);
             ShowModule();
+            REXHook none = column.Data.InfoData.CollectionReinfHook.First();
+            REXHook standard = column.Data.InfoData.CollectionReinfHook.Single(hook => hook.Name == "Standard - 90 deg.");
+            column.Data.FormsRnfB.HookMainStr = column.Data.FormsRnfB.HookDowelStr = standard;
+            column.Data.FormsRnfB.HookMainEnd = column.Data.FormsRnfB.HookDowelEnd = none;
+            column.Data.FormsRnfB.DowelsExist = true;
+            column.Data.FormsRnfB.DowelType = 3;
+            column.Data.FormsRnfB.DowelLen = 40;
+            column.Data.FormsRnfB.RebarDowel = column.Data.FormsRnfB.RebarMain;
+            column.Data.FormsRnfB.ParamDowel = column.Data.FormsRnfB.ParamMain;
             column.Data.FormsRnfSAdd.SetDefault();
             REX.DReinfColumn.InternalStirrup tie = new REX.DReinfColumn.InternalStirrup(column.Data.FormsRnfSAdd.BarNumB, column.Data.FormsRnfSAdd.BarNumH);
             tie.Type = 2;
@@ -283,6 +293,8 @@ namespace REX.Tests
             SavedRebars(10, out bars, out stirrups);
             Assert.Equal(2, stirrups.Count);
             Assert.All(stirrups, stirrup => Assert.Equal(new long[] { 41, 41 }, new[] { stirrup.GetHookTypeId(0).Value, stirrup.GetHookTypeId(1).Value }));
+            Assert.Equal(20, bars.Count);
+            Assert.All(bars, bar => Assert.Equal(new long[] { 40, -1 }, new[] { bar.GetHookTypeId(0).Value, bar.GetHookTypeId(1).Value }));
         }
 
         /// <summary>
