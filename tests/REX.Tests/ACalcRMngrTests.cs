@@ -128,6 +128,20 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void Prepare_LargeModelWhoseWarningsOverfillThePipe_Finishes()
+        {
+            string bars = string.Concat(Enumerable.Range(1, 3000).Select(i => "<bar id='" + i + "' start='1' end='2'/>"));
+            string large = Model("large.rtd", "<model name='Large'><node id='1' x='0' y='0' z='0' support='fixed'/>" +
+                "<node id='2' x='0' y='0' z='3'/>" + bars + "<case id='1' name='DL1'/></model>");
+
+            var run = System.Threading.Tasks.Task.Run(() => Run(true, false, false, false, null, large));
+
+            Assert.True(run.Wait(TimeSpan.FromMinutes(1)));
+            Assert.Equal(Texts.done, State(run.Result, 0));
+            Assert.Equal("6", (string)XDocument.Load(Path.Combine(dir, "large_RES.rtd")).Root.Element("prepared").Attribute("equations"));
+        }
+
+        [Fact]
         public void Warnings_DefaultReports_StopHalts_IgnoreWinsOverStop()
         {
             string beam = Model("beam.rtd", Beam);

@@ -237,10 +237,11 @@ namespace ACalcRMngr
                 OutputLog.Instance.Add(new OutputLogEntry(OutputLogEntry.Type.Beginning, Texts.beginning_prepare + ": " + args.fullPath));
                 Process proc = Process.Start(psi);
                 StreamReader sr = proc.StandardOutput;
+                string strOutput = sr.ReadToEnd();
                 proc.WaitForExit();
                 if (proc.HasExited)
                 {
-                    OutputReader oread = new OutputReader(sr.ReadToEnd());
+                    OutputReader oread = new OutputReader(strOutput);
                     string strRes = "";
                     if (oread.GetString(OutputReader.cTypeResultPrep, out strRes))
                         fEndOK = bool.Parse(strRes);
