@@ -152,6 +152,7 @@ namespace Autodesk.Common
 
         public static CultureManager ReGet(string CultureInfoName)
         {
+            m_Language = -1;
             m_ResControl = new CultureManager(MainAssembly, CultureInfoName);
             if (m_ResControl.Check() == null)
             {
