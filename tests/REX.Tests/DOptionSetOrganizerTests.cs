@@ -360,6 +360,22 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void AConfigurationGroupItemTheHostFiltersOutGetsNoRow_AndSelectAllChecksTheOthers()
+        {
+            sink.Organizer = organizer;
+            Assert.True(organizer.Init(0, fileDft, fileUsr));
+            organizer.GetItems().ItemByNam("Bar numbers").Filter();
+            organizer.Create(hostWindow.Handle.ToInt32());
+            organizer.Show();
+            organizer.newForm.comboBoxTemplate.SelectedIndex = 0;
+
+            Assert.Equal(new[] { "Nodes", "Bars", "Labels", "Node numbers" }, Enumerable.Range(0, Tree.size).Select(Tree.GetName));
+            organizer.newForm.buttonAll.PerformClick();
+            Assert.Equal(OrganizerTreeSer.CheckValue.CheckTrue, Tree.GetValue(Row("Node numbers")));
+            Assert.Equal(OrganizerTreeSer.CheckValue.CheckTrue, Tree.GetValue(Row("Bars")));
+        }
+
+        [Fact]
         public void ANewerOptionsFileMergesTheShippedReadOnlyTemplatesIntoTheTemplatesFile()
         {
             string shipped = Path.Combine(folder, "shipped");

@@ -305,7 +305,7 @@ namespace Autodesk.Common.DOptionSetOrganizer
         // Counting of items in the active group
         int numberItems = gr.ItemList.Count;
         // The row count must match what the fill loop below writes: each filtered name removes one
-        // row, and each config group adds one row per sub-item. An empty config group takes back
+        // row, and each config group adds one row per sub-item not filtered. An empty config group takes back
         // its own header row, so a group of 3 items, one of them a config group with 4 sub-items,
         // gives 3 + 4 = 7 rows.
         int newSize = numberItems;
@@ -316,7 +316,9 @@ namespace Autodesk.Common.DOptionSetOrganizer
           else if (gr.ItemList[i].itm.isCfgGroup)
           {
             RobotCheckedDialogInfo.CfgGroup cfg = info.templates.GetCfgGroup(gr.ItemList[i].itm);
-            newSize += cfg.grItem.Count;
+            for (int k = 0; k < cfg.grItem.Count; k++)
+              if (filItems.LastIndexOf(cfg.grItem[k].name.GetUserName()) < 0)
+                newSize++;
             if (cfg.grItem.Count == 0) // only group name
               newSize--;
           }
@@ -574,6 +576,7 @@ namespace Autodesk.Common.DOptionSetOrganizer
         {
           MessageBox.Show(_exc.Message.ToString());
           chechDlg = null;
+          newForm.Enabled = true;
         }
       }
     }
