@@ -403,11 +403,12 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
 
       }
       }
-      finally
+      catch
       {
         mackLBC = -1;
         shtLBS = false;
         yoldS = -1;
+        throw;
       }
 
     }
