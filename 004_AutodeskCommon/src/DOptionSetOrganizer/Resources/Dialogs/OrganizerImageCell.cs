@@ -96,7 +96,7 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
             {
                 // A bottom line is drawn where the next row is shallower than this column, closing
                 // the branch.
-                if (rowIndex + 1 < tree.size)
+                if (tree != null && rowIndex + 1 < tree.size)
                 {
                     if (ColumnIndex > tree.GetDep(rowIndex + 1))
                     {
