@@ -132,7 +132,7 @@ internal partial class OrganizerTreeSer
         _state[idx] = state;
         _obj[idx] = obj;
         // The previous row loses its expand state unless this row is its direct child.
-        if ((idx > 0 && Math.Abs(_dep[idx]) != Math.Abs(_dep[idx - 1]) + 1) || (idx == _size - 1 && idx > 0) )
+        if (idx > 0 && Math.Abs(_dep[idx]) != Math.Abs(_dep[idx - 1]) + 1)
             _state[idx - 1] = 0;
 
         // A null bitmap is replaced, so a row that was set never hands out null.
@@ -175,7 +175,7 @@ internal partial class OrganizerTreeSer
             for (int j = idx + 1; j < _size; j++)
             {
                 // The first later row that is not deeper ends the subtree.
-                if (Math.Abs(_dep[j]) <= _dep[idx])
+                if (Math.Abs(_dep[j]) <= Math.Abs(_dep[idx]))
                     break;
                 SetValue(j, val);
             }
@@ -183,12 +183,12 @@ internal partial class OrganizerTreeSer
             _val[idx] = tmpVal;
 
             // go to parents and correct their states
-            if (_dep[idx] > 0)
+            if (Math.Abs(_dep[idx]) > 0)
             {
                 // The nearest earlier row that is shallower is the parent.
                 for (int k = idx - 1; k >= 0; k--)
                 {
-                    if (_dep[k] < _dep[idx])
+                    if (Math.Abs(_dep[k]) < Math.Abs(_dep[idx]))
                     {
                         ChechChilds(k);
                         break;
@@ -213,7 +213,7 @@ internal partial class OrganizerTreeSer
         int all_val = 0;
         for (int i = idx + 1; i < _size; i++)
         {
-            if (Math.Abs(_dep[i]) <= _dep[idx])
+            if (Math.Abs(_dep[i]) <= Math.Abs(_dep[idx]))
                 break;
             switch (_val[i])
             {
@@ -232,11 +232,11 @@ internal partial class OrganizerTreeSer
         }
 
         // Repeat for the parent, so the change climbs to the root.
-        if (_dep[idx] > 0)
+        if (Math.Abs(_dep[idx]) > 0)
         {
             for (int k = idx - 1; k >= 0; k--)
             {
-                if (_dep[k] < _dep[idx])
+                if (Math.Abs(_dep[k]) < Math.Abs(_dep[idx]))
                 {
                     ChechChilds(k);
                     return;
@@ -564,7 +564,7 @@ internal partial class OrganizerTreeSer
 
             }
             TreeSerEvent ev = new TreeSerEvent(_nam[idx], false, idx, _obj[idx]);
-            OnItemExChange(this, ev);
+            OnItemExChange?.Invoke(this, ev);
         }
         else
         {
@@ -580,7 +580,7 @@ internal partial class OrganizerTreeSer
                 else _dep[i] = -1 * Math.Abs(_dep[i]);
             }
             TreeSerEvent ev = new TreeSerEvent(_nam[idx], true, idx, _obj[idx]);
-            OnItemExChange(this, ev);
+            OnItemExChange?.Invoke(this, ev);
         }
         return true;
     }
@@ -597,7 +597,7 @@ internal partial class OrganizerTreeSer
             maxD[Math.Abs(_dep[i])] = _state[i];
             if (_state[i] < 0)
             {
-                for (int j = 0; j < maxDep; j++)
+                for (int j = Math.Abs(_dep[i]); j < maxDep; j++)
                     maxD[j] = -1;
             }
 
