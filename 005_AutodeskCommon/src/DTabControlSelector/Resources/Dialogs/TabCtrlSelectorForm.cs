@@ -285,6 +285,8 @@ namespace Autodesk.Common.DTabControlSelector.Resources.Dialogs
                         new SolidBrush(e.ForeColor),
                         new Point(horzMargin + rect.Left, Convert.ToInt32((listBox1.ItemHeight - fHeight) / 2) + rect.Top), sf);
                         e.Graphics.DrawImage(b, e.Bounds.X, e.Bounds.Y);
+            g.Dispose();
+            b.Dispose();
         }
         #endregion
 
