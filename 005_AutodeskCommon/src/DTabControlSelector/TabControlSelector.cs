@@ -25,7 +25,7 @@ namespace Autodesk.Common.DTabControlSelector
 		public void CreateSelector(int hParentOwner)
 		{
 			// Wraps the host's raw handle so the selector is shown as an owned window of it.
-			IWin32Window wnd = Control.FromHandle(new IntPtr(hParentOwner));
+			IWin32Window wnd = new OwnerWindow(new IntPtr(hParentOwner));
 			this.Show(wnd);
 			// Settings are applied after Show, once the window exists.
 			ApplySettings();
@@ -115,6 +115,21 @@ namespace Autodesk.Common.DTabControlSelector
 		public TabControlSelector() : base()
 		{
 			connectionPoint = new ConnectionPoint(this);
+		}
+
+		private class OwnerWindow : IWin32Window
+		{
+			private readonly IntPtr handle;
+
+			public OwnerWindow(IntPtr handle)
+			{
+				this.handle = handle;
+			}
+
+			public IntPtr Handle
+			{
+				get { return handle; }
+			}
 		}
 
 	}
