@@ -393,8 +393,8 @@ namespace Autodesk.REX.Framework
         {
             if (this.UseService == true)
             {
-                // Process.Close only frees the local handle; it does not end the process. Errors
-                // are logged and never rethrown.
+                // Each running process is ended and its local handle freed. Errors are logged and
+                // never rethrown.
                 Process[] PP = Process.GetProcessesByName("REX.Service");
                 try
                 {
@@ -402,6 +402,8 @@ namespace Autodesk.REX.Framework
                     {
                         foreach (Process P in PP)
                         {
+                            P.Kill();
+                            P.WaitForExit();
                             P.Close();
                         }
                     }
