@@ -39,27 +39,27 @@ namespace Autodesk.REX.Loader
             if (LoaderRef != null)
             {
                 // A loader already created for the same host prefix is kept and Init is not
-                // repeated; a name shorter than that prefix makes Substring throw.
-                if (LoaderRef.Name == appName.ToLower().Substring(0, LoaderRef.Name.Length))
+                // repeated.
+                if (appName.ToLower().StartsWith(LoaderRef.Name, StringComparison.Ordinal))
                     return 0;
             }
 
-            // The prefix is matched by length, so an appName shorter than "galrivo" throws here
-            // before the other branches are tried; the remainder after the prefix becomes the
+            // The prefix is matched at the start of the name, so an appName shorter than "galrivo"
+            // falls through to the other branches; the remainder after the prefix becomes the
             // version name, e.g. "robot24" gives "24".
-            if (appName.ToLower().Substring(0, AppNames.ASD.Length) == AppNames.ASD)
+            if (appName.ToLower().StartsWith(AppNames.ASD, StringComparison.Ordinal))
             {
                 LoaderRef = new ASD();
                 LoaderRef.VersionName = appName.ToLower().Substring(AppNames.ASD.Length,
                                                                     appName.Length - AppNames.ASD.Length);
             }
-            else if (appName.ToLower().Substring(0, AppNames.Robot.Length) == AppNames.Robot)
+            else if (appName.ToLower().StartsWith(AppNames.Robot, StringComparison.Ordinal))
             {
                 LoaderRef = new Robot();
                 LoaderRef.VersionName = appName.ToLower().Substring(AppNames.Robot.Length,
                                                                     appName.Length - AppNames.Robot.Length);
             }
-            else if (appName.ToLower().Substring(0, AppNames.Common.Length) == AppNames.Common)
+            else if (appName.ToLower().StartsWith(AppNames.Common, StringComparison.Ordinal))
             {
                 LoaderRef = new Loader();
                 LoaderRef.VersionName = appName.ToLower().Substring(AppNames.Common.Length,
@@ -80,8 +80,7 @@ namespace Autodesk.REX.Loader
                 else
                 {
                     LoaderRef = new Loader();
-                    LoaderRef.VersionName = appName.ToLower().Substring(AppNames.Common.Length,
-                        appName.Length - AppNames.Common.Length);
+                    LoaderRef.VersionName = appName.ToLower().Substring(Math.Min(AppNames.Common.Length, appName.Length));
                 }
             }
 
