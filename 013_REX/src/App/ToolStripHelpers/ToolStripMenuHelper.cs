@@ -66,6 +66,7 @@ namespace App.ToolStripHelpers
         {
             int pendingSeparator = -1;
             int lastVisible = -1;
+            bool seenItem = false;
             for (int index = 0; index < toolStrip.Items.Count; index++)
             {
                 ToolStripItem item = toolStrip.Items[index];
@@ -87,9 +88,9 @@ namespace App.ToolStripHelpers
                     }
                     else
                     {
-                        // No visible item before this separator, so it leads the strip and is
+                        // No visible real item before this separator, so it leads the strip and is
                         // hidden.
-                        if (lastVisible == -1 && pendingSeparator != -1)
+                        if (!seenItem && pendingSeparator != -1)
                         {
                             toolStrip.Items[pendingSeparator].Visible = false;
                             pendingSeparator = -1;
@@ -98,6 +99,7 @@ namespace App.ToolStripHelpers
                         {
                             pendingSeparator = -1;
                         }
+                        seenItem = true;
                         lastVisible = index;
                     }
                 }
@@ -232,10 +234,9 @@ namespace App.ToolStripHelpers
                     if (index < items.Count && ignoredNames != null)
                     {
                         bool hasRealItem = false;
-                        // The scan starts at index + 1, so the item at index itself is never
-                        // tested here; it is only checked above to see if it is already a
-                        // separator.
-                        for (int next = index + 1; next < items.Count; next++)
+                        // The scan starts at index, so the item directly following the new
+                        // item is tested as well.
+                        for (int next = index; next < items.Count; next++)
                         {
                             if (!ignoredNames.Contains(items[next].Name) && !(items[next] is ToolStripSeparator))
                             {
