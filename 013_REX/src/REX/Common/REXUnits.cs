@@ -81,7 +81,10 @@ namespace REX.Common
 
             // The result of DisplayType is discarded; the call only has an effect if the service
             // changes state inside it.
-            UnitsBase.DisplayType(UnitName);
+            if (this.unitsBase != null)
+            {
+                UnitsBase.DisplayType(UnitName);
+            }
 
 
             // This overwrites the plain ToString text from above. With no service,
