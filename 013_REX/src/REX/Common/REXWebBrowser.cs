@@ -14,7 +14,7 @@ namespace REX.Common
         {
         }
         /// <summary>
-        /// Navigation runs on a new thread on each call. WB and URL must be set before Start, and
+        /// A new thread is started on each call and hands navigation to the control's thread. WB and URL must be set before Start, and
         /// the thread reference is overwritten.
         /// </summary>
         public void Start()
@@ -25,6 +25,11 @@ namespace REX.Common
         }
         public void StartThread()
         {
+            if (this.WB.InvokeRequired)
+            {
+                this.WB.BeginInvoke(new MethodInvoker(this.StartThread));
+                return;
+            }
             this.WB.Navigate(URL);
         }
     }
