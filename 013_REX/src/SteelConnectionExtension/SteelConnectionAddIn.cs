@@ -124,7 +124,10 @@ namespace SteelConnectionExtension
         /// </summary>
         public override void OnClose()
         {
-            this.accessor.Terminate();
+            if (this.accessor != null)
+            {
+                this.accessor.Terminate();
+            }
             base.OnClose();
         }
 
