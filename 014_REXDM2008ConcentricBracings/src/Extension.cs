@@ -737,7 +737,7 @@ namespace REX.DM2008ConcentricBracings
             // the selection and verification tables, go through CreateNotesTableLayout.
             if (Layout.Current.Name == "L3")
             {
-                if (data.ResultsUpdated)
+                if (data.ResultsUpdated || data.CheckOnlyStoreys)
                     CreateNotesBracings();
                 else
                     CreateEmptyNotes();
