@@ -93,6 +93,25 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheSavedBeamTableListsEveryCheckedBeam()
+        {
+            Assert.Null(Start(Sample()));
+            VerifyBracings();
+            Control Selection = Page("L5");
+            Find<Button>(Selection, "buttonNone").PerformClick();
+            Find<REX.Controls.Forms.REXEditBox>(Selection, "rexEditBoxBarList").Text = "14 15";
+            Find<Button>(Selection, "buttonAddSelected").PerformClick();
+            Find<Button>(Page("L6"), "buttonCalculation").PerformClick();
+            string Saved = Path.Combine(Path.GetTempPath(), "cbf-" + Guid.NewGuid().ToString("N") + ".mht");
+
+            Assert.True(SaveAs(Saved, () => FileCommand("ToolStripMenuItemSaveAs").PerformClick()));
+            string Notes = File.ReadAllText(Saved);
+            File.Delete(Saved);
+            Assert.Matches("<td[^>]*>14 *</td>", Notes);
+            Assert.Matches("<td[^>]*>15 *</td>", Notes);
+        }
+
+        [Fact]
         public void TheColumnsOfTheBracedFramesAreVerified()
         {
             Assert.Null(Start(Sample()));

@@ -254,10 +254,10 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
             var w = 0;
             foreach (DataGridViewRow row in dataGridViewBeams.Rows)
             {
-                // w counts every grid row and indexes ElementList at the same position, while r
-                // counts only the table rows written. Grid rows hold only ToBeChecked elements, so
-                // the grid row and the list position line up only where nothing is skipped.
-                if (data.beamVerifications.ElementList[w].ToBeChecked)
+                // w counts every grid row, while r counts only the table rows written. Grid rows
+                // hold only ToBeChecked elements and may be sorted, so each row finds its element
+                // by the Definition shown in column 0.
+                if (GetBeam(row.Cells[0].Value.ToString()).ToBeChecked)
                 {
                     tableBeamsInfo.AddRow();
                     var beamName = row.Cells[0].Value.ToString();
