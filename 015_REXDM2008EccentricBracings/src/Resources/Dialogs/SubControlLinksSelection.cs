@@ -53,6 +53,11 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
         {
             InitializeComponent();
 
+            // Match the Q edit boxes to the initial state of their check boxes
+            rexEditBoxQx.Enabled = !checkBoxQx.Checked;
+            rexEditBoxQy.Enabled = !checkBoxQy.Checked;
+            rexEditBoxQz.Enabled = !checkBoxQz.Checked;
+
             // Add sub panel controls
             ThisExtension.DFM.AddUnitObject(this.rexEditBoxMaxNodeTolerance, "MaxNodeTolerance", Autodesk.REX.Framework.EUnitType.Dimensions_Length, 1);
             ThisExtension.DFM.AddUnitObject(this.rexEditBoxPointDivision, "NumOfDivisionPoints", Autodesk.REX.Framework.EUnitType.Other_Number, 1);
