@@ -247,20 +247,21 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
             IXHTMLElement div = docBody.AddBlockquote("");
             docBody.AddLineBreak();
             IXHTMLTable table = div.AddTable();
-            // The table has 10 columns, one for each grid column.
-            table.Columns = 10;
+            // The table has 11 columns, one for each grid column.
+            table.Columns = 11;
 
             table.AddRow();
             table.get_Cell(1, 1).AddText(Texts.COLUMN_member);
             table.get_Cell(1, 2).AddText("");
             table.get_Cell(1, 3).AddText("N");table.get_Cell(1, 3).AddSubscript("ed");table.get_Cell(1, 3).AddText("/N");table.get_Cell(1, 3).AddSubscript("pl,rd");
             table.get_Cell(1, 4).AddText(Texts.Column_Combination + " (N)");
-            table.get_Cell(1, 5).AddText("M");table.get_Cell(1, 5).AddSubscript("ed");table.get_Cell(1, 5).AddText("/M");table.get_Cell(1, 5).AddSubscript("l,rd");
-            table.get_Cell(1, 6).AddText(Texts.Column_Combination + " (M)");
-            table.get_Cell(1, 7).AddText("V");table.get_Cell(1, 7).AddSubscript("ed");table.get_Cell(1, 7).AddText("/V");table.get_Cell(1, 7).AddSubscript("l,rd");
-            table.get_Cell(1, 8).AddText(Texts.Column_Combination + " (V)");
+            table.get_Cell(1, 5).AddText("V");table.get_Cell(1, 5).AddSubscript("ed");table.get_Cell(1, 5).AddText("/V");table.get_Cell(1, 5).AddSubscript("l,rd");
+            table.get_Cell(1, 6).AddText(Texts.Column_Combination + " (V)");
+            table.get_Cell(1, 7).AddText("M");table.get_Cell(1, 7).AddSubscript("ed");table.get_Cell(1, 7).AddText("/M");table.get_Cell(1, 7).AddSubscript("l,rd");
+            table.get_Cell(1, 8).AddText(Texts.Column_Combination + " (M)");
             table.get_Cell(1, 9).AddSymbol("q");
-            table.get_Cell(1, 10).AddText(Texts.Column_Combination + " (");table.get_Cell(1, 10).AddSymbol("q");table.get_Cell(1, 10).AddText(")");
+            table.get_Cell(1, 10).AddSymbol("q");table.get_Cell(1, 10).AddText(" max");
+            table.get_Cell(1, 11).AddText(Texts.Column_Combination + " (");table.get_Cell(1, 11).AddSymbol("q");table.get_Cell(1, 11).AddText(")");
 
             // Table cells are 1-based and row 1 holds the headers, so data rows start at 2; grid
             // cell c-1 goes to table column c.
@@ -287,6 +288,7 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
                 table.get_Cell(row, 8).AddText(gridRow.Cells[7].Value.ToString());
                 table.get_Cell(row, 9).AddText(gridRow.Cells[8].Value.ToString());
                 table.get_Cell(row, 10).AddText(gridRow.Cells[9].Value.ToString());
+                table.get_Cell(row, 11).AddText(gridRow.Cells[10].Value.ToString());
                 row++;
                 index++;
             }
