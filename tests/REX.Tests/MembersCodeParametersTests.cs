@@ -89,6 +89,24 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheNotesShowTheOmegaAndLambdaFlagsOfABracingUnderTheirHeadings()
+        {
+            Assert.Null(Start(Sample()));
+            Control Bracings = Page("L2");
+            Find<CheckBox>(Bracings, "checkBoxLambda").Checked = false;
+            Find<CheckBox>(Bracings, "checkBoxOmegaActive").Checked = true;
+            Find<REXEditBox>(Bracings, "rexEditBoxBarList").Text = "10";
+            Find<Button>(Bracings, "buttonApplyTo").PerformClick();
+            string Saved = Path.Combine(Path.GetTempPath(), "members-" + Guid.NewGuid().ToString("N") + ".mht");
+
+            Assert.True(SaveAs(Saved, () => FileCommand("ToolStripMenuItemSaveAs").PerformClick()));
+            string Notes = File.ReadAllText(Saved);
+            File.Delete(Saved);
+            // the bar, its two betas, then omega (heading 4) and lambda (heading 5)
+            Assert.Matches("<td[^>]*>10</td>(<td[^>]*>[^<]*</td>){2}<td[^>]*>Yes</td><td[^>]*>No</td>", Notes);
+        }
+
+        [Fact]
         public void MembersOfTheConcentricBracingsGetTheirLateralBuckling()
         {
             Assert.Null(Start(Sample()));

@@ -576,8 +576,8 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 				tableNotes.get_Cell(rowTable, 1).AddText(row.Cells[0].Value.ToString());
 				tableNotes.get_Cell(rowTable, 2).AddText(row.Cells[1].Value.ToString());
 				tableNotes.get_Cell(rowTable, 3).AddText(row.Cells[2].Value.ToString());
-				tableNotes.get_Cell(rowTable, 4).AddText(this.BoolToString(row, 3));
-				tableNotes.get_Cell(rowTable, 5).AddText(this.BoolToString(row, 4));
+				tableNotes.get_Cell(rowTable, 4).AddText(this.BoolToString(row, 4));
+				tableNotes.get_Cell(rowTable, 5).AddText(this.BoolToString(row, 3));
 				rowTable = rowTable + 1;
 			}
 			tableNotes.AutoFormat(ROHTMLTableFormats.rhtFrameBox | ROHTMLTableFormats.rhtNumeric);
