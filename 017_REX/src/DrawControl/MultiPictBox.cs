@@ -116,6 +116,7 @@ namespace DrawControl
             m_IfRegions = true;
             m_frozen = false;
             m_SelRegNr = -1;
+            m_ActRegNr = -1;
         }
 
         private void MultiPictBox_Load(object sender, System.EventArgs e)
@@ -208,14 +209,14 @@ namespace DrawControl
                     // ends on top.
                     foreach (PictureBoxDraw mb in m_PBDList)
                     {
-                        mb.OnPaint(this.CreateGraphics());
+                        using (Graphics g = this.CreateGraphics()) mb.OnPaint(g);
                     }
 
                     foreach (PictureBoxDraw mbact in m_PBDList)
                     {
                         if (mbact.Active)
                         {
-                            mbact.OnPaint(this.CreateGraphics());
+                            using (Graphics g = this.CreateGraphics()) mbact.OnPaint(g);
                         }
                     }
 
@@ -223,7 +224,7 @@ namespace DrawControl
                     {
                         if (mbsel.Selection)
                         {
-                            mbsel.OnPaint(this.CreateGraphics());
+                            using (Graphics g = this.CreateGraphics()) mbsel.OnPaint(g);
                         }
                     }
                 }
