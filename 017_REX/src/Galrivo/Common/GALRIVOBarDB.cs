@@ -593,7 +593,7 @@ namespace Galrivo.Common
                 record.StirrupHookLength90 -= GetDiff(record.SteelName, record.Diameter, true, 90);
                 record.StirrupHookLength90Seis -= GetDiff(record.SteelName, record.Diameter, true, 90);
             }
-            return Db.GetRecord(steel, diameter);
+            return record;
         }
         /// <summary>
         /// Returns a numerical value representing the diameter label
