@@ -329,7 +329,7 @@ namespace Galrivo.Common.Reinforcement
             // Diameter = 10, Cover = -5 gives 115; Cover = 5 gives 95.
             int sign = (Cover < 0) ? 1 : 0;
             r = r + sign * Diameter - Cover;
-            return ptC + new GALRIVOPoint(r * Math.Cos(_angle), r * Math.Sin(_angle), ptC.Z);
+            return ptC + new GALRIVOPoint(r * Math.Cos(_angle), r * Math.Sin(_angle), 0);
         }
 
         #endregion
