@@ -202,15 +202,17 @@ namespace Galrivo.Common.Reinforcement
         {
             GALRIVOPointArray ptaRet = new GALRIVOPointArray();
             GALRIVOVector vecBar = new GALRIVOVector(ptaBoundary[0], ptaBoundary[1]).Unitary;
+            double dZoneBeg = 0;
             for (int iz = 0; iz < rdzZone.Length; iz++)
             {
                 for (int ib = 0; ib < rdzZone[iz].nBar; ib++)
                 {
-                    // Points are in model units: start + (dOffsetBeg + ib * dSpace) along the
-                    // axis; offset 0.05, space 0.2, ib 2 gives 0.45 from the start.
-                    GALRIVOPoint pt = ptaBoundary[0] + (rdzZone[iz].dOffsetBeg + (double)ib * rdzZone[iz].dSpace) * vecBar;
+                    // Points are in model units: zone start + (dOffsetBeg + ib * dSpace) along the
+                    // axis; offset 0.05, space 0.2, ib 2 gives 0.45 from the zone start.
+                    GALRIVOPoint pt = ptaBoundary[0] + (dZoneBeg + rdzZone[iz].dOffsetBeg + (double)ib * rdzZone[iz].dSpace) * vecBar;
                     ptaRet.Add(pt);
                 }
+                dZoneBeg = rdzZone[iz].dEnd;
             }
             return ptaRet;
         }
