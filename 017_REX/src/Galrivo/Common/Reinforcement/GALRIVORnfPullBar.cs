@@ -72,8 +72,8 @@ namespace Galrivo.Common.Reinforcement
                 bHaveSpace = param.ContainsKey(PAR.HAVESPACE_BOOL) ? (bool)param[PAR.HAVESPACE_BOOL] : false;
                 barSpace = param.ContainsKey(PAR.SPACE_DBL) ? (double)param[PAR.SPACE_DBL] : 0.0;
                 // TABLETANGLE arrives in radians and is stored in degrees, so 0.5*PI becomes 90.
-                // Later code passes the stored value both as a degree angle and to
-                // Math.Cos/Math.Sin.
+                // Later code passes the stored value as a degree angle and converts it back
+                // to radians for Math.Cos/Math.Sin.
                 tabletAngle = param.ContainsKey(PAR.TABLETANGLE_DBL) ? (double)param[PAR.TABLETANGLE_DBL]/Math.PI*180 : 0.0;
 
                 bBySide = param.ContainsKey(PAR.BYSIDE_BOOL) ? (bool)param[PAR.BYSIDE_BOOL] : false;
@@ -119,10 +119,12 @@ namespace Galrivo.Common.Reinforcement
 					    (int)Math.Round(barData.hookA2*180/Math.PI));
 				    // This bends the closing segment by asin(3*hook/len). For example, a hook of
 				    // 100 on a 600 segment gives asin(0.5), which is 30 degrees. If 3*hook is
-				    // longer than the segment, Asin returns NaN and the last point becomes NaN.
-				    double beta = Math.Asin(3*hookLen/objVec.Length);
-				    objVec.Rotate(beta);
-				    pta[pta.Count-1] = pta[pta.Count-2]+objVec;
+				    // longer than the segment, the last point is left as it is.
+				    if (3*hookLen <= objVec.Length) {
+					    double beta = Math.Asin(3*hookLen/objVec.Length);
+					    objVec.Rotate(beta);
+					    pta[pta.Count-1] = pta[pta.Count-2]+objVec;
+				    }
 			    }
 		    }
 	    }
@@ -279,9 +281,9 @@ namespace Galrivo.Common.Reinforcement
                     pAtt.SetDoubleValue("RBCR_PAR_TABLETANGLE", tabletAngle);
 
                     // The description point is moved three quarters of a tablet size along
-                    // tabletAngle. Cos and Sin receive the stored value, which was converted to
-                    // degrees.
-                    ptTablet += rcSys.Pref.Convert(new GALRIVOPoint(0.75*rcSys.Pref.Pull.TabSize*rcSys.Pref.Scale*Math.Cos(tabletAngle), 0.75*rcSys.Pref.Pull.TabSize*rcSys.Pref.Scale*Math.Sin(tabletAngle), 0.0), rcSys.Pref.Unit.Work, EUnit.MM);
+                    // tabletAngle. Cos and Sin receive the stored degree value converted back to
+                    // radians.
+                    ptTablet += rcSys.Pref.Convert(new GALRIVOPoint(0.75*rcSys.Pref.Pull.TabSize*rcSys.Pref.Scale*Math.Cos(tabletAngle*Math.PI/180), 0.75*rcSys.Pref.Pull.TabSize*rcSys.Pref.Scale*Math.Sin(tabletAngle*Math.PI/180), 0.0), rcSys.Pref.Unit.Work, EUnit.MM);
                     pAtt = pData.GetAttribute("RBCR_ATT_DESCRIPTIONPOINT", -1);
                     pAtt.SetPoint3dValue("RBCR_PAR_POINT_POINT", rcSys.Pref.Convert(ptTablet.ToArray()));
                     pAtt.SetDoubleValue("RBCR_PAR_ANGLE", tabletAngle);
