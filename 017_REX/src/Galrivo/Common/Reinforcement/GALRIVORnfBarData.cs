@@ -237,7 +237,7 @@ namespace Galrivo.Common.Reinforcement
                 try
                 {
                     pAtt = pData.GetAttribute("RBCR_ATT_BAR_DEFPARAM", -1);
-                    Lap = pAtt.GetDoubleValue("RBCR_PAR_BAR_LAP");
+                    Lap = rcSys.Pref.Convert(pAtt.GetDoubleValue("RBCR_PAR_BAR_LAP"), rcSys.Pref.Unit.Work, rcSys.Pref.Unit.User);
                 }
                 catch
                 {

@@ -309,7 +309,7 @@ namespace Galrivo.Common.Reinforcement
             try
             {
                 pAtt = pData.GetAttribute("RBCR_ATT_BAR_DEFPARAM", -1);
-                pAtt.SetDoubleValue("RBCR_PAR_BAR_LAP", _lap);
+                pAtt.SetDoubleValue("RBCR_PAR_BAR_LAP", rcSys.Pref.Convert(_lap));
             }
             catch
             {
@@ -511,6 +511,7 @@ namespace Galrivo.Common.Reinforcement
                 if (!isClosed)
                 {
                     ptaPoints.Add(ptaPoints[0]);
+                    isClosed = true;
                 }
                 StirrupType = EStirrupType.Rectangular;
             }
