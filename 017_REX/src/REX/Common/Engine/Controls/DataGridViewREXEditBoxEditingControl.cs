@@ -68,10 +68,10 @@ namespace REX.Common.Engine.Controls
       base.OnTextChanged(e);
       if (EditingControlDataGridView != null)
       {
-        // Marking the cell dirty and then clean signals a change on every keystroke without
-        // leaving the cell flagged as pending.
+        // Marking the cell dirty signals a change on every keystroke so the grid commits the
+        // typed value.
+        EditingControlValueChanged = true;
         EditingControlDataGridView.NotifyCurrentCellDirty(true);
-        EditingControlDataGridView.NotifyCurrentCellDirty(false);
       }
     }
 
