@@ -101,15 +101,15 @@ namespace REX.Common.Reinforcement
                 REXFamilyType_RebarHook HookStart = new REXFamilyType_RebarHook();
                 HookStart.Parameters.Stirrup = true;
                 HookStart.Parameters.Seismic = Seismic;
-                // For the start hook, a negative value means HE_REVERSED. The end hook below uses
-                // the opposite mapping, where negative means HE_STANDARD.
+                // For the start hook, a negative value means HE_STANDARD, as for the end hook
+                // below.
                 if (dataStir.intHookStart < 0)
-                    HookStart.Parameters.HookOrient = EHookOrient.HE_REVERSED;
-                else
                     HookStart.Parameters.HookOrient = EHookOrient.HE_STANDARD;
-                // The switch reads the signed value, so only +90, +135 and +180 give a hooked
-                // angle. Any negative or other value gives HA_NO here.
-                switch (dataStir.intHookStart)
+                else
+                    HookStart.Parameters.HookOrient = EHookOrient.HE_REVERSED;
+                // The switch reads the absolute value, so 90, 135 and 180 of either sign give a
+                // hooked angle. Any other value gives HA_NO here.
+                switch (Math.Abs(dataStir.intHookStart))
                 {
                     case 90:
                         HookStart.Parameters.Angle = EHookAngles.HA_90;
@@ -132,7 +132,7 @@ namespace REX.Common.Reinforcement
                     HookEnd.Parameters.HookOrient = EHookOrient.HE_STANDARD;
                 else
                     HookEnd.Parameters.HookOrient = EHookOrient.HE_REVERSED;
-                switch (dataStir.intHookEnd)
+                switch (Math.Abs(dataStir.intHookEnd))
                 {
                     case 90:
                         HookEnd.Parameters.Angle = EHookAngles.HA_90;
@@ -148,13 +148,13 @@ namespace REX.Common.Reinforcement
                         break;
                 }
                 REXxyz normal;
-                // A normal counts as present when any component exceeds EpsilonLength. Otherwise
-                // it is derived and written back.
+                // A normal counts as present when any component's magnitude exceeds EpsilonLength.
+                // Otherwise it is derived and written back.
                 if (dataStir.dblNormal != null && dataStir.dblNormal.Length > 0)
                 {
-                    if (dataStir.dblNormal[0] > REXGeometry.EpsilonLength ||
-                        dataStir.dblNormal[1] > REXGeometry.EpsilonLength ||
-                        dataStir.dblNormal[2] > REXGeometry.EpsilonLength)
+                    if (Math.Abs(dataStir.dblNormal[0]) > REXGeometry.EpsilonLength ||
+                        Math.Abs(dataStir.dblNormal[1]) > REXGeometry.EpsilonLength ||
+                        Math.Abs(dataStir.dblNormal[2]) > REXGeometry.EpsilonLength)
                     {
                         normal = new REXxyz(dataStir.dblNormal[0], dataStir.dblNormal[1], dataStir.dblNormal[2]);
                     }
@@ -468,15 +468,14 @@ namespace REX.Common.Reinforcement
             if (dataBar.dblPoints.Length > 1)
             {
                 REXFamilyType_RebarHook HookStart = new REXFamilyType_RebarHook();
-                // The start hook is flagged as a non-stirrup hook, but the end hook below is
-                // flagged as a stirrup hook.
+                // The start hook and the end hook below are both flagged as non-stirrup hooks.
                 HookStart.Parameters.Stirrup = false;
                 HookStart.Parameters.Seismic = Seismic;
                 if (dataBar.intHookStart < 0)
-                    HookStart.Parameters.HookOrient = EHookOrient.HE_REVERSED;
-                else
                     HookStart.Parameters.HookOrient = EHookOrient.HE_STANDARD;
-                switch (dataBar.intHookStart)
+                else
+                    HookStart.Parameters.HookOrient = EHookOrient.HE_REVERSED;
+                switch (Math.Abs(dataBar.intHookStart))
                 {
                     case 90:
                         HookStart.Parameters.Angle = EHookAngles.HA_90;
@@ -493,13 +492,13 @@ namespace REX.Common.Reinforcement
                 }
 
                 REXFamilyType_RebarHook HookEnd = new REXFamilyType_RebarHook();
-                HookEnd.Parameters.Stirrup = true;
+                HookEnd.Parameters.Stirrup = false;
                 HookEnd.Parameters.Seismic = Seismic;
                 if (dataBar.intHookEnd < 0)
                     HookEnd.Parameters.HookOrient = EHookOrient.HE_STANDARD;
                 else
                     HookEnd.Parameters.HookOrient = EHookOrient.HE_REVERSED;
-                switch (dataBar.intHookEnd)
+                switch (Math.Abs(dataBar.intHookEnd))
                 {
                     case 90:
                         HookEnd.Parameters.Angle = EHookAngles.HA_90;
