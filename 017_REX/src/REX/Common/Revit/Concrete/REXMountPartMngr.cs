@@ -759,11 +759,11 @@ namespace REX.Common.Revit.Concrete
 
 							// Only the coordinate along the normal is kept, so a face matches when
 							// its min corner lies in the plane of the origin; orginDblArray is
-							// changed in place for later faces.
+							// rebuilt from the origin for each face.
 							for (int i = 0; i < normalDblArray.Length; i++)
 							{
 								mima[i] = mima[i] * normalDblArray[i];
-                                orginDblArray[i] = orginDblArray[i] * normalDblArray[i];
+                                orginDblArray[i] = orgin.getDblArray()[i] * normalDblArray[i];
 							}
 
 							// compare boundary with orign of current box
