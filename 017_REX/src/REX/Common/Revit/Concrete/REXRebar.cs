@@ -1880,9 +1880,9 @@ namespace REX.Common.Revit.Concrete
       Autodesk.Revit.DB.Structure.RebarBarType rType = DataBars.Rebar[0];
       //rebar of REX type
       ContentGenerator.Families.REXFamilyType_RebarBarType rParam = (ContentGenerator.Families.REXFamilyType_RebarBarType)m_RvtFamConv.GetFamily(rType, ContentGenerator.Families.ECategoryType.Reinforcing_Steel_Bar_Types);
-      // GetFamily is cast before the null check further down, so the bar type must be known to the
-      // converter when this line runs.
-      rParam.Element = rType;
+      // GetFamily returns null for a bar type the converter does not know; that case is rejected
+      // further down.
+      if (rParam != null) rParam.Element = rType;
 
       Autodesk.Revit.DB.Structure.RebarHookType[] tmpHookType = new RebarHookType[2] {DataBars.Hooks[0] , DataBars.Hooks[1]};
       //hooks of rebar
@@ -1946,10 +1946,10 @@ namespace REX.Common.Revit.Concrete
         ContentGenerator.Families.REXFamilyType_Rebar rFamily =  m_RexFamConv.GetRoundRebar(ptCentrArc, Dir, 2 * DataBars.Radius * 0.3048, 
                                                                   angleArc, rParam, DataBars.IsStirrup, rHook[0], rHook[1]);
         
+        if (rFamily == null) return false;
+
         if (rFamily.Inversed  == true)
           DataBars.Normal = REX.Common.Revit.Geometry.REXGeometryRvt.Multiply(DataBars.Normal, -1);
-        
-        if (rFamily == null) return false;
         createdRebar = m_RvtFamConv.CreateRebar(rFamily, HostEl);
       }
 
@@ -2069,7 +2069,7 @@ namespace REX.Common.Revit.Concrete
 
         Autodesk.Revit.DB.Structure.RebarBarType rType = DataBars.Rebar[0];
         ContentGenerator.Families.REXFamilyType_RebarBarType rParam = (ContentGenerator.Families.REXFamilyType_RebarBarType)m_RvtFamConv.GetFamily(rType, ContentGenerator.Families.ECategoryType.Reinforcing_Steel_Bar_Types);
-        rParam.Element = rType;
+        if (rParam != null) rParam.Element = rType;
 
 
         Autodesk.Revit.DB.Structure.RebarHookType[] tmpHookType = new RebarHookType[2] { DataBars.Hooks[0], DataBars.Hooks[1] };
@@ -2233,7 +2233,7 @@ namespace REX.Common.Revit.Concrete
       //creation families for the rod
       Autodesk.Revit.DB.Structure.RebarBarType rType = DataBars.Rebar[0];
       ContentGenerator.Families.REXFamilyType_RebarBarType rParam = (ContentGenerator.Families.REXFamilyType_RebarBarType)m_RvtFamConv.GetFamily(rType, ContentGenerator.Families.ECategoryType.Reinforcing_Steel_Bar_Types);
-      rParam.Element = rType;
+      if (rParam != null) rParam.Element = rType;
 
       Autodesk.Revit.DB.Structure.RebarHookType[] tmpHookType = new RebarHookType[2] { DataBars.Hooks[0], DataBars.Hooks[1] };
       ContentGenerator.Families.REXFamilyType_RebarHook[] rHook = {  (ContentGenerator.Families.REXFamilyType_RebarHook)m_RvtFamConv.GetFamily(tmpHookType[0], ContentGenerator.Families.ECategoryType.Reinforcing_Steel_Hook_Types),
@@ -2402,7 +2402,7 @@ namespace REX.Common.Revit.Concrete
 
       Autodesk.Revit.DB.Structure.RebarBarType rType = DataBars.Rebar[0];
       ContentGenerator.Families.REXFamilyType_RebarBarType rParam = (ContentGenerator.Families.REXFamilyType_RebarBarType)m_RvtFamConv.GetFamily(rType, ContentGenerator.Families.ECategoryType.Reinforcing_Steel_Bar_Types);
-      rParam.Element = rType;
+      if (rParam != null) rParam.Element = rType;
 
       Autodesk.Revit.DB.Structure.RebarHookType[] tmpHookType = new RebarHookType[2] { DataBars.Hooks[0], DataBars.Hooks[1] };
       ContentGenerator.Families.REXFamilyType_RebarHook[] rHook = { (ContentGenerator.Families.REXFamilyType_RebarHook)m_RvtFamConv.GetFamily(tmpHookType[0], ContentGenerator.Families.ECategoryType.Reinforcing_Steel_Hook_Types),
@@ -2849,7 +2849,7 @@ namespace REX.Common.Revit.Concrete
         foreach (Autodesk.Revit.DB.Structure.RebarHookType rType in FamilyHooks)
         {
           //looking for a hook with the same characteristics
-          if (rType.Style == Style && REXUtilities.ConvertToREXHook(rType) == myHook) return rType;
+          if (rType.Style == Style && REXUtilities.ConvertToREXHook(rType) == tmpHook) return rType;
         }
 
         // A new hook is built by copying m_hookTypes[0], so creation needs at least one hook in
@@ -2985,7 +2985,7 @@ namespace REX.Common.Revit.Concrete
 
           PropertySetElement newAssets = REXUtilities.CreateNewPropertySet(m_activeDocument, Autodesk.Revit.DB.StructuralAssetClass.Metal, 
                                                                                              newMaterial.Name);
-          StructuralAsset m_stAssets  = new StructuralAsset(newMaterial.Name, Autodesk.Revit.DB.StructuralAssetClass.Concrete);
+          StructuralAsset m_stAssets  = new StructuralAsset(newMaterial.Name, Autodesk.Revit.DB.StructuralAssetClass.Metal);
           newAssets.SetStructuralAsset(m_stAssets);
           newMaterial.SetMaterialAspectByPropertySet(Autodesk.Revit.DB.MaterialAspect.Structural, newAssets.Id);
           m_mateTypes.Add(newMaterial);
