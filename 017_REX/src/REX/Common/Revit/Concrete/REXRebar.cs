@@ -2471,7 +2471,7 @@ namespace REX.Common.Revit.Concrete
             Lines.Add(var);
           }
         }
-      XYZ normal    = new XYZ(0.9999, 0.0111, 0);
+      XYZ normal    = DataBars.Normal;
       normal        = REX.Common.Revit.Geometry.REXGeometryRvt.GetUnitVector(normal);
 
       // barId1 holds the hook id and barId2 the bar type id. Each layer sets both, with

@@ -1897,6 +1897,7 @@ namespace REX.Common.Revit.Concrete
                 XYZ firstPt;
                 XYZ nextPt;
                 _geometryCurve.Clear();
+                _drawPoints.Clear();
                 for (int idX = 0; idX < (DataBars.Geom.Size - 1) ; idX++)
                 {
                     int idX1 = idX + 1;
@@ -2358,9 +2359,9 @@ namespace REX.Common.Revit.Concrete
                 }
             }
 
-            // The direction vector is normalized. The major direction therefore runs almost along
-            // X, with a small Y component.
-            XYZ vector = new XYZ(0.9999, 0.0111, 0);
+            // The direction vector is normalized. The major direction follows the direction
+            // passed to DrawMesh.
+            XYZ vector = DataBars.Normal;
             vector = REXGeometryRvt.GetUnitVector(vector);
 
             ElementId idHook1 = null;
@@ -2514,6 +2515,7 @@ namespace REX.Common.Revit.Concrete
 
             m_rebarMaterialsCG.Clear();
             m_rebarSteelsCG.Clear();
+            m_rebarTypesDescCG.Clear();
 
             var rebarFamilyTypes = m_RexFamConv.GetFamilies(m_RebarDbDesc.Directory, m_RebarDBname,
                 ECategoryType.Rebar);
