@@ -155,8 +155,8 @@ namespace REX.Common.Revit.Concrete
 
             #region Lessening stirrups
             // Corner pass: it reads a point, the vertex after it and the point after that. The
-            // body plus the header move the index by six values, so vertices are taken at points
-            // 2, 4, … of the polyline.
+            // body steps back by one point at its end, so together with the header each pass
+            // advances three values and every interior vertex is taken.
             for (Int32 Index = 0; Index < Points.Length - 6; Index++)
             {
                 firstPoint[0] =
@@ -225,6 +225,7 @@ namespace REX.Common.Revit.Concrete
                 // 0.0785.
                 verExt = (90 * Math.PI / 180) - verExt;
                 Length += (2 * Math.PI * maxStrRad) * (verExt * 2) / (2 * Math.PI);
+                Index -= 3;
             }
             #endregion
 
@@ -344,8 +345,8 @@ namespace REX.Common.Revit.Concrete
             #endregion
 
             #region Arcs
-            // The same six-value stride as in GetLengthBar applies, so bends are taken at every
-            // second vertex.
+            // The same three-value stride as in GetLengthBar applies, so bends are taken at every
+            // interior vertex.
             for (Int32 Index = 0; Index < Points.Length - 6; Index++)
             {
                 firstPoint[0] =
@@ -401,6 +402,7 @@ namespace REX.Common.Revit.Concrete
 
                 verExt = (90 * Math.PI / 180) - verExt;
                 Length += (2 * Math.PI * maxStrRad) * (verExt * 2) / (2 * Math.PI);
+                Index -= 3;
             }
             #endregion
 
