@@ -103,8 +103,9 @@ namespace REX.Common.Robot.Reinforcement
         /// <returns>True on success.</returns>
         public bool Open(string path)
         {
-            // A negative Load result means failure. A successful load keeps the existing cache,
-            // which only Close clears.
+            // A negative Load result means failure. Cached hooks from any previous database are
+            // dropped before loading.
+            barNormHooks.Clear();
             isLoaded = Access.Load(path) >= 0;
             return isLoaded;
         }
