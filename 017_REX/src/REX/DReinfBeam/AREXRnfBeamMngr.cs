@@ -505,6 +505,7 @@ namespace REX.DReinfBeam
                     _dCurPos += rcStir.dblLeftSuppDistance[i] + _dMidCurPos;
 
                     //Right Concidence
+                    _dMidCurPos = 0;
                     if (i == rcGeom.intSpanNum - 1)
                         _dMidCurPos = _dUpBarExcessRight + _cov - rcGeom.dblSupWidth[i + 1] - rcStir.dblRightSuppDistance[i];
                     if (_dMidCurPos < 0.001) _dMidCurPos = 0;
