@@ -836,7 +836,8 @@ namespace REX.DReinfBeam
                 Cntr_ComboImageIndx1 = Data.ReadInt32();
 
                 Cntr_FamiliesIndx1_1 = Data.ReadString();
-                Cntr_FamiliesIndx1_2 = Data.ReadString();
+                if (VersionLoad >= 10)
+                    Cntr_FamiliesIndx1_2 = Data.ReadString();
                 Cntr_FamiliesIndx10 = Data.ReadString();
                 Cntr_FamiliesIndx11 = Data.ReadString();
                 Cntr_FamiliesIndx2 = Data.ReadString();
