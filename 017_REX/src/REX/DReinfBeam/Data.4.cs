@@ -42,7 +42,7 @@ namespace REX.DReinfBeam
 
             /// <summary>
             /// spanNum caps how many spans are copied. When the target has more spans than this
-            /// object, the last of those spans also gets its start setting carried over from the
+            /// object, the last of those spans also gets its end setting carried over from the
             /// span before it.
             /// </summary>
             public void CopyTo(UserCntrlBarAdd target, int spanNum)
@@ -92,11 +92,11 @@ namespace REX.DReinfBeam
                 if (target.numSpan > numSpan)
                 {
                     // Reached only when the target has more spans than this source, so the new
-                    // last span takes its start-side setting from the end-side setting of the span
+                    // last span takes its end-side setting from the end-side setting of the span
                     // before it. This assumes spanNum is at least 2 and no larger than
                     // target.numSpan; with spanNum of 1 the index spanNum - 2 is -1 and the access
                     // throws.
-                    target.CheckBox1[spanNum - 1] = target.CheckBox3[spanNum - 2];
+                    target.CheckBox3[spanNum - 1] = target.CheckBox3[spanNum - 2];
                 }
             }
 
