@@ -458,9 +458,8 @@ namespace REX.DReinfBeam
                     if ((a1.Bars != null) && (a2.Bars != null))
                     {
                         if (a1.Bars.Count != a2.Bars.Count) return false;
-                        // This compares a1's zone count with a2's bar count, not with a2's zone
-                        // count.
-                        if (a1.BarZones.Count != a2.Bars.Count) return false;
+                        // a1's zone count must match both a2's bar count and a2's zone count.
+                        if ((a1.BarZones.Count != a2.Bars.Count) || (a1.BarZones.Count != a2.BarZones.Count)) return false;
 
                         // The comparison works on copies so that removing matched items leaves a2
                         // unchanged.
