@@ -354,8 +354,7 @@ namespace REX.DReinfBeam
          /// </summary>
          public static bool operator ==(Data.UserCntrlBarMain cntr1, Data.UserCntrlBarMain cntr2)
          {
-            // Only combos and families 1, 2, 7 and 8 are compared; indices 4 and 5 are left out of
-            // the equality test.
+            // Combos and families 1, 2, 4, 5, 7 and 8 are all compared.
             if ((object)cntr1 != null && (object)cntr2 != null)
             {
                if (cntr1.Cntr_ComboIndx1 != cntr2.Cntr_ComboIndx1)
@@ -363,6 +362,14 @@ namespace REX.DReinfBeam
                   return false;
                }
                if (cntr1.Cntr_ComboIndx2 != cntr2.Cntr_ComboIndx2)
+               {
+                  return false;
+               }
+               if (cntr1.Cntr_ComboIndx4 != cntr2.Cntr_ComboIndx4)
+               {
+                  return false;
+               }
+               if (cntr1.Cntr_ComboIndx5 != cntr2.Cntr_ComboIndx5)
                {
                   return false;
                }
@@ -379,6 +386,14 @@ namespace REX.DReinfBeam
                   return false;
                }
                if (cntr1.Cntr_FamiliesIndx2 != cntr2.Cntr_FamiliesIndx2)
+               {
+                  return false;
+               }
+               if (cntr1.Cntr_FamiliesIndx4 != cntr2.Cntr_FamiliesIndx4)
+               {
+                  return false;
+               }
+               if (cntr1.Cntr_FamiliesIndx5 != cntr2.Cntr_FamiliesIndx5)
                {
                   return false;
                }
