@@ -183,9 +183,9 @@ namespace REX.DReinfBeam
             FormsAdd2.Save(Data);
             FormsAreas.Save(Data);
             FormsMountParts.Save(Data);
-            GeomData.Save(Data, VersionLoad);
+            GeomData.Save(Data, VersionCurrent);
             Sections.Save(Data);
-            Ident.Save(Data, VersionLoad);
+            Ident.Save(Data, VersionCurrent);
             ParamRnf.Save(Data);
             ArbitRnf.Save(Data);
             Data.Write(ShapeDbName);
@@ -211,8 +211,8 @@ namespace REX.DReinfBeam
         protected override bool OnLoad(ref BinaryReader Data )
         {
             InitializeData = true;
-            // VersionLoad keeps the file's version after loading, and OnSave passes it to GeomData
-            // and Ident, so those two keep writing in the layout of the loaded version.
+            // VersionLoad keeps the file's version after loading; OnSave writes GeomData and Ident
+            // in the current layout, matching the version the saved file carries.
             VersionLoad = VersionLoaded;
             // Files before version 6 hold lengths in other units, so every length read by
             // OnLoadOld is multiplied by this factor; a stored 1.0 becomes about 3.2808. From
@@ -839,8 +839,8 @@ namespace REX.DReinfBeam
         }
 
         /// <summary>
-        /// Picks a stirrup or tie hook. A name match or an angle match among the ordinary hooks is
-        /// returned first, so the result may not come from the stirrup list.
+        /// Picks a stirrup or tie hook. An angle match among the ordinary hooks is returned first,
+        /// so the result may not come from the stirrup list.
         /// </summary>
         public REXHook SetHookStirr(string name, int index)
         {
@@ -875,11 +875,17 @@ namespace REX.DReinfBeam
                     }
             }
 
-            // Stirrup indexes are not range-checked against the stirrup list; only negative values
-            // fall back to the default chosen above, or to 0 when no default was found.
-            int NumInfo2 = GetIndexHook(name);
-            NumInfo2 = NumInfo2 == -1 ? index : NumInfo2;
-            if (NumInfo2 < 0)
+            // The name is looked up in the stirrup list only, then the index is used. Indexes
+            // outside the stirrup list fall back to the default chosen above, or to 0 when no
+            // default was found.
+            int NumInfo2 = index;
+            for (int i = 0; i < InfoData.Count_ReinfStirrupTieHook; i++)
+                if (name == InfoData.Get_ReinfStirrupTieHook(i).Name)
+                {
+                    NumInfo2 = i;
+                    break;
+                }
+            if (NumInfo2 < 0 || NumInfo2 >= InfoData.Count_ReinfStirrupTieHook)
                 NumInfo2 = HookIndx90;
             if (NumInfo2 < 0)
                 NumInfo2 = 0;
