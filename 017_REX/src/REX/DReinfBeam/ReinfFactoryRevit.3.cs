@@ -806,7 +806,7 @@ namespace REX.DReinfBeam
                         OnConvertCoor(ref stir.dblNormal);
                         OnConvertCoor(ref stir.dblPoints);
                         OnConvertCoor(ref stir.dblDistributionDir);
-                        GetHookOrient(stir, out orientStart, out orientEnd);
+                        GetHookOrient(stir, out orientStart, out orientEnd, stir.dblDistributionDir);
                         //добавить стержень в распределение
                         if (ext.Data.UsingContentGenerator)
                         {
