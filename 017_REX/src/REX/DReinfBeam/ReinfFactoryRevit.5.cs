@@ -355,14 +355,14 @@ namespace REX.DReinfBeam
                                 tempHookObjEnd = null;
                             }
 
-                            // The segment loop leaves typeBar and the hook types set to the last
-                            // segment's values. The next bar in the row uses them unless it
-                            // resolves them again.
+                            // The segment loop resolves its types into locals, so typeBar and the
+                            // hook types keep the row's values. The next bar in the row uses them
+                            // unless it resolves them again.
                             m_REXRebarMng.GetRexFamilyTypes(tempRebarObj, tempHookObjStart, tempHookObjEnd,
-                                out typeBar, out typeHookStart, out typeHookEnd);
+                                out REXFamilyType_RebarBarType segTypeBar, out REXFamilyType_RebarHook segHookStart, out REXFamilyType_RebarHook segHookEnd);
 
-							reader.SetHooks(SegBar, typeHookStart, typeHookEnd);
-							reader.GetBarShape(SegBar, typeBar, typeHookStart, typeHookEnd);
+							reader.SetHooks(SegBar, segHookStart, segHookEnd);
+							reader.GetBarShape(SegBar, segTypeBar, segHookStart, segHookEnd);
                         }
 
                         //save shape code
@@ -435,10 +435,10 @@ namespace REX.DReinfBeam
                             }
 
                             m_REXRebarMng.GetRexFamilyTypes(tempRebarObj, tempHookObjStart, tempHookObjEnd,
-                                out typeBar, out typeHookStart, out typeHookEnd);
+                                out REXFamilyType_RebarBarType segTypeBar, out REXFamilyType_RebarHook segHookStart, out REXFamilyType_RebarHook segHookEnd);
 
-							reader.SetHooks(SegBar, typeHookStart, typeHookEnd);
-							reader.GetBarShape(SegBar, typeBar, typeHookStart, typeHookEnd);
+							reader.SetHooks(SegBar, segHookStart, segHookEnd);
+							reader.GetBarShape(SegBar, segTypeBar, segHookStart, segHookEnd);
 						}
 
                         //save shape code
