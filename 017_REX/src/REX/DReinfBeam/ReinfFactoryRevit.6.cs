@@ -800,9 +800,9 @@ namespace REX.DReinfBeam
                     DesignDescription desDecrip = dl[i].Description;
                     if (this.m_bImperialDiam)
                     {
-                        // The imperial number is the diameter times 100/0.3048, rounded. Example:
-                        // 0.01905 gives 6.25, which rounds to 6 and is written as "#6".
-                        diam *= 100.0 / 0.3048;
+                        // The imperial number is the diameter times 8/0.0254, rounded. Example:
+                        // 0.01905 gives 6, which is written as "#6".
+                        diam *= 8.0 / 0.0254;
                         str = desDecrip.Imperial;
                         diam = (int)Math.Round(diam);
                         str = GetNameRebar(str, diam, Steel, "#");
