@@ -480,7 +480,7 @@ namespace REX.DReinfBeam
             if ((arbitRnf.Bars.Count > 0)
                 && (BarDiameterNames.Count > nameIndex) && (BarSteels.Count > nameIndex))
             {
-                for (int i = 0; i < arbitRnf.Bars.Count; i++)
+                for (int i = 0; (i < arbitRnf.Bars.Count) && (BarDiameterNames.Count > nameIndex + i) && (BarSteels.Count > nameIndex + i); i++)
                 {
                     RnfBar bars = arbitRnf.Bars[i].GetBar();
                     // Arbitrary bars take one name each, starting after the parametric entries.
@@ -613,7 +613,7 @@ namespace REX.DReinfBeam
             if ((arbitRnf.Stirrups.Count > 0)
                 && (StirSteels.Count > nameIndex) && (StirDiameterNames.Count > nameIndex))
             {
-                for (int i = 0; i < arbitRnf.Stirrups.Count; i++)
+                for (int i = 0; (i < arbitRnf.Stirrups.Count) && (StirSteels.Count > nameIndex + i) && (StirDiameterNames.Count > nameIndex + i); i++)
                 {
                     RnfStirrup bars = arbitRnf.Stirrups[i].GetStirrup();
                     // Arbitrary stirrup i uses entry nameIndex + i, after the main and shrinkage
