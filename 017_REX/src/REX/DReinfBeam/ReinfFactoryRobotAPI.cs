@@ -73,6 +73,7 @@ namespace REX.DReinfBeam
                 // them.
                 currentExtension.ExtensionContext.Control.RunContext = "GalriVo";
 
+                m_RcBeam = null;
                 // Only the first element that wraps a project component is used; the rest of the
                 // selection is ignored.
                 foreach (var objSelectedElement in objElem)
