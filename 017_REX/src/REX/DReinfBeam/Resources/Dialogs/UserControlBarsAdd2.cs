@@ -876,7 +876,7 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 	/// <summary>
 	/// Steps through every span by moving updnSpan, so each checkbox change runs its handler and
 	/// copies the state to the neighbour span. The first span turns on only its right support.
-	/// m_NumberSpan is put back afterwards.
+	/// The previously selected span is selected again afterwards.
 	/// </summary>
 	public void SetSupportBarsOn()
 	{
@@ -898,6 +898,10 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 				chkLeftBar.Checked = true;
 				chkRightBar.Checked = true;
 			}
+		}
+		if (numberSpan > 0)
+		{
+			SetNumberSpan(numberSpan - 1);
 		}
 		m_NumberSpan = numberSpan;
 	}
