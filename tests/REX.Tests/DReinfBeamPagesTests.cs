@@ -76,6 +76,23 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// The geometry page turned to a T-section and given flanges of 0.4 m and 0.3 m, then Calculate: the beam's stored
+        /// width is the web's width with both flanges.
+        /// </summary>
+        [Fact]
+        public void TSectionWidthTakesTheFlangesEntered()
+        {
+            Data data = Start();
+            Control geometry = Page("L1");
+            Find<ComboBox>(geometry, "cboimgSectionType").SelectedIndex = 1;
+            double web = extension.DFM.GetDataBase(Find<Control>(geometry, "editSectionB"));
+            extension.DFM.SetDataBase(Find<Control>(geometry, "editSectionL1"), 0.4);
+            extension.DFM.SetDataBase(Find<Control>(geometry, "editSectionL2"), 0.3);
+            Run();
+            Assert.Equal(web + 0.7, data.GeomData.GeomBBeam, 6);
+        }
+
+        /// <summary>
         /// Top bars divided by their length with a lap splice of 1 m: a largest bar length of 1.5 m leaves no piece
         /// between two splices; the page says so and keeps the length it had.
         /// </summary>

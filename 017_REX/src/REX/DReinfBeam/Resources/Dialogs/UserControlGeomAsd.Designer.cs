@@ -560,7 +560,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
 			MyData.GeomData.Section = Section;
 			if (Section == eBeamSection.Tshape)
 			{
-				MyData.GeomData.GeomBBeam = MyDfm.GetDataBase(editSectionB) + MyData.GeomData.GeomL1 + MyData.GeomData.GeomL2;
+				MyData.GeomData.GeomBBeam = MyDfm.GetDataBase(editSectionB) + MyDfm.GetDataBase(editSectionL1) + MyDfm.GetDataBase(editSectionL2);
 			}
 			else
 			{
