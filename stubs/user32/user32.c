@@ -1,9 +1,11 @@
 /*
- * Stands in for the Windows library user32.dll (WindowFromPoint, GetParent, BringWindowToTop, SetWindowPos) on this platform, where Mono has
+ * Stands in for the Windows library user32.dll (WindowFromPoint, GetParent, BringWindowToTop, SetWindowPos, DestroyIcon) on this platform, where Mono has
  * no user32. Built as libuser32.so, which Mono finds for [DllImport("user32")] beside the calling assembly.
  * Mono's WinForms window handles are X11 window ids, so the calls answer from and act on the X server's window tree.
+ * Mono's icon handles (Bitmap.GetHicon) are libgdiplus images, so DestroyIcon disposes the image through libgdiplus.
  */
 #include <X11/Xlib.h>
+#include <dlfcn.h>
 #include <stdint.h>
 
 typedef struct { int x; int y; } POINT;
@@ -105,4 +107,27 @@ int SetWindowPos(void *hWnd, void *hWndInsertAfter, int x, int y, int cx, int cy
     }
     XFlush(d);
     return 1;
+}
+
+typedef int (*DisposeImage)(void *image);
+
+/* Frees the icon handle that Bitmap.GetHicon made (a libgdiplus image under Mono). */
+int DestroyIcon(void *hIcon)
+{
+    static DisposeImage dispose = NULL;
+
+    if (hIcon == NULL) {
+        return 0;
+    }
+    if (dispose == NULL) {
+        void *gdiplus = dlopen("libgdiplus.so.0", RTLD_NOW);
+        if (gdiplus == NULL) {
+            return 0;
+        }
+        dispose = (DisposeImage)dlsym(gdiplus, "GdipDisposeImage");
+        if (dispose == NULL) {
+            return 0;
+        }
+    }
+    return dispose(hIcon) == 0;
 }

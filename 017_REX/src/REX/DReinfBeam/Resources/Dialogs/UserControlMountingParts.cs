@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using REX.Common;
 using REX.Common.Engine.Controls;
@@ -88,9 +89,10 @@ namespace REX.DReinfBeam.Resources.Dialogs
 					DataGridViewRow row = dgvMountParts.Rows[i];
 					// Rows with no face (-1) or with no family or type are dropped rather than
 					// saved.
-					if (Convert.ToString(-1) != row.Cells[ColFaceIdx].Value.ToString()
-						&& String.Empty != row.Cells[ColFamilyIdx].Value.ToString()
-						&& String.Empty != row.Cells[ColTypeIdx].Value.ToString())
+					if (null != row.Cells[ColFaceIdx].Value
+						&& Convert.ToString(-1) != row.Cells[ColFaceIdx].Value.ToString()
+						&& String.Empty != Convert.ToString(row.Cells[ColFamilyIdx].Value)
+						&& String.Empty != Convert.ToString(row.Cells[ColTypeIdx].Value))
 					{
 						mp = new MountingPart();
 						// The face cell holds an image index, which is also the key into
@@ -254,6 +256,9 @@ namespace REX.DReinfBeam.Resources.Dialogs
 		#region Local utils
 
 		private Extension ThisMainExtension => (Extension)ThisExtension;
+
+		[DllImport("user32.dll", SetLastError = true)]
+		private static extern bool DestroyIcon(IntPtr hIcon);
 
 		private void NumerateRows()
 		{
@@ -482,8 +487,9 @@ namespace REX.DReinfBeam.Resources.Dialogs
 				else
 					hIcon = Images.Images.modify_type.GetHicon();
 
-				Icon icon = Icon.FromHandle(hIcon);
-				e.Graphics.DrawIcon(icon, e.CellBounds.Left + 3, e.CellBounds.Top + 3);
+				using (Icon icon = Icon.FromHandle(hIcon))
+					e.Graphics.DrawIcon(icon, e.CellBounds.Left + 3, e.CellBounds.Top + 3);
+				DestroyIcon(hIcon);
 				e.Handled = true;
 			}
 		}
