@@ -106,7 +106,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
                 // CSV clipboard data keeps the culture separators. Only text formats are sniffed,
                 // and only from their first line.
                 if(m_DataFormats.Equals(DataFormats.CommaSeparatedValue) == false)
-                    FindSeparators(m_Lines[0], ref listSeparator[0], ref decSeparator[0]);
+                    FindSeparators(m_Lines.Length > 0 ? m_Lines[0] : null, ref listSeparator[0], ref decSeparator[0]);
 
                 m_DecimalSeparator = decSeparator[0];
                 m_ListSeparator = listSeparator;
@@ -127,7 +127,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
 
                 // File data has no format hint, so separators are always guessed from its first
                 // line.
-                FindSeparators(m_Lines[0], ref listSeparator[0], ref decSeparator[0]);
+                FindSeparators(m_Lines.Length > 0 ? m_Lines[0] : null, ref listSeparator[0], ref decSeparator[0]);
 
                 m_DecimalSeparator = decSeparator[0];
                 m_ListSeparator = listSeparator;
@@ -704,7 +704,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
         //Paste data from clipboard
         private void PasteFromClipboard()
         {
-            if(dgvAreaReinf.SelectedRows.Contains(dgvAreaReinf.Rows[dgvAreaReinf.NewRowIndex]))
+            if(dgvAreaReinf.NewRowIndex >= 0 && dgvAreaReinf.SelectedRows.Contains(dgvAreaReinf.Rows[dgvAreaReinf.NewRowIndex]))
             {   //Deselect new row
                 dgvAreaReinf.Rows[dgvAreaReinf.NewRowIndex].Selected = false;
                 dgvAreaReinf.CancelEdit();

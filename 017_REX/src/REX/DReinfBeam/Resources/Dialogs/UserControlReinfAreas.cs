@@ -94,7 +94,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
                 // sniffed, and only from its first line.
                 if (!m_DataFormats.Equals(DataFormats.CommaSeparatedValue))
                 {
-                    FindSeparators(m_Lines[0], ref listSeparator[0], ref decimalSeparator[0]);
+                    FindSeparators(m_Lines.Length > 0 ? m_Lines[0] : null, ref listSeparator[0], ref decimalSeparator[0]);
                 }
 
                 m_DecimalSeparator = decimalSeparator[0];
@@ -117,7 +117,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
                 decimalSeparator[0] =
                     Autodesk.Common.AResourcesControlCultureManager.UserCurrentUICulture.NumberFormat.CurrencyDecimalSeparator;
                 // File text carries no format tag, so separators are always sniffed here.
-                FindSeparators(m_Lines[0], ref listSeparator[0], ref decimalSeparator[0]);
+                FindSeparators(m_Lines.Length > 0 ? m_Lines[0] : null, ref listSeparator[0], ref decimalSeparator[0]);
 
                 m_DecimalSeparator = decimalSeparator[0];
                 m_ListSeparator = listSeparator;
@@ -672,7 +672,8 @@ namespace REX.DReinfBeam.Resources.Dialogs
         {
             // Deselect the placeholder row and drop its pending edit so its cells do not count
             // towards the paste anchor.
-            if (dgvAreaReinf.SelectedRows.Contains(dgvAreaReinf.Rows[dgvAreaReinf.NewRowIndex]))
+            if (dgvAreaReinf.NewRowIndex >= 0 &&
+                dgvAreaReinf.SelectedRows.Contains(dgvAreaReinf.Rows[dgvAreaReinf.NewRowIndex]))
             {
                 dgvAreaReinf.Rows[dgvAreaReinf.NewRowIndex].Selected = false;
                 dgvAreaReinf.CancelEdit();
@@ -770,7 +771,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
                         // Added rows land before the placeholder, so row + i addresses pasted line
                         // i.
                         dgvAreaReinf.Rows.Add();
-                        for (int j = 0; j < insertData[i].Length; j++)
+                        for (int j = 0; j < insertData[i].Length && column + j < dgvAreaReinf.ColumnCount; j++)
                         {
                             try
                             {
