@@ -100,8 +100,7 @@ namespace REX.DReinfBeam
             /// <summary>
             /// Two nulls compare equal and a single null compares unequal. Combo indices and
             /// families 4, 5 and 9 are not compared. Lengths match within
-            /// REXGeometry.EpsilonLength. When the array lengths differ, the code falls through and
-            /// returns true.
+            /// REXGeometry.EpsilonLength. When the array lengths differ, the result is false.
             /// </summary>
             public static bool operator ==(UserCntrlBarAdd cntr1, UserCntrlBarAdd cntr2)
             {
@@ -139,6 +138,8 @@ namespace REX.DReinfBeam
                             if (Math.Abs(cntr1.LenR3[i] - cntr2.LenR3[i]) > REXGeometry.EpsilonLength) return false;
                         }
                     }
+                    else
+                        return false;
                 }
 
                 if (((object)cntr1 != null) && ((object)cntr2 == null)) return false;
