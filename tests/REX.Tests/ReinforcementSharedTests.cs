@@ -104,6 +104,18 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void StirrupZonesAreSmoothedOverTheirWholeLength()
+        {
+            // Zones of 1 m each at 0.2, 0.1 and 0.1 m: the middle zone is placed after the end zone gives up a bar,
+            // and the zones' length is the whole 3 m.
+            REX.Common.Reinforcement.AREXRnfDistZone Zones = null;
+            Assert.True(System.Threading.Tasks.Task.Run(() => Zones = new REX.Common.Reinforcement.AREXRnfDistZone(
+                new double[] { 0, 1, 2, 3 }, new double[] { 0.2, 0.1, 0.1 })).Wait(10000));
+            Assert.Equal(3.0, Zones.Length, 9);
+            Assert.Equal(new[] { 5, 10, 10 }, Zones.GetZonesArray().Select(Zone => Zone.intElemNum));
+        }
+
+        [Fact]
         public void RebarZoneIsSavedWithItsBarTypeCountAndSpacing()
         {
             // A zone of 5 straight bars (0.016 m bar type), 0.15 m apart, defined by 017's rebar manager on a beam of a

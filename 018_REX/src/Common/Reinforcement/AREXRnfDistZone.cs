@@ -275,6 +275,7 @@ namespace REX.Common.Reinforcement
 
 			if (zMode == EZoneCalculateMode.BeamMode)
 				RecalculateBeamZones();
+			double dTotalLen = Diff(dCoords[numZones], dCoords[0]);
 			
 			for (int i = 0; i < numZones; i++)
 			{
@@ -316,6 +317,7 @@ namespace REX.Common.Reinforcement
 					}
 				}
 			}
+			dblLen = dTotalLen;
 			if (smooth)
 			{
 				if (numZones == 2)
@@ -465,6 +467,7 @@ namespace REX.Common.Reinforcement
 			{
 				if (nItems[i] > 0)
 				{
+					bln = false;
 					do
 					{
 						if (bln)
@@ -493,6 +496,7 @@ namespace REX.Common.Reinforcement
 								{
 									nItems[i + 1]--;
 									dZoneLen[i + 1] -= dSpacing[i + 1];
+									dCoords[i + 1] += dSpacing[i + 1];
 								}
 							}
 						}
