@@ -160,7 +160,7 @@ namespace REX.Common.Reinforcement
                                 segment.Add(segLen);
                             }
                             else
-                                segLen += _angleLen[i];
+                                segLen += _angleLen[i - 1];
                         }
                     }
                     else
@@ -278,7 +278,7 @@ namespace REX.Common.Reinforcement
                                 if (endOffset + lapsplice > _seg[i] - cutoff)
                                 {
                                     double amount = _seg[i] - cutoff - lapsplice - endOffset;
-                                    endOffset -= amount;
+                                    endOffset += amount;
                                     segment[segmentIndex] -= amount;
                                 }
 
@@ -359,7 +359,7 @@ namespace REX.Common.Reinforcement
                                 else if (i == _seg.Count - 1 && delta < lapsplice)
                                 {
                                     double deltaNew = lapsplice;
-                                    segment[segmentIndex] += deltaNew - delta;
+                                    segment[segmentIndex] -= deltaNew - delta;
                                     delta = deltaNew;
                                 }
 
@@ -375,8 +375,8 @@ namespace REX.Common.Reinforcement
                                 if (endOffset + lapsplice > _seg[i] - cutoff)
                                 {
                                     double amount = _seg[i] - cutoff - lapsplice - endOffset;
-                                    endOffset -= amount;
-                                    segment[segmentIndex] -= amount;
+                                    endOffset += amount;
+                                    segment[segmentIndex] += amount;
                                 }
 
                                 bool leaveLoop = false;
