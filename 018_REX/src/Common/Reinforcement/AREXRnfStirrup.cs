@@ -217,7 +217,7 @@ namespace REX.Common.Reinforcement
 				Util.SetPnt(Stir.dblOutline, Stir.intNumOutlnPts, bisect[0], bisect[1], Util.GetZ(Stir.dblOutline, ipt));
 			}
 			if (Stir.blnIsClosed) Util.GetFromPnt(Stir.dblOutline, ++Stir.intNumOutlnPts, Stir.dblOutline, 1);
-			Stir.dblOutline = Util.TrimVector(Stir.dblOutline, Stir.intNumPts);
+			Stir.dblOutline = Util.TrimVector(Stir.dblOutline, Stir.intNumOutlnPts);
 			// Each outline point takes the Z of its matching bar point.
 			for (int i = 1; i <= Stir.intNumPts; i++) Stir.dblOutline[i * 3 - 1] = Stir.dblPoints[i * 3 - 1];
 			if (flag1)
@@ -367,7 +367,7 @@ namespace REX.Common.Reinforcement
 		/// Compares the held structures with their own equality operator.
 		/// </summary>
 		public static bool operator ==(AREXRnfStirrup stir1, REX.Common.Reinforcement.AREXRnfStirrup stir2)
-			=> stir1.GetStirrup() == stir2.GetStirrup();
+			=> ReferenceEquals(stir1, stir2) || (!ReferenceEquals(stir1, null) && !ReferenceEquals(stir2, null) && stir1.GetStirrup() == stir2.GetStirrup());
 
 		public static bool operator !=(AREXRnfStirrup stir1, REX.Common.Reinforcement.AREXRnfStirrup stir2)
 		{
