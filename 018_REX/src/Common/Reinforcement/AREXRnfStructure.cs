@@ -142,6 +142,7 @@ namespace REX.Common.Reinforcement
             allHook = Util.AddPoints(allHook, Util.TrimVector(fullHook, fullHook.Length / 3 - 1));
             // The flags are appended in step with the points, so index n in the flags always
             // matches point n.
+            System.Array.Resize(ref bSidePtsVis, bSidePtsVis.Length - 1);
             bVistmp = Util.AddFlags(bVistmp, bSidePtsVis);
 
             // draw edge 2
@@ -193,6 +194,7 @@ namespace REX.Common.Reinforcement
 
             allPoints = Util.AddPoints(allPoints, Util.TrimVector(fullPoints, fullPoints.Length / 3 - 1));
             allHook = Util.AddPoints(allHook, Util.TrimVector(fullHook, fullHook.Length / 3 - 1));
+            System.Array.Resize(ref bSidePtsVis, bSidePtsVis.Length - 1);
             bVistmp = Util.AddFlags(bVistmp, bSidePtsVis);
 
             // Draw edge 0
@@ -399,7 +401,7 @@ namespace REX.Common.Reinforcement
             }
             if (!_Stir.blnIsClosed && !bLapped)
             {
-                ptCount++;
+                ptCount += _NumCornerBar;
             }
 
             dPoints = new double[3 * ptCount];      
@@ -622,9 +624,8 @@ namespace REX.Common.Reinforcement
                 else if (nCornerBars >= 3)
                 {
                     dCoP1 = Util.GetPoint(_BundlePts, (idx - 1) * (nCornerBars - 1) + 2);
-                    // This uses idx rather than the wrapped next index, so on the closing side of
-                    // a closed stirrup it reads past the last corner's bundle block.
-                    dCoP2 = Util.GetPoint(_BundlePts, idx * (nCornerBars - 1) + 2);
+                    // On the closing side of a closed stirrup the next corner wraps to the first.
+                    dCoP2 = Util.GetPoint(_BundlePts, ((_Stir.blnIsClosed && idx * 3 == _CrnPts.Length ? 1 : idx + 1) - 1) * (nCornerBars - 1) + 2);
                 }
             }
 
@@ -710,9 +711,12 @@ namespace REX.Common.Reinforcement
                 Util.ReplacePoints(dPlnHook, 2, 3);
             }
 
-            dPts = new double[3 * System.Math.Max(4, nPts)];
-            dBendDir = new double[3 * System.Math.Max(4, nPts)];
-            bVisible = new bool[System.Math.Max(4, nPts)];
+            int nSize = System.Math.Max(4, nPts);
+            if (!bSwap && nPts > 4 && (nPts - 4) % 2 > 0)
+                ++nSize;
+            dPts = new double[3 * nSize];
+            dBendDir = new double[3 * nSize];
+            bVisible = new bool[nSize];
 
             double[] dLens = new double[4];
             int[] iPtCount = new int[4];
