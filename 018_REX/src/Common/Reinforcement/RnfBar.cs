@@ -815,6 +815,10 @@ namespace REX.Common.Reinforcement
         public static bool operator ==(AREXRnfBar bar1, AREXRnfBar bar2)
         {
             // Uses the tolerance rules and field selection of RnfBar ==.
+            if (object.ReferenceEquals(bar1, bar2))
+                return true;
+            if (object.ReferenceEquals(bar1, null) || object.ReferenceEquals(bar2, null))
+                return false;
             return (bar1.GetBar() == bar2.GetBar());
         }
 
