@@ -249,7 +249,7 @@ namespace REX.Common.Reinforcement
 
         /// <summary>
         /// Unlike IsLike, this ignores segment count. It requires the same number of points and
-        /// compares consecutive point-to-point distances for indices 0 to intNumPts - 3 within
+        /// compares consecutive point-to-point distances for indices 0 to intNumPts - 2 within
         /// dEps. Location and direction do not matter.
         /// </summary>
         public bool IsSimilar(AREXRnfShapeBar bar2)
@@ -283,7 +283,7 @@ namespace REX.Common.Reinforcement
             {
                 return false;
             }
-            for (int m = 0; m < temp1.intNumPts - 2; m++)
+            for (int m = 0; m < temp1.intNumPts - 1; m++)
             {
                 double dist1 = REXGeometry.GetDistance(REXGeometry.GetXYZ(temp1.dblPoints, m), REXGeometry.GetXYZ(temp1.dblPoints, m + 1));
                 double dist2 = REXGeometry.GetDistance(REXGeometry.GetXYZ(temp2.dblPoints, m), REXGeometry.GetXYZ(temp2.dblPoints, m + 1));
