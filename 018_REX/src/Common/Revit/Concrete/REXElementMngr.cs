@@ -2162,13 +2162,13 @@ namespace REX.Common.Revit.Concrete
                 double x = ThisExtension.Units.BaseFromInterface(it.Shape.BBox2D.Start.X, EUnitType.LENGTH);
                 double y = ThisExtension.Units.BaseFromInterface(it.Shape.BBox2D.Start.Y, EUnitType.LENGTH);
                 double z = ThisExtension.Units.BaseFromInterface(it.Shape.BBox2D.Start.Z, EUnitType.LENGTH);
-                it.Shape.BBox2D.Start = new XYZ(x, y, z);
+                XYZ bbStart = new XYZ(x, y, z);
                 x = ThisExtension.Units.BaseFromInterface(it.Shape.BBox2D.End.X, EUnitType.LENGTH);
                 y = ThisExtension.Units.BaseFromInterface(it.Shape.BBox2D.End.Y, EUnitType.LENGTH);
                 z = ThisExtension.Units.BaseFromInterface(it.Shape.BBox2D.End.Z, EUnitType.LENGTH);
-                it.Shape.BBox2D.End = new XYZ(x, y, z);
-                XYZ BB2Start = REXGeometryRvt.TransformSinglePt2Local(it.Shape.BBox2D.Start, data.GroupMain.rvtTransform);
-                XYZ BB2End = REXGeometryRvt.TransformSinglePt2Local(it.Shape.BBox2D.End, data.GroupMain.rvtTransform);
+                XYZ bbEnd = new XYZ(x, y, z);
+                XYZ BB2Start = REXGeometryRvt.TransformSinglePt2Local(bbStart, data.GroupMain.rvtTransform);
+                XYZ BB2End = REXGeometryRvt.TransformSinglePt2Local(bbEnd, data.GroupMain.rvtTransform);
 
                 XYZArray boxRvt = new XYZArray();//для задания контура
                 boxRvt.Append(new XYZ(BB2End.X, 0, BB2End.Z));
@@ -2434,7 +2434,7 @@ namespace REX.Common.Revit.Concrete
                 if (groupAdd.sectionBase != null)
                 {
                     if (groupAdd.sectionBase.type == REXSectionType.TRAP_OLD ||
-                        groupAdd.sectionTop.type == REXSectionType.TRAP_OLD)
+                        (groupAdd.sectionTop != null && groupAdd.sectionTop.type == REXSectionType.TRAP_OLD))
                     {
                         return false;
                     }
@@ -3569,7 +3569,7 @@ namespace REX.Common.Revit.Concrete
                 {
                     elAdd = null;
                     if (SuppA.Get_TypeSupp(i) != REXTypeSupport.NULL)
-                        elAdd = SuppA.Get_REXElement(0);
+                        elAdd = SuppA.Get_REXElement(i);
 
                     if (CheckSectionCut(elMain, elAdd, true))
                     { // по геометрии получается одно и тоже
