@@ -772,7 +772,7 @@ namespace REX.Common.Revit.Concrete
                     FindReazResults = true;
                 }
 
-                // When no edge yields points, the width is 0.
+                // When no edge yields points, failure is reported through ok and the width is 0.
                 if (FindReazResults)
                 {
                     // For walls the width is the Z span of the left and right back-edge points. At
@@ -842,6 +842,7 @@ namespace REX.Common.Revit.Concrete
 
                     return REXGeometry.GetDistance(StartPoint.getDblArray(), EndPoint.getDblArray());
                 }
+                ok = false;
                 return 0;
             }
 
