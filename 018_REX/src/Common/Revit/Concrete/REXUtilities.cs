@@ -586,6 +586,7 @@ namespace REX.Common.Revit.Concrete
                     if (diameterInitial < myRebar.Diameter)
                     {
                         SetParameter(type, BuiltInParameter.REBAR_STANDARD_BEND_DIAMETER, myParameter.BendDiameter);
+                        SetParameter(type, BuiltInParameter.REBAR_STANDARD_HOOK_BEND_DIAMETER, myParameter.BendHookDiameter);
                         // The stirrup bend diameter parameter is given the hook bend value; the
                         // stirrup field of REXBarParam is not used here.
                         SetParameter(type, BuiltInParameter.REBAR_BAR_STIRRUP_BEND_DIAMETER, myParameter.BendHookDiameter);
@@ -595,6 +596,7 @@ namespace REX.Common.Revit.Concrete
                     {
                         SetParameter(type, BuiltInParameter.REBAR_BAR_DIAMETER, myRebar.Diameter);
                         SetParameter(type, BuiltInParameter.REBAR_STANDARD_BEND_DIAMETER, myParameter.BendDiameter);
+                        SetParameter(type, BuiltInParameter.REBAR_STANDARD_HOOK_BEND_DIAMETER, myParameter.BendHookDiameter);
                         SetParameter(type, BuiltInParameter.REBAR_BAR_STIRRUP_BEND_DIAMETER, myParameter.BendHookDiameter);
                     }
 
