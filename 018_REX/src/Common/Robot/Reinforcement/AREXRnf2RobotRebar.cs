@@ -397,6 +397,7 @@ namespace REX.Common.Robot.Reinforcement
             double x = 0;
             double y = 0;
             double z = 0;
+            bool first = _RBar.InsertionPoints.Count == 1;
             for (int i = 0; i < _Zones.GetLength(0); i++)
             {
                 for (int j = 0; j < _Zones[i].GetLength(0); j++)
@@ -411,13 +412,14 @@ namespace REX.Common.Robot.Reinforcement
                             for (int l = 0; l < _Zones[i][j][k].intElemNum; l++)
                             {
                                 // If the rebar holds exactly one insertion point, the first
-                                // position of each zone run overwrites its X and keeps Y and Z.
+                                // position overwrites its X and keeps Y and Z.
                                 // Every later position is appended with that Y and Z.
-                                if(_RBar.InsertionPoints.Count == 1 && l == 0)
+                                if(first && l == 0)
                                 {
                                     y = _RBar.InsPnt[0].Y;
                                     z = _RBar.InsPnt[0].Z;
                                     _RBar.InsPnt[0] = new RobotPoint(x, y, z);
+                                    first = false;
                                 }
                                 else
                                 {
@@ -438,6 +440,7 @@ namespace REX.Common.Robot.Reinforcement
             double x = 0;
             double y = 0;
             double z = 0;
+            bool first = _RBar.InsertionPoints.Count == 1;
             for (int i = 0; i < _Zones.GetLength(0); i++)
             {
                 if (_Zones[i] != null)
@@ -456,11 +459,12 @@ namespace REX.Common.Robot.Reinforcement
                         }
                         for (int l = 0; l < _Zones[i][k].intElemNum; l++)
                         {
-                            if (_RBar.InsertionPoints.Count == 1 && l == 0)
+                            if (first && l == 0)
                             {
                                 y = _RBar.InsPnt[0].Y;
                                 z = _RBar.InsPnt[0].Z;
                                 _RBar.InsPnt[0] = new RobotPoint(x, y, z);
+                                first = false;
                             }
                             else
                             {
@@ -478,6 +482,7 @@ namespace REX.Common.Robot.Reinforcement
             double x = 0;
             double y = 0;
             double z = 0;
+            bool first = _RBar.InsertionPoints.Count == 1;
             // A null zone array adds nothing and still returns true.
             if (_Zones != null)
             {
@@ -493,11 +498,12 @@ namespace REX.Common.Robot.Reinforcement
                     }
                     for (int l = 0; l < _Zones[k].intElemNum; l++)
                     {
-                        if (_RBar.InsertionPoints.Count == 1 && l == 0)
+                        if (first && l == 0)
                         {
                             y = _RBar.InsPnt[0].Y;
                             z = _RBar.InsPnt[0].Z;
                             _RBar.InsPnt[0] = new RobotPoint(x, y, z);
+                            first = false;
                         }
                         else
                         {

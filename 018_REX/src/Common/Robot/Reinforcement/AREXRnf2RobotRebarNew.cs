@@ -1158,7 +1158,7 @@ namespace REX.Common.Robot.Reinforcement
                             // The first element reuses the existing single insertion point instead
                             // of adding one. Y and Z are read from that point and kept for every
                             // later copy, so only X varies along the member.
-                            if (_RBar.InsertionPoints.Count == 1 && e == 0)
+                            if (_RBar.InsertionPoints.Count == 1 && iPtsCount == 0)
                             {
                                 Y = _RBar.InsPnt[0].Y;
                                 Z = _RBar.InsPnt[0].Z;
@@ -1220,7 +1220,7 @@ namespace REX.Common.Robot.Reinforcement
 
                     for (int e = 0; e < _Zones[p][z].intElemNum; e++)
                     {
-                        if (_RBar.InsertionPoints.Count == 1 && e == 0)
+                        if (_RBar.InsertionPoints.Count == 1 && iPtsCount == 0)
                         {
                             Y = _RBar.InsPnt[0].Y;
                             Z = _RBar.InsPnt[0].Z;
@@ -1272,7 +1272,7 @@ namespace REX.Common.Robot.Reinforcement
 
                     for (int e = 0; e < _Zones[p].intElemNum; e++)
                     {
-                        if (_RBar.InsertionPoints.Count == 1 && e == 0)
+                        if (_RBar.InsertionPoints.Count == 1 && iPtsCount == 0)
                         {
                             Y = _RBar.InsPnt[0].Y;
                             Z = _RBar.InsPnt[0].Z;
@@ -1330,7 +1330,7 @@ namespace REX.Common.Robot.Reinforcement
                     for (int e = 0; e < _Zones[p].intElemNum; e++)
                     {
                         double[] vInsPt1 = REXGeometry.TransformSinglePt2Local(vInsPt, m_tran);
-                        if (_RBar.InsertionPoints.Count == 1 && e == 0)
+                        if (_RBar.InsertionPoints.Count == 1 && iPtsCount == 0)
                         {
                             _RBar.InsPnt[0] = new RobotPoint(vInsPt1[0], vInsPt1[1], vInsPt1[2]);
                             
@@ -1380,7 +1380,7 @@ namespace REX.Common.Robot.Reinforcement
                     }
                     for (int e = 0; e < _Zones[p].intElemNum; e++)
                     {
-                        if (_RBar.InsertionPoints.Count == 1 && e == 0)
+                        if (_RBar.InsertionPoints.Count == 1 && iPtsCount == 0)
                         {
                             _RBar.InsPnt[0] = new RobotPoint(vInsPt[0], vInsPt[1], vInsPt[2]);
                             
@@ -1436,7 +1436,7 @@ namespace REX.Common.Robot.Reinforcement
 
                     for (int e = 0; e < _Zones[p].intElemNum; e++)
                     {
-                        if (_RBar.InsertionPoints.Count == 1 && e == 0)
+                        if (_RBar.InsertionPoints.Count == 1 && iPtsCount == 0)
                         {
                             _RBar.InsPnt[0] = new RobotPoint(vInsPt[0], vInsPt[1], vInsPt[2]);
                             
@@ -1485,7 +1485,7 @@ namespace REX.Common.Robot.Reinforcement
                     }
                     for (int e = 0; e < _Zones[p].intElemNum; e++)
                     {
-                        if (_RBar.InsertionPoints.Count == 1 && e == 0)
+                        if (_RBar.InsertionPoints.Count == 1 && iPtsCount == 0)
                         {
                             _RBar.InsPnt[0] = new RobotPoint(vInsPt[0], vInsPt[1], vInsPt[2]);
                             
@@ -1536,7 +1536,7 @@ namespace REX.Common.Robot.Reinforcement
                     vOffset = REXGeometry.TransformVector2Local(vOffset, m_tran);
                     for (int e = 0; e < _Zones[p].intElemNum; e++)
                     {
-                        if (_RBar.InsertionPoints.Count == 1 && e == 0)
+                        if (_RBar.InsertionPoints.Count == 1 && iPtsCount == 0)
                         {
                             _RBar.InsPnt[0] = new RobotPoint(vInsPt[0], vInsPt[1], vInsPt[2]);
                             
