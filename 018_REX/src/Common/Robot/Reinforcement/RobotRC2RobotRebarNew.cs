@@ -177,7 +177,7 @@ namespace REX.Common.Robot.Reinforcement
                         else
                         {
                             robBar = new RobotRebarNew();
-                            robBar.GetFromRobot(reinf, _RCbars[i]);
+                            if (!robBar.GetFromRobot(reinf, _RCbars[i])) throw new InvalidOperationException();
                             robBar.SetBarPoints(0, robBar.CorrectPoints(robBar.GetBarPoints(0)));
                             lastbarId = _id;
                             lastBar = robBar;
@@ -232,7 +232,7 @@ namespace REX.Common.Robot.Reinforcement
                         else
                         {
                             robBar = new RobotRebarNew();
-                            robBar.GetFromRobot(reinf, _RCbars[i]);
+                            if (!robBar.GetFromRobot(reinf, _RCbars[i])) throw new InvalidOperationException();
                             robBar.SetBarPoints(0, robBar.CorrectPoints(robBar.GetBarPoints(0)));
                             lastbarId = _id;
                             lastBar = robBar;
