@@ -542,7 +542,8 @@ namespace REX.Common.Robot.Reinforcement
               centrePoint[1] - radius,
               centrePoint[2]
                         };
-                        beforeLastPoint = bottomPoint;
+                        firstPoint = bottomPoint;
+                        beforeLastPoint = centrePoint;
                         lastPoint = bottomPoint;
                         RobotRebarAttr radiusAttr = new RobotRebarAttr();
                         radiusAttr.Name = "RADIUS";
@@ -872,7 +873,7 @@ namespace REX.Common.Robot.Reinforcement
                     {
                         foreach (RobotPoint point2 in _bar2.InsPnt)
                         {
-                            if (Math.Abs(point1.X - point2.X) < tolerance && Math.Abs(_bar1.m_DirectionX.X) - 1.0 < tolerance)
+                            if (Math.Abs(point1.X - point2.X) < tolerance && Math.Abs(Math.Abs(_bar1.m_DirectionX.X) - 1.0) < tolerance)
                                 return false;
                         }
                     }
