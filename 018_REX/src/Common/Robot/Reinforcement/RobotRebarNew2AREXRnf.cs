@@ -60,7 +60,7 @@ namespace REX.Common.Robot.Reinforcement
 				arexBar.InsPoint = _Bar.InsPnt[i].GetDoubleArray();
 			
 				arexBar.ShapeDims = _Bar.ShapeDims;
-				arexBar.TranRexLoc = _Bar.TranRexLoc;
+				arexBar.TranRexLoc = new TransformDbl(_Bar.TranRexLoc);
 			
 				arexBar.TranRexLoc.Origin = _Bar.InsPnt[i].GetDoubleArray();
 				arexBar.Vector = _Bar.Vector;
