@@ -316,7 +316,7 @@ namespace REX.Common.Robot.Reinforcement
                 default: // ISO, COLUMN, BS
                     {
                         _NewShapeCode = "26";
-                        _AttrSegIdx = new int[4] { 0, 1, 2, 110 };
+                        _AttrSegIdx = new int[4] { 0, 1, 2, 3 };
                         _StartPntIdx = 0;
                         _Rot[0] = -1;
                         _Rot[1] = -1;
