@@ -587,8 +587,8 @@ namespace REX.Common.Robot
             }
             switch (Name.ToUpper())
             {
-                // Each case label is compared with an upper-cased name, so any label that contains
-                // lowercase letters (such as "EC2 - Belgian NAD") can never match.
+                // Each case label is compared with an upper-cased name, so every label is written
+                // in upper case.
                 case "ACI 318-02":
                     return 782;
                 case "ACI 318-02 METRIC":
@@ -656,7 +656,7 @@ namespace REX.Common.Robot
                     return 785;
                 case "IS 456 : 2000":
                     return 786;
-                case "EC2 - Belgian NAD":
+                case "EC2 - BELGIAN NAD":
                 case "NBN B 15-002:1995":
                     return 707;
                 case "NEN 6720:1995/A3:2004":
@@ -683,7 +683,7 @@ namespace REX.Common.Robot
                     return 780;
                 case "UNI-EN1992-1-1":
                     return 736;
-                case "NA to SS EN 1992-1-1:2008":
+                case "NA TO SS EN 1992-1-1:2008":
                     return 741;
                 case "EN 1992-1-1/BFS 2011:10 EKS8":
                     return 742;
