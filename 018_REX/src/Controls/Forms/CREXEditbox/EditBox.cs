@@ -250,7 +250,7 @@ namespace REX.Controls.Forms.CREXEditbox
           
           // SetText runs first so CorrectValue holds the formatted text, not the raw input.
           SetText(body.Format(d));
-          CorrectValue = base.Text;
+          CorrectValue = orig_text;
           SetBackColor(_default_bg_neutral_color);
 
        }
