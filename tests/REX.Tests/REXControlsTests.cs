@@ -45,6 +45,16 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheEngineEditBoxReadsMillimetresTypedIntoAMetreBox()
+        {
+            var box = new REX.Controls.Forms.CREXEditbox.EditBox();
+            box.DataType = REX.Controls.Forms.CREXEditbox.EditBox.EControlType.DECIMAL;
+            box.UnitSymbol = "m";
+            box.SetValue("250mm");
+            Assert.Equal(0.25, box.GetValue(), 6);
+        }
+
+        [Fact]
         public void TypedLengthIsConvertedRoundedAndShownInTheBoxUnit()
         {
             EditBox box = LengthBox();

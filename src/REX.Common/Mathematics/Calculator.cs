@@ -16,11 +16,11 @@ namespace REX.Mathematics
             /// <summary>
             /// Numbers are written with the given decimal separator; the operators are + - * / and ^
             /// (power, binding tighter than the others and from the right), with unary minus and
-            /// brackets. Spaces are ignored. An expression that can't be read throws FormatException.
+            /// brackets. Spaces and a leading '=' (the edit boxes' mark of an expression) are ignored. An expression that can't be read throws FormatException.
             /// </summary>
             public static double CountExpression(string Expression, string DecimalSeparator)
             {
-                Parser Reader = new Parser(Expression.Replace(" ", ""), DecimalSeparator);
+                Parser Reader = new Parser(Expression.Replace(" ", "").TrimStart('='), DecimalSeparator);
                 double Result = Reader.Sum();
                 if (Reader.Position != Reader.Text.Length)
                 {

@@ -12,8 +12,8 @@ internal class UnitMetricDecimal : UnitCountable
         if (UnitSymbol.Length > 0)
         {
             // The control's own symbol is stripped first, so only foreign units are left for the
-            // replacements below.
-            str = str.Replace(UnitSymbol, "");
+            // replacements below. A metre symbol is stripped after them, as "m" is part of the others.
+            if (UnitSymbol != "m") str = str.Replace(UnitSymbol, "");
             string strOld = str;
             if (UnitSymbol == "mm")
             {
@@ -31,9 +31,11 @@ internal class UnitMetricDecimal : UnitCountable
             }
             else if (UnitSymbol == "m")
             {
+                strOld = strOld.Replace("m", "");
                 str = str.Replace("mm", "/1000");
                 str = str.Replace("cm", "/100");
                 str = str.Replace("km", "*1000");
+                str = str.Replace("m", "");
             }
             else if (UnitSymbol == "km")
             {
