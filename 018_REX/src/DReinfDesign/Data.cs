@@ -203,7 +203,7 @@ internal class ElementGroup : IElementGroup
     private String m_Name;
     private List<IElement> m_Elements;
     /// <summary>
-    /// Never changed after construction, so Number always reports zero whatever the group holds.
+    /// Never changed after construction; Number reports the size of the element list instead.
     /// </summary>
     private int m_Count;
     public object RsaRcObject;
@@ -257,7 +257,7 @@ internal class ElementGroup : IElementGroup
 
     public Int32 Number
     {
-        get { return m_Count; }
+        get { return m_Elements.Count; }
     }
 
     public Boolean Remove(IElement Element)
