@@ -349,9 +349,9 @@ namespace REX.DReinfDesign
                             {
                                 ids.Add((long)id);
                             }
-                            // Elements is replaced on each pass, so after the loop it holds only
-                            // the elements found for the last member of the group.
-                            Elements = m_Ext.Selection.GetFromId(ids, ModuleData.Type);
+                            // The elements found for each member of the group are collected in
+                            // Elements.
+                            Elements.AddRange(m_Ext.Selection.GetFromId(ids, ModuleData.Type));
                         }
 
                         // Mapping data comes from the first element of the group; a null Err from
@@ -918,8 +918,8 @@ namespace REX.DReinfDesign
             List<object> eIds = new List<object>();
             foreach (long el in ElementID)
             {
-                // IDs are cast to int, so any value above int.MaxValue wraps to a wrong number.
-                int x = (int)el;
+                // IDs are kept as long, the type the transfer step reads back.
+                long x = el;
                 eIds.Add((object)x);
             }
             _ext.RsaStatus.Elements[0].SetElementId(eIds);              //mape them back to List<object>
