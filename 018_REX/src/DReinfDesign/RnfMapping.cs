@@ -155,8 +155,8 @@ namespace REX.DReinfDesign
       if (mRnfSettings == null)
         return;
 
-      List<long> barRebarFamilies = mRnfSettings.RstBarRebarBarFamilyId;
-      List<long> stirRebarFamilies = mRnfSettings.RstStirRebarBarFamilyId;
+      List<long> barRebarFamilies = mRnfSettings.RstBarRebarBarFamilyId ?? new List<long>();
+      List<long> stirRebarFamilies = mRnfSettings.RstStirRebarBarFamilyId ?? new List<long>();
       // Bar ids come first and stirrup ids follow, so each link entry is a position in this
       // combined list. Example: bars [a, b] and stirrup [c] give bar links [0, 1] and stirrup link
       // [2].
@@ -247,14 +247,14 @@ namespace REX.DReinfDesign
             mRnfSettings.RsaBarDiamName.Add("");
             mRnfSettings.RsaBarSteel.Add("");
           }
-          // ind counts positions in the combined list and is not reset for stirrups, so it lines
-          // up with the stirrup link values.
+          // ind counts elements and is not reset for stirrups; each element's link value gives
+          // its position in the combined list.
           int ind = 0;
           foreach (Element elem in mBarRebarFamilies) {
             REXFamilyType_RebarBarType rexType = mRvtConv.ContentMapper.GetMapElement(elem, ECategoryType.RebarBars) as REXFamilyType_RebarBarType;
             if (rexType != null) {
               for (int i = 0; i < barRebarFamilies.Count; i++) {
-                if (mBarMapLink[i] == ind) {
+                if (mBarMapLink[ind] == i) {
                   mRnfSettings.RsaBarDiamName[i] = rexType.Parameters.BarSize;
                   mRnfSettings.RsaBarSteel[i] = rexType.Parameters.Steel;
                 }                
@@ -272,7 +272,7 @@ namespace REX.DReinfDesign
               REXFamilyType_RebarBarType rexType = mRvtConv.ContentMapper.GetMapElement(elem, ECategoryType.RebarBars) as REXFamilyType_RebarBarType;
               if (rexType != null) {
                 for (int i = 0; i < stirRebarFamilies.Count; i++) {
-                  if (mStirMapLink[i] == ind) {
+                  if (mStirMapLink[ind - mBarRebarFamilies.Count] == barRebarFamilies.Count + i) {
                     mRnfSettings.RsaStirDiamName[i] = rexType.Parameters.BarSize;
                     mRnfSettings.RsaStirSteel[i] = rexType.Parameters.Steel;
                   }                
