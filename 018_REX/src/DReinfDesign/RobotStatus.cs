@@ -794,9 +794,9 @@ namespace REX.DReinfDesign
 
                         if (elemGrp.Elements.Count > 0)
                         {
-                            // Unlike CreateRcElements the level count is not checked, so an empty
-                            // level list throws; lvlName is not used afterwards.
-                            if (elemGrp.Elements[0].Levels != null)
+                            // As in CreateRcElements the level count is checked; lvlName is not
+                            // used afterwards.
+                            if (elemGrp.Elements[0].Levels != null && elemGrp.Elements[0].Levels.Count > 0)
                             {
                                 lvlName = elemGrp.Elements[0].Levels[0] as string;
                             }
@@ -1472,12 +1472,17 @@ namespace REX.DReinfDesign
                     if (!_ext.ExtensionContext.Control.NoUI)
                         _robApp.Interactive = 1;
                 }
-                catch
+                catch (Exception ex)
                 {
+                    REXLogger.Log(REXLogger.Level.Error, "Error creating new project!", ex);
+
+                    if (!_ext.ExtensionContext.Control.NoUI)
+                        _robApp.Interactive = 1;
+
+                    return false;
                 }
 
-                // Reported as created even when a step inside the try failed; interaction may then
-                // stay switched off.
+                // Reached only when every step inside the try succeeded.
                 _newProjectCreated = true;
 
                 return true;
