@@ -465,12 +465,12 @@ namespace REX.DReinfDesign
                                     {
                                         foundedElems.Add(elId);
                                         List<object> views = new List<object>();
-                                        views.Add(el);
+                                        views.Add(famIns);
                                         List<object> elemIds = new List<object>();
-                                        // The stored id is the id of the element being read, which
-                                        // for a selected rebar is the bar's id rather than its
-                                        // host's.
-                                        elemIds.Add(el.Id.Value);
+                                        // The stored id is the host's id, which for a selected
+                                        // rebar is the member it reinforces rather than the
+                                        // bar itself.
+                                        elemIds.Add(elId);
                                         List<object> matmapData = new List<object>();
                                         ElementType type;
                                         bool addElement = true;
@@ -1251,7 +1251,7 @@ namespace REX.DReinfDesign
                 if (elementId.Count > 0)
                 {
                     // clear collection
-                    this._selectElem.Clear();
+                    List<ElementId> selIds = new List<ElementId>();
 
                     // get objects
                     List<object> elems = GetFromId(elementId, ElementType.Unknown);
@@ -1262,9 +1262,11 @@ namespace REX.DReinfDesign
                         Element e = el as Element;
                         if (e != null)
                         {
-                            this._selectElem.Add(e);
+                            selIds.Add(e.Id);
                         }
                     }
+
+                    _commandData.Application.ActiveUIDocument.Selection.SetElementIds(selIds);
 
                     return true;
                 }
