@@ -338,7 +338,8 @@ namespace Galrivo.Common
 			set
 			{
 				if ((_pos < 0) || (_pos > this.Pt.Count - 1)) throw new System.IndexOutOfRangeException("Out of range");
-				this.Pt[_pos] = value;
+				this.Pt[_pos] = new GALRIVOPoint(value);
+				this.bExtremesSet = false;
 			}
 		}
 
@@ -438,6 +439,7 @@ namespace Galrivo.Common
 		public void RemoveAt(int idx)
 		{
 			this.Pt.RemoveAt(idx);
+			this.bExtremesSet = false;
 		}
 
 
