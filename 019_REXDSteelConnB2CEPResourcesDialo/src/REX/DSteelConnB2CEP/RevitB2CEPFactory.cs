@@ -319,7 +319,7 @@ namespace REX.DSteelConnB2CEP
                 throw new ConnectionGenerationException(Texts.RVT_ERROR_BeamGeometryInvalid);
             // transform multiple section to prismatic contour
             Connection_B2CEP.beam.contour = ConnectionAnalyzer.GetProfileInLocalConnection(ptBeamStart, ptBeamEnd, beam, false);
-            Connection_B2CEP.column.contour = ConnectionAnalyzer.GetProfileInLocalConnection(ptColStart, ptBeamEnd, column, false);
+            Connection_B2CEP.column.contour = ConnectionAnalyzer.GetProfileInLocalConnection(ptColStart, ptColEnd, column, false);
 
             // transform dimens from Revit units to Base
             Recalculate2Base(Connection_B2CEP.beam.contour);
