@@ -314,6 +314,9 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
             REXDFM dfm = ((Extension)ThisExtension).DFM;
             List<double> tempHorSpacVector = new List<double>();
             tempHorSpacVector = dfm.GetComplexDataBase(horSpacEdit);
+            // An empty spacing list gets a 0.1 placeholder so that reading the first value works.
+            if (tempHorSpacVector.Count == 0)
+                tempHorSpacVector.Add(0.1);
             int idx = 0;
             double sumHorSpacing = 0;
             bool firstIteration = true;
