@@ -917,9 +917,10 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
           }
           break;
         case StiffenersParams.AdditionalOnColumn.Type.plate:
-          // Item 4 is only added for the codes listed above. The plate type therefore relies on
-          // the current code offering the plate option.
-          addWebStiffTypeCombo.SelectedIndex = 4;
+          // Item 4 is only added for the codes listed above. Without it no item is shown as
+          // selected, as for an unmatched diagonal type.
+          if (addWebStiffTypeCombo.Items.Count > 4)
+            addWebStiffTypeCombo.SelectedIndex = 4;
           break;
       }
     }
