@@ -65,11 +65,11 @@ namespace ImageComboBoxControl
                     System.Drawing.Color currentItemColor = item.ForeColor != System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Transparent) ? item.ForeColor : e.ForeColor;
                     System.Drawing.Font currentItemFont = item.Mark ? new System.Drawing.Font(e.Font, System.Drawing.FontStyle.Bold) : e.Font;
 
-                    // An item with an image shows only the image; its text is drawn only when
-                    // ImageIndex is -1.
+                    // An item with an image shows the image followed by its text.
                     if (item.ImageIndex != -1)
                     {
                         this.GetImages().Draw(e.Graphics, e.Bounds.Left, e.Bounds.Top, item.ImageIndex);
+                        e.Graphics.DrawString(item.Text, currentItemFont, new System.Drawing.SolidBrush(currentItemColor), e.Bounds.Left + this.imageList.ImageSize.Width, e.Bounds.Top);
                     }
                     else
                     {
