@@ -181,7 +181,7 @@ namespace SynchRevitAddin
                     }
                     catch (System.Exception exc)
                     {
-                        exc.Message.ToString();
+                        MessageBox.Show(windowForParent, exc.Message);
                     }
                 }
             }
