@@ -390,16 +390,18 @@ namespace REX.DSteelConnSplice
                         Bolts[i].diam_idx = j;
                         // diams is read with the index of diam, so the two lists must run in
                         // parallel. For example, diam[2] pairs with diams[2].
-                        Bolts[i].diameter = Bolts[i].diams[j];
+                        if (j < Bolts[i].diams.Count)
+                            Bolts[i].diameter = Bolts[i].diams[j];
                         found = true;
                     }
                 }
                 if (!found)
                 {
                     Bolts[i].diam_idx = 0;
-                    // Sets the numeric diameter together with its index and name so the three stay
-                    // consistent.
-                    Bolts[i].diameter = Bolts[i].diams[0];
+                    // Sets the numeric diameter, when the list holds one, together with its index
+                    // and name so the three stay consistent.
+                    if (Bolts[i].diams.Count > 0)
+                        Bolts[i].diameter = Bolts[i].diams[0];
                     Bolts[i].diam_selected = Bolts[i].diam[0];
                 }
             }
