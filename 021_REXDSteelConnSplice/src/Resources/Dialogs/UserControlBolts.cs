@@ -416,28 +416,28 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
             {
                 classComboBox.Items.AddRange(bolts.cls);
             }
-            // Selecting index 0 raises SelectedIndexChanged and so ParamsChanged. onSetFlag does
+            // Selecting an index raises SelectedIndexChanged and so ParamsChanged. onSetFlag does
             // not guard the combo box handlers.
             if (classComboBox.Items.Count > 0)
-                classComboBox.SelectedIndex = 0;
+                classComboBox.SelectedIndex = (bolts.cls_idx >= 0 && bolts.cls_idx < classComboBox.Items.Count) ? bolts.cls_idx : 0;
 
             if (bolts.diam != null && bolts.diam.Length > 0 && bolts.diam[0] != null)
             {
                 diameterComboBox.Items.AddRange(bolts.diam);
             }
             if (diameterComboBox.Items.Count > 0)
-                diameterComboBox.SelectedIndex = 0;
+                diameterComboBox.SelectedIndex = (bolts.diam_idx >= 0 && bolts.diam_idx < diameterComboBox.Items.Count) ? bolts.diam_idx : 0;
 
-            // Index 0 is "A". Its change handler disables the slip-factor boxes until another
-            // category is chosen.
+            // The stored category is selected, falling back to index 0 ("A"). For "A" the change
+            // handler disables the slip-factor boxes until another category is chosen.
             connectionCategoryComboBox.Items.AddRange(availableConnectionCategories);
             if (connectionCategoryComboBox.Items.Count > 0)
-                connectionCategoryComboBox.SelectedIndex = 0;
+                connectionCategoryComboBox.SelectedIndex = Math.Max(0, connectionCategoryComboBox.Items.IndexOf(bolts.category.ToString()));
 
             // Index 0 is the unthreaded entry, which SetData_Common compares against.
             shearPortionComboBox.Items.AddRange(availableShearPortions);
             if (shearPortionComboBox.Items.Count > 0)
-                shearPortionComboBox.SelectedIndex = 0;
+                shearPortionComboBox.SelectedIndex = (bolts.shearPortion == BoltsParams.ShearPortionType.Threaded && shearPortionComboBox.Items.Count > 1) ? 1 : 0;
 		
             onSetFlag = false;
         }
