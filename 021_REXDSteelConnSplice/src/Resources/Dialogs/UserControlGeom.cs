@@ -538,7 +538,8 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
       // onSetFlag check and rebuilds PlatesExist from the chosen item. The flags loaded from
       // ThisData above survive only if ConnectingPlatesIndex finds an item that reproduces them;
       // otherwise the chosen item's pattern replaces them.
-      connectingPlatesCombo.SelectedIndex = ConnectingPlatesIndex();
+      if (connectingPlatesCombo.Items.Count > 0)
+        connectingPlatesCombo.SelectedIndex = ConnectingPlatesIndex();
       ShowProperTabs();
       connImage.Draw(ThisData.General.subType);
 
@@ -794,7 +795,8 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
       // index 0.
       FillConnectingPlatesCombo();
       int tmp= ConnectingPlatesIndex();
-      connectingPlatesCombo.SelectedIndex = tmp;
+      if (connectingPlatesCombo.Items.Count > 0)
+        connectingPlatesCombo.SelectedIndex = tmp;
 
       // posto mozda dolazi do promene u web plate-u, striktno je redosled !!!! prvo updatelistu pa onda spros
       ThisMainExtension.UpdateLayoutsListTexts(symmetricalCheckBox.Checked);
@@ -1809,7 +1811,8 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
         }
 
         FillConnectingPlatesCombo();
-        connectingPlatesCombo.SelectedIndex = ConnectingPlatesIndex();
+        if (connectingPlatesCombo.Items.Count > 0)
+          connectingPlatesCombo.SelectedIndex = ConnectingPlatesIndex();
         ShowProperTabs();
         connImage.ReDraw();
 
