@@ -632,12 +632,12 @@ namespace REX.DSteelConnSplice
 		}
 		
 		/// <summary>
-		/// Returns null when no splice is loaded. Otherwise it returns the joint number; since
+		/// Returns null when no splice or no joint info is loaded. Otherwise it returns the joint number; since
 		/// on_run is false, that is the number held before the write.
 		/// </summary>
 		public override object Execute()
 		{
-			if (!WriteData(false)) return null;
+			if (!WriteData(false) || m_JointInfo == null) return null;
 			return m_JointInfo.Number;
 		}
 		public override bool CreateConnectionOnSelection()
