@@ -138,10 +138,12 @@ namespace REX.Common.Robot.Components
             ((IRJointProfile)m_Profile).BarNumber = ((IRJointProfile)m_SecondProfile).BarNumber;
             ((IRJointProfile)m_Profile).Material = ((IRJointProfile)m_SecondProfile).Material;
             ((IRJointProfile)m_Profile).Section = ((IRJointProfile)m_SecondProfile).Section;
+            ((IRJointProfile)m_Profile).Angle = ((IRJointProfile)m_SecondProfile).Angle;
 
             ((IRJointProfile)m_SecondProfile).BarNumber = BarNumber2;
             ((IRJointProfile)m_SecondProfile).Material = strMaterial2;
             ((IRJointProfile)m_SecondProfile).Section = strSection2;
+            ((IRJointProfile)m_SecondProfile).Angle = angle2;
 
             // Both section parameter sets are read again from the joint node so they match the
             // swapped profiles.
