@@ -540,7 +540,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                 }
                 catch
                 {
-                    arrangeComboBoxImage.SelectedIndex = 0;
+                    arrangeComboBoxImage.SelectedIndex = arrangeComboBoxImage.Items.Count > 0 ? 0 : -1;
                 }
             }
         }
