@@ -669,9 +669,9 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                 List<double> list = new List<double>();
                 list = DFM.GetComplexDataBase(eVEditBox);
  
-                // eVEditBox must hold at least one value, because the first one is read
-                // unconditionally.
-                double a1 = list[0];
+                // eVEditBox may be empty when there is a single row, so the first value is read
+                // only if present.
+                double a1 = list.Count > 0 ? list[0] : 0;
                 double a = 0;
                 ThisData.Anchors.Bolts.vecSpacingV.Clear();
                 int nnn = 0;
@@ -708,9 +708,9 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                 List<double> list = new List<double>();
                 list = DFM.GetComplexDataBase(eHEditBox);
 
-                // eHEditBox must hold at least one value, because the first one is read
-                // unconditionally.
-                double a1 = list[0];
+                // eHEditBox may be empty when there is a single column, so the first value is
+                // read only if present.
+                double a1 = list.Count > 0 ? list[0] : 0;
                 double a = 0;
                 ThisData.Anchors.Bolts.vecSpacingH.Clear();
                 int nnn = 0;
