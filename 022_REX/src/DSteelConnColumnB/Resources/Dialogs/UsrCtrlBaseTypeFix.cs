@@ -181,8 +181,8 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                 ThisData.BaseStiffTypes.isUpperPlate = false;
             }
 
-            // Other codes keep the stiffener type and record only the flag.
-            if( ((int)ThisData.Global.code == 515 || (int)ThisData.Global.code==514) ) {
+            // Other codes and other types keep the stiffener type and record only the flag.
+            if( ((int)ThisData.Global.code == 515 || (int)ThisData.Global.code==514) && (ThisData.BaseStiffTypes.stiffType == BaseStiffTypesParams.StiffTypes.simple || ThisData.BaseStiffTypes.stiffType == BaseStiffTypesParams.StiffTypes.complex) ) {
                 if( ThisData.BaseStiffTypes.isUpperPlate ) {
                     ThisData.BaseStiffTypes.stiffType = BaseStiffTypesParams.StiffTypes.complex;
                 } else {
