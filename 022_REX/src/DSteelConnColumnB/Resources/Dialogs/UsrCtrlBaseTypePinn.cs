@@ -139,6 +139,10 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                 // For these sections, Angles is disabled here in addition to being unchecked.
                 AnglesRadioButton.Enabled = false;
             }
+            else
+            {
+                AnglesRadioButton.Enabled = true;
+            }
 
             helperBool = ThisData.BaseStiffTypes.pinnCompl == Data.BaseStiffTypesParams.PinnCompls.welds;
             if (WeldsRadioButton.Checked != helperBool)
