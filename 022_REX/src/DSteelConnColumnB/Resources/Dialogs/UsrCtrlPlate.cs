@@ -302,6 +302,14 @@ internal class UsrCtrlPlate : UserControlBaseClass
                             wpEditBox.OnDisableAction = EOnDisable.eodContinue;
                             tpEditBox.OnDisableAction = EOnDisable.eodContinue;
 
+                            LengthLabel.Enabled = true;
+                            lpIndexLabel.Enabled = true;
+                            lpEditBox.Enabled = true;
+                            WidthLabel.Enabled = true;
+                            wpIndexLabel.Enabled = true;
+                            wpEditBox.Enabled = true;
+                            materialComboBox.Enabled = true;
+
                             // Setting the item raises SelectedIndexChanged, which writes the same
                             // name back into the plate data.
                             materialComboBox.SelectedItem = ThisData.Plates.Up.materialName;
@@ -397,6 +405,11 @@ internal class UsrCtrlPlate : UserControlBaseClass
                             wpEditBox.Enabled = true;
                             tpEditBox.OnDisableAction = EOnDisable.eodContinue;
                             tpEditBox.Enabled = true;
+                            LengthLabel.Enabled = true;
+                            lpIndexLabel.Enabled = true;
+                            WidthLabel.Enabled = true;
+                            wpIndexLabel.Enabled = true;
+                            materialComboBox.Enabled = true;
                         }
                         else
                         {
