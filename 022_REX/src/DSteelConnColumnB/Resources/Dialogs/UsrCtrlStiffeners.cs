@@ -76,8 +76,8 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
       base.DFM.SetBaseMinValue(this.wsEditBox, true, 1E-12);
       base.DFM.SetBaseMinValue(this.tsEditBox, true, 1E-12);
       base.DFM.SetBaseMinValue(this.tpEditBox, true, 1E-12);
-      base.DFM.SetBaseMinValue(this.d1EditBox, true, 1E-12);
-      base.DFM.SetBaseMinValue(this.d2EditBox, true, 1E-12);
+      base.DFM.SetBaseMinValue(this.d1EditBox, true, -1E-11);
+      base.DFM.SetBaseMinValue(this.d2EditBox, true, -1E-11);
     }
 
     protected override void SetLayout_Common()
