@@ -33,9 +33,8 @@ namespace REX.UI.WPF
             this.gridBackground.Background = Brushes.Black;
             if ((FileName != null) && (FileName != "") && File.Exists(FileName))
             {
-                // Uri here needs an absolute path; a relative name that File.Exists accepts makes
-                // this constructor throw.
-                var uriSource = new Uri(FileName);
+                // Uri here needs an absolute path, so the name is resolved to a full path first.
+                var uriSource = new Uri(Path.GetFullPath(FileName));
                 this.imageBackground.Source = new BitmapImage(uriSource);
             }
         }
