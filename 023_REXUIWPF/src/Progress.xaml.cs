@@ -305,7 +305,7 @@ namespace REX.UI.WPF
 
         public void ShowProgressAndCreateParent(bool Modal)
         {
-            ShowProgress(Modal);
+            ShowProgress(Modal, null);
         }
         #endregion
 
