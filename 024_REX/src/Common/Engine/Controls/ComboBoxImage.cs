@@ -64,6 +64,7 @@ namespace REX.Common.Engine.Controls
 
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
+            e.DrawBackground();
             // Index -1 draws the edit portion with no item selected, so only Text is drawn.
             if (e.Index < 0)
                 e.Graphics.DrawString(Text, e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + imgs.ImageSize.Width, e.Bounds.Top);
@@ -83,16 +84,15 @@ namespace REX.Common.Engine.Controls
                         // agree for square images.
                         int Orgw = (int)(imgs.ImageSize.Height * GetDpiFactor(DIR.DIR_X));
                         int OrgH = (int)(imgs.ImageSize.Width * GetDpiFactor(DIR.DIR_Y));
-                        // A new bitmap is made on every paint and never disposed.
-                        Bitmap bm = ResizeBitmap(bmp, Orgw, OrgH);
-                        e.Graphics.DrawImage(bm, e.Bounds.Left, e.Bounds.Top + (int)(0.5 * (e.Bounds.Height - bm.Height)));
+                        // A new bitmap is made on every paint and disposed after drawing.
+                        using (Bitmap bm = ResizeBitmap(bmp, Orgw, OrgH))
+                            e.Graphics.DrawImage(bm, e.Bounds.Left, e.Bounds.Top + (int)(0.5 * (e.Bounds.Height - bm.Height)));
                     }
                     else
                     {
                         ImageList.Draw(e.Graphics, e.Bounds.Left, e.Bounds.Top + (int)(0.5 * (e.Bounds.Height - imgs.ImageSize.Height)), item.ImageIndex);
                     }
                 }
-                else
                 {
                     e.Graphics.DrawString(item.Text, fnt, new SolidBrush(fgcolor), e.Bounds.Left + imgs.ImageSize.Width, e.Bounds.Top);
                 }
