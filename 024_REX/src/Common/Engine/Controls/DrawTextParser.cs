@@ -15,11 +15,13 @@ namespace REX.Common.Engine.Controls
         /// <returns>the length of text measured in pixels</returns>
         public static int GetTextLength(string in_Text,Control in_c,Font in_Font)
         {
-            // Needs a control with a handle; the Graphics is never disposed and stringFormat is
+            // Needs a control with a handle; stringFormat is
             // never passed to MeasureString.
-            Graphics gr = Graphics.FromHwnd(in_c.Handle);
-            StringFormat stringFormat = new StringFormat(StringFormat.GenericTypographic);
-            return (int)Math.Ceiling(gr.MeasureString(in_Text, in_Font).Width);
+            using (Graphics gr = Graphics.FromHwnd(in_c.Handle))
+            using (StringFormat stringFormat = new StringFormat(StringFormat.GenericTypographic))
+            {
+                return (int)Math.Ceiling(gr.MeasureString(in_Text, in_Font).Width);
+            }
 
         }
         /// <summary>
