@@ -1930,7 +1930,7 @@ namespace REX.Common.Engine.Controls
 
             drawGraphics.SmoothingMode = SmoothingMode.AntiAlias;
             drawGraphics.DrawImageUnscaledAndClipped(_DrawBitmap, new Rectangle(0, 0, this.Width, this.Height));
-            drawGraphics.Dispose();
+            base.OnPaint(e);
         }
 
 
