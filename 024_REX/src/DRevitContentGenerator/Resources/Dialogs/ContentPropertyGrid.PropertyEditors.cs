@@ -157,7 +157,12 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
                 if (secFT != null)
                 {
                     // A SHAPE_TYPE below 1 ends the method here, before any rows are added.
-                    if(secFT.Parameters.Description.SHAPE_TYPE < 1) return;
+                    if(secFT.Parameters.Description.SHAPE_TYPE < 1)
+                    {
+                        this.propertyGrid.ResumeRefresh();
+                        this.propertyGrid.Refresh();
+                        return;
+                    }
 
                     string desc, name;
                     bool visible;
@@ -346,10 +351,10 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
             value = this.extension.Units.DisplayTextFromBase(hook.Angle90, EUnitType.utMillimeter, true);
             this.propertyGrid.AddProperty("90", "90", category, description + " - 90", true, true, value, !type);
 
-            value = this.extension.Units.DisplayTextFromBase(hook.Angle90, EUnitType.utMillimeter, true);
+            value = this.extension.Units.DisplayTextFromBase(hook.Angle135, EUnitType.utMillimeter, true);
             this.propertyGrid.AddProperty("135", "135", category, description + " - 135", true, true, value, !type);
 
-            value = this.extension.Units.DisplayTextFromBase(hook.Angle90, EUnitType.utMillimeter, true);
+            value = this.extension.Units.DisplayTextFromBase(hook.Angle180, EUnitType.utMillimeter, true);
             this.propertyGrid.AddProperty("180", "180", category, description + " - 180", true, true, value, !type);
         }
         #endregion
