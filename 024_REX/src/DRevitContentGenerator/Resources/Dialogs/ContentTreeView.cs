@@ -257,6 +257,9 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
 		public void CheckNodeAndChilds(TreeNode node, bool val)
 		{
 			node.Checked = val;
+			ContentCompositeLevel cl = node.Tag as ContentCompositeLevel;
+			if (cl != null)
+				cl.value = val;
 			foreach (TreeNode item in node.Nodes)
 			{
 				CheckNodeAndChilds(item, val);
