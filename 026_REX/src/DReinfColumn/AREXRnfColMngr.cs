@@ -524,7 +524,7 @@ namespace REX.DReinfColumn
             }
 
             int intTmp;
-            for (int i = 0; i < Num; i++)
+            for (int i = 0; i < Num / 2; i++)
             {
                 intTmp = rcParam.intNumBar[i];
                 rcParam.intNumBar[i] = rcParam.intNumBar[Num - i - 1];
@@ -1742,7 +1742,7 @@ namespace REX.DReinfColumn
 
         /// <summary>
         /// Moves each outline point by Diff in X and Y towards the reference point. The reference
-        /// used here is half the bounding-box extent, measured from zero.
+        /// used here is the centre of the bounding box.
         /// </summary>
         private double[] GetBendDowelOutline(double Diff)
         {
@@ -1750,8 +1750,8 @@ namespace REX.DReinfColumn
             rcParam.dblOutline.CopyTo(Result, 0);
             double[] _boundBox = REXGeometry.GetBoundaryBox(Result);
             double[] InternalPnt = new double[3];
-            InternalPnt[0] = (_boundBox[3] - _boundBox[0]) / 2.0;
-            InternalPnt[1] = (_boundBox[4] - _boundBox[1]) / 2.0;
+            InternalPnt[0] = (_boundBox[3] + _boundBox[0]) / 2.0;
+            InternalPnt[1] = (_boundBox[4] + _boundBox[1]) / 2.0;
             InternalPnt[2] = _boundBox[2];
 
             return GetBendDowelOutline(Diff, InternalPnt);
