@@ -627,9 +627,8 @@ namespace REX.DReinfColumn
             if (name.Length > 0 && ind == -1)
             {
                 double hookAngle = GetEstimatedHookAngle(name);
-                // This loop is bounded by the count of main hooks but reads the stirrup and tie
-                // hook list. The getter returns a default REXHook when the index is out of range.
-                for (int i = 0; i < InfoData.Count_ReinfHook; i++)
+                // This loop is bounded by the count of stirrup and tie hooks and reads that list.
+                for (int i = 0; i < InfoData.Count_ReinfStirrupTieHook; i++)
                 {
                     if (Math.Abs(hookAngle - InfoData.Get_ReinfStirrupTieHook(i).Angle) < REXGeometry.EpsilonRadian)
                         return InfoData.Get_ReinfStirrupTieHook(i);
@@ -660,13 +659,16 @@ namespace REX.DReinfColumn
                     }
                 }
             }
-            // GetIndexHook returns an index from whichever list matched first, main hooks or
-            // stirrup and tie hooks, but here it is always used to index the stirrup and tie list.
-            ind = GetIndexHook(name);
+            // The name is looked up in the stirrup and tie list only, then the index is used.
+            ind = index;
+            for (int i = 0; i < InfoData.Count_ReinfStirrupTieHook; i++)
+                if (name == InfoData.Get_ReinfStirrupTieHook(i).Name)
+                {
+                    ind = i;
+                    break;
+                }
 
-            ind = ((-1 == ind) ? index : ind);
-
-            if (ind < 0)
+            if (ind < 0 || ind >= InfoData.Count_ReinfStirrupTieHook)
                 ind = defInd;
             if (ind < 0)
                 ind = 0;
@@ -4456,7 +4458,7 @@ namespace REX.DReinfColumn
                     {
                         if (p1.AdditionalStirrups.Count != p2.AdditionalStirrups.Count)
                             return false;
-                        if (p1.AdditionalStirrups.Count != p2.AdditionalStirrups.Count)
+                        if (p1.AdditionalStirZones.Count != p2.AdditionalStirZones.Count)
                             return false;
                         List<AREXRnfShapeStirrup> stirrups2 = new List<AREXRnfShapeStirrup>(p2.AdditionalStirrups);
                         List<AREXRnfDistZone> zones2 = new List<AREXRnfDistZone>(p2.AdditionalStirZones);
@@ -4649,25 +4651,26 @@ namespace REX.DReinfColumn
                     {
                         if (a1.Bars.Count != a2.Bars.Count)
                             return false;
-                        if (a1.BarZones.Count != a2.Bars.Count)
+                        if (a1.BarZones.Count != a2.BarZones.Count)
                             return false;
                         List<AREXRnfShapeBar> bars2 = new List<AREXRnfShapeBar>(a2.Bars);
                         List<AREXRnfDistZone> zones2 = new List<AREXRnfDistZone>(a2.BarZones);
                         int i = 0, indx = 0;
-                        // Bars match as pairs with their zone at the same index, in any order, so
-                        // BarZones must hold an entry for every bar.
+                        // Bars match as pairs with their zone at the same index, in any order. A
+                        // bar without a zone pairs only with another bar without a zone.
                         foreach (AREXRnfShapeBar bar1 in a1.Bars)
                         {
-                            AREXRnfDistZone zone1 = a1.BarZones[i];
+                            AREXRnfDistZone zone1 = i < a1.BarZones.Count ? a1.BarZones[i] : null;
                             bool isOK = false;
                             indx = 0;
                             foreach (AREXRnfShapeBar bar2 in bars2)
                             {
-                                AREXRnfDistZone zone2 = zones2[indx];
-                                if (bar1 == bar2 && zone1 == zone2)
+                                AREXRnfDistZone zone2 = indx < zones2.Count ? zones2[indx] : null;
+                                if (bar1 == bar2 && ((object)zone1 == null ? (object)zone2 == null : zone1 == zone2))
                                 {
                                     bars2.Remove(bar2);
-                                    zones2.Remove(zone2);
+                                    if (indx < zones2.Count)
+                                        zones2.RemoveAt(indx);
                                     isOK = true;
                                     break;
                                 }
