@@ -537,7 +537,7 @@ namespace REX.DReinfColumn
             if(nPt > 0)
             {
                 BottomRefPt = new double[nPt];
-                Data.Read<int[]>(Const_BottomRefPt).CopyTo(BottomRefPt, 0);
+                Data.Read<double[]>(Const_BottomRefPt).CopyTo(BottomRefPt, 0);
             }
 
             RealElemHeight = Data.Read<double>(Const_RealElemHeight);
