@@ -546,11 +546,12 @@ namespace REX.DReinfColumn
                     if (Data.GeomData.SectType == 2 || Data.GeomData.SectType == 7)
                     {
                         IsAreaReinfPanel = true;
-                        // The L6 layout is added only when the control is first created. Later
-                        // calls with show only set the flag.
+                        // The control is created only once. The L6 layout is added whenever it
+                        // is absent.
                         if (ControlAreaReinf == null)
-                        {
                             ControlAreaReinf = new UserControlReinfAreas(this);
+                        if (Layout.GetItem("L6") == null)
+                        {
                             Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.eDEDICATED, "L6", "", Texts.ListType6, 2, ControlAreaReinf, null, 5));
                             Layout.Setup();
                         }
