@@ -81,6 +81,8 @@ namespace REX.DReinfColumn
                 MyStaticExt.ExtensionContext.Control.NoUI = true;
                 MyStaticExt.ExtensionContext.Control.RunContext = "GalriVo";
 
+                m_RcColumn = null;
+
                 // Only the first element whose first entry is a project component is used. Further
                 // elements are ignored.
                 foreach (object oSeqElem in objElem)
@@ -97,8 +99,8 @@ namespace REX.DReinfColumn
                     }
                 }
 
-                // m_RcColumn is a field and is not cleared in this method, so this check also sees
-                // a column left from an earlier call.
+                // m_RcColumn is a field and is cleared before the search above, so this check only
+                // sees a column found in this call.
                 if (m_RcColumn != null)
                 {
                     //Данные настроек армирования
