@@ -939,6 +939,7 @@ namespace REX.DReinfColumn
 
             // +1 for dowels, +1 for hairpin stirrup
             int iniz = 3 + extension.Data.FormsRnfSAdd.Stirrups.Count;
+            steelParams.intElemNum = iniz;
             steelParams.Elem = new REX.Common.Reinforcement.RnfSteelElem[iniz];
 
             for (int i = 0; i < iniz; i++)
