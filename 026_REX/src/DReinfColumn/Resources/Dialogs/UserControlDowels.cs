@@ -899,6 +899,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
                             break;
                     }
                 }
+                this.m_bStirTypeSetFromCode = false;
             }
         }
 
