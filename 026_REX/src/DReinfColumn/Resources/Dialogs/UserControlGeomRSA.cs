@@ -61,6 +61,8 @@ namespace REX.DReinfColumn.Resources.Dialogs {
             SetSectionComboIndex();
             SetSection();
             SetControls();
+            SetControlsRangesForView();
+            SetControlsRangesForSection("");
 
             bStarted = true;
         }
