@@ -413,6 +413,27 @@ namespace REX.Tests
             Assert.NotEmpty(column.Data.InfoData.RebarInfoId);
         }
 
+        /// <summary>
+        /// A new row of the mounting parts given its face and no family, then Calculate: the row without a family is
+        /// dropped and the column's rebars are generated.
+        /// </summary>
+        [Fact]
+        public void FamilylessMountingPartRowIsDroppedAndTheRestGenerated()
+        {
+            AddMountingPartFamily(document);
+            REX.DReinfColumn.Extension column = Start(10);
+            ShowModule();
+            System.Windows.Forms.DataGridView grid = Find<System.Windows.Forms.DataGridView>(Page("L5"), "dgvMountParts");
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+            grid.BeginEdit(false);
+            ((System.Windows.Forms.ComboBox)grid.EditingControl).SelectedIndex = 0;
+            grid.EndEdit();
+            Assert.Null(grid.Rows[0].Cells[1].Value);
+            Run();
+            Assert.Empty(column.Data.FormsMountParts.MountingPartList);
+            Assert.NotEmpty(column.Data.InfoData.RebarInfoId);
+        }
+
         /// <summary>A steel column is no column the module reinforces: it says so with its own message and does not start.</summary>
         [Fact]
         public void SteelColumnIsRefusedWithTheModulesMessage()

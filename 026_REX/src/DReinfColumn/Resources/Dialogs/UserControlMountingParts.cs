@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Autodesk.REX.Framework;
 using REX.Common;
@@ -117,9 +118,9 @@ namespace REX.DReinfColumn.Resources.Dialogs
                     DataGridViewRow row = dgvMountParts.Rows[i];
                     // A row is kept only when a face is chosen (not -1) and both family and type
                     // are non-empty. Other rows are dropped from the saved list.
-                    if (Convert.ToString(-1) != row.Cells[ColFaceIdx].Value.ToString() &&
-                        string.Empty != row.Cells[ColFamilyIdx].Value.ToString() &&
-                        string.Empty != row.Cells[ColTypeIdx].Value.ToString()
+                    if (Convert.ToString(-1) != Convert.ToString(row.Cells[ColFaceIdx].Value) &&
+                        string.Empty != Convert.ToString(row.Cells[ColFamilyIdx].Value) &&
+                        string.Empty != Convert.ToString(row.Cells[ColTypeIdx].Value)
                       )
                     {
                         nMountingPart = new MountingPart();
@@ -660,6 +661,9 @@ namespace REX.DReinfColumn.Resources.Dialogs
             m_HookedCombo = null;
         }
 
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         /// <summary>
         /// Paint buttons with own images
         /// </summary>
@@ -687,6 +691,8 @@ namespace REX.DReinfColumn.Resources.Dialogs
 
                 Icon ic = Icon.FromHandle(Hicon);
                 e.Graphics.DrawIcon(ic, e.CellBounds.Left + 3, e.CellBounds.Top + 3);
+                ic.Dispose();
+                DestroyIcon(Hicon);
                 e.Handled = true;
             }
         }
