@@ -88,8 +88,8 @@ namespace REX.DReinfColumn.Resources.Dialogs
             m_Dfm.AddUnitObject(editBox5, EUnitType.Dimensions_StructureDim, 1);
             m_Dfm.AddUnitObject(editBox1, EUnitType.Dimensions_BarDiameter, 1);
 
-            // Edit box that is never added to the form, registered as a cover unit. SetCover (in
-            // ASD/RSA) and SetCurrentZone read their cover value from it, and a DFM confirmation
+            // Edit box that is never added to the form, registered as a cover unit.
+            // SetCurrentZone reads its cover value from it, and a DFM confirmation
             // on it reruns SetCover.
             vEdit = new REX.Controls.Forms.REXEditBox();
             vEdit.Name = "temp1";
@@ -364,7 +364,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
             double cover;
             if (bASD || bRSA)
             {
-                cover = m_Dfm.GetDataBase(vEdit);
+                cover = m_Dfm.GetDataBase(editBox2.EditBox);
             }
             else if (m_Cover != null)
             {
