@@ -486,9 +486,9 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		{
 			if (base.ThisApplication.Context2.Product.Type == (REXInterfaceType)3)
 			{
-				// A single string cannot equal both values, so this check is always false and type
-				// 3 always returns false.
-				if (base.ExtensionContext.Control.RunContext == "ASDCreate" && base.ExtensionContext.Control.RunContext == "ASDModify")
+				// Either of the two run contexts is enough for type 3 to return true; any other
+				// context returns false.
+				if (base.ExtensionContext.Control.RunContext == "ASDCreate" || base.ExtensionContext.Control.RunContext == "ASDModify")
 				{
 					return true;
 				}
