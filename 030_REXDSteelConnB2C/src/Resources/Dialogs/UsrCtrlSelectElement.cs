@@ -254,7 +254,7 @@ namespace REX.DSteelConnB2C.Resources.Dialogs
 
       m_Combo.Items.Clear();
       m_Combo.ImageList.ImageSize = new Size(55, 55);
-      m_Combo.ImageList.Dispose();
+      m_Combo.ImageList.Images.Clear();
 
       Data.ElemTypeC elemType = GetElemType();
       // The preview picture is chosen by casting the element type to int, so the order of m_Img
