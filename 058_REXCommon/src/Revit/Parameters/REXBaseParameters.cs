@@ -551,14 +551,15 @@ namespace REX.Common.Revit.Parameters
         }
 
         /// <summary>
-        /// Returns elements of the categories in ListCategory. ListCategory is never assigned in
-        /// this class, so it is empty here unless a caller sets it through reflection-free means
-        /// elsewhere. An empty filter list makes LogicalOrFilter throw.
+        /// Returns elements of the categories in ListCategory, which the QueryCategories handlers
+        /// fill. An empty filter list makes LogicalOrFilter throw.
         /// </summary>
         public IList<Element> GetElements()
         {
             if (ListCategory == null)
                 ListCategory = new List<BuiltInCategory>();
+            if ((ListCategory.Count == 0) && (QueryCategories != null))
+                QueryCategories(ListCategory);
 
             FilteredElementCollector ElementCollector = new FilteredElementCollector(ActiveDocument);
 

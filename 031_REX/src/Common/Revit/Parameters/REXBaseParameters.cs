@@ -569,13 +569,15 @@ namespace REX.Common.Revit.Parameters
         }
 
         /// <summary>
-        /// The category list is never filled in this class, so unless a derived class fills it, the
+        /// The category list is filled by the QueryCategories handlers; if none fills it, the
         /// OR filter gets an empty list.
         /// </summary>
         public IList<Element> GetElements()
         {
             if (ListCategory == null)
                 ListCategory = new List<BuiltInCategory>();
+            if ((ListCategory.Count == 0) && (QueryCategories != null))
+                QueryCategories(ListCategory);
 
             FilteredElementCollector collector = new FilteredElementCollector(ActiveDocument);
 
