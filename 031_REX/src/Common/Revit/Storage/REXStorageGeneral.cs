@@ -250,7 +250,7 @@ namespace REX.Common.Revit.Storage
 				(mode == REXParameter.ParameterState.LOADED_OTHER))
 			{
 				List<Element> subelements = new List<Element>();
-				List<string> rets = this.GetExtensionsIdFromElement(element, ref subelements);
+				List<string> rets = this.GetExtensionsIdFromElement(element, ref subelements, recognizeHost);
 				if (rets != null)
 				{
 					if (rets.Count > 0)
