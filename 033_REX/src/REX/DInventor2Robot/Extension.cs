@@ -331,9 +331,9 @@ namespace REX.DInventor2Robot
 
         protected bool isInventorMode()
         {
-            // The process name is compared case-insensitively with the enum member's name. A host
-            // running under a different executable name is not detected.
-            if (Process.GetCurrentProcess().ProcessName.ToLower() == REXInterfaceType.InterfaceTypeInventor.ToString().ToLower())
+            // The process name is compared case-insensitively with the enum member's name without
+            // its "InterfaceType" prefix. A host running under a different executable name is not detected.
+            if (Process.GetCurrentProcess().ProcessName.ToLower() == REXInterfaceType.InterfaceTypeInventor.ToString().Replace("InterfaceType", "").ToLower())
                 return true;
             else
                 return false;
