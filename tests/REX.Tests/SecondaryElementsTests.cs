@@ -118,6 +118,36 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// Column 2 drawn downwards, from node 8 to node 2, with 100 kN at its foot: its shear is read at the storey's
+        /// top level, its start, 50 kN against 450 kN.
+        /// </summary>
+        [Fact]
+        public void TheShearOfAColumnDrawnDownwardsIsReadAtTheStoreyTop()
+        {
+            string Model = Path.Combine(Path.GetTempPath(), "ntc-" + Guid.NewGuid().ToString("N") + ".xml");
+            XDocument Document = XDocument.Load(Path.Combine(Root(), "stubs", "RobotOM", "samples", "ntc2008-secondary.xml"));
+            XElement Column2 = Document.Root.Element("bars").Elements("bar").First(B => (string)B.Attribute("number") == "2");
+            Column2.SetAttributeValue("start", "8");
+            Column2.SetAttributeValue("end", "2");
+            XElement Foot = Document.Root.Element("results").Elements("barForces").First(F => (string)F.Attribute("bar") == "2" && (string)F.Attribute("case") == "3" && (string)F.Attribute("position") == "1");
+            Foot.SetAttributeValue("FY", "60000");
+            Foot.SetAttributeValue("FZ", "80000");
+            Document.Save(Model);
+            Start(Model);
+            File.Delete(Model);
+            Control Selection = Page("L2");
+            Find<REXEditBox>(Selection, "rexEditBoxSeismicFilter").Text = "Ey";
+            Find<Button>(Selection, "buttonSeismicRemove").PerformClick();
+
+            Control Results = Page("L3");
+            Find<Button>(Results, "buttonCheck").PerformClick();
+
+            DataGridView Columns = Find<DataGridView>(Results, "dataGridViewSecondaryColumns");
+            Assert.Equal("2", Column(Columns, 0)[0]);
+            Assert.Equal(Color.White, Columns.Rows[0].DefaultCellStyle.BackColor);
+        }
+
+        /// <summary>
         /// A storey whose shear is below the tolerance (1 N) is left out with the code's message.
         /// </summary>
         [Fact]

@@ -44,7 +44,7 @@ namespace REX.NTC2008SecondaryElements.Main.NTC2008
       IRobotNode irobotNode2 = (IRobotNode) ((IRobotProject) robotAppl.Project).Structure.Nodes.Get(endNode);
       double z1 = irobotNode1.Z;
       double z2 = irobotNode2.Z;
-      // Relative position along the bar, from 0 to 1, measured from the lower end node. A level at
+      // Relative position along the bar, from 0 to 1, measured from the start node. A level at
       // or below both ends, or above both, gives 0. With z1 = 0, z2 = 3 and level 1.5, pos is 0.5.
       double pos = 0.0;
       if (storeyLevel <= z1 && storeyLevel <= z2)
@@ -54,7 +54,7 @@ namespace REX.NTC2008SecondaryElements.Main.NTC2008
       else if (z1 < z2)
         pos = Math.Abs((storeyLevel - z1) / (z2 - z1));
       else if (z1 != z2)
-        pos = Math.Abs((storeyLevel - z2) / (z1 - z2));
+        pos = Math.Abs((z1 - storeyLevel) / (z1 - z2));
       IRobotBarForceData barForceData = forceServer.Value(this.elementIndex, loadCaseId, pos);
       RobotBar robotBar = (RobotBar) ((IRobotProject) robotAppl.Project).Structure.Bars.Get(this.elementIndex);
       // Shear is the resultant of the FZ and FY components, so its sign is lost.
