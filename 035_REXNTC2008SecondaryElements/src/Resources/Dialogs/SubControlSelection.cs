@@ -209,11 +209,15 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
             // ItemCheck is raised before the box changes, so the new state must come from
             // NewValue; GetItemChecked would still return the old one.
             ThisMainExtension.Data.ExistingStoreys[e.Index].Selected = (e.NewValue == CheckState.Checked);
+            if (Created)
+                ThisMainExtension.Data.ResultsUpdated = false;
         }
 
         private void checkedListBoxSeismic_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             ThisMainExtension.Data.ExistingSeismicLoadCases[e.Index].Selected = (e.NewValue == CheckState.Checked);
+            if (Created)
+                ThisMainExtension.Data.ResultsUpdated = false;
         }
     }
 }
