@@ -177,6 +177,7 @@ namespace REX.Preferences.Resources.Dialogs
 						// on the first item.
 						if (String.Compare(((REXDatabase)lvi.Tag).Name, name, true) == 0)
 						{
+							listViewCats.SelectedItems.Clear();
 							lvi.Selected = true;
 							listViewCats.EnsureVisible(lvi.Index);
 							break;
