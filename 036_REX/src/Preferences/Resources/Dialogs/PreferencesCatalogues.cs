@@ -254,13 +254,13 @@ public partial class PreferencesCatalogues : PreferencesControl, IREXRegionalSet
 			{
 				listViewCats.Items.Add(databaseLVI);
 			}
-			if (item.Selected && lastSelectedItem == null)
+			if (addItem && item.Selected && lastSelectedItem == null)
 			{
 				lastSelectedItem = listViewCats.Items[listViewCats.Items.Count - 1];
 			}
 		}
 		// When no database is marked Selected, the first row becomes the current one.
-		if (lastSelectedItem == null && byRegion.Count > 0)
+		if (lastSelectedItem == null && listViewCats.Items.Count > 0)
 		{
 			listViewCats.Items[0].Selected = true;
 			listViewCats.Items[0].Font = SelectedFont;
