@@ -112,6 +112,11 @@ namespace REX.Preferences.Resources.Dialogs
 
         private void listBoxLanguages_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (this.listBoxLanguages.SelectedIndex == -1)
+            {
+                return;
+            }
+
             // The image key is "r" plus the code padded to three digits, e.g. 48 gives "r048".
             Image i = ((Preferences)this.ParentForm).GetImage("r" + this.regs[this.listBoxLanguages.SelectedIndex].CountryCode.ToString("000"), new Size(32, 32));
             ((Preferences)this.ParentForm).UpdateFlag(i);
