@@ -402,7 +402,7 @@ namespace REX.Preferences.Units
 		/// </summary>
 		public double Base(double Value, double Power)
 		{
-			if (First != null && First.Unit != null)
+			if (First != null && First.Unit != null && First.Unit.Unit != null)
 			{
 				if (First.Unit.Unit.RevFormula != null && First.Unit.Unit.RevFormula != "")
 				{
@@ -430,7 +430,7 @@ namespace REX.Preferences.Units
 		}
 		public double Output(double Value, double Power)
 		{
-			if (First != null && First.Unit != null)
+			if (First != null && First.Unit != null && First.Unit.Unit != null)
 			{
 				if (First.Unit.Unit.Formula != null && First.Unit.Unit.Formula != "")
 				{
