@@ -285,9 +285,9 @@ namespace REX.DSteelConnColumnC
                 {
                     case REXInterfaceType.ASD:
                         {
-                            // A run context cannot equal two different strings at once, so this
-                            // ASD case always returns false.
-                            if (ExtensionContext.Control.RunContext == "ASDCreate" &&
+                            // Under ASD the user interface is shown only for a create or modify
+                            // run context.
+                            if (ExtensionContext.Control.RunContext == "ASDCreate" ||
                                 ExtensionContext.Control.RunContext == "ASDModify")
                                 return true;
                             else
