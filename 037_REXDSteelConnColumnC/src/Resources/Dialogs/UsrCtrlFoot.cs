@@ -84,8 +84,8 @@ namespace REX.DSteelConnColumnC.Resources.Dialogs
       dfm.AddUnitObject(o1EditBox, unitType, 1);
       dfm.AddUnitObject(o2EditBox, unitType, 1);
       dfm.AddUnitObject(a1EditBox, unitType, 1);
-      // A lower bound of 1E-12 in base units keeps every field above zero, including the offsets
-      // and the cover.
+      // A lower bound of 1E-12 in base units keeps every field above zero, including the cover,
+      // except the offsets, which may be zero for a centred column.
       dfm.SetBaseMinValue(LEditBox, true, 1E-12);
       dfm.SetBaseMinValue(BEditBox, true, 1E-12);
       dfm.SetBaseMinValue(HEditBox, true, 1E-12);
@@ -95,8 +95,8 @@ namespace REX.DSteelConnColumnC.Resources.Dialogs
       dfm.SetBaseMinValue(l2EditBox, true, 1E-12);
       dfm.SetBaseMinValue(b2EditBox, true, 1E-12);
       dfm.SetBaseMinValue(h2EditBox, true, 1E-12);
-      dfm.SetBaseMinValue(o1EditBox, true, 1E-12);
-      dfm.SetBaseMinValue(o2EditBox, true, 1E-12);
+      dfm.SetBaseMinValue(o1EditBox, true, 0.0);
+      dfm.SetBaseMinValue(o2EditBox, true, 0.0);
       dfm.SetBaseMinValue(a1EditBox, true, 1E-12);
     }
 
