@@ -39,8 +39,8 @@ namespace REX.AWoodWall
 
             string path = "";
 
-            // CreateSubKey under LocalMachine needs write rights and creates the key if absent.
-            var registryKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Autodesk\Structural\RESC\2025.0\Directories");
+            // OpenSubKey under LocalMachine reads the key and returns null if it is absent.
+            var registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Autodesk\Structural\RESC\2025.0\Directories");
             if (null != registryKey)
             {
                 if (fileType == syspathsLib.SYSNPathTypeDataFiles.FTT_REGLE_FILES)
@@ -61,7 +61,7 @@ namespace REX.AWoodWall
                     path = registryKey.GetValue("BinPath").ToString() + @"Data\Other";
                 }
             }
-            registryKey.Close();
+            if (null != registryKey) registryKey.Close();
             // For a file type not listed above, the path is just a backslash plus the name.
             path = path + @"\" + name;
             m_DBpath = path;
