@@ -68,8 +68,9 @@ namespace REX.AWoodWall
             }
             catch
             {
-                // After this message, columnsName is still null and building the array throws.
+                // After this message, columnsName is an empty list so an empty array is returned.
                 MessageBox.Show(REX.AWoodWall.Resources.Strings.Texts.MsgDatabaseNotFound + path, "AWoodWall.dll");
+                columnsName = new System.Collections.Generic.List<object>();
             }
             db.Dispose();
 
@@ -98,6 +99,7 @@ namespace REX.AWoodWall
             catch
             {
                 MessageBox.Show(REX.AWoodWall.Resources.Strings.Texts.MsgDatabaseNotFound + path, "AWoodWall.dll");
+                columnsName = new System.Collections.Generic.List<object>();
             }
             db.Dispose();
 
@@ -116,17 +118,17 @@ namespace REX.AWoodWall
             string getDatabase = EC5Utils.GetDatabaseName(EC5Utils.DatabaseName.Staples);
 
             DBaccess db = new DBaccess();
-            // This reads the materials query and REGLE folder against the staples database name,
-            // so it looks in the Mate folder for Staples.mdb.
-            string path = db.GetPath(syspathsLib.SYSNPathTypeDataFiles.FTT_REGLE_FILES, syspathsLib.SYSNPaths.FICHIER_DATA, getDatabase);
+            // Staples.mdb is read from the connection files folder, like in GetConnectors.
+            string path = db.GetPath(syspathsLib.SYSNPathTypeDataFiles.FTT_CONNECTION_FILES, syspathsLib.SYSNPaths.FICHIER_DATA, getDatabase);
             System.Collections.Generic.List<object> columnsName = null;
             try
             {
-                columnsName = db.GetColumn("Select NAME From MATERIALS Where TYPE=4", 0);
+                columnsName = db.GetColumn("Select Name From Staples", 0);
             }
             catch
             {
                 MessageBox.Show(REX.AWoodWall.Resources.Strings.Texts.MsgDatabaseNotFound + path, "AWoodWall.dll");
+                columnsName = new System.Collections.Generic.List<object>();
             }
             db.Dispose();
 
@@ -154,6 +156,7 @@ namespace REX.AWoodWall
             catch
             {
                 MessageBox.Show(REX.AWoodWall.Resources.Strings.Texts.MsgDatabaseNotFound + path, "AWoodWall.dll");
+                columnsName = new System.Collections.Generic.List<object>();
             }
             db.Dispose();
 
@@ -184,6 +187,7 @@ namespace REX.AWoodWall
                 catch
                 {
                     MessageBox.Show(REX.AWoodWall.Resources.Strings.Texts.MsgDatabaseNotFound + path, "AWoodWall.dll");
+                    columnsName = new System.Collections.Generic.List<object>();
                 }
                 db.Dispose();
 
@@ -211,6 +215,7 @@ namespace REX.AWoodWall
                 catch
                 {
                     MessageBox.Show(REX.AWoodWall.Resources.Strings.Texts.MsgDatabaseNotFound + path, "AWoodWall.dll");
+                    columnsName = new System.Collections.Generic.List<object>();
                 }
                 db.Dispose();
 
