@@ -697,7 +697,7 @@ namespace REX.AWoodWall
                         _row.Add(_lWind.CpeD.ToString());
                         _row.Add(EC5Calc.KredU(_lWind.Ze, _lWind._Frontage.Length()).ToString());
                         _row.Add(EC5Calc.KredT(_lWind.CpeD, _lWind.CpeE).ToString());
-                        _row.Add(EC5Calc.ea(_lWind.CpeD, _lWind.CpeD, _lWind._Frontage.Length()).ToString());
+                        _row.Add(EC5Calc.ea(_lWind.CpeD, _lWind.CpeE, _lWind._Frontage.Length()).ToString());
 
                         string _kmb = "";
                         foreach (Combination _c in _l.Combinations)
