@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 
@@ -50,6 +51,7 @@ namespace REX.AWoodWall
                 // exactly one value per column.
                 RemoveAllRows();
                 Columns.Remove(_Name);
+                Columns = new Dictionary<string, EsopXmlTableColumn>(Columns);
                 return true;
             }
             return false;
@@ -149,10 +151,10 @@ namespace REX.AWoodWall
                 {
                     string ColName = "Col" + ColIndex.ToString();
                     NodeAttribute = _Doc.CreateAttribute(ColName);
-                    // ToString uses the current culture, so a double such as 1.1111111 may be
-                    // written with a comma as the decimal separator; a null value throws
+                    // Formattable values use the invariant culture, so a double such as 1.1111111
+                    // is always written with a period as the decimal separator; a null value throws
                     // NullReferenceException.
-                    NodeAttribute.Value = Value.ToString();
+                    NodeAttribute.Value = Value is System.IFormattable ? ((System.IFormattable)Value).ToString(null, CultureInfo.InvariantCulture) : Value.ToString();
                     RowNode.Attributes.Append(NodeAttribute);
                     ColIndex++;
                 }
