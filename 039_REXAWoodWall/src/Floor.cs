@@ -273,8 +273,7 @@ namespace REX.AWoodWall
       Point tmpWallAssDir = new Point();
       Point tmpWallAssDir2 = new Point();
       Point tmp = new Point();
-      // min and max are never reset between facades. Each facade's box therefore grows from the
-      // previous ones, and max.Sub(min) modifies max in place.
+      // min and max are reset for each facade; max.Sub(min) modifies max in place.
       Point min = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
       Point max = new Point(double.MinValue, double.MinValue, double.MinValue);
       List<WallAssembly> tmpWallAssemblies = new List<WallAssembly>();
@@ -302,6 +301,8 @@ namespace REX.AWoodWall
       while (tmpWallAssemblies.Count > 0)
       {
         Frontage frontage = new Frontage();
+        min.Set(double.MaxValue, double.MaxValue, double.MaxValue);
+        max.Set(double.MinValue, double.MinValue, double.MinValue);
         WallAssembly wallAss = tmpWallAssemblies[0];
         tmpWallAssDir.Set(wallAss.Orientation.GetM(4), wallAss.Orientation.GetM(5), wallAss.Orientation.GetM(6));
         tmpWallAssDir.Normalize();
@@ -524,7 +525,8 @@ namespace REX.AWoodWall
               int tmpLoadCount = 0;
               reader.MoveToAttribute("Count");
               tmpLoadCount = int.Parse(reader.Value);
-              bool loadsLoaded = true;
+              reader.MoveToElement();
+              bool loadsLoaded = !reader.IsEmptyElement;
               while (loadsLoaded)
               {
                 reader.Read();
@@ -600,11 +602,11 @@ namespace REX.AWoodWall
           comb.AddLoad(FindLoad(comb.LoadsTypes[j], comb.LoadsIds[j]));
         }
       }
-      // Assumes exactly four facades and wind loads with ids 0 through 3. Fewer of either throws
-      // here.
-      for (int i = 0; i < 4; i++)
+      // Links each facade to the wind load with the same id; a facade without one is skipped.
+      for (int i = 0; i < _Frontages.Count; i++)
       {
         LoadWind load = (LoadWind)FindLoad(Load.Type.Wind, i);
+        if (load == null) continue;
         load._Frontage = _Frontages[i];
         _Frontages[i].LoadWind = load;
       }
@@ -802,7 +804,7 @@ namespace REX.AWoodWall
     }
 
     /// <summary>
-    /// Runs three cases for each of the four facades of every active combination. Assemblies keep
+    /// Runs three cases for the facade of each active combination's wind load. Assemblies keep
     /// only the output of the last call, because each call resets them.
     /// </summary>
     public bool CalculateFrontages()
@@ -810,8 +812,9 @@ namespace REX.AWoodWall
       for (int i = 0; i < _Combinations.Count; i++)
       {
         if (!_Combinations[i].IsActive) continue;
-        for (int j = 0; j < 4; j++)
+        for (int j = 0; j < _Frontages.Count; j++)
         {
+          if (((LoadWind)_Combinations[i].FindLoad(Load.Type.Wind))?._Frontage != _Frontages[j]) continue;
           CalculateFrontage(_Combinations[i], Frontage.CalculationCase.Case1, _Frontages[j]);
           CalculateFrontage(_Combinations[i], Frontage.CalculationCase.Case2, _Frontages[j]);
           CalculateFrontage(_Combinations[i], Frontage.CalculationCase.Case3, _Frontages[j]);

@@ -133,6 +133,29 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void Floor_KeepsTheWindResultsOfTheLastCombinationCalculated()
+        {
+            // without ULS 14 the last combination is ULS 12, whose wind is on the first facade
+            Floor floor = ReadStorey();
+            floor.Combinations.FindComb("ULS 14").IsActive = false;
+            string error = "";
+            Assert.True(floor.Calculate(ref error));
+            Assert.Contains(floor.WallAssemblies, wa => wa.Fveds != 0);
+        }
+
+        [Fact]
+        public void Floor_WithoutWallsIsReadBackFromItsSavedText()
+        {
+            StringWriter text = new StringWriter();
+            new Floor().WriteXml(new XmlTextWriter(text));
+            Floor floor = new Floor();
+            XmlTextReader reader = new XmlTextReader(new StringReader(text.ToString()));
+            reader.Read();
+            Assert.True(System.Threading.Tasks.Task.Run(() => floor.ReadXml(reader)).Wait(10000));
+            Assert.Empty(floor.WallAssemblies);
+        }
+
+        [Fact]
         public void Report_HoldsTheStoreysTables()
         {
             ExtensionModule module = StartScriptEntry();
