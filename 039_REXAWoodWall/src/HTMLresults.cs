@@ -116,6 +116,7 @@ namespace REX.AWoodWall
             // Runs before any table is written, so input and result tables read values from this
             // same calculation.
             mFlr.Calculate(ref error);
+            if (error != "") return error;
             // Generate html        
             string html = "";
             // tables
@@ -726,7 +727,7 @@ namespace REX.AWoodWall
                             
                             IXHTMLElement c11 = tabel.get_Cell(row, 6);
                             c11.AddValue(PARAGRAPH_CENTER_BEGIN);
-                            c11.AddValue(op.Dimension.X.ToString("#0.00"));
+                            c11.AddValue(op.Dimension.Z.ToString("#0.00"));
                             c11.AddValue(PARAGRAPH_END);
                             row++;
                         }
@@ -1099,7 +1100,7 @@ namespace REX.AWoodWall
                         
                         IXHTMLElement c18 = tabel.get_Cell(j, 9);
                         c18.AddValue(PARAGRAPH_CENTER_BEGIN);
-                        c18.AddValue(EC5Calc.ea(windL.CpeD, windL.CpeD, windL._Frontage.Length()).ToString("#0.00"));
+                        c18.AddValue(EC5Calc.ea(windL.CpeD, windL.CpeE, windL._Frontage.Length()).ToString("#0.00"));
                         c18.AddValue(PARAGRAPH_END);
                         
                         string comb = "";
