@@ -185,9 +185,9 @@ namespace REX.AWoodWall
             bool exit = false;
             while (!exit)
             {
-                // If the stream ends before a Connection element appears, Read keeps returning
-                // false and this loop never exits.
-                reader.Read();
+                // If the stream ends before a Connection element appears, this loop stops there.
+                if (!reader.Read())
+                    break;
                 if (reader.Name == "Connection" && reader.NodeType == System.Xml.XmlNodeType.Element)
                 {
                     for (int i = 0; i < reader.AttributeCount; i++)

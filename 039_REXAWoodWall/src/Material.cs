@@ -116,11 +116,12 @@ namespace REX.AWoodWall
         {
             bool done = false;
 
-            // Reads until a Material element is found; if none follows, this loop keeps reading
-            // past the end.
+            // Reads until a Material element is found; if none follows, this loop stops at the
+            // end of the input.
             while (!done)
             {
-                reader.Read();
+                if (!reader.Read())
+                    break;
                 if (reader.Name == "Material" && reader.NodeType == XmlNodeType.Element)
                 {
                     for (int j = 0; j < reader.AttributeCount; ++j)
