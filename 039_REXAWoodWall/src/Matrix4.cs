@@ -163,9 +163,9 @@ namespace REX.AWoodWall
 			// fills the matrix with infinities or NaN.
 			tmp[0] =  2 * near/(right-left);	tmp[1] = 0.0;						tmp[2] = (right + left)/(right-left);	tmp[3] = 0.0;
 			tmp[4] = 0.0;						tmp[5] =  2 * near /(top - bottom);	tmp[6] = (top + bottom)/(top-bottom);	tmp[7] = 0.0;
-			// The Z row uses the positive sign for (far+near)/(far-near), so depth maps with that
-			// sign rather than its negation.
-			tmp[8] = 0.0;						tmp[9] = 0.0;						tmp[10]= (far + near)/(far - near);		tmp[11]= (far * near)/(far-near);
+			// The Z row uses the negated (far+near)/(far-near), so depth maps near to -1 and far
+			// to 1.
+			tmp[8] = 0.0;						tmp[9] = 0.0;						tmp[10]= -(far + near)/(far - near);		tmp[11]= -(2 * far * near)/(far-near);
 			tmp[12]= 0.0;						tmp[13]= 0.0;						tmp[14]= -1.0;							tmp[15]= 0;
 
 			this.Mul(tmp);
@@ -177,8 +177,8 @@ namespace REX.AWoodWall
 			// Transform.
 			tmp[0] = 2/(right - left);     tmp[1] = 0.0;                 tmp[2] = 0.0; tmp[3] = -(right + left)/(right-left);
 			tmp[4] = 0.0;                  tmp[5] =  2/(top - bottom);   tmp[6] = 0.0;	tmp[7] = -(top + bottom)/(top - bottom);
-			// The Z row has no offset term, so z = near maps to 2*near/(far-near) and not to -1.
-			tmp[8] = 0.0;                  tmp[9] = 0.0;                 tmp[10]= 2/(far - near);	tmp[11]= 0;
+			// The Z row negates and offsets depth, so z = -near maps to -1 and z = -far to 1.
+			tmp[8] = 0.0;                  tmp[9] = 0.0;                 tmp[10]= -2/(far - near);	tmp[11]= -(far + near)/(far - near);
 			tmp[12]= 0.0;                  tmp[13]= 0.0;                 tmp[14]= 0.0;				tmp[15]= 1;
 
 			this.Mul(tmp);
