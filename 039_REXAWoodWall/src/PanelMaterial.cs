@@ -139,7 +139,8 @@ namespace REX.AWoodWall
             Boolean Read = false;
             while (Read == false)
             {
-                reader.Read();
+                if (!reader.Read())
+                    break;
                 if ((reader.Name == "PanelMaterial") && (reader.NodeType == XmlNodeType.Element))
                 {
                     for (int b = 0; b < reader.AttributeCount; b++)
