@@ -269,19 +269,19 @@ namespace REX.AWoodWall
 			if (cX > 0 && sX == 0)
 				return 0;
 			if (cX > 0 && sX > 0)
-				return Math.Atan(v2.Y / v2.X);
+				return Math.Atan(sX / cX);
 			if (cX == 0 && sX > 0)
 				return Math.PI / 2;
 			if (cX < 0 && sX > 0)
-				return Math.PI / 2 + Math.Atan(-v2.X / v2.Y);
+				return Math.PI / 2 + Math.Atan(-cX / sX);
 			if (cX < 0 && sX == 0)
 				return Math.PI;
 			if (cX < 0 && sX < 0)
-				return Math.PI + Math.Atan(-v2.Y / -v2.X);
+				return Math.PI + Math.Atan(-sX / -cX);
 			if (cX == 0 && sX < 0)
 				return 3 * Math.PI / 2;
 			if (cX > 0 && sX < 0)
-				return 3 * Math.PI / 2 + Math.Atan(v2.X / -v2.Y);
+				return 3 * Math.PI / 2 + Math.Atan(cX / -sX);
 			return 0;
 		}
 
@@ -307,11 +307,11 @@ namespace REX.AWoodWall
 
         public void Snap(double snapX, double snapY, double snapZ)
         {
-			// Rounds to the nearest multiple, but the int cast truncates toward zero. Negative
-			// values therefore round the wrong way: -0.7 with snap 1 gives 0.
-			_X = (int)((_X + snapX/2) / snapX) * snapX;
-            _Y = (int)((_Y + snapY / 2) / snapY) * snapY;
-            _Z = (int)((_Z + snapZ / 2) / snapZ) * snapZ;
+			// Rounds to the nearest multiple. Floor rounds down for negative values too, so
+			// -0.7 with snap 1 gives -1.
+			_X = Math.Floor((_X + snapX/2) / snapX) * snapX;
+            _Y = Math.Floor((_Y + snapY / 2) / snapY) * snapY;
+            _Z = Math.Floor((_Z + snapZ / 2) / snapZ) * snapZ;
         }
 
         #endregion
@@ -346,6 +346,8 @@ namespace REX.AWoodWall
                 else if (reader.Name == "Y") Y = double.Parse(FixString(reader.Value));
                 else if (reader.Name == "Z") Z = double.Parse(FixString(reader.Value));
             }
+            reader.MoveToElement();
+            reader.Skip();
         }
 
         public void WriteXml(XmlWriter writer)
