@@ -303,7 +303,7 @@ namespace REX.AWoodWall.Resources.Dialogs {
             var Floor = ((Extension)ThisExtension).CurrentFloor;
             // The click handlers give every assembly the same flags, so only the first assembly is
             // read. With no assemblies, the visibility checks are left as they are.
-            if (Floor.WallAssemblies.Count > 0) {
+            if (Floor != null && Floor.WallAssemblies.Count > 0) {
                 var WA = Floor.WallAssemblies[0];
                 studsToolStripMenuItem.Checked = WA.VisStuds;
                 calculablePanelsToolStripMenuItem.Checked = WA.VisWallPanels;
@@ -322,8 +322,10 @@ namespace REX.AWoodWall.Resources.Dialogs {
                 }
             }
 
-            directXToolStripMenuItem.Checked = ((Extension)ThisExtension).View.ViewRenderer.Type == REX.AWoodWall.Renderer.ViewerType.DirectX;
-            gDIToolStripMenuItem.Checked = ((Extension)ThisExtension).View.ViewRenderer.Type == REX.AWoodWall.Renderer.ViewerType.GDI;
+            if (((Extension)ThisExtension).View != null) {
+                directXToolStripMenuItem.Checked = ((Extension)ThisExtension).View.ViewRenderer.Type == REX.AWoodWall.Renderer.ViewerType.DirectX;
+                gDIToolStripMenuItem.Checked = ((Extension)ThisExtension).View.ViewRenderer.Type == REX.AWoodWall.Renderer.ViewerType.GDI;
+            }
         }
 
         /// <summary>
