@@ -65,8 +65,9 @@ namespace REX.AWoodWall.Resources.Dialogs
             }
 
             // The list is Sorted, so strings come in text order ("10" before "2"). Parsing the
-            // text keeps the mapping right where the index would not: "10" gives 9.
-            int iNo = int.Parse(lstFrontages.Text) - 1;
+            // text keeps the mapping right where the index would not: "10" gives 9. With no
+            // selection, as when the list is refilled, no frontage is selected.
+            int iNo = lstFrontages.SelectedIndex < 0 ? -1 : int.Parse(lstFrontages.Text) - 1;
             _Extension.CurrentFloor._FrontageIdx = iNo;
 
             // -1 comes from entry "0" and is also stored in _FrontageIdx to mean no frontage is
