@@ -467,8 +467,14 @@ namespace REX.AWoodWall.Resources.Dialogs
             if (e.ColumnIndex == 1)
             {
                 // Double.Parse uses the current culture and throws on text that is still not a
-                // number after FixString. Nothing in this handler catches it.
-                double value = Double.Parse(EC5Utils.FixString(concentratedLoad[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()));
+                // number after FixString. Such text puts the stored value back in the cell.
+                double value;
+                if (!Double.TryParse(EC5Utils.FixString(concentratedLoad[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()), out value))
+                {
+                    if (_ActiveLoad != null)
+                        concentratedLoad[e.ColumnIndex, e.RowIndex].Value = BaseToTextForce(_ActiveLoad.Intensity);
+                    return;
+                }
 
                 if (_ActiveLoad != null)
                 {
@@ -484,7 +490,13 @@ namespace REX.AWoodWall.Resources.Dialogs
             else
             if (e.ColumnIndex == 2)
             {
-                double value = Double.Parse(EC5Utils.FixString(concentratedLoad[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()));
+                double value;
+                if (!Double.TryParse(EC5Utils.FixString(concentratedLoad[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()), out value))
+                {
+                    if (_ActiveLoad != null)
+                        concentratedLoad[e.ColumnIndex, e.RowIndex].Value = BaseToTextStructureDim(((LoadConcentrated)_ActiveLoad).RelativePosition);
+                    return;
+                }
 
                 if (_ActiveLoad != null)
                 {
@@ -553,7 +565,13 @@ namespace REX.AWoodWall.Resources.Dialogs
             {
                 if (e.ColumnIndex == 1)
                 {
-                    double value = Double.Parse(EC5Utils.FixString(uniformLoad[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()));
+                    double value;
+                    if (!Double.TryParse(EC5Utils.FixString(uniformLoad[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()), out value))
+                    {
+                        if (_ActiveLoad != null)
+                            uniformLoad[e.ColumnIndex, e.RowIndex].Value = BaseToTextForceDistLen(_ActiveLoad.Intensity);
+                        return;
+                    }
 
                     // Converted before the null check so the cell is reformatted from the base
                     // value either way.
@@ -603,10 +621,11 @@ namespace REX.AWoodWall.Resources.Dialogs
                 {
                     LoadWind l = (LoadWind)_ActiveLoad;
                     Frontage f = _Extension.CurrentFloor.Frontages[e.RowIndex];
-                    double value = Double.Parse(EC5Utils.FixString(horizontalWind[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()));
+                    double value;
 
                     // Ze is converted as a length. CpeE and CpeD below are stored unconverted.
-                    l.Ze = UserToBaseStructureDim(value);
+                    if (Double.TryParse(EC5Utils.FixString(horizontalWind[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()), out value))
+                        l.Ze = UserToBaseStructureDim(value);
                 }
                 else
                 if (e.ColumnIndex == 3)
@@ -620,12 +639,16 @@ namespace REX.AWoodWall.Resources.Dialogs
                 else
                 if (e.ColumnIndex == 4)
                 {
-                    ((LoadWind)_ActiveLoad).CpeE = Double.Parse(EC5Utils.FixString(horizontalWind[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()));
+                    double value;
+                    if (Double.TryParse(EC5Utils.FixString(horizontalWind[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()), out value))
+                        ((LoadWind)_ActiveLoad).CpeE = value;
                 }
                 else
                 if (e.ColumnIndex == 5)
                 {
-                    ((LoadWind)_ActiveLoad).CpeD = Double.Parse(EC5Utils.FixString(horizontalWind[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()));
+                    double value;
+                    if (Double.TryParse(EC5Utils.FixString(horizontalWind[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()), out value))
+                        ((LoadWind)_ActiveLoad).CpeD = value;
                 }
 
                 // Any edit refreshes the whole row so the derived factors and e follow the new
