@@ -45,10 +45,10 @@ namespace REX.AWoodWall.Resources.Dialogs
       // come from the assembly's dimensions.
       if (!sender.Equals(txtLength))
       {
-        if (sender.Equals(txtCalculationHeight))
+        if (sender.Equals(txtCalculationHeight) && _Extension.CurrentWallAssembly != null)
         {
           double d = _Dfm.GetDataBase(txtCalculationHeight);
-          // Assumes a current wall assembly is set when the user edits this box.
+          // The value is written only when a current wall assembly is set.
           _Extension.CurrentWallAssembly.CalcHeight = d;
         }
 
