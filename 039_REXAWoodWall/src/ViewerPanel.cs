@@ -16,11 +16,11 @@ namespace REX.AWoodWall {
 		public delegate void EventKeyPressed(System.Windows.Forms.KeyEventArgs key);
 		public event EventKeyPressed KeyPressed;
 		/// <summary>
-		/// Every key down is passed to KeyPressed. No handler is attached, so this throws a
-		/// NullReferenceException.
+		/// Every key down is passed to KeyPressed when a handler is attached.
 		/// </summary>
 		protected override void OnKeyDown(KeyEventArgs key) {
-			KeyPressed(key);
+			base.OnKeyDown(key);
+			KeyPressed?.Invoke(key);
 		}
 		#endregion
 	}
