@@ -101,8 +101,8 @@ public void AttachWallPanel(ref WallPanel wallPanel) {
 
 
     /// <summary>
-    /// The result stays in fields, and the call always returns false. _K_pref is never reset, so
-    /// across repeated calls it keeps the largest panel stiffness seen.
+    /// The result stays in fields, and the call always returns false. _K_pref is reset on each
+    /// call and keeps the largest panel stiffness of that call.
     /// </summary>
     public bool Calculate(WallAssemblySettings settings, Connection conn, PanelMaterial intMat, PanelMaterial extMat,
         double minRegStudRo, double minIntStudRo, double h, double S, double Sp) {
@@ -131,14 +131,14 @@ public void AttachWallPanel(ref WallPanel wallPanel) {
           break;
         case Connection.ConnType.Staples:
           K55ser = EC5Calc.Kser(Connection.ConnType.Staples, sqrt_extMatRoXminRegStudRo, d);
-          // For staples, K63ser uses the regular stud density, not the intermediate one.
-          K63ser = EC5Calc.Kser(Connection.ConnType.Staples, sqrt_extMatRoXminRegStudRo, d);
+          K63ser = EC5Calc.Kser(Connection.ConnType.Staples, sqrt_extMatRoXminIntStudRo, d);
           K65ser = EC5Calc.Kser(Connection.ConnType.Staples, sqrt_intMatRoXminRegStudRo, d);
           K74ser = EC5Calc.Kser(Connection.ConnType.Staples, sqrt_intMatRoXminIntStudRo, d);
           break;
       }
 
       _K_sm = 0d;
+      _K_pref = 0d;
       // Panels shorter than the wall are taken as two rows in series: one of height h and one of
       // the remaining height.
       double o = Dimension.Z; // Total Wall height
@@ -165,8 +165,8 @@ public void AttachWallPanel(ref WallPanel wallPanel) {
           } else {
             double K1 = 0;
             if (wallPanel.PanelTwosided) {
-              // Both branches compute the same value; the two-sided case gets no second face here.
-              K1 = EC5Calc.K1(h, K55ser, S, K63ser, Sp, wallPanel.Dimension.X);
+              // The two-sided case adds the stiffness of the second face.
+              K1 = EC5Calc.K1(h, K55ser, S, K63ser, Sp, wallPanel.Dimension.X) + EC5Calc.K1(h, K65ser, S, K74ser, Sp, wallPanel.Dimension.X);
             } else {
               K1 = EC5Calc.K1(h, K55ser, S, K63ser, Sp, wallPanel.Dimension.X);
             }
