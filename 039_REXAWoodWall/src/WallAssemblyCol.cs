@@ -27,6 +27,8 @@ namespace REX.AWoodWall
                 reader.MoveToAttribute(a);
                 if (reader.Name == "Count") int.Parse(reader.Value);
             }
+            reader.MoveToElement();
+            Read = reader.IsEmptyElement;
             while (Read == false)
             {
                 reader.Read();
