@@ -103,6 +103,7 @@ namespace REX.AWoodWall
         private Color _ExtPanelSolidBrush = Color.FromArgb(128, 255, 255, 128);
         private Color _IntPanelSolidBrush = Color.FromArgb(128, 164, 164, 96);
         private Pen _PanelPen = new Pen(Color.FromArgb(128, 128, 0));
+        private Color _PanelPenColor = Color.FromArgb(128, 128, 0);
 
         public enum EdgeType
         {
@@ -140,7 +141,7 @@ namespace REX.AWoodWall
             Color solidBrush = _ExtPanelSolidBrush;
             Color pen = Color.FromArgb(0, 0, 0, 0);
             Renderer.Modulate(solidBrush, this._ModulateColor, ref solidBrush);
-            Renderer.Modulate(_PanelPen.Color, this._ModulateColor, ref pen);
+            Renderer.Modulate(_PanelPenColor, this._ModulateColor, ref pen);
             Renderer.Add(solidBrush, this._Modulate, ref solidBrush);
             Renderer.Add(pen, this._Modulate, ref pen);
 
