@@ -204,8 +204,8 @@ namespace DRobotSectLblMngr
 
 		/// <summary>
 		/// Fills bar with the numbers of bars touching nodeNr: positive where the node is the start
-		/// node, negative where it is the end node. Bar 7 ending at the node gives -7. Bar numbers
-		/// 1 to the bar count are visited. A bar whose start and end are both nodeNr is listed
+		/// node, negative where it is the end node. Bar 7 ending at the node gives -7. Every bar
+		/// in the structure is visited. A bar whose start and end are both nodeNr is listed
 		/// once, as positive.
 		/// </summary>
 		public void GetBarsConnectedToNode(int nodeNr, ref int[] bar)
@@ -217,7 +217,8 @@ namespace DRobotSectLblMngr
 			if (robapp != null)
 			{
 				RobotBarServer barServer = ((RobotOM.IRobotStructure)GetRobotStructure()).Bars;
-				int count = ((IRobotBarServer)barServer).GetAll().Count;
+				object allBars = ((IRobotBarServer)barServer).GetAll();
+				int count = Conversions.ToInteger(NewLateBinding.LateGet(allBars, null, "Count", new object[0], null, null, null));
 				// This is sized for the case where every bar touches the node. It is cut down to
 				// the real count below, and becomes an empty array when none match.
 				bar = new int[count - 1 + 1];
@@ -225,15 +226,19 @@ namespace DRobotSectLblMngr
 				int num2 = count;
 				for (int i = 1; i <= num2; i++)
 				{
-					object robotBar = ((IRobotBarServer)barServer).Get(i);
+					object robotBar = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(allBars, null, "Get", new object[]
+					{
+						i
+					}, null, null, null));
+					int barNr = Conversions.ToInteger(NewLateBinding.LateGet(robotBar, null, "Number", new object[0], null, null, null));
 					if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(robotBar, null, "StartNode", new object[0], null, null, null), nodeNr, false))
 					{
-						bar[num] = i;
+						bar[num] = barNr;
 						num++;
 					}
 					else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(robotBar, null, "EndNode", new object[0], null, null, null), nodeNr, false))
 					{
-						bar[num] = 0 - i;
+						bar[num] = 0 - barNr;
 						num++;
 					}
 					robotBar = null;
