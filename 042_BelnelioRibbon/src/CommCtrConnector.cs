@@ -155,9 +155,9 @@ namespace BelnelioRibbon
                 // Quotes are stripped from the ids so they cannot end the surrounding quotes
                 // early. CourseId and ModuleId must not be null when resource is elearn.
                 if (CourseId.Length > 0)
-                        cmd = cmd + "\"" + CourseId.Replace("\"", "") + "\"";
+                        cmd = cmd + " \"" + CourseId.Replace("\"", "") + "\"";
                 if (ModuleId.Length > 0)
-                        cmd = cmd + "\"" + ModuleId.Replace("\"", "") + "\"";
+                        cmd = cmd + " \"" + ModuleId.Replace("\"", "") + "\"";
             }
 
             // A failed launch is swallowed, and the caller gets no sign that the module did not
