@@ -35,6 +35,11 @@ namespace BelnelioRibbon
                 return System.Windows.DependencyProperty.UnsetValue;
             }
 
+            if (false.Equals(value))
+            {
+                return Binding.DoNothing;
+            }
+
             return Enum.Parse(targetType, parameterString);
         }
     }
