@@ -633,7 +633,8 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 	{
 		setDialogFlag = true;
 		m_CtrlSelElem.SetDialog();
-		m_CtrlProfiles.SetDialog(RobotFactory.JointInfo, RobotFactory.Column, RobotFactory.BeamRight, RobotFactory.BeamLeft);
+		if (RobotFactory != null)
+			m_CtrlProfiles.SetDialog(RobotFactory.JointInfo, RobotFactory.Column, RobotFactory.BeamRight, RobotFactory.BeamLeft);
 		m_CtrlAngles.SetDialog();
 		m_CtrlBrackets.SetDialog();
 		m_CtrlPlate.SetDialog();

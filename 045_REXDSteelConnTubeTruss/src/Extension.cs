@@ -69,13 +69,16 @@ namespace REX.DSteelConnTubeTruss
         }
         /// <summary>
         /// Needs OnCreateDialogs to have built the three pages and, for the profile arguments, a
-        /// Robot factory; outside Robot RobotFactory is null and this throws.
+        /// Robot factory; outside Robot RobotFactory is null and the profile-based pages are skipped.
         /// </summary>
         public void SetDialogs()
         {
-            m_CtrlGeometry.SetDialog(RobotFactory.JointInfo, RobotFactory.ChordProfile, RobotFactory.PostProfile);
+            if (RobotFactory != null)
+            {
+                m_CtrlGeometry.SetDialog(RobotFactory.JointInfo, RobotFactory.ChordProfile, RobotFactory.PostProfile);
 
-            m_CtrlDiagonals.SetDialog(RobotFactory.JointInfo, RobotFactory.DiagLeftLowerProfile, RobotFactory.DiagLeftProfile, RobotFactory.DiagRightProfile);
+                m_CtrlDiagonals.SetDialog(RobotFactory.JointInfo, RobotFactory.DiagLeftLowerProfile, RobotFactory.DiagLeftProfile, RobotFactory.DiagRightProfile);
+            }
 
 
             m_CtrlBrackets.SetDialog();
