@@ -63,6 +63,15 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void AKJointsGapGivesTheEccentricityAboveItsBracket()
+        {
+            Find<ComboBox>(Page("Geometry"), "TubeTypeComboBoxImage").SelectedIndex = 4;
+            Type(Find<REXEditBox>(Find<Control>(Page("Diagonals"), "RightUsrCtrlDiagonalBar"), "gEditBox"), "150");
+            // the gap and both diagonals (80 mm at 45 degrees) over half the chord (200 mm) and the 10 mm bracket
+            Assert.Equal((150 + 80 * System.Math.Sqrt(2)) / 2 - 100 - 10, Find<REXEditBox>(Page("Geometry"), "e0EditBox").GetValue(), 3);
+        }
+
+        [Fact]
         public void ChordLengthOutOfRangeIsRefused()
         {
             REXEditBox Length = Find<REXEditBox>(Find<Control>(Page("Geometry"), "ChordUsrCtrlBar"), "LEditBox");

@@ -305,9 +305,9 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 
 				double E = Hflange;
 				// In a K joint e0 is chosen so that g plus both diagonals' widths along the chord
-				// spans (0.5·E + e0)·(cot αL + cot αR). Example: E = 200, both diagonals 100 at
-				// 45°, g = 100 gives 241.4/2 − 100 = 20.7.
-				double H = (g + 0.5 * DiagL / sinaL + 0.5 * DiagR / sinaR) / (1.0 / tanaL + 1.0 / tanaR) - 0.5 * E;
+				// spans (0.5·E + e0 + bracket thickness)·(cot αL + cot αR). Example: E = 200, both
+				// diagonals 100 at 45°, no bracket, g = 100 gives 241.4/2 − 100 = 20.7.
+				double H = (g + 0.5 * DiagL / sinaL + 0.5 * DiagR / sinaR) / (1.0 / tanaL + 1.0 / tanaR) - 0.5 * E - alpha3;
                 m_Data.e0 = H;
 
                 // The new e0 is split back into per-side gaps using each side's own angle and
