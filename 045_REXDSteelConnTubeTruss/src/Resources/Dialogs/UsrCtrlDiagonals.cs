@@ -53,7 +53,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 
                 RightDiagGroupBox.Enabled = bRight;
                 RightUsrCtrlDiagonalBar.SetEnabled(bRight);
-                LeftUsrCtrlDiagonalBar.SetRangeForAngle();
+                RightUsrCtrlDiagonalBar.SetRangeForAngle();
 
                 // X joints use the lower and upper captions instead of left and right, in line
                 // with the left bar editing the lower-left diagonal.
