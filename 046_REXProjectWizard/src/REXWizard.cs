@@ -63,9 +63,9 @@ namespace REX.ProjectWizard
 				}
 				CurrentIndex++;
 			}
-			// If a culture code is not found its index stays 1, so the list must then hold at
-			// least two languages.
-			this.comboBoxLanguages.SelectedIndex = DevEnv?(Int32)DefaultIndex:(Int32)BaseIndex;
+			// If a culture code is not found its index stays 1, or the last entry when the list
+			// holds fewer languages.
+			this.comboBoxLanguages.SelectedIndex = Math.Min(DevEnv?(Int32)DefaultIndex:(Int32)BaseIndex, comboBoxLanguages.Items.Count - 1);
 			// Contexts are read from Settings, so the options can be built before listViewContexts
 			// is filled.
 			RefreshOptions();
@@ -94,6 +94,17 @@ namespace REX.ProjectWizard
 		private void RefreshOptions()
 		{
 			this.SuspendLayout();
+			foreach (System.Windows.Forms.ListViewItem existing in this.listViewOptions.Items)
+			{
+				foreach (ProjectOption option in Settings.Options)
+				{
+					if (option.Name == (System.String)existing.Tag)
+					{
+						option.Supported = existing.Checked;
+						break;
+					}
+				}
+			}
 			this.listViewOptions.Items.Clear();
 			foreach(ProjectOption option in Settings.Options)
 			{
@@ -129,8 +140,8 @@ namespace REX.ProjectWizard
 					{
 						System.Windows.Forms.ListViewItem item = listViewOptions.Items.Add(option.Description);
 						item.Tag=option.Name;
-						// The check comes from option.Supported, which only SetTo writes, so
-						// rebuilding the list resets option checks the user changed since.
+						// The check comes from option.Supported, which keeps the checks shown
+						// before the list was rebuilt.
 						item.Checked=option.Supported;
 					}
 				}

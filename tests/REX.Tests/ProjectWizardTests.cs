@@ -147,6 +147,25 @@ namespace REX.Tests
             Assert.False(settings.Options.Single(o => o.Name == "AnalysisResults").Supported);
         }
 
+        [Fact]
+        public void ClassicDialog_OpensWithOneLanguage_AndKeepsTheUsersOptionChecksWhenAContextIsChecked()
+        {
+            WizardSettings settings = Settings();
+            settings.SupportedLanguages.Remove("it-IT");
+            settings.SupportedLanguages.Remove("fr-FR");
+            using (REXWizard form = new REXWizard(settings))
+            {
+                Dictionary<string, string> replacements = Replacements();
+                ((IREXWizard)form).SetFrom(true, ref replacements);
+                ListView options = Field<ListView>(form, "listViewOptions");
+
+                Assert.Equal("English", Field<ComboBox>(form, "comboBoxLanguages").Text);
+                options.Items.Cast<ListViewItem>().Single(i => i.Text == "Localizable").Checked = false;
+                Field<ListView>(form, "listViewContexts").Items[1].Checked = true;
+                Assert.False(options.Items.Cast<ListViewItem>().Single(i => i.Text == "Localizable").Checked);
+            }
+        }
+
         [Theory]
         [InlineData(false, 1, "Layout0")]
         [InlineData(true, 0, "Layout1")]
