@@ -392,9 +392,8 @@ namespace REX.DSteelConnTie
 
 			protected override List<string> GetMembersStringList(long Version)
 			{
-				// These names are not all fields of this class; varyingLoads is missing from the
-				// list.
-				return new List<string>(new string[] { "isFromStructure", "theSameMaterialForAllComponents", "allComponentsMaterialName" });
+				// Lists every field of this class.
+				return new List<string>(new string[] { "isFromStructure", "theSameMaterial", "theSameMaterialName", "varyingLoads" });
 			}
 		}
 		public class BarParams : REXSerializableObject
@@ -576,8 +575,7 @@ namespace REX.DSteelConnTie
 
 			protected override List<string> GetMembersStringList(long Version)
 			{
-				// The first name is not a field of this class.
-				return new List<string>(new string[] { "varyingLoads", "length", "width", "thick", "materialName" });
+				return new List<string>(new string[] { "length", "width", "thick", "materialName" });
 			}
 		} // class PlatesParams
 		public class BoltsParams : REXSerializableContent
@@ -706,8 +704,8 @@ namespace REX.DSteelConnTie
 
 			protected override List<string> GetMembersStringList(long Version)
 			{
-				// eih, not e1h, is listed; cls, diam, mi, ks and DBName are not saved.
-				return new List<string>(new string[]{"diam_idx", "diameter", "diam_selected", "diams", "cls_idx", "cls_selected", "category", "arrangement", "horizontalNumber", "eih",
+				// cls, diam, mi, ks and DBName are not saved.
+				return new List<string>(new string[]{"diam_idx", "diameter", "diam_selected", "diams", "cls_idx", "cls_selected", "category", "arrangement", "horizontalNumber", "e1h",
                     "e2h", "spacingH", "horizontalSpacingInputByDistanceFromEdge", "verticalNumber", "e1v", "e2v", "spacingV", "verticalSpacingInputByDistanceFromEdge"});
 			}
 
@@ -722,7 +720,10 @@ namespace REX.DSteelConnTie
 					return true; // member loaded
 				}
 				else if (member == "arrangement")
+				{
 					arrangement = (BoltsParams.ArrangementType)(Data.ReadInt16());
+					return true; // member loaded
+				}
 
 				return false; // no load 
 			}

@@ -76,6 +76,21 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheBoltsEdgeDistanceComesBackFromTheSavedData()
+        {
+            var Data = extension.GetData();
+            object Bolts = Data.GetType().GetField("Bolts").GetValue(Data);
+            System.Reflection.FieldInfo E1h = Bolts.GetType().GetField("e1h");
+            E1h.SetValue(Bolts, 0.07);
+            MemoryStream Stream = new MemoryStream();
+            Assert.True(Data.Save(new BinaryWriter(Stream)));
+            E1h.SetValue(Bolts, 0.0);
+            Stream.Position = 0;
+            Assert.True(Data.Load(new BinaryReader(Stream)));
+            Assert.Equal(0.07, (double)E1h.GetValue(Bolts), 6);
+        }
+
+        [Fact]
         public void ABoltCountOutOfRangeIsRefused()
         {
             REXEditBox Count = Find<REXEditBox>(Bolts, "nhEditBox");

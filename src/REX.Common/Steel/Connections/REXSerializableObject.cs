@@ -8,7 +8,7 @@ namespace REX.Common.Steel.Connections
     /// <summary>
     /// A part of a connection's data that writes and reads its members by name, in the order GetMembersStringList
     /// gives. A member the class handles itself (SaveSpecialMember / LoadSpecialMember return true) is left to it;
-    /// the others are public fields or properties of a plain type (bool, int, long, float, double, string, an enum
+    /// the others are public fields or properties of a plain type (bool, char, int, long, float, double, string, an enum
     /// as its int, a nested REXSerializableObject), written with the BinaryWriter of the data.
     /// </summary>
     public class REXSerializableObject
@@ -145,6 +145,7 @@ namespace REX.Common.Steel.Connections
             {
                 case bool b: data.Write(b); break;
                 case Enum e: data.Write(Convert.ToInt32(e)); break;
+                case char c: data.Write(c); break;
                 case int i: data.Write(i); break;
                 case long l: data.Write(l); break;
                 case float f: data.Write(f); break;
@@ -158,6 +159,7 @@ namespace REX.Common.Steel.Connections
         {
             if (type.IsEnum) return Enum.ToObject(type, data.ReadInt32());
             if (type == typeof(bool)) return data.ReadBoolean();
+            if (type == typeof(char)) return data.ReadChar();
             if (type == typeof(int)) return data.ReadInt32();
             if (type == typeof(long)) return data.ReadInt64();
             if (type == typeof(float)) return data.ReadSingle();
