@@ -624,12 +624,13 @@ namespace REX.DSteelConnTie
 
         public override object Execute()
         {
-            if (!WriteData(false))
+            if (!WriteData(false) || m_JointInfo == null)
             {
                 return null;
             }
 
-            // Reached only after a successful WriteData, which needs m_JointTie to be set.
+            // Reached only after a successful WriteData, which needs m_JointTie to be set, and
+            // only while joint info is held.
             return m_JointInfo.Number;
         }
 
