@@ -812,9 +812,10 @@ namespace REX.AWoodWall
       for (int i = 0; i < _Combinations.Count; i++)
       {
         if (!_Combinations[i].IsActive) continue;
+        Frontage windFrontage = ((LoadWind)_Combinations[i].FindLoad(Load.Type.Wind))?._Frontage;
         for (int j = 0; j < _Frontages.Count; j++)
         {
-          if (((LoadWind)_Combinations[i].FindLoad(Load.Type.Wind))?._Frontage != _Frontages[j]) continue;
+          if (windFrontage != _Frontages[j]) continue;
           CalculateFrontage(_Combinations[i], Frontage.CalculationCase.Case1, _Frontages[j]);
           CalculateFrontage(_Combinations[i], Frontage.CalculationCase.Case2, _Frontages[j]);
           CalculateFrontage(_Combinations[i], Frontage.CalculationCase.Case3, _Frontages[j]);

@@ -70,6 +70,8 @@ namespace REX.DReinfColumn
         private readonly List<Element> m_delMountParts = new List<Element>();
         private readonly List<object> TheoreticalReinfPackages = new List<object>();
         private bool m_GeometryChanged;
+        /// <summary>The document's hook types, read once per CreateRebars for the hooks of all its bars.</summary>
+        private List<RebarHookType> m_hookTypes = new List<RebarHookType>();
 
         public ReinfFactoryRevit(REXExtension Extension) : base(Extension)
         {
@@ -806,6 +808,7 @@ namespace REX.DReinfColumn
         {
             List<long> ids = new List<long>();
             double[] origin = data.GeomData.BottomRefPt ?? new double[3];
+            m_hookTypes = new FilteredElementCollector(m_activeDocument).OfClass(typeof(RebarHookType)).Cast<RebarHookType>().ToList();
 
             if (data.FormsRnfB.BarsExist && reinf.Bar != null)
             {
@@ -923,8 +926,7 @@ namespace REX.DReinfColumn
         /// </summary>
         private ElementId HookTypeId(REXHook hook)
         {
-            RebarHookType found = hook == null ? null : new FilteredElementCollector(m_activeDocument).OfClass(typeof(RebarHookType)).Cast<RebarHookType>()
-                .FirstOrDefault(t => t.Name == hook.Name);
+            RebarHookType found = hook == null ? null : m_hookTypes.FirstOrDefault(t => t.Name == hook.Name);
             return found != null ? found.Id : ElementId.InvalidElementId;
         }
 

@@ -1468,18 +1468,17 @@ namespace REX.DReinfDesign
                     _ext.Robot.Parameters.Setup(_ext);
 
                     SetRobotCode(reinfCode, rnfDbName);
-
-                    if (!_ext.ExtensionContext.Control.NoUI)
-                        _robApp.Interactive = 1;
                 }
                 catch (Exception ex)
                 {
                     REXLogger.Log(REXLogger.Level.Error, "Error creating new project!", ex);
 
+                    return false;
+                }
+                finally
+                {
                     if (!_ext.ExtensionContext.Control.NoUI)
                         _robApp.Interactive = 1;
-
-                    return false;
                 }
 
                 // Reached only when every step inside the try succeeded.

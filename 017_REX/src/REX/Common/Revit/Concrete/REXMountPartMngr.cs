@@ -716,6 +716,9 @@ namespace REX.Common.Revit.Concrete
 			contour = new List<XYZArray>();
 			double[] orginDblArray = orgin.getDblArray();
 			double[] normalDblArray = normal.getDblArray();
+			// The origin is compared by its coordinate along the normal alone, the same for every face.
+			for (int i = 0; i < normalDblArray.Length; i++)
+				orginDblArray[i] = orginDblArray[i] * normalDblArray[i];
 			PlanarFace plFace;
 			double angle = 0;
 			foreach (Face[] currerntFace in faces)
@@ -758,12 +761,10 @@ namespace REX.Common.Revit.Concrete
 							double[] mima = boundaryBox[0].getDblArray();
 
 							// Only the coordinate along the normal is kept, so a face matches when
-							// its min corner lies in the plane of the origin; orginDblArray is
-							// rebuilt from the origin for each face.
+							// its min corner lies in the plane of the origin.
 							for (int i = 0; i < normalDblArray.Length; i++)
 							{
 								mima[i] = mima[i] * normalDblArray[i];
-                                orginDblArray[i] = orgin.getDblArray()[i] * normalDblArray[i];
 							}
 
 							// compare boundary with orign of current box
