@@ -13,7 +13,7 @@ namespace prinorelNet
     public class CRC_Data
     {
 		/// <summary>
-		/// Every exception is swallowed and the method still returns true, so callers cannot tell
+		/// Every exception is swallowed and the method returns false, so callers can tell
 		/// that a write failed.
 		/// </summary>
 		public bool writeToXML(string fileName)
@@ -31,7 +31,9 @@ namespace prinorelNet
 				}
 			}
 			catch
-			{ }
+			{
+				bRes = false;
+			}
 			return bRes;
 		}
 		/// <summary>

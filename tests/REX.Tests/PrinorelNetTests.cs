@@ -42,6 +42,16 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void SavingIntoAMissingFolderReportsTheFailure()
+        {
+            string file = Path.Combine(_dir, "missing", "options.xml");
+
+            Assert.False(new CRC_CL_CalOptData { _MinB = 0.25 }.writeToTree(file));
+            Assert.False(new CRC_CncrtData { _symb = "C25/30" }.writeToTree(file, ModuleType.Joint));
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
         public void SavingAnotherSetKeepsTheSetsAlreadyInTheFile()
         {
             new CRC_CL_CalOptData { _MinH = 0.3 }.writeToTree(_file);
