@@ -863,7 +863,7 @@ namespace REX.Common
             // it was placed above.
             if ((Options & (long)SetupOptions.TabDialog) != 0)
             {
-                if (Tabber.Items.Count > 1)
+                if (Tabber.Items.Count > 1 && LayoutItem != null && LayoutItem.Dialog != null)
                 {
                     // Remove Docking
                     if (Dialog.Children.Contains(LayoutItem.Dialog))
@@ -881,7 +881,7 @@ namespace REX.Common
             else if ((Options & (long)SetupOptions.DialogBottom) != 0)
             {
                 // Remove Docking
-                if (Dialog.Children.Contains(LayoutItem.Dialog))
+                if (LayoutItem != null && LayoutItem.Dialog != null && Dialog.Children.Contains(LayoutItem.Dialog))
                 {
                     Dialog.Children.Remove(LayoutItem.Dialog);
                 }
@@ -890,13 +890,16 @@ namespace REX.Common
 
                 if (TabDialog != null) 
                 {
-                    if (TabDialog.Content == LayoutItem.Dialog)
+                    if (LayoutItem != null && TabDialog.Content == LayoutItem.Dialog)
                     {
                         TabDialog.Content = null;
                     }
                 }
                 // Clear = false, so other children of the bottom grid stay.
-                this.SetControl(HSplitGridBottom, LayoutItem.Dialog);
+                if (LayoutItem != null && LayoutItem.Dialog != null)
+                {
+                    this.SetControl(HSplitGridBottom, LayoutItem.Dialog);
+                }
             }
             else
             {
@@ -914,7 +917,7 @@ namespace REX.Common
             // If the view tab cannot be found in the TabControl, the view goes to the right-hand
             // grid. This happens, for example, when the pages were cleared because only one tab
             // was left.
-            if ((Options & (long)SetupOptions.TabView) != 0)
+            if ((Options & (long)SetupOptions.TabView) != 0 && LayoutItem != null && LayoutItem.View != null)
             {
                 // Remove Docking
                 if (View.Children.Contains(LayoutItem.View))
