@@ -70,7 +70,6 @@ namespace REX.Common
                     {
                         if (obj is System.Windows.Controls.Separator)
                         {
-                            Current = i;
                             // Of two consecutive visible separators the earlier one is collapsed.
                             if (Last != -1) (ItemList[Last] as FrameworkElement).Visibility = Visibility.Collapsed;
                             Last = i;
@@ -92,7 +91,7 @@ namespace REX.Common
                 }
             }
             // A separator after the last visible item is trailing and is collapsed.
-            if (Current != -1 && Last != -1 && Last >= Current) (ItemList[Last] as FrameworkElement).Visibility = Visibility.Collapsed;
+            if (Last != -1 && Last >= Current) (ItemList[Last] as FrameworkElement).Visibility = Visibility.Collapsed;
         }
 
         public static FrameworkElement AddToolStripItem(FrameworkElement Container, string InsertAfterCommandName, string Name, string Description, ImageSource Image, bool SeparatorLeft, bool SeparatorRight, object DisplayStyle)
@@ -120,9 +119,9 @@ namespace REX.Common
                 {
                     if( BeforControl is MenuItem)
                     {
-                        // The cast throws if a MenuItem's logical parent is not a MenuItem, such
-                        // as a top-level Menu.
-                        ParentMenu = (MenuItem)BeforControl.Parent;
+                        // ParentMenu stays null if a MenuItem's logical parent is not a MenuItem,
+                        // such as a top-level Menu.
+                        ParentMenu = BeforControl.Parent as MenuItem;
                     }
 
                     if(ParentMenu != null)
@@ -234,7 +233,7 @@ namespace REX.Common
                     if (index < CurrentItems.Count && HideCommands != null)
                     {
                         bool itemvisible = false;
-                        for (int j = index + 1; j < CurrentItems.Count; j++)
+                        for (int j = index; j < CurrentItems.Count; j++)
                         {
                             if (!HideCommands.Contains((CurrentItems[j] as FrameworkElement).Name) && !(CurrentItems[j] is System.Windows.Controls.Separator))
                             {

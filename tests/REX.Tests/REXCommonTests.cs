@@ -404,6 +404,30 @@ namespace REX.Tests
             }
         }
 
+        [Fact]
+        public void ToolbarSeparatorsDivideOnlyVisibleCommands()
+        {
+            // a leading separator is hidden, as are a doubled and a trailing one
+            ToolStrip bar = new ToolStrip { Width = 600 };
+            bar.Items.AddRange(new ToolStripItem[] { new ToolStripSeparator(), new ToolStripButton("Open"), new ToolStripSeparator(),
+                new ToolStripSeparator(), new ToolStripButton("Save"), new ToolStripSeparator() });
+            REXUISupport.HideToolStripSeparators(bar);
+            Assert.Equal(new[] { false, true, false, true, true, false }, bar.Items.Cast<ToolStripItem>().Select(i => i.Visible));
+
+            // a bar of separators only shows none
+            ToolStrip empty = new ToolStrip { Width = 600 };
+            empty.Items.AddRange(new ToolStripItem[] { new ToolStripSeparator(), new ToolStripSeparator() });
+            REXUISupport.HideToolStripSeparators(empty);
+            Assert.All(empty.Items.Cast<ToolStripItem>(), i => Assert.False(i.Visible));
+
+            // the regional settings command after Save is set off from the Calculate right after it
+            ToolStrip tools = new ToolStrip();
+            tools.Items.AddRange(new ToolStripItem[] { new ToolStripButton("Save") { Name = "ToolStripButtonSave" }, new ToolStripButton("Calculate") { Name = "ToolStripButtonCalculate" } });
+            REXUISupport.AddToolStripItem(tools, "ToolStripButtonSave", "ToolStripButtonRS", "Regional settings", null, true, true, ToolStripItemDisplayStyle.Image, new List<string> { "ToolStripButtonHelp" });
+            Assert.Equal(new[] { "ToolStripButtonSave", "", "ToolStripButtonRS", "", "ToolStripButtonCalculate" }, tools.Items.Cast<ToolStripItem>().Select(i => i.Name));
+            Assert.IsType<ToolStripSeparator>(tools.Items[3]);
+        }
+
         internal class TestElement : REX.API.IElement
         {
             public TestElement(REX.API.ElementType Type, string Mark, params object[] Ids)

@@ -74,8 +74,6 @@ namespace REX.Common
                 {
                     if ( Item is ToolStripSeparator )
                     {
-                        Separator = i;
-
                         if ( HiddenSeparator != -1 )
                         {
                             Container.Items[ HiddenSeparator ].Visible = false;
@@ -101,7 +99,7 @@ namespace REX.Common
                 }
             }
 
-            if ( Separator != -1 && HiddenSeparator != -1 )
+            if ( HiddenSeparator != -1 )
             {
                 if ( HiddenSeparator >= Separator )
                 {
@@ -226,7 +224,7 @@ namespace REX.Common
                     if ( Ins < Items.Count && HideCommands != null )
                     {
                         bool fNext = false;
-                        for ( int i = Ins + 1; i < Items.Count; i++ )
+                        for ( int i = Ins; i < Items.Count; i++ )
                         {
                             if ( HideCommands.Contains( Items[ i ].Name ) == false && Items[ i ] as ToolStripSeparator == null )
                             {
