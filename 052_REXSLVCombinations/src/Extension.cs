@@ -384,13 +384,13 @@ namespace REX.SLVCombinations
         {
             bool CUICanClose = true;
 
-            // With focus and ExtensionRef present, ExtensionRef decides, and OnFormClosing is set
-            // so the following OnDataSave skips the rebuild. Otherwise base must agree and the
+            // With focus and ExtensionRef present, ExtensionRef decides, and OnFormClosing follows
+            // its answer so the following OnDataSave skips the rebuild. Otherwise base must agree and the
             // form must have focus, so a close while the form is unfocused is refused.
             if ((ExtensionRef != null) && (UI.GetForm().ContainsFocus))
             {
                 CUICanClose &= ExtensionRef.OnCanClose(Type);
-                this.Data.OnFormClosing = true;
+                this.Data.OnFormClosing = CUICanClose;
             }
             else 
             { 
