@@ -80,6 +80,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
                     Com = new Autodesk.REX.Framework.REXCommand(Autodesk.REX.Framework.REXCommandType.AboutThisExtensionBox);
                     break;
 
+                case "MenuItemPrint":
                 case "ToolStripMenuItemPrint":
                     Com = new Autodesk.REX.Framework.REXCommand(Autodesk.REX.Framework.REXCommandType.OvOther, "Print");
                     break;
