@@ -629,7 +629,7 @@ namespace REX.Controls.WPF
                 // Text or Background directly. The formatted text and brush are then read from the
                 // engine and applied here.
                 o.EditControlEngine.SetControl(null);
-                o.SetValue(value.ToString());
+                o.SetValue(Convert.ToString(value));
                 o.freezeTextSet = false;
                 string t = (string)o.EditControlEngine.Text;
                 var b = o.EditControlEngine.Background;
@@ -662,7 +662,7 @@ namespace REX.Controls.WPF
         /// This is a reentrancy guard shared by the value, collection and engine callbacks. Each
         /// handler sets it before pushing a value to the other side, so the resulting echo back is
         /// ignored rather than looping. It is not reset if a handler throws, except in
-        /// UpdateEngineValue, where the exception is swallowed.
+        /// UpdateEngineValue, which resets it before passing the exception on.
         /// </summary>
         internal bool ValueSetProcess = false;
 
@@ -795,6 +795,8 @@ namespace REX.Controls.WPF
             }
             catch
             {
+                reb.ValueSetProcess = false;
+                throw;
             }
         }
 
