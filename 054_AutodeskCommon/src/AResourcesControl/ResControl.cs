@@ -377,9 +377,10 @@ namespace Autodesk.Common.AResourcesControl
 				// Check if any resource is where the resource manager has been told to look by resource name.
 				if(!object.Equals(satelliteResource, null))
 				{
-					// This overload never sets m_Loaded to true, so Loaded() stays false even
-					// after success unless Load() is called as well.
+					// This overload sets m_Loaded to true on success, so Loaded() reports it
+					// without a further call to Load().
 					m_ResourceManager = new ResourceManager(Name, satelliteResource);
+					m_Loaded = true;
 				}
 			}
 			catch
