@@ -218,7 +218,7 @@ namespace REX.DSteelConnGussBracing
 			switch (jointDiag.Position)
 			{
 				case IRJointGussetDiagonalePositionType.I_GDPT_LEFT_UP_RIGHT_DOWN:
-					par.diagPosition = DiagPosition.flange;
+					par.diagPosition = DiagPosition.long_arm;
 					// Later assignments win. For a channel the web or flange override replaces the
 					// isosceles choice.
 					if (issIsosceles)
@@ -231,7 +231,7 @@ namespace REX.DSteelConnGussBracing
 					}
 					break;
 				case IRJointGussetDiagonalePositionType.I_GDPT_LEFT_UP_RIGHT_DOWN_ROTATE:
-					par.diagPosition = DiagPosition.flange_rot;
+					par.diagPosition = isChannelPosition ? DiagPosition.flange_rot : DiagPosition.long_arm_rot;
 					if (issIsosceles)
 					{
 						// The rotated up-down case has no channel override, so a channel keeps
@@ -394,6 +394,10 @@ namespace REX.DSteelConnGussBracing
 			var d = e.Data;
 			// The catalogues come from the joint object, so LoadBolts requires a successful Load
 			// first.
+			if (m_JointGusset == null)
+			{
+				return false;
+			}
 			Converter.Convert(m_JointGusset.BoltsClassVector, ref d.globalParams.boltsClassVector);
 			Converter.Convert(m_JointGusset.BoltsDimensionNamesVector, ref d.globalParams.boltsDimensionNamesVector);
 			// Dimensions are converted with enumUnits, the same unit used when reading bolt

@@ -1,4 +1,6 @@
+using System.IO;
 using System.Windows.Forms;
+using Autodesk.REX.Framework;
 using REX.Controls.Common;
 using REX.Controls.Forms;
 using RobotOM;
@@ -51,6 +53,36 @@ namespace REX.Tests
             Assert.Equal(0.06, Stored.DiagLeftLower.BoltsDiag.Spacing.Get(3), 6);
             Assert.Equal(3, Stored.DiagRightUpper.BoltsDiag.Rows);
             Assert.Equal(IRJointGussetCrossProfileCutting.I_CPC_CUTTED_UPPER_LEFT_LOWER_RIGHT, Stored.ProfileCutting);
+        }
+
+        /// <summary>
+        /// Diagonals of an unequal-leg angle (CAI 100x50x8) keep their place through Run: the upper left one in the
+        /// left-up/right-down position, the upper right one in the same position rotated.
+        /// </summary>
+        [Fact]
+        public void AnUnequalAngleKeepsItsPositionThroughRun()
+        {
+            string Model = Path.Combine(TempFolder(), "gusset-unequal.xml");
+            File.WriteAllText(Model, File.ReadAllText(Sample("gusset-model.xml"))
+                .Replace("  </sections>", "    <section name=\"CAI 100x50x8\" shape=\"I_BSST_GEN_L\" D=\"0.1\" BF=\"0.05\" TW=\"0.008\" TF=\"0.008\" RA=\"0.008\" AX=\"0.00115\" />\n  </sections>")
+                .Replace("\"DiagLeftUpper.Profile.Section\" value=\"CAE 80x8\"", "\"DiagLeftUpper.Profile.Section\" value=\"CAI 100x50x8\"")
+                .Replace("\"DiagRightUpper.Profile.Section\" value=\"CAE 80x8\"", "\"DiagRightUpper.Profile.Section\" value=\"CAI 100x50x8\"")
+                .Replace("\"DiagRightUpper.Position\" value=\"I_GDPT_LEFT_UP_RIGHT_DOWN\"", "\"DiagRightUpper.Position\" value=\"I_GDPT_LEFT_UP_RIGHT_DOWN_ROTATE\""));
+            robot.Project.Open(Model);
+            Command(REXCommandType.OvOther, "RASS:Refresh");
+            Run();
+
+            Assert.Equal(IRJointGussetDiagonalePositionType.I_GDPT_LEFT_UP_RIGHT_DOWN, Joint.DiagLeftUpper.Position);
+            Assert.Equal(IRJointGussetDiagonalePositionType.I_GDPT_LEFT_UP_RIGHT_DOWN_ROTATE, Joint.DiagRightUpper.Position);
+        }
+
+        /// <summary>On a model whose current joint is no cross gusset the editor opens on its defaults and writes nothing.</summary>
+        [Fact]
+        public void OpensWhereTheCurrentJointIsNoCrossGusset()
+        {
+            extension = Start("DSteelConnGussBracing", Sample("b2g-model.xml"));
+            Run();
+            Assert.IsType<RJointBeamGirder>(robot.Project.Connections.Get(1));
         }
 
         [Fact]
