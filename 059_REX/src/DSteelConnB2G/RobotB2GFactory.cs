@@ -847,6 +847,8 @@ namespace REX.DSteelConnB2G
             Extension extension = (Extension) ThisExtension;
             Data data = extension.Data;
 
+            if (m_JointBeam == null) return false;
+
             Converter.Convert(m_JointBeam.BoltsClassVector, ref data.Global.BoltsClassVector);
             Converter.Convert(m_JointBeam.BoltsDimensionNamesVector, ref data.Global.BoltsDimensionNamesVector);
             // Diameters are converted with the same unit type as the rest of this class, so they
