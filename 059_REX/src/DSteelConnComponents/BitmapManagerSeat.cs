@@ -61,22 +61,28 @@ internal class BitmapManagerSeat
         RotateFlipType rotateY = m_IsDown ? RotateFlipType.RotateNoneFlipY : RotateFlipType.RotateNoneFlipNone;
         RotateFlipType rotateX = m_IsLeft ? RotateFlipType.RotateNoneFlipX : RotateFlipType.RotateNoneFlipNone;
         //main flip for wedge
-        m_ComboImg.Images[0] = new Bitmap(m_ComboImg.Images[0]);
-        m_ComboImg.Images[0].RotateFlip(rotateY);
-        m_ComboImg.Images[1] = new Bitmap(m_ComboImg.Images[1]);
-        m_ComboImg.Images[1].RotateFlip(rotateY);
+        Bitmap img0 = new Bitmap(m_ComboImg.Images[0]);
+        img0.RotateFlip(rotateY);
+        m_ComboImg.Images[0] = img0;
+        Bitmap img1 = new Bitmap(m_ComboImg.Images[1]);
+        img1.RotateFlip(rotateY);
+        m_ComboImg.Images[1] = img1;
         //beam flip for beam
-        m_ComboImg.Images[2] = new Bitmap(m_ComboImg.Images[2]);
-        m_ComboImg.Images[2].RotateFlip(rotateX);
-        m_ComboImg.Images[3] = new Bitmap(m_ComboImg.Images[3]);
-        m_ComboImg.Images[3].RotateFlip(rotateX);
+        Bitmap img2 = new Bitmap(m_ComboImg.Images[2]);
+        img2.RotateFlip(rotateX);
+        m_ComboImg.Images[2] = img2;
+        Bitmap img3 = new Bitmap(m_ComboImg.Images[3]);
+        img3.RotateFlip(rotateX);
+        m_ComboImg.Images[3] = img3;
         //rotate for plate 
-        m_ComboImg.Images[4] = new Bitmap(m_ComboImg.Images[4]);
-        m_ComboImg.Images[4].RotateFlip(rotateY);
-        m_ComboImg.Images[4].RotateFlip(rotateX);
-        m_ComboImg.Images[5] = new Bitmap(m_ComboImg.Images[5]);
-        m_ComboImg.Images[5].RotateFlip(rotateY);
-        m_ComboImg.Images[5].RotateFlip(rotateX);
+        Bitmap img4 = new Bitmap(m_ComboImg.Images[4]);
+        img4.RotateFlip(rotateY);
+        img4.RotateFlip(rotateX);
+        m_ComboImg.Images[4] = img4;
+        Bitmap img5 = new Bitmap(m_ComboImg.Images[5]);
+        img5.RotateFlip(rotateY);
+        img5.RotateFlip(rotateX);
+        m_ComboImg.Images[5] = img5;
 
         main.Items.Clear();
         // 55x55 matches m_ComboImg, so the pictures are not rescaled.
