@@ -86,6 +86,26 @@ namespace REX.Tests
             Assert.Equal(IRJointElementType.I_SNG_BEAM_W_WEB_PLATE, Joint.ElementType);
         }
 
+        /// <summary>
+        /// A plate's or stiffener's material that the model's list lacks (S355) is shown and written back as it
+        /// is, also after the host's refresh.
+        /// </summary>
+        [Fact]
+        public void AMaterialMissingFromTheModelsListIsKeptThroughRun()
+        {
+            RJointBeamGirder Changed = Joint;
+            Changed.ElementType = IRJointElementType.I_SNG_BEAM_W_WEB_PLATE;
+            Changed.PlateRight.Material = "S355";
+            Changed.StiffenerRight.Material = "S355";
+            Changed.SetToRobot(robot.Project.Connections.GetInfo(1));
+            HostCommand("RASS:Refresh");
+            Assert.Equal("S355", Find<ComboBox>(Page(Data.LNames.plate).rightControl, "MaterialComboBox").Text);
+
+            Run();
+            Assert.Equal("S355", Joint.PlateRight.Material);
+            Assert.Equal("S355", Joint.StiffenerRight.Material);
+        }
+
         [Fact]
         public void LengthOutOfRangeIsRefused()
         {

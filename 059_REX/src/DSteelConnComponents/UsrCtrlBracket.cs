@@ -120,7 +120,7 @@ namespace REX.DSteelConnComponents
             // joint maps to 1; any other FixType shows as welded.
             Conn2BeamComboBoxImage.SelectedIndex = (m_Bracket.joint2beam == DSteelConnBeamData.Data.FixType.joint) ? 1 : 0;
 
-            MaterialComboBox.SelectedItem = m_Bracket.materialName;
+            MaterialComboBox.Text = m_Bracket.materialName;
 
             SetDialogFlag = false;
 		}

@@ -98,7 +98,7 @@ namespace REX.DSteelConnComponents
 			dfm.SetBaseMinValue(dEditBox, true, 0.000000000001);
 
 			MaterialComboBox.Items.Clear();
-			// SetLayout must run before SetDialog, or SelectedItem below has no entry to match.
+			// SetLayout must run before SetDialog, or the material set there has no entry to match.
 			MaterialComboBox.Items.AddRange(m_Data.Global.availableMaterials);			
 		}
 
@@ -114,7 +114,7 @@ namespace REX.DSteelConnComponents
 			dfm.SetDataBase(dEditBox, m_Plate.dist);
 			OneSidedCheckBox.Checked = m_Plate.oneSided;
 			CentralCheckBox.Checked = m_Plate.center;
-			MaterialComboBox.SelectedItem = m_Plate.materialName; 
+			MaterialComboBox.Text = m_Plate.materialName; 
 			// Index 0 is weld and 1 bolted, as in SetData; the round trip holds only if WELD is
 			// the zero value.
 			Conn2BeamComboBoxImage.SelectedIndex = m_Plate.joint2beam == 0 ? 0 : 1;

@@ -99,7 +99,7 @@ namespace REX.DSteelConnComponents {
             dfm.SetDataBase(tsEditBox, m_Stiff.thick);
             dfm.SetDataBase(lsEditBox, m_Stiff.length);            
 
-			MaterialComboBox.SelectedItem = m_Stiff.materialName;
+			MaterialComboBox.Text = m_Stiff.materialName;
 
 			m_StiffType = (m_IsLeft) ? m_Data.Selection.stiffLeft : m_Data.Selection.stiffRight;
 			// na visibleChanged by se pak delalo nekolikrat
