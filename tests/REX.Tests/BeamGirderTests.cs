@@ -106,6 +106,26 @@ namespace REX.Tests
             Assert.Equal("S355", Joint.StiffenerRight.Material);
         }
 
+        /// <summary>A seat's material chosen on its page is written into the joint after the page was left and shown again.</summary>
+        [Fact]
+        public void ASeatsMaterialChosenOnItsPageIsKeptWhenThePageIsShownAgain()
+        {
+            RJointBeamGirder Changed = Joint;
+            Changed.ElementType = IRJointElementType.I_SNG_BEAM_W_SEAT;
+            Changed.SeatRightUp.Exist = 1;
+            Changed.SeatRightUp.Profile.Section = "CAE 80x8";
+            Changed.SeatRightUp.Profile.Material = "S235";
+            Changed.SetToRobot(robot.Project.Connections.GetInfo(1));
+            HostCommand("RASS:Refresh");
+
+            UsrCtrlSeats Seats = (UsrCtrlSeats)Page(Data.LNames.seats).rightControl;
+            Find<ComboBox>(Seats.seatUpper, "materialCombo").SelectedItem = "S275";
+            Page(Data.LNames.selection.ToString());
+            Page(Data.LNames.seats);
+            Run();
+            Assert.Equal("S275", Joint.SeatRightUp.Material);
+        }
+
         [Fact]
         public void LengthOutOfRangeIsRefused()
         {

@@ -221,8 +221,8 @@ namespace REX.DSteelConnComponents
             {
                 bool value = m_Seat.exist || enable;
                 // If the box already holds the value, setting Checked raises no CheckedChanged, so
-                // the enable state is applied here. Otherwise the handler stores and applies it,
-                // but only while SetDialogFlag is clear.
+                // the enable state is applied here. Otherwise the handler stores it only while
+                // SetDialogFlag is clear, and the enable state is applied here as well.
                 if (value == existCheckBox.Checked)
                 {
                     EnableAllwithoutExistCheckBox(value);
@@ -230,6 +230,7 @@ namespace REX.DSteelConnComponents
                 else
                 {
                     existCheckBox.Checked = value;
+                    EnableAllwithoutExistCheckBox(value);
                 }
             }
         }
@@ -315,7 +316,7 @@ namespace REX.DSteelConnComponents
             if (ThisExtension.ThisApplication.Context2.Product.Type == REXInterfaceType.REX_ROBOT_STEEL)
             {
                 bool controlState = (bool) (m_ControlRobotProfile.Type == IRJointComponentType.I_JCOT_STIFFENER_BOLTED3);
-                bool dataState = (bool) (m_Data.SeatRight.seatType == Data.SeatsParams.SeatType.seatL);
+                bool dataState = (bool) (m_Data.SeatRight.seatType == Data.SeatsParams.SeatType.seatP);
                 if ((dataState && !controlState) || (!dataState && controlState))
                 {
                     SetSeatTypeData();
