@@ -152,10 +152,12 @@ namespace REX.DSteelConnComponents
 
             // Setting Checked here raises the CheckedChanged handlers, which write the weld type
             // back and redraw the picture.
-            ButtWeldUpRadioButton.Checked = (this.m_SbWeldParam.columnBracketUpperType == Data.WeldType.butt);
-            FilletWeldUpRadioButton.Checked = (this.m_SbWeldParam.columnBracketUpperType == Data.WeldType.fillet);
-            ButtWeldDownRadioButton.Checked = (this.m_SbWeldParam.columnBracketLowerType == Data.WeldType.butt);
-            FilletWeldDownRadioButton.Checked = (this.m_SbWeldParam.columnBracketLowerType == Data.WeldType.fillet);
+            Data.WeldType upperType = this.m_SbWeldParam.columnBracketUpperType;
+            Data.WeldType lowerType = this.m_SbWeldParam.columnBracketLowerType;
+            ButtWeldUpRadioButton.Checked = (upperType == Data.WeldType.butt);
+            FilletWeldUpRadioButton.Checked = (upperType == Data.WeldType.fillet);
+            ButtWeldDownRadioButton.Checked = (lowerType == Data.WeldType.butt);
+            FilletWeldDownRadioButton.Checked = (lowerType == Data.WeldType.fillet);
 
 	        SetDialogFlag = false;
 
