@@ -124,6 +124,21 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void BracingsOfTwoBaysPerpendicularInPlanAreBalancedEachInItsOwnDirection()
+        {
+            // Bays along [1,1] and [1,-1], each with one diagonal rising along its direction and one against it.
+            RobotApplication robotApp = Model(Path.Combine(Root(), "tests", "REX.Tests", "DM2008Steel", "xbraced-corner.xml"));
+            DM2008ConcentricBracingVerifications verifications = new DM2008ConcentricBracingVerifications(robotApp, Combinations(robotApp), 0.01, progress);
+            StoreyList storeys = new StoreyList(robotApp);
+
+            verifications.CheckConcentricBracings(4, storeys, false, true, 0.01, progress, true);
+
+            Assert.Equal(new[] { true, true }, storeys[0].VerifiedDirList);
+            Assert.Equal(new[] { 0.0, 0.0 }, storeys[0].GetRatioDirList);
+            Assert.True(storeys.StoreysVerified);
+        }
+
+        [Fact]
         public void SLVWarningsShowInABoxCaptionedWarnings()
         {
             SLVMessageManager messages = new SLVMessageManager();

@@ -48,14 +48,14 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
         }
 
         /// <summary>
-        /// Compares absolute components, so opposite directions count as parallel, e.g. [1,0] and
-        /// [-1,0].
+        /// Same or opposite directions count as parallel, e.g. [1,0] and [-1,0]; mirrored ones such
+        /// as [0.71,0.71] and [0.71,-0.71] do not.
         /// </summary>
         public bool IsParallelToDirection(Direction direction)
         {
-            double deltaLx = Math.Abs(this.lx) - Math.Abs(direction.lx);
-            double deltaMx = Math.Abs(this.mx) - Math.Abs(direction.mx);
-            return Math.Abs(deltaLx) < tolerance && Math.Abs(deltaMx) < tolerance;
+            bool same = Math.Abs(this.lx - direction.lx) < tolerance && Math.Abs(this.mx - direction.mx) < tolerance;
+            bool opposite = Math.Abs(this.lx + direction.lx) < tolerance && Math.Abs(this.mx + direction.mx) < tolerance;
+            return same || opposite;
         }
 
         /// <summary>

@@ -976,13 +976,11 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
         bool AreParallel(double linkLx, double linkMx, int beamNumber, double tolerance)
         {
             double[] beamDirection = GetBarDirection(beamNumber);
-            // Absolute values are compared, so a beam drawn in the opposite direction still counts
-            // as parallel.
-            double deltax = Math.Abs(linkLx) - Math.Abs(beamDirection[0]);
-            double deltay = Math.Abs(linkMx) - Math.Abs(beamDirection[1]);
-            // Both component differences must be below the tolerance. Example: link (1, 0) and
-            // beam (−0.999, 0.02) pass with a tolerance of 0.05.
-            return (Math.Abs(deltax) < tolerance && Math.Abs(deltay) < tolerance);
+            // Same or opposite direction, so a beam drawn in the opposite direction still counts
+            // as parallel. Example: link (1, 0) and beam (−0.999, 0.02) pass with a tolerance of 0.05.
+            bool same = Math.Abs(linkLx - beamDirection[0]) < tolerance && Math.Abs(linkMx - beamDirection[1]) < tolerance;
+            bool opposite = Math.Abs(linkLx + beamDirection[0]) < tolerance && Math.Abs(linkMx + beamDirection[1]) < tolerance;
+            return same || opposite;
         }
 
         /// <summary>
