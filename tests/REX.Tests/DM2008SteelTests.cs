@@ -7,9 +7,13 @@ using System.Threading;
 using Autodesk.REX.Framework;
 using DM2008Steel.DM2008ConcentricBracingFrames;
 using DM2008Steel.DM2008BarMessageManager;
+using DM2008Steel.DM2008DuctilityClass;
+using DM2008Steel.DM2008EccentricBracingsFrames;
+using DM2008Steel.DM2008Schema;
 using DM2008Steel.DM2008Section;
 using DM2008Steel.DM2008SLVCombinations.MessageManager;
 using DM2008Steel.DM2008SLVCombinations.SLV;
+using DM2008Steel.DM2008SteelElement;
 using Microsoft.Win32;
 using REX.Common;
 using RobotOM;
@@ -139,6 +143,22 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void AnAxialForceAboveFifteenPercentReducesTheLinkMomentLinearly()
+        {
+            // Link 9 (IPE 300, e = 0.6 m) under SLV 7 with Ex raised to 690 kN: N = 4 + 0.48 + 690 + 0.3 = 694.78 kN over
+            // Npl,Rd = 0.005381 * 275 MPa (accidental), end moments 87.6 and -60.72 kNm. With N/Npl,Rd > 0.15, NTC2008 7.5.6
+            // (EC8 6.8.2) reduces Ml,Rd = fy b tf (h - tf) to Ml,Rd (1 - N/Npl,Rd); the link then yields in bending and
+            // its omega is 1.5 Ml,Rd,r / Med,max.
+            DM2008LinksVerifications links = CheckLinks(EccentricModel(text => text
+                .Replace("bar=\"9\" case=\"4\" position=\"0\" FX=\"10000\"", "bar=\"9\" case=\"4\" position=\"0\" FX=\"690000\"")
+                .Replace("bar=\"9\" case=\"4\" position=\"1\" FX=\"10000\"", "bar=\"9\" case=\"4\" position=\"1\" FX=\"690000\"")), out _, out _);
+
+            double ratio = 694780 / (0.005381 * 2.75e8);
+            double mlrd = 2.75e8 * 0.15 * 0.0107 * (0.3 - 0.0107);
+            Assert.Equal(1.5 * mlrd * (1 - ratio) / 87600, links.LinksList[0].GetOmegaList[0], 6);
+        }
+
+        [Fact]
         public void SLVWarningsShowInABoxCaptionedWarnings()
         {
             SLVMessageManager messages = new SLVMessageManager();
@@ -165,6 +185,33 @@ namespace REX.Tests
             RobotApplication robotApp = new RobotApplicationClass();
             robotApp.Project.Open(fileName);
             return robotApp;
+        }
+
+        /// <summary>A copy of the eccentric bracings sample model, edited by <paramref name="edit"/>, in a temporary file.</summary>
+        private static string EccentricModel(Func<string, string> edit)
+        {
+            string model = Path.Combine(Path.GetTempPath(), "ebf-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(model, edit(File.ReadAllText(Path.Combine(Root(), "stubs", "RobotOM", "samples", "dm2008-eccentric.xml"))));
+            return model;
+        }
+
+        /// <summary>
+        /// The link checks of the eccentric bracings module on the model (deleted afterwards), with <paramref name="again"/>
+        /// running them again as its Calculate button does.
+        /// </summary>
+        private DM2008LinksVerifications CheckLinks(string model, out SLVCombinationsList list, out Action again)
+        {
+            RobotApplication robotApp = Model(model);
+            File.Delete(model);
+            SLVCombinationsList combinations = Combinations(robotApp);
+            DM2008RobotSchema schema = new DM2008RobotSchema(robotApp);
+            BarMessageManager messages = new BarMessageManager();
+            DM2008LinksVerifications links = new DM2008LinksVerifications(robotApp, combinations, 0.01, messages, new SteelElementList(robotApp, progress), schema, progress);
+            DM2008ECCElementsVerifications elements = new DM2008ECCElementsVerifications(robotApp, combinations, schema, 0.01, messages, progress);
+            again = () => links.CheckEccentricBracingLinks(elements, 5, combinations, new DuctilityClass(robotApp), 1, 1, 1.5, 0.01, schema, messages, progress);
+            again();
+            list = combinations;
+            return links;
         }
 
         /// <summary>The SLV combinations of the model, as the modules build them from the selection stored in it.</summary>

@@ -563,7 +563,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
                 // da Formula 7.7 DM08 in caso di presenza di sforzo normale agente
                 if (rNed > 0.15)
                 {
-                    MlRd *= Math.Sqrt(1 - Math.Pow(rNed, 2));
+                    MlRd *= 1 - rNed;
                     VlRd *= Math.Sqrt(1 - Math.Pow(rNed, 2));
                 }
 
