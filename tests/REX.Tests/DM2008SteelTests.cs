@@ -159,6 +159,20 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void LinksCheckedAgainHoldTheOverstrengthOfTheSelectedCombinationsOnly()
+        {
+            string model = EccentricModel(text => text);
+            DM2008LinksVerifications links = CheckLinks(model, out SLVCombinationsList list, out Action again);
+            double[] first = links.OmegaMinList.ToArray();
+
+            // The user leaves out SLV 7 and checks the links again.
+            list[0].selected = false;
+            again();
+
+            Assert.Equal(new[] { first[1] }, links.OmegaMinList);
+        }
+
+        [Fact]
         public void SLVWarningsShowInABoxCaptionedWarnings()
         {
             SLVMessageManager messages = new SLVMessageManager();

@@ -201,7 +201,9 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
         private void ClearAllList()
         {
             omegaMaxList.Clear();
+            omegaMaxLinkNumber.Clear();
             omegaMinList.Clear();
+            omegaMinLinkNumber.Clear();
             deltaPercentList.Clear();
             omegaVerifiedList.Clear();
         }
@@ -221,6 +223,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
         // definizione funzioni
         private void SetOmegaMaxAndMin(SLVCombinationsList slvCombinationsList)
         {
+            ClearAllList();
             // The index counts only selected combinations, matching how each link stores its omega
             // values.
             int index = 0;
@@ -228,8 +231,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
             {
                 if(slvCombination.selected)
                 {
-                    // Appends without clearing, so calling CheckEccentricBracingLinks twice
-                    // doubles the omega entries.
+                    // Appends one entry per selected combination; the lists are cleared above.
                     SetOmegaMaxAndMin(index);
                     index++;
                 }
