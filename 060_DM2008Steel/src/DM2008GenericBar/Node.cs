@@ -82,6 +82,8 @@ namespace DM2008Steel.DM2008GenericBar
         {
             // The tighter of the two tolerances applies, so the result is the same whichever node
             // is on the left.
+            if (ReferenceEquals(node1, node2)) return true;
+            if (ReferenceEquals(node1, null) || ReferenceEquals(node2, null)) return false;
             double minNodeTolerance = Math.Min(node1.nodeTolerance, node2.nodeTolerance);
 
             // The non-short-circuit & evaluates all three comparisons; the result equals &&
@@ -106,6 +108,8 @@ namespace DM2008Steel.DM2008GenericBar
         /// <param name="node2">nodo 2 - classe Node</param>
         public static bool operator !=(Node node1, Node node2)
         {
+            if (ReferenceEquals(node1, node2)) return false;
+            if (ReferenceEquals(node1, null) || ReferenceEquals(node2, null)) return true;
             double minNodeTolerance = Math.Min(node1.nodeTolerance, node2.nodeTolerance);
 
             // Written as the exact negation of ==, so exactly one of the two operators is true for
