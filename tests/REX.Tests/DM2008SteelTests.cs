@@ -173,6 +173,27 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheZAxisMomentOfARectangularTubeIsReducedWithItsFlangeRatio()
+        {
+            // RHS 200x100x8 in place of column 7 of the X-braced frame, at n = 0.5 (EC3 6.2.9.1(5)):
+            // M_N,y,Rd = M_pl,y,Rd (1 - n) / (1 - 0.5 a_w), a_w = (A - 2 b t) / A = 0.648, so 0.5;
+            // M_N,z,Rd = M_pl,z,Rd (1 - n) / (1 - 0.5 a_f), a_f = (A - 2 h t) / A = 0.296.
+            string model = Path.Combine(Path.GetTempPath(), "rhs-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(model, File.ReadAllText(Path.Combine(Root(), "tests", "REX.Tests", "DM2008Steel", "xbraced-frame.xml"))
+                .Replace("shape=\"I_BST_SEC_I\" H=\"0.4\" B=\"0.2\" TW=\"0.0115\" TF=\"0.016\" RA=\"0\" AX=\"0.010632\" JX=\"1.0e-06\" JY=\"2.9e-04\" JZ=\"2.1e-05\" WEL_PY=\"0.0017\" WEL_PZ=\"0.00033\"",
+                    "shape=\"I_BST_SEC_RHS_RIGIDWEB_STANDING\" H=\"0.2\" B=\"0.1\" TW=\"0.008\" TF=\"0.008\" RA=\"0\" AX=\"0.004544\" JX=\"2.2e-05\" JY=\"2.3e-05\" JZ=\"7.8e-06\" WEL_PY=\"2.9e-04\" WEL_PZ=\"1.8e-04\""));
+            RobotApplication robotApp = Model(model);
+            File.Delete(model);
+            BarMessageManager messages = new BarMessageManager();
+            BarSection section = new BarSection(robotApp, 7, messages);
+            section.InitializePropertiesForCalculations(robotApp, Combinations(robotApp), messages);
+            double ned = 0.5 * section.Nplrd(2.75e8, true);
+
+            Assert.Equal(2.9e-04 * 2.75e8 * 0.5 / (1 - 0.5 * 0.5), section.Mnrd(2.75e8, true, DM2008Steel.DM2008Section.Direction.DIR_Y, ned, messages), 3);
+            Assert.Equal(1.8e-04 * 2.75e8 * 0.5 / (1 - 0.5 * (0.004544 - 2 * 0.2 * 0.008) / 0.004544), section.Mnrd(2.75e8, true, DM2008Steel.DM2008Section.Direction.DIR_Z, ned, messages), 3);
+        }
+
+        [Fact]
         public void SLVWarningsShowInABoxCaptionedWarnings()
         {
             SLVMessageManager messages = new SLVMessageManager();

@@ -657,9 +657,9 @@ namespace DM2008Steel.DM2008Section
 
             if (sectionType == SectionType.I_SECTION && n < 0.2)
             {
-                // Myed is squared, so its sign has no effect here, while Mzed's sign still enters
-                // the fractional power.
-                num = Math.Pow(Myed / mnyrd, 2) + Math.Pow(Mzed / mnzrd, 5 * n);
+                // Myed is squared and Mzed is taken as a magnitude, so neither sign has an effect
+                // here; the z exponent is 5n but never below 1.
+                num = Math.Pow(Myed / mnyrd, 2) + Math.Pow(Math.Abs(Mzed / mnzrd), Math.Max(1.0, 5 * n));
             }
             else
             {
@@ -781,7 +781,7 @@ namespace DM2008Steel.DM2008Section
                 a = 0.5;
             }
 
-            double a2 = (Ax - 2 * b * tf) / Ax;
+            double a2 = (Ax - 2 * h * tf) / Ax;
             if (a2 > 0.5)
             {
                 a2 = 0.5;
