@@ -424,13 +424,17 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
                 REXBar rebar = this.m_Data.InfoData.Get_ReinfBar(userStrrup.GetRebarMain);
 
                 // With the cover locked, the dowel cover follows the stirrup: stirrup cover plus
-                // stirrup bar diameter, e.g. 40 + 12 = 52. A new unnamed cover replaces m_Cover
-                // only when the cover list has no entry at that distance.
+                // stirrup bar diameter, e.g. 40 + 12 = 52: the cover list's entry at that distance,
+                // else a new unnamed cover.
                 double coverBase = userStrrup.GetCover + rebar.Diameter;
 
                 if (m_Data.GetCover(m_Data.InfoData.CollectionReinfCover, coverBase) == null)
                 {
                     m_Cover = new REXCover("", coverBase);
+                }
+                else
+                {
+                    m_Cover = m_Data.GetCover(m_Data.InfoData.CollectionReinfCover, coverBase);
                 }
                 if (bASD == false)
                 {

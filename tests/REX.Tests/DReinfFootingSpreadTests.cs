@@ -186,6 +186,25 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// Unticked, the dowels' cover follows the stirrups' (40 mm and the 12 mm bar: 52 mm): Run keeps the
+        /// document's cover type of that distance as the dowels' cover.
+        /// </summary>
+        [Fact]
+        public void AnUntickedDowelsCoverFollowsTheStirrupsToTheDocumentsCoverType()
+        {
+            File.WriteAllText(document, File.ReadAllText(document).Replace("  </Elements>", "<Element id=\"47\" class=\"RebarCoverType\" category=\"OST_Rebar\" name=\"Dowels\">"
+                + "<Parameter builtIn=\"CLEAR_COVER\" name=\"Length\" storage=\"Double\" spec=\"autodesk.spec.aec:length-2.0.0\">0.1706036745</Parameter></Element>\n  </Elements>"));
+            Assert.True(Start(12));
+            Find<CheckBox>(Page("Dowels"), "checkBox1").Checked = false;
+            Run();
+
+            object data = extension.GetData();
+            object dowels = data.GetType().GetField("FormsRnfD").GetValue(data);
+            Assert.Equal(0.052, Math.Round((double)dowels.GetType().GetField("Cover").GetValue(dowels), 6));
+            Assert.Equal("Dowels", ((REX.Common.Structural.Concrete.REXCover)dowels.GetType().GetField("NewCover").GetValue(dowels)).Name);
+        }
+
+        /// <summary>
         /// DReinfDesign's send and import of a footing through the module's API (created without a window):
         /// Revit2Robot gives the analysis host's RC footing the footing's sizes and bar layers (9 bars of 12 mm at
         /// 200 mm each way, 4 dowels); Robot2Revit writes the host's layers, one changed there to 16 mm, back into
