@@ -888,9 +888,9 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				{
 
 					// A cover missing from the catalog list falls back to its stored distance.
-					if (!m_Data.FillCoverComboBox(editBox3, m_Data.InfoData.CollectionReinfCover, m_Cover)) { m_Dfm.SetDataBase(this.editBox3, m_Cover.Distance); }
-					if (!m_Data.FillCoverComboBox(editBox4, m_Data.InfoData.CollectionReinfCover, m_Coverl)) { m_Dfm.SetDataBase(this.editBox4, m_Coverl.Distance); }
-					if (!m_Data.FillCoverComboBox(editBox5, m_Data.InfoData.CollectionReinfCover, m_Coverb)) { m_Dfm.SetDataBase(this.editBox5, m_Coverb.Distance); }
+					if (!m_Data.FillCoverComboBox(editBox3, m_Data.InfoData.CollectionReinfCover, m_Cover)) { m_Dfm.SetDataBase(this.editBox3, null != m_Cover ? m_Cover.Distance : Frm.Cover); }
+					if (!m_Data.FillCoverComboBox(editBox4, m_Data.InfoData.CollectionReinfCover, m_Coverl)) { m_Dfm.SetDataBase(this.editBox4, null != m_Coverl ? m_Coverl.Distance : Frm.Coverl); }
+					if (!m_Data.FillCoverComboBox(editBox5, m_Data.InfoData.CollectionReinfCover, m_Coverb)) { m_Dfm.SetDataBase(this.editBox5, null != m_Coverb ? m_Coverb.Distance : Frm.Coverb); }
 				}
 			}
 			else
