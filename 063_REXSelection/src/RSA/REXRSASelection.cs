@@ -68,7 +68,7 @@ namespace REX.Selection.RSA
 
         public bool LoadAdditionalData(object element, REXSelectionElement selectedElement)
         {
-            selectedElement.ListRevitElementID = LoadData(element, "REX.Selection.Revit.Ids") as List<long>;
+            selectedElement.ListRevitElementID = LoadData(element, "REX.Selection.Revit.Ids") as List<long> ?? new List<long>();
             return true;
         }
 
