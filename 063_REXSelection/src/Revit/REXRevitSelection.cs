@@ -68,7 +68,7 @@ namespace REX.Selection.Revit
 
         public bool LoadAdditionalData(object element, REXSelectionElement selectedElement)
         {
-            selectedElement.ListRevitElementID = LoadData(element, "REX.Selection.Revit.Ids") as System.Collections.Generic.List<long>;
+            selectedElement.ListRevitElementID = LoadData(element, "REX.Selection.Revit.Ids") as System.Collections.Generic.List<long> ?? new System.Collections.Generic.List<long>();
             return true;
         }
 
