@@ -258,7 +258,7 @@ namespace RBindings
 
     class ViewBarDiagramStates : ContextualTabViewModelBase
     {
-        Dictionary<string, ViewBarDiagramStatus> viewDiagramStates;
+        Dictionary<string, ViewBarDiagramStatus> viewDiagramStates = new Dictionary<string, ViewBarDiagramStatus>();
         ViewBarDiagramHelper helper;
        
         /// <summary>
@@ -295,8 +295,8 @@ namespace RBindings
         {
             get
             {
-                // Reads helper without creating it; Viewer must have been read before this.
-                bool ret = helper.IsAnyDiagram();
+                // Reads helper through Viewer, which creates it on first use.
+                bool ret = Viewer.IsAnyDiagram();
                 GC.KeepAlive(this);
 
                 return ret;

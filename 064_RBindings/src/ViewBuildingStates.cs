@@ -57,9 +57,8 @@ namespace RBindings
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				// Uses helper directly rather than Viewer, so it throws until Viewer has been read
-				// once.
-				bool result = helper.IsAnyBuildingResult();
+				// Reads helper through Viewer, which creates it on first use.
+				bool result = Viewer.IsAnyBuildingResult();
 				GC.KeepAlive(this);
 				return result;
 			}

@@ -319,9 +319,8 @@ namespace RBindings
                 else
                     linearSupportType = value;
 
-                // Uses helper directly, so Viewer must have been read first or this throws on
-                // null.
-                helper.SetLinearSupportDescriptionType(linearSupportType);
+                // Goes through Viewer, which creates the helper on first use.
+                Viewer.SetLinearSupportDescriptionType(linearSupportType);
 
                 NotifyPropertyChanged("LinearValue");
             }
@@ -331,8 +330,8 @@ namespace RBindings
         {
             get
             {
-                // Reads helper without creating it; Viewer must have been read before this.
-                bool ret = helper.IsLinearSupport();
+                // Reads helper through Viewer, which creates it on first use.
+                bool ret = Viewer.IsLinearSupport();
                 GC.KeepAlive(this);
 
                 return ret;
@@ -347,8 +346,8 @@ namespace RBindings
         {
             get {
                 
-                // Reads helper without creating it; Viewer must have been read before this.
-                bool ret = helper.IsAnyGlobalResult();
+                // Reads helper through Viewer, which creates it on first use.
+                bool ret = Viewer.IsAnyGlobalResult();
                 GC.KeepAlive(this);
 
                 return ret;
