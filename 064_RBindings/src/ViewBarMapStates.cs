@@ -64,7 +64,7 @@ namespace RBindings
 
     class ViewBarMapStates : ContextualTabViewModelBase
     {
-        ViewBarMapStatus status;
+        ViewBarMapStatus status = new ViewBarMapStatus();
         public ViewBarMapStatus MapStatus
         {
             get { return status; }
@@ -75,8 +75,7 @@ namespace RBindings
         {
             get
             {
-                // A map counts as active for any type other than I_VBMRT_NOTHING. If the status
-                // was never assigned, this throws on null.
+                // A map counts as active for any type other than I_VBMRT_NOTHING.
                 if (status.MapType == RIRobotViewBarMapResultType.I_VBMRT_NOTHING)
                 {
                     GC.KeepAlive(this);
