@@ -9,7 +9,7 @@ namespace RBindings
 	/// </summary>
 	internal class ViewBuildingStates : ContextualTabViewModelBase
 	{
-		private Dictionary<string, ViewBuildingStatus> viewBuildingStates;
+		private Dictionary<string, ViewBuildingStatus> viewBuildingStates = new Dictionary<string, ViewBuildingStatus>();
 		private ViewBuildingHelper helper;
 		/// <summary>
 		/// Creates and caches a status on first request, so repeated bindings with the same key

@@ -273,7 +273,7 @@ namespace RBindings
 
     class ViewGlobalStates : ContextualTabViewModelBase
     {
-        Dictionary<string, ViewGlobalStatus> viewGlobalStates;
+        Dictionary<string, ViewGlobalStatus> viewGlobalStates = new Dictionary<string, ViewGlobalStatus>();
         ViewGlobalHelper helper;
         LinearSupportValueType linearSupportType;
 
