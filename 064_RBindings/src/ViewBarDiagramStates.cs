@@ -122,6 +122,7 @@ namespace RBindings
         {
             @object = estatus.ST_non;
             mode = 0;
+            isEnabled = true;
         }
         public void Init(string str)
         {
@@ -240,8 +241,7 @@ namespace RBindings
             {
                 byte bIsEnabled;
                 RView* ptr = GetActiveRView();
-                // Depends on the isEnabled field, which nothing shown here sets, so it stays at
-                // its default of false.
+                // Depends on the isEnabled field, which the constructor sets to true.
                 if (ptr != null && @object != estatus.ST_non && isEnabled)
                 {
                     if (mode != 0)

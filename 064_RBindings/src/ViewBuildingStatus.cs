@@ -16,6 +16,7 @@ namespace RBindings
 		{
 			@object = estatus.WSOLI;
 			mode = 0;
+			isEnabled = true;
 		}
 
 		/// <summary>
@@ -203,8 +204,8 @@ namespace RBindings
 			get
 			{
 				RView* ptr = GetActiveRView();
-				// isEnabled is never assigned here and stays false, so this returns false unless
-				// it is set elsewhere.
+				// isEnabled is set to true in the constructor, so only an unbound state or a missing
+				// view makes this return false.
 				return ptr != null && @object != estatus.WSOLI && isEnabled && mode != 0;
 			}
 		}

@@ -165,6 +165,7 @@ namespace RBindings
         {
             this.@object = estatus.ST_non;
             this.mode = 0;
+            this.isEnabled = true;
         }
 
         // Methods
@@ -255,8 +256,7 @@ namespace RBindings
             {
                 byte bIsEnabled;
                 RView* ptr = GetActiveRView();
-                // Also requires the isEnabled field to be true. Nothing shown here sets it, so it
-                // stays at its default of false.
+                // Also requires the isEnabled field, which the constructor sets to true.
                 if (ptr != null && this.@object != estatus.ST_non && this.isEnabled)
                 {
                     if (this.mode != 0)
