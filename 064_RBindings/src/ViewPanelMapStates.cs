@@ -99,7 +99,7 @@ namespace RBindings
     }
     class ViewPanelMapStates : ContextualTabViewModelBase
     {
-        ViewPanelMapStatus status;
+        ViewPanelMapStatus status = new ViewPanelMapStatus();
         public ViewPanelMapStatus MapStatus
         {
             get { return status; }
@@ -110,8 +110,8 @@ namespace RBindings
         {
             get
             {
-                // Any type other than I_VFMRT_NONE counts as an active panel map. If the status
-                // was never assigned, this throws on null.
+                // Any type other than I_VFMRT_NONE counts as an active panel map. The status
+                // is created together with the states object.
                 if (status.MapType == RIRobotViewFeMapResultType.I_VFMRT_NONE)
                 {
                     GC.KeepAlive(this);
