@@ -60,6 +60,8 @@ namespace RegisterCOM
             // could block the child; only stderr is read.
             p.WaitForExit();
             string strOutput = p.StandardError.ReadToEnd();
+            if (strOutput.Length == 0 && p.ExitCode != 0)
+                strOutput += "regsvr32 failed for \"" + pathToDll + "\" with exit code " + p.ExitCode + "." + Environment.NewLine;
             return strOutput;
         }
     }
