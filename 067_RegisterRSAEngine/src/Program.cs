@@ -55,14 +55,26 @@ namespace RegisterRSAEngine
                 Console.WriteLine(result);
             }
 
-            // The kernel runs last and its error text is discarded; a missing rkernel.EXE makes
-            // Process.Start throw instead of reporting.
-            RegisterRkernelExe(year, unregParam);
+            // The kernel runs last; its error text is printed, and a missing rkernel.EXE is
+            // reported instead of stopping the program.
+            try
+            {
+                string kernelResult = RegisterRkernelExe(year, unregParam);
+                if (kernelResult.Length > 0)
+                {
+                    Console.WriteLine(kernelResult);
+                }
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
         }
 
         /// <summary>
         /// Runs regsvr32 silently (/s) on a library in the shared COM folder for the year and
-        /// returns whatever it wrote to standard error; an empty string means none.
+        /// returns whatever it wrote to standard error, or a failure note when it exits with a
+        /// nonzero code and wrote nothing; an empty string means none.
         /// </summary>
         static string RegisterDllCOM(string dllFile, string year, string unregParam)
         {
@@ -85,7 +97,12 @@ namespace RegisterRSAEngine
             // Waiting before reading is safe only while the tool writes little; full redirected
             // pipes would block the child.
             process.WaitForExit();
-            return process.StandardError.ReadToEnd();
+            string error = process.StandardError.ReadToEnd();
+            if (error.Length == 0 && process.ExitCode != 0)
+            {
+                error = "regsvr32 failed for " + dllFile + " with exit code " + process.ExitCode + "." + Environment.NewLine;
+            }
+            return error;
         }
 
         static string RegisterDll(string dllFile, string year, string unregParam)
@@ -106,7 +123,12 @@ namespace RegisterRSAEngine
             process.Start();
 
             process.WaitForExit();
-            return process.StandardError.ReadToEnd();
+            string error = process.StandardError.ReadToEnd();
+            if (error.Length == 0 && process.ExitCode != 0)
+            {
+                error = "regsvr32 failed for " + dllFile + " with exit code " + process.ExitCode + "." + Environment.NewLine;
+            }
+            return error;
         }
 
         static string RegisterRkernelExe(string year, string unregParam)

@@ -184,6 +184,17 @@ namespace REX.Tests
             Assert.Equal(2, Registered().Length);
         }
 
+        [Fact]
+        public void RegisterRsaEngineReportsAMissingKernelAndKeepsTheLibraries()
+        {
+            string[] files = { MakeFile(ComFolder, "RoConfig.dll"), MakeFile(EngineFolder, "rpebase.DLL") };
+
+            Run(typeof(RegisterRSAEngine.Program), Year);
+
+            Assert.Equal(files.OrderBy(f => f), Registered().OrderBy(f => f));
+            Assert.NotEqual(string.Empty, output.ToString());
+        }
+
         // ---- input the tests make ----
 
         private static string ComFolder => Path.Combine("Autodesk Shared", "Structural", "COM", Year);
