@@ -145,6 +145,7 @@ namespace REX.Controls.Forms
 
                 if (!Enabled)
                 {
+                    brush.Dispose();
                     brush = SystemBrushes.GrayText;
                 }
 
@@ -155,11 +156,17 @@ namespace REX.Controls.Forms
                     // instead.
                     if ((e.State & DrawItemState.ComboBoxEdit) != 0)
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(this.BackColor), e.Bounds);
+                        using (Brush backBrush = new SolidBrush(this.BackColor))
+                        {
+                            e.Graphics.FillRectangle(backBrush, e.Bounds);
+                        }
                     }
                     else
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(ColorBackgroundNeutral), e.Bounds);
+                        using (Brush backBrush = new SolidBrush(ColorBackgroundNeutral))
+                        {
+                            e.Graphics.FillRectangle(backBrush, e.Bounds);
+                        }
                     }
                     // With EOnDisable.Hidden the background is still painted while disabled; only
                     // the text is left out.
@@ -171,7 +178,10 @@ namespace REX.Controls.Forms
                 }
                 else
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(this.BackColor), e.Bounds);
+                    using (Brush backBrush = new SolidBrush(this.BackColor))
+                    {
+                        e.Graphics.FillRectangle(backBrush, e.Bounds);
+                    }
                     if (!Enabled && OnDisableAction == EOnDisable.Hidden)
                     {
                         return;
@@ -184,6 +194,10 @@ namespace REX.Controls.Forms
                     {
                         e.Graphics.DrawString(stringDropDown, e.Font, brush, e.Bounds);
                     }
+                }
+                if (Enabled)
+                {
+                    brush.Dispose();
                 }
             }
         }
