@@ -233,9 +233,8 @@ namespace REX.Common
 
                         bool disable = false;
 
-                        // Version equality includes build and revision, so "= 6.2" only matches if
-                        // the OS version has no further components set.
-                        if(tag == "=" && Environment.OSVersion.Version == version) disable = true;
+                        // "= 6.2" compares only the components that the entry gives.
+                        if(tag == "=" && Environment.OSVersion.Version.Major == version.Major && Environment.OSVersion.Version.Minor == version.Minor && (version.Build < 0 || Environment.OSVersion.Version.Build == version.Build) && (version.Revision < 0 || Environment.OSVersion.Version.Revision == version.Revision)) disable = true;
                         if (tag == "<" && Environment.OSVersion.Version < version) disable = true;
                         if (tag == ">" && Environment.OSVersion.Version > version) disable = true;
                         if (tag == "<=" && Environment.OSVersion.Version <= version) disable = true;

@@ -287,7 +287,7 @@ namespace REX.Common
 
                     bool apply = false;
 
-                    if ( sign == "=" && Environment.OSVersion.Version == ver ) apply = true;
+                    if ( sign == "=" && Environment.OSVersion.Version.Major == ver.Major && Environment.OSVersion.Version.Minor == ver.Minor && ( ver.Build < 0 || Environment.OSVersion.Version.Build == ver.Build ) && ( ver.Revision < 0 || Environment.OSVersion.Version.Revision == ver.Revision ) ) apply = true;
                     if ( sign == "<" && Environment.OSVersion.Version < ver ) apply = true;
                     if ( sign == ">" && Environment.OSVersion.Version > ver ) apply = true;
                     if ( sign == "<=" && Environment.OSVersion.Version <= ver ) apply = true;
