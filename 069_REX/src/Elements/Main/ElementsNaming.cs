@@ -251,8 +251,12 @@ namespace REX.Elements.Main
 							node.Attributes.Append(selectedValueAttribute);
 						}
 
-						// Values are appended to whatever child elements the node already has, so
-						// each save adds another copy of the list.
+						// Previously stored values are removed, so the node holds exactly one copy
+						// of the list.
+						while (node.FirstChild != null)
+						{
+							node.RemoveChild(node.FirstChild);
+						}
 						foreach (string value in namingSet.Values)
 						{
 							XmlElement valueElement = settingsDoc.CreateElement(_elementTagName);
