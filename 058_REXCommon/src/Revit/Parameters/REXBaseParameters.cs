@@ -552,7 +552,7 @@ namespace REX.Common.Revit.Parameters
 
         /// <summary>
         /// Returns elements of the categories in ListCategory, which the QueryCategories handlers
-        /// fill. An empty filter list makes LogicalOrFilter throw.
+        /// fill. With no categories no elements are returned.
         /// </summary>
         public IList<Element> GetElements()
         {
@@ -568,6 +568,8 @@ namespace REX.Common.Revit.Parameters
             {
                 CategoriesFilters.Add(new Autodesk.Revit.DB.ElementCategoryFilter(Item));
             }
+            if (CategoriesFilters.Count == 0)
+                return new List<Element>();
             return ElementCollector.WherePasses(new LogicalOrFilter(CategoriesFilters)).ToElements();
         }
 

@@ -569,8 +569,8 @@ namespace REX.Common.Revit.Parameters
         }
 
         /// <summary>
-        /// The category list is filled by the QueryCategories handlers; if none fills it, the
-        /// OR filter gets an empty list.
+        /// The category list is filled by the QueryCategories handlers; if none fills it, no
+        /// elements are returned.
         /// </summary>
         public IList<Element> GetElements()
         {
@@ -586,6 +586,8 @@ namespace REX.Common.Revit.Parameters
             foreach (BuiltInCategory Category in ListCategory)
                 categoryFilterList.Add(new ElementCategoryFilter(Category));
 
+            if (categoryFilterList.Count == 0)
+                return new List<Element>();
             return collector.WherePasses(new LogicalOrFilter(categoryFilterList)).ToElements();
         }
 
