@@ -399,17 +399,11 @@ namespace DRobotSectLblMngr
 		private static bool debugEnabled;
 
 		[DllImport("user32", EntryPoint = "GetDC", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		public static extern short GetDC(short hw);
+		public static extern int GetDC(int hw);
 		[DllImport("user32", EntryPoint = "ReleaseDC", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		public static extern short ReleaseDC(short hw, short hdc);
+		public static extern int ReleaseDC(int hw, int hdc);
 		[DllImport("gdi32", EntryPoint = "GetDeviceCaps", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		public static extern short GetDeviceCaps(short hdc, short iCapability);
-		[DllImport("user32", EntryPoint = "GetDC", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		private static extern int GetScreenDC(int hw);
-		[DllImport("user32", EntryPoint = "ReleaseDC", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		private static extern int ReleaseScreenDC(int hw, int hdc);
-		[DllImport("gdi32", EntryPoint = "GetDeviceCaps", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		private static extern int GetScreenDeviceCaps(int hdc, int iCapability);
+		public static extern int GetDeviceCaps(int hdc, int iCapability);
 		[DllImport("user32", EntryPoint = "GetSystemMetrics", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
 		public static extern short GetSystemMetrics(short nIndex);
 		[DllImport("user32", EntryPoint = "GetWindowDC", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
@@ -502,9 +496,7 @@ namespace DRobotSectLblMngr
 		[DllImport("kernel32", EntryPoint = "GetExitCodeProcess", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
 		public static extern int GetExitCodeProcess(int hProcess, ref int lpExitCode);
 		[DllImport("kernel32", EntryPoint = "CreateProcessA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		public static extern int CreateProcess([MarshalAs(UnmanagedType.VBByRefStr)] ref string lpApplicationName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpCommandLine, ref SECURITY_ATTRIBUTES lpProcessAttributes, ref SECURITY_ATTRIBUTES lpThreadAttributes, int bInheritHandles, int dwCreationFlags, ref SECURITY_ATTRIBUTES lpEnvironment, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpCurrentDriectory, ref STARTUPINFO lpStartupInfo, ref PROCESS_INFORMATION lpProcessInformation);
-		[DllImport("kernel32", EntryPoint = "CreateProcessA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		private static extern int CreateProcessInheritEnv([MarshalAs(UnmanagedType.VBByRefStr)] ref string lpApplicationName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpCommandLine, ref SECURITY_ATTRIBUTES lpProcessAttributes, ref SECURITY_ATTRIBUTES lpThreadAttributes, int bInheritHandles, int dwCreationFlags, IntPtr lpEnvironment, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpCurrentDriectory, ref STARTUPINFO lpStartupInfo, ref PROCESS_INFORMATION lpProcessInformation);
+		public static extern int CreateProcess([MarshalAs(UnmanagedType.VBByRefStr)] ref string lpApplicationName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpCommandLine, ref SECURITY_ATTRIBUTES lpProcessAttributes, ref SECURITY_ATTRIBUTES lpThreadAttributes, int bInheritHandles, int dwCreationFlags, IntPtr lpEnvironment, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpCurrentDriectory, ref STARTUPINFO lpStartupInfo, ref PROCESS_INFORMATION lpProcessInformation);
 		[DllImport("kernel32", EntryPoint = "GetCurrentThreadId", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
 		public static extern int GetCurrentThreadId();
 		[DllImport("kernel32", EntryPoint = "GetCurrentThread", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
@@ -621,7 +613,7 @@ namespace DRobotSectLblMngr
 			// (bInheritHandles = 1), and CREATE_NO_WINDOW keeps a console program from opening a
 			// console window. The result is nonzero when the process starts and zero when it
 			// fails.
-			ExecuteRet = CreateProcessInheritEnv(ref arg_zero, ref File, ref dummy, ref dummy, 1, (NORMAL_PRIORITY_CLASS | CREATE_NO_WINDOW), IntPtr.Zero, ref arg_zero, ref start_info, ref proc_info);
+			ExecuteRet = CreateProcess(ref arg_zero, ref File, ref dummy, ref dummy, 1, (NORMAL_PRIORITY_CLASS | CREATE_NO_WINDOW), IntPtr.Zero, ref arg_zero, ref start_info, ref proc_info);
 			int exitcode = default;
 
 			if (wait)
@@ -700,21 +692,21 @@ namespace DRobotSectLblMngr
 		public static double TwipsToPixelsCoeff([Optional] [DefaultParameterValue(true)] ref bool isX)
 		{
 			double TwipsToPixelsCoeffRet = 0.0D;
-			int hdc = modExternal.GetScreenDC(0);
+			int hdc = modExternal.GetDC(0);
 			int PixelsPerInch;
 
 			// The device caps must be read before ReleaseDC, since the screen DC handle is invalid
 			// afterwards.
 			if (isX)
 			{
-				PixelsPerInch = modExternal.GetScreenDeviceCaps(hdc, WU_LOGPIXELSX);
+				PixelsPerInch = modExternal.GetDeviceCaps(hdc, WU_LOGPIXELSX);
 			}
 			else
 			{
-				PixelsPerInch = modExternal.GetScreenDeviceCaps(hdc, WU_LOGPIXELSY);
+				PixelsPerInch = modExternal.GetDeviceCaps(hdc, WU_LOGPIXELSY);
 			}
 
-			hdc = modExternal.ReleaseScreenDC(0, hdc);
+			hdc = modExternal.ReleaseDC(0, hdc);
 			// 0.0006944… is 1/1440, the number of twips in an inch.
 			TwipsToPixelsCoeffRet = 0.0006944444444444445D * PixelsPerInch;
 			return TwipsToPixelsCoeffRet;

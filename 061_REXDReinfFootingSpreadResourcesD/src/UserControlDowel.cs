@@ -428,14 +428,7 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
                 // else a new unnamed cover.
                 double coverBase = userStrrup.GetCover + rebar.Diameter;
 
-                if (m_Data.GetCover(m_Data.InfoData.CollectionReinfCover, coverBase) == null)
-                {
-                    m_Cover = new REXCover("", coverBase);
-                }
-                else
-                {
-                    m_Cover = m_Data.GetCover(m_Data.InfoData.CollectionReinfCover, coverBase);
-                }
+                m_Cover = m_Data.GetCover(m_Data.InfoData.CollectionReinfCover, coverBase) ?? new REXCover("", coverBase);
                 if (bASD == false)
                 {
                     // In list mode no entry is shown selected while the cover is derived.

@@ -73,8 +73,7 @@ namespace RegisterRSAEngine
 
         /// <summary>
         /// Runs regsvr32 silently (/s) on a library in the shared COM folder for the year and
-        /// returns whatever it wrote to standard error, or a failure note when it exits with a
-        /// nonzero code and wrote nothing; an empty string means none.
+        /// returns its error text (RegsvrError); an empty string means none.
         /// </summary>
         static string RegisterDllCOM(string dllFile, string year, string unregParam)
         {
@@ -97,12 +96,7 @@ namespace RegisterRSAEngine
             // Waiting before reading is safe only while the tool writes little; full redirected
             // pipes would block the child.
             process.WaitForExit();
-            string error = process.StandardError.ReadToEnd();
-            if (error.Length == 0 && process.ExitCode != 0)
-            {
-                error = "regsvr32 failed for " + dllFile + " with exit code " + process.ExitCode + "." + Environment.NewLine;
-            }
-            return error;
+            return RegsvrError(process, dllFile);
         }
 
         static string RegisterDll(string dllFile, string year, string unregParam)
@@ -123,6 +117,15 @@ namespace RegisterRSAEngine
             process.Start();
 
             process.WaitForExit();
+            return RegsvrError(process, dllFile);
+        }
+
+        /// <summary>
+        /// What regsvr32 wrote to standard error, or a failure note when it exited with a nonzero
+        /// code and wrote nothing.
+        /// </summary>
+        static string RegsvrError(Process process, string dllFile)
+        {
             string error = process.StandardError.ReadToEnd();
             if (error.Length == 0 && process.ExitCode != 0)
             {

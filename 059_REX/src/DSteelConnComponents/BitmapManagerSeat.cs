@@ -47,6 +47,15 @@ internal class BitmapManagerSeat
         foreach (var r in combos) { m_ComboImg.Images.Add((Bitmap)m_ResourceManager.GetObject(r)); }
     }
     /// <summary>
+    /// The image list's indexer hands out a copy, so the flipped copy is stored back.
+    /// </summary>
+    private void FlipImage(int index, params RotateFlipType[] flips)
+    {
+        Bitmap img = new Bitmap(m_ComboImg.Images[index]);
+        foreach (RotateFlipType flip in flips) img.RotateFlip(flip);
+        m_ComboImg.Images[index] = img;
+    }
+    /// <summary>
     /// Reads both plates of the chosen side from data, whichever plate this instance serves.
     /// </summary>
     public void Initialize(ref ComboBoxImage main, ref ComboBoxImage beam, ref ComboBoxImage position, Data data, Data.SeatParams seat)
@@ -61,28 +70,14 @@ internal class BitmapManagerSeat
         RotateFlipType rotateY = m_IsDown ? RotateFlipType.RotateNoneFlipY : RotateFlipType.RotateNoneFlipNone;
         RotateFlipType rotateX = m_IsLeft ? RotateFlipType.RotateNoneFlipX : RotateFlipType.RotateNoneFlipNone;
         //main flip for wedge
-        Bitmap img0 = new Bitmap(m_ComboImg.Images[0]);
-        img0.RotateFlip(rotateY);
-        m_ComboImg.Images[0] = img0;
-        Bitmap img1 = new Bitmap(m_ComboImg.Images[1]);
-        img1.RotateFlip(rotateY);
-        m_ComboImg.Images[1] = img1;
+        FlipImage(0, rotateY);
+        FlipImage(1, rotateY);
         //beam flip for beam
-        Bitmap img2 = new Bitmap(m_ComboImg.Images[2]);
-        img2.RotateFlip(rotateX);
-        m_ComboImg.Images[2] = img2;
-        Bitmap img3 = new Bitmap(m_ComboImg.Images[3]);
-        img3.RotateFlip(rotateX);
-        m_ComboImg.Images[3] = img3;
+        FlipImage(2, rotateX);
+        FlipImage(3, rotateX);
         //rotate for plate 
-        Bitmap img4 = new Bitmap(m_ComboImg.Images[4]);
-        img4.RotateFlip(rotateY);
-        img4.RotateFlip(rotateX);
-        m_ComboImg.Images[4] = img4;
-        Bitmap img5 = new Bitmap(m_ComboImg.Images[5]);
-        img5.RotateFlip(rotateY);
-        img5.RotateFlip(rotateX);
-        m_ComboImg.Images[5] = img5;
+        FlipImage(4, rotateY, rotateX);
+        FlipImage(5, rotateY, rotateX);
 
         main.Items.Clear();
         // 55x55 matches m_ComboImg, so the pictures are not rescaled.

@@ -220,18 +220,10 @@ namespace REX.DSteelConnComponents
             if (m_IsUpper)
             {
                 bool value = m_Seat.exist || enable;
-                // If the box already holds the value, setting Checked raises no CheckedChanged, so
-                // the enable state is applied here. Otherwise the handler stores it only while
-                // SetDialogFlag is clear, and the enable state is applied here as well.
-                if (value == existCheckBox.Checked)
-                {
-                    EnableAllwithoutExistCheckBox(value);
-                }
-                else
-                {
-                    existCheckBox.Checked = value;
-                    EnableAllwithoutExistCheckBox(value);
-                }
+                // A changed value raises CheckedChanged, whose handler stores it only while
+                // SetDialogFlag is clear, so the enable state is applied here in either case.
+                existCheckBox.Checked = value;
+                EnableAllwithoutExistCheckBox(value);
             }
         }
         private void EnableAllwithoutExistCheckBox(bool enable)
