@@ -117,9 +117,9 @@ namespace REX.DRevitContentMapper.Resources.Dialogs
 			{
 				// Both columns share the grid width minus 20 pixels, e.g. width 420 gives two
 				// columns of 200.
-				int num = (Grid.Width - 20) / 2;
-				Grid.Columns[0].Width = num;
-				Grid.Columns[1].Width = num;
+				int width = (Grid.Width - 20) / 2;
+				Grid.Columns[0].Width = width;
+				Grid.Columns[1].Width = width;
 			}
 		}
 
@@ -162,42 +162,42 @@ namespace REX.DRevitContentMapper.Resources.Dialogs
 				Grid.Rows.Clear();
 				foreach (MapElement mapElem in ThisMainExtension.Data.GetMapElemList(m_Category))
 				{
-					int num = Grid.Rows.Add();
-					Grid.Rows[num].Cells[0].Value = mapElem.GetSourceName();
-					Grid.Rows[num].Cells[1].Value = mapElem.GetDestName();
+					int rowIndex = Grid.Rows.Add();
+					Grid.Rows[rowIndex].Cells[0].Value = mapElem.GetSourceName();
+					Grid.Rows[rowIndex].Cells[1].Value = mapElem.GetDestName();
 					// The row Tag holds the MapElement so a button click can update the element
 					// itself.
-					Grid.Rows[num].Tag = mapElem;
+					Grid.Rows[rowIndex].Tag = mapElem;
 				}
 			}
 		}
 
 		private void FilterDataGrid()
 		{
-			for (int num = 0; num < Grid.RowCount; num++)
+			for (int rowIndex = 0; rowIndex < Grid.RowCount; rowIndex++)
 			{
-				FilterDataGridRow(Grid.Rows[num]);
+				FilterDataGridRow(Grid.Rows[rowIndex]);
 			}
 		}
 
 		private void FilterDataGridRow(DataGridViewRow row)
 		{
-			string text = row.Cells[0].FormattedValue.ToString();
-			string text2 = row.Cells[1].FormattedValue.ToString();
-			string text3 = text_Filter.Text.Trim();
+			string sourceName = row.Cells[0].FormattedValue.ToString();
+			string destName = row.Cells[1].FormattedValue.ToString();
+			string filter = text_Filter.Text.Trim();
 			bool visible = true;
 			// A row counts as unmapped while its replacement shows General.DefaultText.
-			if (radio_mapped.Checked && text2 == General.DefaultText)
+			if (radio_mapped.Checked && destName == General.DefaultText)
 			{
 				visible = false;
 			}
-			if (radio_unmapped.Checked && text2 != General.DefaultText)
+			if (radio_unmapped.Checked && destName != General.DefaultText)
 			{
 				visible = false;
 			}
 			// The name filter is trimmed and matched case-sensitively against the source name
 			// only; empty text shows every row.
-			if (!string.IsNullOrEmpty(text3) && !text.Contains(text3))
+			if (!string.IsNullOrEmpty(filter) && !sourceName.Contains(filter))
 			{
 				visible = false;
 			}
