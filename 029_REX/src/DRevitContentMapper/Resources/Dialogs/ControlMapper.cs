@@ -210,22 +210,22 @@ namespace REX.DRevitContentMapper.Resources.Dialogs
 			RegionalSettingsCatalogueControlRef = regionalSettingsBase.NewControl;
 			RegionalSettingsCatalogueControlRef.Event += RegionalSettingsCatalogueControlRef_Event;
 			RegionalSettingsCatalogueControlRef.Catalogue = General.GetCategory(Category);
-			RegionalSettingsCatalogueControlRef.Columns = (REXRegionalSettingsCatalogueControlColumnsType)5;
+			RegionalSettingsCatalogueControlRef.Columns = REXRegionalSettingsCatalogueControlColumnsType.Name | REXRegionalSettingsCatalogueControlColumnsType.Description;
 			RegionalSettingsCatalogueControlRef.Options = (REXRegionalSettingsCatalogueControlOptionsType)0;
 			if (Settings.AllowToAddDatabases)
 			{
-				// This replaces the base option value, and the bit with value 32 is then set or
-				// cleared on top of it either way.
-				RegionalSettingsCatalogueControlRef.Options = (REXRegionalSettingsCatalogueControlOptionsType)11;
+				// This replaces the base option value, and the User bit is then set or cleared on
+				// top of it either way.
+				RegionalSettingsCatalogueControlRef.Options = REXRegionalSettingsCatalogueControlOptionsType.Add | REXRegionalSettingsCatalogueControlOptionsType.Remove | REXRegionalSettingsCatalogueControlOptionsType.Order;
 			}
 			if (((Extension)base.ThisExtension).Factory.AreUserDatabasesSupported())
 			{
-				RegionalSettingsCatalogueControlRef.Options |= (REXRegionalSettingsCatalogueControlOptionsType)32;
+				RegionalSettingsCatalogueControlRef.Options |= REXRegionalSettingsCatalogueControlOptionsType.User;
 			}
 			else
 			{
-				// -33 clears only the bit with value 32 and keeps the others.
-				RegionalSettingsCatalogueControlRef.Options &= unchecked((REXRegionalSettingsCatalogueControlOptionsType)(-33));
+				// This clears only the User bit and keeps the others.
+				RegionalSettingsCatalogueControlRef.Options &= ~REXRegionalSettingsCatalogueControlOptionsType.User;
 			}
 			// Setup runs after all properties are set and before CatalogueControl is taken.
 			RegionalSettingsCatalogueControlRef.Setup();
