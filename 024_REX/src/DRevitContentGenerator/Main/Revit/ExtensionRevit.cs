@@ -20,9 +20,8 @@ namespace REX.DRevitContentGenerator.Main.Revit
         {
             get
             {
-                // The cast through object compiles for any type and throws at run time if
-                // ThisExtension is not an Extension.
-                return (Extension)(object)this.ThisExtension;
+                // The cast throws at run time if ThisExtension is not an Extension.
+                return (Extension)this.ThisExtension;
             }
 
         }

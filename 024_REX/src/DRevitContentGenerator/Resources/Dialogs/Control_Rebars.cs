@@ -91,20 +91,20 @@ internal class Control_Rebars : REXExtensionControl, IElementControl
     this.process1.SynchronizingObject = (ISynchronizeInvoke) this;
     ((Control) this.groupBox2).Controls.Add((Control) this.rexPropertyGrid1);
     ((Control) this.groupBox2).Controls.Add((Control) this.treeView1);
-    componentResourceManager.ApplyResources((object) this.groupBox2, "groupBox2");
+    componentResourceManager.ApplyResources(this.groupBox2, "groupBox2");
     ((Control) this.groupBox2).Name = "groupBox2";
     this.groupBox2.TabStop = false;
-    componentResourceManager.ApplyResources((object) this.rexPropertyGrid1, "rexPropertyGrid1");
+    componentResourceManager.ApplyResources(this.rexPropertyGrid1, "rexPropertyGrid1");
     ((Control) this.rexPropertyGrid1).Name = "rexPropertyGrid1";
     this.treeView1.CheckBoxes = true;
     this.treeView1.HideSelection = false;
-    componentResourceManager.ApplyResources((object) this.treeView1, "treeView1");
+    componentResourceManager.ApplyResources(this.treeView1, "treeView1");
     ((Control) this.treeView1).Name = "treeView1";
     this.treeView1.Nodes.AddRange(new TreeNode[1]
     {
       (TreeNode) componentResourceManager.GetObject("treeView1.Nodes")
     });
-    componentResourceManager.ApplyResources((object) this, "$this");
+    componentResourceManager.ApplyResources(this, "$this");
     this.AutoScaleMode = AutoScaleMode.Font;
     this.Controls.Add((Control) this.groupBox2);
     this.Name = nameof (Control_Rebars);

@@ -278,23 +278,23 @@ internal class Control_Shape : REXExtensionControl, IElementControl
     ((Control) this.groupBox2).Controls.Add((Control) this.controlShapeParameters1);
     ((Control) this.groupBox2).Controls.Add((Control) this.treeView1);
     ((Control) this.groupBox2).Controls.Add((Control) this.rexDrawingControl2D1);
-    componentResourceManager.ApplyResources((object) this.groupBox2, "groupBox2");
+    componentResourceManager.ApplyResources(this.groupBox2, "groupBox2");
     ((Control) this.groupBox2).Name = "groupBox2";
     this.groupBox2.TabStop = false;
-    componentResourceManager.ApplyResources((object) this.controlShapeParameters1, "controlShapeParameters1");
+    componentResourceManager.ApplyResources(this.controlShapeParameters1, "controlShapeParameters1");
     ((Control) this.controlShapeParameters1).Name = "controlShapeParameters1";
     this.treeView1.CheckBoxes = true;
     this.treeView1.HideSelection = false;
-    componentResourceManager.ApplyResources((object) this.treeView1, "treeView1");
+    componentResourceManager.ApplyResources(this.treeView1, "treeView1");
     ((Control) this.treeView1).Name = "treeView1";
     this.treeView1.Nodes.AddRange(new TreeNode[2]
     {
       (TreeNode) componentResourceManager.GetObject("treeView1.Nodes"),
       (TreeNode) componentResourceManager.GetObject("treeView1.Nodes1")
     });
-    componentResourceManager.ApplyResources((object) this.rexDrawingControl2D1, "rexDrawingControl2D1");
+    componentResourceManager.ApplyResources(this.rexDrawingControl2D1, "rexDrawingControl2D1");
     ((Control) this.rexDrawingControl2D1).Name = "rexDrawingControl2D1";
-    componentResourceManager.ApplyResources((object) this, "$this");
+    componentResourceManager.ApplyResources(this, "$this");
     this.AutoScaleMode = AutoScaleMode.Font;
     this.Controls.Add((Control) this.groupBox2);
     this.Name = nameof (Control_Shape);
