@@ -57,7 +57,7 @@ namespace REX.DRevitContentMapper.Resources.Dialogs
 
 		public DBManager Manager => ((Extension)base.ThisExtension).Factory.Manager;
 
-		internal Extension ThisMainExtension => (Extension)(object)base.ThisExtension;
+		internal Extension ThisMainExtension => (Extension)base.ThisExtension;
 
 		public REXContentMapCategorySettings Settings => ((Extension)base.ThisExtension).Factory.Settings.GetSettings(Category);
 
