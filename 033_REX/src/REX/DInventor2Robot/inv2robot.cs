@@ -624,8 +624,8 @@ namespace REX.DInventor2Robot
                         // The second argument is passed by reference: the ParameterModifier marks
                         // index 1 as by-ref, so the add-in's result is written back into args[1].
                         object[] args = new object[2];
-                        args[0] = (object)actDoc;
-                        args[1] = (bool)ret;
+                        args[0] = actDoc;
+                        args[1] = ret;
 
                         ParameterModifier[] modifiers = new ParameterModifier[1];
 
