@@ -103,7 +103,7 @@ namespace REX.AWoodWall
                 db.GetPath(syspathsLib.SYSNPathTypeDataFiles.FTT_CONNECTION_FILES, syspathsLib.SYSNPaths.FICHIER_DATA, getDatabase);
                 // The name is passed as an OLE DB positional parameter, so a null name becomes an
                 // empty string and simply finds no row.
-                System.Collections.Generic.Dictionary<string, object> rowValue = db.GetRow("Select * From Nails Where Symbol=?", (object)newConn ?? "");
+                System.Collections.Generic.Dictionary<string, object> rowValue = db.GetRow("Select * From Nails Where Symbol=?", newConn ?? "");
                 db.Dispose();
 
                 object value = null;
@@ -126,7 +126,7 @@ namespace REX.AWoodWall
                 DBaccess db = new DBaccess();
                 db.GetPath(syspathsLib.SYSNPathTypeDataFiles.FTT_CONNECTION_FILES, syspathsLib.SYSNPaths.FICHIER_DATA, getDatabase);
                 // Staples are looked up by Name, not by Symbol as nails are.
-                System.Collections.Generic.Dictionary<string, object> rowValue = db.GetRow("Select * From Staples Where Name=?", (object)newConn ?? "");
+                System.Collections.Generic.Dictionary<string, object> rowValue = db.GetRow("Select * From Staples Where Name=?", newConn ?? "");
                 db.Dispose();
 
                 object value = null;
@@ -159,7 +159,7 @@ namespace REX.AWoodWall
             {
                 DBaccess db = new DBaccess();
                 db.GetPath(syspathsLib.SYSNPathTypeDataFiles.FTT_CONNECTION_FILES, syspathsLib.SYSNPaths.FICHIER_DATA, newDB);
-                System.Collections.Generic.Dictionary<string, object> rowValue = db.GetRow("Select * From Nails Where Symbol=?", (object)newConn ?? "");
+                System.Collections.Generic.Dictionary<string, object> rowValue = db.GetRow("Select * From Nails Where Symbol=?", newConn ?? "");
                 db.Dispose();
 
                 object value = null;

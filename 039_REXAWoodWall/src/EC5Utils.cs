@@ -248,7 +248,7 @@ namespace REX.AWoodWall
                 System.Collections.Generic.List<object> columnsName = null;
                 try
                 {
-                    columnsName = db.GetColumn(sql, 0, (object)name ?? "");
+                    columnsName = db.GetColumn(sql, 0, name ?? "");
                 }
                 catch
                 {
@@ -272,7 +272,7 @@ namespace REX.AWoodWall
                 System.Collections.Generic.List<object> columnsName = null;
                 try
                 {
-                    columnsName = db.GetColumn(sql, 0, (object)name ?? "");
+                    columnsName = db.GetColumn(sql, 0, name ?? "");
                 }
                 catch
                 {
