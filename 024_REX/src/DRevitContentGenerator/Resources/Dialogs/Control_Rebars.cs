@@ -33,7 +33,7 @@ internal class Control_Rebars : REXExtensionControl, IElementControl
   {
     // This panel has no drawing controls, so both drawing slots are null. The tree also acts as
     // the category data provider, and the grid acts as the load/save link.
-    ObjectMediator.SetSubjectAndObservers((IContentTreeView) this.treeView1, (IPropertyGrid) this.rexPropertyGrid1, (IDrawingControl2D) null, (IDrawingControl3D) null, (IDataProviderCategory) this.treeView1, this.ThisMainExtension.Manager.DBManager, (IDataLinkLoadSave) this.rexPropertyGrid1);
+    ObjectMediator.SetSubjectAndObservers(this.treeView1, this.rexPropertyGrid1, null, null, this.treeView1, this.ThisMainExtension.Manager.DBManager, this.rexPropertyGrid1);
     this.treeView1.Initialize(this.ThisExtension, this.Category);
     this.rexPropertyGrid1.Initialize(this.ThisExtension, this.Category);
   }
@@ -80,35 +80,35 @@ internal class Control_Rebars : REXExtensionControl, IElementControl
     this.groupBox2 = new GroupBox();
     this.rexPropertyGrid1 = new ContentPropertyGrid();
     this.treeView1 = new ContentTreeView();
-    ((Control) this.groupBox2).SuspendLayout();
+    this.groupBox2.SuspendLayout();
     this.SuspendLayout();
     this.process1.StartInfo.Domain = "";
     this.process1.StartInfo.LoadUserProfile = false;
-    this.process1.StartInfo.Password = (System.Security.SecureString) null;
-    this.process1.StartInfo.StandardErrorEncoding = (System.Text.Encoding) null;
-    this.process1.StartInfo.StandardOutputEncoding = (System.Text.Encoding) null;
+    this.process1.StartInfo.Password = null;
+    this.process1.StartInfo.StandardErrorEncoding = null;
+    this.process1.StartInfo.StandardOutputEncoding = null;
     this.process1.StartInfo.UserName = "";
-    this.process1.SynchronizingObject = (ISynchronizeInvoke) this;
-    ((Control) this.groupBox2).Controls.Add((Control) this.rexPropertyGrid1);
-    ((Control) this.groupBox2).Controls.Add((Control) this.treeView1);
+    this.process1.SynchronizingObject = this;
+    this.groupBox2.Controls.Add(this.rexPropertyGrid1);
+    this.groupBox2.Controls.Add(this.treeView1);
     componentResourceManager.ApplyResources(this.groupBox2, "groupBox2");
-    ((Control) this.groupBox2).Name = "groupBox2";
+    this.groupBox2.Name = "groupBox2";
     this.groupBox2.TabStop = false;
     componentResourceManager.ApplyResources(this.rexPropertyGrid1, "rexPropertyGrid1");
-    ((Control) this.rexPropertyGrid1).Name = "rexPropertyGrid1";
+    this.rexPropertyGrid1.Name = "rexPropertyGrid1";
     this.treeView1.CheckBoxes = true;
     this.treeView1.HideSelection = false;
     componentResourceManager.ApplyResources(this.treeView1, "treeView1");
-    ((Control) this.treeView1).Name = "treeView1";
+    this.treeView1.Name = "treeView1";
     this.treeView1.Nodes.AddRange(new TreeNode[1]
     {
       (TreeNode) componentResourceManager.GetObject("treeView1.Nodes")
     });
     componentResourceManager.ApplyResources(this, "$this");
     this.AutoScaleMode = AutoScaleMode.Font;
-    this.Controls.Add((Control) this.groupBox2);
+    this.Controls.Add(this.groupBox2);
     this.Name = nameof (Control_Rebars);
-    ((Control) this.groupBox2).ResumeLayout(false);
+    this.groupBox2.ResumeLayout(false);
     this.ResumeLayout(false);
   }
 }

@@ -68,7 +68,7 @@ internal class Control_Shape : REXExtensionControl, IElementControl
     // orientations are not expanded.
     if (family1.Parameters.DBName == "barlib7_aci" || family1.Parameters.DBName == "barlib7_sabs")
     {
-      l.AddRange((IEnumerable<ContentCompositeLevel>) l1);
+      l.AddRange(l1);
     }
     else
     {
@@ -77,7 +77,7 @@ internal class Control_Shape : REXExtensionControl, IElementControl
         foreach (ContentCompositeLevel contentCompositeLevel in this.GenerateHookCombinations(tag, ccl1))
         {
           List<ContentCompositeLevel> compositeLevelList = this.GenerateHookOrientationCombinations(tag, contentCompositeLevel);
-          l.AddRange((IEnumerable<ContentCompositeLevel>) compositeLevelList);
+          l.AddRange(compositeLevelList);
         }
       }
     }
@@ -101,7 +101,7 @@ internal class Control_Shape : REXExtensionControl, IElementControl
         contentCompositeLevel.name = cl.name;
         REXFamilyType_RebarShape rexFamilyTypeRebarShape = new REXFamilyType_RebarShape(family);
         rexFamilyTypeRebarShape.Parameters.Stirrup = false;
-        contentCompositeLevel.family = (REXFamilyType) rexFamilyTypeRebarShape;
+        contentCompositeLevel.family = rexFamilyTypeRebarShape;
         compositeLevelList.Add(contentCompositeLevel);
       }
       if (sp.stirrup)
@@ -110,7 +110,7 @@ internal class Control_Shape : REXExtensionControl, IElementControl
         contentCompositeLevel.name = cl.name;
         REXFamilyType_RebarShape rexFamilyTypeRebarShape = new REXFamilyType_RebarShape(family);
         rexFamilyTypeRebarShape.Parameters.Stirrup = true;
-        contentCompositeLevel.family = (REXFamilyType) rexFamilyTypeRebarShape;
+        contentCompositeLevel.family = rexFamilyTypeRebarShape;
         compositeLevelList.Add(contentCompositeLevel);
       }
     }
@@ -134,11 +134,11 @@ internal class Control_Shape : REXExtensionControl, IElementControl
       list.Add(EHookAngles.H180);
     // The copy is shrunk while the original is iterated. Removing from the list being enumerated
     // would throw InvalidOperationException.
-    List<EHookAngles> angleList = new List<EHookAngles>((IEnumerable<EHookAngles>) list);
+    List<EHookAngles> angleList = new List<EHookAngles>(list);
     foreach (EHookAngles angleBase in list)
     {
       List<ContentCompositeLevel> compositeLevelList = this.GenerateHookCombinations(angleBase, angleList, cl);
-      l.AddRange((IEnumerable<ContentCompositeLevel>) compositeLevelList);
+      l.AddRange(compositeLevelList);
       // Dropping the base angle stops later bases from pairing with it again, so each ordered
       // start/end pair appears once. n angles give n × n variants, so 3 angles give 9.
       angleList.Remove(angleBase);
@@ -163,7 +163,7 @@ internal class Control_Shape : REXExtensionControl, IElementControl
     REXFamilyType_RebarShape rexFamilyTypeRebarShape1 = new REXFamilyType_RebarShape(family);
     rexFamilyTypeRebarShape1.Parameters.HookStart = angleBase;
     rexFamilyTypeRebarShape1.Parameters.HookEnd = angleBase;
-    contentCompositeLevel1.family = (REXFamilyType) rexFamilyTypeRebarShape1;
+    contentCompositeLevel1.family = rexFamilyTypeRebarShape1;
     compositeLevelList.Add(contentCompositeLevel1);
     foreach (EHookAngles angle in angleList)
     {
@@ -174,14 +174,14 @@ internal class Control_Shape : REXExtensionControl, IElementControl
         REXFamilyType_RebarShape rexFamilyTypeRebarShape2 = new REXFamilyType_RebarShape(family);
         rexFamilyTypeRebarShape2.Parameters.HookStart = angleBase;
         rexFamilyTypeRebarShape2.Parameters.HookEnd = angle;
-        contentCompositeLevel2.family = (REXFamilyType) rexFamilyTypeRebarShape2;
+        contentCompositeLevel2.family = rexFamilyTypeRebarShape2;
         compositeLevelList.Add(contentCompositeLevel2);
         ContentCompositeLevel contentCompositeLevel3 = new ContentCompositeLevel();
         contentCompositeLevel3.name = cl.name;
         REXFamilyType_RebarShape rexFamilyTypeRebarShape3 = new REXFamilyType_RebarShape(family);
         rexFamilyTypeRebarShape3.Parameters.HookStart = angle;
         rexFamilyTypeRebarShape3.Parameters.HookEnd = angleBase;
-        contentCompositeLevel3.family = (REXFamilyType) rexFamilyTypeRebarShape3;
+        contentCompositeLevel3.family = rexFamilyTypeRebarShape3;
         compositeLevelList.Add(contentCompositeLevel3);
       }
     }
@@ -206,7 +206,7 @@ internal class Control_Shape : REXExtensionControl, IElementControl
       REXFamilyType_RebarShape rexFamilyTypeRebarShape = new REXFamilyType_RebarShape(family);
       rexFamilyTypeRebarShape.Parameters.HookOrientStart = EHookOrient.LeftTop;
       rexFamilyTypeRebarShape.Parameters.HookOrientEnd = EHookOrient.LeftTop;
-      contentCompositeLevel.family = (REXFamilyType) rexFamilyTypeRebarShape;
+      contentCompositeLevel.family = rexFamilyTypeRebarShape;
       compositeLevelList.Add(contentCompositeLevel);
     }
     if (sp.right)
@@ -216,7 +216,7 @@ internal class Control_Shape : REXExtensionControl, IElementControl
       REXFamilyType_RebarShape rexFamilyTypeRebarShape = new REXFamilyType_RebarShape(family);
       rexFamilyTypeRebarShape.Parameters.HookOrientStart = EHookOrient.RightTop;
       rexFamilyTypeRebarShape.Parameters.HookOrientEnd = EHookOrient.RightTop;
-      contentCompositeLevel.family = (REXFamilyType) rexFamilyTypeRebarShape;
+      contentCompositeLevel.family = rexFamilyTypeRebarShape;
       compositeLevelList.Add(contentCompositeLevel);
     }
     if (sp.right && sp.left)
@@ -226,14 +226,14 @@ internal class Control_Shape : REXExtensionControl, IElementControl
       REXFamilyType_RebarShape rexFamilyTypeRebarShape1 = new REXFamilyType_RebarShape(family);
       rexFamilyTypeRebarShape1.Parameters.HookOrientStart = EHookOrient.LeftTop;
       rexFamilyTypeRebarShape1.Parameters.HookOrientEnd = EHookOrient.RightTop;
-      contentCompositeLevel1.family = (REXFamilyType) rexFamilyTypeRebarShape1;
+      contentCompositeLevel1.family = rexFamilyTypeRebarShape1;
       compositeLevelList.Add(contentCompositeLevel1);
       ContentCompositeLevel contentCompositeLevel2 = new ContentCompositeLevel();
       contentCompositeLevel2.name = cl.name;
       REXFamilyType_RebarShape rexFamilyTypeRebarShape2 = new REXFamilyType_RebarShape(family);
       rexFamilyTypeRebarShape2.Parameters.HookOrientStart = EHookOrient.RightTop;
       rexFamilyTypeRebarShape2.Parameters.HookOrientEnd = EHookOrient.LeftTop;
-      contentCompositeLevel2.family = (REXFamilyType) rexFamilyTypeRebarShape2;
+      contentCompositeLevel2.family = rexFamilyTypeRebarShape2;
       compositeLevelList.Add(contentCompositeLevel2);
     }
     return compositeLevelList;
@@ -245,7 +245,7 @@ internal class Control_Shape : REXExtensionControl, IElementControl
   {
     // The shape parameter control serves as both property grid and load/save link. The 2D drawing
     // control is wired in for shape previews.
-    ObjectMediator.SetSubjectAndObservers((IContentTreeView) this.treeView1, (IPropertyGrid) this.controlShapeParameters1, (IDrawingControl2D) this.rexDrawingControl2D1, (IDrawingControl3D) null, (IDataProviderCategory) this.treeView1, this.ThisMainExtension.Manager.DBManager, (IDataLinkLoadSave) this.controlShapeParameters1);
+    ObjectMediator.SetSubjectAndObservers(this.treeView1, this.controlShapeParameters1, this.rexDrawingControl2D1, null, this.treeView1, this.ThisMainExtension.Manager.DBManager, this.controlShapeParameters1);
     this.treeView1.Initialize(this.ThisExtension, this.Category);
     this.controlShapeParameters1.Initialize(this.ThisExtension, this.Category);
     this.rexDrawingControl2D1.Initialize(this.ThisExtension, this.Category);
@@ -266,39 +266,39 @@ internal class Control_Shape : REXExtensionControl, IElementControl
     this.controlShapeParameters1 = new ControlShapeParameters();
     this.treeView1 = new ContentTreeView();
     this.rexDrawingControl2D1 = new ContentDrawingControl();
-    ((Control) this.groupBox2).SuspendLayout();
+    this.groupBox2.SuspendLayout();
     this.SuspendLayout();
     this.process1.StartInfo.Domain = "";
     this.process1.StartInfo.LoadUserProfile = false;
-    this.process1.StartInfo.Password = (System.Security.SecureString) null;
-    this.process1.StartInfo.StandardErrorEncoding = (System.Text.Encoding) null;
-    this.process1.StartInfo.StandardOutputEncoding = (System.Text.Encoding) null;
+    this.process1.StartInfo.Password = null;
+    this.process1.StartInfo.StandardErrorEncoding = null;
+    this.process1.StartInfo.StandardOutputEncoding = null;
     this.process1.StartInfo.UserName = "";
-    this.process1.SynchronizingObject = (ISynchronizeInvoke) this;
-    ((Control) this.groupBox2).Controls.Add((Control) this.controlShapeParameters1);
-    ((Control) this.groupBox2).Controls.Add((Control) this.treeView1);
-    ((Control) this.groupBox2).Controls.Add((Control) this.rexDrawingControl2D1);
+    this.process1.SynchronizingObject = this;
+    this.groupBox2.Controls.Add(this.controlShapeParameters1);
+    this.groupBox2.Controls.Add(this.treeView1);
+    this.groupBox2.Controls.Add(this.rexDrawingControl2D1);
     componentResourceManager.ApplyResources(this.groupBox2, "groupBox2");
-    ((Control) this.groupBox2).Name = "groupBox2";
+    this.groupBox2.Name = "groupBox2";
     this.groupBox2.TabStop = false;
     componentResourceManager.ApplyResources(this.controlShapeParameters1, "controlShapeParameters1");
-    ((Control) this.controlShapeParameters1).Name = "controlShapeParameters1";
+    this.controlShapeParameters1.Name = "controlShapeParameters1";
     this.treeView1.CheckBoxes = true;
     this.treeView1.HideSelection = false;
     componentResourceManager.ApplyResources(this.treeView1, "treeView1");
-    ((Control) this.treeView1).Name = "treeView1";
+    this.treeView1.Name = "treeView1";
     this.treeView1.Nodes.AddRange(new TreeNode[2]
     {
       (TreeNode) componentResourceManager.GetObject("treeView1.Nodes"),
       (TreeNode) componentResourceManager.GetObject("treeView1.Nodes1")
     });
     componentResourceManager.ApplyResources(this.rexDrawingControl2D1, "rexDrawingControl2D1");
-    ((Control) this.rexDrawingControl2D1).Name = "rexDrawingControl2D1";
+    this.rexDrawingControl2D1.Name = "rexDrawingControl2D1";
     componentResourceManager.ApplyResources(this, "$this");
     this.AutoScaleMode = AutoScaleMode.Font;
-    this.Controls.Add((Control) this.groupBox2);
+    this.Controls.Add(this.groupBox2);
     this.Name = nameof (Control_Shape);
-    ((Control) this.groupBox2).ResumeLayout(false);
+    this.groupBox2.ResumeLayout(false);
     this.ResumeLayout(false);
   }
 }
