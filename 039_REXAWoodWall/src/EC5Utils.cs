@@ -19,15 +19,14 @@ namespace REX.AWoodWall
         /// </summary>
         public static string FixString(string str)
         {
-            double num = 1.2d;
-            string tmp = num.ToString();
+            string sample = 1.2d.ToString();
             // When the separator is not a point, points become the separator; otherwise commas
             // become points.
-            if (tmp[1].ToString() != ".")
+            if (sample[1].ToString() != ".")
             {
-                return str.Replace(".", tmp[1].ToString());
+                return str.Replace(".", sample[1].ToString());
             }
-            return str.Replace(",", tmp[1].ToString());
+            return str.Replace(",", sample[1].ToString());
         }
         public static string GetDatabaseName(DatabaseName dbName)
         {
