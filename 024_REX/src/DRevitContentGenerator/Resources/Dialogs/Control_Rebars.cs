@@ -45,16 +45,16 @@ internal class Control_Rebars : REXExtensionControl, IElementControl
   /// </summary>
   public List<ContentCompositeLevel> GetSelectedFamilies()
   {
-    List<ContentCompositeLevel> selectedFamilies1 = this.treeView1.GetSelectedFamilies();
-    List<ContentCompositeLevel> selectedFamilies2 = new List<ContentCompositeLevel>();
-    foreach (ContentCompositeLevel contentCompositeLevel in selectedFamilies1)
+    List<ContentCompositeLevel> treeFamilies = this.treeView1.GetSelectedFamilies();
+    List<ContentCompositeLevel> selectedFamilies = new List<ContentCompositeLevel>();
+    foreach (ContentCompositeLevel treeLevel in treeFamilies)
     {
-      ContentCompositeLevel contentCompositeLevel1 = new ContentCompositeLevel();
-      contentCompositeLevel1.name = contentCompositeLevel.parent.name + " " + contentCompositeLevel.name;
-      contentCompositeLevel1.family = contentCompositeLevel.family;
-      selectedFamilies2.Add(contentCompositeLevel1);
+      ContentCompositeLevel namedLevel = new ContentCompositeLevel();
+      namedLevel.name = treeLevel.parent.name + " " + treeLevel.name;
+      namedLevel.family = treeLevel.family;
+      selectedFamilies.Add(namedLevel);
     }
-    return selectedFamilies2;
+    return selectedFamilies;
   }
 
   public ECategoryType Category => ECategoryType.Rebar;

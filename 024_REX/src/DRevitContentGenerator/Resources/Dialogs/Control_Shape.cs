@@ -43,9 +43,9 @@ internal class Control_Shape : REXExtensionControl, IElementControl
   /// </summary>
   public List<ContentCompositeLevel> GetSelectedFamilies()
   {
-    List<ContentCompositeLevel> selectedFamilies1 = this.treeView1.GetSelectedFamilies();
+    List<ContentCompositeLevel> treeFamilies = this.treeView1.GetSelectedFamilies();
     List<ContentCompositeLevel> l = new List<ContentCompositeLevel>();
-    foreach (ContentCompositeLevel ccl in selectedFamilies1)
+    foreach (ContentCompositeLevel ccl in treeFamilies)
       this.AddComposite2List(ccl, l);
     return l;
   }
@@ -60,23 +60,23 @@ internal class Control_Shape : REXExtensionControl, IElementControl
   private void AddComposite2List(ContentCompositeLevel ccl, List<ContentCompositeLevel> l)
   {
     ShapeParameters tag = ccl.Tag as ShapeParameters;
-    REXFamilyType_RebarShape family1 = ccl.family as REXFamilyType_RebarShape;
+    REXFamilyType_RebarShape shape = ccl.family as REXFamilyType_RebarShape;
     if (tag == null)
       return;
-    List<ContentCompositeLevel> l1 = this.GenerateRebarTypeCombinations(tag, ccl);
+    List<ContentCompositeLevel> typeVariants = this.GenerateRebarTypeCombinations(tag, ccl);
     // For these two libraries only the standard/stirrup variants are produced. Hook angles and
     // orientations are not expanded.
-    if (family1.Parameters.DBName == "barlib7_aci" || family1.Parameters.DBName == "barlib7_sabs")
+    if (shape.Parameters.DBName == "barlib7_aci" || shape.Parameters.DBName == "barlib7_sabs")
     {
-      l.AddRange(l1);
+      l.AddRange(typeVariants);
     }
     else
     {
-      foreach (ContentCompositeLevel ccl1 in l1)
+      foreach (ContentCompositeLevel typeVariant in typeVariants)
       {
-        foreach (ContentCompositeLevel contentCompositeLevel in this.GenerateHookCombinations(tag, ccl1))
+        foreach (ContentCompositeLevel hookVariant in this.GenerateHookCombinations(tag, typeVariant))
         {
-          List<ContentCompositeLevel> compositeLevelList = this.GenerateHookOrientationCombinations(tag, contentCompositeLevel);
+          List<ContentCompositeLevel> compositeLevelList = this.GenerateHookOrientationCombinations(tag, hookVariant);
           l.AddRange(compositeLevelList);
         }
       }
@@ -158,31 +158,31 @@ internal class Control_Shape : REXExtensionControl, IElementControl
   {
     REXFamilyType_RebarShape family = cl.family as REXFamilyType_RebarShape;
     List<ContentCompositeLevel> compositeLevelList = new List<ContentCompositeLevel>();
-    ContentCompositeLevel contentCompositeLevel1 = new ContentCompositeLevel();
-    contentCompositeLevel1.name = cl.name;
-    REXFamilyType_RebarShape rexFamilyTypeRebarShape1 = new REXFamilyType_RebarShape(family);
-    rexFamilyTypeRebarShape1.Parameters.HookStart = angleBase;
-    rexFamilyTypeRebarShape1.Parameters.HookEnd = angleBase;
-    contentCompositeLevel1.family = rexFamilyTypeRebarShape1;
-    compositeLevelList.Add(contentCompositeLevel1);
+    ContentCompositeLevel sameAngleLevel = new ContentCompositeLevel();
+    sameAngleLevel.name = cl.name;
+    REXFamilyType_RebarShape sameAngleShape = new REXFamilyType_RebarShape(family);
+    sameAngleShape.Parameters.HookStart = angleBase;
+    sameAngleShape.Parameters.HookEnd = angleBase;
+    sameAngleLevel.family = sameAngleShape;
+    compositeLevelList.Add(sameAngleLevel);
     foreach (EHookAngles angle in angleList)
     {
       if (angle != angleBase)
       {
-        ContentCompositeLevel contentCompositeLevel2 = new ContentCompositeLevel();
-        contentCompositeLevel2.name = cl.name;
-        REXFamilyType_RebarShape rexFamilyTypeRebarShape2 = new REXFamilyType_RebarShape(family);
-        rexFamilyTypeRebarShape2.Parameters.HookStart = angleBase;
-        rexFamilyTypeRebarShape2.Parameters.HookEnd = angle;
-        contentCompositeLevel2.family = rexFamilyTypeRebarShape2;
-        compositeLevelList.Add(contentCompositeLevel2);
-        ContentCompositeLevel contentCompositeLevel3 = new ContentCompositeLevel();
-        contentCompositeLevel3.name = cl.name;
-        REXFamilyType_RebarShape rexFamilyTypeRebarShape3 = new REXFamilyType_RebarShape(family);
-        rexFamilyTypeRebarShape3.Parameters.HookStart = angle;
-        rexFamilyTypeRebarShape3.Parameters.HookEnd = angleBase;
-        contentCompositeLevel3.family = rexFamilyTypeRebarShape3;
-        compositeLevelList.Add(contentCompositeLevel3);
+        ContentCompositeLevel baseFirstLevel = new ContentCompositeLevel();
+        baseFirstLevel.name = cl.name;
+        REXFamilyType_RebarShape baseFirstShape = new REXFamilyType_RebarShape(family);
+        baseFirstShape.Parameters.HookStart = angleBase;
+        baseFirstShape.Parameters.HookEnd = angle;
+        baseFirstLevel.family = baseFirstShape;
+        compositeLevelList.Add(baseFirstLevel);
+        ContentCompositeLevel baseLastLevel = new ContentCompositeLevel();
+        baseLastLevel.name = cl.name;
+        REXFamilyType_RebarShape baseLastShape = new REXFamilyType_RebarShape(family);
+        baseLastShape.Parameters.HookStart = angle;
+        baseLastShape.Parameters.HookEnd = angleBase;
+        baseLastLevel.family = baseLastShape;
+        compositeLevelList.Add(baseLastLevel);
       }
     }
     return compositeLevelList;
@@ -221,20 +221,20 @@ internal class Control_Shape : REXExtensionControl, IElementControl
     }
     if (sp.right && sp.left)
     {
-      ContentCompositeLevel contentCompositeLevel1 = new ContentCompositeLevel();
-      contentCompositeLevel1.name = cl.name;
-      REXFamilyType_RebarShape rexFamilyTypeRebarShape1 = new REXFamilyType_RebarShape(family);
-      rexFamilyTypeRebarShape1.Parameters.HookOrientStart = EHookOrient.LeftTop;
-      rexFamilyTypeRebarShape1.Parameters.HookOrientEnd = EHookOrient.RightTop;
-      contentCompositeLevel1.family = rexFamilyTypeRebarShape1;
-      compositeLevelList.Add(contentCompositeLevel1);
-      ContentCompositeLevel contentCompositeLevel2 = new ContentCompositeLevel();
-      contentCompositeLevel2.name = cl.name;
-      REXFamilyType_RebarShape rexFamilyTypeRebarShape2 = new REXFamilyType_RebarShape(family);
-      rexFamilyTypeRebarShape2.Parameters.HookOrientStart = EHookOrient.RightTop;
-      rexFamilyTypeRebarShape2.Parameters.HookOrientEnd = EHookOrient.LeftTop;
-      contentCompositeLevel2.family = rexFamilyTypeRebarShape2;
-      compositeLevelList.Add(contentCompositeLevel2);
+      ContentCompositeLevel leftRightLevel = new ContentCompositeLevel();
+      leftRightLevel.name = cl.name;
+      REXFamilyType_RebarShape leftRightShape = new REXFamilyType_RebarShape(family);
+      leftRightShape.Parameters.HookOrientStart = EHookOrient.LeftTop;
+      leftRightShape.Parameters.HookOrientEnd = EHookOrient.RightTop;
+      leftRightLevel.family = leftRightShape;
+      compositeLevelList.Add(leftRightLevel);
+      ContentCompositeLevel rightLeftLevel = new ContentCompositeLevel();
+      rightLeftLevel.name = cl.name;
+      REXFamilyType_RebarShape rightLeftShape = new REXFamilyType_RebarShape(family);
+      rightLeftShape.Parameters.HookOrientStart = EHookOrient.RightTop;
+      rightLeftShape.Parameters.HookOrientEnd = EHookOrient.LeftTop;
+      rightLeftLevel.family = rightLeftShape;
+      compositeLevelList.Add(rightLeftLevel);
     }
     return compositeLevelList;
   }
