@@ -58,8 +58,7 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
         /// </summary>
         public List<ContentCompositeLevel> GetSelectedFamilies()
         {
-            List<ContentCompositeLevel> treeFamilies = contentTreeView1.GetSelectedFamilies();
-            return treeFamilies;
+            return contentTreeView1.GetSelectedFamilies();
 
         }
         
