@@ -168,7 +168,7 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
                     bool visible;
 
                     // Material
-                    string mat = GeneralFunctions.GetMaterial(((REXFamilyType)secFT).Material);
+                    string mat = GeneralFunctions.GetMaterial(secFT.Material);
                     // The material is shown as text from GeneralFunctions.GetMaterial rather than
                     // as the stored value.
                     this.propertyGrid.AddProperty(Texts.General_Material, Texts.General_Material, Texts.General_Description, Texts.General_Material, true, true, mat, !isEdit);
