@@ -222,9 +222,8 @@ namespace DRobotSectLblMngr
 				// This is sized for the case where every bar touches the node. It is cut down to
 				// the real count below, and becomes an empty array when none match.
 				bar = new int[count - 1 + 1];
-				int num = 0;
-				int num2 = count;
-				for (int i = 1; i <= num2; i++)
+				int foundCount = 0;
+				for (int i = 1; i <= count; i++)
 				{
 					object robotBar = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(allBars, null, "Get", new object[]
 					{
@@ -233,18 +232,18 @@ namespace DRobotSectLblMngr
 					int barNr = Conversions.ToInteger(NewLateBinding.LateGet(robotBar, null, "Number", new object[0], null, null, null));
 					if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(robotBar, null, "StartNode", new object[0], null, null, null), nodeNr, false))
 					{
-						bar[num] = barNr;
-						num++;
+						bar[foundCount] = barNr;
+						foundCount++;
 					}
 					else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(robotBar, null, "EndNode", new object[0], null, null, null), nodeNr, false))
 					{
-						bar[num] = 0 - barNr;
-						num++;
+						bar[foundCount] = 0 - barNr;
+						foundCount++;
 					}
 					robotBar = null;
 				}
 				barServer = null;
-				bar = (int[])Utils.CopyArray(bar, new int[num - 1 + 1]);
+				bar = (int[])Utils.CopyArray(bar, new int[foundCount - 1 + 1]);
 				// RobotClose only sets Interactive back to true. The connection and the cached
 				// servers stay in place.
 				Main.TheRobot.RobotClose();
@@ -1076,8 +1075,8 @@ namespace DRobotSectLblMngr
 		public int GetBarsCommonNode(ref int[] bars)
 		{
 			int result = 0;
-			int num = Information.UBound(bars, 1);
-			for (int i = 0; i <= num - 2; i++)
+			int upperBound = Information.UBound(bars, 1);
+			for (int i = 0; i <= upperBound - 2; i++)
 			{
 				object[] args = new object[]
 				{
@@ -1087,16 +1086,14 @@ namespace DRobotSectLblMngr
 				{
 					true
 				};
-				object left = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "bars", new object[0], null, null, null), null, "Get", args, null, null, copyBack));
+				object bar = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "bars", new object[0], null, null, null), null, "Get", args, null, null, copyBack));
 				if (copyBack[0])
 				{
 					bars[i] = (int)Conversions.ChangeType(RuntimeHelpers.GetObjectValue(args[0]), typeof(int));
 				}
-				int num2 = Conversions.ToInteger(NewLateBinding.LateGet(left, null, "StartNode", new object[0], null, null, null));
-				int num3 = Conversions.ToInteger(NewLateBinding.LateGet(left, null, "EndNode", new object[0], null, null, null));
-				int num4 = i + 1;
-				int num5 = num - 1;
-				for (int j = num4; j <= num5; j++)
+				int barStart = Conversions.ToInteger(NewLateBinding.LateGet(bar, null, "StartNode", new object[0], null, null, null));
+				int barEnd = Conversions.ToInteger(NewLateBinding.LateGet(bar, null, "EndNode", new object[0], null, null, null));
+				for (int j = i + 1; j <= upperBound - 1; j++)
 				{
 					args = new object[]
 					{
@@ -1106,32 +1103,32 @@ namespace DRobotSectLblMngr
 					{
 						true
 					};
-					object left2 = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "bars", new object[0], null, null, null), null, "Get", args, null, null, copyBack));
+					object otherBar = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "bars", new object[0], null, null, null), null, "Get", args, null, null, copyBack));
 					if (copyBack[0])
 					{
 						bars[j] = (int)Conversions.ChangeType(RuntimeHelpers.GetObjectValue(args[0]), typeof(int));
 					}
-					int num6 = Conversions.ToInteger(NewLateBinding.LateGet(left2, null, "StartNode", new object[0], null, null, null));
-					int num7 = Conversions.ToInteger(NewLateBinding.LateGet(left2, null, "EndNode", new object[0], null, null, null));
+					int otherStart = Conversions.ToInteger(NewLateBinding.LateGet(otherBar, null, "StartNode", new object[0], null, null, null));
+					int otherEnd = Conversions.ToInteger(NewLateBinding.LateGet(otherBar, null, "EndNode", new object[0], null, null, null));
 					// The first pair decides the returned node, and the start node of the second
 					// bar is tried before its end node. Later pairs only have to share some end
 					// node, not necessarily that one.
 					if (result == 0)
 					{
-						if (num6 == num2 || num6 == num3)
+						if (otherStart == barStart || otherStart == barEnd)
 						{
-							result = num6;
+							result = otherStart;
 							continue;
 						}
-						if (num7 == num2 || num7 == num3)
+						if (otherEnd == barStart || otherEnd == barEnd)
 						{
-							result = num7;
+							result = otherEnd;
 							continue;
 						}
 						result = -1;
 						return result;
 					}
-					else if (!(num6 == num2 || num6 == num3 || num7 == num2 || num7 == num3))
+					else if (!(otherStart == barStart || otherStart == barEnd || otherEnd == barStart || otherEnd == barEnd))
 					{
 						result = -1;
 						return result;
@@ -1149,11 +1146,10 @@ namespace DRobotSectLblMngr
 		/// </summary>
 		public int GetVerticalBar(ref int[] bars)
 		{
-			int result;
-			double num = 0.0;
-			int num2 = 0;
-			int num4 = Information.UBound(bars, 1) - 1;
-			for (int i = 0; i <= num4; i++)
+			double maxSteepness = 0.0;
+			int steepestIndex = 0;
+			int lastIndex = Information.UBound(bars, 1) - 1;
+			for (int i = 0; i <= lastIndex; i++)
 			{
 				object[] args = new object[]
 				{
@@ -1182,21 +1178,20 @@ namespace DRobotSectLblMngr
 					// a horizontal one. For a bar from (0,0,0) to (3,0,4), this is 4/5 = 0.8. A
 					// zero-length bar gives 0/0 = NaN, which never passes the comparison below, so
 					// it is skipped.
-					double num3 = Conversions.ToDouble(Operators.DivideObject(NewLateBinding.LateGet(null, typeof(Math), "Abs", new object[]
+					double steepness = Conversions.ToDouble(Operators.DivideObject(NewLateBinding.LateGet(null, typeof(Math), "Abs", new object[]
 					{
 						Operators.SubtractObject(NewLateBinding.LateGet(endNode, null, "Z", new object[0], null, null, null), NewLateBinding.LateGet(startNode, null, "Z", new object[0], null, null, null))
 					}, null, null, null), barLength(ref bar)));
 					// The comparison is strict, so among equally steep bars the first one keeps
 					// the result.
-					if (num3 > num)
+					if (steepness > maxSteepness)
 					{
-						num = num3;
-						num2 = i;
+						maxSteepness = steepness;
+						steepestIndex = i;
 					}
 				}
 			}
-			result = num2;
-			return result;
+			return steepestIndex;
 		}
 
 		/// <summary>

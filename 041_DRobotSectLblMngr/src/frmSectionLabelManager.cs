@@ -116,8 +116,7 @@ namespace DRobotSectLblMngr
 
         private int familyFind(ref string fam)
         {
-            int result = -1;
-            return result;
+            return -1;
         }
 
         private object getFamily(ref string sect)
@@ -266,10 +265,10 @@ namespace DRobotSectLblMngr
                             }
                         }
 
-                        string v = "";
-                        string b = "";
-                        bool r = true;
-                        Draw(ref v, ref b, ref r);
+                        string sect = "";
+                        string catalogue = "";
+                        bool reset = true;
+                        Draw(ref sect, ref catalogue, ref reset);
                     }
                 }
             }
@@ -415,14 +414,14 @@ namespace DRobotSectLblMngr
 
         private void CommandButton1_Click(Object eventSender, EventArgs eventArgs)
         {
-            bool aa = false;
-            copySect(ref aa);
+            bool all = false;
+            copySect(ref all);
         }
 
         private void CommandButton2_Click(Object eventSender, EventArgs eventArgs)
         {
-            bool aa = false;
-            deleteSect(ref aa);
+            bool all = false;
+            deleteSect(ref all);
         }
 
         private void CommandButton3_Click(Object eventSender, EventArgs eventArgs)
@@ -430,8 +429,8 @@ namespace DRobotSectLblMngr
             if (MessageBox.Show(DRobotSectLblMngr.My.Resources.Strings.QAddAll,
                     this.Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                bool aa = true;
-                copySect(ref aa);
+                bool all = true;
+                copySect(ref all);
             }
         }
 
@@ -440,8 +439,8 @@ namespace DRobotSectLblMngr
             if (MessageBox.Show(DRobotSectLblMngr.My.Resources.Strings.QDeleteAll,
                     this.Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                bool aa = true;
-                deleteSect(ref aa);
+                bool all = true;
+                deleteSect(ref all);
             }
         }
 
@@ -453,10 +452,10 @@ namespace DRobotSectLblMngr
 
         private void CommandButton6_Click(System.Object eventSender, System.EventArgs eventArgs)
         {
-            int ccc;
+            int data;
             int ctrl = 1;
-            ccc = 1;
-            modExternal.HtmlHelp(Handle.ToInt32(), ref helpFile, ctrl, ref ccc);
+            data = 1;
+            modExternal.HtmlHelp(Handle.ToInt32(), ref helpFile, ctrl, ref data);
         }
 
         private void CommandButtonMore_Click(System.Object eventSender, System.EventArgs eventArgs)
@@ -490,12 +489,12 @@ namespace DRobotSectLblMngr
             {
                 if (ListBox1.SelectedItem is not null)
                 {
-                    string v = ListBox1.SelectedItem.ToString();
+                    string sect = ListBox1.SelectedItem.ToString();
                     var f = catalogues;
-                    string b = f.Text;
-                    bool bb = false;
-                    Draw(ref v, ref b, ref bb);
-                    f.Text = b;
+                    string catalogue = f.Text;
+                    bool reset = false;
+                    Draw(ref sect, ref catalogue, ref reset);
+                    f.Text = catalogue;
                 }
             }
         }

@@ -120,11 +120,8 @@ namespace DRobotSectLblMngr {
         public bool fillSectNames(ref Microsoft.VisualBasic.Collection attrColl) {
             // Passes the caller's reference through, so a new collection built below reaches the
             // caller.
-            ref Microsoft.VisualBasic.Collection obj = ref attrColl;
-            bool ret;
-            RobotOM.IRobotLabelType obj2 = IRobotLabelType.I_LT_BAR_SECTION;
-            ret = fillAttrNames(ref obj, ref obj2);
-            return ret;
+            RobotOM.IRobotLabelType labelType = IRobotLabelType.I_LT_BAR_SECTION;
+            return fillAttrNames(ref attrColl, ref labelType);
         }//fillSectNames
 
         /// <summary>
@@ -132,11 +129,8 @@ namespace DRobotSectLblMngr {
         /// of fillAttrNames.
         /// </summary>
         public bool fillSupportNames(ref Microsoft.VisualBasic.Collection attrColl) {
-            ref Microsoft.VisualBasic.Collection obj = ref attrColl;
-            bool ret;
-            RobotOM.IRobotLabelType obj2 = IRobotLabelType.I_LT_NODE_SUPPORT;
-            ret = fillAttrNames(ref obj, ref obj2);
-            return ret;
+            RobotOM.IRobotLabelType labelType = IRobotLabelType.I_LT_NODE_SUPPORT;
+            return fillAttrNames(ref attrColl, ref labelType);
         }//fillSupportNames
 
         /// <summary>
