@@ -941,13 +941,13 @@ namespace REX.Common.Start
 
             foreach (InternalTab tab in Tabs)
             {
-                foreach (InternalPanel item in tab.Items)
+                foreach (InternalPanel panel in tab.Items)
                 {
-                    item.Items.Sort(CompareButtons);
+                    panel.Items.Sort(CompareButtons);
 
-                    foreach (InternalCategoryButton item2 in item.Items)
+                    foreach (InternalCategoryButton categoryButton in panel.Items)
                     {
-                        item2.Items.Sort(CompareButtonsText);
+                        categoryButton.Items.Sort(CompareButtonsText);
                     }
                 }
             }
