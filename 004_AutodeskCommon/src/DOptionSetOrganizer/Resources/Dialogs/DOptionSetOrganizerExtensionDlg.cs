@@ -78,8 +78,8 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
         value = Convert.ToInt32(rk.GetValue("ColumnIconWidth", this.ColumnIcon.Width));
         this.ColumnIcon.Width = (int)(ScreenResolution.GetDpiFactor(ScreenResolution.DIR.DIR_X) * value);
 
-        int value2 = Convert.ToInt32(rk.GetValue("DialogHeight", this.Height));
-        this.Height = (int) (ScreenResolution.GetDpiFactor(ScreenResolution.DIR.DIR_Y) * value2);
+        int dialogHeight = Convert.ToInt32(rk.GetValue("DialogHeight", this.Height));
+        this.Height = (int) (ScreenResolution.GetDpiFactor(ScreenResolution.DIR.DIR_Y) * dialogHeight);
 
         value = Convert.ToInt32(rk.GetValue("DialogWidth", this.Width));
         this.Width = (int) (ScreenResolution.GetDpiFactor(ScreenResolution.DIR.DIR_X) * value);
