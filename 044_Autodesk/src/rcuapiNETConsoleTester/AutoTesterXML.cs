@@ -439,11 +439,11 @@ namespace rcuapiNETConsoleTester
     void parseOutputResult(XElement resultNode)
     {
       // The first attribute's value names which result to write, whatever the attribute is called.
-      XMLName flag = S2EnTp(resultNode.Attributes().First().Value);
+      XMLName resultName = S2EnTp(resultNode.Attributes().First().Value);
       // Nothing is written while an earlier step in the current test block has failed.
       if (resultOk)
       {
-        switch (flag)
+        switch (resultName)
         {
           case XMLName.ResultConcrete:
             outputConcreteParameters();
