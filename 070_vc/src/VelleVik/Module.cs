@@ -211,36 +211,26 @@ namespace VelleVik
             {
                 // An empty parent id puts the item at the top level of the Help menu; children
                 // name their parent's id, as the web-page entries do with "ID_WEB_PAGES".
-                RMenuItem item6 = new RMenuItem("", "ID_HELP", "Help");
-                BelnelioRibbon.Module.Help.Add(item6);
+                BelnelioRibbon.Module.Help.Add(new RMenuItem("", "ID_HELP", "Help"));
 
                 // An empty id with the caption "separator" stands for a divider. The add order is
                 // the menu order.
-                RMenuItem item9 = new RMenuItem("", "", "separator");
-                BelnelioRibbon.Module.Help.Add(item9);
+                BelnelioRibbon.Module.Help.Add(new RMenuItem("", "", "separator"));
 
-                RMenuItem item8 = new RMenuItem("", "ID_TIP_OF_THE_DAY", "Tip of the day");
-                BelnelioRibbon.Module.Help.Add(item8);
-                RMenuItem item7 = new RMenuItem("", "ID_WEB_PAGES", "Web pages");
-                BelnelioRibbon.Module.Help.Add(item7);
+                BelnelioRibbon.Module.Help.Add(new RMenuItem("", "ID_TIP_OF_THE_DAY", "Tip of the day"));
+                BelnelioRibbon.Module.Help.Add(new RMenuItem("", "ID_WEB_PAGES", "Web pages"));
 
                 // Children are added after their parent item "ID_WEB_PAGES" has been added.
-                RMenuItem item5 = new RMenuItem("ID_WEB_PAGES", "ID_WEB_PAGE_AUTODESK_USER_GROUP_INTERNATIONAL", "Autodesk User Group International");
-                BelnelioRibbon.Module.Help.Add(item5);
-                RMenuItem item3 = new RMenuItem("ID_WEB_PAGES", "ID_WEB_PAGE_STUDENT_COMMUNITY", "Student Community");
-                BelnelioRibbon.Module.Help.Add(item3);
+                BelnelioRibbon.Module.Help.Add(new RMenuItem("ID_WEB_PAGES", "ID_WEB_PAGE_AUTODESK_USER_GROUP_INTERNATIONAL", "Autodesk User Group International"));
+                BelnelioRibbon.Module.Help.Add(new RMenuItem("ID_WEB_PAGES", "ID_WEB_PAGE_STUDENT_COMMUNITY", "Student Community"));
 
-                RMenuItem item4 = new RMenuItem("", "", "separator");
-                BelnelioRibbon.Module.Help.Add(item4);
+                BelnelioRibbon.Module.Help.Add(new RMenuItem("", "", "separator"));
 
-                RMenuItem item2 = new RMenuItem("", "ID_CUSTOMER_INVOLVEMENT_PROGRAM", "Customer Involvement Program");
-                BelnelioRibbon.Module.Help.Add(item2);
+                BelnelioRibbon.Module.Help.Add(new RMenuItem("", "ID_CUSTOMER_INVOLVEMENT_PROGRAM", "Customer Involvement Program"));
 
-                RMenuItem item1 = new RMenuItem("", "", "separator");
-                BelnelioRibbon.Module.Help.Add(item1);
+                BelnelioRibbon.Module.Help.Add(new RMenuItem("", "", "separator"));
 
-                RMenuItem item = new RMenuItem("", "ID_ABOUT", "About");
-                BelnelioRibbon.Module.Help.Add(item);
+                BelnelioRibbon.Module.Help.Add(new RMenuItem("", "ID_ABOUT", "About"));
                 // Called after every item is added. If any Add throws, the menu is not built.
                 BelnelioRibbon.Module.InitializeHelp();
             }
