@@ -138,17 +138,17 @@ namespace Autodesk.Common.DTabControlSelector.Resources.Dialogs
             // CreateSubKey opens or creates the key. On first use the defaults apply: the panel is
             // shown and opacity is 100.
             SelectorShown = Convert.ToBoolean(RegKey.GetValue("SelectorShown", 1));
-            int i = Convert.ToInt32(RegKey.GetValue("Opacity", Convert.ToInt32(100)));
+            int opacityPercent = Convert.ToInt32(RegKey.GetValue("Opacity", 100));
             // A stored 99 is read as 100, so it counts as the "none" level. IsAutohideMode and
             // UpdateToolBar compare for exact equality with 1, so 0.99 would match neither.
-            if (i == 99)
+            if (opacityPercent == 99)
             {
-                i = 100;
+                opacityPercent = 100;
             }
             // Stored percent to opacity: 75 gives 0.75 exactly, which equals
             // transparencyLowFactor. 100, 50 and 25 also map exactly. Any other value, for example
             // 70 giving 0.7, checks no menu item and does not enable autohide.
-            opacityFromSettings = (Convert.ToDouble(i) / 100);
+            opacityFromSettings = (Convert.ToDouble(opacityPercent) / 100);
             Opacity = opacityFromSettings;
         }
 
