@@ -10,8 +10,8 @@ namespace DRobotSectLblMngr
 	internal class ECRobot
 	{
 		/// <summary>
-		/// These values mirror the application's enumerations. The late-bound calls below pass the
-		/// same numbers as literals, so the two must stay in step.
+		/// These values mirror the application's enumerations. The late-bound calls below pass them,
+		/// so the two must stay in step.
 		/// </summary>
 		private const short I_VT_STANDARD = 1;
 
@@ -565,7 +565,7 @@ namespace DRobotSectLblMngr
 
 		/// <summary>
 		/// The view settings use I_VT_STANDARD (1), I_VDA_STRUCTURE_BAR_NUMBERS (3) and I_VP_3DXYZ
-		/// (3) as literals. Nothing is created unless the application is visible.
+		/// (3). Nothing is created unless the application is visible.
 		/// </summary>
 		public void RobotVw()
 		{
@@ -573,7 +573,7 @@ namespace DRobotSectLblMngr
 			{
 				view = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "ViewMngr", new object[0], null, null, null), null, "CreateView", new object[]
 				{
-					(short)1
+					I_VT_STANDARD
 				}, null, null, null));
 				// Size, bar-number display and projection are applied only while a project is
 				// active.
@@ -586,12 +586,12 @@ namespace DRobotSectLblMngr
 					}, null, null, null, true);
 					NewLateBinding.LateCall(NewLateBinding.LateGet(view, null, "ParamsDisplay", new object[0], null, null, null), null, "Set", new object[]
 					{
-						(short)3,
+						I_VDA_STRUCTURE_BAR_NUMBERS,
 						true
 					}, null, null, null, true);
 					NewLateBinding.LateSet(view, null, "Projection", new object[]
 					{
-						(short)3
+						I_VP_3DXYZ
 					}, null, null);
 					NewLateBinding.LateSet(view, null, "Visible", new object[]
 					{
@@ -619,7 +619,7 @@ namespace DRobotSectLblMngr
 			{
 				object selection = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "Selections", new object[0], null, null, null), null, "Get", new object[]
 				{
-					(short)1
+					I_OT_BAR
 				}, null, null, null));
 				object collection = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "bars", new object[0], null, null, null), null, "GetMany", new object[]
 				{
@@ -628,7 +628,7 @@ namespace DRobotSectLblMngr
 				bars = Conversions.ToInteger(NewLateBinding.LateGet(collection, null, "Count", new object[0], null, null, null));
 				selection = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "Selections", new object[0], null, null, null), null, "Get", new object[]
 				{
-					(short)0
+					I_OT_NODE
 				}, null, null, null));
 				collection = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "nodes", new object[0], null, null, null), null, "GetMany", new object[]
 				{
@@ -637,7 +637,7 @@ namespace DRobotSectLblMngr
 				nodes = Conversions.ToInteger(NewLateBinding.LateGet(collection, null, "Count", new object[0], null, null, null));
 				selection = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "Selections", new object[0], null, null, null), null, "Get", new object[]
 				{
-					(short)2
+					I_OT_CASE
 				}, null, null, null));
 				collection = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "cases", new object[0], null, null, null), null, "GetMany", new object[]
 				{
@@ -654,7 +654,7 @@ namespace DRobotSectLblMngr
 			{
 				object selection = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "Selections", new object[0], null, null, null), null, "Get", new object[]
 				{
-					(short)1
+					I_OT_BAR
 				}, null, null, null));
 				object collection = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "bars", new object[0], null, null, null), null, "GetMany", new object[]
 				{
@@ -690,7 +690,7 @@ namespace DRobotSectLblMngr
 			{
 				object selection = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "Selections", new object[0], null, null, null), null, "Get", new object[]
 				{
-					(short)0
+					I_OT_NODE
 				}, null, null, null));
 				object collection = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "nodes", new object[0], null, null, null), null, "GetMany", new object[]
 				{
@@ -741,7 +741,7 @@ namespace DRobotSectLblMngr
 				{
 					caseNr = (int)Conversions.ChangeType(RuntimeHelpers.GetObjectValue(args[0]), typeof(int));
 				}
-				if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(loadCase, null, "Type", new object[0], null, null, null), (short)0, false))
+				if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(loadCase, null, "Type", new object[0], null, null, null), I_CT_SIMPLE, false))
 				{
 					object forces = NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "Results", new object[0], null, null, null), null, "bars", new object[0], null, null, null), null, "Forces", new object[0], null, null, null);
 					args = new object[]
@@ -767,7 +767,7 @@ namespace DRobotSectLblMngr
 					}
 					result = RuntimeHelpers.GetObjectValue(value);
 				}
-				else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(loadCase, null, "Type", new object[0], null, null, null), (short)1, false))
+				else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(loadCase, null, "Type", new object[0], null, null, null), I_CT_COMBINATION, false))
 				{
 					object forces = NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "Results", new object[0], null, null, null), null, "bars", new object[0], null, null, null), null, "Forces", new object[0], null, null, null);
 					args = new object[]
@@ -793,7 +793,7 @@ namespace DRobotSectLblMngr
 					}
 					result = RuntimeHelpers.GetObjectValue(value);
 				}
-				else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(loadCase, null, "Type", new object[0], null, null, null), (short)2, false))
+				else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(loadCase, null, "Type", new object[0], null, null, null), I_CT_CODE_COMBINATION, false))
 				{
 					object forces = NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "Results", new object[0], null, null, null), null, "bars", new object[0], null, null, null), null, "Forces", new object[0], null, null, null);
 					args = new object[]
@@ -851,10 +851,10 @@ namespace DRobotSectLblMngr
 			object labels = NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "Labels", new object[0], null, null, null);
 			object[] args = new object[]
 			{
-				(short)3,
+				I_LT_BAR_SECTION,
 				profName
 			};
-			// The label type is a literal, so only the name slot is copied back.
+			// The label type is a constant, so only the name slot is copied back.
 			bool[] copyBack = new bool[]
 			{
 				false,
@@ -895,7 +895,7 @@ namespace DRobotSectLblMngr
 			object labels = NewLateBinding.LateGet(NewLateBinding.LateGet(NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null), null, "Structure", new object[0], null, null, null), null, "Labels", new object[0], null, null, null);
 			object[] args = new object[]
 			{
-				(short)8,
+				I_LT_MATERIAL,
 				matName
 			};
 			bool[] copyBack = new bool[]
@@ -977,7 +977,7 @@ namespace DRobotSectLblMngr
 				}
 				args = new object[]
 				{
-					(short)8,
+					I_LT_BAR_MATERIAL,
 					matName
 				};
 				copyBack = new bool[]
@@ -1016,7 +1016,7 @@ namespace DRobotSectLblMngr
 				}
 				args = new object[]
 				{
-					(short)3,
+					I_LT_BAR_SECTION,
 					profName
 				};
 				copyBack = new bool[]
