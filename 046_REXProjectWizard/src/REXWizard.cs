@@ -65,7 +65,7 @@ namespace REX.ProjectWizard
 			}
 			// If a culture code is not found its index stays 1, or the last entry when the list
 			// holds fewer languages.
-			this.comboBoxLanguages.SelectedIndex = Math.Min(DevEnv?(Int32)DefaultIndex:(Int32)BaseIndex, comboBoxLanguages.Items.Count - 1);
+			this.comboBoxLanguages.SelectedIndex = Math.Min(DevEnv?DefaultIndex:BaseIndex, comboBoxLanguages.Items.Count - 1);
 			// Contexts are read from Settings, so the options can be built before listViewContexts
 			// is filled.
 			RefreshOptions();

@@ -218,38 +218,38 @@ namespace REX.ProjectWizard
             this.Settings.ProjectName = replacementsDictionary["$projectname$"];
             // One VisibilityMode line is emitted for each discipline left unchecked. With all
             // three checked, ModuleRevitVisibility is empty.
-            StringBuilder sPInc = new StringBuilder();
+            StringBuilder visibilityModes = new StringBuilder();
 
             // Visible rules
             if (!checkBoxRST.Checked)
             {
-                sPInc.AppendLine(@"    <VisibilityMode>NotVisibleInStructure</VisibilityMode>");
+                visibilityModes.AppendLine(@"    <VisibilityMode>NotVisibleInStructure</VisibilityMode>");
             }
             if (!checkBoxMEP.Checked)
             {
-                sPInc.AppendLine(@"    <VisibilityMode>NotVisibleInMEP</VisibilityMode>");
+                visibilityModes.AppendLine(@"    <VisibilityMode>NotVisibleInMEP</VisibilityMode>");
             }
             if (!checkBoxRAC.Checked)
             {
-                sPInc.AppendLine(@"    <VisibilityMode>NotVisibleInArchitecture</VisibilityMode>");
+                visibilityModes.AppendLine(@"    <VisibilityMode>NotVisibleInArchitecture</VisibilityMode>");
             }
 
-            StringBuilder sI = new StringBuilder();
+            StringBuilder layoutOptions = new StringBuilder();
 
-            List<string> UILINK = new List<string>();
+            List<string> setupOptions = new List<string>();
             if (checkBoxMenu.Checked)
-                UILINK.Add("REXUI.SetupOptions.Menu");
+                setupOptions.Add("REXUI.SetupOptions.Menu");
             if (checkBoxToolMenu.Checked)
-                UILINK.Add("REXUI.SetupOptions.ToolMenu");
+                setupOptions.Add("REXUI.SetupOptions.ToolMenu");
             if (checkBoxToolbar.Checked)
-                UILINK.Add("REXUI.SetupOptions.ToolBar");
+                setupOptions.Add("REXUI.SetupOptions.ToolBar");
             if (checkBoxStatus.Checked)
-                UILINK.Add("REXUI.SetupOptions.Status");
+                setupOptions.Add("REXUI.SetupOptions.Status");
             // Inverted: an unchecked Sizable box adds FormFixed.
             if (!checkBoxSizable.Checked)
-                UILINK.Add("REXUI.SetupOptions.FormFixed");
+                setupOptions.Add("REXUI.SetupOptions.FormFixed");
             if (checkBoxAutoSize.Checked)
-                UILINK.Add("REXUI.SetupOptions.AutoSizeForm");
+                setupOptions.Add("REXUI.SetupOptions.AutoSizeForm");
 
             // Store packaging takes precedence. In that case RevitAddinPath is left unchanged even
             // if the copy box is checked.
@@ -264,9 +264,9 @@ namespace REX.ProjectWizard
             // With Menu and Toolbar checked and Sizable unchecked, this gives "
             // Layout.ConstOptionsByEnum |= REXUI.SetupOptions.Menu | REXUI.SetupOptions.ToolBar |
             // REXUI.SetupOptions.FormFixed;". With no flags, nothing is emitted.
-            if (UILINK.Count > 0)
+            if (setupOptions.Count > 0)
             {
-                sI.AppendLine(@"    Layout.ConstOptionsByEnum |= " + string.Join(" | ", UILINK.ToArray()) + ";");
+                layoutOptions.AppendLine(@"    Layout.ConstOptionsByEnum |= " + string.Join(" | ", setupOptions.ToArray()) + ";");
             }
             if (this.radioButtonVRelease.Checked)
                 this.Settings.ProjectBinFolder = @"bin\Release";
@@ -285,11 +285,11 @@ namespace REX.ProjectWizard
             this.Settings.ModuleFullDescription = this.textBoxFullDsc.Text;
             this.Settings.ModuleCategoryName = this.textBoxCategoryId.Text;
             this.Settings.ModuleCategoryDescription = this.comboBoxCategory.Text;
-            this.Settings.ModuleRevitVisibility = sPInc.ToString();
+            this.Settings.ModuleRevitVisibility = visibilityModes.ToString();
             this.Settings.ModuleVendorDescription = this.textBoxVendorDescription.Text;
             this.Settings.ModuleVendorId = this.textBoxVendorId.Text;
 
-            this.Settings.SourceExtensionLayoutOptions = sI.ToString();
+            this.Settings.SourceExtensionLayoutOptions = layoutOptions.ToString();
 
             this.SetOptionStatus("LanguagesSupport", this.checkBoxLoc.Checked);
             this.SetOptionStatus("UserInterface", this.checkBoxUI.Checked);
@@ -427,14 +427,12 @@ namespace REX.ProjectWizard
 
         private void RefreshUIInt()
         {
-            bool val;
-            Label l2 = this.labelCat;
-            Label l3 = this.labelCatId;
+            bool categoryMode;
             // The category controls are usable only in category mode, and the whole group follows
             // extension integration.
-            this.textBoxCategoryId.Enabled = this.comboBoxCategory.Enabled = val = this.radioButtonCategory.Checked;
-            l3.Enabled = val;
-            l2.Enabled = val;
+            this.textBoxCategoryId.Enabled = this.comboBoxCategory.Enabled = categoryMode = this.radioButtonCategory.Checked;
+            this.labelCatId.Enabled = categoryMode;
+            this.labelCat.Enabled = categoryMode;
             this.groupBoxUIInt.Enabled = this.checkBoxExteInt.Checked;
             this.checkBoxSetup.Enabled = this.checkBoxExteInt.Checked;
             // Clearing extension integration also clears the installation project choice, so
