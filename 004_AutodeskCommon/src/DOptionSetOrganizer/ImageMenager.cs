@@ -100,11 +100,11 @@ namespace Autodesk.Common.DOptionSetOrganizer
             // Scaled by the screen DPI, so a 16×16 bitmap at 144 DPI becomes 24×24.
             int width = (int)(Img.Width * ScreenResolution.GetDpiFactor(ScreenResolution.DIR.DIR_X));
             int height = (int)(Img.Height * ScreenResolution.GetDpiFactor(ScreenResolution.DIR.DIR_Y));
-            Bitmap Img2 = ResizeBitmap(Img, width, height);
+            Bitmap scaledImg = ResizeBitmap(Img, width, height);
             // The cache holds only the scaled copy, and a later DPI change does not rescale cached
             // entries.
-            strBmp[ID] = Img2;
-            return Img2;
+            strBmp[ID] = scaledImg;
+            return scaledImg;
         }
 
         public void Dispose()

@@ -785,12 +785,12 @@ namespace Autodesk.Common.DOptionSetOrganizer
       {
         if (!info.templates.GetActiveTemplate().isReadOnly)
         {
-          string asc1;
-          string asc2;
-          asc1 = Texts.templateDelete + info.templates.templateList[info.templates.activeTemplate].name.GetUserName();
-          asc2 = Texts.templeteDelQuestion;
-          if (System.Windows.Forms.MessageBox.Show(newForm, asc1,
-            asc2, System.Windows.Forms.MessageBoxButtons.YesNo,
+          string message;
+          string caption;
+          message = Texts.templateDelete + info.templates.templateList[info.templates.activeTemplate].name.GetUserName();
+          caption = Texts.templeteDelQuestion;
+          if (System.Windows.Forms.MessageBox.Show(newForm, message,
+            caption, System.Windows.Forms.MessageBoxButtons.YesNo,
             System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1,
             System.Windows.Forms.MessageBoxOptions.RightAlign) == DialogResult.Yes)
           {

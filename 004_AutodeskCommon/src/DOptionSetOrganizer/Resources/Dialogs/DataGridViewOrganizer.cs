@@ -206,20 +206,20 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
                         {
                             // Shading goes from blue at depth 1 towards white at the deepest
                             // level. Example: maxDep 2, depth 2 gives 0.5 and so (227, 237, 252).
-                            float dec1 = (float)(_tree.GetDep(ind) - 1) / (float)_tree.GetMaxDep();
+                            float depthFraction = (float)(_tree.GetDep(ind) - 1) / (float)_tree.GetMaxDep();
                             e.CellStyle.BackColor = Color.FromArgb(
-                                (int)(200f + 55f * dec1),
-                                (int)(220f + 35f * dec1),
-                                (int)(250f + 5f * dec1));
+                                (int)(200f + 55f * depthFraction),
+                                (int)(220f + 35f * depthFraction),
+                                (int)(250f + 5f * depthFraction));
                             e.CellStyle.SelectionBackColor = e.CellStyle.BackColor;
                         }
                         else if (_tree.GetState(ind) == 0 && _tree.GetDep(ind) >= 1)
                         {
-                            float dec1 = (float)(_tree.GetDep(ind) - 1) / (float)_tree.GetMaxDep();
+                            float depthFraction = (float)(_tree.GetDep(ind) - 1) / (float)_tree.GetMaxDep();
                             e.CellStyle.BackColor = Color.FromArgb(
-                                (int)(200f + 55f * dec1),
-                                (int)(220f + 35f * dec1),
-                                (int)(250f + 5f * dec1));
+                                (int)(200f + 55f * depthFraction),
+                                (int)(220f + 35f * depthFraction),
+                                (int)(250f + 5f * depthFraction));
                             e.CellStyle.SelectionBackColor = e.CellStyle.BackColor;
                         }
                         switch (e.ColumnIndex - _tree.GetMaxDep())

@@ -54,8 +54,8 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
                 // Skips hidden rows so the bottom line is decided by the next visible entry: a
                 // shallower next entry closes this branch.
                 for (i = rowIndex; i < tree.size && tree.GetDep(i) < 0; i++) ;
-                int depn1 = tree.GetDep(i + 1);
-                if (depn1 > -1 && depn1 < ColumnIndex)
+                int nextDep = tree.GetDep(i + 1);
+                if (nextDep > -1 && nextDep < ColumnIndex)
                 {
                     advancedBorderStyle.Bottom = DataGridViewAdvancedCellBorderStyle.Single;
                 }
