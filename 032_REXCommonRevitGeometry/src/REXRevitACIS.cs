@@ -102,12 +102,12 @@ namespace REX.Common.Revit.Geometry
 
             if (elToHide.Size > 0)
             {
-                List<ElementId> ids2 = new List<ElementId>();
+                List<ElementId> idsToHide = new List<ElementId>();
                 foreach (Element element in elToHide)
                 {
-                    ids2.Add(element.Id);
+                    idsToHide.Add(element.Id);
                 }
-                view.HideElements(ids2);
+                view.HideElements(idsToHide);
             }
 
             List<ElementId> ids = new List<ElementId>();
