@@ -557,10 +557,10 @@ namespace REX.Common.Start
                 string[] conds = info.Condition.Split(';');
                 foreach (string cond in conds)
                 {
-                    string[] cond1 = cond.Split(',');
-                    if (cond1.Length > 1
-                        && cond1[0].ToLower() == name.ToLower()
-                        && cond1[1].ToLower() == value.ToLower())
+                    string[] nameValue = cond.Split(',');
+                    if (nameValue.Length > 1
+                        && nameValue[0].ToLower() == name.ToLower()
+                        && nameValue[1].ToLower() == value.ToLower())
                         return true;
                 }
             }
@@ -585,7 +585,7 @@ namespace REX.Common.Start
 
             AResourcesControlCultureManager.Get(Context.Control.CultureInfoName);
             config.Load(setRef.getConfigFilename());
-            REXLogger.Set("Revit", config.LogFile, config.LogFormat, (REXLogger.Level)(int)config.LogLevel);
+            REXLogger.Set("Revit", config.LogFile, config.LogFormat, (REXLogger.Level)config.LogLevel);
 
             //
             // Check file version
