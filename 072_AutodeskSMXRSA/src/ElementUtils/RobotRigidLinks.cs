@@ -80,7 +80,7 @@ namespace Autodesk.SMX.RSA.ElementUtils
             {
                 List<long> unsupportedNodesList = new List<long>(nodesSet.Where(n => !supportedNodes.Contains(n)));
 
-                long masterSmxNodeId = -1;
+                long masterSmxNodeId = NULL_NODE_ID;
                 if (selectedSupportedNodes.Count > 0)
                 {
                     masterSmxNodeId = selectedSupportedNodes[0];
@@ -98,18 +98,18 @@ namespace Autodesk.SMX.RSA.ElementUtils
                 string slaveNodes = String.Join(" ", unsupportedNodesList.Select(n => sessionData.NodesIdMap.BySmxId[n].NativeId).OrderBy(n => n));
                 long nativeNodeId = sessionData.NodesIdMap.BySmxId[masterSmxNodeId].NativeId;
 
-                foreach (RigidLink rl2 in smx.RigidLinks)
+                foreach (RigidLink rigidLink in smx.RigidLinks)
                 {
-                    var rsaNode1Number = sessionData.NodesIdMap.BySmxId[rl2.StartNode].NativeId;
-                    var rsaNode2Number = sessionData.NodesIdMap.BySmxId[rl2.EndNode].NativeId;
+                    var rsaNode1Number = sessionData.NodesIdMap.BySmxId[rigidLink.StartNode].NativeId;
+                    var rsaNode2Number = sessionData.NodesIdMap.BySmxId[rigidLink.EndNode].NativeId;
                     string rigidLinkId = GenerateRobotId(rsaNode1Number, rsaNode2Number);
-                    ExternalSmxParams.SetSmxRobotId(rl2, rigidLinkId);
+                    ExternalSmxParams.SetSmxRobotId(rigidLink, rigidLinkId);
                 }
 
                 // Convert.ToInt32 throws OverflowException if the native id exceeds the int range.
-                int masterSmxNodeIdInt = Convert.ToInt32(nativeNodeId);
+                int masterNativeNodeId = Convert.ToInt32(nativeNodeId);
 
-                rl.Set(masterSmxNodeIdInt, slaveNodes, rigidLinkLabel);
+                rl.Set(masterNativeNodeId, slaveNodes, rigidLinkLabel);
             }
         }
 
@@ -284,9 +284,9 @@ namespace Autodesk.SMX.RSA.ElementUtils
                 {
                     if (nodesMap.TryGetValue(nodeIncomingId, out long nodeBaseId))
                     {
-                        if (nodesAssignedToComponents.TryGetValue(nodeBaseId, out var tmp))
+                        if (nodesAssignedToComponents.TryGetValue(nodeBaseId, out var baseComponent))
                         {
-                            correspondingOriginalComponents.Add(tmp);
+                            correspondingOriginalComponents.Add(baseComponent);
                         }
                         else
                         {
