@@ -15,10 +15,10 @@ namespace ApplicationProxy
         /// <summary>
         /// Initializes a new instance of the <see cref="RevitAppProxy"/> class.
         /// </summary>
-        /// <param name="obj">The Revit application.</param>
-        public RevitAppProxy(Autodesk.Revit.ApplicationServices.Application obj)
+        /// <param name="application">The Revit application.</param>
+        public RevitAppProxy(Autodesk.Revit.ApplicationServices.Application application)
         {
-            this.application = obj;
+            this.application = application;
         }
         #endregion Construction
 
@@ -49,8 +49,7 @@ namespace ApplicationProxy
         public List<string> GetDocumentsPaths()
         {
             // A new empty list on every call, so callers may modify it freely.
-            List<string> paths = new List<string>();
-            return paths;
+            return new List<string>();
         }
 
         /// <summary>

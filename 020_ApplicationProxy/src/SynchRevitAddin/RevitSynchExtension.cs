@@ -148,7 +148,7 @@ namespace SynchRevitAddin
                 IRbctDotGalrivo rexDoc = (IRbctDotGalrivo)this.GALRIVO.GalriVo;
 
                 // Create CAD application proxy - ASD/ACAD2005
-                this.CadProxy = new CadObjProxy(rexDoc as object, owner as object);
+                this.CadProxy = new CadObjProxy(rexDoc, owner);
                 // The proxy must be registered with the manager before Setup and LoadLink, which
                 // may call back into OnLinkLoaded through the serializer.
                 manager.SetBaseApplicationObject(new CadAppProxy(this.CadProxy));
@@ -271,8 +271,7 @@ namespace SynchRevitAddin
         /// <returns>true - extension was created</returns>
         public override bool Create()
         {
-            bool res = base.Create();
-            return res;
+            return base.Create();
         }
 
         /// <summary>
