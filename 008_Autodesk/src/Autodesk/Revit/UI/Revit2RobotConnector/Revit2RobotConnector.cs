@@ -26,8 +26,8 @@ namespace Autodesk.Revit.UI.Revit2RobotConnector
             try
             {
                 String structCommon = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
-                String parsedArgs = args.Name.Split(',')[0];
-                String smxAssemblyPath = structCommon + "\\Autodesk Shared\\Structural\\SMX\\" + REX_DedicatedVersionName + "\\" + parsedArgs + ".dll";
+                String assemblyName = args.Name.Split(',')[0];
+                String smxAssemblyPath = structCommon + "\\Autodesk Shared\\Structural\\SMX\\" + REX_DedicatedVersionName + "\\" + assemblyName + ".dll";
                 if (File.Exists(smxAssemblyPath)) return System.Reflection.Assembly.LoadFrom(smxAssemblyPath);
             }
             catch (Exception ex)
