@@ -174,8 +174,7 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
 
       dataGridViewItems.AutoGenerateColumns = false;
       dataGridViewItems.SetRows(tree);
-      Button BC = buttonAll, bn = buttonNot, bga = buttonAllGr;
-      BC.Top = bn.Top = bga.Top =
+      buttonAll.Top = buttonNot.Top = buttonAllGr.Top =
       buttonNotGr.Top = splitContainer1.Panel1.ClientRectangle.Height - buttonAllGr.Height - 2;
       if (f1 == null)
       {
