@@ -628,8 +628,7 @@ namespace REX.Common.Revit.Parameters
             {
                 // Failures are logged and give null, so callers cannot tell a parameter that is
                 // not bound from a failed lookup.
-                Autodesk.Revit.DB.Parameter EditParameter = Element.get_Parameter(Id);
-                return EditParameter;
+                return Element.get_Parameter(Id);
             }
             catch (Exception Exc)
             {

@@ -236,15 +236,14 @@ namespace REX.Common.Revit.Storage
 		{
 			string name = "";
 
-			Element el = element;
-			if (el == null)
+			if (element == null)
 			{
 				return name;
 			}
 
 			// Only elements whose stored state is LOADED, LOADED_CHILD or LOADED_OTHER are
 			// searched; NEW gives an empty string.
-			REXParameter.ParameterState mode = State(el);
+			REXParameter.ParameterState mode = State(element);
 			if ((mode == REXParameter.ParameterState.LOADED) ||
 				(mode == REXParameter.ParameterState.LOADED_CHILD) ||
 				(mode == REXParameter.ParameterState.LOADED_OTHER))
