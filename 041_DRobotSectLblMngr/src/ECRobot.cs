@@ -292,8 +292,7 @@ namespace DRobotSectLblMngr
 					m_Project = (RobotProject)NewLateBinding.LateGet(robapp, null, "Project", new object[0], null, null, null);
 				}
 			}
-			RobotProject result = m_Project;
-			return result;
+			return m_Project;
 		}
 
 		public RobotStructure GetRobotStructure()
@@ -831,14 +830,12 @@ namespace DRobotSectLblMngr
 
 		public int GetNodesNumber()
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 
 		public int GetBarsNumber()
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 
 		/// <summary>

@@ -28,28 +28,23 @@ namespace DRobotSectLblMngr {
         /// Values are returned as object, so callers must cast them.
         /// </summary>
         public object GetLang() {
-            object result = lang;
-            return result;
+            return lang;
         }
 
         public object GetPathToResource() {
-            object result = resPath;
-            return result;
+            return resPath;
         }
 
         public object GetPathToConfiguration() {
-            object result = cfgPath;
-            return result;
+            return cfgPath;
         }
 
         public object GetPathToData() {
-            object result = datPath;
-            return result;
+            return datPath;
         }
 
         public object GetPathToProgram() {
-            object result = exePath;
-            return result;
+            return exePath;
         }
     }
 
