@@ -52,15 +52,15 @@ namespace BelnelioRibbon
             ResourceDictionary newTabRootContainerResDict = RobotRibbonControl.LoadValidateXaml("status_bar.xaml") as ResourceDictionary;
 
             currentSource = newTabRootContainerResDict["DefaultModeSource"] as Autodesk.Windows.ToolBars.StatusBarTraySource;
-            foreach (var temp in (currentSource as Autodesk.Windows.ToolBars.ToolBarTraySource).Items)
+            foreach (var toolBar in (currentSource as Autodesk.Windows.ToolBars.ToolBarTraySource).Items)
             {
-                foreach (RibbonItem temp1 in (temp as Autodesk.Windows.ToolBars.ToolBarSource).Items)
+                foreach (RibbonItem ribbonItem in (toolBar as Autodesk.Windows.ToolBars.ToolBarSource).Items)
                 {
                     // Picks the first item for the dark theme and the second for the light theme,
                     // so the item order in the XAML must follow that order.
-                    if (temp1.Id == "ID_Theme")
+                    if (ribbonItem.Id == "ID_Theme")
                     {
-                        (temp1 as RibbonSplitButton).Current = (temp1 as RibbonSplitButton).Items[(ComponentManager.CurrentTheme == Autodesk.Internal.Windows.Themes.Dark) ? 0 : 1];
+                        (ribbonItem as RibbonSplitButton).Current = (ribbonItem as RibbonSplitButton).Items[(ComponentManager.CurrentTheme == Autodesk.Internal.Windows.Themes.Dark) ? 0 : 1];
                         break;
                     }
                 }
@@ -97,32 +97,32 @@ namespace BelnelioRibbon
             // Adjust the panel size and apply the item style to the status bar controls
             try
             {
-                Control mStatus = mStatusBarTray as Control;
+                Control statusControl = mStatusBarTray as Control;
                 // PART_EquallyResizePanel must exist in the control template. If it is missing,
-                // mTemp is null and the catch skips all styling.
-                Grid mTemp = mStatus.Template.FindName("PART_EquallyResizePanel", mStatus) as Grid;
-                mTemp.Height = mStatus.Height;
-                mTemp.Margin = new Thickness(4, 4, 4, 4);
+                // resizePanel is null and the catch skips all styling.
+                Grid resizePanel = statusControl.Template.FindName("PART_EquallyResizePanel", statusControl) as Grid;
+                resizePanel.Height = statusControl.Height;
+                resizePanel.Margin = new Thickness(4, 4, 4, 4);
 
-                foreach (UIElement item in mTemp.Children)
+                foreach (UIElement item in resizePanel.Children)
                 {
-                    ContentPresenter mchild = item as ContentPresenter;
-                    if (mchild != null)
+                    ContentPresenter presenter = item as ContentPresenter;
+                    if (presenter != null)
                     {
                         // ApplyTemplate builds the presenter's children. Without it, the child
                         // count can be zero and no StatusBarControl is found.
-                        mchild.ApplyTemplate();
+                        presenter.ApplyTemplate();
 
-                        int count = System.Windows.Media.VisualTreeHelper.GetChildrenCount(mchild);
+                        int count = System.Windows.Media.VisualTreeHelper.GetChildrenCount(presenter);
                         for (int i = 0; i < count; ++i)
                         {
-                            Autodesk.Private.Windows.ToolBars.StatusBarControl mMinimizeButton = System.Windows.Media.VisualTreeHelper.GetChild(mchild, i) as Autodesk.Private.Windows.ToolBars.StatusBarControl;
-                            if (mMinimizeButton != null)
+                            Autodesk.Private.Windows.ToolBars.StatusBarControl statusBarControl = System.Windows.Media.VisualTreeHelper.GetChild(presenter, i) as Autodesk.Private.Windows.ToolBars.StatusBarControl;
+                            if (statusBarControl != null)
                             {
                                 // The quick access item style is set again on every theme change,
                                 // so the status buttons follow the new theme.
                                 ItemStyleProperties props = Autodesk.Windows.ComponentManager.CurrentTheme.ToolbarItem.QuickAccessToolBarItemStyle.ItemStyleProperties;
-                                mMinimizeButton.SetValue(RibbonItemStyle.ItemStylePropertiesProperty, props);
+                                statusBarControl.SetValue(RibbonItemStyle.ItemStylePropertiesProperty, props);
                             }
                         }
                     }
