@@ -52,20 +52,17 @@ namespace VelleVik
         private static void OnRSSPropertyChanged(Object sender, System.ComponentModel.PropertyChangedEventArgs args)
         {
             // Logs only the name of the changed property, not its value.
-            string valxxx = args.PropertyName;
-            System.Diagnostics.Debug.WriteLine("Property changed: " + valxxx);
+            System.Diagnostics.Debug.WriteLine("Property changed: " + args.PropertyName);
         }
 
         static void OnRSSCollectionChanged(Object sender, NotifyCollectionChangedEventArgs args)
         {
-            string val = args.Action.ToString();
-            System.Diagnostics.Debug.WriteLine("RSS Collection Changed: " + val);
+            System.Diagnostics.Debug.WriteLine("RSS Collection Changed: " + args.Action.ToString());
         }
 
         static void OnSearchCollectionChanged(Object sender, NotifyCollectionChangedEventArgs args)
         {
-            string val = args.Action.ToString();
-            System.Diagnostics.Debug.WriteLine("Search Collection Changed: " + val);
+            System.Diagnostics.Debug.WriteLine("Search Collection Changed: " + args.Action.ToString());
         }
 
         static void OnSearchOptionsClicked(Object sender, Autodesk.Internal.InfoCenter.SearchLocationClickedEventArgs args)
@@ -104,8 +101,7 @@ namespace VelleVik
             {
                 System.Diagnostics.Debug.WriteLine("InfoCenter Toolbar Button Clicked");
                 System.Diagnostics.Debug.WriteLine("--PaletteIndex:" + args.PaletteIndex);
-                string valqq = args.QueryText;
-                System.Diagnostics.Debug.WriteLine("--Query:" + valqq);
+                System.Diagnostics.Debug.WriteLine("--Query:" + args.QueryText);
             }
         }
 
@@ -300,15 +296,13 @@ namespace VelleVik
 
         public static void SetUICulture(string lang)
         {
-            string x = null;
             try
             {
-                x = lang;
                 // An unknown or null culture name throws here; the catch leaves both cultures as
                 // they were. If only the second constructor failed, CurrentCulture would already
                 // be changed.
-                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(x);
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(x);
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(lang);
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(lang);
 
             }
             catch (Exception ex)
@@ -337,7 +331,7 @@ namespace VelleVik
                 if (checkOnce == true)
                 {
                     checkOnce = false;
-                    commCntrController = new Autodesk.Private.InfoCenterLib.CommCntrController() as Autodesk.Private.InfoCenterLib.CommCntrController;
+                    commCntrController = new Autodesk.Private.InfoCenterLib.CommCntrController();
                     if (null != commCntrController)
                     {
                         // The manager is looked up by the id of the current process.
@@ -358,14 +352,14 @@ namespace VelleVik
 
         public static int CheckProcessesCount(string processName)
         {
-            System.Diagnostics.Process[] prcs = null;
+            System.Diagnostics.Process[] processes = null;
 
             try
             {
-                prcs = System.Diagnostics.Process.GetProcessesByName(processName);
-                if (prcs != null)
+                processes = System.Diagnostics.Process.GetProcessesByName(processName);
+                if (processes != null)
                 {
-                    return prcs.Length;
+                    return processes.Length;
                 }
                 else
                 {
