@@ -270,9 +270,9 @@ namespace rcuapiNETConsoleTester
       XAttribute titleAttrib = runTestNode.Attribute(EnTp2S(XMLName.Title));
       string title = (titleAttrib == null) ? "-" : titleAttrib.Value;
 
-      string typeName = "'" + title + "' start, " + XMLName.Iteration + ":    " + iteration;
+      string message = "'" + title + "' start, " + XMLName.Iteration + ":    " + iteration;
 
-      _xmlOutput.Add(new XElement(XMLName.RunTest.ToString(), typeName));
+      _xmlOutput.Add(new XElement(XMLName.RunTest.ToString(), message));
 
       // DateTime.Now resolves only to several milliseconds, so short single runs can report 0.000;
       // raise Iteration to get a measurable total.
@@ -294,9 +294,9 @@ namespace rcuapiNETConsoleTester
       // The element name tells the reader whether the time covers one run or the total of all
       // iterations.
       _xmlOutput.Add(new XElement((iteration == 1 ? XMLName.Duration : XMLName.Durations).ToString(), timeString));
-      typeName = ("'" + title + "' end");
+      message = ("'" + title + "' end");
 
-      _xmlOutput.Add(new XElement(XMLName.RunTestEnd.ToString(), typeName));
+      _xmlOutput.Add(new XElement(XMLName.RunTestEnd.ToString(), message));
     }
 
     void parseConcrete(XElement concreteNode)
@@ -359,8 +359,8 @@ namespace rcuapiNETConsoleTester
       else if (geometryNode.Element(XMLName.Rectangle.ToString()) != null)
       {
         XElement rect = geometryNode.Element(XMLName.Rectangle.ToString());
-        double height = doubleParse(rect.Attribute(EnTp2S(XMLName.Width)).Value);
-        Geometry geometrySet = new Geometry(doubleParse(rect.Attribute(EnTp2S(XMLName.Height)).Value), height);
+        double width = doubleParse(rect.Attribute(EnTp2S(XMLName.Width)).Value);
+        Geometry geometrySet = new Geometry(doubleParse(rect.Attribute(EnTp2S(XMLName.Height)).Value), width);
         _rcSolver.SetGeometry(geometrySet);
       }
       else
@@ -414,17 +414,17 @@ namespace rcuapiNETConsoleTester
           }
           else if (currElement.Attribute(EnTp2S(XMLName.Diameter)) != null)
           {
-            string diameter = currElement.Attribute(EnTp2S(XMLName.Diameter)).Value;
+            string diameterText = currElement.Attribute(EnTp2S(XMLName.Diameter)).Value;
             // The diameter string carries a two-letter unit suffix after the number; the suffix
             // must be a name in XMLName or the parse throws.
-            int lastPos = diameter.Length;
+            int lastPos = diameterText.Length;
             XMLName lastLetters = 0;
-            lastLetters = S2EnTp(diameter.Substring(lastPos - 2, 2));
+            lastLetters = S2EnTp(diameterText.Substring(lastPos - 2, 2));
             // The numeric part before the suffix is scaled by a factor chosen by the suffix before
             // the area is computed.
-            var diametr = doubleParse(diameter.Substring(0, lastPos - 2)) * ((lastLetters == XMLName.mm) ? 0.001 : 0.01);
+            var diameter = doubleParse(diameterText.Substring(0, lastPos - 2)) * ((lastLetters == XMLName.mm) ? 0.001 : 0.01);
             // Circle area from the diameter: pi * d^2 / 4.
-            area = 0.25 * diametr * diametr * Math.PI;
+            area = 0.25 * diameter * diameter * Math.PI;
           }
           else
             throw new ArgumentException("Bar definition has to have either area or diameter assigned to it");
