@@ -25,8 +25,7 @@ namespace Autodesk.Common.DTabControlSelector
 		public void CreateSelector(int hParentOwner)
 		{
 			// Wraps the host's raw handle so the selector is shown as an owned window of it.
-			IWin32Window wnd = new OwnerWindow(new IntPtr(hParentOwner));
-			this.Show(wnd);
+			this.Show(new OwnerWindow(new IntPtr(hParentOwner)));
 			// Settings are applied after Show, once the window exists.
 			ApplySettings();
 		}
