@@ -655,60 +655,60 @@ namespace DRobotSectLblMngr
                 }
 
                 RobotUnitMngr unit = robapp.Project.Preferences.Units;
-                coeff[0] = unit.GetCoeff(IRobotUnitType.I_UT_SECTION_DIMENSION);
-                this.unit[0] = unit.Get(IRobotUnitType.I_UT_SECTION_DIMENSION).Name;
+                coeff[(int)SectParameters.sectVPY] = unit.GetCoeff(IRobotUnitType.I_UT_SECTION_DIMENSION);
+                this.unit[(int)SectParameters.sectVPY] = unit.Get(IRobotUnitType.I_UT_SECTION_DIMENSION).Name;
                 // These indices copy the section-dimension coefficient and unit from sectVPY
                 // (index 0). By the enum, indices 1, 2, 3 and 7 to 12 are VY, VPZ, VZ, RA, RI, H,
                 // BF, TF and TW. They must stay after coeff[0] is set, or they copy the default of
                 // 1 and "[??]".
-                coeff[1] = coeff[(int)SectParameters.sectVPY];
-                this.unit[1] = this.unit[(int)SectParameters.sectVPY];
-                coeff[2] = coeff[(int)SectParameters.sectVPY];
-                this.unit[2] = this.unit[(int)SectParameters.sectVPY];
-                coeff[3] = coeff[(int)SectParameters.sectVPY];
-                this.unit[3] = this.unit[(int)SectParameters.sectVPY];
-                coeff[7] = coeff[(int)SectParameters.sectVPY];
-                this.unit[7] = this.unit[(int)SectParameters.sectVPY];
-                coeff[8] = coeff[(int)SectParameters.sectVPY];
-                this.unit[8] = this.unit[(int)SectParameters.sectVPY];
-                coeff[9] = coeff[(int)SectParameters.sectVPY];
-                this.unit[9] = this.unit[(int)SectParameters.sectVPY];
-                coeff[10] = coeff[(int)SectParameters.sectVPY];
-                this.unit[10] = this.unit[(int)SectParameters.sectVPY];
-                coeff[11] = coeff[(int)SectParameters.sectVPY];
-                this.unit[11] = this.unit[(int)SectParameters.sectVPY];
-                coeff[12] = coeff[(int)SectParameters.sectVPY];
-                this.unit[12] = this.unit[(int)SectParameters.sectVPY];
-                coeff[5] = unit.GetCoeff(IRobotUnitType.I_UT_SECTION_GEOMETRY);
-                this.unit[5] = unit.Get(IRobotUnitType.I_UT_SECTION_GEOMETRY).Name;
+                coeff[(int)SectParameters.sectVY] = coeff[(int)SectParameters.sectVPY];
+                this.unit[(int)SectParameters.sectVY] = this.unit[(int)SectParameters.sectVPY];
+                coeff[(int)SectParameters.sectVPZ] = coeff[(int)SectParameters.sectVPY];
+                this.unit[(int)SectParameters.sectVPZ] = this.unit[(int)SectParameters.sectVPY];
+                coeff[(int)SectParameters.sectVZ] = coeff[(int)SectParameters.sectVPY];
+                this.unit[(int)SectParameters.sectVZ] = this.unit[(int)SectParameters.sectVPY];
+                coeff[(int)SectParameters.sectRA] = coeff[(int)SectParameters.sectVPY];
+                this.unit[(int)SectParameters.sectRA] = this.unit[(int)SectParameters.sectVPY];
+                coeff[(int)SectParameters.sectRI] = coeff[(int)SectParameters.sectVPY];
+                this.unit[(int)SectParameters.sectRI] = this.unit[(int)SectParameters.sectVPY];
+                coeff[(int)SectParameters.sectH] = coeff[(int)SectParameters.sectVPY];
+                this.unit[(int)SectParameters.sectH] = this.unit[(int)SectParameters.sectVPY];
+                coeff[(int)SectParameters.sectBF] = coeff[(int)SectParameters.sectVPY];
+                this.unit[(int)SectParameters.sectBF] = this.unit[(int)SectParameters.sectVPY];
+                coeff[(int)SectParameters.sectTF] = coeff[(int)SectParameters.sectVPY];
+                this.unit[(int)SectParameters.sectTF] = this.unit[(int)SectParameters.sectVPY];
+                coeff[(int)SectParameters.sectTW] = coeff[(int)SectParameters.sectVPY];
+                this.unit[(int)SectParameters.sectTW] = this.unit[(int)SectParameters.sectVPY];
+                coeff[(int)SectParameters.sectWY] = unit.GetCoeff(IRobotUnitType.I_UT_SECTION_GEOMETRY);
+                this.unit[(int)SectParameters.sectWY] = unit.Get(IRobotUnitType.I_UT_SECTION_GEOMETRY).Name;
                 // The geometry coefficient is raised to powers here, and the order of these lines
                 // matters. Index 4 takes the cube first. Only then is index 5 overwritten with the
                 // square, and index 15 becomes the square of that square, a fourth power. For
                 // example, with c = 10: coeff[4] = 1000, coeff[5] = 100, coeff[15] = 10000.
                 // Reordering these lines would cube or square an already-squared value.
-                coeff[4] = coeff[5] * coeff[5] * coeff[5];
-                coeff[5] = coeff[5] * coeff[5];
-                coeff[15] = coeff[5] * coeff[5];
-                this.unit[15] = this.unit[5] + "^4";
-                this.unit[4] = this.unit[5] + "^3";
-                this.unit[5] = this.unit[5] + "^2";
-                coeff[6] = coeff[4];
-                this.unit[6] = this.unit[4];
-                coeff[14] = coeff[5];
-                this.unit[14] = this.unit[5];
+                coeff[(int)SectParameters.sectWX] = coeff[(int)SectParameters.sectWY] * coeff[(int)SectParameters.sectWY] * coeff[(int)SectParameters.sectWY];
+                coeff[(int)SectParameters.sectWY] = coeff[(int)SectParameters.sectWY] * coeff[(int)SectParameters.sectWY];
+                coeff[(int)SectParameters.sectIX] = coeff[(int)SectParameters.sectWY] * coeff[(int)SectParameters.sectWY];
+                this.unit[(int)SectParameters.sectIX] = this.unit[(int)SectParameters.sectWY] + "^4";
+                this.unit[(int)SectParameters.sectWX] = this.unit[(int)SectParameters.sectWY] + "^3";
+                this.unit[(int)SectParameters.sectWY] = this.unit[(int)SectParameters.sectWY] + "^2";
+                coeff[(int)SectParameters.sectWZ] = coeff[(int)SectParameters.sectWX];
+                this.unit[(int)SectParameters.sectWZ] = this.unit[(int)SectParameters.sectWX];
+                coeff[(int)SectParameters.sectAX] = coeff[(int)SectParameters.sectWY];
+                this.unit[(int)SectParameters.sectAX] = this.unit[(int)SectParameters.sectWY];
                 // The section moduli WY (5) and WZ (6) take the cube, as WX (4), once the square has been copied.
-                coeff[5] = coeff[4];
-                this.unit[5] = this.unit[4];
-                coeff[16] = coeff[15];
-                this.unit[16] = this.unit[15];
-                coeff[17] = coeff[15];
-                this.unit[17] = this.unit[15];
+                coeff[(int)SectParameters.sectWY] = coeff[(int)SectParameters.sectWX];
+                this.unit[(int)SectParameters.sectWY] = this.unit[(int)SectParameters.sectWX];
+                coeff[(int)SectParameters.sectIY] = coeff[(int)SectParameters.sectIX];
+                this.unit[(int)SectParameters.sectIY] = this.unit[(int)SectParameters.sectIX];
+                coeff[(int)SectParameters.sectIZ] = coeff[(int)SectParameters.sectIX];
+                this.unit[(int)SectParameters.sectIZ] = this.unit[(int)SectParameters.sectIX];
                 // Mass per length: the mass coefficient divided by the length coefficient, so a
                 // stored weight shows in the unit named like "kg/m". The names are joined with "/"
                 // to match.
-                coeff[13] = unit.GetCoeff(IRobotUnitType.I_UT_MASS) /
+                coeff[(int)SectParameters.sectMASS] = unit.GetCoeff(IRobotUnitType.I_UT_MASS) /
                             unit.GetCoeff(IRobotUnitType.I_UT_LENGTH);
-                this.unit[13] = unit.Get(IRobotUnitType.I_UT_MASS).Name + "/" +
+                this.unit[(int)SectParameters.sectMASS] = unit.Get(IRobotUnitType.I_UT_MASS).Name + "/" +
                                 unit.Get(IRobotUnitType.I_UT_LENGTH).Name;
                 {
                     // This wraps every unit name in parentheses, and it must run last. Any unit
