@@ -183,11 +183,11 @@ namespace Autodesk.Common.ABufferClean.Resources.Dialogs {
     private void buttonHelp_Click(object sender, EventArgs e) {
       try {
         ManageOnlineHelp moh = new ManageOnlineHelp(false);
-        string buffer = moh.getHelpFile("IDD_ROBOT_DEL_PREP_RESULTS");
+        string helpFile = moh.getHelpFile("IDD_ROBOT_DEL_PREP_RESULTS");
         // An empty result means no help topic was found, so nothing is shown.
-        if (buffer != "") {
-          // Shows contextual help using the file name for the topic in the buffer.
-          Help.ShowHelp(this, buffer);
+        if (helpFile != "") {
+          // Shows contextual help using the file name found for the topic.
+          Help.ShowHelp(this, helpFile);
         }
       } catch (System.Exception exc) {
         MessageBox.Show(exc.Message);
