@@ -31,9 +31,9 @@ namespace REX.Common.Revit.Geometry
         {
             Element el = doc.GetElement(elId);
             List<Element> elementsNeigbors = new List<Element>();
-            foreach (ElementId neighbors in neighborsId)
+            foreach (ElementId neighborId in neighborsId)
             {
-                Element elBounds = doc.GetElement(neighbors);
+                Element elBounds = doc.GetElement(neighborId);
                 if (elBounds != null)
                 {
                     elementsNeigbors.Add(elBounds);
