@@ -246,12 +246,12 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 			SetDialog();
 			return;
 		}
-		foreach (Control control2 in base.Controls)
+		foreach (Control control in base.Controls)
 		{
-			control2.Enabled = false;
-			if (!(control2 is GroupBox))
+			control.Enabled = false;
+			if (!(control is GroupBox))
 			{
-				control2.BackColor = SystemColors.Window;
+				control.BackColor = SystemColors.Window;
 			}
 		}
 	}
@@ -311,54 +311,54 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 	}
 
 	/// <summary>
-	/// Snaps every span's top extra-bar counts to a whole multiple of num, which is one less than
-	/// the main top count. With num = 3: 7 becomes 6, 2 becomes 3, 9 stays 9, and a stored 0 first
-	/// becomes 3. The spinners then step by num, from num up to 50 × num (3 to 150 here).
+	/// Snaps every span's top extra-bar counts to a whole multiple of barStep, which is one less than
+	/// the main top count. With barStep = 3: 7 becomes 6, 2 becomes 3, 9 stays 9, and a stored 0 first
+	/// becomes 3. The spinners then step by barStep, from barStep up to 50 × barStep (3 to 150 here).
 	/// </summary>
 	public void SetBarsCountTop()
 	{
-		int num = ((Extension)base.ThisExtension).userControlBarsMain.GetCountTop - 1;
+		int barStep = ((Extension)base.ThisExtension).userControlBarsMain.GetCountTop - 1;
 		for (int span = 0; span < m_Data.GeomData.GeomNumberSpan; span++)
 		{
 			if (cntAdd.Count1[span] == 0)
 			{
-				cntAdd.Count1[span] = num;
+				cntAdd.Count1[span] = barStep;
 			}
-			double num2 = (double)cntAdd.Count1[span] / (double)num;
-			int num3 = (int)num2;
-			if (0 == num3)
+			double ratio = (double)cntAdd.Count1[span] / (double)barStep;
+			int steps = (int)ratio;
+			if (0 == steps)
 			{
-				num3 = 1;
+				steps = 1;
 			}
-			if ((double)num3 != num2)
+			if ((double)steps != ratio)
 			{
-				cntAdd.Count1[span] = num3 * num;
+				cntAdd.Count1[span] = steps * barStep;
 			}
 			if (cntAdd.Count3[span] == 0)
 			{
-				cntAdd.Count3[span] = num;
+				cntAdd.Count3[span] = barStep;
 			}
-			num2 = (double)cntAdd.Count3[span] / (double)num;
-			num3 = (int)num2;
-			if (0 == num3)
+			ratio = (double)cntAdd.Count3[span] / (double)barStep;
+			steps = (int)ratio;
+			if (0 == steps)
 			{
-				num3 = 1;
+				steps = 1;
 			}
-			if ((double)num3 != num2)
+			if ((double)steps != ratio)
 			{
-				cntAdd.Count3[span] = num3 * num;
+				cntAdd.Count3[span] = steps * barStep;
 			}
 		}
-		updnLeftBar.Increment = num;
-		updnRightBar.Increment = num;
+		updnLeftBar.Increment = barStep;
+		updnRightBar.Increment = barStep;
 		updnLeftBar.Minimum = updnLeftBar.Increment * 1m;
 		updnRightBar.Minimum = updnRightBar.Increment * 1m;
 		updnLeftBar.Maximum = updnLeftBar.Increment * 50m;
 		updnRightBar.Maximum = updnRightBar.Increment * 50m;
-		if (GetCurrentSpan(out var span2))
+		if (GetCurrentSpan(out var currentSpan))
 		{
-			updnLeftBar.Value = cntAdd.Count1[span2];
-			updnRightBar.Value = cntAdd.Count3[span2];
+			updnLeftBar.Value = cntAdd.Count1[currentSpan];
+			updnRightBar.Value = cntAdd.Count3[currentSpan];
 		}
 	}
 
@@ -368,22 +368,22 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 	/// </summary>
 	public void SetBarsCountBot()
 	{
-		int num = ((Extension)base.ThisExtension).userControlBarsMain.GetCountBot - 1;
+		int barStep = ((Extension)base.ThisExtension).userControlBarsMain.GetCountBot - 1;
 		for (int i = 0; i < m_Data.GeomData.GeomNumberSpan; i++)
 		{
 			if (cntAdd.Count2[i] == 0)
 			{
-				cntAdd.Count2[i] = num;
+				cntAdd.Count2[i] = barStep;
 			}
-			double num2 = (double)cntAdd.Count2[i] / (double)num;
-			int num3 = (int)num2;
-			if (0 == num3)
+			double ratio = (double)cntAdd.Count2[i] / (double)barStep;
+			int steps = (int)ratio;
+			if (0 == steps)
 			{
-				num3 = 1;
+				steps = 1;
 			}
-			if ((double)num3 != num2)
+			if ((double)steps != ratio)
 			{
-				cntAdd.Count2[i] = num3 * num;
+				cntAdd.Count2[i] = steps * barStep;
 			}
 		}
 	}
@@ -966,10 +966,10 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 	/// </summary>
 	private void updnSpan_ValueChanged(object sender, EventArgs e)
 	{
-		int num = (int)updnSpan.Value;
-		if (num > 0)
+		int spanNumber = (int)updnSpan.Value;
+		if (spanNumber > 0)
 		{
-			m_NumberSpan = num;
+			m_NumberSpan = spanNumber;
 			m_Initialize = false;
 			SetDataChangeSpan();
 			Extension extension = (Extension)base.ThisExtension;
@@ -1130,42 +1130,42 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 		{
 			updnRightBar.Value = cntAdd.Count3[nS];
 		}
-		double num = userControlStirrup.GetCover;
+		double cover = userControlStirrup.GetCover;
 		// A stirrup cover below 1e-5 counts as unset and falls back to the beam's own cover.
-		if (num < 1E-05)
+		if (cover < 1E-05)
 		{
-			num = m_Data.Cover;
+			cover = m_Data.Cover;
 		}
-		cntAdd.SetDataChangeSpan(nS, num, userControlStirrup.GetBarsStirrpus);
-		double num2 = 0.0;
-		double num3 = 0.0;
-		num2 = cntAdd.LenL1Min(nS, num);
-		num3 = cntAdd.LenL1Max(nS, num);
+		cntAdd.SetDataChangeSpan(nS, cover, userControlStirrup.GetBarsStirrpus);
+		double minLength = 0.0;
+		double maxLength = 0.0;
+		minLength = cntAdd.LenL1Min(nS, cover);
+		maxLength = cntAdd.LenL1Max(nS, cover);
 		// A range is applied only when min < max. The left-length boxes get only a minimum, while
 		// the right-length boxes get both bounds.
-		if (num2 < num3)
+		if (minLength < maxLength)
 		{
-			m_Dfm.SetBaseMinValue(edLl1, onlyRange: true, num2);
+			m_Dfm.SetBaseMinValue(edLl1, onlyRange: true, minLength);
 		}
-		num2 = cntAdd.LenR1Min(nS, num);
-		num3 = cntAdd.LenR1Max(nS, num, userControlStirrup.GetBarsStirrpus);
-		if (num2 < num3)
+		minLength = cntAdd.LenR1Min(nS, cover);
+		maxLength = cntAdd.LenR1Max(nS, cover, userControlStirrup.GetBarsStirrpus);
+		if (minLength < maxLength)
 		{
-			m_Dfm.SetBaseMinValue(edLr1, onlyRange: true, num2);
-			m_Dfm.SetBaseMaxValue(edLr1, onlyRange: true, num3);
+			m_Dfm.SetBaseMinValue(edLr1, onlyRange: true, minLength);
+			m_Dfm.SetBaseMaxValue(edLr1, onlyRange: true, maxLength);
 		}
-		num2 = cntAdd.LenL3Min(nS, num);
-		num3 = cntAdd.LenL3Max(nS, num);
-		if (num2 < num3)
+		minLength = cntAdd.LenL3Min(nS, cover);
+		maxLength = cntAdd.LenL3Max(nS, cover);
+		if (minLength < maxLength)
 		{
-			m_Dfm.SetBaseMinValue(edLl3, onlyRange: true, num2);
+			m_Dfm.SetBaseMinValue(edLl3, onlyRange: true, minLength);
 		}
-		num2 = cntAdd.LenR3Min(nS, num);
-		num3 = cntAdd.LenR3Max(nS, num, userControlStirrup.GetBarsStirrpus);
-		if (num2 < num3)
+		minLength = cntAdd.LenR3Min(nS, cover);
+		maxLength = cntAdd.LenR3Max(nS, cover, userControlStirrup.GetBarsStirrpus);
+		if (minLength < maxLength)
 		{
-			m_Dfm.SetBaseMinValue(edLr3, onlyRange: true, num2);
-			m_Dfm.SetBaseMaxValue(edLr3, onlyRange: true, num3);
+			m_Dfm.SetBaseMinValue(edLr3, onlyRange: true, minLength);
+			m_Dfm.SetBaseMaxValue(edLr3, onlyRange: true, maxLength);
 		}
 		m_Dfm.SetDataBase(edLl1, cntAdd.LenL1[nS]);
 		m_Dfm.SetDataBase(edLr1, cntAdd.LenR1[nS]);
@@ -1240,8 +1240,8 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 
 	private bool GetCurrentSpan()
 	{
-		int num = m_NumberSpan - 1;
-		if (0 <= num)
+		int span = m_NumberSpan - 1;
+		if (0 <= span)
 		{
 			return true;
 		}

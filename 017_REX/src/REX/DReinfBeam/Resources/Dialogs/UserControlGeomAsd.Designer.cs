@@ -301,13 +301,13 @@ namespace REX.DReinfBeam.Resources.Dialogs
 
 		private void SetSectionControls()
 		{
-			bool flag = !(Section == eBeamSection.Rectangular);
-			rilSectionH1.Enabled = flag;
-			editSectionH1.Enabled = flag;
-			rilSectionL1.Enabled = flag;
-			editSectionL1.Enabled = flag;
-			rilSectionL2.Enabled = flag;
-			editSectionL2.Enabled = flag;
+			bool notRectangular = !(Section == eBeamSection.Rectangular);
+			rilSectionH1.Enabled = notRectangular;
+			editSectionH1.Enabled = notRectangular;
+			rilSectionL1.Enabled = notRectangular;
+			editSectionL1.Enabled = notRectangular;
+			rilSectionL2.Enabled = notRectangular;
+			editSectionL2.Enabled = notRectangular;
 		}
 
 		private void InitializeSupportCombo()
@@ -359,9 +359,9 @@ namespace REX.DReinfBeam.Resources.Dialogs
 			}
 			else
 			{
-				for (int num = 10; num < 12; num++)
+				for (int imageIndex = 10; imageIndex < 12; imageIndex++)
 				{
-					cboimgSupportRight.Items.Add(new REX.Common.Engine.Controls.ImageComboItem(num));
+					cboimgSupportRight.Items.Add(new REX.Common.Engine.Controls.ImageComboItem(imageIndex));
 				}
 			}
 			cboimgSupportRight.SelectedIndex = SupportComboIndex(span, left: false);
@@ -402,9 +402,9 @@ namespace REX.DReinfBeam.Resources.Dialogs
 
 		private void SetSupportType(int span, bool left, bool forcerefresh)
 		{
-			int num = span - (left ? 1 : 0);
-			bool flag = false;
-			if (SupportType[num] != eBeamSupport.Free)
+			int support = span - (left ? 1 : 0);
+			bool wasFree = false;
+			if (SupportType[support] != eBeamSupport.Free)
 			{
 				if (left)
 				{
@@ -417,20 +417,20 @@ namespace REX.DReinfBeam.Resources.Dialogs
 			}
 			else
 			{
-				flag = true;
+				wasFree = true;
 			}
-			SupportType[num] = SupportComboValue(span, left);
-			REX.Controls.Forms.REXEditBox obj = (left ? editSupportLeft : editSupportRight);
-			obj.Enabled = !(SupportType[num] == eBeamSupport.Free);
-			double num2 = 0.0;
-			if (!(SupportType[num] == eBeamSupport.Free) && flag)
+			SupportType[support] = SupportComboValue(span, left);
+			REX.Controls.Forms.REXEditBox editSupport = (left ? editSupportLeft : editSupportRight);
+			editSupport.Enabled = !(SupportType[support] == eBeamSupport.Free);
+			double supportWidth = 0.0;
+			if (!(SupportType[support] == eBeamSupport.Free) && wasFree)
 			{
-				num2 = (left ? OldLeftSupportValue : OldRightSupportValue);
+				supportWidth = (left ? OldLeftSupportValue : OldRightSupportValue);
 			}
-			if (SupportType[num] == eBeamSupport.Free || flag)
+			if (SupportType[support] == eBeamSupport.Free || wasFree)
 			{
-				MyDfm.SetDataBase(obj, num2);
-				DFM_ControlUnitObjectOk(obj);
+				MyDfm.SetDataBase(editSupport, supportWidth);
+				DFM_ControlUnitObjectOk(editSupport);
 			}
 			else if (forcerefresh)
 			{
@@ -467,20 +467,20 @@ namespace REX.DReinfBeam.Resources.Dialogs
 
 		private void SetBeamLength()
 		{
-			double num = 0.0;
+			double beamLength = 0.0;
 			for (int i = 0; i < MySpanQnt; i++)
 			{
-				num += SpanWidth[i] + 0.5 * (SupportWidth[i] + SupportWidth[i + 1]);
+				beamLength += SpanWidth[i] + 0.5 * (SupportWidth[i] + SupportWidth[i + 1]);
 			}
 			if (SupportType[0] != eBeamSupport.Free)
 			{
-				num += 0.5 * SupportWidth[0];
+				beamLength += 0.5 * SupportWidth[0];
 			}
 			if (SupportType[SupportType.Length - 1] != eBeamSupport.Free)
 			{
-				num += 0.5 * SupportWidth[SupportWidth.Length - 1];
+				beamLength += 0.5 * SupportWidth[SupportWidth.Length - 1];
 			}
-			MyDfm.SetDataBase(editBeamLength, num);
+			MyDfm.SetDataBase(editBeamLength, beamLength);
 		}
 
 		private double GetMinimumSpanLength(int span)
@@ -494,38 +494,38 @@ namespace REX.DReinfBeam.Resources.Dialogs
 
 		private void KeepCurrentSpanData()
 		{
-			int num = MySpanNum;
-			SpanWidth[num - 1] = MyDfm.GetDataBase(editSpanLength);
-			SupportWidth[num - 1] = MyDfm.GetDataBase(editSupportLeft);
-			SupportWidth[num] = MyDfm.GetDataBase(editSupportRight);
-			SupportType[num - 1] = SupportComboValue(num, left: true);
-			SupportType[num] = SupportComboValue(num, left: false);
+			int span = MySpanNum;
+			SpanWidth[span - 1] = MyDfm.GetDataBase(editSpanLength);
+			SupportWidth[span - 1] = MyDfm.GetDataBase(editSupportLeft);
+			SupportWidth[span] = MyDfm.GetDataBase(editSupportRight);
+			SupportType[span - 1] = SupportComboValue(span, left: true);
+			SupportType[span] = SupportComboValue(span, left: false);
 		}
 
 		private void SetSpanQuantity(int qnt)
 		{
 			KeepCurrentSpanData();
-			double[] array = new double[SpanWidth.Length];
-			SpanWidth.CopyTo(array, 0);
-			double[] array2 = new double[SupportWidth.Length];
-			SupportWidth.CopyTo(array2, 0);
-			eBeamSupport[] array3 = new eBeamSupport[SupportType.Length];
-			SupportType.CopyTo(array3, 0);
+			double[] oldSpanWidth = new double[SpanWidth.Length];
+			SpanWidth.CopyTo(oldSpanWidth, 0);
+			double[] oldSupportWidth = new double[SupportWidth.Length];
+			SupportWidth.CopyTo(oldSupportWidth, 0);
+			eBeamSupport[] oldSupportType = new eBeamSupport[SupportType.Length];
+			SupportType.CopyTo(oldSupportType, 0);
 			InitializeBeamGeometry(qnt);
 			for (int i = 0; i < SpanWidth.Length; i++)
 			{
-				SpanWidth[i] = ((i < array.Length) ? array[i] : (MyData.GeomData.DefaultSpanWidth - MyData.GeomData.DefaultSupportWidth));
+				SpanWidth[i] = ((i < oldSpanWidth.Length) ? oldSpanWidth[i] : (MyData.GeomData.DefaultSpanWidth - MyData.GeomData.DefaultSupportWidth));
 			}
 			for (int j = 0; j < SupportWidth.Length - 1; j++)
 			{
-				SupportWidth[j] = ((j < array2.Length - 1) ? array2[j] : MyData.GeomData.DefaultSupportWidth);
+				SupportWidth[j] = ((j < oldSupportWidth.Length - 1) ? oldSupportWidth[j] : MyData.GeomData.DefaultSupportWidth);
 			}
-			SupportWidth[SupportWidth.Length - 1] = array2[array2.Length - 1];
+			SupportWidth[SupportWidth.Length - 1] = oldSupportWidth[oldSupportWidth.Length - 1];
 			for (int k = 0; k < SupportType.Length - 1; k++)
 			{
-				SupportType[k] = ((k < array3.Length - 1) ? array3[k] : MyData.GeomData.DefaultSupportMiddleType);
+				SupportType[k] = ((k < oldSupportType.Length - 1) ? oldSupportType[k] : MyData.GeomData.DefaultSupportMiddleType);
 			}
-			SupportType[SupportType.Length - 1] = array3[array3.Length - 1];
+			SupportType[SupportType.Length - 1] = oldSupportType[oldSupportType.Length - 1];
 			SetNewSpanQntToRnfControls();
 			ShowSpan(forcerefresh: false);
 			RefreshBeam();
@@ -591,16 +591,16 @@ namespace REX.DReinfBeam.Resources.Dialogs
 			MyData.GeomData.GeomSpanSupp = new double[SpanWidth.Length];
 			for (int j = 0; j < SpanWidth.Length; j++)
 			{
-				double num = SpanWidth[j] + 0.5 * (SupportWidth[j] + SupportWidth[j + 1]);
+				double clearSpan = SpanWidth[j] + 0.5 * (SupportWidth[j] + SupportWidth[j + 1]);
 				if (SupportType[j] != eBeamSupport.Free)
 				{
-					num -= 0.5 * SupportWidth[j];
+					clearSpan -= 0.5 * SupportWidth[j];
 				}
 				if (SupportType[j + 1] != eBeamSupport.Free)
 				{
-					num -= 0.5 * SupportWidth[j + 1];
+					clearSpan -= 0.5 * SupportWidth[j + 1];
 				}
-				MyData.GeomData.GeomSpanSupp[j] = num;
+				MyData.GeomData.GeomSpanSupp[j] = clearSpan;
 			}
 			MyData.GeomData.GeomSuppConnect = AsdBeamSupport.GetConnectionTypeFromSupportType(SupportType);
 			bool[] sectionDraw = new bool[MyData.Sections.SectionDraw.Length];
