@@ -183,7 +183,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		if (checked((int)extension.ThisApplication.Context2.Product.Type) == 3 || checked((int)extension.ThisApplication.Context2.Product.Type) == 4)
 		{
 			bASD = true;
-			((REXComboBox)edMainStirCover).TextBoxMode = true;
+			edMainStirCover.TextBoxMode = true;
 			((Control)edMainStirCover).Size = new Size(85, 21);
 			((Control)edMainStirCover.EditBox).TabIndex = edMainStirCover.TabIndex;
 			base.ThisExtension.DFM.AddUnitObject((IUnitObject)edMainStirCover.EditBox, (EUnitType)11, 1);
@@ -192,7 +192,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		}
 		else
 		{
-			((REXComboBox)edMainStirCover).TextBoxMode = false;
+			edMainStirCover.TextBoxMode = false;
 			((Control)edMainStirCover).Size = new Size(127, 21);
 			base.ThisExtension.DFM.AddUnitObject((IUnitObject)(object)edMainStirCover, (EUnitType)11, 1);
 			base.ThisExtension.DFM.SetBaseMaxValue((IUnitObject)(object)edMainStirCover, value: true, formsStrr.CoverMax);
@@ -451,16 +451,16 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 				Data.UserCntrlStirr formsStrr = m_Data.FormsStrr;
 				// In text-box mode the typed value is used. In list mode the selected cover's
 				// distance is used, and the combo's numeric value only when no cover is set.
-				double num = (((REXComboBox)edMainStirCover).TextBoxMode ? base.ThisExtension.DFM.GetDataBase((IUnitObject)edMainStirCover.EditBox) : ((m_Cover == null) ? base.ThisExtension.DFM.GetDataBase((IUnitObject)(object)edMainStirCover) : m_Cover.Distance));
-				if (num > formsStrr.CoverMax)
+				double cover = (edMainStirCover.TextBoxMode ? base.ThisExtension.DFM.GetDataBase((IUnitObject)edMainStirCover.EditBox) : ((m_Cover == null) ? base.ThisExtension.DFM.GetDataBase((IUnitObject)(object)edMainStirCover) : m_Cover.Distance));
+				if (cover > formsStrr.CoverMax)
 				{
-					num = formsStrr.CoverMax;
+					cover = formsStrr.CoverMax;
 				}
-				if (num < formsStrr.CoverMin)
+				if (cover < formsStrr.CoverMin)
 				{
-					num = formsStrr.CoverMin;
+					cover = formsStrr.CoverMin;
 				}
-				return num;
+				return cover;
 			}
 			return 0.0;
 		}
@@ -770,7 +770,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 	{
 		// The list position is used as the index into the cover collection, so the combo must be
 		// filled in the same order as InfoData's cover list.
-		if (!base.Disposing && !((REXComboBox)edMainStirCover).TextBoxMode && ((ListControl)edMainStirCover).SelectedIndex >= 0)
+		if (!base.Disposing && !edMainStirCover.TextBoxMode && ((ListControl)edMainStirCover).SelectedIndex >= 0)
 		{
 			m_Cover = m_Data.InfoData.Get_ReinfCover(((ListControl)edMainStirCover).SelectedIndex);
 			// Data and zones are updated only on a real change of distance, so reselecting the
