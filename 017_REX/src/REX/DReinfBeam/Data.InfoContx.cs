@@ -648,40 +648,40 @@ namespace REX.DReinfBeam
             #endregion Virtual_Method
 
             /// <summary>
-            /// Clear runs first, so this instance ends up holding only the entries of obj. The
+            /// Clear runs first, so this instance ends up holding only the entries of source. The
             /// geometry fields stay at their cleared values.
             /// </summary>
-            public void SetValue(InfoContx obj)
+            public void SetValue(InfoContx source)
                 {
                 Clear();
                 // Ids, mounting part ids, bars, hooks, tie hooks and covers are copied one by one
                 // through the getters, keeping their order.
-                for (int i = 0; i < obj.Count_RebarInfoId; i++)
+                for (int i = 0; i < source.Count_RebarInfoId; i++)
                     {
-                    Add_RebarInfoId(obj.Get_RebarInfoId(i));
+                    Add_RebarInfoId(source.Get_RebarInfoId(i));
                     }
 
-                for (int i = 0; i < obj.Count_MountPartInfoId; i++)
+                for (int i = 0; i < source.Count_MountPartInfoId; i++)
                     {
-                    Add_MountPartInfoId(obj.Get_MountPartInfoId(i));
+                    Add_MountPartInfoId(source.Get_MountPartInfoId(i));
                     }
-                for (int i = 0; i < obj.Count_ReinfBar; i++)
+                for (int i = 0; i < source.Count_ReinfBar; i++)
                     {
-                    Add_ReinfBar(obj.Get_ReinfBar(i));
+                    Add_ReinfBar(source.Get_ReinfBar(i));
                     }
-                for (int i = 0; i < obj.Count_ReinfHook; i++)
+                for (int i = 0; i < source.Count_ReinfHook; i++)
                     {
-                    Add_ReinfHook(obj.Get_ReinfHook(i));
+                    Add_ReinfHook(source.Get_ReinfHook(i));
                     }
-                for (int i = 0; i < obj.Count_ReinfStirrupTieHook; i++)
+                for (int i = 0; i < source.Count_ReinfStirrupTieHook; i++)
                     {
-                    Add_ReinfStirrupTieHook(obj.Get_ReinfStirrupTieHook(i));
+                    Add_ReinfStirrupTieHook(source.Get_ReinfStirrupTieHook(i));
                     }
-                for (int i = 0; i < obj.Count_ReinfCover; i++)
+                for (int i = 0; i < source.Count_ReinfCover; i++)
                     {
-                    Add_ReinfCover(obj.Get_ReinfCover(i));
+                    Add_ReinfCover(source.Get_ReinfCover(i));
                     }
-                ReinfFromRSA = obj.ReinfFromRSA;
+                ReinfFromRSA = source.ReinfFromRSA;
                 }
 
             #region Add_Data
@@ -713,37 +713,37 @@ namespace REX.DReinfBeam
 
             /// <summary>
             /// This works like the Revit variant. The target is cleared, then every list and the
-            /// RSA flag are taken from obj.
+            /// RSA flag are taken from source.
             /// </summary>
-            public void SetValue(InfoContx obj)
+            public void SetValue(InfoContx source)
                 {
                 Clear();
-                for (int i = 0; i < obj.Count_RebarInfoId; i++)
+                for (int i = 0; i < source.Count_RebarInfoId; i++)
                     {
-                    Add_RebarInfoId(obj.Get_RebarInfoId(i));
+                    Add_RebarInfoId(source.Get_RebarInfoId(i));
                     }
 
-                for (int i = 0; i < obj.Count_MountPartInfoId; i++)
+                for (int i = 0; i < source.Count_MountPartInfoId; i++)
                     {
-                    Add_MountPartInfoId(obj.Get_MountPartInfoId(i));
+                    Add_MountPartInfoId(source.Get_MountPartInfoId(i));
                     }
-                for (int i = 0; i < obj.Count_ReinfBar; i++)
+                for (int i = 0; i < source.Count_ReinfBar; i++)
                     {
-                    Add_ReinfBar(obj.Get_ReinfBar(i));
+                    Add_ReinfBar(source.Get_ReinfBar(i));
                     }
-                for (int i = 0; i < obj.Count_ReinfHook; i++)
+                for (int i = 0; i < source.Count_ReinfHook; i++)
                     {
-                    Add_ReinfHook(obj.Get_ReinfHook(i));
+                    Add_ReinfHook(source.Get_ReinfHook(i));
                     }
-                for (int i = 0; i < obj.Count_ReinfStirrupTieHook; i++)
+                for (int i = 0; i < source.Count_ReinfStirrupTieHook; i++)
                     {
-                    Add_ReinfStirrupTieHook(obj.Get_ReinfStirrupTieHook(i));
+                    Add_ReinfStirrupTieHook(source.Get_ReinfStirrupTieHook(i));
                     }
-                for (int i = 0; i < obj.Count_ReinfCover; i++)
+                for (int i = 0; i < source.Count_ReinfCover; i++)
                     {
-                    Add_ReinfCover(obj.Get_ReinfCover(i));
+                    Add_ReinfCover(source.Get_ReinfCover(i));
                     }
-                ReinfFromRSA = obj.ReinfFromRSA;
+                ReinfFromRSA = source.ReinfFromRSA;
                 }
             }
 

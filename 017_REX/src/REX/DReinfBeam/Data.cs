@@ -647,10 +647,10 @@ namespace REX.DReinfBeam
         /// Returns the first item whose text equals str exactly, or -1 when no item matches or the
         /// list is empty.
         /// </summary>
-        public int GetIndex(string str, System.Windows.Forms.ComboBox obj)
+        public int GetIndex(string str, System.Windows.Forms.ComboBox combo)
         {
-            for (int i = 0; i < obj.Items.Count; i++)
-                if (str == obj.Items[i].ToString())
+            for (int i = 0; i < combo.Items.Count; i++)
+                if (str == combo.Items[i].ToString())
                     return i;
 
             return -1;

@@ -402,14 +402,14 @@ namespace REX.DReinfBeam
 
             for (int i = 0; i < m_REXSectMng.Count; i++)
             {
-                Element obj = m_REXSectMng.FamilyObj(i);
+                Element host = m_REXSectMng.FamilyObj(i);
                 m_iter.Reset();
                 // The enumerator is reset for every section object so all rebars are compared
                 // against each host.
                 while (m_iter.MoveNext())
                 {
                     Rebar bar = m_iter.Current as Rebar;
-                    if ((object)bar != null && bar.GetHostId().Value == obj.Id.Value)
+                    if ((object)bar != null && bar.GetHostId().Value == host.Id.Value)
                     {
                         deleteRebar.Add(bar);
                     }
@@ -482,7 +482,7 @@ namespace REX.DReinfBeam
             
             for (int i = 0; i < m_REXSectMng.Count; i++)
             {
-                Element obj = m_REXSectMng.FamilyObj(i);
+                Element host = m_REXSectMng.FamilyObj(i);
                 // When generation is on, the stored ids are cleared for every host so only the
                 // bars drawn now are recorded.
                 if (!m_NoGeneration)
@@ -496,7 +496,7 @@ namespace REX.DReinfBeam
                 int j = 0;
                 foreach (Rebar elem in drawRebars)
                 {
-                    if (obj.Id.Value == elem.GetHostId().Value)
+                    if (host.Id.Value == elem.GetHostId().Value)
                     {
                         infoData.Add_RebarInfoId(elem.Id.Value);
                         ext.Revit.Parameters.SaveToHost(elem, DataOperationType.SaveToHost, false);
@@ -511,7 +511,7 @@ namespace REX.DReinfBeam
                 }
 
                 // Every drawn mount part is recorded on each host, not only those belonging to
-                // obj.
+                // host.
                 foreach (Element elem in drawMountParts)
                 {
                     infoData.Add_MountPartInfoId(elem.Id.Value);
@@ -519,7 +519,7 @@ namespace REX.DReinfBeam
                 }
 
                 // Host data is saved after its bars and parts have been registered in infoData.
-                SaveToHost(obj, ext);
+                SaveToHost(host, ext);
             }
         }
 
@@ -782,7 +782,7 @@ namespace REX.DReinfBeam
         /// </summary>
         public bool GetArbitraryBarParams()
         {
-            bool flag;
+            bool result;
             Extension ext = (Extension)ThisExtension;
             if (ext.Data.UsingContentGenerator)
             {
@@ -848,14 +848,14 @@ namespace REX.DReinfBeam
 
             //учитываем только первый objectName
             if (m_delRebarUSER.Count > 0 && m_REXSectMng.Count == 1 && !ext.ExtensionContext.Control.NoUI)
-                flag = true;
+                result = true;
             else
             {
                 ext.IsArbitrary = false;
-                flag = false;
+                result = false;
             }
 
-            return flag;
+            return result;
         }
 
 
