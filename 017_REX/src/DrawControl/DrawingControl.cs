@@ -1298,12 +1298,12 @@ namespace DrawControl
             // left by half the difference, so the centred text stays over the middle of the span.
             // Example: a 40 px span, 5 characters and font height 12 give a 60 px box starting 10
             // px left of the left extension line.
-            int val1 = txt.Length * m_DimStyle.TxtFont.Height;
-            int val2 = Math.Abs(xb - xa);
-            if (val2 < val1)
+            int textWidth = txt.Length * m_DimStyle.TxtFont.Height;
+            int boxWidth = Math.Abs(xb - xa);
+            if (boxWidth < textWidth)
             {
-                txtPosX -= (val1 - val2) / 2;
-                val2 = val1;              
+                txtPosX -= (textWidth - boxWidth) / 2;
+                boxWidth = textWidth;              
             }         
 
             // The text box always sits above the dimension line, whichever side offDimLine points
@@ -1312,7 +1312,7 @@ namespace DrawControl
             // - 17 - 4 = 123 and height 20.
             Rectangle rect = new Rectangle(txtPosX,
                                             y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             StringFormat txtStringFormat = new StringFormat();
             // Centring the text within the box is what puts the label over the middle of the span.
@@ -1394,17 +1394,17 @@ namespace DrawControl
 
             int txtPosYOff = m_DimStyle.TxtFont.Height / 4;
             int txtPosX; if (xa < xb) txtPosX = xa; else txtPosX = xb;
-            int val1 = txt.Length * m_DimStyle.TxtFont.Height;
-            int val2 = Math.Abs(xb - xa);
-            if (val2 < val1)
+            int textWidth = txt.Length * m_DimStyle.TxtFont.Height;
+            int boxWidth = Math.Abs(xb - xa);
+            if (boxWidth < textWidth)
             {
-                txtPosX -= (val1 - val2) / 2;
-                val2 = val1;
+                txtPosX -= (textWidth - boxWidth) / 2;
+                boxWidth = textWidth;
             }
 
             Rectangle rect = new Rectangle(txtPosX,
                                             y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             StringFormat txtStringFormat = new StringFormat();
             txtStringFormat.Alignment = StringAlignment.Center;
@@ -1463,17 +1463,17 @@ namespace DrawControl
 
             int txtPosYOff = m_DimStyle.TxtFont.Height / 4;
             int txtPosX; if (xa < xb) txtPosX = xa; else txtPosX = xb;
-            int val1 = txt.Length * m_DimStyle.TxtFont.Height;
-            int val2 = Math.Abs(xb - xa);
-            if (val2 < val1)
+            int textWidth = txt.Length * m_DimStyle.TxtFont.Height;
+            int boxWidth = Math.Abs(xb - xa);
+            if (boxWidth < textWidth)
             {
-                txtPosX -= (val1 - val2) / 2;
-                val2 = val1;
+                txtPosX -= (textWidth - boxWidth) / 2;
+                boxWidth = textWidth;
             }
 
             Rectangle rect = new Rectangle(txtPosX,
                                             y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             StringFormat txtStringFormat = new StringFormat();
             txtStringFormat.Alignment = StringAlignment.Center;
@@ -1532,17 +1532,17 @@ namespace DrawControl
 
             int txtPosYOff = m_DimStyle.TxtFont.Height / 4;
             int txtPosX; if (xa < xb) txtPosX = xa; else txtPosX = xb;
-            int val1 = txt.Length * m_DimStyle.TxtFont.Height;
-            int val2 = Math.Abs(xb - xa);
-            if (val2 < val1)
+            int textWidth = txt.Length * m_DimStyle.TxtFont.Height;
+            int boxWidth = Math.Abs(xb - xa);
+            if (boxWidth < textWidth)
             {
-                txtPosX -= (val1 - val2) / 2;
-                val2 = val1;
+                txtPosX -= (textWidth - boxWidth) / 2;
+                boxWidth = textWidth;
             }
 
             Rectangle rect = new Rectangle(txtPosX,
                                             y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             StringFormat txtStringFormat = new StringFormat();
             txtStringFormat.Alignment = StringAlignment.Center;
@@ -1603,21 +1603,21 @@ namespace DrawControl
             if (text2 != "") { txt2 = text2; }
 
             int txtPosYOff = m_DimStyle.TxtFont.Height / 4;
-            int val1 = txt1.Length * m_DimStyle.TxtFont.Height;
-            int val2 = Math.Abs(xb - xa);
-            if (val2 < val1) val2 = val1;
+            int textWidth = txt1.Length * m_DimStyle.TxtFont.Height;
+            int boxWidth = Math.Abs(xb - xa);
+            if (boxWidth < textWidth) boxWidth = textWidth;
             // Unlike the single-label form, each box is centred on its own extension line (x minus
             // half the width), not on the span. This puts one label over each end.
-            Rectangle rect1 = new Rectangle(xa1 - val2 / 2,
+            Rectangle rect1 = new Rectangle(xa1 - boxWidth / 2,
                                             y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
-            val1 = txt2.Length * m_DimStyle.TxtFont.Height;
-            val2 = Math.Abs(xc - xd);
-            if (val2 < val1) val2 = val1;
-            Rectangle rect2 = new Rectangle(xb1 - val2/2,
+            textWidth = txt2.Length * m_DimStyle.TxtFont.Height;
+            boxWidth = Math.Abs(xc - xd);
+            if (boxWidth < textWidth) boxWidth = textWidth;
+            Rectangle rect2 = new Rectangle(xb1 - boxWidth/2,
                                             y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             StringFormat txtStringFormat = new StringFormat();
             txtStringFormat.Alignment = StringAlignment.Center;
@@ -1714,15 +1714,15 @@ namespace DrawControl
             // Example: a 100 px span, 4 characters and font height 20 give a 52 px box, and (52 -
             // 100) / 2 = -24 moves it 24 px right of the left extension line, centring it on the
             // span.
-            int val1 = (int)(txt.Length * m_DimStyle.TxtFont.Height*0.65);
-            int val2 = Math.Abs(xb - xa);
-            int w = val1;
-            txtPosX -= (val1 - val2) / 2;
-            val2 = val1;          
+            int textWidth = (int)(txt.Length * m_DimStyle.TxtFont.Height*0.65);
+            int boxWidth = Math.Abs(xb - xa);
+            int w = textWidth;
+            txtPosX -= (textWidth - boxWidth) / 2;
+            boxWidth = textWidth;          
 
             Rectangle rect = new Rectangle(txtPosX,
                                             y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             // The label region reuses the text box just computed, already in pixels, with the same
             // regId. The label and the line therefore report the same selection.
@@ -1807,15 +1807,15 @@ namespace DrawControl
 
             int txtPosYOff = m_DimStyle.TxtFont.Height / 4;
             int txtPosX; if (xa < xb) txtPosX = xa; else txtPosX = xb;
-            int val1 = (int)(txt.Length * m_DimStyle.TxtFont.Height*0.65);
-            int val2 = Math.Abs(xb - xa);
-            int w = val1;
-            txtPosX -= (val1 - val2) / 2;
-            val2 = val1;
+            int textWidth = (int)(txt.Length * m_DimStyle.TxtFont.Height*0.65);
+            int boxWidth = Math.Abs(xb - xa);
+            int w = textWidth;
+            txtPosX -= (textWidth - boxWidth) / 2;
+            boxWidth = textWidth;
 
             Rectangle rect = new Rectangle(txtPosX,
                                             y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             addRegionUnScaled(regId, txtPosX, y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff, w, m_DimStyle.TxtFont.Height + txtPosYOff);
 
@@ -1880,15 +1880,15 @@ namespace DrawControl
 
             int txtPosYOff = m_DimStyle.TxtFont.Height / 4;
             int txtPosX; if (xa < xb) txtPosX = xa; else txtPosX = xb;
-            int val1 = (int)(txt.Length * m_DimStyle.TxtFont.Height * 0.65);
-            int val2 = Math.Abs(xb - xa);
-            int w = val1;
-            txtPosX -= (val1 - val2) / 2;
-            val2 = val1;
+            int textWidth = (int)(txt.Length * m_DimStyle.TxtFont.Height * 0.65);
+            int boxWidth = Math.Abs(xb - xa);
+            int w = textWidth;
+            txtPosX -= (textWidth - boxWidth) / 2;
+            boxWidth = textWidth;
 
             Rectangle rect = new Rectangle(txtPosX,
                                             y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             addRegionUnScaled(regId, txtPosX, y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff, w, m_DimStyle.TxtFont.Height + txtPosYOff);
 
@@ -1953,15 +1953,15 @@ namespace DrawControl
 
             int txtPosYOff = m_DimStyle.TxtFont.Height / 4;
             int txtPosX; if (xa < xb) txtPosX = xa; else txtPosX = xb;
-            int val1 = (int)(txt.Length * m_DimStyle.TxtFont.Height * 0.65);
-            int val2 = Math.Abs(xb - xa);
-            int w = val1;
-            txtPosX -= (val1 - val2) / 2;
-            val2 = val1;
+            int textWidth = (int)(txt.Length * m_DimStyle.TxtFont.Height * 0.65);
+            int boxWidth = Math.Abs(xb - xa);
+            int w = textWidth;
+            txtPosX -= (textWidth - boxWidth) / 2;
+            boxWidth = textWidth;
 
             Rectangle rect = new Rectangle(txtPosX,
                                             y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             addRegionUnScaled(regId, txtPosX, y1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff, w, m_DimStyle.TxtFont.Height + txtPosYOff);
 
@@ -2033,12 +2033,12 @@ namespace DrawControl
 
             int txtPosYOff = m_DimStyle.TxtFont.Height / 4;
             int txtPosY; if (ya < yb) txtPosY = ya; else txtPosY = yb;
-            int val1 = txt.Length * m_DimStyle.TxtFont.Height;
-            int val2 = Math.Abs(yb - ya);
-            if (val2 < val1)
+            int textWidth = txt.Length * m_DimStyle.TxtFont.Height;
+            int boxWidth = Math.Abs(yb - ya);
+            if (boxWidth < textWidth)
             {
-                txtPosY -= (val1 - val2) / 2;
-                val2 = val1;
+                txtPosY -= (textWidth - boxWidth) / 2;
+                boxWidth = textWidth;
             }
 
 
@@ -2047,7 +2047,7 @@ namespace DrawControl
             // top.
             Rectangle rect = new Rectangle(txtPosY,
                                             x1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             StringFormat txtStringFormat = new StringFormat();
             txtStringFormat.Alignment = StringAlignment.Center;
@@ -2128,18 +2128,18 @@ namespace DrawControl
 
             int txtPosYOff = m_DimStyle.TxtFont.Height / 4;
             int txtPosY; if (ya < yb) txtPosY = ya; else txtPosY = yb;
-            int val1 = txt.Length * m_DimStyle.TxtFont.Height;
-            int val2 = Math.Abs(yb - ya);
-            if (val2 < val1)
+            int textWidth = txt.Length * m_DimStyle.TxtFont.Height;
+            int boxWidth = Math.Abs(yb - ya);
+            if (boxWidth < textWidth)
             {
-                txtPosY -= (val1 - val2) / 2;
-                val2 = val1;
+                txtPosY -= (textWidth - boxWidth) / 2;
+                boxWidth = textWidth;
             }
 
 
             Rectangle rect = new Rectangle(txtPosY,
                                             x1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             StringFormat txtStringFormat = new StringFormat();
             txtStringFormat.Alignment = StringAlignment.Center;
@@ -2199,18 +2199,18 @@ namespace DrawControl
 
             int txtPosYOff = m_DimStyle.TxtFont.Height / 4;
             int txtPosY; if (ya < yb) txtPosY = ya; else txtPosY = yb;
-            int val1 = txt.Length * m_DimStyle.TxtFont.Height;
-            int val2 = Math.Abs(yb - ya);
-            if (val2 < val1)
+            int textWidth = txt.Length * m_DimStyle.TxtFont.Height;
+            int boxWidth = Math.Abs(yb - ya);
+            if (boxWidth < textWidth)
             {
-                txtPosY -= (val1 - val2) / 2;
-                val2 = val1;
+                txtPosY -= (textWidth - boxWidth) / 2;
+                boxWidth = textWidth;
             }
 
 
             Rectangle rect = new Rectangle(txtPosY,
                                             x1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             StringFormat txtStringFormat = new StringFormat();
             txtStringFormat.Alignment = StringAlignment.Center;
@@ -2271,18 +2271,18 @@ namespace DrawControl
 
             int txtPosYOff = m_DimStyle.TxtFont.Height / 4;
             int txtPosY; if (ya < yb) txtPosY = ya; else txtPosY = yb;
-            int val1 = txt.Length * m_DimStyle.TxtFont.Height;
-            int val2 = Math.Abs(yb - ya);
-            if (val2 < val1)
+            int textWidth = txt.Length * m_DimStyle.TxtFont.Height;
+            int boxWidth = Math.Abs(yb - ya);
+            if (boxWidth < textWidth)
             {
-                txtPosY -= (val1 - val2) / 2;
-                val2 = val1;
+                txtPosY -= (textWidth - boxWidth) / 2;
+                boxWidth = textWidth;
             }
 
 
             Rectangle rect = new Rectangle(txtPosY,
                                             x1 - m_DimStyle.TxtFont.Height - m_DimStyle.TxtOffset - txtPosYOff,
-                                            val2,
+                                            boxWidth,
                                             m_DimStyle.TxtFont.Height + txtPosYOff);
             StringFormat txtStringFormat = new StringFormat();
             txtStringFormat.Alignment = StringAlignment.Center;
