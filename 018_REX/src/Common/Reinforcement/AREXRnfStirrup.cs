@@ -102,7 +102,7 @@ namespace REX.Common.Reinforcement
 			Stir.intNumPts = 0;
 			// Room for one extra point, so a closed stirrup can repeat its first point at the end.
 			Stir.dblPoints = new double[Stir.dblOutline.Length + 3];
-			bool flag1 = false;
+			bool inLocalFrame = false;
 			REX.Common.Geometry.TransformDbl tran = new REX.Common.Geometry.TransformDbl();
 
 			// Work in a local frame when the plane normal is mostly horizontal (|z| below 0.5), so
@@ -117,7 +117,7 @@ namespace REX.Common.Reinforcement
 				tran.BasisY = REX.Common.Geometry.REXGeometry.GetUnitVector(REX.Common.Geometry.REXGeometry.CrossProduct(vec1, Stir.dblNormal));
 				tran.BasisZ = Stir.dblNormal;
 				Stir.dblOutline = REX.Common.Geometry.REXGeometry.TransformManyPt2Local(Stir.dblOutline, tran);
-				flag1 = true;
+				inLocalFrame = true;
 			}
 
 			for (int ipt = 1; ipt <= Stir.intNumOutlnPts; ipt++)
@@ -163,7 +163,7 @@ namespace REX.Common.Reinforcement
 
 			// Both outline and points go back to global coordinates with the same frame that took
 			// them to local ones.
-			if (flag1)
+			if (inLocalFrame)
 			{
 				Stir.dblOutline = REX.Common.Geometry.REXGeometry.TransformManyPt2Global(Stir.dblOutline, tran);
 				Stir.dblPoints = REX.Common.Geometry.REXGeometry.TransformManyPt2Global(Stir.dblPoints, tran);
@@ -190,7 +190,7 @@ namespace REX.Common.Reinforcement
 			double off = -(Stir.dblCover + Stir.dblDiam / 2);
 			Stir.intNumOutlnPts = 0;
 			Stir.dblOutline = new double[Stir.dblPoints.Length + 3];
-			bool flag1 = false;
+			bool inLocalFrame = false;
 			REX.Common.Geometry.TransformDbl tran = new REX.Common.Geometry.TransformDbl();
 			// Same local frame rule as in Calculate, built from the bar points.
 			if (Stir.dblNormal != null && Math.Abs(Stir.dblNormal[2]) < 0.5 && Stir.intNumPts >= 2)
@@ -202,7 +202,7 @@ namespace REX.Common.Reinforcement
 				tran.BasisY = REX.Common.Geometry.REXGeometry.GetUnitVector(REX.Common.Geometry.REXGeometry.CrossProduct(vec1, Stir.dblNormal));
 				tran.BasisZ = Stir.dblNormal;
 				Stir.dblPoints = REX.Common.Geometry.REXGeometry.TransformManyPt2Local(Stir.dblPoints, tran);
-				flag1 = true;
+				inLocalFrame = true;
 			}
 			for (int ipt = 1; ipt <= Stir.intNumPts; ipt++)
 			{
@@ -220,7 +220,7 @@ namespace REX.Common.Reinforcement
 			Stir.dblOutline = Util.TrimVector(Stir.dblOutline, Stir.intNumOutlnPts);
 			// Each outline point takes the Z of its matching bar point.
 			for (int i = 1; i <= Stir.intNumPts; i++) Stir.dblOutline[i * 3 - 1] = Stir.dblPoints[i * 3 - 1];
-			if (flag1)
+			if (inLocalFrame)
 			{
 				Stir.dblOutline = REX.Common.Geometry.REXGeometry.TransformManyPt2Global(Stir.dblOutline, tran);
 				Stir.dblPoints = REX.Common.Geometry.REXGeometry.TransformManyPt2Global(Stir.dblPoints, tran);

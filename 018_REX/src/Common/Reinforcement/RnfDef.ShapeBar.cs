@@ -776,38 +776,38 @@ namespace REX.Common.Reinforcement
                 ShapeDims = (REXRebarShapeDimensions)REXSerialization.Deserialize(Data);
                 len = Data.ReadInt32();
                 InsPoint = new double[len];
-                for (int num = 0; num < len; num++)
+                for (int i = 0; i < len; i++)
                 {
-                    InsPoint[num] = Data.ReadDouble();
+                    InsPoint[i] = Data.ReadDouble();
                 }
                 len = Data.ReadInt32();
                 Vector = new double[len];
-                for (int num2 = 0; num2 < len; num2++)
+                for (int i = 0; i < len; i++)
                 {
-                    Vector[num2] = Data.ReadDouble();
+                    Vector[i] = Data.ReadDouble();
                 }
                 // Values are read into the arrays of a fresh TransformDbl, so each stored length
                 // must fit the arrays that TransformDbl allocates.
                 TranRexLoc = new TransformDbl();
                 len = Data.ReadInt32();
-                for (int num3 = 0; num3 < len; num3++)
+                for (int i = 0; i < len; i++)
                 {
-                    TranRexLoc.BasisX[num3] = Data.ReadDouble();
+                    TranRexLoc.BasisX[i] = Data.ReadDouble();
                 }
                 len = Data.ReadInt32();
-                for (int num4 = 0; num4 < len; num4++)
+                for (int i = 0; i < len; i++)
                 {
-                    TranRexLoc.BasisY[num4] = Data.ReadDouble();
+                    TranRexLoc.BasisY[i] = Data.ReadDouble();
                 }
                 len = Data.ReadInt32();
-                for (int num5 = 0; num5 < len; num5++)
+                for (int i = 0; i < len; i++)
                 {
-                    TranRexLoc.BasisZ[num5] = Data.ReadDouble();
+                    TranRexLoc.BasisZ[i] = Data.ReadDouble();
                 }
                 len = Data.ReadInt32();
-                for (int num6 = 0; num6 < len; num6++)
+                for (int i = 0; i < len; i++)
                 {
-                    TranRexLoc.Origin[num6] = Data.ReadDouble();
+                    TranRexLoc.Origin[i] = Data.ReadDouble();
                 }
                 if (iVersion > 1)
                 {
@@ -825,7 +825,7 @@ namespace REX.Common.Reinforcement
                     // version loads with that version's defaults.
                     ShapeSegments.Clear();
                     len = Data.ReadInt32();
-                    for (int num7 = 0; num7 < len; num7++)
+                    for (int i = 0; i < len; i++)
                     {
                         AREXRnfShapeBar segmentBar = new AREXRnfShapeBar();
                         segmentBar.OnLoad(ref Data);
@@ -838,9 +838,9 @@ namespace REX.Common.Reinforcement
                     HookEnd = Data.ReadInt32();
                     len = Data.ReadInt32();
                     Normal = new double[len];
-                    for (int num8 = 0; num8 < len; num8++)
+                    for (int i = 0; i < len; i++)
                     {
-                        Normal[num8] = Data.ReadDouble();
+                        Normal[i] = Data.ReadDouble();
                     }
                 }
                 else

@@ -315,16 +315,16 @@ namespace REX.Common.Revit.Concrete
                 bool centerSupp = false;
                 REXTypeSupport makeSupp = REXTypeSupport.NULL;
 
-                foreach (REXTypeSupport obj in ConnectType)
+                foreach (REXTypeSupport supportType in ConnectType)
                 {
-                    if (obj == REXTypeSupport.DOWN_UP)
-                        return obj;
+                    if (supportType == REXTypeSupport.DOWN_UP)
+                        return supportType;
 
-                    if (obj == REXTypeSupport.UP)
+                    if (supportType == REXTypeSupport.UP)
                         upSupp = true;
-                    else if (obj == REXTypeSupport.CENTER)
+                    else if (supportType == REXTypeSupport.CENTER)
                         centerSupp = true;
-                    else if (obj == REXTypeSupport.DOWN)
+                    else if (supportType == REXTypeSupport.DOWN)
                         downSupp = true;
                 }
 
@@ -350,18 +350,18 @@ namespace REX.Common.Revit.Concrete
                 bool centerSupp = false;
                 REXTypeSupport makeSupp = REXTypeSupport.NULL;
 
-                foreach (REXTypeSupport obj in ConnectType)
+                foreach (REXTypeSupport supportType in ConnectType)
                 {
-                    if (CheckPlace(obj, placeSupport))
+                    if (CheckPlace(supportType, placeSupport))
                     {
-                        if (obj == REXTypeSupport.DOWN_UP)
-                            return obj;
+                        if (supportType == REXTypeSupport.DOWN_UP)
+                            return supportType;
 
-                        if (obj == REXTypeSupport.UP)
+                        if (supportType == REXTypeSupport.UP)
                             upSupp = true;
-                        else if (obj == REXTypeSupport.CENTER)
+                        else if (supportType == REXTypeSupport.CENTER)
                             centerSupp = true;
-                        else if (obj == REXTypeSupport.DOWN)
+                        else if (supportType == REXTypeSupport.DOWN)
                             downSupp = true;
                     }
                 }
@@ -629,9 +629,9 @@ namespace REX.Common.Revit.Concrete
             /// Relies on REXTypeSupport and REXPlaceSupport sharing bit values for the cast.
             /// DOWN_UP matches any placeSupport except exactly CENTER.
             /// </summary>
-            private bool CheckPlace(REXTypeSupport obj, REXPlaceSupport placeSupport)
+            private bool CheckPlace(REXTypeSupport supportType, REXPlaceSupport placeSupport)
             {
-                if (((obj & (REXTypeSupport)placeSupport) != 0) || (obj == REXTypeSupport.DOWN_UP) && (placeSupport != REXPlaceSupport.CENTER))
+                if (((supportType & (REXTypeSupport)placeSupport) != 0) || (supportType == REXTypeSupport.DOWN_UP) && (placeSupport != REXPlaceSupport.CENTER))
                     return true;
                 return false;
             }

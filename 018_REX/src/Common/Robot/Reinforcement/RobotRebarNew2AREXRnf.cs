@@ -571,9 +571,9 @@ namespace REX.Common.Robot.Reinforcement
 				// Moving to the border zeroes the first coordinate (the Robot X, along the member)
 				// of every point before conversion, which flattens the stirrup into the section
 				// plane. Points are addressed from 1 by the helper.
-				int num = Res.dblOutline.GetLength(0) / 3;
+				int pointCount = Res.dblOutline.GetLength(0) / 3;
 
-				for (int n = 0; n < num; n++)
+				for (int n = 0; n < pointCount; n++)
 				{
 					m_Util.SetPnt(Res.dblOutline, n + 1, 0, m_Util.GetY(Res.dblOutline, n + 1), m_Util.GetZ(Res.dblOutline, n + 1));
 				}
