@@ -477,10 +477,10 @@ namespace REX.DReinfColumn
 		}
 
 		// Работа с информацией из ComboBox-ов
-		public int GetIndex(string str, System.Windows.Forms.ComboBox obj)
+		public int GetIndex(string str, System.Windows.Forms.ComboBox combo)
 		{
-			for (int i=0; i<obj.Items.Count; i++)
-				if(str == obj.Items[i].ToString())
+			for (int i=0; i<combo.Items.Count; i++)
+				if(str == combo.Items[i].ToString())
 					return i;
 			return -1;
 		}
@@ -4036,26 +4036,26 @@ namespace REX.DReinfColumn
             /// <summary>
             /// Считывание информации из данных не-Revit'a (ImageProvider в ContentGenerator)
             /// </summary>
-            /// <param name="obj"></param>
-            public void SetValue(InfoContx obj)
+            /// <param name="source"></param>
+            public void SetValue(InfoContx source)
             {
                 // The catalogue objects are shared by reference with the source, not copied.
                 Clear();
-                for (int i = 0; i < obj.Count_RebarInfoId; i++)
-                    Add_RebarInfoId(obj.Get_RebarInfoId(i));
+                for (int i = 0; i < source.Count_RebarInfoId; i++)
+                    Add_RebarInfoId(source.Get_RebarInfoId(i));
 
-                for (int i = 0; i < obj.Count_MountPartInfoId; i++)
-                    Add_MountPartInfoId(obj.Get_MountPartInfoId(i));
+                for (int i = 0; i < source.Count_MountPartInfoId; i++)
+                    Add_MountPartInfoId(source.Get_MountPartInfoId(i));
 
-                for (int i = 0; i < obj.Count_ReinfBar; i++)
-                    Add_ReinfBar(obj.Get_ReinfBar(i));
-                for (int i = 0; i < obj.Count_ReinfHook; i++)
-                    Add_ReinfHook(obj.Get_ReinfHook(i));
-                for (int i = 0; i < obj.Count_ReinfStirrupTieHook; i++)
-                    Add_ReinfStirrupTieHook(obj.Get_ReinfStirrupTieHook(i));
-                for (int i = 0; i < obj.Count_ReinfCover; i++)
-                    Add_ReinfCover(obj.Get_ReinfCover(i));
-                ReinfFromRSA = obj.ReinfFromRSA;
+                for (int i = 0; i < source.Count_ReinfBar; i++)
+                    Add_ReinfBar(source.Get_ReinfBar(i));
+                for (int i = 0; i < source.Count_ReinfHook; i++)
+                    Add_ReinfHook(source.Get_ReinfHook(i));
+                for (int i = 0; i < source.Count_ReinfStirrupTieHook; i++)
+                    Add_ReinfStirrupTieHook(source.Get_ReinfStirrupTieHook(i));
+                for (int i = 0; i < source.Count_ReinfCover; i++)
+                    Add_ReinfCover(source.Get_ReinfCover(i));
+                ReinfFromRSA = source.ReinfFromRSA;
             }
 
             public void Add_MountingParts(MountingPartList mountingParts)
@@ -4079,22 +4079,22 @@ namespace REX.DReinfColumn
 				base.Clear();
 			}
 
-			public void SetValue(InfoContx obj)
+			public void SetValue(InfoContx source)
 			{
 				Clear();
-				for (int i = 0; i < obj.Count_RebarInfoId; i++)
-					Add_RebarInfoId(obj.Get_RebarInfoId(i));
-                for (int i = 0; i < obj.Count_MountPartInfoId; i++)
-                    Add_MountPartInfoId(obj.Get_MountPartInfoId(i));
-				for (int i = 0; i < obj.Count_ReinfBar; i++)
-					Add_ReinfBar(obj.Get_ReinfBar(i));
-				for (int i = 0; i < obj.Count_ReinfHook; i++)
-					Add_ReinfHook(obj.Get_ReinfHook(i));
-				for (int i = 0; i < obj.Count_ReinfStirrupTieHook; i++)
-					Add_ReinfStirrupTieHook(obj.Get_ReinfStirrupTieHook(i));
-				for (int i = 0; i < obj.Count_ReinfCover; i++)
-					Add_ReinfCover(obj.Get_ReinfCover(i));
-                ReinfFromRSA = obj.ReinfFromRSA;
+				for (int i = 0; i < source.Count_RebarInfoId; i++)
+					Add_RebarInfoId(source.Get_RebarInfoId(i));
+                for (int i = 0; i < source.Count_MountPartInfoId; i++)
+                    Add_MountPartInfoId(source.Get_MountPartInfoId(i));
+				for (int i = 0; i < source.Count_ReinfBar; i++)
+					Add_ReinfBar(source.Get_ReinfBar(i));
+				for (int i = 0; i < source.Count_ReinfHook; i++)
+					Add_ReinfHook(source.Get_ReinfHook(i));
+				for (int i = 0; i < source.Count_ReinfStirrupTieHook; i++)
+					Add_ReinfStirrupTieHook(source.Get_ReinfStirrupTieHook(i));
+				for (int i = 0; i < source.Count_ReinfCover; i++)
+					Add_ReinfCover(source.Get_ReinfCover(i));
+                ReinfFromRSA = source.ReinfFromRSA;
             }
 		}
 

@@ -251,7 +251,7 @@ namespace REX.DReinfColumn.Resources.Dialogs {
     /// Call this function instead of ShowDialog().
     /// </summary>
     public bool LoadDialog(ref InternalStirrup stirrup) {
-      bool flag = false;
+      bool accepted = false;
       m_InterStirr = stirrup;
       // Controls must be filled first, because the TypeStirrups setter checks the type against the
       // item count.
@@ -261,9 +261,9 @@ namespace REX.DReinfColumn.Resources.Dialogs {
       if (ShowDialog(ThisExtension.GetWindowForParent()) == DialogResult.OK) {
         SetData();
         stirrup = m_InterStirr;
-        flag = true;
+        accepted = true;
       }
-      return flag;
+      return accepted;
     }
 
     /// <summary>

@@ -86,7 +86,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
       // bStarted stays false while controls are filled, so the value and selection handlers
       // neither clear additional stirrups nor recalculate dowels during loading.
       this.bStarted = false;
-      Data.UserCntrlBars obj = this.m_Data.FormsRnfB;
+      Data.UserCntrlBars formsBars = this.m_Data.FormsRnfB;
       m_Dfm.AddUnitObject(editBox5, EUnitType.UT_BAR_DIAMETER, 1);
 
       // Limits are set before the stored counts are assigned because NumericUpDown.Value throws
@@ -103,11 +103,11 @@ namespace REX.DReinfColumn.Resources.Dialogs
       updnBundleCount.Maximum = 4;
 
       // The stored double is truncated, so 3.7 loads as 3.
-      this.numericUpDown1.Value = (decimal)(int)obj.NumberB;
-      this.numericUpDown2.Value = (decimal)(int)obj.NumberH;
-      this.numericUpDown3.Value = (decimal)(int)obj.NumberCirc;
-      updnBundleCount.Value = (decimal)(int)obj.NumberBundles;
-      chkBundles.Checked = obj.BundlesChecked;
+      this.numericUpDown1.Value = (decimal)(int)formsBars.NumberB;
+      this.numericUpDown2.Value = (decimal)(int)formsBars.NumberH;
+      this.numericUpDown3.Value = (decimal)(int)formsBars.NumberCirc;
+      updnBundleCount.Value = (decimal)(int)formsBars.NumberBundles;
+      chkBundles.Checked = formsBars.BundlesChecked;
       this.InitializeComboBoxes();
 
       this.InitializeTextBoxes();
@@ -118,12 +118,12 @@ namespace REX.DReinfColumn.Resources.Dialogs
 
       // Fields are taken from the stored data after the lists are refilled, then pushed into the
       // combos. Where a list is empty, the field keeps the stored object.
-      this.m_HookMainStr = obj.HookMainStr;
-      this.m_HookMainEnd = obj.HookMainEnd;
-      this.m_RebarMain = obj.RebarMain;
+      this.m_HookMainStr = formsBars.HookMainStr;
+      this.m_HookMainEnd = formsBars.HookMainEnd;
+      this.m_RebarMain = formsBars.RebarMain;
       // m_ParamMain must be set before comboBox2 is selected below, because that selection refills
       // the steel list and tries to reselect this parameter.
-      this.m_ParamMain = obj.ParamMain;
+      this.m_ParamMain = formsBars.ParamMain;
       if (this.comboBox1.Items.Count > 0)
       {
         this.comboBox1.SelectedItem = (object) this.m_HookMainStr;
@@ -139,10 +139,10 @@ namespace REX.DReinfColumn.Resources.Dialogs
       // The handler ignores this assignment because bStarted is still false. The explicit call
       // below applies the disabled state only when bars are off; otherwise controls stay as
       // initialised above.
-      this.chkBarsExist.Checked = obj.BarsExist;
+      this.chkBarsExist.Checked = formsBars.BarsExist;
       this.bStarted = true;
 
-      if (!obj.BarsExist)
+      if (!formsBars.BarsExist)
         chkBarsExist_CheckedChanged(this, new EventArgs());
     }
 
@@ -152,25 +152,25 @@ namespace REX.DReinfColumn.Resources.Dialogs
       // parameter must be set, since their names are stored below.
       if (this.m_Data != null && m_Dfm != null)
       {
-        Data.UserCntrlBars obj = this.m_Data.FormsRnfB;
-        obj.NumberB = (double) this.numericUpDown1.Value;
-        obj.NumberH = (double) this.numericUpDown2.Value;
-        obj.NumberCirc = (double) this.numericUpDown3.Value;
-        obj.NumberBundles = (double) updnBundleCount.Value;
-        obj.BundlesChecked = chkBundles.Checked;
-        obj.Cntrl_ComboMainHookStr = this.GetHooksStart;
-        obj.Cntrl_ComboRebarMain = this.GetRebarMain;
-        obj.Cntrl_ComboSteelMain = this.GetParamBar;
-        obj.Cntrl_ComboMainHookEnd = this.GetHooksEnd;
-        obj.ParamMain = this.m_ParamMain;
-        obj.HookMainStr = this.m_HookMainStr;
-        obj.HookMainEnd = this.m_HookMainEnd;
-        obj.RebarMain = this.m_RebarMain;
-        obj.Cntrl_FamiliesMainHookStr = this.m_HookMainStr.Name;
-        obj.Cntrl_FamiliesMainHookEnd = this.m_HookMainEnd.Name;
-        obj.Cntrl_FamiliesRebarMain = this.m_RebarMain.Name;
-        obj.Cntrl_FamiliesSteelMain = this.m_ParamMain.Material.Name;
-        obj.BarsExist = this.chkBarsExist.Checked;
+        Data.UserCntrlBars formsBars = this.m_Data.FormsRnfB;
+        formsBars.NumberB = (double) this.numericUpDown1.Value;
+        formsBars.NumberH = (double) this.numericUpDown2.Value;
+        formsBars.NumberCirc = (double) this.numericUpDown3.Value;
+        formsBars.NumberBundles = (double) updnBundleCount.Value;
+        formsBars.BundlesChecked = chkBundles.Checked;
+        formsBars.Cntrl_ComboMainHookStr = this.GetHooksStart;
+        formsBars.Cntrl_ComboRebarMain = this.GetRebarMain;
+        formsBars.Cntrl_ComboSteelMain = this.GetParamBar;
+        formsBars.Cntrl_ComboMainHookEnd = this.GetHooksEnd;
+        formsBars.ParamMain = this.m_ParamMain;
+        formsBars.HookMainStr = this.m_HookMainStr;
+        formsBars.HookMainEnd = this.m_HookMainEnd;
+        formsBars.RebarMain = this.m_RebarMain;
+        formsBars.Cntrl_FamiliesMainHookStr = this.m_HookMainStr.Name;
+        formsBars.Cntrl_FamiliesMainHookEnd = this.m_HookMainEnd.Name;
+        formsBars.Cntrl_FamiliesRebarMain = this.m_RebarMain.Name;
+        formsBars.Cntrl_FamiliesSteelMain = this.m_ParamMain.Material.Name;
+        formsBars.BarsExist = this.chkBarsExist.Checked;
       }
     }
 
@@ -301,21 +301,21 @@ namespace REX.DReinfColumn.Resources.Dialogs
 
     private void InitializeTextBoxes()
     {
-      bool flag = true;
+      bool perSideCounts = true;
       // Section type 7 uses the single count in numericUpDown3. Every other type uses the two
       // per-side counts.
       if (this.m_Data.GeomData.SectType == 7)
-        flag = false;
-      this.label23.Visible = !flag;
-      this.label8.Visible = flag;
-      this.label10.Visible = flag;
-      this.label12.Visible = flag;
-      this.label9.Visible = flag;
-      this.label11.Visible = flag;
-      this.label13.Visible = flag;
-      this.numericUpDown1.Visible = flag;
-      this.numericUpDown2.Visible = flag;
-      this.numericUpDown3.Visible = !flag;
+        perSideCounts = false;
+      this.label23.Visible = !perSideCounts;
+      this.label8.Visible = perSideCounts;
+      this.label10.Visible = perSideCounts;
+      this.label12.Visible = perSideCounts;
+      this.label9.Visible = perSideCounts;
+      this.label11.Visible = perSideCounts;
+      this.label13.Visible = perSideCounts;
+      this.numericUpDown1.Visible = perSideCounts;
+      this.numericUpDown2.Visible = perSideCounts;
+      this.numericUpDown3.Visible = !perSideCounts;
     }
 
     private void InitializePicture()
@@ -366,15 +366,15 @@ namespace REX.DReinfColumn.Resources.Dialogs
 
     private void ControlComboSteel(UserComboBox ComboBoxMain, UserComboBox ComboBoxSteel, REXBarParam ComboBoxSteelIndx, REXEditBox CurEditBox)
     {
-      REXBar obj = ComboBoxMain.SelectedItem as REXBar;
+      REXBar bar = ComboBoxMain.SelectedItem as REXBar;
       ComboBoxSteel.Items.Clear();
-      if (obj != (REXBar)null)
+      if (bar != (REXBar)null)
       {
         double Diam = 0.0;
         if (this.m_Data.InfoData.Count_ReinfBar > 0)
         {
-          Diam = obj.Diameter;
-          ComboBoxSteel.AddToItemParam = obj.CollectionParameter;
+          Diam = bar.Diameter;
+          ComboBoxSteel.AddToItemParam = bar.CollectionParameter;
         }
         // The diameter shown is 0 when InfoData has no bars.
         this.m_Dfm.SetDataBase(CurEditBox, Diam);
