@@ -186,7 +186,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 			edMainStirCover.TextBoxMode = true;
 			((Control)edMainStirCover).Size = new Size(85, 21);
 			((Control)edMainStirCover.EditBox).TabIndex = edMainStirCover.TabIndex;
-			base.ThisExtension.DFM.AddUnitObject((IUnitObject)edMainStirCover.EditBox, (EUnitType)11, 1);
+			base.ThisExtension.DFM.AddUnitObject((IUnitObject)edMainStirCover.EditBox, EUnitType.Dimensions_CoverChar, 1);
 			base.ThisExtension.DFM.SetBaseMaxValue((IUnitObject)edMainStirCover.EditBox, value: true, formsStrr.CoverMax);
 			base.ThisExtension.DFM.SetBaseMinValue((IUnitObject)edMainStirCover.EditBox, value: true, formsStrr.CoverMin);
 		}
@@ -194,15 +194,15 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		{
 			edMainStirCover.TextBoxMode = false;
 			((Control)edMainStirCover).Size = new Size(127, 21);
-			base.ThisExtension.DFM.AddUnitObject((IUnitObject)(object)edMainStirCover, (EUnitType)11, 1);
+			base.ThisExtension.DFM.AddUnitObject((IUnitObject)(object)edMainStirCover, EUnitType.Dimensions_CoverChar, 1);
 			base.ThisExtension.DFM.SetBaseMaxValue((IUnitObject)(object)edMainStirCover, value: true, formsStrr.CoverMax);
 			base.ThisExtension.DFM.SetBaseMinValue((IUnitObject)(object)edMainStirCover, value: true, formsStrr.CoverMin);
 		}
-		m_Dfm.AddUnitObject((IUnitObject)(object)edMainStirA, (EUnitType)2, 1);
-		m_Dfm.AddUnitObject((IUnitObject)(object)edMainStirDiam, (EUnitType)17, 1);
-		m_Dfm.AddUnitObject((IUnitObject)(object)edAddBarDiam, (EUnitType)17, 1);
-		m_Dfm.AddUnitObject((IUnitObject)(object)edAddStirDiam, (EUnitType)17, 1);
-		m_Dfm.AddUnitObject((IUnitObject)(object)edAddStirSa, (EUnitType)12, 1);
+		m_Dfm.AddUnitObject((IUnitObject)(object)edMainStirA, EUnitType.Dimensions_SectionDim, 1);
+		m_Dfm.AddUnitObject((IUnitObject)(object)edMainStirDiam, EUnitType.Dimensions_BarDiameter, 1);
+		m_Dfm.AddUnitObject((IUnitObject)(object)edAddBarDiam, EUnitType.Dimensions_BarDiameter, 1);
+		m_Dfm.AddUnitObject((IUnitObject)(object)edAddStirDiam, EUnitType.Dimensions_BarDiameter, 1);
+		m_Dfm.AddUnitObject((IUnitObject)(object)edAddStirSa, EUnitType.Dimensions_Spacing, 1);
 		m_Dfm.SetBaseMaxValue((IUnitObject)(object)edMainStirA, value: true, formsStrr.LapSMax);
 		m_Dfm.SetBaseMinValue((IUnitObject)(object)edMainStirA, value: true, formsStrr.LapSMin);
 		if (bASD)
