@@ -921,25 +921,25 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 		{
 			return;
 		}
-		if (((object)sender).Equals(edLl1))
+		if (sender.Equals(edLl1))
 		{
 			cntAdd.LenL1[span] = m_Dfm.GetDataBase(edLl1);
 			SetDataLeftSupp(span);
 			m_ChangeValue = true;
 		}
-		else if (((object)sender).Equals(edLr1))
+		else if (sender.Equals(edLr1))
 		{
 			cntAdd.LenR1[span] = m_Dfm.GetDataBase(edLr1);
 			SetDataLeftSupp(span);
 			m_ChangeValue = true;
 		}
-		else if (((object)sender).Equals(edLl3))
+		else if (sender.Equals(edLl3))
 		{
 			cntAdd.LenL3[span] = m_Dfm.GetDataBase(edLl3);
 			SetDataRightSupp(span);
 			m_ChangeValue = true;
 		}
-		else if (((object)sender).Equals(edLr3))
+		else if (sender.Equals(edLr3))
 		{
 			cntAdd.LenR3[span] = m_Dfm.GetDataBase(edLr3);
 			SetDataRightSupp(span);

@@ -168,7 +168,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 
 	public void SetDialog()
 	{
-		Extension extension = (Extension)(object)base.ThisExtension;
+		Extension extension = (Extension)base.ThisExtension;
 		m_Data = extension.Data;
 		// Also enables the material combos for other product types when the content generator is
 		// used. This must run before InitializeComboBoxes, which reads bGalrivo.
@@ -194,27 +194,27 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		{
 			edMainStirCover.TextBoxMode = false;
 			((Control)edMainStirCover).Size = new Size(127, 21);
-			base.ThisExtension.DFM.AddUnitObject((IUnitObject)(object)edMainStirCover, EUnitType.Dimensions_CoverChar, 1);
-			base.ThisExtension.DFM.SetBaseMaxValue((IUnitObject)(object)edMainStirCover, value: true, formsStrr.CoverMax);
-			base.ThisExtension.DFM.SetBaseMinValue((IUnitObject)(object)edMainStirCover, value: true, formsStrr.CoverMin);
+			base.ThisExtension.DFM.AddUnitObject((IUnitObject)edMainStirCover, EUnitType.Dimensions_CoverChar, 1);
+			base.ThisExtension.DFM.SetBaseMaxValue((IUnitObject)edMainStirCover, value: true, formsStrr.CoverMax);
+			base.ThisExtension.DFM.SetBaseMinValue((IUnitObject)edMainStirCover, value: true, formsStrr.CoverMin);
 		}
-		m_Dfm.AddUnitObject((IUnitObject)(object)edMainStirA, EUnitType.Dimensions_SectionDim, 1);
-		m_Dfm.AddUnitObject((IUnitObject)(object)edMainStirDiam, EUnitType.Dimensions_BarDiameter, 1);
-		m_Dfm.AddUnitObject((IUnitObject)(object)edAddBarDiam, EUnitType.Dimensions_BarDiameter, 1);
-		m_Dfm.AddUnitObject((IUnitObject)(object)edAddStirDiam, EUnitType.Dimensions_BarDiameter, 1);
-		m_Dfm.AddUnitObject((IUnitObject)(object)edAddStirSa, EUnitType.Dimensions_Spacing, 1);
-		m_Dfm.SetBaseMaxValue((IUnitObject)(object)edMainStirA, value: true, formsStrr.LapSMax);
-		m_Dfm.SetBaseMinValue((IUnitObject)(object)edMainStirA, value: true, formsStrr.LapSMin);
+		m_Dfm.AddUnitObject((IUnitObject)edMainStirA, EUnitType.Dimensions_SectionDim, 1);
+		m_Dfm.AddUnitObject((IUnitObject)edMainStirDiam, EUnitType.Dimensions_BarDiameter, 1);
+		m_Dfm.AddUnitObject((IUnitObject)edAddBarDiam, EUnitType.Dimensions_BarDiameter, 1);
+		m_Dfm.AddUnitObject((IUnitObject)edAddStirDiam, EUnitType.Dimensions_BarDiameter, 1);
+		m_Dfm.AddUnitObject((IUnitObject)edAddStirSa, EUnitType.Dimensions_Spacing, 1);
+		m_Dfm.SetBaseMaxValue((IUnitObject)edMainStirA, value: true, formsStrr.LapSMax);
+		m_Dfm.SetBaseMinValue((IUnitObject)edMainStirA, value: true, formsStrr.LapSMin);
 		if (bASD)
 		{
 			base.ThisExtension.DFM.SetDataBase((IUnitObject)edMainStirCover.EditBox, formsStrr.Cover);
 		}
 		else if (!m_Data.FillCoverComboBox(edMainStirCover, m_Data.InfoData.CollectionReinfCover, formsStrr.NewCover))
 		{
-			base.ThisExtension.DFM.SetDataBase((IUnitObject)(object)edMainStirCover, formsStrr.Cover);
+			base.ThisExtension.DFM.SetDataBase((IUnitObject)edMainStirCover, formsStrr.Cover);
 		}
-		m_Dfm.SetDataBase((IUnitObject)(object)edMainStirA, formsStrr.LapS);
-		m_Dfm.SetDataBase((IUnitObject)(object)edAddStirSa, formsStrr.AddStirSpacing);
+		m_Dfm.SetDataBase((IUnitObject)edMainStirA, formsStrr.LapS);
+		m_Dfm.SetDataBase((IUnitObject)edAddStirSa, formsStrr.AddStirSpacing);
 		InitializeComboBoxes();
 		ControlComboStirrups();
 		m_HooksStirrup1_1 = formsStrr.HookStr1;
@@ -308,7 +308,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 			formsStrr.ParamAddBar = m_ParamLong;
 			formsStrr.ParamAddStr = m_ParamAddStirr;
 			formsStrr.CheckBox = checkBox1.Checked;
-			formsStrr.LapS = m_Dfm.GetDataBase((IUnitObject)(object)edMainStirA);
+			formsStrr.LapS = m_Dfm.GetDataBase((IUnitObject)edMainStirA);
 			// In text-box mode the typed cover is stored. Otherwise the selected cover's distance
 			// is stored, and with no cover the previous value stays.
 			if (bASD)
@@ -372,7 +372,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 				formsStrr.Cntr_FamiliesIndx10 = m_ParamAddStirr.Material.Name;
 			}
 			formsStrr.AddStirDistrDiffrent = chkDifAddStirDistr.Checked;
-			formsStrr.AddStirSpacing = m_Dfm.GetDataBase((IUnitObject)(object)edAddStirSa);
+			formsStrr.AddStirSpacing = m_Dfm.GetDataBase((IUnitObject)edAddStirSa);
 		}
 	}
 
@@ -451,7 +451,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 				Data.UserCntrlStirr formsStrr = m_Data.FormsStrr;
 				// In text-box mode the typed value is used. In list mode the selected cover's
 				// distance is used, and the combo's numeric value only when no cover is set.
-				double cover = (edMainStirCover.TextBoxMode ? base.ThisExtension.DFM.GetDataBase((IUnitObject)edMainStirCover.EditBox) : ((m_Cover == null) ? base.ThisExtension.DFM.GetDataBase((IUnitObject)(object)edMainStirCover) : m_Cover.Distance));
+				double cover = (edMainStirCover.TextBoxMode ? base.ThisExtension.DFM.GetDataBase((IUnitObject)edMainStirCover.EditBox) : ((m_Cover == null) ? base.ThisExtension.DFM.GetDataBase((IUnitObject)edMainStirCover) : m_Cover.Distance));
 				if (cover > formsStrr.CoverMax)
 				{
 					cover = formsStrr.CoverMax;
@@ -532,7 +532,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 	/// </summary>
 	private void ControlComboImage1()
 	{
-		UserControlBarsMain userControlBarsMain = ((Extension)(object)base.ThisExtension).userControlBarsMain;
+		UserControlBarsMain userControlBarsMain = ((Extension)base.ThisExtension).userControlBarsMain;
 		edMainStirA.Enabled = true;
 		((Control)label8).ForeColor = SystemColors.ControlText;
 		// The picture is drawn at the origin of a bitmap sized to the box. An index outside 0 to 3
@@ -565,9 +565,9 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		userControlBarsMain.SetBarsCount();
 		if (bInitialized)
 		{
-			((Extension)(object)base.ThisExtension).userControlStirrupZone.UpdateZones();
-			((Extension)(object)base.ThisExtension).userControlBarsAdd.SetBarsCountBot();
-			((Extension)(object)base.ThisExtension).userControlBarsAdd2.SetBarsCountTop();
+			((Extension)base.ThisExtension).userControlStirrupZone.UpdateZones();
+			((Extension)base.ThisExtension).userControlBarsAdd.SetBarsCountBot();
+			((Extension)base.ThisExtension).userControlBarsAdd2.SetBarsCountTop();
 		}
 	}
 
@@ -588,7 +588,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 				dataBase = reXBar.Diameter;
 				ComboBoxSteel.AddToItemParam = reXBar.CollectionParameter;
 			}
-			m_Dfm.SetDataBase((IUnitObject)(object)CurEditBox, dataBase);
+			m_Dfm.SetDataBase((IUnitObject)CurEditBox, dataBase);
 			if (ComboBoxSteelIndx != null && ((ComboBox)ComboBoxSteel).Items.Count > 0)
 			{
 				ComboBoxSteel.SelectedItem = ComboBoxSteelIndx;
@@ -665,8 +665,8 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 
 	private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		UserControlBarsMain userControlBarsMain = ((Extension)(object)base.ThisExtension).userControlBarsMain;
-		UserControlBarsAdd userControlBarsAdd = ((Extension)(object)base.ThisExtension).userControlBarsAdd;
+		UserControlBarsMain userControlBarsMain = ((Extension)base.ThisExtension).userControlBarsMain;
+		UserControlBarsAdd userControlBarsAdd = ((Extension)base.ThisExtension).userControlBarsAdd;
 		// Index -1 keeps the stored bar, but ControlComboSteel still runs and clears the material
 		// list.
 		if (((ListControl)comboBox2).SelectedIndex >= 0)
@@ -686,7 +686,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		}
 		if (bInitialized)
 		{
-			((Extension)(object)base.ThisExtension).userControlStirrupZone.UpdateZones();
+			((Extension)base.ThisExtension).userControlStirrupZone.UpdateZones();
 		}
 	}
 
@@ -762,7 +762,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		// Zones are rebuilt only when shrinkage stirrups are switched on.
 		if (bInitialized && checkBox1.Checked)
 		{
-			((Extension)(object)base.ThisExtension).userControlStirrupZone.UpdateZones();
+			((Extension)base.ThisExtension).userControlStirrupZone.UpdateZones();
 		}
 	}
 
@@ -778,7 +778,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 			if (bInitialized && m_Data.FormsStrr.Cover != m_Cover.Distance)
 			{
 				m_Data.FormsStrr.Cover = m_Cover.Distance;
-				((Extension)(object)base.ThisExtension).userControlStirrupZone.UpdateZones();
+				((Extension)base.ThisExtension).userControlStirrupZone.UpdateZones();
 			}
 		}
 	}
@@ -798,8 +798,8 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 			if (base.ThisExtension.DFM.GetDataBase((IUnitObject)edMainStirCover.EditBox) > 0.0001)
 			{
 				m_Cover = new REXCover("", base.ThisExtension.DFM.GetDataBase((IUnitObject)edMainStirCover.EditBox));
-				UserControlBarsMain userControlBarsMain = ((Extension)(object)base.ThisExtension).userControlBarsMain;
-				UserControlBarsAdd userControlBarsAdd = ((Extension)(object)base.ThisExtension).userControlBarsAdd;
+				UserControlBarsMain userControlBarsMain = ((Extension)base.ThisExtension).userControlBarsMain;
+				UserControlBarsAdd userControlBarsAdd = ((Extension)base.ThisExtension).userControlBarsAdd;
 				m_ChangeValue = true;
 				if (userControlBarsAdd.Initialize)
 				{
@@ -811,11 +811,11 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 				}
 			}
 		}
-		else if (base.ThisExtension.DFM.GetDataBase((IUnitObject)(object)edMainStirCover) > 0.0001)
+		else if (base.ThisExtension.DFM.GetDataBase((IUnitObject)edMainStirCover) > 0.0001)
 		{
-			m_Cover = new REXCover("", base.ThisExtension.DFM.GetDataBase((IUnitObject)(object)edMainStirCover));
-			UserControlBarsMain userControlBarsMain2 = ((Extension)(object)base.ThisExtension).userControlBarsMain;
-			UserControlBarsAdd userControlBarsAdd2 = ((Extension)(object)base.ThisExtension).userControlBarsAdd;
+			m_Cover = new REXCover("", base.ThisExtension.DFM.GetDataBase((IUnitObject)edMainStirCover));
+			UserControlBarsMain userControlBarsMain2 = ((Extension)base.ThisExtension).userControlBarsMain;
+			UserControlBarsAdd userControlBarsAdd2 = ((Extension)base.ThisExtension).userControlBarsAdd;
 			m_ChangeValue = true;
 			if (userControlBarsAdd2.Initialize)
 			{
@@ -829,7 +829,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		if (m_Cover != null && bInitialized && m_Data.FormsStrr.Cover != m_Cover.Distance)
 		{
 			m_Data.FormsStrr.Cover = m_Cover.Distance;
-			((Extension)(object)base.ThisExtension).userControlStirrupZone.UpdateZones();
+			((Extension)base.ThisExtension).userControlStirrupZone.UpdateZones();
 		}
 	}
 
@@ -843,7 +843,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		{
 			if (m_ChangeValue)
 			{
-				((Extension)(object)base.ThisExtension).userControlDraw.SetLayout(1);
+				((Extension)base.ThisExtension).userControlDraw.SetLayout(1);
 			}
 			m_ChangeValue = false;
 		}
@@ -1004,7 +1004,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		// Zones depend on the distribution choice, so they are rebuilt after loading.
 		if (bInitialized)
 		{
-			((Extension)(object)base.ThisExtension).userControlStirrupZone.UpdateZones();
+			((Extension)base.ThisExtension).userControlStirrupZone.UpdateZones();
 		}
 	}
 
@@ -1068,23 +1068,23 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		((System.Windows.Forms.Control)this.grpAntiShrinkDistr).SuspendLayout();
 		((System.ComponentModel.ISupportInitialize)this.pictureBox1).BeginInit();
 		((System.Windows.Forms.Control)this).SuspendLayout();
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)(object)this.comboBox3);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)(object)this.edMainStirDiam);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)(object)this.edMainStirA);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)(object)this.edMainStirCover);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)(object)this.pictureBox2);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)(object)this.comboBoxImage1);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)this.label8);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)this.label7);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)this.label6);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)this.label5);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)this.label4);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)this.label1);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)(object)this.comboBox4);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)(object)this.comboBox1);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)(object)this.comboBox2);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)this.label3);
-		((System.Windows.Forms.Control)this.groupBox1).Controls.Add((System.Windows.Forms.Control)this.label9);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.comboBox3);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.edMainStirDiam);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.edMainStirA);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.edMainStirCover);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.pictureBox2);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.comboBoxImage1);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.label8);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.label7);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.label6);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.label5);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.label4);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.label1);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.comboBox4);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.comboBox1);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.comboBox2);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.label3);
+		((System.Windows.Forms.Control)this.groupBox1).Controls.Add(this.label9);
 		componentResourceManager.ApplyResources(this.groupBox1, "groupBox1");
 		((System.Windows.Forms.Control)this.groupBox1).Name = "groupBox1";
 		this.groupBox1.TabStop = false;
@@ -1320,29 +1320,29 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		((System.Windows.Forms.Control)this.label3).Name = "label3";
 		componentResourceManager.ApplyResources(this.label9, "label9");
 		((System.Windows.Forms.Control)this.label9).Name = "label9";
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)this.grpAntiShrinkDistr);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)(object)this.edAddStirDiam);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)(object)this.edAddBarDiam);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)this.label24);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)(object)this.comboBox11);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)(object)this.pictureBox1);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)this.label22);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)this.label21);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)this.label20);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)this.label19);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)this.label18);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)this.label2);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)(object)this.comboBox10);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)(object)this.comboBox8);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)(object)this.comboBox7);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)(object)this.comboBox5);
-		((System.Windows.Forms.Control)this.groupBox2).Controls.Add((System.Windows.Forms.Control)this.checkBox1);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.grpAntiShrinkDistr);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.edAddStirDiam);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.edAddBarDiam);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.label24);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.comboBox11);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.pictureBox1);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.label22);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.label21);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.label20);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.label19);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.label18);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.label2);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.comboBox10);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.comboBox8);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.comboBox7);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.comboBox5);
+		((System.Windows.Forms.Control)this.groupBox2).Controls.Add(this.checkBox1);
 		componentResourceManager.ApplyResources(this.groupBox2, "groupBox2");
 		((System.Windows.Forms.Control)this.groupBox2).Name = "groupBox2";
 		this.groupBox2.TabStop = false;
-		((System.Windows.Forms.Control)this.grpAntiShrinkDistr).Controls.Add((System.Windows.Forms.Control)this.rexIndexLabel1);
-		((System.Windows.Forms.Control)this.grpAntiShrinkDistr).Controls.Add((System.Windows.Forms.Control)this.chkDifAddStirDistr);
-		((System.Windows.Forms.Control)this.grpAntiShrinkDistr).Controls.Add((System.Windows.Forms.Control)(object)this.edAddStirSa);
+		((System.Windows.Forms.Control)this.grpAntiShrinkDistr).Controls.Add(this.rexIndexLabel1);
+		((System.Windows.Forms.Control)this.grpAntiShrinkDistr).Controls.Add(this.chkDifAddStirDistr);
+		((System.Windows.Forms.Control)this.grpAntiShrinkDistr).Controls.Add(this.edAddStirSa);
 		componentResourceManager.ApplyResources(this.grpAntiShrinkDistr, "grpAntiShrinkDistr");
 		((System.Windows.Forms.Control)this.grpAntiShrinkDistr).Name = "grpAntiShrinkDistr";
 		this.grpAntiShrinkDistr.TabStop = false;
