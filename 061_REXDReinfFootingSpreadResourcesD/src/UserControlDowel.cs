@@ -115,7 +115,7 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
             this.m_Initialize = false;
             this.m_ChangeCombo = false;
 
-            Extension ext = (Extension)(object)this.ThisExtension;
+            Extension ext = (Extension)this.ThisExtension;
 
             this.m_Data = ext.Data;
             Data.UserCntrlRnfDowel dowel = this.m_Data.FormsRnfD;
@@ -400,7 +400,7 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 
             // Cover is editable only when this panel is checked and the stirrup panel is not;
             // otherwise it is derived below.
-            bool enable = !((Extension)(object)this.ThisExtension).GetControlStirrup.GetCheck && this.GetCheck;
+            bool enable = !((Extension)this.ThisExtension).GetControlStirrup.GetCheck && this.GetCheck;
 
             this.InitializeTextReadOnly(this.groupBox4.Controls, enable);
 
@@ -420,7 +420,7 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
             }
             else
             {
-                UserControlStirrup userStrrup = ((Extension)(object)this.ThisExtension).GetControlStirrup;
+                UserControlStirrup userStrrup = ((Extension)this.ThisExtension).GetControlStirrup;
                 REXBar rebar = this.m_Data.InfoData.Get_ReinfBar(userStrrup.GetRebarMain);
 
                 // With the cover locked, the dowel cover follows the stirrup: stirrup cover plus
@@ -512,7 +512,7 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 
             // The steel grade can be chosen only with the content generator or in a Bentley
             // extension.
-            if (m_Data.UsingContentGenerator == true || ((Extension)(object)this.ThisExtension).ThisApplication.Context2.Product.Type == REXInterfaceType.BentleyExtension)
+            if (m_Data.UsingContentGenerator == true || ((Extension)this.ThisExtension).ThisApplication.Context2.Product.Type == REXInterfaceType.BentleyExtension)
             {
                 this.comboBox3.Enabled = true;
             }
@@ -1025,7 +1025,7 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 
                 if (this.m_Initialize == true)
                 {
-                    ((Extension)(object)this.ThisExtension).GetControlStirrup.SetPicture();
+                    ((Extension)this.ThisExtension).GetControlStirrup.SetPicture();
                 }
             }
         }
