@@ -894,16 +894,16 @@ namespace REX.Common.Engine.Controls
       power = 1;
       if (str != null)
       {
-        string str2 = str.ToString();
-        unit = str2;
-        for (n = 0; n < str2.ToString().Length; n++)
+        string tagText = str.ToString();
+        unit = tagText;
+        for (n = 0; n < tagText.ToString().Length; n++)
         {
-          string text = str2.Substring(n, 1);
-          if (text == " " || text.Equals(",") || text.Equals("."))
+          string character = tagText.Substring(n, 1);
+          if (character == " " || character.Equals(",") || character.Equals("."))
           {
             if (1 <= n)
             {
-              unit = str2.Substring(0, n);
+              unit = tagText.Substring(0, n);
               break;
             }
             unit = "";
@@ -912,9 +912,9 @@ namespace REX.Common.Engine.Controls
         }
         // TryParse writes 0 on each failed digit, so a tag with no digit after the separator ends
         // with power 0, not 1. A tag with no separator scans past its end and keeps power 1.
-        for (int i = n + 1; i < str2.Length; i++)
+        for (int i = n + 1; i < tagText.Length; i++)
         {
-          if (int.TryParse(str2.Substring(i, 1), out power))
+          if (int.TryParse(tagText.Substring(i, 1), out power))
           {
             break;
           }
