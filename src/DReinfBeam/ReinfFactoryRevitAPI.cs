@@ -394,9 +394,9 @@ namespace REX.DReinfBeam
             exceptions.AddRange(m_REXSectMng.REXException);
             foreach (REXRevitException exp in exceptions)
             {
-                string text;
-                bool blocking = ext.GenerateError(exp, out text);
-                errors.Add(text);
+                string message;
+                bool blocking = ext.GenerateError(exp, out message);
+                errors.Add(message);
                 if (blocking)
                     return errors;
             }
