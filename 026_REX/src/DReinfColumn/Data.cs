@@ -1277,16 +1277,16 @@ namespace REX.DReinfColumn
                     double val = 0.0;
                     switch (m_Data.GeomData.SectType)
                     {
-                        case 2: // rectangular
+                        case (int)SectionType.RECTANGULAR: // rectangular
                             val = 0.5 * Math.Min(m_Data.GeomData.B, m_Data.GeomData.H);
                             break;
-                        case 7: // round
+                        case (int)SectionType.CIRCULAR: // round
                             val = 0.5 * m_Data.GeomData.Rad;
                             break;
-                        case 4: // T-shaped
+                        case (int)SectionType.T_SECTION: // T-shaped
                             val = 0.5 * Math.Min(m_Data.GeomData.H - m_Data.GeomData.h1, m_Data.GeomData.B - m_Data.GeomData.l1 - m_Data.GeomData.l2);
                             break;
-                        case 3: // L-shaped
+                        case (int)SectionType.L_SECTION: // L-shaped
                             val = 0.5 * Math.Min(m_Data.GeomData.H - m_Data.GeomData.h1, m_Data.GeomData.B - m_Data.GeomData.l1);
                             break;
                         default:
@@ -1405,7 +1405,7 @@ namespace REX.DReinfColumn
                     DowelDim3 = 0.1;
                 switch (m_Data.GeomData.SectType)
                 {
-                    case 2: // rectangular
+                    case (int)SectionType.RECTANGULAR: // rectangular
                         h = 0.5 * Math.Min(m_Data.GeomData.B, m_Data.GeomData.H);
                         // An offset larger than the section limit is halved against that limit,
                         // not set to it. For example, on a 0.4 by 0.3 rectangle the limit is 0.15,
@@ -1413,17 +1413,17 @@ namespace REX.DReinfColumn
                         if (DowelDim3 > h)
                             DowelDim3 = 0.5 * h;
                         break;
-                    case 7: // round
+                    case (int)SectionType.CIRCULAR: // round
                         h = 0.5 * m_Data.GeomData.Rad;
                         if (DowelDim3 > h)
                             DowelDim3 = 0.5 * h;
                         break;
-                    case 4: // T-shaped
+                    case (int)SectionType.T_SECTION: // T-shaped
                         h = 0.5 * Math.Min(m_Data.GeomData.H - m_Data.GeomData.h1, m_Data.GeomData.B - m_Data.GeomData.l1 - m_Data.GeomData.l2);
                         if (DowelDim3 > h)
                             DowelDim3 = 0.5 * h;
                         break;
-                    case 3: // L-shaped
+                    case (int)SectionType.L_SECTION: // L-shaped
                         h = 0.5 * Math.Min(m_Data.GeomData.H - m_Data.GeomData.h1, m_Data.GeomData.B - m_Data.GeomData.l1);
                         if (DowelDim3 > h)
                             DowelDim3 = 0.5 * h;
@@ -3104,7 +3104,7 @@ namespace REX.DReinfColumn
                 {
                     if (m_Data != null && m_Data.GeomData != null && m_Data.FormsRnfS != null)
                     {
-                        if (m_Data.GeomData.SectType == 2 &&
+                        if (m_Data.GeomData.SectType == (int)SectionType.RECTANGULAR &&
                             (m_Data.FormsRnfS.TypeReinf == (int)ColumnStirrup.eColumnStirrupType.SEGMENT ||
                              m_Data.FormsRnfS.TypeReinf == (int)ColumnStirrup.eColumnStirrupType.SINGLE_CROSS))
                             return (m_Data.FormsRnfB.NumberB > 2.0 || m_Data.FormsRnfB.NumberH > 2.0);

@@ -210,7 +210,7 @@ namespace REX.DReinfColumn
             {
                 if (UnitSystem == REXUnitsSystemType.REX_US_CUST_1)
                 {
-                    SectType = 2;
+                    SectType = (int)SectionType.RECTANGULAR;
                     B = 0.4;
                     H = 0.6;
                     h1 = 0.4;
@@ -226,7 +226,7 @@ namespace REX.DReinfColumn
                 }
                 else if (UnitSystem == REXUnitsSystemType.REX_US_IMPERIAL)
                 {
-                    SectType = 2;
+                    SectType = (int)SectionType.RECTANGULAR;
                     B = 0.4064;
                     H = 0.6096;
                     h1 = 0.4064;
@@ -246,7 +246,7 @@ namespace REX.DReinfColumn
             {
                 if (UnitSystem == REXUnitsSystemType.REX_US_CUST_1)
                 {
-                    SectType = 2;
+                    SectType = (int)SectionType.RECTANGULAR;
                     B = 0.4;
                     H = 0.6;
                     h1 = 0.15;
@@ -261,7 +261,7 @@ namespace REX.DReinfColumn
                 }
                 else if (UnitSystem == REXUnitsSystemType.REX_US_IMPERIAL)
                 {
-                    SectType = 2;
+                    SectType = (int)SectionType.RECTANGULAR;
                     B = 0.4064;
                     H = 0.6096;
                     h1 = 0.1016; //0.333 feet

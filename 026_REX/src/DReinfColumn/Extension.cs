@@ -543,7 +543,7 @@ namespace REX.DReinfColumn
                 {
                     // The areas panel is offered only for SectType 2 or 7. For other section
                     // types, a request to show it does nothing.
-                    if (Data.GeomData.SectType == 2 || Data.GeomData.SectType == 7)
+                    if (Data.GeomData.SectType == (int)SectionType.RECTANGULAR || Data.GeomData.SectType == (int)SectionType.CIRCULAR)
                     {
                         IsAreaReinfPanel = true;
                         // The control is created only once. The L6 layout is added whenever it

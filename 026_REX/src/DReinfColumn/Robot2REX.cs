@@ -286,7 +286,7 @@ namespace REX.DReinfColumn {
                     // Section types are matched by their integer value after the cast in
                     // CopyGeometryFromRobot; only rectangle, circle, T and the Tbl shape are
                     // rebuilt here, and any other type keeps its existing outline.
-                    case 2:
+                    case (int)SectionType.RECTANGULAR:
                         g.Section = new double[12] {
                                  -0.5 * g.B, 0.5 * g.H, 0,
                                  0.5 * g.B, 0.5 * g.H, 0,
@@ -294,7 +294,7 @@ namespace REX.DReinfColumn {
                                  -0.5 * g.B, -0.5 * g.H, 0
                                 };
                         break;
-                    case 7:
+                    case (int)SectionType.CIRCULAR:
                         g.Section = new double[36 * 3];
                         for (int i = 0; i < 36; i++) {
                             g.Section[i * 3] = g.Rad * Math.Cos(i * 2 * Math.PI / 36.0);
@@ -302,7 +302,7 @@ namespace REX.DReinfColumn {
                             g.Section[i * 3 + 2] = 0;
                         }
                         break;
-                    case 4:
+                    case (int)SectionType.T_SECTION:
                         g.Section = new double[24] {
                                  0.5 * g.B, 0.5 * g.H, 0,
                                  0.5 * g.B, g.h1 - 0.5 * g.H, 0,
@@ -314,7 +314,7 @@ namespace REX.DReinfColumn {
                                  -0.5 * g.B, 0.5 * g.H, 0,
                         };
                         break;
-                    case 3:
+                    case (int)SectionType.L_SECTION:
                         g.Section = new double[18] {
                                  -0.5 * g.B, -0.5 * g.H, 0,
                                  -0.5 * g.B, 0.5 * g.H, 0,

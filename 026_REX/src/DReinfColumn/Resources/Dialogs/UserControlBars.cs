@@ -239,12 +239,12 @@ namespace REX.DReinfColumn.Resources.Dialogs
 
       // Section type overrides the stirrup-based defaults. FOUR_LEG on section type 3 gives 3 and
       // 3, not 4 and 2.
-      if (iSectType == 3)
+      if (iSectType == (int)SectionType.L_SECTION)
       {
         iNumberB = 3;
         iNumberH = 3;
       }
-      else if (iSectType == 4)
+      else if (iSectType == (int)SectionType.T_SECTION)
       {
         iNumberB = 4;
         iNumberH = 3;
@@ -304,7 +304,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
       bool perSideCounts = true;
       // Section type 7 uses the single count in numericUpDown3. Every other type uses the two
       // per-side counts.
-      if (this.m_Data.GeomData.SectType == 7)
+      if (this.m_Data.GeomData.SectType == (int)SectionType.CIRCULAR)
         perSideCounts = false;
       this.label23.Visible = !perSideCounts;
       this.label8.Visible = perSideCounts;
@@ -347,7 +347,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
 
     private void InitializeBundles()
     {
-      if (m_Data.GeomData.SectType == 2)
+      if (m_Data.GeomData.SectType == (int)SectionType.RECTANGULAR)
       {
         // lblBundle and updnBundleCount are not enabled here. They follow chkBundles through its
         // handler.
@@ -580,7 +580,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
       if (this.bStarted)
       {
         // The comparison is against the last saved count, not the previous value of the control.
-        if (this.m_Data.GeomData.SectType == 2 && numericUpDown2.Value != (decimal)(int)m_Data.FormsRnfB.NumberH)
+        if (this.m_Data.GeomData.SectType == (int)SectionType.RECTANGULAR && numericUpDown2.Value != (decimal)(int)m_Data.FormsRnfB.NumberH)
         {
           RemoveAddStirrups();
         }
@@ -592,7 +592,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
     {
       if (this.bStarted)
       {
-        if (m_Data.GeomData.SectType == 2 && numericUpDown1.Value != (decimal)(int)m_Data.FormsRnfB.NumberB)
+        if (m_Data.GeomData.SectType == (int)SectionType.RECTANGULAR && numericUpDown1.Value != (decimal)(int)m_Data.FormsRnfB.NumberB)
         {
           RemoveAddStirrups();
         }
@@ -615,7 +615,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
       }
       // Example: on section type 2 with open stirrups, 3 bars along B and 2 along H shows the
       // panel, while 2 by 2 hides it.
-      bool bShowHide = (m_Data.GeomData.SectType == 2 &&
+      bool bShowHide = (m_Data.GeomData.SectType == (int)SectionType.RECTANGULAR &&
                         (numericUpDown1.Value > 2 || numericUpDown2.Value > 2)) &&
                         bOpenStirrups;
       extension.IsStirrupAdd = bShowHide;

@@ -774,7 +774,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
             {
                 this.SetStirControls();
 
-                if (this.m_Data.GeomData.SectType == 2)
+                if (this.m_Data.GeomData.SectType == (int)SectionType.RECTANGULAR)
                 {
                     // Indices 2 and 3 are FOUR_LEG and U_LETTER in GetTypeDowelStirrups; only
                     // these, and only for section type 2, take a lap splice.
@@ -881,7 +881,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
             {
                 this.m_bStirTypeSetFromCode = true;
                 // ONLY FOR RECTANGULAR
-                if (this.m_Data.GeomData.SectType == 2)
+                if (this.m_Data.GeomData.SectType == (int)SectionType.RECTANGULAR)
                 {
                     switch (this.m_Ext.userControlStirrup.GetTypeStirrups)
                     {

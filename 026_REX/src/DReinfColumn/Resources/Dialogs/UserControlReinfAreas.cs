@@ -507,9 +507,9 @@ namespace REX.DReinfColumn.Resources.Dialogs
         {
             // Type 2 is handled as rectangular, 7 as circular. Any other value keeps the factory
             // already set.
-            if (m_Data.GeomData.SectType == 2)
+            if (m_Data.GeomData.SectType == (int)SectionType.RECTANGULAR)
                 m_currentFactory = new GridAreaReinfFactoryRectangle();
-            else if (m_Data.GeomData.SectType == 7)
+            else if (m_Data.GeomData.SectType == (int)SectionType.CIRCULAR)
                 m_currentFactory = new GridAreaReinfFactoryCircle();
         }
 

@@ -719,7 +719,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
             {
                 // Additional stirrups are offered only for section type 2 with shape 0 or 1,
                 // outside Robot geometry mode, and with more than two bars along B or H.
-                if (data.GeomData.SectType == 2 && m_ComboImageIndx1 < 2 && !m_Ext.IsRobotGeomDefinitionMode
+                if (data.GeomData.SectType == (int)SectionType.RECTANGULAR && m_ComboImageIndx1 < 2 && !m_Ext.IsRobotGeomDefinitionMode
                     && (m_Ext.userControlBars.GetBarNumberAlongB > 2 || m_Ext.userControlBars.GetBarNumberAlongH > 2))
                 {
                     m_Ext.IsStirrupAdd = true;
