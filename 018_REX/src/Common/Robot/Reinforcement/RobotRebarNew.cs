@@ -141,8 +141,8 @@ namespace REX.Common.Robot.Reinforcement
                 else
                     shapeCode = this.m_NewShapeCode;
                 int insertIndex = -1;
-                RCReinforcingBar firstBar = (RCReinforcingBar)null;
-                RCReinforcingBar bar = (RCReinforcingBar)null;
+                RCReinforcingBar firstBar = null;
+                RCReinforcingBar bar = null;
                 foreach (RobotPoint insertPoint in this.InsPnt)
                 {
                     ++insertIndex;
@@ -157,9 +157,9 @@ namespace REX.Common.Robot.Reinforcement
                         else
                         {
                             if (bar == null)
-                                bar = _Bars.Add2(shapeCode, this.m_BarType, this.m_BarSubType, _RobotDiameter, (object)0.001);
+                                bar = _Bars.Add2(shapeCode, this.m_BarType, this.m_BarSubType, _RobotDiameter, 0.001);
                             if (bar == null)
-                                bar = _Bars.Add2(shapeCode, this.m_BarType, (IRCBarSubType)0, _RobotDiameter, (object)0.001);
+                                bar = _Bars.Add2(shapeCode, this.m_BarType, (IRCBarSubType)0, _RobotDiameter, 0.001);
                             if (bar == null)
                             {
                                 // The empty shape code is also stored on this object, so the
@@ -167,14 +167,14 @@ namespace REX.Common.Robot.Reinforcement
                                 // shape from the boundary points instead.
                                 shapeCode = "";
                                 this.m_NewShapeCode = "";
-                                bar = _Bars.Add2(shapeCode, this.m_BarType, this.m_BarSubType, _RobotDiameter, (object)0.001);
+                                bar = _Bars.Add2(shapeCode, this.m_BarType, this.m_BarSubType, _RobotDiameter, 0.001);
                             }
                         }
                         if (bar == null)
-                            return (RCReinforcingBar)null;
+                            return null;
                         IROBarEditor editor = (IROBarEditor)bar.GetROBarEditor(false);
                         IRbctData data = editor.GetData();
-                        IRbctAttribute attrib = (IRbctAttribute)null;
+                        IRbctAttribute attrib = null;
                         short index = 0;
                         // Shape parameters are written in the order of Attributes, up to the
                         // number of template parameters the shape defines. Extra attributes are
@@ -246,7 +246,7 @@ namespace REX.Common.Robot.Reinforcement
                   1.0
                 }
                             };
-                            attrib.SetMatrix3dValue("RBCR_PAR_MATRIX", (object)identity);
+                            attrib.SetMatrix3dValue("RBCR_PAR_MATRIX", identity);
                             data.SetAttributeNumber("RBCR_ATT_BOUNDARYSEGMENT", (short)1);
                             attrib = data.GetAttribute("RBCR_ATT_BOUNDARYSEGMENT", (short)0);
                             attrib.SetLongValue("RBCR_PAR_BOUNDARYSEGMENT_TYPE", 2);
@@ -261,7 +261,7 @@ namespace REX.Common.Robot.Reinforcement
                             arcPoints[0].X *= 1000.0;
                             arcPoints[0].Y *= 1000.0;
                             arcPoints[0].Z *= 1000.0;
-                            attrib.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_FIRSTPOINT", (object)arcPoints[0].GetDoubleArray());
+                            attrib.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_FIRSTPOINT", arcPoints[0].GetDoubleArray());
                             // The second and third points are further points on the same circle,
                             // given by angles in radians. Three points are needed to fix the arc.
                             double angle = 5.759586531581288;
@@ -269,13 +269,13 @@ namespace REX.Common.Robot.Reinforcement
                             arcPoints[1].X *= 1000.0;
                             arcPoints[1].Y *= 1000.0;
                             arcPoints[1].Z *= 1000.0;
-                            attrib.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_CURVESECONDPOINT", (object)arcPoints[1].GetDoubleArray());
+                            attrib.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_CURVESECONDPOINT", arcPoints[1].GetDoubleArray());
                             angle = 3.6651914291880923;
                             arcPoints[2] = new RobotPoint(centre.X + radius * Math.Cos(angle), centre.Y + radius * Math.Sin(angle), centre.Z);
                             arcPoints[2].X *= 1000.0;
                             arcPoints[2].Y *= 1000.0;
                             arcPoints[2].Z *= 1000.0;
-                            attrib.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_CIRCLETHIRDPOINT", (object)arcPoints[2].GetDoubleArray());
+                            attrib.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_CIRCLETHIRDPOINT", arcPoints[2].GetDoubleArray());
                             if (this.StartHook.Angle != 0.0)
                                 attrib.SetDoubleValue("RBCR_PAR_BEND_RADIUS", 0.5 * this.StartHook.BendDiam * 1000.0);
                             else
@@ -303,7 +303,7 @@ namespace REX.Common.Robot.Reinforcement
                                 localPoint[0] *= 1000.0;
                                 localPoint[1] *= 1000.0;
                                 localPoint[2] *= 1000.0;
-                                attrib.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_FIRSTPOINT", (object)localPoint);
+                                attrib.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_FIRSTPOINT", localPoint);
                                 if ((int)index == 0 && this.StartHook.Angle != 0.0)
                                     attrib.SetDoubleValue("RBCR_PAR_BEND_RADIUS", 0.5 * this.StartHook.BendDiam * 1000.0);
                                 else if ((int)index == this.m_BarPoints[insertIndex].Count - 1 && this.EndHook.Angle != 0.0)
@@ -318,7 +318,7 @@ namespace REX.Common.Robot.Reinforcement
                         else
                         {
                             editor.Close();
-                            return (RCReinforcingBar)null;
+                            return null;
                         }
                         // Hook angles are kept in degrees here and in radians in the editor, and
                         // hook lengths are converted from metres to millimetres.
@@ -330,12 +330,12 @@ namespace REX.Common.Robot.Reinforcement
                         // The edited data must be pushed back into the bar and refreshed before
                         // the editor closes, otherwise the changes are lost. Directions and
                         // position are set after this.
-                        bar.SetROBarEditor((object)editor);
+                        bar.SetROBarEditor(editor);
                         editor.RefreshObject();
-                        attrib = (IRbctAttribute)null;
-                        data = (IRbctData)null;
+                        attrib = null;
+                        data = null;
                         editor.Close();
-                        editor = (IROBarEditor)null;
+                        editor = null;
                         bar.SetDirections(this.m_DirectionX.X, this.m_DirectionX.Y, this.m_DirectionX.Z, this.m_DirectionY.X, this.m_DirectionY.Y, this.m_DirectionY.Z);
                         bar.Position.X = insertPoint.X;
                         bar.Position.Y = insertPoint.Y;
@@ -375,7 +375,7 @@ namespace REX.Common.Robot.Reinforcement
                 // without adding anything.
                 return bar;
             }
-            return (RCReinforcingBar)null;
+            return null;
         }
 
         /// <summary>
@@ -391,7 +391,7 @@ namespace REX.Common.Robot.Reinforcement
         {
             int insertIndex = -1;
             bool useDirectionZ = false;
-            RCReinforcingBar bar = (RCReinforcingBar)null;
+            RCReinforcingBar bar = null;
             foreach (RobotPoint insertPoint in this.InsPnt)
             {
                 ++insertIndex;
@@ -582,7 +582,7 @@ namespace REX.Common.Robot.Reinforcement
                     // last point of the final segment.
                     for (short index = 0; (int)index < shapeCount + 1; ++index)
                     {
-                        object pointValue = (object)null;
+                        object pointValue = null;
                         if ((int)index == shapeCount)
                             pointValue = geometryData.GetAttribute("RBCR_ATT_AG_SHAPE", (short)((int)index - 1)).GetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_LASTPOINT");
                         else
@@ -691,11 +691,11 @@ namespace REX.Common.Robot.Reinforcement
                 }
                 double[] globalEnd = REXGeometry.TransformVector2Global(endNormal, transform);
                 this.EndHook.Vector = new RobotPoint(globalEnd[0], globalEnd[1], globalEnd[2]);
-                templateLcs = (IRbctAttribute)null;
-                data = (IRbctData)null;
-                geometryData = (IRbctData)null;
+                templateLcs = null;
+                data = null;
+                geometryData = null;
                 editor.Close();
-                editor = (IROBarEditor)null;
+                editor = null;
                 return true;
             }
             return false;
