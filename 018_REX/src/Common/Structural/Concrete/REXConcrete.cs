@@ -296,20 +296,20 @@ namespace REX.Common.Structural.Concrete
 			m_bendStirrupDiameter = BarParam.BendStirrupDiameter;
 			m_bendStirrupHookDiam = BarParam.BendStirrupHookDiameter;
 			m_maxLength = BarParam.MaxLength;
-			REXMaterialWood rEXMaterialWood = BarParam.Material as REXMaterialWood;
-			REXMaterialSteel rEXMaterialSteel = BarParam.Material as REXMaterialSteel;
-			REXMaterialConcrete rEXMaterialConcrete = BarParam.Material as REXMaterialConcrete;
-			if ((REXMaterialConcrete)null != rEXMaterialConcrete)
+			REXMaterialWood woodMaterial = BarParam.Material as REXMaterialWood;
+			REXMaterialSteel steelMaterial = BarParam.Material as REXMaterialSteel;
+			REXMaterialConcrete concreteMaterial = BarParam.Material as REXMaterialConcrete;
+			if ((REXMaterialConcrete)null != concreteMaterial)
 			{
-				m_Material = new REXMaterialConcrete(rEXMaterialConcrete);
+				m_Material = new REXMaterialConcrete(concreteMaterial);
 			}
-			else if ((REXMaterialSteel)null != rEXMaterialSteel)
+			else if ((REXMaterialSteel)null != steelMaterial)
 			{
-				m_Material = new REXMaterialSteel(rEXMaterialSteel);
+				m_Material = new REXMaterialSteel(steelMaterial);
 			}
-			else if ((REXMaterialWood)null != rEXMaterialWood)
+			else if ((REXMaterialWood)null != woodMaterial)
 			{
-				m_Material = new REXMaterialWood(rEXMaterialWood);
+				m_Material = new REXMaterialWood(woodMaterial);
 			}
 			else
 			{
