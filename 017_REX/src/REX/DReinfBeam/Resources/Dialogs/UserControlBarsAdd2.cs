@@ -749,16 +749,16 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 	{
 		foreach (Control control in controls)
 		{
-			if (control is REXEditBox rEXEditBox)
+			if (control is REXEditBox editBox)
 			{
-				rEXEditBox.OnDisableAction = EOnDisable.oa_Clear;
-				if (rEXEditBox.Tag == null || rEXEditBox.Tag.ToString() != "UC_BarDiameter")
+				editBox.OnDisableAction = EOnDisable.oa_Clear;
+				if (editBox.Tag == null || editBox.Tag.ToString() != "UC_BarDiameter")
 				{
-					rEXEditBox.Enabled = enable;
+					editBox.Enabled = enable;
 				}
 				else if (enable)
 				{
-					rEXEditBox.OnDisableAction = EOnDisable.oa_Normalize;
+					editBox.OnDisableAction = EOnDisable.oa_Normalize;
 				}
 			}
 			else if (control is NumericUpDown numericUpDown)
@@ -827,15 +827,15 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 	/// </summary>
 	private void ControlComboSteel(UserComboBox ComboBoxMain, UserComboBox ComboBoxSteel, REXBarParam ComboBoxSteelIndx, REXEditBox CurEditBox)
 	{
-		REXBar rEXBar = ComboBoxMain.SelectedItem as REXBar;
+		REXBar bar = ComboBoxMain.SelectedItem as REXBar;
 		ComboBoxSteel.Items.Clear();
-		if (rEXBar != null)
+		if (bar != null)
 		{
 			double dataBase = 0.0;
 			if (m_Data.InfoData.Count_ReinfBar > 0)
 			{
-				dataBase = rEXBar.Diameter;
-				ComboBoxSteel.AddToItemParam = rEXBar.CollectionParameter;
+				dataBase = bar.Diameter;
+				ComboBoxSteel.AddToItemParam = bar.CollectionParameter;
 			}
 			m_Dfm.SetDataBase(CurEditBox, dataBase);
 			if (ComboBoxSteelIndx != null && ComboBoxSteel.Items.Count > 0)
