@@ -373,12 +373,12 @@ internal class UserControlReinfBot : REXExtensionControl
     {
         get
         {
-            REXBar rEXBar = m_Data.InfoData.Get_ReinfBar(GetRebarLong);
+            REXBar bar = m_Data.InfoData.Get_ReinfBar(GetRebarLong);
             if (comboBox3.SelectedItem != null)
             {
-                for (int i = 0; i < rEXBar.CountParameter; i++)
+                for (int i = 0; i < bar.CountParameter; i++)
                 {
-                    if (rEXBar.GetParameter(i).Material.Name == comboBox3.SelectedItem.ToString())
+                    if (bar.GetParameter(i).Material.Name == comboBox3.SelectedItem.ToString())
                     {
                         return i;
                     }
@@ -395,12 +395,12 @@ internal class UserControlReinfBot : REXExtensionControl
     {
         get
         {
-            REXBar rEXBar = m_Data.InfoData.Get_ReinfBar(GetRebarWidth);
+            REXBar bar = m_Data.InfoData.Get_ReinfBar(GetRebarWidth);
             if (comboBox8.SelectedItem != null)
             {
-                for (int i = 0; i < rEXBar.CountParameter; i++)
+                for (int i = 0; i < bar.CountParameter; i++)
                 {
-                    if (rEXBar.GetParameter(i).Material.Name == comboBox8.SelectedItem.ToString())
+                    if (bar.GetParameter(i).Material.Name == comboBox8.SelectedItem.ToString())
                     {
                         return i;
                     }
@@ -684,15 +684,15 @@ internal class UserControlReinfBot : REXExtensionControl
     /// </summary>
     private void ControlComboSteel(UserComboBox ComboBoxMain, UserComboBox ComboBoxSteel, REXBarParam ComboBoxSteelIndx, REX.Controls.Forms.REXEditBox CurEditBox)
     {
-        REXBar rEXBar = ComboBoxMain.SelectedItem as REXBar;
+        REXBar bar = ComboBoxMain.SelectedItem as REXBar;
         ComboBoxSteel.Items.Clear();
-        if (rEXBar != null)
+        if (bar != null)
         {
             double databaseValue = 0.0;
             if (m_Data.InfoData.Count_ReinfBar > 0)
             {
-                databaseValue = rEXBar.Diameter;
-                ComboBoxSteel.AddToItemParam = rEXBar.CollectionParameter;
+                databaseValue = bar.Diameter;
+                ComboBoxSteel.AddToItemParam = bar.CollectionParameter;
             }
             m_Dfm.SetDataBase(CurEditBox, databaseValue);
             // The stored grade is reselected when this bar offers it.
