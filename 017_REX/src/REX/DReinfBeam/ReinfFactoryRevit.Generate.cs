@@ -175,20 +175,19 @@ namespace REX.DReinfBeam
                         // leaves the stirrup defined but not distributed, and no error is raised.
                         if (PRnf.StirZones != null && PRnf.StirZones.Count > i && PRnf.StirZones[i] != null)
                         {
-                            foreach (AREXRnfDistZone irnfDistZone in PRnf.StirZones[i])
+                            foreach (AREXRnfDistZone distZone in PRnf.StirZones[i])
                             {
-                                if (irnfDistZone != null)
+                                if (distZone != null)
                                 {
-                                    RnfDistZone[] current = irnfDistZone.GetZonesArray();
-                                    if (current != null)
+                                    RnfDistZone[] zones = distZone.GetZonesArray();
+                                    if (zones != null)
                                     {
-                                        RnfDistZone[] array = current;
-                                        foreach (RnfDistZone rnfDistZone in array)
+                                        foreach (RnfDistZone zone in zones)
                                         {
                                             // Zones with zero or negative element count are
                                             // skipped. Only zones with at least one element can
                                             // fail and clear result.
-                                            if (rnfDistZone.intElemNum > 0)
+                                            if (zone.intElemNum > 0)
                                             {
                                                 if (ext.Data.UsingContentGenerator)
                                                 {
@@ -196,12 +195,12 @@ namespace REX.DReinfBeam
                                                     // the current stirrup. The zones must be drawn after
                                                     // that definition and before the next stirrup
                                                     // overwrites idx.
-                                                    if (!m_REXRebarMng.DrawZoneStirrCG(idx, rnfDistZone.dblStartPos, rnfDistZone.dblSpacing, rnfDistZone.intElemNum))
+                                                    if (!m_REXRebarMng.DrawZoneStirrCG(idx, zone.dblStartPos, zone.dblSpacing, zone.intElemNum))
                                                     {
                                                         result = false;
                                                     }
                                                 }
-                                                else if (!m_REXRebarMng.DrawZoneStirr(idx, rnfDistZone.dblStartPos, rnfDistZone.dblSpacing, rnfDistZone.intElemNum))
+                                                else if (!m_REXRebarMng.DrawZoneStirr(idx, zone.dblStartPos, zone.dblSpacing, zone.intElemNum))
                                                 {
                                                     result = false;
                                                 }
@@ -277,26 +276,25 @@ namespace REX.DReinfBeam
 
                         if (PRnf.ShrStirZones != null && PRnf.ShrStirZones.Count > i && PRnf.ShrStirZones[i] != null)
                         {
-                            foreach (AREXRnfDistZone irnfDistZone2 in PRnf.ShrStirZones[i])
+                            foreach (AREXRnfDistZone distZone in PRnf.ShrStirZones[i])
                             {
-                                if (irnfDistZone2 != null)
+                                if (distZone != null)
                                 {
-                                    RnfDistZone[] current2 = irnfDistZone2.GetZonesArray();
-                                    if (current2 != null)
+                                    RnfDistZone[] zones = distZone.GetZonesArray();
+                                    if (zones != null)
                                     {
-                                        RnfDistZone[] array2 = current2;
-                                        foreach (RnfDistZone rnfDistZone2 in array2)
+                                        foreach (RnfDistZone zone in zones)
                                         {
-                                            if (rnfDistZone2.intElemNum > 0)
+                                            if (zone.intElemNum > 0)
                                             {
                                                 if (ext.Data.UsingContentGenerator)
                                                 {
-                                                    if (!m_REXRebarMng.DrawZoneStirrCG(idx, rnfDistZone2.dblStartPos, rnfDistZone2.dblSpacing, rnfDistZone2.intElemNum))
+                                                    if (!m_REXRebarMng.DrawZoneStirrCG(idx, zone.dblStartPos, zone.dblSpacing, zone.intElemNum))
                                                     {
                                                         result = false;
                                                     }
                                                 }
-                                                else if (!m_REXRebarMng.DrawZoneStirr(idx, rnfDistZone2.dblStartPos, rnfDistZone2.dblSpacing, rnfDistZone2.intElemNum))
+                                                else if (!m_REXRebarMng.DrawZoneStirr(idx, zone.dblStartPos, zone.dblSpacing, zone.intElemNum))
                                                 {
                                                     result = false;
                                                 }
