@@ -390,12 +390,12 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 			SetDialog();
 			return;
 		}
-		foreach (Control control2 in base.Controls)
+		foreach (Control control in base.Controls)
 		{
-			control2.Enabled = false;
-			if (!(control2 is GroupBox))
+			control.Enabled = false;
+			if (!(control is GroupBox))
 			{
-				control2.BackColor = SystemColors.Window;
+				control.BackColor = SystemColors.Window;
 			}
 		}
 	}
@@ -855,11 +855,11 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 	/// </summary>
 	private void CheckAddBars()
 	{
-		bool @checked = checkBox1.Checked;
+		bool addBarsChecked = checkBox1.Checked;
 		edAddStirSa.OnDisableAction = EOnDisable.NONE;
 		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(((Control)pictureBox1).Width, ((Control)pictureBox1).Height);
 		Graphics graphics = Graphics.FromImage(bitmap);
-		if (@checked)
+		if (addBarsChecked)
 		{
 			if (m_ComboImageIndx1 == 0)
 			{
