@@ -646,9 +646,9 @@ namespace REX.Common.Reinforcement
                 if (Vector != null)
                 {
                     Data.Write(Vector.Length);
-                    foreach (double item2 in Vector)
+                    foreach (double item in Vector)
                     {
-                        Data.Write(item2);
+                        Data.Write(item);
                     }
                 }
                 else
@@ -658,24 +658,24 @@ namespace REX.Common.Reinforcement
                 if (TranRexLoc != null)
                 {
                     Data.Write(TranRexLoc.BasisX.Length);
-                    foreach (double item3 in TranRexLoc.BasisX)
+                    foreach (double item in TranRexLoc.BasisX)
                     {
-                        Data.Write(item3);
+                        Data.Write(item);
                     }
                     Data.Write(TranRexLoc.BasisY.Length);
-                    foreach (double item4 in TranRexLoc.BasisY)
+                    foreach (double item in TranRexLoc.BasisY)
                     {
-                        Data.Write(item4);
+                        Data.Write(item);
                     }
                     Data.Write(TranRexLoc.BasisZ.Length);
-                    foreach (double item5 in TranRexLoc.BasisZ)
+                    foreach (double item in TranRexLoc.BasisZ)
                     {
-                        Data.Write(item5);
+                        Data.Write(item);
                     }
                     Data.Write(TranRexLoc.Origin.Length);
-                    foreach (double item6 in TranRexLoc.Origin)
+                    foreach (double item in TranRexLoc.Origin)
                     {
-                        Data.Write(item6);
+                        Data.Write(item);
                     }
                 }
                 Data.Write(AnalyticalType);
@@ -683,11 +683,11 @@ namespace REX.Common.Reinforcement
                 Data.Write(SegmentCount);
                 if (SegmentCount > 0)
                 {
-                    foreach (AREXRnfShapeBar item7 in ShapeSegments)
+                    foreach (AREXRnfShapeBar segment in ShapeSegments)
                     {
                         // Segments are written recursively, each with its own version header and
                         // full field list.
-                        item7.OnSave(ref Data);
+                        segment.OnSave(ref Data);
                     }
                 }
                 Data.Write(HookStart);
@@ -695,9 +695,9 @@ namespace REX.Common.Reinforcement
                 if (Normal != null)
                 {
                     Data.Write(Normal.Length);
-                    foreach (double item8 in Normal)
+                    foreach (double item in Normal)
                     {
-                        Data.Write(item8);
+                        Data.Write(item);
                     }
                 }
                 else
