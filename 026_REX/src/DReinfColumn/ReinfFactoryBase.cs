@@ -470,15 +470,13 @@ internal abstract class ReinfFactoryBase : REX.Common.REXExtensionObject
 	protected REXBar GetRexBar(double Diam, string Steel, out REXBarParam BarParam)
 	{
 		BarParam = null;
-		var collectionReinfBar = this.ext.Data.InfoData.CollectionReinfBar;
-		foreach (REXBar bar in collectionReinfBar)
+		foreach (REXBar bar in this.ext.Data.InfoData.CollectionReinfBar)
 		{
 			// Diameters are compared within a small tolerance, since exact equality of doubles
 			// would miss stored values.
 			if (Math.Abs(bar.Diameter - Diam) < REXGeometry.EpsilonRadian)
 			{
-				var collectionParameter = bar.CollectionParameter;
-				foreach (REXBarParam param in collectionParameter)
+				foreach (REXBarParam param in bar.CollectionParameter)
 				{
 					// The first parameter whose material name matches exactly wins; the diameter
 					// loop keeps searching if none does.
@@ -499,8 +497,7 @@ internal abstract class ReinfFactoryBase : REX.Common.REXExtensionObject
 	///</summary>
 	protected REXHook GetRexHook(int Angle)
 	{
-		var collectionReinfHook = this.ext.Data.InfoData.CollectionReinfHook;
-		foreach (REXHook hook in collectionReinfHook)
+		foreach (REXHook hook in this.ext.Data.InfoData.CollectionReinfHook)
 		{
 			// The stored hook angle is in radians and is converted to degrees before comparing:
 			// pi/2 times 57.2958 gives 90.
