@@ -501,7 +501,7 @@ internal abstract class ReinfFactoryBase : REX.Common.REXExtensionObject
 		{
 			// The stored hook angle is in radians and is converted to degrees before comparing:
 			// pi/2 times 57.2958 gives 90.
-			if (Math.Abs(hook.Angle * 57.29577951308232 - Angle) < REXGeometry.EpsilonRadian)
+			if (Math.Abs(hook.Angle * AREXRnfGeom.RAD - Angle) < REXGeometry.EpsilonRadian)
 			{
 				return hook;
 			}
