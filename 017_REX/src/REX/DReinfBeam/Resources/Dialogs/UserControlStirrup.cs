@@ -154,7 +154,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		: base(Ext)
 	{
 		// Product type 3 enables the material combos (see InitializeComboBoxes).
-		bGalrivo = checked((int)base.ThisExtension.Context.Product.Type) == 3;
+		bGalrivo = base.ThisExtension.Context.Product.Type == REXInterfaceType.GALRIVO;
 		InitializeComponent();
 		((TextBox)edMainStirCover.EditBox).TextAlign = HorizontalAlignment.Right;
 		m_Dfm = base.ThisExtension.DFM;
@@ -172,7 +172,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		m_Data = extension.Data;
 		// Also enables the material combos for other product types when the content generator is
 		// used. This must run before InitializeComboBoxes, which reads bGalrivo.
-		if (checked((int)base.ThisExtension.Context.Product.Type) != 3 && m_Data.UsingContentGenerator)
+		if (base.ThisExtension.Context.Product.Type != REXInterfaceType.GALRIVO && m_Data.UsingContentGenerator)
 		{
 			bGalrivo = true;
 		}
@@ -180,7 +180,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		m_NumberSpan = formsStrr.SpanStirr;
 		// Product types 3 and 4 switch the cover to a free-typed box. Units and range are then
 		// bound to the inner edit box, because that is where DFM reads the typed value.
-		if (checked((int)extension.ThisApplication.Context2.Product.Type) == 3 || checked((int)extension.ThisApplication.Context2.Product.Type) == 4)
+		if (extension.ThisApplication.Context2.Product.Type == REXInterfaceType.GALRIVO || extension.ThisApplication.Context2.Product.Type == REXInterfaceType.Robot)
 		{
 			bASD = true;
 			edMainStirCover.TextBoxMode = true;
