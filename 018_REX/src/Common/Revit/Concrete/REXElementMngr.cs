@@ -4215,9 +4215,8 @@ namespace REX.Common.Revit.Concrete
             {
                 Material tmpMaterial = it.Current as Material;
                 int materType = REXUtilities.GetParameterInt(tmpMaterial, BuiltInParameter.PHYSICAL_MATERIAL_PARAM_STRUCTURE_TYPE);
-                // Only materials whose structure type is 2 or 5 are offered. The inline comment
-                // names these as concrete and precast.
-                if (materType == 2 || materType == 5)//если тип Бетон и Сборный
+                // Only materials whose structure type is concrete or precast concrete are offered.
+                if (materType == (int)StructuralMaterialType.Concrete || materType == (int)StructuralMaterialType.PrecastConcrete)//если тип Бетон и Сборный
                 {
                     m_mateTypes.Add(tmpMaterial);
                 }
@@ -4261,9 +4260,9 @@ namespace REX.Common.Revit.Concrete
             //Не создан, создать необходимый
             tempMat.Name = this.GetNameMate(tempMat.Name);
             Material mat = REXUtilities.CreateMaterial(m_activeDocument, tempMat);
-            // New materials get structure type 2, so they pass the filter in GetMaterialCoverTypes
+            // New materials get the concrete structure type, so they pass the filter in GetMaterialCoverTypes
             // on the next reload.
-            REXUtilities.SetParameter(mat, BuiltInParameter.PHYSICAL_MATERIAL_PARAM_STRUCTURE_TYPE, 2);
+            REXUtilities.SetParameter(mat, BuiltInParameter.PHYSICAL_MATERIAL_PARAM_STRUCTURE_TYPE, (int)StructuralMaterialType.Concrete);
 
             // The new material is added to the cache, so later elements with the same data reuse
             // it instead of creating a duplicate.
