@@ -79,7 +79,7 @@ namespace REX.DReinfBeam
                             List<int> number;
                             List<double> spacing;
                             double zoneLen;
-                            zones.EncodeAnyValues(zones.GetAnyDistr(i), out number, out spacing, out zoneLen);
+                            zones.DecodeAnyValues(zones.GetAnyDistr(i), out number, out spacing, out zoneLen);
                             StirPar.dblStirDistSpacing[i] = spacing.ToArray();
                             double[] lengths = new double[spacing.Count];
                             for (int j = 0; j < spacing.Count; j++)

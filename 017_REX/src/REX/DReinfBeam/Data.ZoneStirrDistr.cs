@@ -370,7 +370,7 @@ namespace REX.DReinfBeam
                   if (TypeZone[i] == REX.Common.Reinforcement.RnfStirDistType.FREE)
                   {
                      List<int> Number; List<double> Spacing; double lass = 0.0;
-                     m_Data.FormsZone.EncodeAnyValues(GetAnyDistr(i), out Number, out Spacing, out lass);
+                     m_Data.FormsZone.DecodeAnyValues(GetAnyDistr(i), out Number, out Spacing, out lass);
                      double zonem2_new = 0.0;
                      if (m_Data.FormsStrr.TypeReinf == REX.Common.Reinforcement.RnfStirType.FOUR_LEG || m_Data.FormsStrr.TypeReinf == REX.Common.Reinforcement.RnfStirType.U_LETTER)
                      {
@@ -517,7 +517,7 @@ namespace REX.DReinfBeam
             {
                List<int> Number; List<double> Spacing; double lass = 0.0;
                string s= AnyDistr[span];
-               EncodeAnyValues(s, out Number, out Spacing, out lass);
+               DecodeAnyValues(s, out Number, out Spacing, out lass);
                // Removes one stirrup at a time from the last group, then moves to the previous
                // group, until the pattern fits in Ltn. It reparses on each pass to get the new
                // length.
@@ -539,7 +539,7 @@ namespace REX.DReinfBeam
                      }
                   }
                   s = CodeAnyValues(Number, Spacing);
-                  EncodeAnyValues(s, out Number, out Spacing, out lass);
+                  DecodeAnyValues(s, out Number, out Spacing, out lass);
                }
                AnyDistr[span] = s;
             }
@@ -636,7 +636,7 @@ namespace REX.DReinfBeam
             return s;
          }
          // convert any values
-         public bool EncodeAnyValues(string AnyDistr, out List<int> Number, out List<double> Spacing)
+         public bool DecodeAnyValues(string AnyDistr, out List<int> Number, out List<double> Spacing)
          {
             Number = new List<int>();
             Spacing = new List<double>();
@@ -715,7 +715,7 @@ namespace REX.DReinfBeam
             return true;
          }
          // convert any values
-         public bool EncodeAnyValues(string AnyDistr, out List<int> Number, out List<double> Spacing, out double ZoneLen)
+         public bool DecodeAnyValues(string AnyDistr, out List<int> Number, out List<double> Spacing, out double ZoneLen)
          {
             Number = new List<int>();
             Spacing = new List<double>();
@@ -797,7 +797,7 @@ namespace REX.DReinfBeam
             return true;
          }
          // convert any values
-         public bool EncodeAnyValues(string AnyDistr, out List<int> Number, out List<string> Spacing)
+         public bool DecodeAnyValues(string AnyDistr, out List<int> Number, out List<string> Spacing)
          {
             Number = new List<int>();
             Spacing = new List<string>();

@@ -284,7 +284,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
                 return;
             List<int> Number;
             List<double> Spacing;
-            if (m_Data.FormsZone.EncodeAnyValues(edAnyDistr.Text, out Number, out Spacing))
+            if (m_Data.FormsZone.DecodeAnyValues(edAnyDistr.Text, out Number, out Spacing))
                 m_Data.FormsZone.SetAnyDistr(span, edAnyDistr.Text.Trim());
             Changed(span);
         }

@@ -818,7 +818,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
                 List<int> Intervals;
                 List<double> Steps;
                 string temp = ConorlStrZone.GetAnySpace(span);
-                m_Data.FormsZone.EncodeAnyValues(temp, out Intervals, out Steps);
+                m_Data.FormsZone.DecodeAnyValues(temp, out Intervals, out Steps);
                 if (Intervals.Count > 0 && Intervals.Count == Steps.Count)
                 {
                     LenCurr = LenCurr + m_DLeft;
@@ -1382,7 +1382,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
                         m_Spcl = Conorl.GetSL(i);
                         m_Spcr = Conorl.GetSR(i);
                         string temp = Conorl.GetAnySpace(i);
-                        m_Data.FormsZone.EncodeAnyValues(temp, out Intervals, out Steps);
+                        m_Data.FormsZone.DecodeAnyValues(temp, out Intervals, out Steps);
 
                         if (Intervals.Count > 0 && Intervals.Count == Steps.Count)
                         {
