@@ -369,19 +369,19 @@ namespace REX.DReinfBeam
                {
                   if (TypeZone[i] == REX.Common.Reinforcement.RnfStirDistType.FREE)
                   {
-                     List<int> Number; List<double> Spacing; double lass = 0.0;
-                     m_Data.FormsZone.DecodeAnyValues(GetAnyDistr(i), out Number, out Spacing, out lass);
+                     List<int> Number; List<double> Spacing; double zoneLen = 0.0;
+                     m_Data.FormsZone.DecodeAnyValues(GetAnyDistr(i), out Number, out Spacing, out zoneLen);
                      double zonem2_new = 0.0;
                      if (m_Data.FormsStrr.TypeReinf == REX.Common.Reinforcement.RnfStirType.FOUR_LEG || m_Data.FormsStrr.TypeReinf == REX.Common.Reinforcement.RnfStirType.U_LETTER)
                      {
                         // For a clear span 6000, StL 200, pattern length 1800 and supports 400 and
                         // 400, the result is 6000-200-1800-200-200 = 3600. Four leg and U stirrups
                         // also take off one stirrup diameter.
-                        zonem2_new = m_Data.GeomData.GeomSpan[i] - m_Data.FormsZone.StL[i] - lass - (0.5 * m_Data.GeomData.GeomSupp[i]) - (0.5 * m_Data.GeomData.GeomSupp[i + 1]) - m_Data.FormsStrr.RebarStr.Diameter;
+                        zonem2_new = m_Data.GeomData.GeomSpan[i] - m_Data.FormsZone.StL[i] - zoneLen - (0.5 * m_Data.GeomData.GeomSupp[i]) - (0.5 * m_Data.GeomData.GeomSupp[i + 1]) - m_Data.FormsStrr.RebarStr.Diameter;
                      }
                      else
                      {
-                        zonem2_new = m_Data.GeomData.GeomSpan[i] - m_Data.FormsZone.StL[i] - lass - (0.5 * m_Data.GeomData.GeomSupp[i]) - (0.5 * m_Data.GeomData.GeomSupp[i + 1]);
+                        zonem2_new = m_Data.GeomData.GeomSpan[i] - m_Data.FormsZone.StL[i] - zoneLen - (0.5 * m_Data.GeomData.GeomSupp[i]) - (0.5 * m_Data.GeomData.GeomSupp[i + 1]);
                      }
                      bool isAdd = m_Data.FormsStrr.CheckBox;
                      bool isAddDist = m_Data.FormsStrr.AddStirDistrDiffrent;
@@ -515,15 +515,15 @@ namespace REX.DReinfBeam
             // Any distr control
             if (TypeZone[span] == REX.Common.Reinforcement.RnfStirDistType.FREE)
             {
-               List<int> Number; List<double> Spacing; double lass = 0.0;
+               List<int> Number; List<double> Spacing; double zoneLen = 0.0;
                string s= AnyDistr[span];
-               DecodeAnyValues(s, out Number, out Spacing, out lass);
+               DecodeAnyValues(s, out Number, out Spacing, out zoneLen);
                // Removes one stirrup at a time from the last group, then moves to the previous
                // group, until the pattern fits in Ltn. It reparses on each pass to get the new
                // length.
                int i = Number.Count - 1;
-               // An empty or unparsable pattern gives lass 0, so the loop does not run.
-               while (lass>Ltn[span])
+               // An empty or unparsable pattern gives zoneLen 0, so the loop does not run.
+               while (zoneLen>Ltn[span])
                {
                   if (Number[i] > 0)
                      Number[i]--;
@@ -539,7 +539,7 @@ namespace REX.DReinfBeam
                      }
                   }
                   s = CodeAnyValues(Number, Spacing);
-                  DecodeAnyValues(s, out Number, out Spacing, out lass);
+                  DecodeAnyValues(s, out Number, out Spacing, out zoneLen);
                }
                AnyDistr[span] = s;
             }
