@@ -559,12 +559,12 @@ namespace REX.DReinfColumn.Resources.Dialogs
     /// </summary>
     private void chkBundles_CheckedChanged(object sender, EventArgs e)
     {
-      bool cecked = chkBundles.Checked;
-      lblBundle.Enabled = cecked;
-      updnBundleCount.Enabled = cecked;
+      bool bundlesChecked = chkBundles.Checked;
+      lblBundle.Enabled = bundlesChecked;
+      updnBundleCount.Enabled = bundlesChecked;
 
       Extension extension = (Extension)ThisExtension;
-      if (cecked)
+      if (bundlesChecked)
       {
         extension.userControlDowels.ReduceDowelTypesForBundles();
       }
