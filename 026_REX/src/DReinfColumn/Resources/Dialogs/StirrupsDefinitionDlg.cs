@@ -182,7 +182,7 @@ namespace REX.DReinfColumn.Resources.Dialogs {
         cboStirType.SelectedIndex = m_ComboImageIndx; 
       if (cboStartBarIdx.Items.Count > 0) {
         int start = m_InterStirr.GetOrginBarIndex();
-        if (TypeStirrups == 1 || TypeStirrups == 4) {
+        if (TypeStirrups == (int)RnfInterStirType.STIRRUP || TypeStirrups == (int)RnfInterStirType.DOUBLE) {
           // This undoes the shift in SetData: positions past the B side drop by one to fit the
           // start list without the last B bar.
           if (start > (m_BarNumberB - 1)) start--;
@@ -190,8 +190,8 @@ namespace REX.DReinfColumn.Resources.Dialogs {
         cboStartBarIdx.SelectedIndex = start;
       }
       if (cboTiedBarCount.Items.Count > 0) {
-        if (TypeStirrups == 1 || TypeStirrups == 4) {
-          // Types 1 and 4 list tied counts from 2 and the others from 1, so the stored count is
+        if (TypeStirrups == (int)RnfInterStirType.STIRRUP || TypeStirrups == (int)RnfInterStirType.DOUBLE) {
+          // The stirrup and double types list tied counts from 2 and the others from 1, so the stored count is
           // shifted to a list index. An out-of-range count falls back to the first entry.
           int count = m_InterStirr.GetTiedBarNumber() - 2;
           if (count >= 0 && count < cboTiedBarCount.Items.Count)
@@ -203,7 +203,7 @@ namespace REX.DReinfColumn.Resources.Dialogs {
           cboTiedBarCount.SelectedIndex = m_InterStirr.GetTiedBarNumber() - 1;
       }
       chkSeismic.Checked = m_InterStirr.IsSeismic;
-      if (TypeStirrups == 4)
+      if (TypeStirrups == (int)RnfInterStirType.DOUBLE)
         ThisMainExtension.DFM.SetDataBase(edLapSplice, m_InterStirr.LapLength);
       else
         ThisMainExtension.DFM.SetDataBase(edLapSplice, 0);
