@@ -511,7 +511,7 @@ namespace REX.DReinfBeam
                 }
 
                 // Every drawn mount part is recorded on each host, not only those belonging to
-                // host.
+                // this host.
                 foreach (Element elem in drawMountParts)
                 {
                     infoData.Add_MountPartInfoId(elem.Id.Value);
