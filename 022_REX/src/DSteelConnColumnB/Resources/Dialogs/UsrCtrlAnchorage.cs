@@ -28,7 +28,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             if (RobotColumnBFactory.ColumnBTypes.Fixed == ThisMainExtension.RobotFactory.JointType && ThisData.Global.code == ColumnBaseCodes.DETAILS_514_PinRaisedPlate)
             {
                 // ------------------------------------------------------------------------
-                // kontrola vstupních dat: Údržba #34 - RSTAB-6756
+                // kontrola vstupních dat
                 // ------------------------------------------------------------------------
                 ThisData.Anchors.Bolts.cols = 2;
             }
@@ -160,7 +160,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             }
 
             // ------------------------------------------------------------------
-            // KOTVENÍ SLOUP(U3) -  Údržba #9 + 30
+            // KOTVENÍ SLOUP(U3)
             // ------------------------------------------------------------------
             {
                 // The equal-spacing boxes are shown only for fixed joints, but their state is
