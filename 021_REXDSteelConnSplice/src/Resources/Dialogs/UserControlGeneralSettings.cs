@@ -451,9 +451,9 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
             // SetLayout_Common reads bolts.cls and bolts.diam, and the handlers and VisibleChanged
             // use connImage, so both are set up here.
             bolts = new BoltsParams(ThisData.Bolts[1]);
-            EUnitType issue_1 = EUnitType.GT_LENGTH_BASESECOND;
-            DFM.AddUnitObject(awEditBox, issue_1, 1);
-            DFM.AddUnitObject(afEditBox, issue_1, 1);
+            EUnitType weldThicknessUnit = EUnitType.GT_LENGTH_BASESECOND;
+            DFM.AddUnitObject(awEditBox, weldThicknessUnit, 1);
+            DFM.AddUnitObject(afEditBox, weldThicknessUnit, 1);
             DFM.AddUnitObject(miEditBox, EUnitType.GT_BASESECFACTOR, 1);
             DFM.AddUnitObject(ksEditBox, EUnitType.GT_BASESECFACTOR, 1);
             // Each factor and weld thickness gets a base-unit minimum of 1e-12, just above zero.
