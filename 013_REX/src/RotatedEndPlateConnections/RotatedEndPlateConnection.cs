@@ -24,7 +24,6 @@ namespace RotatedEndPlateConnections
         /// tested against member axes below.
         /// </summary>
         private double angleTolerance = 0.05235987755982988;
-        private RbcsParameter kn4tleiRf { get { return BottomStiffenerParameter; } }
         public override bool CommandLine(bool e)
         {
             RbcsProfile profile;
@@ -626,7 +625,7 @@ namespace RotatedEndPlateConnections
                 plate4.Normal = new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z);
                 plate4.Direction = this.connectionMatrix.YVector;
                 plate4.With = this.SecondaryPlateParameter.NumericValue;
-                plate4.Length = this.kn4tleiRf.NumericValue;
+                plate4.Length = this.BottomStiffenerParameter.NumericValue;
                 plate4.Material = this.EnumChoiceParameter.TextValue;
                 plate4.Thick = this.BottomPlateParameter.NumericValue;
                 plate4.Family = RbcsCommon.DfFamPl;
@@ -948,106 +947,106 @@ namespace RotatedEndPlateConnections
         /// member itself. The auto weld paths are kept only on fragments longer than twice the
         /// insert depth that run along the chosen direction.
         /// </summary>
-        private void CreateInsertWelds(RbcsPart e, RbcsPart i, RbcsPart m)
+        private void CreateInsertWelds(RbcsPart member, RbcsPart insert, RbcsPart endPlate)
         {
             int iPartID = 0;
-            int num3 = 0;
-            int num4 = 0;
-            this.GetWeldPartIds(e, out iPartID, out num3, out num4, false);
+            int iPartID1 = 0;
+            int iPartID2 = 0;
+            this.GetWeldPartIds(member, out iPartID, out iPartID1, out iPartID2, false);
             RbcsAutoWeld autoWeld = this.connection.GetAutoWeld();
-            autoWeld.MasterPart = m.IDPart;
-            autoWeld.SlavePart = i.IDPart;
+            autoWeld.MasterPart = endPlate.IDPart;
+            autoWeld.SlavePart = insert.IDPart;
             autoWeld.WeldThick = this.AnchorDiameterParameter.NumericValue;
             autoWeld.WeldMarking = 1;
             autoWeld.WeldType = (int) this.AnchorGageParameter.NumericValue;
             Vector3d z = new Vector3d(0.0, 1.0, 0.0);
-            z.TransformBy(i.Matrix);
-            Point3d d = new Point3d(i.MinBPoint);
-            d.TransformBy(i.Matrix);
-            Plane plane = new Plane(d, i.Normal);
+            z.TransformBy(insert.Matrix);
+            Point3d d = new Point3d(insert.MinBPoint);
+            d.TransformBy(insert.Matrix);
+            Plane plane = new Plane(d, insert.Normal);
             WeldAutoWay arg = autoWeld.GetWay();
             // Fragments shorter than twice the insert's local Z extent are dropped. For example a
             // 10 unit thick insert keeps only edges longer than 20.
-            double num5 = Math.Abs((double) (i.MinBPoint.z - i.MaxBPoint.z)) * 2.0;
-            this.FilterFragmentsOnPlane(ref arg, z, num5, plane);
+            double endPlateWeldMinFragment = Math.Abs((double) (insert.MinBPoint.z - insert.MaxBPoint.z)) * 2.0;
+            this.FilterFragmentsOnPlane(ref arg, z, endPlateWeldMinFragment, plane);
             autoWeld.Update(true);
             RbcsAutoWeld weld2 = this.connection.GetAutoWeld();
             weld2.MasterPart = iPartID;
-            weld2.SlavePart = i.IDPart;
+            weld2.SlavePart = insert.IDPart;
             weld2.WeldThick = this.AnchorEdgeParameter.NumericValue;
             weld2.WeldMarking = 1;
             weld2.WeldType = (int) this.AnchorSpacingParameter.NumericValue;
             Vector3d v = new Vector3d(0.0, 1.0, 0.0);
-            v.TransformBy(i.Matrix);
-            Point3d point2 = new Point3d(i.MaxBPoint);
-            point2.TransformBy(i.Matrix);
-            Plane plane2 = new Plane(point2, i.Direction);
+            v.TransformBy(insert.Matrix);
+            Point3d point2 = new Point3d(insert.MaxBPoint);
+            point2.TransformBy(insert.Matrix);
+            Plane plane2 = new Plane(point2, insert.Direction);
             Plane plane3 = new Plane(this.planes[10]);
             arg = weld2.GetWay();
-            double num6 = Math.Abs((double) (i.MinBPoint.z - i.MaxBPoint.z)) * 2.0;
-            this.FilterFragmentsBetweenPlanes(ref arg, v, num6, plane3, plane2);
+            double firstPartWeldMinFragment = Math.Abs((double) (insert.MinBPoint.z - insert.MaxBPoint.z)) * 2.0;
+            this.FilterFragmentsBetweenPlanes(ref arg, v, firstPartWeldMinFragment, plane3, plane2);
             weld2.Update(true);
             RbcsAutoWeld weld3 = this.connection.GetAutoWeld();
-            weld3.MasterPart = num3;
-            weld3.SlavePart = i.IDPart;
+            weld3.MasterPart = iPartID1;
+            weld3.SlavePart = insert.IDPart;
             weld3.WeldThick = this.AnchorEdgeParameter.NumericValue;
             weld3.WeldMarking = 1;
             weld3.WeldType = (int) this.AnchorSpacingParameter.NumericValue;
             Vector3d vector2 = new Vector3d(1.0, 0.0, 0.0);
-            vector2.TransformBy(i.Matrix);
+            vector2.TransformBy(insert.Matrix);
             arg = weld3.GetWay();
-            double num7 = Math.Abs((double) (i.MinBPoint.z - i.MaxBPoint.z)) * 2.0;
-            this.FilterFragmentsByDirection(ref arg, vector2, num7);
+            double middlePartWeldMinFragment = Math.Abs((double) (insert.MinBPoint.z - insert.MaxBPoint.z)) * 2.0;
+            this.FilterFragmentsByDirection(ref arg, vector2, middlePartWeldMinFragment);
             weld3.Update(true);
             RbcsAutoWeld weld4 = this.connection.GetAutoWeld();
-            weld4.MasterPart = i.IDPart;
-            weld4.SlavePart = e.IDPart;
+            weld4.MasterPart = insert.IDPart;
+            weld4.SlavePart = member.IDPart;
             weld4.WeldThick = this.AnchorEdgeParameter.NumericValue;
             weld4.WeldMarking = 1;
             Vector3d vector3 = new Vector3d(0.0, 1.0, 0.0);
-            vector3.TransformBy(i.Matrix);
-            Point3d point = new Point3d(i.MaxBPoint);
-            point.TransformBy(i.Matrix);
-            Plane plane4 = new Plane(point, i.Direction);
+            vector3.TransformBy(insert.Matrix);
+            Point3d point = new Point3d(insert.MaxBPoint);
+            point.TransformBy(insert.Matrix);
+            Plane plane4 = new Plane(point, insert.Direction);
             arg = weld4.GetWay();
-            double num = Math.Abs((double) (i.MinBPoint.z - i.MaxBPoint.z)) * 2.0;
-            this.FilterFragmentsOnPlane(ref arg, vector3, num, plane4);
+            double memberWeldMinFragment = Math.Abs((double) (insert.MinBPoint.z - insert.MaxBPoint.z)) * 2.0;
+            this.FilterFragmentsOnPlane(ref arg, vector3, memberWeldMinFragment, plane4);
             weld4.Update(true);
         }
 
         /// <summary>
         /// Welds one rib to the second member and to the end plate. Checked selects the +Y rib
-        /// (bounded at planes[8]) versus the -Y rib (planes[5]). u is the rib cut outline, and only
+        /// (bounded at planes[8]) versus the -Y rib (planes[5]). ribOutline is the rib cut outline, and only
         /// its first two and last two points are used, so it needs at least two points.
         /// </summary>
-        private void CreateRibWelds(RbcsPart e, RbcsPart i, RbcsPlate m, RbcsCollection<Point3d> u, int x, double y, bool Checked)
+        private void CreateRibWelds(RbcsPart member, RbcsPart rib, RbcsPlate endPlate, RbcsCollection<Point3d> ribOutline, int sideFlag, double ribShortening, bool Checked)
         {
-            int num;
-            int num2;
-            int num3;
-            this.GetWeldPartIds(e, out num, out num2, out num3, false);
-            Point3d pOut = new Point3d(u[0]);
-            Point3d point = new Point3d(u[1]);
-            Point3d item = new Point3d(u[u.Count - 2]);
-            Point3d point3 = new Point3d(u[u.Count - 1]);
-            pOut.TransformBy(i.Matrix);
-            point.TransformBy(i.Matrix);
-            item.TransformBy(i.Matrix);
-            point3.TransformBy(i.Matrix);
+            int iPartID;
+            int iPartID1;
+            int iPartID2;
+            this.GetWeldPartIds(member, out iPartID, out iPartID1, out iPartID2, false);
+            Point3d pOut = new Point3d(ribOutline[0]);
+            Point3d point = new Point3d(ribOutline[1]);
+            Point3d item = new Point3d(ribOutline[ribOutline.Count - 2]);
+            Point3d point3 = new Point3d(ribOutline[ribOutline.Count - 1]);
+            pOut.TransformBy(rib.Matrix);
+            point.TransformBy(rib.Matrix);
+            item.TransformBy(rib.Matrix);
+            point3.TransformBy(rib.Matrix);
             Vector3d vector = new Vector3d(point3, item);
             vector.unitVector();
             Plane plane;
             if (Checked)
             {
                 Point3d point7;
-                if (i is RbcsPlate)
+                if (rib is RbcsPlate)
                 {
                     // A rib narrower than the flange outstand (Vy - tw/2) is welded only along its
                     // own width. Otherwise the weld runs to the member's vertical plane.
-                    if (((RbcsPlate) i).With < (this.connection.BaseCollection[1].Vy - (this.connection.BaseCollection[1].tw / 2.0)))
+                    if (((RbcsPlate) rib).With < (this.connection.BaseCollection[1].Vy - (this.connection.BaseCollection[1].tw / 2.0)))
                     {
-                        point7 = new Point3d(i.Origin);
-                        point7.Move((Vector3d) (this.connectionMatrix.YVector * (((RbcsPlate) i).With / 2.0)));
+                        point7 = new Point3d(rib.Origin);
+                        point7.Move((Vector3d) (this.connectionMatrix.YVector * (((RbcsPlate) rib).With / 2.0)));
                         plane = new Plane(point7, this.connectionMatrix.YVector);
                     }
                     else
@@ -1055,10 +1054,10 @@ namespace RotatedEndPlateConnections
                         plane = new Plane(this.planes[8]);
                     }
                 }
-                else if (((RbcsProfile) i).bf < (this.connection.BaseCollection[1].Vy - (this.connection.BaseCollection[1].tw / 2.0)))
+                else if (((RbcsProfile) rib).bf < (this.connection.BaseCollection[1].Vy - (this.connection.BaseCollection[1].tw / 2.0)))
                 {
-                    Point3d point4 = new Point3d(i.Origin);
-                    point4.Move((Vector3d) (this.connectionMatrix.YVector * (((RbcsProfile) i).bf / 2.0)));
+                    Point3d point4 = new Point3d(rib.Origin);
+                    point4.Move((Vector3d) (this.connectionMatrix.YVector * (((RbcsProfile) rib).bf / 2.0)));
                     plane = new Plane(point4, this.connectionMatrix.YVector);
                 }
                 else
@@ -1071,12 +1070,12 @@ namespace RotatedEndPlateConnections
             else
             {
                 Point3d point5;
-                if (i is RbcsPlate)
+                if (rib is RbcsPlate)
                 {
-                    if (((RbcsPlate) i).With < (this.connection.BaseCollection[1].Vy - (this.connection.BaseCollection[1].tw / 2.0)))
+                    if (((RbcsPlate) rib).With < (this.connection.BaseCollection[1].Vy - (this.connection.BaseCollection[1].tw / 2.0)))
                     {
-                        point5 = new Point3d(i.Origin);
-                        point5.Move((Vector3d) (this.connectionMatrix.YVector * -(((RbcsPlate) i).With / 2.0)));
+                        point5 = new Point3d(rib.Origin);
+                        point5.Move((Vector3d) (this.connectionMatrix.YVector * -(((RbcsPlate) rib).With / 2.0)));
                         plane = new Plane(point5, this.connectionMatrix.YVector);
                     }
                     else
@@ -1084,10 +1083,10 @@ namespace RotatedEndPlateConnections
                         plane = new Plane(this.planes[5]);
                     }
                 }
-                else if (((RbcsProfile) i).bf < (this.connection.BaseCollection[1].Vy - (this.connection.BaseCollection[1].tw / 2.0)))
+                else if (((RbcsProfile) rib).bf < (this.connection.BaseCollection[1].Vy - (this.connection.BaseCollection[1].tw / 2.0)))
                 {
-                    Point3d point6 = new Point3d(i.Origin);
-                    point6.Move((Vector3d) (this.connectionMatrix.YVector * -(((RbcsProfile) i).bf / 2.0)));
+                    Point3d point6 = new Point3d(rib.Origin);
+                    point6.Move((Vector3d) (this.connectionMatrix.YVector * -(((RbcsProfile) rib).bf / 2.0)));
                     plane = new Plane(point6, this.connectionMatrix.YVector);
                 }
                 else
@@ -1098,20 +1097,20 @@ namespace RotatedEndPlateConnections
                 point3 = point3.Project(plane, vector);
             }
             RbcsUserWeld weld = this.connection.GetUserWeld();
-            weld.MasterPart = num;
-            weld.SlavePart = i.IDPart;
+            weld.MasterPart = iPartID;
+            weld.SlavePart = rib.IDPart;
             weld.WeldThick = this.AnchorEdgeParameter.NumericValue;
             weld.WeldMarking = 1;
             weld.WeldType = (int) this.AnchorSpacingParameter.NumericValue;
             WeldUserWay way = new WeldUserWay();
             double d = 0.0;
-            if (i is RbcsPlate)
+            if (rib is RbcsPlate)
             {
                 d = this.SizeComboParameter.NumericValue;
             }
             else
             {
-                d = ((RbcsProfile) i).d;
+                d = ((RbcsProfile) rib).d;
             }
             Point3d point8 = new Point3d(pOut);
             Point3d point2 = new Point3d(point);
@@ -1123,11 +1122,11 @@ namespace RotatedEndPlateConnections
             point10.Move((Vector3d) (this.connectionMatrix.XVector * -d));
             WeldUserSegment segment = new WeldUserSegment();
             WeldUserSegment segment2 = new WeldUserSegment();
-            // x is the side flag from Generate. With 0 both rib faces are welded, with 1 only the
-            // back face, and with 2 only the front face shifted back by the shortening y. Any
+            // sideFlag is the side flag from Generate. With 0 both rib faces are welded, with 1 only the
+            // back face, and with 2 only the front face shifted back by ribShortening. Any
             // other value leaves the path empty.
-            int num4 = x;
-            switch (num4)
+            int weldedSides = sideFlag;
+            switch (weldedSides)
             {
                 case 0:
                     segment.Points.Add(item);
@@ -1146,8 +1145,8 @@ namespace RotatedEndPlateConnections
 
                 case 2:
                 {
-                    item.Move((Vector3d) (this.connectionMatrix.ZVector * -y));
-                    point3.Move((Vector3d) (this.connectionMatrix.ZVector * -y));
+                    item.Move((Vector3d) (this.connectionMatrix.ZVector * -ribShortening));
+                    point3.Move((Vector3d) (this.connectionMatrix.ZVector * -ribShortening));
                     segment.Points.Add(item);
                     segment.Points.Add(point3);
                     way.Add(segment);
@@ -1157,20 +1156,20 @@ namespace RotatedEndPlateConnections
             weld.SetWay(way);
             weld.Update(true);
             RbcsAutoWeld weld2 = this.connection.GetAutoWeld();
-            weld2.MasterPart = num2;
-            weld2.SlavePart = i.IDPart;
+            weld2.MasterPart = iPartID1;
+            weld2.SlavePart = rib.IDPart;
             weld2.WeldThick = this.AnchorEdgeParameter.NumericValue;
             weld2.WeldMarking = 1;
             weld2.WeldType = (int) this.AnchorSpacingParameter.NumericValue;
             Vector3d z = new Vector3d(1.0, 0.0, 0.0);
-            z.TransformBy(i.Matrix);
+            z.TransformBy(rib.Matrix);
             WeldAutoWay arg = weld2.GetWay();
-            double num6 = Math.Abs((double) (i.MinBPoint.z - i.MaxBPoint.z)) * 2.0;
-            this.FilterFragmentsByDirection(ref arg, z, num6);
+            double middlePartWeldMinFragment = Math.Abs((double) (rib.MinBPoint.z - rib.MaxBPoint.z)) * 2.0;
+            this.FilterFragmentsByDirection(ref arg, z, middlePartWeldMinFragment);
             weld2.Update(true);
             RbcsUserWeld weld3 = this.connection.GetUserWeld();
-            weld3.MasterPart = m.IDPart;
-            weld3.SlavePart = i.IDPart;
+            weld3.MasterPart = endPlate.IDPart;
+            weld3.SlavePart = rib.IDPart;
             weld3.WeldThick = this.AnchorEdgeParameter.NumericValue;
             weld3.WeldMarking = 1;
             weld3.WeldType = (int) this.AnchorSpacingParameter.NumericValue;
@@ -1191,107 +1190,107 @@ namespace RotatedEndPlateConnections
         /// Welds an end plate to a member: always to the member part from iPartID1, and along the
         /// plate's Y direction to the other parts. Checked marks the first member, where each of
         /// those welds is skipped if the matching haunch plate exists. Fragments under twice the
-        /// thicker of flange and web are ignored; for example tf 12 and tw 8 give 24. The m, u, x
-        /// and y arguments are not read.
+        /// thicker of flange and web are ignored; for example tf 12 and tw 8 give 24. The weld thickness
+        /// and weld type arguments are not read.
         /// </summary>
-        private void CreateEndPlateWelds(RbcsProfile e, RbcsPart i, double m, double u, int x, int y, bool Checked)
+        private void CreateEndPlateWelds(RbcsProfile member, RbcsPart endPlate, double firstWeldThick, double secondWeldThick, int firstWeldType, int secondWeldType, bool Checked)
         {
             RbcsAutoWeld autoWeld = this.connection.GetAutoWeld();
             Vector3d vector;
             Vector3d vector2;
             int iPartID = 0;
-            int num3 = 0;
-            int num4 = 0;
-            this.GetWeldPartIds(e, out iPartID, out num3, out num4, Checked);
-            double val = 0.0;
-            if (e.tf < e.tw)
+            int iPartID1 = 0;
+            int iPartID2 = 0;
+            this.GetWeldPartIds(member, out iPartID, out iPartID1, out iPartID2, Checked);
+            double minFragment = 0.0;
+            if (member.tf < member.tw)
             {
-                val = e.tw;
+                minFragment = member.tw;
             }
             else
             {
-                val = e.tf;
+                minFragment = member.tf;
             }
-            val *= 2.0;
-            autoWeld.SlavePart = i.IDPart;
-            autoWeld.MasterPart = num3;
+            minFragment *= 2.0;
+            autoWeld.SlavePart = endPlate.IDPart;
+            autoWeld.MasterPart = iPartID1;
             autoWeld.WeldType = (int) this.AnchorGageParameter.NumericValue;
             autoWeld.WeldMarking = 1;
             autoWeld.WeldThick = this.AnchorDiameterParameter.NumericValue;
-            vector = new Vector3d(i.Matrix.XVector);
+            vector = new Vector3d(endPlate.Matrix.XVector);
             WeldAutoWay way = autoWeld.GetWay();
-            this.FilterFragmentsByDirection(ref way, vector, val);
+            this.FilterFragmentsByDirection(ref way, vector, minFragment);
             autoWeld.Update(true);
             if (Checked)
             {
-                vector2 = new Vector3d(i.Matrix.YVector);
+                vector2 = new Vector3d(endPlate.Matrix.YVector);
                 if (this.HasTopPlateFlag.NumericValue == 0.0)
                 {
                     RbcsAutoWeld weld2 = this.connection.GetAutoWeld();
-                    weld2.SlavePart = i.IDPart;
-                    weld2.MasterPart = num4;
+                    weld2.SlavePart = endPlate.IDPart;
+                    weld2.MasterPart = iPartID2;
                     weld2.WeldType = (int) this.AnchorGageParameter.NumericValue;
                     weld2.WeldMarking = 1;
                     weld2.WeldThick = this.AnchorDiameterParameter.NumericValue;
                     WeldAutoWay way2 = weld2.GetWay();
-                    this.FilterFragmentsByDirection(ref way2, vector2, val);
+                    this.FilterFragmentsByDirection(ref way2, vector2, minFragment);
                     weld2.Update(true);
                 }
                 if (this.HasBottomPlateFlag.NumericValue == 0.0)
                 {
                     RbcsAutoWeld weld3 = this.connection.GetAutoWeld();
-                    weld3.SlavePart = i.IDPart;
+                    weld3.SlavePart = endPlate.IDPart;
                     weld3.MasterPart = iPartID;
                     weld3.WeldType = (int) this.AnchorGageParameter.NumericValue;
                     weld3.WeldMarking = 1;
                     weld3.WeldThick = this.AnchorDiameterParameter.NumericValue;
                     WeldAutoWay way3 = weld3.GetWay();
-                    this.FilterFragmentsByDirection(ref way3, vector2, val);
+                    this.FilterFragmentsByDirection(ref way3, vector2, minFragment);
                     weld3.Update(true);
                 }
             }
             else
             {
-                vector2 = new Vector3d(i.Matrix.YVector);
+                vector2 = new Vector3d(endPlate.Matrix.YVector);
                 RbcsAutoWeld weld4 = this.connection.GetAutoWeld();
-                weld4.SlavePart = i.IDPart;
-                weld4.MasterPart = num4;
+                weld4.SlavePart = endPlate.IDPart;
+                weld4.MasterPart = iPartID2;
                 weld4.WeldType = (int) this.StiffenerThicknessParameter.NumericValue;
                 weld4.WeldMarking = 1;
                 weld4.WeldThick = this.StiffenerHeightParameter.NumericValue;
                 WeldAutoWay way4 = weld4.GetWay();
-                this.FilterFragmentsByDirection(ref way4, vector2, val);
+                this.FilterFragmentsByDirection(ref way4, vector2, minFragment);
                 weld4.Update(true);
             }
         }
 
         /// <summary>
         /// Welds the top haunch plate to the first member's web, optionally to its flanges as
-        /// stiffener welds, and to end plate m. Nothing is created when i is null, which is the
+        /// stiffener welds, and to endPlate. Nothing is created when topPlate is null, which is the
         /// case without a top plate.
         /// </summary>
-        private void CreateTopPlateWelds(RbcsPart e, RbcsPart i, RbcsPlate m)
+        private void CreateTopPlateWelds(RbcsPart member, RbcsPart topPlate, RbcsPlate endPlate)
         {
             int iPartID = 0;
-            int num3 = 0;
-            int num4 = 0;
-            this.GetWeldPartIds(e, out iPartID, out num3, out num4, true);
-            if (i != null)
+            int iPartID1 = 0;
+            int iPartID2 = 0;
+            this.GetWeldPartIds(member, out iPartID, out iPartID1, out iPartID2, true);
+            if (topPlate != null)
             {
-                Point3d pOut = new Point3d(i.Origin);
-                pOut.Move((Vector3d) (i.Normal * -((RbcsPlate) i).Thick));
-                pOut.Move((Vector3d) (i.Matrix.YVector * -(this.TopPlateParameter.NumericValue / 2.0)));
+                Point3d pOut = new Point3d(topPlate.Origin);
+                pOut.Move((Vector3d) (topPlate.Normal * -((RbcsPlate) topPlate).Thick));
+                pOut.Move((Vector3d) (topPlate.Matrix.YVector * -(this.TopPlateParameter.NumericValue / 2.0)));
                 pOut.Move((Vector3d) (this.connectionMatrix.YVector * (this.connection.BaseCollection[0].tw / 2.0)));
                 Point3d point = new Point3d(pOut);
                 Point3d point2 = new Point3d();
                 Point3d point4 = new Point3d();
                 Point3d point3 = new Point3d();
-                pOut.Move((Vector3d) (i.Matrix.YVector * this.TopPlateParameter.NumericValue), out point2);
+                pOut.Move((Vector3d) (topPlate.Matrix.YVector * this.TopPlateParameter.NumericValue), out point2);
                 pOut.Move((Vector3d) (this.connectionMatrix.YVector * -this.connection.BaseCollection[0].tw), out point4);
-                point4.Move((Vector3d) (i.Matrix.YVector * this.TopPlateParameter.NumericValue), out point3);
+                point4.Move((Vector3d) (topPlate.Matrix.YVector * this.TopPlateParameter.NumericValue), out point3);
                 RbcsUserWeld weld = this.connection.GetUserWeld();
-                weld.MasterPart = num3;
-                weld.SlavePart = i.IDPart;
+                weld.MasterPart = iPartID1;
+                weld.SlavePart = topPlate.IDPart;
                 weld.WeldThick = this.StiffenerHeightParameter.NumericValue;
                 weld.WeldMarking = 1;
                 weld.WeldType = (int) this.AnchorLengthParameter.NumericValue;
@@ -1316,8 +1315,8 @@ namespace RotatedEndPlateConnections
                     Point3d point10 = new Point3d();
                     if (this.TopPlateWidthParameter.NumericValue > this.connection.BaseCollection[0].tf)
                     {
-                        point5.Move((Vector3d) (i.Normal * (this.TopPlateWidthParameter.NumericValue - this.connection.BaseCollection[0].tf)));
-                        point7.Move((Vector3d) (i.Normal * (this.TopPlateWidthParameter.NumericValue - this.connection.BaseCollection[0].tf)));
+                        point5.Move((Vector3d) (topPlate.Normal * (this.TopPlateWidthParameter.NumericValue - this.connection.BaseCollection[0].tf)));
+                        point7.Move((Vector3d) (topPlate.Normal * (this.TopPlateWidthParameter.NumericValue - this.connection.BaseCollection[0].tf)));
                     }
                     // The stiffener weld corner is set in by 0.14 * bf/4. For example bf 200 gives
                     // 7, the same factor Generate uses for the rib offset on SecID 25 sections.
@@ -1336,7 +1335,7 @@ namespace RotatedEndPlateConnections
                         Vector3d vector4 = new Vector3d(vector2.ProdVector(this.connectionMatrix.ZVector));
                         Plane plane = new Plane(point5, normal);
                         Plane plane2 = new Plane(point7, vector4);
-                        Plane plane3 = new Plane(point5, i.Matrix.YVector);
+                        Plane plane3 = new Plane(point5, topPlate.Matrix.YVector);
                         Plane plane4 = new Plane(this.planes[5]);
                         Plane plane5 = new Plane(this.planes[8]);
                         // When the member flange is wider than the plate, the weld ends are pulled
@@ -1353,8 +1352,8 @@ namespace RotatedEndPlateConnections
                     {
                         point5.Move((Vector3d) (this.connectionMatrix.YVector * -this.connection.BaseCollection[0].ra));
                         point7.Move((Vector3d) (this.connectionMatrix.YVector * this.connection.BaseCollection[0].ra));
-                        Plane plane6 = new Plane(point5, i.Matrix.YVector);
-                        Plane plane7 = new Plane(point5, i.Normal);
+                        Plane plane6 = new Plane(point5, topPlate.Matrix.YVector);
+                        Plane plane7 = new Plane(point5, topPlate.Normal);
                         point6 = this.planes[5].IntersectPlane(plane6, plane7);
                         point10 = this.planes[8].IntersectPlane(plane6, plane7);
                         if (this.connection.BaseCollection[0].bf > this.StiffenerParameter.NumericValue)
@@ -1364,8 +1363,8 @@ namespace RotatedEndPlateConnections
                         }
                     }
                     RbcsUserWeld weld2 = this.connection.GetUserWeld();
-                    weld2.MasterPart = num4;
-                    weld2.SlavePart = i.IDPart;
+                    weld2.MasterPart = iPartID2;
+                    weld2.SlavePart = topPlate.IDPart;
                     weld2.WeldThick = this.AnchorCountParameter.NumericValue;
                     weld2.WeldMarking = 1;
                     weld2.WeldType = (int) this.StiffenerLengthParameter.NumericValue;
@@ -1381,10 +1380,10 @@ namespace RotatedEndPlateConnections
                     weld2.SetWay(way2);
                     weld2.Update(true);
                 }
-                Point3d point13 = new Point3d(m.MaxBPoint);
-                Point3d point14 = new Point3d(m.MinBPoint);
-                point13.TransformBy(m.Matrix);
-                point14.TransformBy(m.Matrix);
+                Point3d point13 = new Point3d(endPlate.MaxBPoint);
+                Point3d point14 = new Point3d(endPlate.MinBPoint);
+                point13.TransformBy(endPlate.Matrix);
+                point14.TransformBy(endPlate.Matrix);
                 Plane plane8 = new Plane(point14, this.connectionMatrix.YVector);
                 Plane plane9 = new Plane(point13, this.connectionMatrix.YVector);
                 Point3d point15 = new Point3d(point4);
@@ -1397,8 +1396,8 @@ namespace RotatedEndPlateConnections
                     point18.Move((Vector3d) (this.connectionMatrix.YVector * -((this.WidthParameter.NumericValue / 2.0) - (this.StiffenerParameter.NumericValue / 2.0))));
                 }
                 RbcsUserWeld weld3 = this.connection.GetUserWeld();
-                weld3.MasterPart = m.IDPart;
-                weld3.SlavePart = i.IDPart;
+                weld3.MasterPart = endPlate.IDPart;
+                weld3.SlavePart = topPlate.IDPart;
                 weld3.WeldThick = this.AnchorCountParameter.NumericValue;
                 weld3.WeldMarking = 1;
                 weld3.WeldType = (int) this.StiffenerLengthParameter.NumericValue;
@@ -1431,30 +1430,30 @@ namespace RotatedEndPlateConnections
 
         /// <summary>
         /// Mirror of CreateTopPlateWelds for the bottom plate, using SecondaryPlateParameter,
-        /// BottomPlateParameter and kn4tleiRf. Signs along the plate Y and X are reversed.
+        /// BottomPlateParameter and BottomStiffenerParameter. Signs along the plate Y and X are reversed.
         /// </summary>
-        private void CreateBottomPlateWelds(RbcsPart e, RbcsPart i, RbcsPlate m)
+        private void CreateBottomPlateWelds(RbcsPart member, RbcsPart bottomPlate, RbcsPlate endPlate)
         {
             int iPartID = 0;
-            int num3 = 0;
-            int num4 = 0;
-            this.GetWeldPartIds(e, out iPartID, out num3, out num4, true);
-            if (i != null)
+            int iPartID1 = 0;
+            int iPartID2 = 0;
+            this.GetWeldPartIds(member, out iPartID, out iPartID1, out iPartID2, true);
+            if (bottomPlate != null)
             {
-                Point3d pOut = new Point3d(i.Origin);
-                pOut.Move((Vector3d) (i.Normal * -((RbcsPlate) i).Thick));
-                pOut.Move((Vector3d) (i.Matrix.YVector * (this.SecondaryPlateParameter.NumericValue / 2.0)));
+                Point3d pOut = new Point3d(bottomPlate.Origin);
+                pOut.Move((Vector3d) (bottomPlate.Normal * -((RbcsPlate) bottomPlate).Thick));
+                pOut.Move((Vector3d) (bottomPlate.Matrix.YVector * (this.SecondaryPlateParameter.NumericValue / 2.0)));
                 pOut.Move((Vector3d) (this.connectionMatrix.YVector * (this.connection.BaseCollection[0].tw / 2.0)));
                 Point3d point = new Point3d(pOut);
                 Point3d point2 = new Point3d();
                 Point3d point4 = new Point3d();
                 Point3d point3 = new Point3d();
-                pOut.Move((Vector3d) (i.Matrix.YVector * -this.SecondaryPlateParameter.NumericValue), out point2);
+                pOut.Move((Vector3d) (bottomPlate.Matrix.YVector * -this.SecondaryPlateParameter.NumericValue), out point2);
                 pOut.Move((Vector3d) (this.connectionMatrix.YVector * -this.connection.BaseCollection[0].tw), out point4);
-                point4.Move((Vector3d) (i.Matrix.YVector * -this.SecondaryPlateParameter.NumericValue), out point3);
+                point4.Move((Vector3d) (bottomPlate.Matrix.YVector * -this.SecondaryPlateParameter.NumericValue), out point3);
                 RbcsUserWeld weld = this.connection.GetUserWeld();
-                weld.MasterPart = num3;
-                weld.SlavePart = i.IDPart;
+                weld.MasterPart = iPartID1;
+                weld.SlavePart = bottomPlate.IDPart;
                 weld.WeldThick = this.StiffenerHeightParameter.NumericValue;
                 weld.WeldMarking = 1;
                 weld.WeldType = (int) this.AnchorLengthParameter.NumericValue;
@@ -1479,8 +1478,8 @@ namespace RotatedEndPlateConnections
                     Point3d point10 = new Point3d();
                     if (this.BottomPlateParameter.NumericValue > this.connection.BaseCollection[0].tf)
                     {
-                        point5.Move((Vector3d) (i.Normal * (this.BottomPlateParameter.NumericValue - this.connection.BaseCollection[0].tf)));
-                        point7.Move((Vector3d) (i.Normal * (this.BottomPlateParameter.NumericValue - this.connection.BaseCollection[0].tf)));
+                        point5.Move((Vector3d) (bottomPlate.Normal * (this.BottomPlateParameter.NumericValue - this.connection.BaseCollection[0].tf)));
+                        point7.Move((Vector3d) (bottomPlate.Normal * (this.BottomPlateParameter.NumericValue - this.connection.BaseCollection[0].tf)));
                     }
                     double cateto = (this.connection.BaseCollection[0].bf / 4.0) * 0.14;
                     if (this.connection.BaseCollection[1].SecID == 0x19)
@@ -1497,13 +1496,13 @@ namespace RotatedEndPlateConnections
                         Vector3d vector4 = new Vector3d(vector2.ProdVector(this.connectionMatrix.ZVector));
                         Plane plane = new Plane(point5, normal);
                         Plane plane2 = new Plane(point7, vector4);
-                        Plane plane3 = new Plane(point5, i.Matrix.YVector);
+                        Plane plane3 = new Plane(point5, bottomPlate.Matrix.YVector);
                         Plane plane4 = new Plane(this.planes[5]);
                         Plane plane5 = new Plane(this.planes[8]);
-                        if (this.connection.BaseCollection[0].bf > this.kn4tleiRf.NumericValue)
+                        if (this.connection.BaseCollection[0].bf > this.BottomStiffenerParameter.NumericValue)
                         {
-                            plane4.d += (this.connection.BaseCollection[0].bf / 2.0) - (this.kn4tleiRf.NumericValue / 2.0);
-                            plane5.d += (this.connection.BaseCollection[0].bf / 2.0) - (this.kn4tleiRf.NumericValue / 2.0);
+                            plane4.d += (this.connection.BaseCollection[0].bf / 2.0) - (this.BottomStiffenerParameter.NumericValue / 2.0);
+                            plane5.d += (this.connection.BaseCollection[0].bf / 2.0) - (this.BottomStiffenerParameter.NumericValue / 2.0);
                         }
                         point6 = plane4.IntersectPlane(plane3, plane);
                         point10 = plane5.IntersectPlane(plane3, plane2);
@@ -1512,19 +1511,19 @@ namespace RotatedEndPlateConnections
                     {
                         point5.Move((Vector3d) (this.connectionMatrix.YVector * -this.connection.BaseCollection[0].ra));
                         point7.Move((Vector3d) (this.connectionMatrix.YVector * this.connection.BaseCollection[0].ra));
-                        Plane plane6 = new Plane(point5, i.Matrix.YVector);
-                        Plane plane7 = new Plane(point5, i.Normal);
+                        Plane plane6 = new Plane(point5, bottomPlate.Matrix.YVector);
+                        Plane plane7 = new Plane(point5, bottomPlate.Normal);
                         point6 = this.planes[5].IntersectPlane(plane6, plane7);
                         point10 = this.planes[8].IntersectPlane(plane6, plane7);
-                        if (this.connection.BaseCollection[0].bf > this.kn4tleiRf.NumericValue)
+                        if (this.connection.BaseCollection[0].bf > this.BottomStiffenerParameter.NumericValue)
                         {
-                            point6.Move((Vector3d) (this.connectionMatrix.YVector * (((this.connection.BaseCollection[0].bf / 2.0) - (this.kn4tleiRf.NumericValue / 2.0)))));
-                            point10.Move((Vector3d) (this.connectionMatrix.YVector * -((this.connection.BaseCollection[0].bf / 2.0) - (this.kn4tleiRf.NumericValue / 2.0))));
+                            point6.Move((Vector3d) (this.connectionMatrix.YVector * (((this.connection.BaseCollection[0].bf / 2.0) - (this.BottomStiffenerParameter.NumericValue / 2.0)))));
+                            point10.Move((Vector3d) (this.connectionMatrix.YVector * -((this.connection.BaseCollection[0].bf / 2.0) - (this.BottomStiffenerParameter.NumericValue / 2.0))));
                         }
                     }
                     RbcsUserWeld weld2 = this.connection.GetUserWeld();
                     weld2.MasterPart = iPartID;
-                    weld2.SlavePart = i.IDPart;
+                    weld2.SlavePart = bottomPlate.IDPart;
                     weld2.WeldThick = this.AnchorCountParameter.NumericValue;
                     weld2.WeldMarking = 1;
                     weld2.WeldType = (int) this.StiffenerLengthParameter.NumericValue;
@@ -1540,24 +1539,24 @@ namespace RotatedEndPlateConnections
                     weld2.SetWay(way2);
                     weld2.Update(true);
                 }
-                Point3d point13 = new Point3d(m.MaxBPoint);
-                Point3d point14 = new Point3d(m.MinBPoint);
-                point13.TransformBy(m.Matrix);
-                point14.TransformBy(m.Matrix);
+                Point3d point13 = new Point3d(endPlate.MaxBPoint);
+                Point3d point14 = new Point3d(endPlate.MinBPoint);
+                point13.TransformBy(endPlate.Matrix);
+                point14.TransformBy(endPlate.Matrix);
                 Plane plane8 = new Plane(point14, this.connectionMatrix.YVector);
                 Plane plane9 = new Plane(point13, this.connectionMatrix.YVector);
                 Point3d point15 = new Point3d(point4);
                 Point3d point16 = new Point3d(point4.Project(plane8));
                 Point3d point17 = new Point3d(point);
                 Point3d point18 = new Point3d(point.Project(plane9));
-                if (this.WidthParameter.NumericValue > this.kn4tleiRf.NumericValue)
+                if (this.WidthParameter.NumericValue > this.BottomStiffenerParameter.NumericValue)
                 {
-                    point16.Move((Vector3d) (this.connectionMatrix.YVector * (((this.WidthParameter.NumericValue / 2.0) - (this.kn4tleiRf.NumericValue / 2.0)))));
-                    point18.Move((Vector3d) (this.connectionMatrix.YVector * -((this.WidthParameter.NumericValue / 2.0) - (this.kn4tleiRf.NumericValue / 2.0))));
+                    point16.Move((Vector3d) (this.connectionMatrix.YVector * (((this.WidthParameter.NumericValue / 2.0) - (this.BottomStiffenerParameter.NumericValue / 2.0)))));
+                    point18.Move((Vector3d) (this.connectionMatrix.YVector * -((this.WidthParameter.NumericValue / 2.0) - (this.BottomStiffenerParameter.NumericValue / 2.0))));
                 }
                 RbcsUserWeld weld3 = this.connection.GetUserWeld();
-                weld3.MasterPart = m.IDPart;
-                weld3.SlavePart = i.IDPart;
+                weld3.MasterPart = endPlate.IDPart;
+                weld3.SlavePart = bottomPlate.IDPart;
                 weld3.WeldThick = this.AnchorCountParameter.NumericValue;
                 weld3.WeldMarking = 1;
                 weld3.WeldType = (int) this.StiffenerLengthParameter.NumericValue;
@@ -1748,10 +1747,10 @@ namespace RotatedEndPlateConnections
             this.StiffenerParameter.MinValue = 0.0;
             this.StiffenerParameter.MinEqual = true;
             this.StiffenerParameter.MinEnable = true;
-            this.kn4tleiRf.NumericValue = Math.Round(this.StiffenerParameter.NumericValue, RbcsCommon.UniPrec);
-            this.kn4tleiRf.MinValue = 0.0;
-            this.kn4tleiRf.MinEqual = true;
-            this.kn4tleiRf.MinEnable = true;
+            this.BottomStiffenerParameter.NumericValue = Math.Round(this.StiffenerParameter.NumericValue, RbcsCommon.UniPrec);
+            this.BottomStiffenerParameter.MinValue = 0.0;
+            this.BottomStiffenerParameter.MinEqual = true;
+            this.BottomStiffenerParameter.MinEnable = true;
             this.HasTopPlateFlag.NumericValue = 0.0;
             if (this.HasTopPlateFlag.NumericValue != 0.0)
             {
@@ -1771,14 +1770,14 @@ namespace RotatedEndPlateConnections
             {
                 this.SecondaryPlateParameter.Enabled = true;
                 this.BottomPlateParameter.Enabled = true;
-                this.kn4tleiRf.Enabled = true;
+                this.BottomStiffenerParameter.Enabled = true;
                 base.SizeComboParameter.NumericValue = Math.Round(this.BottomPlateParameter.NumericValue, RbcsCommon.UniPrec);
             }
             else
             {
                 this.SecondaryPlateParameter.Enabled = false;
                 this.BottomPlateParameter.Enabled = false;
-                this.kn4tleiRf.Enabled = false;
+                this.BottomStiffenerParameter.Enabled = false;
             }
             base.StandardPlateParameter.MinValue = 0.0;
             base.StandardPlateParameter.MinEqual = true;
@@ -2058,9 +2057,9 @@ namespace RotatedEndPlateConnections
             this.StiffenerParameter.MinValue = 0.0;
             this.StiffenerParameter.MinEqual = true;
             this.StiffenerParameter.MinEnable = true;
-            this.kn4tleiRf.MinValue = 0.0;
-            this.kn4tleiRf.MinEqual = true;
-            this.kn4tleiRf.MinEnable = true;
+            this.BottomStiffenerParameter.MinValue = 0.0;
+            this.BottomStiffenerParameter.MinEqual = true;
+            this.BottomStiffenerParameter.MinEnable = true;
             base.StandardPlateParameter.MinValue = 0.0;
             base.StandardPlateParameter.MinEqual = true;
             base.StandardPlateParameter.MinEnable = true;
@@ -2092,13 +2091,13 @@ namespace RotatedEndPlateConnections
             {
                 this.SecondaryPlateParameter.Enabled = true;
                 this.BottomPlateParameter.Enabled = true;
-                this.kn4tleiRf.Enabled = true;
+                this.BottomStiffenerParameter.Enabled = true;
             }
             else
             {
                 this.SecondaryPlateParameter.Enabled = false;
                 this.BottomPlateParameter.Enabled = false;
-                this.kn4tleiRf.Enabled = false;
+                this.BottomStiffenerParameter.Enabled = false;
             }
             this.UpdateStiffenerEnabled();
             if (this.HasExtraFlag.NumericValue == 0.0)
