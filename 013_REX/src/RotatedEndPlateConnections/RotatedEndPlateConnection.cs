@@ -24,41 +24,41 @@ namespace RotatedEndPlateConnections
         /// tested against member axes below.
         /// </summary>
         private double angleTolerance = 0.05235987755982988;
-        public override bool CommandLine(bool e)
+        public override bool CommandLine(bool modify)
         {
-            RbcsProfile profile;
-            RbcsProfile profile2 = new RbcsProfile();
-            if (e)
+            RbcsProfile slaveProfile;
+            RbcsProfile masterProfile = new RbcsProfile();
+            if (modify)
             {
                 RbcsCommon.ModifyCollection = ASDCommand.GetModify(this.Name());
                 return true;
             }
-            profile2 = (RbcsProfile) ASDCommand.GetPart(REX.DASDSteelConnRotBCEP.Resources.Strings.Texts.PickMasterText());
-            if (profile2 == null)
+            masterProfile = (RbcsProfile) ASDCommand.GetPart(REX.DASDSteelConnRotBCEP.Resources.Strings.Texts.PickMasterText());
+            if (masterProfile == null)
             {
                 return false;
             }
-            profile2.Update(false);
-            profile = (RbcsProfile) ASDCommand.GetPart(REX.DASDSteelConnRotBCEP.Resources.Strings.Texts.PickSlaveText());
-            if (profile == null)
+            masterProfile.Update(false);
+            slaveProfile = (RbcsProfile) ASDCommand.GetPart(REX.DASDSteelConnRotBCEP.Resources.Strings.Texts.PickSlaveText());
+            if (slaveProfile == null)
             {
                 return false;
             }
-            profile.Update(false);
+            slaveProfile.Update(false);
             // Earlier base parts are cleared before adding the new pair, since later code always
             // addresses exactly index 0 and index 1.
             this.connection.ClearConnection();
-            this.connection.BaseCollection.Add(profile2);
-            this.connection.BaseCollection.Add(profile);
+            this.connection.BaseCollection.Add(masterProfile);
+            this.connection.BaseCollection.Add(slaveProfile);
             return true;
         }
 
         public override bool PreGenerate()
         {
             Vector3d v = new Vector3d(this.connection.BaseCollection[1].Matrix.XVector);
-            Vector3d vector2 = new Vector3d();
-            Vector3d vector3 = new Vector3d();
-            Vector3d vector4 = new Vector3d(this.connection.BaseCollection[0].Matrix.ZVector);
+            Vector3d yAxis = new Vector3d();
+            Vector3d xAxis = new Vector3d();
+            Vector3d zAxis = new Vector3d(this.connection.BaseCollection[0].Matrix.ZVector);
             // Only an H-like section (SecID 10..15 or 20..25), SecID 30 or a part of PartType 4
             // can be the first picked member; anything else rejects the connection before geometry
             // is built.
@@ -92,33 +92,33 @@ namespace RotatedEndPlateConnections
             // Picks the pair of member ends that are closest together by testing all four
             // start/end combinations. endPoints and endSides record the winning ends; "S" means
             // start and "E" means end.
-            double a = this.connection.BaseCollection[0].SPathPoint.DistTo(this.connection.BaseCollection[1].SPathPoint);
-            double num2 = this.connection.BaseCollection[0].SPathPoint.DistTo(this.connection.BaseCollection[1].EPathPoint);
+            double shortestDistance = this.connection.BaseCollection[0].SPathPoint.DistTo(this.connection.BaseCollection[1].SPathPoint);
+            double distance = this.connection.BaseCollection[0].SPathPoint.DistTo(this.connection.BaseCollection[1].EPathPoint);
             this.endPoints[0] = this.connection.BaseCollection[0].SPathPoint;
             this.endSides[0] = "S";
             this.endPoints[1] = this.connection.BaseCollection[1].SPathPoint;
             this.endSides[1] = "S";
-            if (a > num2)
+            if (shortestDistance > distance)
             {
-                a = num2;
+                shortestDistance = distance;
                 this.endPoints[1] = this.connection.BaseCollection[1].EPathPoint;
                 this.endSides[1] = "E";
             }
             // Each later combination replaces the current best only when strictly shorter, so on a
             // tie the earlier pairing is kept.
-            num2 = this.connection.BaseCollection[0].EPathPoint.DistTo(this.connection.BaseCollection[1].SPathPoint);
-            if (a > num2)
+            distance = this.connection.BaseCollection[0].EPathPoint.DistTo(this.connection.BaseCollection[1].SPathPoint);
+            if (shortestDistance > distance)
             {
-                a = num2;
+                shortestDistance = distance;
                 this.endPoints[0] = this.connection.BaseCollection[0].EPathPoint;
                 this.endPoints[1] = this.connection.BaseCollection[1].SPathPoint;
                 this.endSides[0] = "E";
                 this.endSides[1] = "S";
             }
-            num2 = this.connection.BaseCollection[0].EPathPoint.DistTo(this.connection.BaseCollection[1].EPathPoint);
-            if (a > num2)
+            distance = this.connection.BaseCollection[0].EPathPoint.DistTo(this.connection.BaseCollection[1].EPathPoint);
+            if (shortestDistance > distance)
             {
-                a = num2;
+                shortestDistance = distance;
                 this.endPoints[0] = this.connection.BaseCollection[0].EPathPoint;
                 this.endPoints[1] = this.connection.BaseCollection[1].EPathPoint;
                 this.endSides[0] = "E";
@@ -128,11 +128,11 @@ namespace RotatedEndPlateConnections
             // connection X axis always runs into that member.
             if (this.endSides[0] == "S")
             {
-                this.connection.BaseCollection[0].Matrix.XVector.Invert(out vector3);
+                this.connection.BaseCollection[0].Matrix.XVector.Invert(out xAxis);
             }
             else
             {
-                vector3 = this.connection.BaseCollection[0].Matrix.XVector;
+                xAxis = this.connection.BaseCollection[0].Matrix.XVector;
             }
             // When the second member meets at its end, its axis is inverted so v points from the
             // joint toward the rest of the member.
@@ -143,16 +143,16 @@ namespace RotatedEndPlateConnections
             // If the first member's Z axis lies more than 45 degrees (plus tolerance) from v on
             // either side, it is flipped. The upper bound is 315 degrees, and an AngleBy result in
             // 0..pi never reaches it, so the flip happens for any angle above about 48 degrees.
-            if ((vector4.AngleBy(v) > (0.7853981633974483 + this.angleTolerance)) && (vector4.AngleBy(v) < (5.497787143782138 - this.angleTolerance)))
+            if ((zAxis.AngleBy(v) > (0.7853981633974483 + this.angleTolerance)) && (zAxis.AngleBy(v) < (5.497787143782138 - this.angleTolerance)))
             {
-                vector4.Invert();
+                zAxis.Invert();
             }
             // Y is derived as X cross Z, so the connection frame stays right-handed whatever flips
             // were applied above.
-            vector2 = vector3.ProdVector(vector4);
+            yAxis = xAxis.ProdVector(zAxis);
             // The connection frame is built from the chosen end of the first member, with Z toward
             // the second member, Y from the cross product and X along the first member.
-            this.connectionMatrix = new Matrix(this.endPoints[0], vector4, vector2, vector3);
+            this.connectionMatrix = new Matrix(this.endPoints[0], zAxis, yAxis, xAxis);
             ((CollectionBase) this.planes).Clear();
             // The planes collection has a fixed layout that Generate and SetDefaultParameters
             // index directly. Index 0 is the joint plane, 1 and 2 are the first member's outer
@@ -229,9 +229,9 @@ namespace RotatedEndPlateConnections
             // The local vectors are cleared only to drop the references; nothing after this line
             // reads them.
             v = null;
-            vector4 = null;
-            vector2 = null;
-            vector3 = null;
+            zAxis = null;
+            yAxis = null;
+            xAxis = null;
             return true;
         }
 
@@ -305,10 +305,10 @@ namespace RotatedEndPlateConnections
             Point3d a = new Point3d();
             Vector3d vector = new Vector3d();
             Plane plane = new Plane(this.planes[6]);
-            double num2 = 1.0;
-            double num3 = 1.0;
-            double num4 = 0.0;
-            double num5 = 0.0;
+            double cornerBulge = 1.0;
+            double cornerOffsetFactor = 1.0;
+            double cornerOffset = 0.0;
+            double quarterFlangeWidth = 0.0;
             // sectionPlane passes through the corner of planes[2], the joint plane and planes[5],
             // with the connection X as its normal. All rib outlines are drawn in this plane.
             a = this.planes[2].IntersectPlane(this.planes[0], this.planes[5]);
@@ -324,62 +324,62 @@ namespace RotatedEndPlateConnections
             collection2.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[10], this.planes[6])));
             collection2.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[9], this.planes[6])));
             collection2.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[9], this.planes[5])));
-            // For SecID 25 sections, num3 = 0.14 and num5 = bf/4 give a rib corner offset num4 =
-            // 0.14 * bf/4. For example bf = 200 gives 7. Every other section keeps num4 = 0.
+            // For SecID 25 sections, cornerOffsetFactor = 0.14 and quarterFlangeWidth = bf/4 give a rib corner offset cornerOffset =
+            // 0.14 * bf/4. For example bf = 200 gives 7. Every other section keeps cornerOffset = 0.
             if (this.connection.BaseCollection[1].SecID == 0x19)
             {
                 if (this.HasExtraFlag.NumericValue == 0.0)
                 {
-                    num2 = 0.0;
-                    num3 = 0.14;
+                    cornerBulge = 0.0;
+                    cornerOffsetFactor = 0.14;
                 }
                 else
                 {
-                    num3 = 0.14;
+                    cornerOffsetFactor = 0.14;
                     if (this.HasSideFlag.NumericValue != 0.0)
                     {
-                        num2 = 0.0;
+                        cornerBulge = 0.0;
                     }
                     else
                     {
-                        // num2 is used as the bulge of the rib cut corners. tan of about 24.5
+                        // cornerBulge is used as the bulge of the rib cut corners. tan of about 24.5
                         // degrees rounds the corner for SecID 25 without the side option. tan(22.5
                         // degrees) is used for other sections, negated when the extra option is
                         // set. A value of 0 gives a straight chamfer.
-                        num2 = Math.Tan(0.42747476704471116);
+                        cornerBulge = Math.Tan(0.42747476704471116);
                     }
                 }
-                num5 = this.connection.BaseCollection[1].bf / 4.0;
+                quarterFlangeWidth = this.connection.BaseCollection[1].bf / 4.0;
             }
             else if (this.HasExtraFlag.NumericValue == 0.0)
             {
-                num3 = 0.0;
+                cornerOffsetFactor = 0.0;
                 if (this.HasSideFlag.NumericValue != 0.0)
                 {
-                    num2 = 0.0;
+                    cornerBulge = 0.0;
                 }
                 else
                 {
-                    num2 = Math.Tan(0.39269908169872414);
+                    cornerBulge = Math.Tan(0.39269908169872414);
                 }
             }
             else
             {
-                num3 = 0.0;
-                num2 = Math.Tan(0.39269908169872414) * -1.0;
+                cornerOffsetFactor = 0.0;
+                cornerBulge = Math.Tan(0.39269908169872414) * -1.0;
             }
-            num4 = num5 * num3;
+            cornerOffset = quarterFlangeWidth * cornerOffsetFactor;
             Point3d point2;
             Vector3d vector3;
             // On SecID 25 sections the rib's inner edges follow the sloped flange. The corners are
-            // moved by num4, then the edge points are found by projecting from the web side (Vy/2
+            // moved by cornerOffset, then the edge points are found by projecting from the web side (Vy/2
             // out from the origin) onto the flange planes along the corner direction.
             if (this.connection.BaseCollection[1].SecID == 0x19)
             {
                 this.connection.Origin.Move((Vector3d) (this.connectionMatrix.YVector * (this.connection.BaseCollection[1].Vy / 2.0)), out a);
                 a = a.Project(this.sectionPlane);
-                collection[0].Move((Vector3d) (this.connectionMatrix.ZVector * num4));
-                collection[3].Move((Vector3d) (this.connectionMatrix.ZVector * -num4));
+                collection[0].Move((Vector3d) (this.connectionMatrix.ZVector * cornerOffset));
+                collection[3].Move((Vector3d) (this.connectionMatrix.ZVector * -cornerOffset));
                 a = a.Project(this.planes[10], this.connectionMatrix.ZVector);
                 vector = new Vector3d(collection[0], a);
                 vector.unitVector();
@@ -394,8 +394,8 @@ namespace RotatedEndPlateConnections
                 collection[2] = new Point3d(a.Project(this.planes[7], vector));
                 this.connection.Origin.Move((Vector3d) (this.connectionMatrix.YVector * -(this.connection.BaseCollection[1].Vy / 2.0)), out a);
                 a = a.Project(this.sectionPlane);
-                collection2[0].Move((Vector3d) (this.connectionMatrix.ZVector * num4));
-                collection2[3].Move((Vector3d) (this.connectionMatrix.ZVector * -num4));
+                collection2[0].Move((Vector3d) (this.connectionMatrix.ZVector * cornerOffset));
+                collection2[3].Move((Vector3d) (this.connectionMatrix.ZVector * -cornerOffset));
                 a = a.Project(this.planes[10], this.connectionMatrix.ZVector);
                 vector = new Vector3d(collection2[0], a);
                 vector.unitVector();
@@ -431,12 +431,12 @@ namespace RotatedEndPlateConnections
             Point3d point4 = new Point3d(this.planes[5].IntersectPlane(this.planes[0], this.sectionPlane));
             Point3d point5 = new Point3d(point2.MiddlePoint(point13));
             Point3d point6 = new Point3d(point.MiddlePoint(point4));
-            int num7 = 0;
+            int continuationSide = 0;
             Point3d point7;
-            // num7 records which side the second member continues on. It is 1 when the far end of
+            // continuationSide records which side the second member continues on. It is 1 when the far end of
             // the member lies on the +Z side, 2 when it lies on the -Z side, and 0 when the member
             // is exactly perpendicular to the joint Z axis. This exact float comparison leaves
-            // num7 at 0 only for an exact 90 degrees.
+            // continuationSide at 0 only for an exact 90 degrees.
             if (this.connectionMatrix.ZVector.AngleBy(this.connection.BaseCollection[1].Matrix.XVector) != 1.5707963267948966)
             {
                 if (this.endSides[1] == "S")
@@ -450,32 +450,32 @@ namespace RotatedEndPlateConnections
                 point7.TransformBy(this.connectionMatrix.Transpose());
                 if (point7.z > 0.0)
                 {
-                    num7 = 1;
+                    continuationSide = 1;
                 }
                 else
                 {
-                    num7 = 2;
+                    continuationSide = 2;
                 }
             }
-            // Only when num7 is 1 does the rib get shortened. num11 = rib thickness * tan(angle
+            // Only when continuationSide is 1 does the rib get shortened. ribShortening = rib thickness * tan(angle
             // between the member axis and sectionPlane). For example thickness 10 at 10 degrees
-            // gives about 1.76. For num7 = 2 or 0, num11 stays 0.
-            double num8 = this.connection.BaseCollection[1].Matrix.XVector.AngleBy(this.connectionMatrix.ZVector);
-            if (num7 == 1)
+            // gives about 1.76. For continuationSide = 2 or 0, ribShortening stays 0.
+            double ribAngle = this.connection.BaseCollection[1].Matrix.XVector.AngleBy(this.connectionMatrix.ZVector);
+            if (continuationSide == 1)
             {
-                num8 = 1.5707963267948966 - this.connection.BaseCollection[1].Matrix.XVector.AngleBy(this.sectionPlane);
+                ribAngle = 1.5707963267948966 - this.connection.BaseCollection[1].Matrix.XVector.AngleBy(this.sectionPlane);
             }
             else
             {
-                num8 = 0.0;
+                ribAngle = 0.0;
             }
-            double num11 = this.SizeComboParameter.NumericValue * Math.Tan(num8);
-            ribLength -= num11;
+            double ribShortening = this.SizeComboParameter.NumericValue * Math.Tan(ribAngle);
+            ribLength -= ribShortening;
             // Both ribs start at the centre between the web mid-lines at the joint and at the
             // inner face. This point is moved back by half the shortening and then pushed half a
             // rib width plus half the web either side along Y.
             Point3d point8 = new Point3d(point5.MiddlePoint(point6));
-            point8.Move((Vector3d) (this.connectionMatrix.ZVector * (-num11 / 2.0)));
+            point8.Move((Vector3d) (this.connectionMatrix.ZVector * (-ribShortening / 2.0)));
             collection3.Add(new Point3d(point8));
             // The same Point3d instance goes into both slots, so moving collection3[0] also
             // affects collection3[1]. This Add differs from the copy made on the line above.
@@ -581,46 +581,46 @@ namespace RotatedEndPlateConnections
             part3.isSubPart = 1;
             part3.Update(true);
             part3.Update(false);
-            double num14 = 0.0;
-            double num15 = 0.0;
+            double topFaceRun = 0.0;
+            double bottomFaceRun = 0.0;
             double cathetus = 0.0;
-            double num19 = 0.0;
-            double num20 = 0.0;
+            double faceAngle = 0.0;
+            double haunchOffset = 0.0;
             Vector3d vector5 = new Vector3d(this.connectionMatrix.ZVector);
             this.connectionMatrix.ZVector.Invert(out vector);
             Point3d point9 = new Point3d();
             RbcsPlate plate4 = null;
             RbcsPlate plate5 = null;
-            // A bottom haunch plate is laid on planes[2]. num20 = twice the end plate thickness
-            // divided by the sine of the face's tilt from the X axis, and num15 adds the extra run
-            // caused by the tilt. For a face square to X (tilt 0, num19 = 90 degrees), num20 = 2 *
-            // thickness and num15 = 0.
+            // A bottom haunch plate is laid on planes[2]. haunchOffset = twice the end plate thickness
+            // divided by the sine of the face's tilt from the X axis, and bottomFaceRun adds the extra run
+            // caused by the tilt. For a face square to X (tilt 0, faceAngle = 90 degrees), haunchOffset = 2 *
+            // thickness and bottomFaceRun = 0.
             if (this.HasBottomPlateFlag.NumericValue != 0.0)
             {
                 plate4 = this.connection.GetPlate();
                 cathetus = this.connectionMatrix.XVector.AngleBy(new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z));
-                num19 = 1.5707963267948966 - cathetus;
+                faceAngle = 1.5707963267948966 - cathetus;
                 // Guards the division when the face is parallel to X. The top plate test below
-                // also requires num19 != 0 before dividing, which this bottom branch does not.
-                if (num19 != 0.0)
+                // also requires faceAngle != 0 before dividing, which this bottom branch does not.
+                if (faceAngle != 0.0)
                 {
-                    num20 = (this.SecondaryComboParameter.NumericValue * 2.0) / Math.Sin(num19);
+                    haunchOffset = (this.SecondaryComboParameter.NumericValue * 2.0) / Math.Sin(faceAngle);
                 }
                 else
                 {
-                    num20 = this.SecondaryComboParameter.NumericValue * 2.0;
+                    haunchOffset = this.SecondaryComboParameter.NumericValue * 2.0;
                 }
                 if (cathetus != 0.0)
                 {
-                    num15 = (Math.Sin(cathetus) / Math.Sin(num19)) * num20;
+                    bottomFaceRun = (Math.Sin(cathetus) / Math.Sin(faceAngle)) * haunchOffset;
                 }
                 else
                 {
-                    num15 = 0.0;
+                    bottomFaceRun = 0.0;
                 }
                 vector = this.connectionMatrix.YVector.ProdVector(new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z));
                 point9 = this.connection.Origin.Project(this.planes[2], this.connectionMatrix.XVector);
-                point9.Move((Vector3d) (vector * ((num20 + num15) + (this.SecondaryPlateParameter.NumericValue / 2.0))));
+                point9.Move((Vector3d) (vector * ((haunchOffset + bottomFaceRun) + (this.SecondaryPlateParameter.NumericValue / 2.0))));
                 plate4.Origin = point9;
                 plate4.Normal = new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z);
                 plate4.Direction = this.connectionMatrix.YVector;
@@ -637,22 +637,22 @@ namespace RotatedEndPlateConnections
             {
                 plate5 = this.connection.GetPlate();
                 cathetus = this.connectionMatrix.XVector.AngleBy(new Vector3d(this.planes[1].x, this.planes[1].y, this.planes[1].z));
-                num19 = 1.5707963267948966 - cathetus;
-                if (num19 != 0.0)
+                faceAngle = 1.5707963267948966 - cathetus;
+                if (faceAngle != 0.0)
                 {
-                    num20 = Math.Abs((double) ((this.SecondaryComboParameter.NumericValue * 2.0) / Math.Sin(num19)));
+                    haunchOffset = Math.Abs((double) ((this.SecondaryComboParameter.NumericValue * 2.0) / Math.Sin(faceAngle)));
                 }
                 else
                 {
-                    num20 = this.SecondaryComboParameter.NumericValue * 2.0;
+                    haunchOffset = this.SecondaryComboParameter.NumericValue * 2.0;
                 }
-                if ((cathetus != 0.0) && (num19 != 0.0))
+                if ((cathetus != 0.0) && (faceAngle != 0.0))
                 {
-                    num14 = Math.Abs((double) ((Math.Sin(cathetus) / Math.Sin(num19)) * num20));
+                    topFaceRun = Math.Abs((double) ((Math.Sin(cathetus) / Math.Sin(faceAngle)) * haunchOffset));
                 }
                 else
                 {
-                    num14 = 0.0;
+                    topFaceRun = 0.0;
                 }
                 // vector5 stays the connection Z unless a top plate is made, and is then
                 // reassigned to the in-plane direction of planes[1]. The cut outline below depends
@@ -661,7 +661,7 @@ namespace RotatedEndPlateConnections
                 Vector3d vector7 = new Vector3d();
                 this.connectionMatrix.XVector.Invert(out vector7);
                 point9 = this.connection.Origin.Project(this.planes[1], vector7);
-                point9.Move((Vector3d) (vector5 * ((num20 + num14) + (this.TopPlateParameter.NumericValue / 2.0))));
+                point9.Move((Vector3d) (vector5 * ((haunchOffset + topFaceRun) + (this.TopPlateParameter.NumericValue / 2.0))));
                 plate5.Origin = point9;
                 plate5.Normal = new Vector3d(this.planes[1].x, this.planes[1].y, this.planes[1].z);
                 plate5.Direction = this.connectionMatrix.YVector;
@@ -689,16 +689,16 @@ namespace RotatedEndPlateConnections
             Vector3d vector6 = new Vector3d();
             this.connectionMatrix.XVector.Invert(out vector6);
             a = a.Project(this.planes[1], vector6);
-            // num14 and num15 are the extra run on the first member's faces caused by each face's
+            // topFaceRun and bottomFaceRun are the extra run on the first member's faces caused by each face's
             // tilt from X. The top one uses the plate thickness times sine; the bottom one divides
             // by sine, which is undefined when the face is exactly parallel to X.
-            double num21 = this.connectionMatrix.XVector.AngleBy(new Vector3d(this.planes[1].x, this.planes[1].y, this.planes[1].z)) - 1.5707963267948966;
-            num14 = Math.Abs((double) (this.TopPlateWidthParameter.NumericValue * Math.Sin(num21)));
-            double num22 = this.connectionMatrix.XVector.AngleBy(new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z)) - 1.5707963267948966;
-            num15 = Math.Abs((double) (this.BottomPlateParameter.NumericValue / Math.Sin(num22)));
+            double topFaceTilt = this.connectionMatrix.XVector.AngleBy(new Vector3d(this.planes[1].x, this.planes[1].y, this.planes[1].z)) - 1.5707963267948966;
+            topFaceRun = Math.Abs((double) (this.TopPlateWidthParameter.NumericValue * Math.Sin(topFaceTilt)));
+            double bottomFaceTilt = this.connectionMatrix.XVector.AngleBy(new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z)) - 1.5707963267948966;
+            bottomFaceRun = Math.Abs((double) (this.BottomPlateParameter.NumericValue / Math.Sin(bottomFaceTilt)));
             if (this.HasTopPlateFlag.NumericValue != 0.0)
             {
-                a.Move((Vector3d) (this.connectionMatrix.XVector * num14));
+                a.Move((Vector3d) (this.connectionMatrix.XVector * topFaceRun));
                 point10 = new Point3d(a);
                 a.Move((Vector3d) (vector5 * this.TopPlateParameter.NumericValue));
                 point11 = new Point3d(a);
@@ -709,7 +709,7 @@ namespace RotatedEndPlateConnections
                 if (this.HasBottomPlateFlag.NumericValue != 0.0)
                 {
                     point10 = point10.Project(this.planes[2], this.connectionMatrix.XVector);
-                    point10.Move((Vector3d) (this.connectionMatrix.XVector * -num15), out a);
+                    point10.Move((Vector3d) (this.connectionMatrix.XVector * -bottomFaceRun), out a);
                     collection6.Add(new Point3d(a));
                     a.Move((Vector3d) (vector * this.SecondaryPlateParameter.NumericValue), out point10);
                     collection6.Add(new Point3d(point10));
@@ -730,7 +730,7 @@ namespace RotatedEndPlateConnections
                 a = a.Project(this.planes[2], this.connectionMatrix.XVector);
                 if (this.HasBottomPlateFlag.NumericValue != 0.0)
                 {
-                    a.Move((Vector3d) (this.connectionMatrix.XVector * -num15), out point10);
+                    a.Move((Vector3d) (this.connectionMatrix.XVector * -bottomFaceRun), out point10);
                     collection6.Add(new Point3d(point10));
                     point10.Move((Vector3d) (vector * this.SecondaryPlateParameter.NumericValue), out a);
                     collection6.Add(new Point3d(a));
@@ -819,19 +819,19 @@ namespace RotatedEndPlateConnections
             Vector3d vector13 = new Vector3d(0.0, 0.0, 1.0);
             Vector3d vector14 = new Vector3d(1.0, 0.0, 0.0);
             Vector3d vector15 = new Vector3d(1.0, 0.0, 0.0);
-            double num23 = 0.0;
-            double num24 = 0.0;
+            double firstCornerGap = 0.0;
+            double secondCornerGap = 0.0;
             // Gaps at the rib cut corners come from MinimumGapParameter with the extra option and
             // from GapParameter otherwise. Both corners use the same value.
             if (this.HasExtraFlag.NumericValue != 0.0)
             {
-                num23 = this.MinimumGapParameter.NumericValue;
-                num24 = this.MinimumGapParameter.NumericValue;
+                firstCornerGap = this.MinimumGapParameter.NumericValue;
+                secondCornerGap = this.MinimumGapParameter.NumericValue;
             }
             else
             {
-                num23 = this.GapParameter.NumericValue;
-                num24 = this.GapParameter.NumericValue;
+                firstCornerGap = this.GapParameter.NumericValue;
+                secondCornerGap = this.GapParameter.NumericValue;
             }
             a = new Point3d(this.connection.Origin);
             a = a.Project(this.sectionPlane);
@@ -841,7 +841,7 @@ namespace RotatedEndPlateConnections
             point10 = point10.Project(this.planes[6]);
             point11 = point11.Project(this.planes[7]);
             // Each rib cut outline runs from 100 units outside the rib width, in to the gap,
-            // across the corner with bulge num2, along the sloped edge shortened by num11, and out
+            // across the corner with bulge cornerBulge, along the sloped edge shortened by ribShortening, and out
             // 100 units past the far end. collection8/collection10 serve the planes[7] rib and
             // collection9/collection11 the planes[6] rib.
             point10.Move((Vector3d) (this.connectionMatrix.YVector * -(this.LengthParameter.NumericValue + 100.0)), out point10);
@@ -850,40 +850,40 @@ namespace RotatedEndPlateConnections
             collection11.Add(0.0);
             collection8.Add(new Point3d(point11));
             collection10.Add(0.0);
-            point10.Move((Vector3d) (this.connectionMatrix.YVector * ((100.0 + this.LengthParameter.NumericValue) - num23)));
-            point11.Move((Vector3d) (this.connectionMatrix.YVector * -((100.0 + this.LengthParameter.NumericValue) - num23)));
+            point10.Move((Vector3d) (this.connectionMatrix.YVector * ((100.0 + this.LengthParameter.NumericValue) - firstCornerGap)));
+            point11.Move((Vector3d) (this.connectionMatrix.YVector * -((100.0 + this.LengthParameter.NumericValue) - firstCornerGap)));
             collection9.Add(new Point3d(point10));
             collection8.Add(new Point3d(point11));
-            collection11.Add(num2);
-            collection10.Add(num2);
-            point10.Move((Vector3d) (this.connectionMatrix.YVector * num23));
-            point11.Move((Vector3d) (this.connectionMatrix.YVector * -num23));
-            point10.Move((Vector3d) (this.connectionMatrix.ZVector * num23));
-            point11.Move((Vector3d) (this.connectionMatrix.ZVector * num23));
+            collection11.Add(cornerBulge);
+            collection10.Add(cornerBulge);
+            point10.Move((Vector3d) (this.connectionMatrix.YVector * firstCornerGap));
+            point11.Move((Vector3d) (this.connectionMatrix.YVector * -firstCornerGap));
+            point10.Move((Vector3d) (this.connectionMatrix.ZVector * firstCornerGap));
+            point11.Move((Vector3d) (this.connectionMatrix.ZVector * firstCornerGap));
             collection9.Add(new Point3d(point10));
             collection11.Add(0.0);
             collection8.Add(new Point3d(point11));
             collection10.Add(0.0);
             point10 = new Point3d(collection2[1]);
             point11 = new Point3d(collection[1]);
-            point10.Move((Vector3d) (this.connectionMatrix.ZVector * -num11));
-            point11.Move((Vector3d) (this.connectionMatrix.ZVector * -num11));
-            point10.Move((Vector3d) (this.connectionMatrix.ZVector * -(num24 + this.ExtraParameter.NumericValue)));
-            point11.Move((Vector3d) (this.connectionMatrix.ZVector * -(num24 + this.ExtraParameter.NumericValue)));
+            point10.Move((Vector3d) (this.connectionMatrix.ZVector * -ribShortening));
+            point11.Move((Vector3d) (this.connectionMatrix.ZVector * -ribShortening));
+            point10.Move((Vector3d) (this.connectionMatrix.ZVector * -(secondCornerGap + this.ExtraParameter.NumericValue)));
+            point11.Move((Vector3d) (this.connectionMatrix.ZVector * -(secondCornerGap + this.ExtraParameter.NumericValue)));
             collection9.Add(new Point3d(point10));
             collection8.Add(new Point3d(point11));
-            collection11.Add(num2);
-            collection10.Add(num2);
+            collection11.Add(cornerBulge);
+            collection10.Add(cornerBulge);
             Vector3d vector16 = new Vector3d(new Vector3d(collection2[1], collection2[0]));
             Vector3d vector17 = new Vector3d(new Vector3d(collection[1], collection[0]));
             vector16.unitVector();
             vector17.unitVector();
             point10 = new Point3d(collection2[1]);
             point11 = new Point3d(collection[1]);
-            point10.Move((Vector3d) (vector16 * num24));
-            point11.Move((Vector3d) (vector17 * num24));
-            point10.Move((Vector3d) (this.connectionMatrix.ZVector * -num11));
-            point11.Move((Vector3d) (this.connectionMatrix.ZVector * -num11));
+            point10.Move((Vector3d) (vector16 * secondCornerGap));
+            point11.Move((Vector3d) (vector17 * secondCornerGap));
+            point10.Move((Vector3d) (this.connectionMatrix.ZVector * -ribShortening));
+            point11.Move((Vector3d) (this.connectionMatrix.ZVector * -ribShortening));
             collection9.Add(new Point3d(point10));
             collection8.Add(new Point3d(point11));
             collection11.Add(0.0);
@@ -935,8 +935,8 @@ namespace RotatedEndPlateConnections
             this.CreateBolts(plate, plate3);
             this.CreateEndPlateWelds(this.connection.BaseCollection[0], plate, this.AnchorEdgeParameter.NumericValue, this.AnchorEdgeParameter.NumericValue, (int) this.AnchorSpacingParameter.NumericValue, (int) this.AnchorSpacingParameter.NumericValue, true);
             this.CreateEndPlateWelds(this.connection.BaseCollection[1], plate3, this.AnchorCountParameter.NumericValue, this.AnchorCountParameter.NumericValue, (int) this.AnchorLengthParameter.NumericValue, (int) this.AnchorLengthParameter.NumericValue, false);
-            this.CreateRibWelds(this.connection.BaseCollection[1], part, plate3, collection8, num7, num11, true);
-            this.CreateRibWelds(this.connection.BaseCollection[1], part2, plate3, collection9, num7, num11, false);
+            this.CreateRibWelds(this.connection.BaseCollection[1], part, plate3, collection8, continuationSide, ribShortening, true);
+            this.CreateRibWelds(this.connection.BaseCollection[1], part2, plate3, collection9, continuationSide, ribShortening, false);
             this.CreateBottomPlateWelds(this.connection.BaseCollection[0], plate4, plate);
             this.CreateTopPlateWelds(this.connection.BaseCollection[0], plate5, plate);
             this.CreateInsertWelds(this.connection.BaseCollection[1], part3, plate3);
@@ -1125,8 +1125,7 @@ namespace RotatedEndPlateConnections
             // sideFlag is the side flag from Generate. With 0 both rib faces are welded, with 1 only the
             // back face, and with 2 only the front face shifted back by ribShortening. Any
             // other value leaves the path empty.
-            int weldedSides = sideFlag;
-            switch (weldedSides)
+            switch (sideFlag)
             {
                 case 0:
                     segment.Points.Add(item);
@@ -1719,9 +1718,9 @@ namespace RotatedEndPlateConnections
             base.HalfHeightOffsetParameter.MinValue = 0.0;
             base.HalfHeightOffsetParameter.MinEqual = true;
             base.HalfHeightOffsetParameter.MinEnable = true;
-            double num = this.IntersectOffsetPlanes(this.planes[2], this.planes[0], this.planes[6], 0.0).DistTo(this.IntersectOffsetPlanes(this.planes[1], this.planes[0], this.planes[6], 0.0));
+            double faceDistance = this.IntersectOffsetPlanes(this.planes[2], this.planes[0], this.planes[6], 0.0).DistTo(this.IntersectOffsetPlanes(this.planes[1], this.planes[0], this.planes[6], 0.0));
             // Height = face distance + 2 * 50. For example faces 300 apart give 400.
-            this.HeightParameter.NumericValue = Math.Round(((2.0 * base.HalfHeightOffsetParameter.NumericValue) + num), RbcsCommon.UniPrec);
+            this.HeightParameter.NumericValue = Math.Round(((2.0 * base.HalfHeightOffsetParameter.NumericValue) + faceDistance), RbcsCommon.UniPrec);
             this.HeightParameter.MinValue = 0.0;
             this.HeightParameter.MinEqual = true;
             this.HeightParameter.MinEnable = true;
@@ -1803,8 +1802,8 @@ namespace RotatedEndPlateConnections
             this.PlateDistanceParameter.MinValue = 0.0;
             this.PlateDistanceParameter.MinEqual = true;
             this.PlateDistanceParameter.MinEnable = true;
-            num = this.IntersectOffsetPlanes(this.planes[1], this.planes[4], this.planes[6], 0.0).DistTo(this.IntersectOffsetPlanes(this.planes[1], this.planes[0], this.planes[6], 0.0));
-            this.PlateOffsetParameter.NumericValue = Math.Round((num - this.PlateDistanceParameter.NumericValue), RbcsCommon.UniPrec);
+            faceDistance = this.IntersectOffsetPlanes(this.planes[1], this.planes[4], this.planes[6], 0.0).DistTo(this.IntersectOffsetPlanes(this.planes[1], this.planes[0], this.planes[6], 0.0));
+            this.PlateOffsetParameter.NumericValue = Math.Round((faceDistance - this.PlateDistanceParameter.NumericValue), RbcsCommon.UniPrec);
             // The end plate must be at least as tall as the insert, so the insert length becomes
             // both a floor on the height and the height's minimum.
             if (this.HeightParameter.NumericValue < this.PlateOffsetParameter.NumericValue)
@@ -1934,11 +1933,11 @@ namespace RotatedEndPlateConnections
         /// <summary>
         /// Returns the rib shortening used for the default gap. It follows the same side test as
         /// Generate but uses the angle to the connection X, not to sectionPlane, so it can differ
-        /// from num11.
+        /// from ribShortening.
         /// </summary>
         private double GetRibOffset()
         {
-            int num = 0;
+            int continuationSide = 0;
             if (this.connectionMatrix.ZVector.AngleBy(this.connection.BaseCollection[1].Matrix.XVector) != 1.5707963267948966)
             {
                 Point3d point;
@@ -1955,15 +1954,15 @@ namespace RotatedEndPlateConnections
                 point.TransformBy(this.connectionMatrix.Transpose());
                 if (point.z > 0.0)
                 {
-                    num = 1;
+                    continuationSide = 1;
                 }
                 else
                 {
-                    num = 2;
+                    continuationSide = 2;
                 }
             }
             double angle = this.connection.BaseCollection[1].Matrix.XVector.AngleBy(this.connectionMatrix.ZVector);
-            if (num == 1)
+            if (continuationSide == 1)
             {
                 angle = this.connection.BaseCollection[1].Matrix.XVector.AngleBy(this.connectionMatrix.XVector);
             }
@@ -1997,8 +1996,8 @@ namespace RotatedEndPlateConnections
                 base.SecondaryComboParameter.NumericValue = Math.Round(this.connection.BaseCollection[1].tf, RbcsCommon.UniPrec);
             }
             base.SizeComboParameter.NumericValue = Math.Round(this.connection.BaseCollection[0].tf, RbcsCommon.UniPrec);
-            double num = this.IntersectOffsetPlanes(this.planes[2], this.planes[0], this.planes[6], 0.0).DistTo(this.IntersectOffsetPlanes(this.planes[1], this.planes[0], this.planes[6], 0.0));
-            this.HeightParameter.NumericValue = Math.Round(((2.0 * base.HalfHeightOffsetParameter.NumericValue) + num), RbcsCommon.UniPrec);
+            double faceDistance = this.IntersectOffsetPlanes(this.planes[2], this.planes[0], this.planes[6], 0.0).DistTo(this.IntersectOffsetPlanes(this.planes[1], this.planes[0], this.planes[6], 0.0));
+            this.HeightParameter.NumericValue = Math.Round(((2.0 * base.HalfHeightOffsetParameter.NumericValue) + faceDistance), RbcsCommon.UniPrec);
             this.TopPlateWidthParameter.NumericValue = Math.Round((2.0 * this.connection.BaseCollection[0].tf), RbcsCommon.UniPrec);
             this.BottomPlateParameter.NumericValue = this.TopPlateWidthParameter.NumericValue;
             base.StandardPlateParameter.NumericValue = Math.Round(this.connection.BaseCollection[0].tf, RbcsCommon.UniPrec);
@@ -2324,16 +2323,16 @@ namespace RotatedEndPlateConnections
         {
             if (((RbcsProfile) pPart).PartType == 4L)
             {
-                double num;
+                double angle;
                 if (Checked)
                 {
-                    num = this.connectionMatrix.XVector.AngleBy(pPart.Matrix.ZVector);
+                    angle = this.connectionMatrix.XVector.AngleBy(pPart.Matrix.ZVector);
                 }
                 else
                 {
-                    num = this.connectionMatrix.ZVector.AngleBy(pPart.Matrix.ZVector);
+                    angle = this.connectionMatrix.ZVector.AngleBy(pPart.Matrix.ZVector);
                 }
-                if (num < 1.5707963267948966)
+                if (angle < 1.5707963267948966)
                 {
                     iPartID = ((RbcsProfile) pPart).Get(1).IDPart;
                     iPartID2 = ((RbcsProfile) pPart).Get(0).IDPart;
