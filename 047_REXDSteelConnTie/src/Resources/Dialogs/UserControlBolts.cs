@@ -159,26 +159,26 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                 this.pvLabel.Text = "p{1} =";
                 this.connectionCategoryComboBox.Items.RemoveAt(2);
             }
-            int num = -1;
-            string str;
+            int categoryIndex = -1;
+            string category;
             switch (thisData.Bolts.category)
             {
                 case 'E':
-                    str = this.availableConnectionCategories[1];
+                    category = this.availableConnectionCategories[1];
                     break;
                 case 'F':
-                    str = this.availableConnectionCategories[2];
+                    category = this.availableConnectionCategories[2];
                     break;
                 default:
-                    str = this.availableConnectionCategories[0];
+                    category = this.availableConnectionCategories[0];
                     break;
             }
             // If the stored category is not offered (F outside Code_508), IndexOf returns −1 and D
             // at index 0 is selected instead.
-            num = this.connectionCategoryComboBox.Items.IndexOf((object)str);
-            this.connectionCategoryComboBox.SelectedIndex = Math.Max(num, 0);
+            categoryIndex = this.connectionCategoryComboBox.Items.IndexOf((object)category);
+            this.connectionCategoryComboBox.SelectedIndex = Math.Max(categoryIndex, 0);
             // Tag keeps the selected index.
-            this.connectionCategoryComboBox.Tag = (object)Math.Max(num, 0);
+            this.connectionCategoryComboBox.Tag = (object)Math.Max(categoryIndex, 0);
             switch (this.ConnImage.Params.TypeSec)
             {
                 case ImageDrawing.Parameters.TYPE_SECTION.TYPE_O:
@@ -234,21 +234,21 @@ namespace REX.DSteelConnTie.Resources.Dialogs
         {
             // The arrangement cannot be changed for Staggered layouts, or for Edge layouts with
             // radial stiffeners.
-            bool flag = false;
+            bool arrangementLocked = false;
             switch (this.ConnImage.Params.boltsArrangement)
             {
                 case Data.BoltsParams.ArrangementType.Staggered:
-                    flag = true;
+                    arrangementLocked = true;
                     break;
                 case Data.BoltsParams.ArrangementType.Edge:
                     if (this.ConnImage.Params.stiffenersType == Data.StiffenersParams.Type.Radial)
                     {
-                        flag = true;
+                        arrangementLocked = true;
                         break;
                     }
                     break;
             }
-            this.arrangementComboBox.Enabled = !flag;
+            this.arrangementComboBox.Enabled = !arrangementLocked;
         }
 
         private void arrangementComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -538,46 +538,46 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             dfm.SetDataBase((IUnitObject)this.pvEditBox, data.Bolts.spacingV);
             Data.BoltsParams bolts = data.Bolts;
             int index1 = -1;
-            string str1 = "";
+            string boltClass = "";
             // An out-of-range class index falls back to the first class. If the text is not in the
             // list, the current selection is kept.
             if (bolts.cls_idx >= 0 && bolts.cls_idx < bolts.cls.Length)
-                str1 = bolts.cls[bolts.cls_idx];
+                boltClass = bolts.cls[bolts.cls_idx];
             else if (bolts.cls.Length != 0)
-                str1 = bolts.cls[0];
-            if (str1 != null)
-                index1 = this.classComboBox.Items.IndexOf((object)str1);
+                boltClass = bolts.cls[0];
+            if (boltClass != null)
+                index1 = this.classComboBox.Items.IndexOf((object)boltClass);
             if (index1 > -1)
             {
                 this.classComboBox.SelectedIndex = index1;
                 this.classComboBox.Tag = (object)index1;
             }
-            string str2 = "";
+            string boltDiameter = "";
             if (bolts.diam_idx >= 0 && bolts.diam_idx < bolts.diam.Length)
-                str2 = bolts.diam[bolts.diam_idx];
+                boltDiameter = bolts.diam[bolts.diam_idx];
             else if (bolts.diam.Length != 0)
-                str2 = bolts.diam[0];
-            if (str2 != null)
-                index1 = this.diameterComboBox.Items.IndexOf((object)str2);
+                boltDiameter = bolts.diam[0];
+            if (boltDiameter != null)
+                index1 = this.diameterComboBox.Items.IndexOf((object)boltDiameter);
             if (index1 > -1)
             {
                 this.diameterComboBox.SelectedIndex = index1;
                 this.diameterComboBox.Tag = (object)index1;
             }
-            string str3;
+            string category;
             switch (bolts.category)
             {
                 case 'E':
-                    str3 = this.availableConnectionCategories[1];
+                    category = this.availableConnectionCategories[1];
                     break;
                 case 'F':
-                    str3 = this.availableConnectionCategories[2];
+                    category = this.availableConnectionCategories[2];
                     break;
                 default:
-                    str3 = this.availableConnectionCategories[0];
+                    category = this.availableConnectionCategories[0];
                     break;
             }
-            int index2 = this.connectionCategoryComboBox.Items.IndexOf((object)str3);
+            int index2 = this.connectionCategoryComboBox.Items.IndexOf((object)category);
             if (index2 > -1)
             {
                 this.connectionCategoryComboBox.SelectedIndex = index2;
@@ -632,17 +632,17 @@ namespace REX.DSteelConnTie.Resources.Dialogs
         {
             Data thisData = ((Extension)this.ThisExtension).ThisData;
             // Only TYPE_R sections show the second direction and the radio panels.
-            bool flag1 = this.ConnImage.Params.TypeSec == ImageDrawing.Parameters.TYPE_SECTION.TYPE_R;
-            this.HRadioPanel.Visible = flag1;
-            this.VRadioPanel.Visible = flag1;
-            bool flag2 = false;
-            bool flag3 = true;
-            bool flag4 = true;
-            bool flag5 = false;
-            bool flag6 = true;
-            bool flag7 = true;
-            bool flag8 = false;
-            bool flag9 = true;
+            bool isRectSection = this.ConnImage.Params.TypeSec == ImageDrawing.Parameters.TYPE_SECTION.TYPE_R;
+            this.HRadioPanel.Visible = isRectSection;
+            this.VRadioPanel.Visible = isRectSection;
+            bool e2vEditable = false;
+            bool e2hEditable = true;
+            bool phEditable = true;
+            bool e1hEditable = false;
+            bool e1vEditable = true;
+            bool pvEditable = true;
+            bool isStaggered = false;
+            bool arrangementEditable = true;
             // In Rectangular and Edge layouts on TYPE_R, the radio buttons make either the edge
             // distance or the spacing editable, never both. On other sections both stay editable.
             switch (this.ConnImage.Params.boltsArrangement)
@@ -651,68 +651,68 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                 case Data.BoltsParams.ArrangementType.Edge:
                     // Edge is the only layout where e2v and e1h are entered directly.
                     if (this.ConnImage.Params.boltsArrangement == Data.BoltsParams.ArrangementType.Edge)
-                        flag2 = flag5 = true;
+                        e2vEditable = e1hEditable = true;
                     if (this.ConnImage.Params.stiffenersType == Data.StiffenersParams.Type.Radial)
-                        flag9 = false;
-                    if (flag1)
+                        arrangementEditable = false;
+                    if (isRectSection)
                     {
-                        flag3 = this.e2hRadioButton.Checked;
-                        flag4 = !flag3;
-                        flag6 = this.e1vRadioButton.Checked;
-                        flag7 = !flag6;
+                        e2hEditable = this.e2hRadioButton.Checked;
+                        phEditable = !e2hEditable;
+                        e1vEditable = this.e1vRadioButton.Checked;
+                        pvEditable = !e1vEditable;
                     }
                     break;
                 // Staggered derives its spacing and has no second count, so those boxes are
                 // disabled and the arrangement cannot be changed.
                 case Data.BoltsParams.ArrangementType.Staggered:
-                    flag8 = true;
-                    flag9 = false;
+                    isStaggered = true;
+                    arrangementEditable = false;
                     break;
             }
-            this.arrangementComboBox.Enabled = flag9;
-            this.e2vTitleLabel.Enabled = flag8 || flag2;
-            this.e2vLabel.Enabled = flag8 || flag2;
-            this.e2vEditBox.Enabled = flag8 || flag2;
+            this.arrangementComboBox.Enabled = arrangementEditable;
+            this.e2vTitleLabel.Enabled = isStaggered || e2vEditable;
+            this.e2vLabel.Enabled = isStaggered || e2vEditable;
+            this.e2vEditBox.Enabled = isStaggered || e2vEditable;
             // In Rectangular the e2v box is disabled and, going by EOnDisable.Clear, shown empty.
-            this.e2vEditBox.OnDisableAction = flag2 ? EOnDisable.LeaveBackColor : EOnDisable.Clear;
-            this.e2hTitleLabel.Visible = flag1;
-            this.e2hTitleLabel.Enabled = flag3;
-            this.e2hLabel.Visible = flag1;
-            this.e2hLabel.Enabled = flag3;
-            this.e2hEditBox.Visible = flag1;
-            this.e2hEditBox.Enabled = flag3;
-            this.phTitleLabel.Enabled = !flag8 & flag4;
-            this.phLabel.Enabled = !flag8 & flag4;
-            this.phEditBox.Enabled = !flag8 & flag4;
+            this.e2vEditBox.OnDisableAction = e2vEditable ? EOnDisable.LeaveBackColor : EOnDisable.Clear;
+            this.e2hTitleLabel.Visible = isRectSection;
+            this.e2hTitleLabel.Enabled = e2hEditable;
+            this.e2hLabel.Visible = isRectSection;
+            this.e2hLabel.Enabled = e2hEditable;
+            this.e2hEditBox.Visible = isRectSection;
+            this.e2hEditBox.Enabled = e2hEditable;
+            this.phTitleLabel.Enabled = !isStaggered & phEditable;
+            this.phLabel.Enabled = !isStaggered & phEditable;
+            this.phEditBox.Enabled = !isStaggered & phEditable;
             this.phEditBox.OnDisableAction = EOnDisable.LeaveBackColor;
-            this.nvTitleLabel.Visible = flag1;
-            this.nvTitleLabel.Enabled = !flag8;
-            this.nvLabel.Visible = flag1;
-            this.nvLabel.Enabled = !flag8;
-            this.nvEditBox.Visible = flag1;
-            this.nvEditBox.Enabled = !flag8;
+            this.nvTitleLabel.Visible = isRectSection;
+            this.nvTitleLabel.Enabled = !isStaggered;
+            this.nvLabel.Visible = isRectSection;
+            this.nvLabel.Enabled = !isStaggered;
+            this.nvEditBox.Visible = isRectSection;
+            this.nvEditBox.Enabled = !isStaggered;
             // Under Staggered the vertical count is shown empty.
-            this.nvEditBox.OnDisableAction = !flag8 ? EOnDisable.LeaveBackColor : EOnDisable.Clear;
-            this.e1hTitleLabel.Visible = flag1;
-            this.e1hTitleLabel.Enabled = !flag8 & flag5;
-            this.e1hLabel.Visible = flag1;
-            this.e1hLabel.Enabled = !flag8 & flag5;
-            this.e1hEditBox.Visible = flag1;
-            this.e1hEditBox.Enabled = !flag8 & flag5;
-            this.e1hEditBox.OnDisableAction = flag5 ? EOnDisable.LeaveBackColor : EOnDisable.Clear;
-            this.e1vTitleLabel.Visible = flag1;
-            this.e1vTitleLabel.Enabled = flag6;
-            this.e1vLabel.Visible = flag1;
-            this.e1vLabel.Enabled = flag6;
-            this.e1vEditBox.Visible = flag1;
-            this.e1vEditBox.Enabled = flag6;
+            this.nvEditBox.OnDisableAction = !isStaggered ? EOnDisable.LeaveBackColor : EOnDisable.Clear;
+            this.e1hTitleLabel.Visible = isRectSection;
+            this.e1hTitleLabel.Enabled = !isStaggered & e1hEditable;
+            this.e1hLabel.Visible = isRectSection;
+            this.e1hLabel.Enabled = !isStaggered & e1hEditable;
+            this.e1hEditBox.Visible = isRectSection;
+            this.e1hEditBox.Enabled = !isStaggered & e1hEditable;
+            this.e1hEditBox.OnDisableAction = e1hEditable ? EOnDisable.LeaveBackColor : EOnDisable.Clear;
+            this.e1vTitleLabel.Visible = isRectSection;
+            this.e1vTitleLabel.Enabled = e1vEditable;
+            this.e1vLabel.Visible = isRectSection;
+            this.e1vLabel.Enabled = e1vEditable;
+            this.e1vEditBox.Visible = isRectSection;
+            this.e1vEditBox.Enabled = e1vEditable;
             this.e1vEditBox.OnDisableAction = EOnDisable.LeaveBackColor;
-            this.pvTitleLabel.Visible = flag1;
-            this.pvTitleLabel.Enabled = !flag8 & flag7;
-            this.pvLabel.Visible = flag1;
-            this.pvLabel.Enabled = !flag8 & flag7;
-            this.pvEditBox.Visible = flag1;
-            this.pvEditBox.Enabled = flag7;
+            this.pvTitleLabel.Visible = isRectSection;
+            this.pvTitleLabel.Enabled = !isStaggered & pvEditable;
+            this.pvLabel.Visible = isRectSection;
+            this.pvLabel.Enabled = !isStaggered & pvEditable;
+            this.pvEditBox.Visible = isRectSection;
+            this.pvEditBox.Enabled = pvEditable;
             this.pvEditBox.OnDisableAction = EOnDisable.LeaveBackColor;
         }
 
@@ -772,84 +772,84 @@ namespace REX.DSteelConnTie.Resources.Dialogs
         {
             REXDFM dfm = this.ThisExtension.DFM;
             // The counts are truncated to whole numbers before use, so 3.7 is treated as 3.
-            double dataBase1 = (int)dfm.GetDataBase((IUnitObject)this.nhEditBox);
-            double dataBase2 = (int)dfm.GetDataBase((IUnitObject)this.nvEditBox);
+            double boltCountH = (int)dfm.GetDataBase((IUnitObject)this.nhEditBox);
+            double boltCountV = (int)dfm.GetDataBase((IUnitObject)this.nvEditBox);
             switch (this.ConnImage.Params.boltsArrangement)
             {
                 case Data.BoltsParams.ArrangementType.Staggered:
-                    if (dataBase1 < 2.0)
-                        dataBase1 = 2.0;
-                    if (dataBase2 < 2.0)
-                        dataBase2 = 2.0;
+                    if (boltCountH < 2.0)
+                        boltCountH = 2.0;
+                    if (boltCountV < 2.0)
+                        boltCountV = 2.0;
                     double edgeDistance = dfm.GetDataBase((IUnitObject)this.e2vEditBox);
                     // Staggered spacing is measured along a circle of diameter width − 2·e2v,
                     // split into nh equal arcs. No n − 1 appears because the ring is closed.
                     // Example: width 300, e2v 50, nh 8 gives π·200/8 ≈ 78.54.
-                    dfm.SetDataBase((IUnitObject)this.phEditBox, Math.PI * ((double)this.plates.width - 2.0 * edgeDistance) / dataBase1);
+                    dfm.SetDataBase((IUnitObject)this.phEditBox, Math.PI * ((double)this.plates.width - 2.0 * edgeDistance) / boltCountH);
                     break;
                 case Data.BoltsParams.ArrangementType.Rectangular:
-                    if (dataBase1 < 2.0)
-                        dataBase1 = 2.0;
-                    if (dataBase2 < 2.0)
-                        dataBase2 = 2.0;
+                    if (boltCountH < 2.0)
+                        boltCountH = 2.0;
+                    if (boltCountV < 2.0)
+                        boltCountV = 2.0;
                     // The largest horizontal spacing is the plate length over nh − 1 gaps.
                     // Example: length 200, nh 5 gives 50. The extra 1e-12 on the max lets a value
                     // exactly at the limit pass the range check.
-                    double num2 = (double)this.plates.length / (dataBase1 - 1.0);
-                    dfm.SetBaseMaxValue((IUnitObject)this.phEditBox, true, num2 + 1E-12);
+                    double maxSpacingH = (double)this.plates.length / (boltCountH - 1.0);
+                    dfm.SetBaseMaxValue((IUnitObject)this.phEditBox, true, maxSpacingH + 1E-12);
                     this.phEditBox.RangeMaxCheck = true;
                     // A forced call always derives the spacing from the edge distance. An unforced
                     // call does so only when the edge distance is the chosen input.
                     if (forceCalculation || this.e2hRadioButton.Checked)
                     {
-                        double dataBase3 = dfm.GetDataBase((IUnitObject)this.e2hEditBox);
+                        double edgeDistanceH = dfm.GetDataBase((IUnitObject)this.e2hEditBox);
                         // The spacing follows from the edge distance: (length − 2·e2h)/(nh − 1).
                         // Example: length 200, e2h 40, nh 4 gives 120/3 = 40. The cap keeps the
                         // written value within the max set above.
-                        double num3 = ((double)this.plates.length - 2.0 * dataBase3) / (dataBase1 - 1.0);
-                        if (num3 > num2)
-                            num3 = num2;
-                        dfm.SetDataBase((IUnitObject)this.phEditBox, num3);
+                        double spacing = ((double)this.plates.length - 2.0 * edgeDistanceH) / (boltCountH - 1.0);
+                        if (spacing > maxSpacingH)
+                            spacing = maxSpacingH;
+                        dfm.SetDataBase((IUnitObject)this.phEditBox, spacing);
                     }
-                    double num4 = (double)this.plates.width / (dataBase2 - 1.0);
-                    dfm.SetBaseMaxValue((IUnitObject)this.pvEditBox, true, num4 + 1E-12);
+                    double maxSpacingV = (double)this.plates.width / (boltCountV - 1.0);
+                    dfm.SetBaseMaxValue((IUnitObject)this.pvEditBox, true, maxSpacingV + 1E-12);
                     this.pvEditBox.RangeMaxCheck = true;
                     if (forceCalculation || this.e1vRadioButton.Checked)
                     {
-                        double dataBase3 = dfm.GetDataBase((IUnitObject)this.e1vEditBox);
-                        double num3 = ((double)this.plates.width - 2.0 * dataBase3) / (dataBase2 - 1.0);
-                        if (num3 > num4)
-                            num3 = num4;
-                        dfm.SetDataBase((IUnitObject)this.pvEditBox, num3);
+                        double edgeDistanceV = dfm.GetDataBase((IUnitObject)this.e1vEditBox);
+                        double spacing = ((double)this.plates.width - 2.0 * edgeDistanceV) / (boltCountV - 1.0);
+                        if (spacing > maxSpacingV)
+                            spacing = maxSpacingV;
+                        dfm.SetDataBase((IUnitObject)this.pvEditBox, spacing);
                         break;
                     }
                     break;
                 case Data.BoltsParams.ArrangementType.Edge:
-                    if (dataBase1 < 1.0)
-                        dataBase1 = 1.0;
-                    if (dataBase2 < 1.0)
-                        dataBase2 = 1.0;
+                    if (boltCountH < 1.0)
+                        boltCountH = 1.0;
+                    if (boltCountV < 1.0)
+                        boltCountV = 1.0;
                     Data.BarParams primaryBar = ((Extension)this.ThisExtension).ThisData.PrimaryBar;
                     // With a single bolt there is no gap to divide by, so spacing limits and
                     // values are left unchanged.
-                    if (dataBase1 > 1.0)
+                    if (boltCountH > 1.0)
                     {
-                        double num3 = primaryBar.Section.Dimens.b / (dataBase1 - 1.0);
-                        dfm.SetBaseMaxValue((IUnitObject)this.phEditBox, true, num3 + 1E-12);
+                        double maxBarSpacingH = primaryBar.Section.Dimens.b / (boltCountH - 1.0);
+                        dfm.SetBaseMaxValue((IUnitObject)this.phEditBox, true, maxBarSpacingH + 1E-12);
                         this.phEditBox.RangeMaxCheck = true;
                         if (forceCalculation || this.e2hRadioButton.Checked)
                         {
-                            double dataBase3 = dfm.GetDataBase((IUnitObject)this.e2hEditBox);
-                            double num5 = (primaryBar.Section.Dimens.b - 2.0 * dataBase3) / (dataBase1 - 1.0);
-                            if (num5 > num3)
-                                num5 = num3;
-                            dfm.SetDataBase((IUnitObject)this.phEditBox, num5);
+                            double edgeDistanceH = dfm.GetDataBase((IUnitObject)this.e2hEditBox);
+                            double spacing = (primaryBar.Section.Dimens.b - 2.0 * edgeDistanceH) / (boltCountH - 1.0);
+                            if (spacing > maxBarSpacingH)
+                                spacing = maxBarSpacingH;
+                            dfm.SetDataBase((IUnitObject)this.phEditBox, spacing);
                         }
                     }
-                    if (dataBase2 > 1.0)
+                    if (boltCountV > 1.0)
                     {
-                        double num5 = primaryBar.Section.Dimens.h / (dataBase2 - 1.0);
-                        dfm.SetBaseMaxValue((IUnitObject)this.pvEditBox, true, num5 + 1E-12);
+                        double maxBarSpacingV = primaryBar.Section.Dimens.h / (boltCountV - 1.0);
+                        dfm.SetBaseMaxValue((IUnitObject)this.pvEditBox, true, maxBarSpacingV + 1E-12);
                         this.pvEditBox.RangeMaxCheck = true;
                         // An unforced call leaves the typed vertical spacing alone when spacing,
                         // not edge distance, is the chosen input.
@@ -858,11 +858,11 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                             if (!this.e1vRadioButton.Checked)
                                 break;
                         }
-                        double dataBase3 = dfm.GetDataBase((IUnitObject)this.e1vEditBox);
-                        double num6 = (primaryBar.Section.Dimens.h - 2.0 * dataBase3) / (dataBase2 - 1.0);
-                        if (num6 > num5)
-                            num6 = num5;
-                        dfm.SetDataBase((IUnitObject)this.pvEditBox, num6);
+                        double edgeDistanceV = dfm.GetDataBase((IUnitObject)this.e1vEditBox);
+                        double spacing = (primaryBar.Section.Dimens.h - 2.0 * edgeDistanceV) / (boltCountV - 1.0);
+                        if (spacing > maxBarSpacingV)
+                            spacing = maxBarSpacingV;
+                        dfm.SetDataBase((IUnitObject)this.pvEditBox, spacing);
                         break;
                     }
                     break;
@@ -872,94 +872,94 @@ namespace REX.DSteelConnTie.Resources.Dialogs
         private void CalculateDistancesFromEdges()
         {
             REXDFM dfm = this.ThisExtension.DFM;
-            double dataBase1 = (int)dfm.GetDataBase((IUnitObject)this.nhEditBox);
-            double dataBase2 = (int)dfm.GetDataBase((IUnitObject)this.nvEditBox);
+            double boltCountH = (int)dfm.GetDataBase((IUnitObject)this.nhEditBox);
+            double boltCountV = (int)dfm.GetDataBase((IUnitObject)this.nvEditBox);
             switch (this.ConnImage.Params.boltsArrangement)
             {
                 case Data.BoltsParams.ArrangementType.Rectangular:
-                    if (dataBase1 < 2.0)
-                        dataBase1 = 2.0;
-                    if (dataBase2 < 2.0)
-                        dataBase2 = 2.0;
+                    if (boltCountH < 2.0)
+                        boltCountH = 2.0;
+                    if (boltCountV < 2.0)
+                        boltCountV = 2.0;
                     // This is the largest edge distance that still leaves nh − 1 spacings of the
                     // 1e-12 minimum. Example: length 200 gives about 100.
-                    double num1 = ((double)this.plates.length - 1E-12 * (dataBase1 - 1.0)) / 2.0;
-                    dfm.SetBaseMaxValue((IUnitObject)this.e2hEditBox, true, num1 - 1E-12);
+                    double maxEdgeH = ((double)this.plates.length - 1E-12 * (boltCountH - 1.0)) / 2.0;
+                    dfm.SetBaseMaxValue((IUnitObject)this.e2hEditBox, true, maxEdgeH - 1E-12);
                     this.e2hEditBox.RangeMaxCheck = true;
                     if (this.phRadioButton.Checked)
                     {
-                        double dataBase3 = dfm.GetDataBase((IUnitObject)this.phEditBox);
+                        double spacingH = dfm.GetDataBase((IUnitObject)this.phEditBox);
                         // The edge distance follows from the spacing: (length − ph·(nh − 1))/2.
                         // Example: length 200, ph 50, nh 3 gives 50. Spacings wider than the plate
                         // would give a negative value, so the result is clamped to the range 0 to
-                        // num1.
-                        double num2 = ((double)this.plates.length - dataBase3 * (dataBase1 - 1.0)) / 2.0;
-                        if (num2 < 0.0)
-                            num2 = 0.0;
-                        if (num2 > num1)
-                            num2 = num1;
-                        dfm.SetDataBase((IUnitObject)this.e2hEditBox, num2);
+                        // maxEdgeH.
+                        double edge = ((double)this.plates.length - spacingH * (boltCountH - 1.0)) / 2.0;
+                        if (edge < 0.0)
+                            edge = 0.0;
+                        if (edge > maxEdgeH)
+                            edge = maxEdgeH;
+                        dfm.SetDataBase((IUnitObject)this.e2hEditBox, edge);
                     }
-                    else if (dfm.GetDataBase((IUnitObject)this.e2hEditBox) > num1)
-                        dfm.SetDataBase((IUnitObject)this.e2hEditBox, num1);
-                    double num3 = 0.5 * ((double)this.plates.width - 1E-12 * (dataBase2 - 1.0));
-                    dfm.SetBaseMaxValue((IUnitObject)this.e1vEditBox, true, num3 - 1E-12);
+                    else if (dfm.GetDataBase((IUnitObject)this.e2hEditBox) > maxEdgeH)
+                        dfm.SetDataBase((IUnitObject)this.e2hEditBox, maxEdgeH);
+                    double maxEdgeV = 0.5 * ((double)this.plates.width - 1E-12 * (boltCountV - 1.0));
+                    dfm.SetBaseMaxValue((IUnitObject)this.e1vEditBox, true, maxEdgeV - 1E-12);
                     this.e1vEditBox.RangeMaxCheck = true;
                     if (this.pvRadioButton.Checked)
                     {
-                        double dataBase3 = dfm.GetDataBase((IUnitObject)this.pvEditBox);
-                        double num2 = ((double)this.plates.width - dataBase3 * (dataBase2 - 1.0)) / 2.0;
-                        if (num2 < 0.0)
-                            num2 = 0.0;
-                        if (num2 > num3)
-                            num2 = num3;
-                        dfm.SetDataBase((IUnitObject)this.e1vEditBox, num2);
+                        double spacingV = dfm.GetDataBase((IUnitObject)this.pvEditBox);
+                        double edge = ((double)this.plates.width - spacingV * (boltCountV - 1.0)) / 2.0;
+                        if (edge < 0.0)
+                            edge = 0.0;
+                        if (edge > maxEdgeV)
+                            edge = maxEdgeV;
+                        dfm.SetDataBase((IUnitObject)this.e1vEditBox, edge);
                         break;
                     }
-                    if (dfm.GetDataBase((IUnitObject)this.e1vEditBox) <= num3)
+                    if (dfm.GetDataBase((IUnitObject)this.e1vEditBox) <= maxEdgeV)
                         break;
-                    dfm.SetDataBase((IUnitObject)this.e1vEditBox, num3);
+                    dfm.SetDataBase((IUnitObject)this.e1vEditBox, maxEdgeV);
                     break;
                 case Data.BoltsParams.ArrangementType.Edge:
-                    if (dataBase1 < 1.0)
-                        dataBase1 = 1.0;
-                    if (dataBase2 < 1.0)
-                        dataBase2 = 1.0;
+                    if (boltCountH < 1.0)
+                        boltCountH = 1.0;
+                    if (boltCountV < 1.0)
+                        boltCountV = 1.0;
                     Data.BarParams primaryBar = ((Extension)this.ThisExtension).ThisData.PrimaryBar;
                     // Edge layouts are limited by the primary bar section's b and h, not by the
                     // plate.
-                    double num4 = (primaryBar.Section.Dimens.b - 1E-12 * (dataBase1 - 1.0)) / 2.0;
-                    dfm.SetBaseMaxValue((IUnitObject)this.e2hEditBox, true, num4 - 1E-12);
+                    double maxBarEdgeH = (primaryBar.Section.Dimens.b - 1E-12 * (boltCountH - 1.0)) / 2.0;
+                    dfm.SetBaseMaxValue((IUnitObject)this.e2hEditBox, true, maxBarEdgeH - 1E-12);
                     this.e2hEditBox.RangeMaxCheck = true;
                     if (this.phRadioButton.Checked)
                     {
-                        double dataBase3 = dfm.GetDataBase((IUnitObject)this.phEditBox);
-                        double num2 = (primaryBar.Section.Dimens.b - dataBase3 * (dataBase1 - 1.0)) / 2.0;
-                        if (num2 < 0.0)
-                            num2 = 0.0;
-                        if (num2 > num4)
-                            num2 = num4;
-                        dfm.SetDataBase((IUnitObject)this.e2hEditBox, num2);
+                        double spacingH = dfm.GetDataBase((IUnitObject)this.phEditBox);
+                        double edge = (primaryBar.Section.Dimens.b - spacingH * (boltCountH - 1.0)) / 2.0;
+                        if (edge < 0.0)
+                            edge = 0.0;
+                        if (edge > maxBarEdgeH)
+                            edge = maxBarEdgeH;
+                        dfm.SetDataBase((IUnitObject)this.e2hEditBox, edge);
                     }
-                    else if (dfm.GetDataBase((IUnitObject)this.e2hEditBox) > num4)
-                        dfm.SetDataBase((IUnitObject)this.e2hEditBox, num4);
-                    double num5 = (primaryBar.Section.Dimens.h - 1E-12 * (dataBase2 - 1.0)) / 2.0;
-                    dfm.SetBaseMaxValue((IUnitObject)this.e1vEditBox, true, num5 - 1E-12);
+                    else if (dfm.GetDataBase((IUnitObject)this.e2hEditBox) > maxBarEdgeH)
+                        dfm.SetDataBase((IUnitObject)this.e2hEditBox, maxBarEdgeH);
+                    double maxBarEdgeV = (primaryBar.Section.Dimens.h - 1E-12 * (boltCountV - 1.0)) / 2.0;
+                    dfm.SetBaseMaxValue((IUnitObject)this.e1vEditBox, true, maxBarEdgeV - 1E-12);
                     this.e1vEditBox.RangeMaxCheck = true;
                     if (this.pvRadioButton.Checked)
                     {
-                        double dataBase3 = dfm.GetDataBase((IUnitObject)this.pvEditBox);
-                        double num2 = (primaryBar.Section.Dimens.h - dataBase3 * (dataBase2 - 1.0)) / 2.0;
-                        if (num2 < 0.0)
-                            num2 = 0.0;
-                        if (num2 > num5)
-                            num2 = num5;
-                        dfm.SetDataBase((IUnitObject)this.e1vEditBox, num2);
+                        double spacingV = dfm.GetDataBase((IUnitObject)this.pvEditBox);
+                        double edge = (primaryBar.Section.Dimens.h - spacingV * (boltCountV - 1.0)) / 2.0;
+                        if (edge < 0.0)
+                            edge = 0.0;
+                        if (edge > maxBarEdgeV)
+                            edge = maxBarEdgeV;
+                        dfm.SetDataBase((IUnitObject)this.e1vEditBox, edge);
                         break;
                     }
-                    if (dfm.GetDataBase((IUnitObject)this.e1vEditBox) <= num5)
+                    if (dfm.GetDataBase((IUnitObject)this.e1vEditBox) <= maxBarEdgeV)
                         break;
-                    dfm.SetDataBase((IUnitObject)this.e1vEditBox, num5);
+                    dfm.SetDataBase((IUnitObject)this.e1vEditBox, maxBarEdgeV);
                     break;
             }
         }
