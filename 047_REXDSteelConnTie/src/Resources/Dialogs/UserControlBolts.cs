@@ -175,10 +175,10 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             }
             // If the stored category is not offered (F outside Code_508), IndexOf returns −1 and D
             // at index 0 is selected instead.
-            categoryIndex = this.connectionCategoryComboBox.Items.IndexOf((object)category);
+            categoryIndex = this.connectionCategoryComboBox.Items.IndexOf(category);
             this.connectionCategoryComboBox.SelectedIndex = Math.Max(categoryIndex, 0);
             // Tag keeps the selected index.
-            this.connectionCategoryComboBox.Tag = (object)Math.Max(categoryIndex, 0);
+            this.connectionCategoryComboBox.Tag = Math.Max(categoryIndex, 0);
             switch (this.ConnImage.Params.TypeSec)
             {
                 case ImageDrawing.Parameters.TYPE_SECTION.TYPE_O:
@@ -546,11 +546,11 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             else if (bolts.cls.Length != 0)
                 boltClass = bolts.cls[0];
             if (boltClass != null)
-                index1 = this.classComboBox.Items.IndexOf((object)boltClass);
+                index1 = this.classComboBox.Items.IndexOf(boltClass);
             if (index1 > -1)
             {
                 this.classComboBox.SelectedIndex = index1;
-                this.classComboBox.Tag = (object)index1;
+                this.classComboBox.Tag = index1;
             }
             string boltDiameter = "";
             if (bolts.diam_idx >= 0 && bolts.diam_idx < bolts.diam.Length)
@@ -558,11 +558,11 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             else if (bolts.diam.Length != 0)
                 boltDiameter = bolts.diam[0];
             if (boltDiameter != null)
-                index1 = this.diameterComboBox.Items.IndexOf((object)boltDiameter);
+                index1 = this.diameterComboBox.Items.IndexOf(boltDiameter);
             if (index1 > -1)
             {
                 this.diameterComboBox.SelectedIndex = index1;
-                this.diameterComboBox.Tag = (object)index1;
+                this.diameterComboBox.Tag = index1;
             }
             string category;
             switch (bolts.category)
@@ -577,11 +577,11 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                     category = this.availableConnectionCategories[0];
                     break;
             }
-            int index2 = this.connectionCategoryComboBox.Items.IndexOf((object)category);
+            int index2 = this.connectionCategoryComboBox.Items.IndexOf(category);
             if (index2 > -1)
             {
                 this.connectionCategoryComboBox.SelectedIndex = index2;
-                this.connectionCategoryComboBox.Tag = (object)index2;
+                this.connectionCategoryComboBox.Tag = index2;
             }
             // The arrangement must be set, and the radio buttons restored, before the calculations
             // below, because both read them.
@@ -728,8 +728,8 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                     if (this.arrangementComboBox.Items.Count != 2)
                     {
                         this.arrangementComboBox.Items.Clear();
-                        this.arrangementComboBox.Items.Add((object)this.availableBoltsArrangements[0]);
-                        this.arrangementComboBox.Items.Add((object)this.availableBoltsArrangements[1]);
+                        this.arrangementComboBox.Items.Add(this.availableBoltsArrangements[0]);
+                        this.arrangementComboBox.Items.Add(this.availableBoltsArrangements[1]);
                     }
                     // The enum value minus one is used as the list index. This only works while
                     // Rectangular and Edge are numbered one apart, in the same order as the two
@@ -740,7 +740,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                     if (this.arrangementComboBox.Items.Count != 1)
                     {
                         this.arrangementComboBox.Items.Clear();
-                        this.arrangementComboBox.Items.Add((object)this.availableBoltsArrangements[2]);
+                        this.arrangementComboBox.Items.Add(this.availableBoltsArrangements[2]);
                     }
                     // Staggered is the only choice offered once it is active.
                     this.arrangementComboBox.SelectedIndex = 0;
@@ -1052,10 +1052,10 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.boltsParamsGroupBox.Controls.Add((Control)this.e2vEditBox);
             this.boltsParamsGroupBox.Controls.Add((Control)this.pvEditBox);
             this.boltsParamsGroupBox.ForeColor = SystemColors.ControlText;
-            componentResourceManager.ApplyResources((object)this.boltsParamsGroupBox, "boltsParamsGroupBox");
+            componentResourceManager.ApplyResources(this.boltsParamsGroupBox, "boltsParamsGroupBox");
             this.boltsParamsGroupBox.Name = "boltsParamsGroupBox";
             this.boltsParamsGroupBox.TabStop = false;
-            componentResourceManager.ApplyResources((object)this.e1hTitleLabel, "e1hTitleLabel");
+            componentResourceManager.ApplyResources(this.e1hTitleLabel, "e1hTitleLabel");
             this.e1hTitleLabel.Name = "e1hTitleLabel";
             this.e1hEditBox.BackColor = SystemColors.Window;
             this.e1hEditBox.ColorBackgroundDisabled = SystemColors.Control;
@@ -1069,7 +1069,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.e1hEditBox.DataType = EControlType.Real;
             this.e1hEditBox.Epsilon = 0.0;
             this.e1hEditBox.InvalidCharacters = "";
-            componentResourceManager.ApplyResources((object)this.e1hEditBox, "e1hEditBox");
+            componentResourceManager.ApplyResources(this.e1hEditBox, "e1hEditBox");
             this.e1hEditBox.MaxTokens = 0;
             this.e1hEditBox.MinTokens = 0;
             this.e1hEditBox.Name = "e1hEditBox";
@@ -1082,31 +1082,31 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.e1hEditBox.RoundingFractional = EFractialRound.Closest;
             this.e1hEditBox.RoundingIncrement = 0.01;
             this.e1hEditBox.Separator = ",";
-            this.e1hEditBox.Tag = (object)"UC_SectionDim";
+            this.e1hEditBox.Tag = "UC_SectionDim";
             this.VRadioPanel.Controls.Add((Control)this.e1vRadioButton);
             this.VRadioPanel.Controls.Add((Control)this.pvRadioButton);
-            componentResourceManager.ApplyResources((object)this.VRadioPanel, "VRadioPanel");
+            componentResourceManager.ApplyResources(this.VRadioPanel, "VRadioPanel");
             this.VRadioPanel.Name = "VRadioPanel";
-            componentResourceManager.ApplyResources((object)this.e1vRadioButton, "e1vRadioButton");
+            componentResourceManager.ApplyResources(this.e1vRadioButton, "e1vRadioButton");
             this.e1vRadioButton.Name = "e1vRadioButton";
             this.e1vRadioButton.UseVisualStyleBackColor = true;
-            componentResourceManager.ApplyResources((object)this.pvRadioButton, "pvRadioButton");
+            componentResourceManager.ApplyResources(this.pvRadioButton, "pvRadioButton");
             this.pvRadioButton.Name = "pvRadioButton";
             this.pvRadioButton.UseVisualStyleBackColor = true;
             this.pvRadioButton.CheckedChanged += new EventHandler(this.pvRadioButton_CheckedChanged);
             this.HRadioPanel.Controls.Add((Control)this.e2hRadioButton);
             this.HRadioPanel.Controls.Add((Control)this.phRadioButton);
-            componentResourceManager.ApplyResources((object)this.HRadioPanel, "HRadioPanel");
+            componentResourceManager.ApplyResources(this.HRadioPanel, "HRadioPanel");
             this.HRadioPanel.Name = "HRadioPanel";
-            componentResourceManager.ApplyResources((object)this.e2hRadioButton, "e2hRadioButton");
+            componentResourceManager.ApplyResources(this.e2hRadioButton, "e2hRadioButton");
             this.e2hRadioButton.Name = "e2hRadioButton";
             this.e2hRadioButton.UseVisualStyleBackColor = true;
             this.e2hRadioButton.CheckedChanged += new EventHandler(this.e2hRadioButton_CheckedChanged);
-            componentResourceManager.ApplyResources((object)this.phRadioButton, "phRadioButton");
+            componentResourceManager.ApplyResources(this.phRadioButton, "phRadioButton");
             this.phRadioButton.Name = "phRadioButton";
             this.phRadioButton.UseVisualStyleBackColor = true;
             this.phRadioButton.CheckedChanged += new EventHandler(this.phRadioButton_CheckedChanged);
-            componentResourceManager.ApplyResources((object)this.e1vTitleLabel, "e1vTitleLabel");
+            componentResourceManager.ApplyResources(this.e1vTitleLabel, "e1vTitleLabel");
             this.e1vTitleLabel.Name = "e1vTitleLabel";
             this.e1vEditBox.BackColor = SystemColors.Window;
             this.e1vEditBox.ColorBackgroundDisabled = SystemColors.Control;
@@ -1120,7 +1120,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.e1vEditBox.DataType = EControlType.Real;
             this.e1vEditBox.Epsilon = 0.0;
             this.e1vEditBox.InvalidCharacters = "";
-            componentResourceManager.ApplyResources((object)this.e1vEditBox, "e1vEditBox");
+            componentResourceManager.ApplyResources(this.e1vEditBox, "e1vEditBox");
             this.e1vEditBox.MaxTokens = 0;
             this.e1vEditBox.MinTokens = 0;
             this.e1vEditBox.Name = "e1vEditBox";
@@ -1132,9 +1132,9 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.e1vEditBox.RoundingFractional = EFractialRound.Closest;
             this.e1vEditBox.RoundingIncrement = 0.01;
             this.e1vEditBox.Separator = ",";
-            this.e1vEditBox.Tag = (object)"UC_SectionDim";
+            this.e1vEditBox.Tag = "UC_SectionDim";
             this.e1vEditBox.LostFocus += new EventHandler(this.e2vEditBox_LostFocus);
-            componentResourceManager.ApplyResources((object)this.nhTitleLabel, "nhTitleLabel");
+            componentResourceManager.ApplyResources(this.nhTitleLabel, "nhTitleLabel");
             this.nhTitleLabel.Name = "nhTitleLabel";
             this.nhEditBox.BackColor = SystemColors.Window;
             this.nhEditBox.ColorBackgroundDisabled = SystemColors.Control;
@@ -1148,7 +1148,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.nhEditBox.DataType = EControlType.Real;
             this.nhEditBox.Epsilon = 0.0;
             this.nhEditBox.InvalidCharacters = "";
-            componentResourceManager.ApplyResources((object)this.nhEditBox, "nhEditBox");
+            componentResourceManager.ApplyResources(this.nhEditBox, "nhEditBox");
             this.nhEditBox.MaxTokens = 0;
             this.nhEditBox.MinTokens = 0;
             this.nhEditBox.Name = "nhEditBox";
@@ -1160,9 +1160,9 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.nhEditBox.RoundingFractional = EFractialRound.Closest;
             this.nhEditBox.RoundingIncrement = 0.01;
             this.nhEditBox.Separator = ",";
-            this.nhEditBox.Tag = (object)"UC_SectionDim";
+            this.nhEditBox.Tag = "UC_SectionDim";
             this.nhEditBox.LostFocus += new EventHandler(this.nhEditBox_LostFocus);
-            componentResourceManager.ApplyResources((object)this.phTitleLabel, "phTitleLabel");
+            componentResourceManager.ApplyResources(this.phTitleLabel, "phTitleLabel");
             this.phTitleLabel.Name = "phTitleLabel";
             this.phEditBox.BackColor = SystemColors.Window;
             this.phEditBox.ColorBackgroundDisabled = SystemColors.Control;
@@ -1176,7 +1176,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.phEditBox.DataType = EControlType.Real;
             this.phEditBox.Epsilon = 0.0;
             this.phEditBox.InvalidCharacters = "";
-            componentResourceManager.ApplyResources((object)this.phEditBox, "phEditBox");
+            componentResourceManager.ApplyResources(this.phEditBox, "phEditBox");
             this.phEditBox.MaxTokens = 0;
             this.phEditBox.MinTokens = 0;
             this.phEditBox.Name = "phEditBox";
@@ -1188,27 +1188,27 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.phEditBox.RoundingFractional = EFractialRound.Closest;
             this.phEditBox.RoundingIncrement = 0.01;
             this.phEditBox.Separator = ",";
-            this.phEditBox.Tag = (object)"UC_SectionDim";
+            this.phEditBox.Tag = "UC_SectionDim";
             this.phEditBox.LostFocus += new EventHandler(this.phEditBox_LostFocus);
-            componentResourceManager.ApplyResources((object)this.connectionCategoryLabel, "connectionCategoryLabel");
+            componentResourceManager.ApplyResources(this.connectionCategoryLabel, "connectionCategoryLabel");
             this.connectionCategoryLabel.Name = "connectionCategoryLabel";
             this.connectionCategoryComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.connectionCategoryComboBox.FormattingEnabled = true;
-            componentResourceManager.ApplyResources((object)this.connectionCategoryComboBox, "connectionCategoryComboBox");
+            componentResourceManager.ApplyResources(this.connectionCategoryComboBox, "connectionCategoryComboBox");
             this.connectionCategoryComboBox.Name = "connectionCategoryComboBox";
-            componentResourceManager.ApplyResources((object)this.e2hTitleLabel, "e2hTitleLabel");
+            componentResourceManager.ApplyResources(this.e2hTitleLabel, "e2hTitleLabel");
             this.e2hTitleLabel.Name = "e2hTitleLabel";
-            componentResourceManager.ApplyResources((object)this.pvTitleLabel, "pvTitleLabel");
+            componentResourceManager.ApplyResources(this.pvTitleLabel, "pvTitleLabel");
             this.pvTitleLabel.Name = "pvTitleLabel";
-            componentResourceManager.ApplyResources((object)this.e2vTitleLabel, "e2vTitleLabel");
+            componentResourceManager.ApplyResources(this.e2vTitleLabel, "e2vTitleLabel");
             this.e2vTitleLabel.Name = "e2vTitleLabel";
-            componentResourceManager.ApplyResources((object)this.nvTitleLabel, "nvTitleLabel");
+            componentResourceManager.ApplyResources(this.nvTitleLabel, "nvTitleLabel");
             this.nvTitleLabel.Name = "nvTitleLabel";
-            componentResourceManager.ApplyResources((object)this.arrangementLabel, "arrangementLabel");
+            componentResourceManager.ApplyResources(this.arrangementLabel, "arrangementLabel");
             this.arrangementLabel.Name = "arrangementLabel";
-            componentResourceManager.ApplyResources((object)this.classLabel, "classLabel");
+            componentResourceManager.ApplyResources(this.classLabel, "classLabel");
             this.classLabel.Name = "classLabel";
-            componentResourceManager.ApplyResources((object)this.diameterLabel, "diameterLabel");
+            componentResourceManager.ApplyResources(this.diameterLabel, "diameterLabel");
             this.diameterLabel.Name = "diameterLabel";
             this.nvEditBox.BackColor = SystemColors.Window;
             this.nvEditBox.ColorBackgroundDisabled = SystemColors.Control;
@@ -1222,7 +1222,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.nvEditBox.DataType = EControlType.Real;
             this.nvEditBox.Epsilon = 0.0;
             this.nvEditBox.InvalidCharacters = "";
-            componentResourceManager.ApplyResources((object)this.nvEditBox, "nvEditBox");
+            componentResourceManager.ApplyResources(this.nvEditBox, "nvEditBox");
             this.nvEditBox.MaxTokens = 0;
             this.nvEditBox.MinTokens = 0;
             this.nvEditBox.Name = "nvEditBox";
@@ -1234,20 +1234,20 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.nvEditBox.RoundingFractional = EFractialRound.Closest;
             this.nvEditBox.RoundingIncrement = 0.01;
             this.nvEditBox.Separator = ",";
-            this.nvEditBox.Tag = (object)"UC_SectionDim";
+            this.nvEditBox.Tag = "UC_SectionDim";
             this.nvEditBox.LostFocus += new EventHandler(this.nvEditBox_LostFocus);
             this.arrangementComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.arrangementComboBox.FormattingEnabled = true;
-            componentResourceManager.ApplyResources((object)this.arrangementComboBox, "arrangementComboBox");
+            componentResourceManager.ApplyResources(this.arrangementComboBox, "arrangementComboBox");
             this.arrangementComboBox.Name = "arrangementComboBox";
             this.arrangementComboBox.SelectedIndexChanged += new EventHandler(this.arrangementComboBox_SelectedIndexChanged);
             this.classComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.classComboBox.FormattingEnabled = true;
-            componentResourceManager.ApplyResources((object)this.classComboBox, "classComboBox");
+            componentResourceManager.ApplyResources(this.classComboBox, "classComboBox");
             this.classComboBox.Name = "classComboBox";
             this.diameterComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.diameterComboBox.FormattingEnabled = true;
-            componentResourceManager.ApplyResources((object)this.diameterComboBox, "diameterComboBox");
+            componentResourceManager.ApplyResources(this.diameterComboBox, "diameterComboBox");
             this.diameterComboBox.Name = "diameterComboBox";
             this.e2hEditBox.BackColor = SystemColors.Window;
             this.e2hEditBox.ColorBackgroundDisabled = SystemColors.Control;
@@ -1261,7 +1261,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.e2hEditBox.DataType = EControlType.Real;
             this.e2hEditBox.Epsilon = 0.0;
             this.e2hEditBox.InvalidCharacters = "";
-            componentResourceManager.ApplyResources((object)this.e2hEditBox, "e2hEditBox");
+            componentResourceManager.ApplyResources(this.e2hEditBox, "e2hEditBox");
             this.e2hEditBox.MaxTokens = 0;
             this.e2hEditBox.MinTokens = 0;
             this.e2hEditBox.Name = "e2hEditBox";
@@ -1273,7 +1273,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.e2hEditBox.RoundingFractional = EFractialRound.Closest;
             this.e2hEditBox.RoundingIncrement = 0.01;
             this.e2hEditBox.Separator = ",";
-            this.e2hEditBox.Tag = (object)"UC_SectionDim";
+            this.e2hEditBox.Tag = "UC_SectionDim";
             this.e2hEditBox.LostFocus += new EventHandler(this.e2hEditBox_LostFocus);
             this.e2vEditBox.BackColor = SystemColors.Window;
             this.e2vEditBox.ColorBackgroundDisabled = SystemColors.Control;
@@ -1287,7 +1287,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.e2vEditBox.DataType = EControlType.Real;
             this.e2vEditBox.Epsilon = 0.0;
             this.e2vEditBox.InvalidCharacters = "";
-            componentResourceManager.ApplyResources((object)this.e2vEditBox, "e2vEditBox");
+            componentResourceManager.ApplyResources(this.e2vEditBox, "e2vEditBox");
             this.e2vEditBox.MaxTokens = 0;
             this.e2vEditBox.MinTokens = 0;
             this.e2vEditBox.Name = "e2vEditBox";
@@ -1299,7 +1299,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.e2vEditBox.RoundingFractional = EFractialRound.Closest;
             this.e2vEditBox.RoundingIncrement = 0.01;
             this.e2vEditBox.Separator = ",";
-            this.e2vEditBox.Tag = (object)"UC_SectionDim";
+            this.e2vEditBox.Tag = "UC_SectionDim";
             this.e2vEditBox.LostFocus += new EventHandler(this.e2vEditBox_LostFocus);
             this.pvEditBox.BackColor = SystemColors.Window;
             this.pvEditBox.ColorBackgroundDisabled = SystemColors.Control;
@@ -1313,7 +1313,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.pvEditBox.DataType = EControlType.Real;
             this.pvEditBox.Epsilon = 0.0;
             this.pvEditBox.InvalidCharacters = "";
-            componentResourceManager.ApplyResources((object)this.pvEditBox, "pvEditBox");
+            componentResourceManager.ApplyResources(this.pvEditBox, "pvEditBox");
             this.pvEditBox.MaxTokens = 0;
             this.pvEditBox.MinTokens = 0;
             this.pvEditBox.Name = "pvEditBox";
@@ -1325,43 +1325,43 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.pvEditBox.RoundingFractional = EFractialRound.Closest;
             this.pvEditBox.RoundingIncrement = 0.01;
             this.pvEditBox.Separator = ",";
-            this.pvEditBox.Tag = (object)"UC_SectionDim";
+            this.pvEditBox.Tag = "UC_SectionDim";
             this.pvEditBox.LostFocus += new EventHandler(this.pvEditBox_LostFocus);
-            componentResourceManager.ApplyResources((object)this.e1hLabel, "e1hLabel");
+            componentResourceManager.ApplyResources(this.e1hLabel, "e1hLabel");
             this.e1hLabel.IndexCoeff = 0.9;
             this.e1hLabel.LeftAlign = false;
             this.e1hLabel.Name = "e1hLabel";
-            componentResourceManager.ApplyResources((object)this.e1vLabel, "e1vLabel");
+            componentResourceManager.ApplyResources(this.e1vLabel, "e1vLabel");
             this.e1vLabel.IndexCoeff = 0.9;
             this.e1vLabel.LeftAlign = false;
             this.e1vLabel.Name = "e1vLabel";
-            componentResourceManager.ApplyResources((object)this.nhLabel, "nhLabel");
+            componentResourceManager.ApplyResources(this.nhLabel, "nhLabel");
             this.nhLabel.IndexCoeff = 0.9;
             this.nhLabel.LeftAlign = false;
             this.nhLabel.Name = "nhLabel";
             this.nhLabel.UseMnemonic = false;
-            componentResourceManager.ApplyResources((object)this.phLabel, "phLabel");
+            componentResourceManager.ApplyResources(this.phLabel, "phLabel");
             this.phLabel.IndexCoeff = 0.9;
             this.phLabel.LeftAlign = false;
             this.phLabel.Name = "phLabel";
-            componentResourceManager.ApplyResources((object)this.nvLabel, "nvLabel");
+            componentResourceManager.ApplyResources(this.nvLabel, "nvLabel");
             this.nvLabel.IndexCoeff = 0.9;
             this.nvLabel.LeftAlign = false;
             this.nvLabel.Name = "nvLabel";
             this.nvLabel.UseMnemonic = false;
-            componentResourceManager.ApplyResources((object)this.e2hLabel, "e2hLabel");
+            componentResourceManager.ApplyResources(this.e2hLabel, "e2hLabel");
             this.e2hLabel.IndexCoeff = 0.9;
             this.e2hLabel.LeftAlign = false;
             this.e2hLabel.Name = "e2hLabel";
-            componentResourceManager.ApplyResources((object)this.pvLabel, "pvLabel");
+            componentResourceManager.ApplyResources(this.pvLabel, "pvLabel");
             this.pvLabel.IndexCoeff = 0.9;
             this.pvLabel.LeftAlign = false;
             this.pvLabel.Name = "pvLabel";
-            componentResourceManager.ApplyResources((object)this.e2vLabel, "e2vLabel");
+            componentResourceManager.ApplyResources(this.e2vLabel, "e2vLabel");
             this.e2vLabel.IndexCoeff = 0.9;
             this.e2vLabel.LeftAlign = false;
             this.e2vLabel.Name = "e2vLabel";
-            componentResourceManager.ApplyResources((object)this, "$this");
+            componentResourceManager.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add((Control)this.boltsParamsGroupBox);
             this.Name = nameof(UserControlBolts);
