@@ -810,7 +810,7 @@ internal class UserControlPlates : UserControlBaseClass
 		{
 			frontPlateMaterCombo.SelectedItem = base.ThisData.Plates.Front.Params.Dimens.materialName;
 		}
-		((Control)(object)frontPlateMaterCombo).Enabled = !base.ThisData.Global.isDefComponentMaterialSet;
+		((Control)frontPlateMaterCombo).Enabled = !base.ThisData.Global.isDefComponentMaterialSet;
 		ControlEnable.Enable(upBracketMaterCombo, base.ThisData.Plates.ColumnUp.exist, base.ThisData.Global.isDefComponentMaterialSet);
 		ControlEnable.Enable(downBracketMaterCombo, base.ThisData.Plates.ColumnDown.exist, base.ThisData.Global.isDefComponentMaterialSet);
 	}
@@ -953,7 +953,7 @@ internal class UserControlPlates : UserControlBaseClass
 	/// </summary>
 	protected override void SetData_Common()
 	{
-		REXDFM dFM = ((REXExtension)(object)base.ThisExtension).DFM;
+		REXDFM dFM = ((REXExtension)base.ThisExtension).DFM;
 		base.ThisData.Plates.ColumnUp.exist = upLackCheck.Checked;
 		base.ThisData.Plates.ColumnDown.exist = downLackCheck.Checked;
 		base.ThisData.Plates.Front.autoPlateHeight = heightUpdateCheck.Checked;
@@ -1043,7 +1043,7 @@ internal class UserControlPlates : UserControlBaseClass
 
 	protected override void SetLayout_Common()
 	{
-		REXTools.UpdateUnitName((REXExtension)(object)base.ThisExtension, this);
+		REXTools.UpdateUnitName((REXExtension)base.ThisExtension, this);
 	}
 
 	protected override void Dispose(bool disposing)
@@ -1117,22 +1117,22 @@ internal class UserControlPlates : UserControlBaseClass
 		((Control)colDownBracketParamsGroup).SuspendLayout();
 		((ISupportInitialize)pictureBox).BeginInit();
 		((Control)this).SuspendLayout();
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)epdIndexLabel);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)epuIndexLabel);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)tpIndexLabel);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)bpIndexLabel);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)hbIndexLabel);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)heightUpdateCheck);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)frontPlateWidthEdit);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)frontPlateWidthLabel);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)mainMaterLabel);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)frontPlateMaterCombo);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)plateUpPositionEdit);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)plateDownPositionEdit);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)frontPlateThickEdit);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)frontPlateThickLabel);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)frontPlateHeightEdit);
-		((Control)frontPlateParamsGroup).Controls.Add((Control)(object)frontPlateHeightLabel);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)epdIndexLabel);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)epuIndexLabel);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)tpIndexLabel);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)bpIndexLabel);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)hbIndexLabel);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)heightUpdateCheck);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)frontPlateWidthEdit);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)frontPlateWidthLabel);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)mainMaterLabel);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)frontPlateMaterCombo);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)plateUpPositionEdit);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)plateDownPositionEdit);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)frontPlateThickEdit);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)frontPlateThickLabel);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)frontPlateHeightEdit);
+		((Control)frontPlateParamsGroup).Controls.Add((Control)frontPlateHeightLabel);
 		((Control)frontPlateParamsGroup).ForeColor = SystemColors.ControlText;
 		componentResourceManager.ApplyResources(frontPlateParamsGroup, "frontPlateParamsGroup");
 		((Control)frontPlateParamsGroup).Name = "frontPlateParamsGroup";
@@ -1301,21 +1301,21 @@ internal class UserControlPlates : UserControlBaseClass
 		((Control)frontPlateHeightEdit).Leave += frontPlateHeightEdit_Leave;
 		componentResourceManager.ApplyResources(frontPlateHeightLabel, "frontPlateHeightLabel");
 		((Control)frontPlateHeightLabel).Name = "frontPlateHeightLabel";
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)ebuIndexLabel);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)tbuIndexLabel);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)bbuIndexLabel);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)hbuIndexLabel);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)upLackCheck);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)upMaterLabel);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)upBracketPositionLabel);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)upBracketMaterCombo);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)upBracketPositionEdit);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)upBracketWidthEdit);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)upBracketWidthLabel);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)upBracketThickEdit);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)upBracketHeightEdit);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)upBracketThickLabel);
-		((Control)colUpBracketParamsGroup).Controls.Add((Control)(object)upBracketHeightLabel);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)ebuIndexLabel);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)tbuIndexLabel);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)bbuIndexLabel);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)hbuIndexLabel);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)upLackCheck);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)upMaterLabel);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)upBracketPositionLabel);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)upBracketMaterCombo);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)upBracketPositionEdit);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)upBracketWidthEdit);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)upBracketWidthLabel);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)upBracketThickEdit);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)upBracketHeightEdit);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)upBracketThickLabel);
+		((Control)colUpBracketParamsGroup).Controls.Add((Control)upBracketHeightLabel);
 		componentResourceManager.ApplyResources(colUpBracketParamsGroup, "colUpBracketParamsGroup");
 		((Control)colUpBracketParamsGroup).Name = "colUpBracketParamsGroup";
 		colUpBracketParamsGroup.TabStop = false;
@@ -1453,21 +1453,21 @@ internal class UserControlPlates : UserControlBaseClass
 		((Control)upBracketThickLabel).Name = "upBracketThickLabel";
 		componentResourceManager.ApplyResources(upBracketHeightLabel, "upBracketHeightLabel");
 		((Control)upBracketHeightLabel).Name = "upBracketHeightLabel";
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)ebdIndexLabel);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)tbdIndexLabel);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)bbdIndexLabel);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)hbdIndexLabel);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)downLackCheck);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)downMaterLabel);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)downBracketMaterCombo);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)downBracketPositionLabel);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)downBracketPositionEdit);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)downBracketWidthEdit);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)downBracketWidthLabel);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)downBracketThickEdit);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)downBracketHeightEdit);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)downBracketThickLabel);
-		((Control)colDownBracketParamsGroup).Controls.Add((Control)(object)downBracketHeightLabel);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)ebdIndexLabel);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)tbdIndexLabel);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)bbdIndexLabel);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)hbdIndexLabel);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)downLackCheck);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)downMaterLabel);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)downBracketMaterCombo);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)downBracketPositionLabel);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)downBracketPositionEdit);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)downBracketWidthEdit);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)downBracketWidthLabel);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)downBracketThickEdit);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)downBracketHeightEdit);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)downBracketThickLabel);
+		((Control)colDownBracketParamsGroup).Controls.Add((Control)downBracketHeightLabel);
 		componentResourceManager.ApplyResources(colDownBracketParamsGroup, "colDownBracketParamsGroup");
 		((Control)colDownBracketParamsGroup).Name = "colDownBracketParamsGroup";
 		colDownBracketParamsGroup.TabStop = false;
@@ -1612,10 +1612,10 @@ internal class UserControlPlates : UserControlBaseClass
 		((PictureBox)pictureBox).TabStop = false;
 		componentResourceManager.ApplyResources(this, "$this");
 		AutoScaleMode = AutoScaleMode.Font;
-		((Control)this).Controls.Add((Control)(object)pictureBox);
-		((Control)this).Controls.Add((Control)(object)colDownBracketParamsGroup);
-		((Control)this).Controls.Add((Control)(object)colUpBracketParamsGroup);
-		((Control)this).Controls.Add((Control)(object)frontPlateParamsGroup);
+		((Control)this).Controls.Add((Control)pictureBox);
+		((Control)this).Controls.Add((Control)colDownBracketParamsGroup);
+		((Control)this).Controls.Add((Control)colUpBracketParamsGroup);
+		((Control)this).Controls.Add((Control)frontPlateParamsGroup);
 		((Control)this).Name = "UserControlPlates";
 		((Control)this).VisibleChanged += UserControlPlates_VisibleChanged;
 		((Control)this).Enter += UserControlPlates_VisibleChanged;
