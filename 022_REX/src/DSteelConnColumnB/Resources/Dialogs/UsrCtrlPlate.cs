@@ -550,7 +550,7 @@ internal class UsrCtrlPlate : UserControlBaseClass
             // The bearing plate takes the bearing's name, which was just set to the same
             // selection.
             ThisData.Bearing.Plate.materialName = ThisData.Bearing.materialName;
-            ((Extension)(object)ThisExtension).CtrlBearning.MaterialsSelect();
+            ((Extension)ThisExtension).CtrlBearning.MaterialsSelect();
         }
     }
 
