@@ -218,24 +218,24 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 			// control itself afterwards.
 			if (!setDialogFlag)
 			{
-				((UsrCtrlAngle)(object)m_CtrlAngles.leftControl).SetDialog(GetJointInfo(), GetLeftAngle());
-				((UsrCtrlBrackets)(object)m_CtrlBrackets.leftControl).SetDialog();
-				((UsrCtrlSeats)(object)m_CtrlSeats.leftControl).SetDialog();
-				((UsrCtrlWelds)(object)m_CtrlWelds.leftControl).SetDialog();
-				((UsrCtrlSeatsBracketsWelds)(object)m_CtrlSBWelds.leftControl).SetDialog();
-				((UsrCtrlBolts)(object)m_CtrlAngleBolts.leftControl).SetDialog();
-				((UsrCtrlBolts)(object)m_CtrlBoltsPlate.leftControl).SetDialog();
-				((UsrCtrlBoltsSeatsBrackets)(object)m_CtrlBoltsSeats.leftControl).SetDialog();
-				((UsrCtrlBoltsSeatsBrackets)(object)m_CtrlBoltsBracket.leftControl).SetDialog();
+				((UsrCtrlAngle)m_CtrlAngles.leftControl).SetDialog(GetJointInfo(), GetLeftAngle());
+				((UsrCtrlBrackets)m_CtrlBrackets.leftControl).SetDialog();
+				((UsrCtrlSeats)m_CtrlSeats.leftControl).SetDialog();
+				((UsrCtrlWelds)m_CtrlWelds.leftControl).SetDialog();
+				((UsrCtrlSeatsBracketsWelds)m_CtrlSBWelds.leftControl).SetDialog();
+				((UsrCtrlBolts)m_CtrlAngleBolts.leftControl).SetDialog();
+				((UsrCtrlBolts)m_CtrlBoltsPlate.leftControl).SetDialog();
+				((UsrCtrlBoltsSeatsBrackets)m_CtrlBoltsSeats.leftControl).SetDialog();
+				((UsrCtrlBoltsSeatsBrackets)m_CtrlBoltsBracket.leftControl).SetDialog();
 			}
 		}
-		((UsrCtrlAngle)(object)m_CtrlAngles.leftControl).EnableControls(!enable);
-		((UsrCtrlBrackets)(object)m_CtrlBrackets.leftControl).EnableControls(!enable);
-		((UsrCtrlSeats)(object)m_CtrlSeats.leftControl).EnableControls(!enable);
-		((UsrCtrlWelds)(object)m_CtrlWelds.leftControl).EnableControls(!enable);
-		((UsrCtrlSeatsBracketsWelds)(object)m_CtrlSBWelds.leftControl).EnableControls(!enable);
-		((UsrCtrlBolts)(object)m_CtrlAngleBolts.leftControl).EnableControls(!enable);
-		((UsrCtrlBolts)(object)m_CtrlBoltsPlate.leftControl).EnableControls(!enable);
+		((UsrCtrlAngle)m_CtrlAngles.leftControl).EnableControls(!enable);
+		((UsrCtrlBrackets)m_CtrlBrackets.leftControl).EnableControls(!enable);
+		((UsrCtrlSeats)m_CtrlSeats.leftControl).EnableControls(!enable);
+		((UsrCtrlWelds)m_CtrlWelds.leftControl).EnableControls(!enable);
+		((UsrCtrlSeatsBracketsWelds)m_CtrlSBWelds.leftControl).EnableControls(!enable);
+		((UsrCtrlBolts)m_CtrlAngleBolts.leftControl).EnableControls(!enable);
+		((UsrCtrlBolts)m_CtrlBoltsPlate.leftControl).EnableControls(!enable);
 	}
 
 	public RJointProfile GetMainProfile()
@@ -349,18 +349,18 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		base.Layout.ConstOptions |= 16384L;
 		base.Layout.ConstOptions |= 65536L;
 		// The final argument is the page order: selection is 0 and seat bolts is 11.
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.selection.ToString(), "", Texts.Layout_Geometry, 2L, (Control)(object)m_CtrlSelElem, null, 0));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.profiles.ToString(), "", Texts.Layout_Sectionss, 2L, (Control)(object)m_CtrlProfiles, null, 1));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.angles.ToString(), "", Texts.Layout_Angles, 2L, (Control)(object)m_CtrlAngles, null, 2));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.plate.ToString(), "", Texts.Layout_EndPlate, 2L, (Control)(object)m_CtrlPlate, null, 3));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.brackets.ToString(), "", Texts.Layout_Brackets, 2L, (Control)(object)m_CtrlBrackets, null, 4));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.welds.ToString(), "", Texts.Layout_Welds, 2L, (Control)(object)m_CtrlWelds, null, 5));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.sb_welds.ToString(), "", Texts.Layout_Welds, 2L, (Control)(object)m_CtrlSBWelds, null, 6));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.seats.ToString(), "", Texts.Layout_Seats, 2L, (Control)(object)m_CtrlSeats, null, 7));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.plate_bolts.ToString(), "", Texts.Layout_Plate, 2L, (Control)(object)m_CtrlBoltsPlate, null, 8));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.angle_bolts.ToString(), "", Texts.Layout_BoltsAngle, 2L, (Control)(object)m_CtrlAngleBolts, null, 9));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.bracket_bolts.ToString(), "", Texts.Layout_BoltsBrackets, 2L, (Control)(object)m_CtrlBoltsBracket, null, 10));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.seat_bolts.ToString(), "", Texts.Layout_BoltsSeats, 2L, (Control)(object)m_CtrlBoltsSeats, null, 11));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.selection.ToString(), "", Texts.Layout_Geometry, 2L, (Control)m_CtrlSelElem, null, 0));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.profiles.ToString(), "", Texts.Layout_Sectionss, 2L, (Control)m_CtrlProfiles, null, 1));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.angles.ToString(), "", Texts.Layout_Angles, 2L, (Control)m_CtrlAngles, null, 2));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.plate.ToString(), "", Texts.Layout_EndPlate, 2L, (Control)m_CtrlPlate, null, 3));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.brackets.ToString(), "", Texts.Layout_Brackets, 2L, (Control)m_CtrlBrackets, null, 4));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.welds.ToString(), "", Texts.Layout_Welds, 2L, (Control)m_CtrlWelds, null, 5));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.sb_welds.ToString(), "", Texts.Layout_Welds, 2L, (Control)m_CtrlSBWelds, null, 6));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.seats.ToString(), "", Texts.Layout_Seats, 2L, (Control)m_CtrlSeats, null, 7));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.plate_bolts.ToString(), "", Texts.Layout_Plate, 2L, (Control)m_CtrlBoltsPlate, null, 8));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.angle_bolts.ToString(), "", Texts.Layout_BoltsAngle, 2L, (Control)m_CtrlAngleBolts, null, 9));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.bracket_bolts.ToString(), "", Texts.Layout_BoltsBrackets, 2L, (Control)m_CtrlBoltsBracket, null, 10));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.seat_bolts.ToString(), "", Texts.Layout_BoltsSeats, 2L, (Control)m_CtrlBoltsSeats, null, 11));
 		// This runs after all fixed pages exist, so any code-dependent pages come after them, and
 		// visibility is computed only once every page has been registered.
 		CreateCodeDependentLayout();
@@ -764,8 +764,8 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		{
 			m_CtrlPlate = new UsrCtrlAngles(this, pictures2, pictures2, pictures3, pictures3, Data, Data.DialogType.plate, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
 		}
-		((UsrCtrlPlate)(object)m_CtrlPlate.rightControl).SetProperties(m_CtrlProfiles.RightSectionButton);
-		((UsrCtrlPlate)(object)m_CtrlPlate.leftControl).SetProperties(m_CtrlProfiles.LeftSectionButton);
+		((UsrCtrlPlate)m_CtrlPlate.rightControl).SetProperties(m_CtrlProfiles.RightSectionButton);
+		((UsrCtrlPlate)m_CtrlPlate.leftControl).SetProperties(m_CtrlProfiles.LeftSectionButton);
 		string[] array6 = new string[8] { "Angle_ColWeb_BMP_col_welded_beam_welded_short_arm_to_beam_left", "Angle_ColWeb_BMP_col_welded_beam_welded_long_arm_to_beam_left", "Angle_ColWeb_BMP_col_welded_beam_bolted_short_arm_to_beam_left", "Angle_ColWeb_BMP_col_welded_beam_bolted_long_arm_to_beam_left", "Angle_ColWeb_BMP_col_bolted_beam_welded_short_arm_to_beam_left", "Angle_ColWeb_BMP_col_bolted_beam_welded_long_arm_to_beam_left", "Angle_ColWeb_BMP_col_bolted_beam_bolted_short_arm_to_beam_left", "Angle_ColWeb_BMP_col_bolted_beam_bolted_long_arm_to_beam_left" };
 		CheckBitmap(array6, checkBitmap);
 		string[] array7 = new string[8] { "Angle_ColWeb_Combo_bolted_to_col", "Angle_ColWeb_Combo_welded_to_col", "Angle_ColWeb_Combo_bolted_to_beam_left", "Angle_ColWeb_Combo_welded_to_beam_left", "Angle_ColWeb_Combo_long_arm_to_beam_left", "Angle_ColWeb_Combo_short_arm_to_beam_left", "Combo_Angle_Long", "Combo_Angle_Short" };
@@ -790,8 +790,8 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		{
 			m_CtrlAngles = new UsrCtrlAngles(this, pictures6, pictures6, pictures7, pictures8, pictures8, Data, Data.DialogType.angle, AppResources.ResourceManager, Texts.ROBOT_ToColumn);
 		}
-		((UsrCtrlAngle)(object)m_CtrlAngles.rightControl).SetProperties(m_CtrlProfiles.RightSectionButton);
-		((UsrCtrlAngle)(object)m_CtrlAngles.leftControl).SetProperties(m_CtrlProfiles.LeftSectionButton);
+		((UsrCtrlAngle)m_CtrlAngles.rightControl).SetProperties(m_CtrlProfiles.RightSectionButton);
+		((UsrCtrlAngle)m_CtrlAngles.leftControl).SetProperties(m_CtrlProfiles.LeftSectionButton);
 		string[] array9 = new string[16]
 		{
 			"SeatsLeft_ColWeb_Up_bolted_main_bolted_beam_Down_bolted_main_bolted_beam", "SeatsLeft_ColWeb_Up_bolted_main_bolted_beam_Down_bolted_main_welded_beam", "SeatsLeft_ColWeb_Up_bolted_main_bolted_beam_Down_welded_main_bolted_beam", "SeatsLeft_ColWeb_Up_bolted_main_bolted_beam_Down_welded_main_welded_beam", "SeatsLeft_ColWeb_Up_bolted_main_welded_beam_Down_bolted_main_bolted_beam", "SeatsLeft_ColWeb_Up_bolted_main_welded_beam_Down_bolted_main_welded_beam", "SeatsLeft_ColWeb_Up_bolted_main_welded_beam_Down_welded_main_bolted_beam", "SeatsLeft_ColWeb_Up_bolted_main_welded_beam_Down_welded_main_welded_beam", "SeatsLeft_ColWeb_Up_welded_main_bolted_beam_Down_bolted_main_bolted_beam", "SeatsLeft_ColWeb_Up_welded_main_bolted_beam_Down_bolted_main_welded_beam",
