@@ -276,12 +276,12 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         {
             Image result = null;
             // Shape types 36 and 93 select the Prof_O pictures; any other shape selects Prof_R.
-            bool flag = m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93;
+            bool isRoundSection = m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93;
             // The Without_Trans_Plate picture needs both gaps practically zero, their sum under
             // 1E-06. An existing transverse plate takes precedence over the gap test, and with a
             // gap the plain picture is used.
-            bool flag2 = (m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06);
-            if (flag)
+            bool noGap = (m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06);
+            if (isRoundSection)
             {
                 if (m_Data.brackets.bracketH.exist)
                 {
@@ -289,7 +289,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                     {
                         result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_O_Move_TypeK_With_Trans_Plate;
                     }
-                    else if (flag2)
+                    else if (noGap)
                     {
                         result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_O_Move_TypeK_Without_Trans_Plate;
                     }
@@ -302,7 +302,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_O_TypeK_With_Trans_Plate;
                 }
-                else if (flag2)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_O_TypeK_Without_Trans_Plate;
                 }
@@ -317,7 +317,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_R_Move_TypeK_With_Trans_Plate;
                 }
-                else if (flag2)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_R_Move_TypeK_Without_Trans_Plate;
                 }
@@ -330,7 +330,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_R_TypeK_With_Trans_Plate;
             }
-            else if (flag2)
+            else if (noGap)
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_R_TypeK_Without_Trans_Plate;
             }
@@ -346,14 +346,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             Image result = null;
             // Same selection as DrawDiagLeftForTypeK without the section shape, so axis and
             // geometry stay in step.
-            bool flag = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
+            bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
             if (m_Data.brackets.bracketH.exist)
             {
                 if (m_Data.transversePlate.exist)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagLeft_Move_TypeK_With_Trans_Plate;
                 }
-                else if (flag)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagLeft_Move_TypeK_Without_Trans_Plate;
                 }
@@ -366,7 +366,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagLeft_TypeK_With_Trans_Plate;
             }
-            else if (flag)
+            else if (noGap)
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagLeft_TypeK_Without_Trans_Plate;
             }
@@ -381,14 +381,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         {
             Image result = null;
             // Same selection as DrawDiagLeftForTypeK, applied to the stiffener overlay.
-            bool flag = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
+            bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
             if (m_Data.brackets.bracketH.exist)
             {
                 if (m_Data.transversePlate.exist)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagLeft_Move_TypeK_With_Trans_Plate;
                 }
-                else if (flag)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagLeft_Move_TypeK_Without_Trans_Plate;
                 }
@@ -401,7 +401,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagLeft_TypeK_With_Trans_Plate;
             }
-            else if (flag)
+            else if (noGap)
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagLeft_TypeK_Without_Trans_Plate;
             }
@@ -470,11 +470,11 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawDiagLeftForTypeKT()
         {
             Image result = null;
-            bool flag = m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93;
+            bool isRoundSection = m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93;
             // On KT the left side depends on the left transverse plate and diagLeft.g alone. The
             // right side goes through the TypeN builders, with transversePlate and diagRight.g.
-            bool flag2 = m_Data.diagLeft.g < 1E-06;
-            if (flag)
+            bool noGap = m_Data.diagLeft.g < 1E-06;
+            if (isRoundSection)
             {
                 if (m_Data.brackets.bracketH.exist)
                 {
@@ -482,7 +482,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                     {
                         result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_O_Move_TypeKT_With_Trans_Plate;
                     }
-                    else if (flag2)
+                    else if (noGap)
                     {
                         result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_O_Move_TypeKT_Without_Trans_Plate;
                     }
@@ -495,7 +495,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_O_TypeKT_With_Trans_Plate;
                 }
-                else if (flag2)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_O_TypeKT_Without_Trans_Plate;
                 }
@@ -510,7 +510,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_R_Move_TypeKT_With_Trans_Plate;
                 }
-                else if (flag2)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_R_Move_TypeKT_Without_Trans_Plate;
                 }
@@ -523,7 +523,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_R_TypeKT_With_Trans_Plate;
             }
-            else if (flag2)
+            else if (noGap)
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagLeft_Prof_R_TypeKT_Without_Trans_Plate;
             }
@@ -537,14 +537,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawStiffWebDiagLeftForTypeKT()
         {
             Image result = null;
-            bool flag = m_Data.diagLeft.g < 1E-06;
+            bool noGap = m_Data.diagLeft.g < 1E-06;
             if (m_Data.brackets.bracketH.exist)
             {
                 if (m_Data.tranPlateDiagLeftPost.exist)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagLeft_Move_TypeKT_With_Trans_Plate;
                 }
-                else if (flag)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagLeft_Move_TypeKT_Without_Trans_Plate;
                 }
@@ -557,7 +557,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagLeft_TypeKT_With_Trans_Plate;
             }
-            else if (flag)
+            else if (noGap)
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagLeft_TypeKT_Without_Trans_Plate;
             }
@@ -571,14 +571,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawAxisDiagLeftForTypeKT()
         {
             Image result = null;
-            bool flag = m_Data.diagLeft.g < 1E-06;
+            bool noGap = m_Data.diagLeft.g < 1E-06;
             if (m_Data.brackets.bracketH.exist)
             {
                 if (m_Data.tranPlateDiagLeftPost.exist)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagLeft_Move_TypeKT_With_Trans_Plate;
                 }
-                else if (flag)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagLeft_Move_TypeKT_Without_Trans_Plate;
                 }
@@ -591,7 +591,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagLeft_TypeKT_With_Trans_Plate;
             }
-            else if (flag)
+            else if (noGap)
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagLeft_TypeKT_Without_Trans_Plate;
             }
@@ -663,9 +663,9 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawDiagRightForTypeK()
         {
             Image result = null;
-            bool flag = m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93;
-            bool flag2 = (m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06);
-            if (flag)
+            bool isRoundSection = m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93;
+            bool noGap = (m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06);
+            if (isRoundSection)
             {
                 if (m_Data.brackets.bracketH.exist)
                 {
@@ -673,7 +673,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                     {
                         result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_O_Move_TypeK_With_Trans_Plate;
                     }
-                    else if (flag2)
+                    else if (noGap)
                     {
                         result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_O_Move_TypeK_Without_Trans_Plate;
                     }
@@ -686,7 +686,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_O_TypeK_With_Trans_Plate;
                 }
-                else if (flag2)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_O_TypeK_Without_Trans_Plate;
                 }
@@ -701,7 +701,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_R_Move_TypeK_With_Trans_Plate;
                 }
-                else if (flag2)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_R_Move_TypeK_Without_Trans_Plate;
                 }
@@ -714,7 +714,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_R_TypeK_With_Trans_Plate;
             }
-            else if (flag2)
+            else if (noGap)
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_R_TypeK_Without_Trans_Plate;
             }
@@ -728,14 +728,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawAxisDiagRightForTypeK()
         {
             Image result = null;
-            bool flag = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
+            bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
             if (m_Data.brackets.bracketH.exist)
             {
                 if (m_Data.transversePlate.exist)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagRight_Move_TypeK_With_Trans_Plate;
                 }
-                else if (flag)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagRight_Move_TypeK_Without_Trans_Plate;
                 }
@@ -748,7 +748,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagRight_TypeK_With_Trans_Plate;
             }
-            else if (flag)
+            else if (noGap)
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagRight_TypeK_Without_Trans_Plate;
             }
@@ -762,14 +762,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawStiffWebDiagRightForTypeK()
         {
             Image result = null;
-            bool flag = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
+            bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
             if (m_Data.brackets.bracketH.exist)
             {
                 if (m_Data.transversePlate.exist)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagRight_Move_TypeK_With_Trans_Plate;
                 }
-                else if (flag)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagRight_Move_TypeK_Without_Trans_Plate;
                 }
@@ -782,7 +782,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagRight_TypeK_With_Trans_Plate;
             }
-            else if (flag)
+            else if (noGap)
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagRight_TypeK_Without_Trans_Plate;
             }
@@ -796,10 +796,10 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawDiagRightForTypeN()
         {
             Image result = null;
-            bool flag = m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93;
+            bool isRoundSection = m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93;
             // Also used for the right side of KT joints, so only diagRight.g matters here.
-            bool flag2 = m_Data.diagRight.g < 1E-06;
-            if (flag)
+            bool noGap = m_Data.diagRight.g < 1E-06;
+            if (isRoundSection)
             {
                 if (m_Data.brackets.bracketH.exist)
                 {
@@ -807,7 +807,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                     {
                         result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_O_Move_TypeN_With_Trans_Plate;
                     }
-                    else if (flag2)
+                    else if (noGap)
                     {
                         result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_O_Move_TypeN_Without_Trans_Plate;
                     }
@@ -820,7 +820,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_O_TypeN_With_Trans_Plate;
                 }
-                else if (flag2)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_O_TypeN_Without_Trans_Plate;
                 }
@@ -835,7 +835,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_R_Move_TypeN_With_Trans_Plate;
                 }
-                else if (flag2)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_R_Move_TypeN_Without_Trans_Plate;
                 }
@@ -848,7 +848,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_R_TypeN_With_Trans_Plate;
             }
-            else if (flag2)
+            else if (noGap)
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Geom_DiagRight_Prof_R_TypeN_Without_Trans_Plate;
             }
@@ -862,14 +862,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawAxisDiagRightForTypeN()
         {
             Image result = null;
-            bool flag = m_Data.diagRight.g < 1E-06;
+            bool noGap = m_Data.diagRight.g < 1E-06;
             if (m_Data.brackets.bracketH.exist)
             {
                 if (m_Data.transversePlate.exist)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagRight_Move_TypeN_With_Trans_Plate;
                 }
-                else if (flag)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagRight_Move_TypeN_Without_Trans_Plate;
                 }
@@ -882,7 +882,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagRight_TypeN_With_Trans_Plate;
             }
-            else if (flag)
+            else if (noGap)
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Axis_DiagRight_TypeN_Without_Trans_Plate;
             }
@@ -896,14 +896,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawStiffWebDiagRightForTypeN()
         {
             Image result = null;
-            bool flag = m_Data.diagRight.g < 1E-06;
+            bool noGap = m_Data.diagRight.g < 1E-06;
             if (m_Data.brackets.bracketH.exist)
             {
                 if (m_Data.transversePlate.exist)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagRight_Move_TypeN_With_Trans_Plate;
                 }
-                else if (flag)
+                else if (noGap)
                 {
                     result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagRight_Move_TypeN_Without_Trans_Plate;
                 }
@@ -916,7 +916,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagRight_TypeN_With_Trans_Plate;
             }
-            else if (flag)
+            else if (noGap)
             {
                 result = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Brackets_StiffWeb_DiagRight_TypeN_Without_Trans_Plate;
             }
@@ -1446,17 +1446,17 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         {
             // The weld group is enabled when any bracket, transverse plate or stiffener is
             // present.
-            bool flag = m_Data.isStiffWebChordDiagLeft || m_Data.isStiffWebChordDiagRight || m_Data.isStiffWebChordPost;
-            bool enabled = (m_Data.brackets.bracketH.exist || m_Data.brackets.bracketV.exist || m_Data.tranPlateDiagLeftPost.exist || m_Data.transversePlate.exist || flag);
+            bool anyStiffener = m_Data.isStiffWebChordDiagLeft || m_Data.isStiffWebChordDiagRight || m_Data.isStiffWebChordPost;
+            bool enabled = (m_Data.brackets.bracketH.exist || m_Data.brackets.bracketV.exist || m_Data.tranPlateDiagLeftPost.exist || m_Data.transversePlate.exist || anyStiffener);
             BracketsWeldsGroupBox.Enabled = enabled;
             ThickLabel.Enabled = enabled;
             // Each weld box follows its own element: ab either bracket, ap2 the transverse plate,
             // ap1 the left plate, as the stiffeners. A box whose element is absent switches to
             // DisableAndResetValue, otherwise to DisableAndMainValueUsing.
-            bool flag2 = m_Data.brackets.bracketH.exist || m_Data.brackets.bracketV.exist;
-            abIndexLabel.Enabled = flag2;
-            abEditBox.Enabled = flag2;
-            if (flag2)
+            bool anyBracket = m_Data.brackets.bracketH.exist || m_Data.brackets.bracketV.exist;
+            abIndexLabel.Enabled = anyBracket;
+            abEditBox.Enabled = anyBracket;
+            if (anyBracket)
             {
                 abEditBox.OnDisableAction = EOnDisable.DisableAndMainValueUsing;
             }
@@ -1484,9 +1484,9 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             {
                 ap1EditBox.OnDisableAction = EOnDisable.DisableAndResetValue;
             }
-            asIndexLabel.Enabled = flag;
-            asEditBox.Enabled = flag;
-            if (flag)
+            asIndexLabel.Enabled = anyStiffener;
+            asEditBox.Enabled = anyStiffener;
+            if (anyStiffener)
             {
                 // The disable mode of tsEditBox is chosen here, but its Enabled state is set in
                 // CheckCtrlsChordWeb.
@@ -1579,8 +1579,8 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             // only under PN03200 or one of the EURO2004 codes. Under any other code the group box
             // stays disabled, so the diagonal stiffener checkboxes inside it cannot be used
             // whatever their own Enabled says.
-            bool flag = m_Data.global.code == Data.JointCodeNumber.PN03200 || m_Data.global.code == Data.JointCodeNumber.EURO2004 || m_Data.global.code == Data.JointCodeNumber.EURO2004_ESP || m_Data.global.code == Data.JointCodeNumber.EURO2004_FRA || m_Data.global.code == Data.JointCodeNumber.EURO2004_SWE || m_Data.global.code == Data.JointCodeNumber.EURO2004_POL;
-            ChordWebStiffsGroupBox.Enabled = (flag && m_ChordType == Data.ChordProfType.chord_Prof_I);
+            bool stiffenersAllowed = m_Data.global.code == Data.JointCodeNumber.PN03200 || m_Data.global.code == Data.JointCodeNumber.EURO2004 || m_Data.global.code == Data.JointCodeNumber.EURO2004_ESP || m_Data.global.code == Data.JointCodeNumber.EURO2004_FRA || m_Data.global.code == Data.JointCodeNumber.EURO2004_SWE || m_Data.global.code == Data.JointCodeNumber.EURO2004_POL;
+            ChordWebStiffsGroupBox.Enabled = (stiffenersAllowed && m_ChordType == Data.ChordProfType.chord_Prof_I);
             StiffLeftDiagCheckBox.Enabled = false;
             if (m_ChordType == Data.ChordProfType.chord_Prof_I && (m_Data.global.tubeType == Data.TubeType.tube_K || m_Data.global.tubeType == Data.TubeType.tube_X || m_Data.global.tubeType == Data.TubeType.tube_KT))
             {
@@ -1611,7 +1611,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                 StiffRightDiagCheckBox.Checked = false;
             }
             StiffPostCheckBox.Enabled = false;
-            if (flag && m_ChordType == Data.ChordProfType.chord_Prof_I && (m_Data.global.tubeType == Data.TubeType.tube_N || m_Data.global.tubeType == Data.TubeType.NONE || m_Data.global.tubeType == Data.TubeType.tube_KT))
+            if (stiffenersAllowed && m_ChordType == Data.ChordProfType.chord_Prof_I && (m_Data.global.tubeType == Data.TubeType.tube_N || m_Data.global.tubeType == Data.TubeType.NONE || m_Data.global.tubeType == Data.TubeType.tube_KT))
             {
                 StiffPostCheckBox.Enabled = true;
             }
@@ -1626,7 +1626,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             LeftTranPlateCheckBox.Enabled = false;
             // The same condition that SetDataForChord keeps for tranPlateDiagLeftPost, plus the
             // design-code test.
-            if (flag && m_Data.global.tubeType == Data.TubeType.tube_KT && m_Data.diagLeft.g < 0.0001)
+            if (stiffenersAllowed && m_Data.global.tubeType == Data.TubeType.tube_KT && m_Data.diagLeft.g < 0.0001)
             {
                 LeftTranPlateCheckBox.Enabled = true;
             }
@@ -1644,7 +1644,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                 LeftTranPlateUsrCtrlDimsPlate.SetEnabled(false);
             }
             RightTranPlateCheckBox.Enabled = false;
-            if (flag)
+            if (stiffenersAllowed)
             {
                 // Mirrors the rule SetDataForChord applies to transversePlate, plus the
                 // design-code test.
@@ -1686,26 +1686,26 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             m_Data.isStiffWebChordDiagLeft = checkBox.Checked;
             if (m_Data.isStiffWebChordDiagLeft && !onSetDialogFlag)
             {
-                bool flag = false;
-                // Which other stiffeners count depends on the joint type. For N, Y, T and NONE the
-                // flag stays false here, so checking this box never seeds defaults.
+                bool seedDefaults = false;
+                // Which other stiffeners count depends on the joint type. For N, Y, T and NONE
+                // seedDefaults stays false here, so checking this box never seeds defaults.
                 switch (m_Data.global.tubeType)
                 {
                     case Data.TubeType.tube_X:
                     case Data.TubeType.tube_K:
                         if (!m_Data.isStiffWebChordDiagRight)
                         {
-                            flag = true;
+                            seedDefaults = true;
                         }
                         break;
                     case Data.TubeType.tube_KT:
                         if (!m_Data.isStiffWebChordDiagRight && !m_Data.isStiffWebChordPost)
                         {
-                            flag = true;
+                            seedDefaults = true;
                         }
                         break;
                 }
-                if (flag)
+                if (seedDefaults)
                 {
                     // The first stiffener switched on seeds the stiffener thickness from the
                     // flange section's tw and the weld thickness as 0.7 times that. For example,
@@ -1727,7 +1727,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             m_Data.isStiffWebChordDiagRight = checkBox.Checked;
             if (m_Data.isStiffWebChordDiagRight && !onSetDialogFlag)
             {
-                bool flag = false;
+                bool seedDefaults = false;
                 // Y has no other stiffener to compare with, so checking this box on Y always
                 // reseeds the defaults. Types not listed never do.
                 switch (m_Data.global.tubeType)
@@ -1736,26 +1736,26 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                     case Data.TubeType.tube_K:
                         if (!m_Data.isStiffWebChordDiagLeft)
                         {
-                            flag = true;
+                            seedDefaults = true;
                         }
                         break;
                     case Data.TubeType.tube_KT:
                         if (!m_Data.isStiffWebChordDiagLeft && !m_Data.isStiffWebChordPost)
                         {
-                            flag = true;
+                            seedDefaults = true;
                         }
                         break;
                     case Data.TubeType.tube_N:
                         if (!m_Data.isStiffWebChordPost)
                         {
-                            flag = true;
+                            seedDefaults = true;
                         }
                         break;
                     case Data.TubeType.tube_Y:
-                        flag = true;
+                        seedDefaults = true;
                         break;
                 }
-                if (flag)
+                if (seedDefaults)
                 {
                     m_Data.thStiffs = m_Data.flange.section.Dimens.tw;
                     m_Data.thWeldsStiffs = 0.7 * m_Data.thStiffs;
@@ -1773,27 +1773,27 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             m_Data.isStiffWebChordPost = checkBox.Checked;
             if (m_Data.isStiffWebChordPost && !onSetDialogFlag)
             {
-                bool flag = false;
+                bool seedDefaults = false;
                 // T always reseeds the defaults. K, X, Y and NONE never do.
                 switch (m_Data.global.tubeType)
                 {
                     case Data.TubeType.tube_N:
                         if (!m_Data.isStiffWebChordDiagRight)
                         {
-                            flag = true;
+                            seedDefaults = true;
                         }
                         break;
                     case Data.TubeType.tube_KT:
                         if (!m_Data.isStiffWebChordDiagLeft && !m_Data.isStiffWebChordDiagRight)
                         {
-                            flag = true;
+                            seedDefaults = true;
                         }
                         break;
                     case Data.TubeType.tube_T:
-                        flag = true;
+                        seedDefaults = true;
                         break;
                 }
-                if (flag)
+                if (seedDefaults)
                 {
                     m_Data.thStiffs = m_Data.flange.section.Dimens.tw;
                     m_Data.thWeldsStiffs = 0.7 * m_Data.thStiffs;

@@ -204,16 +204,16 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		{
 			Image image = null;
 			// A combined gap below 1E-06, meaning zero or negative, picks the overlap drawing. Any
-			// positive total picks the gap drawing. The two branches test the flag in opposite
+			// positive total picks the gap drawing. The two branches test noGap in opposite
 			// senses but give the same mapping.
-			bool flag = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
+			bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
 			if (m_Data.brackets.bracketH.exist)
 			{
-				image = ((!flag) ? Resources.BMP_Geom_e0_Move_TypeK_With_Gap : Resources.BMP_Geom_e0_Move_TypeK_With_Overlap);
+				image = ((!noGap) ? Resources.BMP_Geom_e0_Move_TypeK_With_Gap : Resources.BMP_Geom_e0_Move_TypeK_With_Overlap);
 			}
 			else
 			{
-				image = (flag ? Resources.BMP_Geom_e0_TypeK_With_Overlap : Resources.BMP_Geom_e0_TypeK_With_Gap);
+				image = (noGap ? Resources.BMP_Geom_e0_TypeK_With_Overlap : Resources.BMP_Geom_e0_TypeK_With_Gap);
 			}
 			return image;
 		}
@@ -223,14 +223,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			Image image = null;
 			// For N and KT only the right diagonal's gap decides between the overlap and gap
 			// drawings.
-			bool flag = m_Data.diagRight.g < 1E-06;
+			bool noGap = m_Data.diagRight.g < 1E-06;
 			if (m_Data.brackets.bracketH.exist)
 			{
-				image = ((!flag) ? Resources.BMP_Geom_e0_Move_TypeN_With_Gap : Resources.BMP_Geom_e0_Move_TypeN_With_Overlap);
+				image = ((!noGap) ? Resources.BMP_Geom_e0_Move_TypeN_With_Gap : Resources.BMP_Geom_e0_Move_TypeN_With_Overlap);
 			}
 			else
 			{
-				image = (flag ? Resources.BMP_Geom_e0_TypeN_With_Overlap : Resources.BMP_Geom_e0_TypeN_With_Gap);
+				image = (noGap ? Resources.BMP_Geom_e0_TypeN_With_Overlap : Resources.BMP_Geom_e0_TypeN_With_Gap);
 			}
 			return image;
 		}
@@ -307,9 +307,9 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawDiagLeftForTypeK()
 		{
 			Image result = null;
-			bool flag = m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93;
-			bool flag2 = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
-			if (flag)
+			bool isRoundSection = m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93;
+			bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
+			if (isRoundSection)
 			{
 				if (m_Data.brackets.bracketH.exist)
 				{
@@ -317,7 +317,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 					{
 						result = Resources.BMP_Geom_DiagLeft_Prof_O_Move_TypeK_With_Trans_Plate;
 					}
-					else if (flag2)
+					else if (noGap)
 					{
 						result = Resources.BMP_Geom_DiagLeft_Prof_O_Move_TypeK_Without_Trans_Plate;
 					}
@@ -330,7 +330,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 				{
 					result = Resources.BMP_Geom_DiagLeft_Prof_O_TypeK_With_Trans_Plate;
 				}
-				else if (flag2)
+				else if (noGap)
 				{
 					result = Resources.BMP_Geom_DiagLeft_Prof_O_TypeK_Without_Trans_Plate;
 				}
@@ -345,7 +345,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 				{
 					result = Resources.BMP_Geom_DiagLeft_Prof_R_Move_TypeK_With_Trans_Plate;
 				}
-				else if (flag2)
+				else if (noGap)
 				{
 					result = Resources.BMP_Geom_DiagLeft_Prof_R_Move_TypeK_Without_Trans_Plate;
 				}
@@ -358,7 +358,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			{
 				result = Resources.BMP_Geom_DiagLeft_Prof_R_TypeK_With_Trans_Plate;
 			}
-			else if (flag2)
+			else if (noGap)
 			{
 				result = Resources.BMP_Geom_DiagLeft_Prof_R_TypeK_Without_Trans_Plate;
 			}
@@ -372,14 +372,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawAxisDiagLeftForTypeK()
 		{
 			Image result = null;
-			bool flag = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
+			bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
 			if (m_Data.brackets.bracketH.exist)
 			{
 				if (m_Data.transversePlate.exist)
 				{
 					result = Resources.BMP_Axis_DiagLeft_Move_TypeK_With_Trans_Plate;
 				}
-				else if (flag)
+				else if (noGap)
 				{
 					result = Resources.BMP_Axis_DiagLeft_Move_TypeK_Without_Trans_Plate;
 				}
@@ -392,7 +392,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			{
 				result = Resources.BMP_Axis_DiagLeft_TypeK_With_Trans_Plate;
 			}
-			else if (flag)
+			else if (noGap)
 			{
 				result = Resources.BMP_Axis_DiagLeft_TypeK_Without_Trans_Plate;
 			}
@@ -406,14 +406,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawStiffWebDiagLeftForTypeK()
 		{
 			Image result = null;
-			bool flag = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
+			bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
 			if (m_Data.brackets.bracketH.exist)
 			{
 				if (m_Data.transversePlate.exist)
 				{
 					result = Resources.BMP_Geom_StiffWeb_DiagLeft_Move_TypeK_With_Trans_Plate;
 				}
-				else if (flag)
+				else if (noGap)
 				{
 					result = Resources.BMP_Geom_StiffWeb_DiagLeft_Move_TypeK_Without_Trans_Plate;
 				}
@@ -426,7 +426,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			{
 				result = Resources.BMP_Geom_StiffWeb_DiagLeft_TypeK_With_Trans_Plate;
 			}
-			else if (flag)
+			else if (noGap)
 			{
 				result = Resources.BMP_Geom_StiffWeb_DiagLeft_TypeK_Without_Trans_Plate;
 			}
@@ -500,9 +500,9 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawDiagLeftForTypeKT()
 		{
 			Image result = null;
-			bool flag = m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93;
-			bool flag2 = m_Data.diagLeft.g < 1E-06;
-			if (flag)
+			bool isRoundSection = m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93;
+			bool noGap = m_Data.diagLeft.g < 1E-06;
+			if (isRoundSection)
 			{
 				if (m_Data.brackets.bracketH.exist)
 				{
@@ -510,7 +510,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 					{
 						result = Resources.BMP_Geom_DiagLeft_Prof_O_Move_TypeKT_With_Trans_Plate;
 					}
-					else if (flag2)
+					else if (noGap)
 					{
 						result = Resources.BMP_Geom_DiagLeft_Prof_O_Move_TypeKT_Without_Trans_Plate;
 					}
@@ -523,7 +523,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 				{
 					result = Resources.BMP_Geom_DiagLeft_Prof_O_TypeKT_With_Trans_Plate;
 				}
-				else if (flag2)
+				else if (noGap)
 				{
 					result = Resources.BMP_Geom_DiagLeft_Prof_O_TypeKT_Without_Trans_Plate;
 				}
@@ -538,7 +538,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 				{
 					result = Resources.BMP_Geom_DiagLeft_Prof_R_Move_TypeKT_With_Trans_Plate;
 				}
-				else if (flag2)
+				else if (noGap)
 				{
 					result = Resources.BMP_Geom_DiagLeft_Prof_R_Move_TypeKT_Without_Trans_Plate;
 				}
@@ -551,7 +551,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			{
 				result = Resources.BMP_Geom_DiagLeft_Prof_R_TypeKT_With_Trans_Plate;
 			}
-			else if (flag2)
+			else if (noGap)
 			{
 				result = Resources.BMP_Geom_DiagLeft_Prof_R_TypeKT_Without_Trans_Plate;
 			}
@@ -565,14 +565,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawAxisDiagLeftForTypeKT()
 		{
 			Image result = null;
-			bool flag = m_Data.diagLeft.g < 1E-06;
+			bool noGap = m_Data.diagLeft.g < 1E-06;
 			if (m_Data.brackets.bracketH.exist)
 			{
 				if (m_Data.tranPlateDiagLeftPost.exist)
 				{
 					result = Resources.BMP_Axis_DiagLeft_Move_TypeKT_With_Trans_Plate;
 				}
-				else if (flag)
+				else if (noGap)
 				{
 					result = Resources.BMP_Axis_DiagLeft_Move_TypeKT_Without_Trans_Plate;
 				}
@@ -585,7 +585,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			{
 				result = Resources.BMP_Axis_DiagLeft_TypeKT_With_Trans_Plate;
 			}
-			else if (flag)
+			else if (noGap)
 			{
 				result = Resources.BMP_Axis_DiagLeft_TypeKT_Without_Trans_Plate;
 			}
@@ -599,14 +599,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawStiffWebDiagLeftForTypeKT()
 		{
 			Image result = null;
-			bool flag = m_Data.diagLeft.g < 1E-06;
+			bool noGap = m_Data.diagLeft.g < 1E-06;
 			if (m_Data.brackets.bracketH.exist)
 			{
 				if (m_Data.tranPlateDiagLeftPost.exist)
 				{
 					result = Resources.BMP_Geom_StiffWeb_DiagLeft_Move_TypeKT_With_Trans_Plate;
 				}
-				else if (flag)
+				else if (noGap)
 				{
 					result = Resources.BMP_Geom_StiffWeb_DiagLeft_Move_TypeKT_Without_Trans_Plate;
 				}
@@ -619,7 +619,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			{
 				result = Resources.BMP_Geom_StiffWeb_DiagLeft_TypeKT_With_Trans_Plate;
 			}
-			else if (flag)
+			else if (noGap)
 			{
 				result = Resources.BMP_Geom_StiffWeb_DiagLeft_TypeKT_Without_Trans_Plate;
 			}
@@ -697,9 +697,9 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawDiagRightForTypeK()
 		{
 			Image result = null;
-			bool flag = m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93;
-			bool flag2 = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
-			if (flag)
+			bool isRoundSection = m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93;
+			bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
+			if (isRoundSection)
 			{
 				if (m_Data.brackets.bracketH.exist)
 				{
@@ -707,7 +707,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 					{
 						result = Resources.BMP_Geom_DiagRight_Prof_O_Move_TypeK_With_Trans_Plate;
 					}
-					else if (flag2)
+					else if (noGap)
 					{
 						result = Resources.BMP_Geom_DiagRight_Prof_O_Move_TypeK_Without_Trans_Plate;
 					}
@@ -720,7 +720,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 				{
 					result = Resources.BMP_Geom_DiagRight_Prof_O_TypeK_With_Trans_Plate;
 				}
-				else if (flag2)
+				else if (noGap)
 				{
 					result = Resources.BMP_Geom_DiagRight_Prof_O_TypeK_Without_Trans_Plate;
 				}
@@ -735,7 +735,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 				{
 					result = Resources.BMP_Geom_DiagRight_Prof_R_Move_TypeK_With_Trans_Plate;
 				}
-				else if (flag2)
+				else if (noGap)
 				{
 					result = Resources.BMP_Geom_DiagRight_Prof_R_Move_TypeK_Without_Trans_Plate;
 				}
@@ -748,7 +748,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			{
 				result = Resources.BMP_Geom_DiagRight_Prof_R_TypeK_With_Trans_Plate;
 			}
-			else if (flag2)
+			else if (noGap)
 			{
 				result = Resources.BMP_Geom_DiagRight_Prof_R_TypeK_Without_Trans_Plate;
 			}
@@ -762,14 +762,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawAxisDiagRightForTypeK()
 		{
 			Image result = null;
-			bool flag = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
+			bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
 			if (m_Data.brackets.bracketH.exist)
 			{
 				if (m_Data.transversePlate.exist)
 				{
 					result = Resources.BMP_Axis_DiagRight_Move_TypeK_With_Trans_Plate;
 				}
-				else if (flag)
+				else if (noGap)
 				{
 					result = Resources.BMP_Axis_DiagRight_Move_TypeK_Without_Trans_Plate;
 				}
@@ -782,7 +782,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			{
 				result = Resources.BMP_Axis_DiagRight_TypeK_With_Trans_Plate;
 			}
-			else if (flag)
+			else if (noGap)
 			{
 				result = Resources.BMP_Axis_DiagRight_TypeK_Without_Trans_Plate;
 			}
@@ -796,14 +796,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawStiffWebDiagRightForTypeK()
 		{
 			Image result = null;
-			bool flag = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
+			bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
 			if (m_Data.brackets.bracketH.exist)
 			{
 				if (m_Data.transversePlate.exist)
 				{
 					result = Resources.BMP_Geom_StiffWeb_DiagRight_Move_TypeK_With_Trans_Plate;
 				}
-				else if (flag)
+				else if (noGap)
 				{
 					result = Resources.BMP_Geom_StiffWeb_DiagRight_Move_TypeK_Without_Trans_Plate;
 				}
@@ -816,7 +816,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			{
 				result = Resources.BMP_Geom_StiffWeb_DiagRight_TypeK_With_Trans_Plate;
 			}
-			else if (flag)
+			else if (noGap)
 			{
 				result = Resources.BMP_Geom_StiffWeb_DiagRight_TypeK_Without_Trans_Plate;
 			}
@@ -834,9 +834,9 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawDiagRightForTypeN()
 		{
 			Image result = null;
-			bool flag = m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93;
-			bool flag2 = m_Data.diagRight.g < 1E-06;
-			if (flag)
+			bool isRoundSection = m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93;
+			bool noGap = m_Data.diagRight.g < 1E-06;
+			if (isRoundSection)
 			{
 				if (m_Data.brackets.bracketH.exist)
 				{
@@ -844,7 +844,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 					{
 						result = Resources.BMP_Geom_DiagRight_Prof_O_Move_TypeN_With_Trans_Plate;
 					}
-					else if (flag2)
+					else if (noGap)
 					{
 						result = Resources.BMP_Geom_DiagRight_Prof_O_Move_TypeN_Without_Trans_Plate;
 					}
@@ -857,7 +857,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 				{
 					result = Resources.BMP_Geom_DiagRight_Prof_O_TypeN_With_Trans_Plate;
 				}
-				else if (flag2)
+				else if (noGap)
 				{
 					result = Resources.BMP_Geom_DiagRight_Prof_O_TypeN_Without_Trans_Plate;
 				}
@@ -872,7 +872,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 				{
 					result = Resources.BMP_Geom_DiagRight_Prof_R_Move_TypeN_With_Trans_Plate;
 				}
-				else if (flag2)
+				else if (noGap)
 				{
 					result = Resources.BMP_Geom_DiagRight_Prof_R_Move_TypeN_Without_Trans_Plate;
 				}
@@ -885,7 +885,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			{
 				result = Resources.BMP_Geom_DiagRight_Prof_R_TypeN_With_Trans_Plate;
 			}
-			else if (flag2)
+			else if (noGap)
 			{
 				result = Resources.BMP_Geom_DiagRight_Prof_R_TypeN_Without_Trans_Plate;
 			}
@@ -899,14 +899,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawAxisDiagRightForTypeN()
 		{
 			Image result = null;
-			bool flag = m_Data.diagRight.g < 1E-06;
+			bool noGap = m_Data.diagRight.g < 1E-06;
 			if (m_Data.brackets.bracketH.exist)
 			{
 				if (m_Data.transversePlate.exist)
 				{
 					result = Resources.BMP_Axis_DiagRight_Move_TypeN_With_Trans_Plate;
 				}
-				else if (flag)
+				else if (noGap)
 				{
 					result = Resources.BMP_Axis_DiagRight_Move_TypeN_Without_Trans_Plate;
 				}
@@ -919,7 +919,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			{
 				result = Resources.BMP_Axis_DiagRight_TypeN_With_Trans_Plate;
 			}
-			else if (flag)
+			else if (noGap)
 			{
 				result = Resources.BMP_Axis_DiagRight_TypeN_Without_Trans_Plate;
 			}
@@ -933,14 +933,14 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawStiffWebDiagRightForTypeN()
 		{
 			Image result = null;
-			bool flag = m_Data.diagRight.g < 1E-06;
+			bool noGap = m_Data.diagRight.g < 1E-06;
 			if (m_Data.brackets.bracketH.exist)
 			{
 				if (m_Data.transversePlate.exist)
 				{
 					result = Resources.BMP_Geom_StiffWeb_DiagRight_Move_TypeN_With_Trans_Plate;
 				}
-				else if (flag)
+				else if (noGap)
 				{
 					result = Resources.BMP_Geom_StiffWeb_DiagRight_Move_TypeN_Without_Trans_Plate;
 				}
@@ -953,7 +953,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			{
 				result = Resources.BMP_Geom_StiffWeb_DiagRight_TypeN_With_Trans_Plate;
 			}
-			else if (flag)
+			else if (noGap)
 			{
 				result = Resources.BMP_Geom_StiffWeb_DiagRight_TypeN_Without_Trans_Plate;
 			}
@@ -1537,18 +1537,18 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			m_Data.e0 = m_dfm.GetDataBase(e0EditBox);
 			// Half the right diagonal's depth measured along the chord: h / (2·sin α). For
 			// example, h = 100 at α = 45° gives 100 / (2·0.7071) ≈ 70.71.
-			double num = m_Data.diagRight.bar.section.Dimens.h / (Math.Sin(m_Data.diagRight.alpha) * 2.0);
+			double rightHalfWidth = m_Data.diagRight.bar.section.Dimens.h / (Math.Sin(m_Data.diagRight.alpha) * 2.0);
 			// The left diagonal's angle is measured from the other side, so π/2 is subtracted
 			// first. For example, α = 135° becomes 45° and behaves like the right diagonal.
-			double num2 = m_Data.diagLeft.bar.section.Dimens.h / (Math.Sin(m_Data.diagLeft.alpha - 1.5707963267948966) * 2.0);
+			double leftHalfWidth = m_Data.diagLeft.bar.section.Dimens.h / (Math.Sin(m_Data.diagLeft.alpha - 1.5707963267948966) * 2.0);
 			// A K joint has no post between the diagonals, so nothing is subtracted for it. The
 			// other types lose half the post depth from each gap.
-			double num3 = ((JointType != Data.TubeType.tube_K) ? (m_Data.post.section.Dimens.h / 2.0) : 0.0);
-			double num4 = (m_Data.brackets.bracketH.exist ? m_Data.brackets.bracketH.thick : 0.0);
+			double halfPostDepth = ((JointType != Data.TubeType.tube_K) ? (m_Data.post.section.Dimens.h / 2.0) : 0.0);
+			double bracketThick = (m_Data.brackets.bracketH.exist ? m_Data.brackets.bracketH.thick : 0.0);
 			// This is the vertical distance from the chord face to the point where the diagonal
 			// axes meet: half the chord depth, plus e0, plus the horizontal bracket thickness when
 			// that bracket exists.
-			double num5 = m_Data.flange.section.Dimens.h / 2.0 + m_Data.e0 + num4;
+			double intersectionHeight = m_Data.flange.section.Dimens.h / 2.0 + m_Data.e0 + bracketThick;
 			// Gaps are recalculated only for the three types that enable the eccentricity box. For
 			// T, Y and X the stored e0 is updated but the gaps are left unchanged.
 			if (JointType == Data.TubeType.tube_N || JointType == Data.TubeType.tube_KT || JointType == Data.TubeType.tube_K)
@@ -1557,10 +1557,10 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 				// diagonal half-widths. For a K joint with chord h = 200, e0 = 0, no bracket, α =
 				// 45° and diagonal h = 100: 100 / tan 45° − 0 − 70.71 ≈ 29.29. A negative result
 				// means the diagonals overlap.
-				m_Data.diagRight.g = num5 / Math.Tan(m_Data.diagRight.alpha) - num3 - num;
+				m_Data.diagRight.g = intersectionHeight / Math.Tan(m_Data.diagRight.alpha) - halfPostDepth - rightHalfWidth;
 				// The left gap uses the same formula with the shifted angle and the left
 				// diagonal's half-width.
-				m_Data.diagLeft.g = num5 / Math.Tan(m_Data.diagLeft.alpha - 1.5707963267948966) - num3 - num2;
+				m_Data.diagLeft.g = intersectionHeight / Math.Tan(m_Data.diagLeft.alpha - 1.5707963267948966) - halfPostDepth - leftHalfWidth;
 				((Extension)base.ThisExtension).CtrlDiagonals.SetGaps();
 			}
 		}
