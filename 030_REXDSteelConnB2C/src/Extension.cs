@@ -135,9 +135,9 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		base.Layout.GetItem(Data.LNames.plate.ToString()).Visible = Data.Selection.plate;
 		base.Layout.GetItem(Data.LNames.seats.ToString()).Visible = Data.Selection.seat;
 		base.Layout.GetItem(Data.LNames.brackets.ToString()).Visible = Data.Selection.stiff;
-		bool flag = m_CtrlAngles.IsPageVisible(Data.DialogType.weld, Data.Side.left) || m_CtrlAngles.IsPageVisible(Data.DialogType.weld, Data.Side.right);
+		bool weldPageVisible = m_CtrlAngles.IsPageVisible(Data.DialogType.weld, Data.Side.left) || m_CtrlAngles.IsPageVisible(Data.DialogType.weld, Data.Side.right);
 		bool plate = Data.Selection.plate;
-		base.Layout.GetItem(Data.LNames.welds.ToString()).Visible = flag || plate;
+		base.Layout.GetItem(Data.LNames.welds.ToString()).Visible = weldPageVisible || plate;
 		// When both angle and plate are selected, the plate text wins because it is assigned last.
 		// With neither selected the description stays empty.
 		if (Data.Selection.angle)
@@ -149,8 +149,8 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 			description = Texts.Layout_Plate_Welds;
 		}
 		base.Layout.GetItem(Data.LNames.welds.ToString()).Description = description;
-		bool flag2 = m_CtrlAngles.IsPageVisible(Data.DialogType.angle_bolts, Data.Side.left) || m_CtrlAngles.IsPageVisible(Data.DialogType.angle_bolts, Data.Side.main) || m_CtrlAngles.IsPageVisible(Data.DialogType.angle_bolts, Data.Side.right);
-		base.Layout.GetItem(Data.LNames.angle_bolts.ToString()).Visible = flag2;
+		bool angleBoltsPageVisible = m_CtrlAngles.IsPageVisible(Data.DialogType.angle_bolts, Data.Side.left) || m_CtrlAngles.IsPageVisible(Data.DialogType.angle_bolts, Data.Side.main) || m_CtrlAngles.IsPageVisible(Data.DialogType.angle_bolts, Data.Side.right);
+		base.Layout.GetItem(Data.LNames.angle_bolts.ToString()).Visible = angleBoltsPageVisible;
 		base.Layout.GetItem(Data.LNames.angle_bolts.ToString()).Description = Texts.Layout_BoltsAngle;
 		base.Layout.GetItem(Data.LNames.plate_bolts.ToString()).Visible = m_CtrlAngles.IsPageVisible(Data.DialogType.plate_bolts, Data.Side.left) || m_CtrlAngles.IsPageVisible(Data.DialogType.plate_bolts, Data.Side.right);
 		base.Layout.GetItem(Data.LNames.bracket_bolts.ToString()).Visible = Data.Selection.stiff;
@@ -530,10 +530,10 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 				Data.JointCodeNumber codeNumber = m_RobotFactory.CodeNumber;
 				// Codes 514, 515, 523, 524, 526 and 527, plus PN03200, rebuild the code-dependent
 				// dialogs. Any other code returns false right away and skips the base handler.
-				bool flag = (uint)(codeNumber - 514) <= 1u || (uint)(codeNumber - 523) <= 1u;
-				bool flag2 = (uint)(codeNumber - 526) <= 1u;
-				bool flag3 = codeNumber == Data.JointCodeNumber.PN03200;
-				if (flag || flag2 || flag3)
+				bool isEuroCm66OrEuro2004 = (uint)(codeNumber - 514) <= 1u || (uint)(codeNumber - 523) <= 1u;
+				bool isEuro2004FraOrSwe = (uint)(codeNumber - 526) <= 1u;
+				bool isPn03200 = codeNumber == Data.JointCodeNumber.PN03200;
+				if (isEuroCm66OrEuro2004 || isEuro2004FraOrSwe || isPn03200)
 				{
 					SetDialogs();
 					CreateCodeDependentDialogs();
@@ -723,31 +723,31 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		// The selection picture tables are matched by index: entry i of the first table and entry
 		// i of the second describe the same connection layout, and "NULL" marks a layout with no
 		// second picture.
-		string[] array = new string[30]
+		string[] selectionImages = new string[30]
 		{
 			"Geom_BMP_web_to_angles", "Geom_BMP_flange_to_angles", "Geom_BMP_web_to_plates", "Geom_BMP_flange_to_plates", "Geom_BMP_web_to_seats", "Geom_BMP_flange_to_seats", "Geom_BMP_web_to_seatsT", "Geom_BMP_flange_to_seatsT", "Geom_BMP_web_to_seats_angles", "Geom_BMP_flange_to_seats_angles",
 			"Geom_BMP_web_to_seatsT_angles", "Geom_BMP_flange_to_seatsT_angles", "Geom_BMP_web_to_brackets_angles", "Geom_BMP_flange_to_brackets_angles", "Geom_BMP_web_to_seats_plates", "Geom_BMP_flange_to_seats_plates", "Geom_BMP_web_to_seatsT_plates", "Geom_BMP_flange_to_seatsT_plates", "Geom_BMP_web_to_brackets_plates", "Geom_BMP_flange_to_brackets_plates",
 			"Geom_BMP_web_to_L_angles_R_angles", "Geom_BMP_web_to_L_plates_R_plates", "Geom_BMP_web_to_L_seats_R_seats", "Geom_BMP_web_to_L_seatsT_R_seatsT", "Geom_BMP_web_to_L_seats_angles_R_seats_angles", "Geom_BMP_web_to_L_seatsT_angles_R_seatsT_angles", "Geom_BMP_web_to_L_brackets_angles_R_brackets_angles", "Geom_BMP_web_to_L_seats_plates_R_seats_plates", "Geom_BMP_web_to_L_seatsT_plates_R_seatsT_plates", "Geom_BMP_web_to_L_brackets_plates_R_brackets_plates"
 		};
-		CheckBitmap(array, checkBitmap);
-		string[] array2 = new string[30]
+		CheckBitmap(selectionImages, checkBitmap);
+		string[] selectionCombos = new string[30]
 		{
 			"NULL", "NULL", "NULL", "NULL", "bc_web_R_table", "bc_flange_r_table", "bc_web_R_tableT", "bc_flange_r_tableT", "bc_web_R_table_angle", "bc_flange_r_table_plate",
 			"bc_web_R_tableT_angle", "bc_flange_r_tableT_plate", "NULL", "NULL", "bc_web_R_table_plate", "bc_flange_r_table_plate", "bc_web_R_tableT_plate", "bc_flange_r_tableT_plate", "NULL", "NULL",
 			"NULL", "NULL", "bc_web_L_table_R_table", "bc_web_L_tableT_R_tableT", "bc_web_L_table_angle_R_table_angle", "bc_web_L_tableT_angle_R_tableT_angle", "NULL", "bc_web_L_table_plate_R_table_plate", "bc_web_L_tableT_plate_R_tableT_plate", "bc_web_L_tableT_angle_R_tableT_angle"
 		};
-		CheckBitmap(array2, checkBitmap);
-		m_CtrlSelElem = new UsrCtrlSelectElement(this, array, array2);
+		CheckBitmap(selectionCombos, checkBitmap);
+		m_CtrlSelElem = new UsrCtrlSelectElement(this, selectionImages, selectionCombos);
 		string[] picturesDrawingTextXBeam = new string[6] { "Column_Web_Profiles_BeamLeft", "Column_Web_Profiles_BeamRight", "Column_Flange_BeamRight", "Column_Web_Profiles_BeamLeft", "Column_Web_Profiles_BeamRight", "Column_Flange_BeamRight" };
 		CheckBitmap(picturesDrawingTextXBeam, checkBitmap);
 		m_CtrlProfiles = new UsrCtrlProfiles();
 		m_CtrlProfiles.SetParameters(this, Data, picturesDrawingTextXBeam, AppResources.ResourceManager, Texts.ROBOT_Column);
-		string[] array3 = new string[8] { "Plate_ColWeb_BMP_beam_left_bolted_one_sided", "Plate_ColWeb_BMP_beam_left_welded_one_sided", "Plate_ColWeb_BMP_beam_left_bolted", "Plate_ColWeb_BMP_beam_left_welded", "NULL", "NULL", "NULL", "NULL" };
-		CheckBitmap(array3, checkBitmap);
-		string[] array4 = new string[6] { "Plate_ColWeb_Combo_bolted_left", "Plate_ColWeb_Combo_welded_left", "Plate_ColWeb_Combo_bolted_left", "Plate_ColWeb_Combo_welded_left", "Plate_ColWeb_Combo_bolted_left", "Plate_Colweb_Combo_welded_left" };
-		CheckBitmap(array4, checkBitmap);
-		string[] array5 = new string[8] { "Plate_ColWeb_BMP_beam_bolted_one_sided", "Plate_ColWeb_BMP_beam_welded_one_sided", "Plate_ColWeb_BMP_beam_bolted", "Plate_ColWeb_BMP_beam_welded", "NULL", "NULL", "NULL", "NULL" };
-		CheckBitmap(array5, checkBitmap);
+		string[] plateWebLeftPictures = new string[8] { "Plate_ColWeb_BMP_beam_left_bolted_one_sided", "Plate_ColWeb_BMP_beam_left_welded_one_sided", "Plate_ColWeb_BMP_beam_left_bolted", "Plate_ColWeb_BMP_beam_left_welded", "NULL", "NULL", "NULL", "NULL" };
+		CheckBitmap(plateWebLeftPictures, checkBitmap);
+		string[] plateWebLeftCombos = new string[6] { "Plate_ColWeb_Combo_bolted_left", "Plate_ColWeb_Combo_welded_left", "Plate_ColWeb_Combo_bolted_left", "Plate_ColWeb_Combo_welded_left", "Plate_ColWeb_Combo_bolted_left", "Plate_Colweb_Combo_welded_left" };
+		CheckBitmap(plateWebLeftCombos, checkBitmap);
+		string[] plateWebPictures = new string[8] { "Plate_ColWeb_BMP_beam_bolted_one_sided", "Plate_ColWeb_BMP_beam_welded_one_sided", "Plate_ColWeb_BMP_beam_bolted", "Plate_ColWeb_BMP_beam_welded", "NULL", "NULL", "NULL", "NULL" };
+		CheckBitmap(plateWebPictures, checkBitmap);
 		string[] pictures1 = new string[6] { "Plate_ColWeb_Combo_bolted", "Plate_ColWeb_Combo_welded", "Plate_ColWeb_Combo_bolted", "Plate_ColWeb_Combo_welded", "Plate_ColWeb_Combo_bolted", "Plate_Colweb_Combo_welded" };
 		CheckBitmap(pictures1, checkBitmap);
 		string[] pictures2 = new string[8] { "Plate_ColFlange_BMP_beam_bolted_one_sided", "Plate_ColFlange_BMP_beam_welded_one_sided", "Plate_ColFlange_BMP_beam_bolted", "Plate_ColFlange_BMP_beam_welded", "NULL", "NULL", "NULL", "NULL" };
@@ -758,7 +758,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		// selected at that moment. A later change of beam type does not rebuild these pages.
 		if (Data.Selection.beamType == Data.SelectionParams.BeamType.web)
 		{
-			m_CtrlPlate = new UsrCtrlAngles(this, array3, array5, array4, pictures1, Data, Data.DialogType.plate, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
+			m_CtrlPlate = new UsrCtrlAngles(this, plateWebLeftPictures, plateWebPictures, plateWebLeftCombos, pictures1, Data, Data.DialogType.plate, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
 		}
 		else
 		{
@@ -766,12 +766,12 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		}
 		((UsrCtrlPlate)m_CtrlPlate.rightControl).SetProperties(m_CtrlProfiles.RightSectionButton);
 		((UsrCtrlPlate)m_CtrlPlate.leftControl).SetProperties(m_CtrlProfiles.LeftSectionButton);
-		string[] array6 = new string[8] { "Angle_ColWeb_BMP_col_welded_beam_welded_short_arm_to_beam_left", "Angle_ColWeb_BMP_col_welded_beam_welded_long_arm_to_beam_left", "Angle_ColWeb_BMP_col_welded_beam_bolted_short_arm_to_beam_left", "Angle_ColWeb_BMP_col_welded_beam_bolted_long_arm_to_beam_left", "Angle_ColWeb_BMP_col_bolted_beam_welded_short_arm_to_beam_left", "Angle_ColWeb_BMP_col_bolted_beam_welded_long_arm_to_beam_left", "Angle_ColWeb_BMP_col_bolted_beam_bolted_short_arm_to_beam_left", "Angle_ColWeb_BMP_col_bolted_beam_bolted_long_arm_to_beam_left" };
-		CheckBitmap(array6, checkBitmap);
-		string[] array7 = new string[8] { "Angle_ColWeb_Combo_bolted_to_col", "Angle_ColWeb_Combo_welded_to_col", "Angle_ColWeb_Combo_bolted_to_beam_left", "Angle_ColWeb_Combo_welded_to_beam_left", "Angle_ColWeb_Combo_long_arm_to_beam_left", "Angle_ColWeb_Combo_short_arm_to_beam_left", "Combo_Angle_Long", "Combo_Angle_Short" };
-		CheckBitmap(array7, checkBitmap);
-		string[] array8 = new string[8] { "Angle_ColWeb_Combo_bolted_to_col", "Angle_ColWeb_Combo_welded_to_col", "Angle_ColWeb_Combo_bolted_to_beam", "Angle_ColWeb_Combo_welded_to_beam", "Angle_ColWeb_Combo_long_arm_to_beam", "Angle_ColWeb_Combo_short_arm_to_beam", "Combo_Angle_Long", "Combo_Angle_Short" };
-		CheckBitmap(array8, checkBitmap);
+		string[] angleWebLeftPictures = new string[8] { "Angle_ColWeb_BMP_col_welded_beam_welded_short_arm_to_beam_left", "Angle_ColWeb_BMP_col_welded_beam_welded_long_arm_to_beam_left", "Angle_ColWeb_BMP_col_welded_beam_bolted_short_arm_to_beam_left", "Angle_ColWeb_BMP_col_welded_beam_bolted_long_arm_to_beam_left", "Angle_ColWeb_BMP_col_bolted_beam_welded_short_arm_to_beam_left", "Angle_ColWeb_BMP_col_bolted_beam_welded_long_arm_to_beam_left", "Angle_ColWeb_BMP_col_bolted_beam_bolted_short_arm_to_beam_left", "Angle_ColWeb_BMP_col_bolted_beam_bolted_long_arm_to_beam_left" };
+		CheckBitmap(angleWebLeftPictures, checkBitmap);
+		string[] angleWebLeftCombos = new string[8] { "Angle_ColWeb_Combo_bolted_to_col", "Angle_ColWeb_Combo_welded_to_col", "Angle_ColWeb_Combo_bolted_to_beam_left", "Angle_ColWeb_Combo_welded_to_beam_left", "Angle_ColWeb_Combo_long_arm_to_beam_left", "Angle_ColWeb_Combo_short_arm_to_beam_left", "Combo_Angle_Long", "Combo_Angle_Short" };
+		CheckBitmap(angleWebLeftCombos, checkBitmap);
+		string[] angleWebCombos = new string[8] { "Angle_ColWeb_Combo_bolted_to_col", "Angle_ColWeb_Combo_welded_to_col", "Angle_ColWeb_Combo_bolted_to_beam", "Angle_ColWeb_Combo_welded_to_beam", "Angle_ColWeb_Combo_long_arm_to_beam", "Angle_ColWeb_Combo_short_arm_to_beam", "Combo_Angle_Long", "Combo_Angle_Short" };
+		CheckBitmap(angleWebCombos, checkBitmap);
 		string[] pictures4 = new string[8] { "Angle_ColWeb_BMP_col_welded_beam_welded_short_arm_to_beam", "Angle_ColWeb_BMP_col_welded_beam_welded_long_arm_to_beam", "Angle_ColWeb_BMP_col_welded_beam_bolted_short_arm_to_beam", "Angle_ColWeb_BMP_col_welded_beam_bolted_long_arm_to_beam", "Angle_ColWeb_BMP_col_bolted_beam_welded_short_arm_to_beam", "Angle_ColWeb_BMP_col_bolted_beam_welded_long_arm_to_beam", "Angle_ColWeb_BMP_col_bolted_beam_bolted_short_arm_to_beam", "Angle_ColWeb_BMP_col_bolted_beam_bolted_long_arm_to_beam" };
 		CheckBitmap(pictures4, checkBitmap);
 		string[] pictures5 = new string[8] { "Angle_ColWeb_BMP_col_welded_beam_welded_short_arm_to_beam", "Angle_ColWeb_BMP_col_welded_beam_welded_long_arm_to_beam", "Angle_ColWeb_BMP_col_welded_beam_bolted_short_arm_to_beam", "Angle_ColWeb_BMP_col_welded_beam_bolted_long_arm_to_beam", "Angle_ColWeb_BMP_col_bolted_beam_welded_short_arm_to_beam", "Angle_ColWeb_BMP_col_bolted_beam_welded_long_arm_to_beam", "Angle_ColWeb_BMP_col_bolted_beam_bolted_short_arm_to_beam", "Angle_ColWeb_BMP_col_bolted_beam_bolted_long_arm_to_beam" };
@@ -784,7 +784,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		CheckBitmap(pictures8, checkBitmap);
 		if (Data.Selection.beamType == Data.SelectionParams.BeamType.web)
 		{
-			m_CtrlAngles = new UsrCtrlAngles(this, array6, pictures4, pictures5, array7, array8, Data, Data.DialogType.angle, AppResources.ResourceManager, Texts.ROBOT_ToColumn);
+			m_CtrlAngles = new UsrCtrlAngles(this, angleWebLeftPictures, pictures4, pictures5, angleWebLeftCombos, angleWebCombos, Data, Data.DialogType.angle, AppResources.ResourceManager, Texts.ROBOT_ToColumn);
 		}
 		else
 		{
@@ -792,59 +792,59 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		}
 		((UsrCtrlAngle)m_CtrlAngles.rightControl).SetProperties(m_CtrlProfiles.RightSectionButton);
 		((UsrCtrlAngle)m_CtrlAngles.leftControl).SetProperties(m_CtrlProfiles.LeftSectionButton);
-		string[] array9 = new string[16]
+		string[] seatsLeftWebPictures = new string[16]
 		{
 			"SeatsLeft_ColWeb_Up_bolted_main_bolted_beam_Down_bolted_main_bolted_beam", "SeatsLeft_ColWeb_Up_bolted_main_bolted_beam_Down_bolted_main_welded_beam", "SeatsLeft_ColWeb_Up_bolted_main_bolted_beam_Down_welded_main_bolted_beam", "SeatsLeft_ColWeb_Up_bolted_main_bolted_beam_Down_welded_main_welded_beam", "SeatsLeft_ColWeb_Up_bolted_main_welded_beam_Down_bolted_main_bolted_beam", "SeatsLeft_ColWeb_Up_bolted_main_welded_beam_Down_bolted_main_welded_beam", "SeatsLeft_ColWeb_Up_bolted_main_welded_beam_Down_welded_main_bolted_beam", "SeatsLeft_ColWeb_Up_bolted_main_welded_beam_Down_welded_main_welded_beam", "SeatsLeft_ColWeb_Up_welded_main_bolted_beam_Down_bolted_main_bolted_beam", "SeatsLeft_ColWeb_Up_welded_main_bolted_beam_Down_bolted_main_welded_beam",
 			"SeatsLeft_ColWeb_Up_welded_main_bolted_beam_Down_welded_main_bolted_beam", "SeatsLeft_ColWeb_Up_welded_main_bolted_beam_Down_welded_main_welded_beam", "SeatsLeft_ColWeb_Up_welded_main_welded_beam_Down_bolted_main_bolted_beam", "SeatsLeft_ColWeb_Up_welded_main_welded_beam_Down_bolted_main_welded_beam", "SeatsLeft_ColWeb_Up_welded_main_welded_beam_Down_welded_main_bolted_beam", "SeatsLeft_ColWeb_Up_welded_main_welded_beam_Down_welded_main_welded_beam"
 		};
-		CheckBitmap(array9, checkBitmap);
-		string[] array10 = new string[16]
+		CheckBitmap(seatsLeftWebPictures, checkBitmap);
+		string[] seatsRightFlangePictures = new string[16]
 		{
 			"SeatsRight_ColFlange_Up_bolted_main_bolted_beam_Down_bolted_main_bolted_beam", "SeatsRight_ColFlange_Up_bolted_main_bolted_beam_Down_bolted_main_welded_beam", "SeatsRight_ColFlange_Up_bolted_main_bolted_beam_Down_welded_main_bolted_beam", "SeatsRight_ColFlange_Up_bolted_main_bolted_beam_Down_welded_main_welded_beam", "SeatsRight_ColFlange_Up_bolted_main_welded_beam_Down_bolted_main_bolted_beam", "SeatsRight_ColFlange_Up_bolted_main_welded_beam_Down_bolted_main_welded_beam", "SeatsRight_ColFlange_Up_bolted_main_welded_beam_Down_welded_main_bolted_beam", "SeatsRight_ColFlange_Up_bolted_main_welded_beam_Down_welded_main_welded_beam", "SeatsRight_ColFlange_Up_welded_main_bolted_beam_Down_bolted_main_bolted_beam", "SeatsRight_ColFlange_Up_welded_main_bolted_beam_Down_bolted_main_welded_beam",
 			"SeatsRight_ColFlange_Up_welded_main_bolted_beam_Down_welded_main_bolted_beam", "SeatsRight_ColFlange_Up_welded_main_bolted_beam_Down_welded_main_welded_beam", "SeatsRight_ColFlange_Up_welded_main_welded_beam_Down_bolted_main_bolted_beam", "SeatsRight_ColFlange_Up_welded_main_welded_beam_Down_bolted_main_welded_beam", "SeatsRight_ColFlange_Up_welded_main_welded_beam_Down_welded_main_bolted_beam", "SeatsRight_ColFlange_Up_welded_main_welded_beam_Down_welded_main_welded_beam"
 		};
-		CheckBitmap(array10, checkBitmap);
-		string[] array11 = new string[16]
+		CheckBitmap(seatsRightFlangePictures, checkBitmap);
+		string[] seatsRightWebPictures = new string[16]
 		{
 			"SeatsRight_ColWeb_Up_bolted_main_bolted_beam_Down_bolted_main_bolted_beam", "SeatsRight_ColWeb_Up_bolted_main_bolted_beam_Down_bolted_main_welded_beam", "SeatsRight_ColWeb_Up_bolted_main_bolted_beam_Down_welded_main_bolted_beam", "SeatsRight_ColWeb_Up_bolted_main_bolted_beam_Down_welded_main_welded_beam", "SeatsRight_ColWeb_Up_bolted_main_welded_beam_Down_bolted_main_bolted_beam", "SeatsRight_ColWeb_Up_bolted_main_welded_beam_Down_bolted_main_welded_beam", "SeatsRight_ColWeb_Up_bolted_main_welded_beam_Down_welded_main_bolted_beam", "SeatsRight_ColWeb_Up_bolted_main_welded_beam_Down_welded_main_welded_beam", "SeatsRight_ColWeb_Up_welded_main_bolted_beam_Down_bolted_main_bolted_beam", "SeatsRight_ColWeb_Up_welded_main_bolted_beam_Down_bolted_main_welded_beam",
 			"SeatsRight_ColWeb_Up_welded_main_bolted_beam_Down_welded_main_bolted_beam", "SeatsRight_ColWeb_Up_welded_main_bolted_beam_Down_welded_main_welded_beam", "SeatsRight_ColWeb_Up_welded_main_welded_beam_Down_bolted_main_bolted_beam", "SeatsRight_ColWeb_Up_welded_main_welded_beam_Down_bolted_main_welded_beam", "SeatsRight_ColWeb_Up_welded_main_welded_beam_Down_welded_main_bolted_beam", "SeatsRight_ColWeb_Up_welded_main_welded_beam_Down_welded_main_welded_beam"
 		};
-		CheckBitmap(array11, checkBitmap);
+		CheckBitmap(seatsRightWebPictures, checkBitmap);
 		string[] pictures9 = new string[6] { "combo_column_web_bolts_table_up", "combo_column_web_welds_table_up", "combo_bolts_table_beam_right", "combo_welds_table_beam_right", "combo_column_web_table_up_pos_short_beam_right", "combo_column_web_table_up_pos_long_beam_right" };
 		CheckBitmap(pictures9, checkBitmap);
 		if (Data.Selection.beamType == Data.SelectionParams.BeamType.web)
 		{
-			m_CtrlSeats = new UsrCtrlAngles(this, array9, array11, pictures9, null, Data, Data.DialogType.seat, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
+			m_CtrlSeats = new UsrCtrlAngles(this, seatsLeftWebPictures, seatsRightWebPictures, pictures9, null, Data, Data.DialogType.seat, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
 		}
 		else
 		{
-			m_CtrlSeats = new UsrCtrlAngles(this, array10, array10, pictures9, null, Data, Data.DialogType.seat, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
+			m_CtrlSeats = new UsrCtrlAngles(this, seatsRightFlangePictures, seatsRightFlangePictures, pictures9, null, Data, Data.DialogType.seat, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
 		}
-		string[] array12 = new string[4] { "Brackets_bracket_up_bolted_beam_left", "Brackets_bracket_up_welded_beam_left", "Brackets_bracket_down_bolted_beam_left", "Brackets_bracket_down_welded_beam_left" };
-		CheckBitmap(array12, checkBitmap);
-		string[] array13 = new string[4] { "Brackets_bracket_up_bolted_beam_right", "Brackets_bracket_up_welded_beam_right", "Brackets_bracket_down_bolted_beam_right", "Brackets_bracket_down_welded_beam_right" };
-		CheckBitmap(array13, checkBitmap);
-		string[] array14 = new string[2] { "combo_bolts_bracket_beam_right", "combo_welds_bracket_beam_right" };
-		CheckBitmap(array14, checkBitmap);
+		string[] bracketsLeftPictures = new string[4] { "Brackets_bracket_up_bolted_beam_left", "Brackets_bracket_up_welded_beam_left", "Brackets_bracket_down_bolted_beam_left", "Brackets_bracket_down_welded_beam_left" };
+		CheckBitmap(bracketsLeftPictures, checkBitmap);
+		string[] bracketsRightPictures = new string[4] { "Brackets_bracket_up_bolted_beam_right", "Brackets_bracket_up_welded_beam_right", "Brackets_bracket_down_bolted_beam_right", "Brackets_bracket_down_welded_beam_right" };
+		CheckBitmap(bracketsRightPictures, checkBitmap);
+		string[] bracketCombos = new string[2] { "combo_bolts_bracket_beam_right", "combo_welds_bracket_beam_right" };
+		CheckBitmap(bracketCombos, checkBitmap);
 		string[] pictures = new string[2] { "combo_bolts_bracket_beam_right", "combo_welds_bracket_beam_right" };
 		CheckBitmap(pictures, checkBitmap);
-		m_CtrlBrackets = new UsrCtrlAngles(this, array12, array13, array14, pictures, Data, Data.DialogType.bracket, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
-		string[] array15 = new string[13]
+		m_CtrlBrackets = new UsrCtrlAngles(this, bracketsLeftPictures, bracketsRightPictures, bracketCombos, pictures, Data, Data.DialogType.bracket, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
+		string[] angleBoltsPictures = new string[13]
 		{
 			"Column_Web_Bolts_Angle_BeamLeft", "Column_Web_Bolts_Main_Angle", "Column_Web_Bolts_Angle_Beam", "Column_Flange_Bolts_Main_Angle", "Column_Flange_Bolts_Angle_Beam", "Column_Web_Bolts_Main_Angle_Short_CM66", "Column_Web_Bolts_Main_Angle_Long_CM66", "Column_Web_Bolts_Angle_Short_Beam_CM66", "Column_Web_Bolts_Angle_Long_Beam_CM66", "Column_Flange_Bolts_Main_Angle_Short_CM66",
 			"Column_Flange_Bolts_Main_Angle_Long_CM66", "Column_Flange_Bolts_Angle_Short_Beam_CM66", "Column_Flange_Bolts_Angle_Long_Beam_CM66"
 		};
-		CheckBitmap(array15, checkBitmap);
-		m_CtrlAngleBolts = new UsrCtrlAngles(this, array15, null, null, null, Data, Data.DialogType.angle_bolts, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
-		string[] array16 = new string[5] { "Column_Web_Bolts_Plate_BeamLeft", "NULL", "Column_Web_Bolts_Plate_Beam", "NULL", "Column_Flange_Bolts_Plate_Beam" };
-		CheckBitmap(array16, checkBitmap);
-		m_CtrlBoltsPlate = new UsrCtrlAngles(this, array16, null, null, null, Data, Data.DialogType.plate_bolts, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
-		string[] array17 = new string[5] { "Bolts_Seat_BeamLeft", "Bolts_Main_SeatL", "Bolts_Seat_BeamRight", "Bolts_Main_SeatL", "Bolts_Seat_BeamRight" };
-		CheckBitmap(array17, checkBitmap);
-		m_CtrlBoltsSeats = new UsrCtrlAngles(this, array17, null, null, null, Data, Data.DialogType.seat_bolts, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
-		string[] array18 = new string[5] { "Bolts_Bracket_BeamLeft", "Bolts_Bracket_BeamLeft", "Bolts_Bracket_BeamRight", "Bolts_Bracket_BeamRight", "Bolts_Bracket_BeamRight" };
-		CheckBitmap(array18, checkBitmap);
-		m_CtrlBoltsBracket = new UsrCtrlAngles(this, array18, null, null, null, Data, Data.DialogType.bracket_bolts, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
+		CheckBitmap(angleBoltsPictures, checkBitmap);
+		m_CtrlAngleBolts = new UsrCtrlAngles(this, angleBoltsPictures, null, null, null, Data, Data.DialogType.angle_bolts, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
+		string[] plateBoltsPictures = new string[5] { "Column_Web_Bolts_Plate_BeamLeft", "NULL", "Column_Web_Bolts_Plate_Beam", "NULL", "Column_Flange_Bolts_Plate_Beam" };
+		CheckBitmap(plateBoltsPictures, checkBitmap);
+		m_CtrlBoltsPlate = new UsrCtrlAngles(this, plateBoltsPictures, null, null, null, Data, Data.DialogType.plate_bolts, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
+		string[] seatBoltsPictures = new string[5] { "Bolts_Seat_BeamLeft", "Bolts_Main_SeatL", "Bolts_Seat_BeamRight", "Bolts_Main_SeatL", "Bolts_Seat_BeamRight" };
+		CheckBitmap(seatBoltsPictures, checkBitmap);
+		m_CtrlBoltsSeats = new UsrCtrlAngles(this, seatBoltsPictures, null, null, null, Data, Data.DialogType.seat_bolts, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
+		string[] bracketBoltsPictures = new string[5] { "Bolts_Bracket_BeamLeft", "Bolts_Bracket_BeamLeft", "Bolts_Bracket_BeamRight", "Bolts_Bracket_BeamRight", "Bolts_Bracket_BeamRight" };
+		CheckBitmap(bracketBoltsPictures, checkBitmap);
+		m_CtrlBoltsBracket = new UsrCtrlAngles(this, bracketBoltsPictures, null, null, null, Data, Data.DialogType.bracket_bolts, AppResources.ResourceManager, Texts.ROBOT_ToColumn, Texts.ROBOT_ToColumn);
 		string[] pictures10 = new string[9] { "Welds_Butt_Plate_ColWeb_beam_left_bolted", "Welds_Butt_Plate_ColWeb_beam_left", "Welds_Fillet_Plate_ColWeb_beam_left_bolted", "Welds_Fillet_Plate_ColWeb_beam_left", "Welds_Angle_ColWeb_beam_left", "Welds_Angle_Bolted_ColWeb_beam_left", "Welds_Angle_ColWeb_beam_left", "NULL", "NULL" };
 		CheckBitmap(pictures10, checkBitmap);
 		string[] pictures11 = new string[9] { "Welds_Butt_Plate_ColWeb_beam_right_bolted", "Welds_Butt_Plate_ColWeb_beam_right", "Welds_Fillet_Plate_ColWeb_beam_right_bolted", "Welds_Fillet_Plate_ColWeb_beam_right", "Welds_Angle_ColWeb_beam_right_bolted", "Welds_Angle_Bolted_ColWeb_beam_right", "Welds_Angle_ColWeb_beam_right", "NULL", "NULL" };
@@ -861,24 +861,24 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		{
 			m_CtrlWelds = new UsrCtrlAngles(this, pictures12, pictures13, null, null, Data, Data.DialogType.weld, AppResources.ResourceManager, Texts.ROBOT_Column, Texts.ROBOT_Col_Angle_Welds);
 		}
-		string[] array19 = new string[9]
+		string[] seatWeldsWebLeftPictures = new string[9]
 		{
 			"Welds_Seats_ColWeb_beam_left", "Welds_Butt_Bracket_Up_ColWeb_bolted_beam_left", "Welds_Fillet_Bracket_Up_ColWeb_bolted_beam_left", "Welds_Butt_Bracket_Up_ColWeb_welded_beam_left", "Welds_Fillet_Bracket_Up_ColWeb_welded_beam_left", "Welds_Butt_Bracket_Down_ColWeb_bolted_beam_left", "Welds_Fillet_Bracket_Down_ColWeb_bolted_beam_left", "Welds_Butt_Bracket_Down_ColWeb_welded_beam_left", "Welds_Fillet_Bracket_Down_ColWeb_welded_beam_left"
 		};
-		CheckBitmap(array19, checkBitmap);
-		string[] array20 = new string[9]
+		CheckBitmap(seatWeldsWebLeftPictures, checkBitmap);
+		string[] seatWeldsWebRightPictures = new string[9]
 		{
 			"Welds_Seats_ColWeb_beam_right", "Welds_Butt_Bracket_Up_ColWeb_bolted_beam_right", "Welds_Fillet_Bracket_Up_ColWeb_bolted_beam_right", "Welds_Butt_Bracket_Up_ColWeb_welded_beam_right", "Welds_Fillet_Bracket_Up_ColWeb_welded_beam_right", "Welds_Butt_Bracket_Down_ColWeb_bolted_beam_right", "Welds_Fillet_Bracket_Down_ColWeb_bolted_beam_right", "Welds_Butt_Bracket_Down_ColWeb_welded_beam_right", "Welds_Fillet_Bracket_Down_ColWeb_welded_beam_right"
 		};
-		// This checks array19 a second time; array20 itself is never checked.
-		CheckBitmap(array19, checkBitmap);
+		// This checks seatWeldsWebLeftPictures a second time; seatWeldsWebRightPictures itself is never checked.
+		CheckBitmap(seatWeldsWebLeftPictures, checkBitmap);
 		string[] pictures14 = new string[9] { "Welds_Seats_ColFlange_beam_left", "NULL", "NULL", "NULL", "NULL", "NULL", "NULL", "NULL", "NULL" };
 		CheckBitmap(pictures14, checkBitmap);
 		string[] pictures15 = new string[9] { "Welds_Seats_ColFlange_beam_right", "Welds_Butt_Bracket_Up_ColFlange_bolted_beam_right", "Welds_Fillet_Bracket_Up_ColFlange_bolted_beam_right", "Welds_Butt_Bracket_Up_ColFlange_welded_beam_right", "Welds_Fillet_Bracket_Up_ColFlange_welded_beam_right", "Welds_Butt_Bracket_Down_ColFlange_bolted_beam_right", "Welds_Fillet_Bracket_Down_ColFlange_bolted_beam_right", "Welds_Butt_Bracket_Down_ColFlange_welded_beam_right", "Welds_Fillet_Bracket_Down_ColFlange_welded_beam_right" };
 		CheckBitmap(pictures15, checkBitmap);
 		if (Data.Selection.beamType == Data.SelectionParams.BeamType.web)
 		{
-			m_CtrlSBWelds = new UsrCtrlAngles(this, array19, array20, null, null, Data, Data.DialogType.sb_weld, AppResources.ResourceManager, Texts.ROBOT_Column, Texts.ROBOT_Column);
+			m_CtrlSBWelds = new UsrCtrlAngles(this, seatWeldsWebLeftPictures, seatWeldsWebRightPictures, null, null, Data, Data.DialogType.sb_weld, AppResources.ResourceManager, Texts.ROBOT_Column, Texts.ROBOT_Column);
 		}
 		else
 		{
