@@ -150,15 +150,15 @@ internal class UserControlPlates : UserControlBaseClass
 	/// </summary>
 	public double BasePlateLength()
 	{
-		double num = ((base.ThisData.BracketUpper.type != BracketParams.Type.none) ? base.ThisData.BracketUpper.height : 0.0);
-		double num2 = ((base.ThisData.BracketLower.type != BracketParams.Type.none) ? base.ThisData.BracketLower.height : 0.0);
-		double num3 = (base.ThisData.TensionPlateUpper.exist ? base.ThisData.TensionPlateUpper.thick : 0.0);
+		double upperBracketHeight = ((base.ThisData.BracketUpper.type != BracketParams.Type.none) ? base.ThisData.BracketUpper.height : 0.0);
+		double lowerBracketHeight = ((base.ThisData.BracketLower.type != BracketParams.Type.none) ? base.ThisData.BracketLower.height : 0.0);
+		double upperTensionPlateThick = (base.ThisData.TensionPlateUpper.exist ? base.ThisData.TensionPlateUpper.thick : 0.0);
 		// A tension plate's thickness is projected with the bracket angle when that side has a
 		// bracket, and with the beam angle otherwise.
-		num3 /= Math.Cos((base.ThisData.BracketUpper.type == BracketParams.Type.bracket) ? base.ThisData.BracketUpper.angle : base.ThisData.Beam.angle);
-		double num4 = (base.ThisData.TensionPlateLower.exist ? base.ThisData.TensionPlateLower.thick : 0.0);
-		num4 /= Math.Cos((base.ThisData.BracketLower.type == BracketParams.Type.bracket) ? base.ThisData.BracketLower.angle : base.ThisData.Beam.angle);
-		return (base.ThisData.Beam.Section.Dimens.h / Math.Cos(base.ThisData.Beam.angle) + num2 + num + num3 + num4);
+		upperTensionPlateThick /= Math.Cos((base.ThisData.BracketUpper.type == BracketParams.Type.bracket) ? base.ThisData.BracketUpper.angle : base.ThisData.Beam.angle);
+		double lowerTensionPlateThick = (base.ThisData.TensionPlateLower.exist ? base.ThisData.TensionPlateLower.thick : 0.0);
+		lowerTensionPlateThick /= Math.Cos((base.ThisData.BracketLower.type == BracketParams.Type.bracket) ? base.ThisData.BracketLower.angle : base.ThisData.Beam.angle);
+		return (base.ThisData.Beam.Section.Dimens.h / Math.Cos(base.ThisData.Beam.angle) + lowerBracketHeight + upperBracketHeight + upperTensionPlateThick + lowerTensionPlateThick);
 	}
 
 	public void SetPlateWidth()
@@ -731,9 +731,9 @@ internal class UserControlPlates : UserControlBaseClass
 		}
 		if (base.ThisData.Plates.ColumnUp.Params.Dimens.dimY < 1E-12)
 		{
-			double num = ((base.ThisData.BracketUpper.type != BracketParams.Type.none) ? base.ThisData.BracketUpper.height : 0.0);
-			double num2 = ((base.ThisData.BracketLower.type != BracketParams.Type.none) ? base.ThisData.BracketLower.height : 0.0);
-			base.ThisData.Plates.ColumnUp.Params.Dimens.dimY = Round5mm(0.4 * (num + num2 + base.ThisData.Beam.Section.Dimens.h));
+			double upperBracketHeight = ((base.ThisData.BracketUpper.type != BracketParams.Type.none) ? base.ThisData.BracketUpper.height : 0.0);
+			double lowerBracketHeight = ((base.ThisData.BracketLower.type != BracketParams.Type.none) ? base.ThisData.BracketLower.height : 0.0);
+			base.ThisData.Plates.ColumnUp.Params.Dimens.dimY = Round5mm(0.4 * (upperBracketHeight + lowerBracketHeight + base.ThisData.Beam.Section.Dimens.h));
 			base.DFM.SetDataBase(upBracketHeightEdit, base.ThisData.Plates.ColumnUp.Params.Dimens.dimY);
 		}
 		if (base.ThisData.Plates.ColumnUp.Params.Dimens.thick < 1E-12)
@@ -763,9 +763,9 @@ internal class UserControlPlates : UserControlBaseClass
 		}
 		if (base.ThisData.Plates.ColumnDown.Params.Dimens.dimY < 1E-12)
 		{
-			double num = ((base.ThisData.BracketUpper.type != BracketParams.Type.none) ? base.ThisData.BracketUpper.height : 0.0);
-			double num2 = ((base.ThisData.BracketLower.type != BracketParams.Type.none) ? base.ThisData.BracketLower.height : 0.0);
-			base.ThisData.Plates.ColumnDown.Params.Dimens.dimY = Round5mm(0.4 * (num + num2 + base.ThisData.Beam.Section.Dimens.h));
+			double upperBracketHeight = ((base.ThisData.BracketUpper.type != BracketParams.Type.none) ? base.ThisData.BracketUpper.height : 0.0);
+			double lowerBracketHeight = ((base.ThisData.BracketLower.type != BracketParams.Type.none) ? base.ThisData.BracketLower.height : 0.0);
+			base.ThisData.Plates.ColumnDown.Params.Dimens.dimY = Round5mm(0.4 * (upperBracketHeight + lowerBracketHeight + base.ThisData.Beam.Section.Dimens.h));
 			base.DFM.SetDataBase(downBracketHeightEdit, base.ThisData.Plates.ColumnDown.Params.Dimens.dimY);
 		}
 		if (base.ThisData.Plates.ColumnDown.Params.Dimens.thick < 1E-12)
@@ -782,8 +782,7 @@ internal class UserControlPlates : UserControlBaseClass
 	/// </summary>
 	private bool ValidatePlateUpPosition(double value, IUnitObject uo)
 	{
-		double num = 1E-12;
-		return BasePlateLength() + base.ThisData.Plates.Front.posDown + value > num;
+		return BasePlateLength() + base.ThisData.Plates.Front.posDown + value > 1E-12;
 	}
 
 	/// <summary>
@@ -791,8 +790,7 @@ internal class UserControlPlates : UserControlBaseClass
 	/// </summary>
 	private bool ValidatePlateDownPosition(double value, IUnitObject uo)
 	{
-		double num = 1E-12;
-		return BasePlateLength() + base.ThisData.Plates.Front.posUp + value > num;
+		return BasePlateLength() + base.ThisData.Plates.Front.posUp + value > 1E-12;
 	}
 
 	/// <summary>
