@@ -97,31 +97,31 @@ internal class UserControlCodeParams : UserControlBaseClass
 		base.DFM.SetDataBase(miEditBox, base.ThisData.Bolts.mi);
 		base.DFM.SetDataBase(ksEditBox, base.ThisData.Bolts.ks);
 		varyingLoadsCheckBox.Checked = base.ThisData.Geometry.varyingLoads;
-		int num = -1;
-		string text = "";
+		int categoryIndex = -1;
+		string category = "";
 		switch (base.ThisData.Bolts.category)
 		{
 		case 'D':
-			text = availableConnectionCategories[0];
+			category = availableConnectionCategories[0];
 			break;
 		case 'E':
-			text = availableConnectionCategories[1];
+			category = availableConnectionCategories[1];
 			break;
 		case 'F':
-			text = availableConnectionCategories[2];
+			category = availableConnectionCategories[2];
 			break;
 		// An unknown stored category is shown as D.
 		default:
-			text = availableConnectionCategories[0];
+			category = availableConnectionCategories[0];
 			break;
 		}
 		// IndexOf finds the text only after SetLayout_Common has filled the list. If it is not
 		// found, the selection is left alone.
-		num = connectionCategoryComboBox.Items.IndexOf(text);
-		if (num > -1)
+		categoryIndex = connectionCategoryComboBox.Items.IndexOf(category);
+		if (categoryIndex > -1)
 		{
-			connectionCategoryComboBox.SelectedIndex = num;
-			connectionCategoryComboBox.Tag = num;
+			connectionCategoryComboBox.SelectedIndex = categoryIndex;
+			connectionCategoryComboBox.Tag = categoryIndex;
 		}
 		AdjustControls();
 	}
@@ -138,19 +138,19 @@ internal class UserControlCodeParams : UserControlBaseClass
 
 	private void connectionCategoryComboBox_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		if (sender is ComboBox { Text: var text })
+		if (sender is ComboBox { Text: var category })
 		{
 			// Category D disables the slip factor and ks inputs and clears them when disabled.
 			// Other categories keep the entered values.
-			bool flag = !(text == "D");
-			ksFactorLabel.Enabled = flag;
-			ksLabel.Enabled = flag;
-			ksEditBox.Enabled = flag;
-			ksEditBox.OnDisableAction = (flag ? EOnDisable.REMEMBER : EOnDisable.CLEAR);
-			SlipFactorLabel.Enabled = flag;
-			miLabel.Enabled = flag;
-			miEditBox.Enabled = flag;
-			miEditBox.OnDisableAction = (flag ? EOnDisable.REMEMBER : EOnDisable.CLEAR);
+			bool slipInputsEnabled = !(category == "D");
+			ksFactorLabel.Enabled = slipInputsEnabled;
+			ksLabel.Enabled = slipInputsEnabled;
+			ksEditBox.Enabled = slipInputsEnabled;
+			ksEditBox.OnDisableAction = (slipInputsEnabled ? EOnDisable.REMEMBER : EOnDisable.CLEAR);
+			SlipFactorLabel.Enabled = slipInputsEnabled;
+			miLabel.Enabled = slipInputsEnabled;
+			miEditBox.Enabled = slipInputsEnabled;
+			miEditBox.OnDisableAction = (slipInputsEnabled ? EOnDisable.REMEMBER : EOnDisable.CLEAR);
 		}
 	}
 

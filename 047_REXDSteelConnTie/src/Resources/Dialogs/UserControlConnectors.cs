@@ -144,42 +144,42 @@ internal class UserControlConnectors : UserControlBaseClass
 		REXDFM dFM = ((REXExtension)base.ThisExtension).DFM;
 		dFM.SetDataBase(awEditBox, thisData.Welds.a_w);
 		dFM.SetDataBase(asEditBox, thisData.Welds.a_s);
-		string text = "";
+		string weldType = "";
 		switch (thisData.Welds.barsType)
 		{
 		case Data.WeldsParams.WeldType.Fillet:
-			text = weldsTypes[0];
+			weldType = weldsTypes[0];
 			break;
 		case Data.WeldsParams.WeldType.Butt:
-			text = weldsTypes[1];
+			weldType = weldsTypes[1];
 			break;
 		default:
-			text = weldsTypes[0];
+			weldType = weldsTypes[0];
 			break;
 		}
-		int num = barsWeldsTypeComboBox.Items.IndexOf(text);
-		if (num > -1)
+		int weldTypeIndex = barsWeldsTypeComboBox.Items.IndexOf(weldType);
+		if (weldTypeIndex > -1)
 		{
-			barsWeldsTypeComboBox.SelectedIndex = num;
-			barsWeldsTypeComboBox.Tag = num;
+			barsWeldsTypeComboBox.SelectedIndex = weldTypeIndex;
+			barsWeldsTypeComboBox.Tag = weldTypeIndex;
 		}
 		switch (thisData.Welds.stiffenersType)
 		{
 		case Data.WeldsParams.WeldType.Fillet:
-			text = weldsTypes[0];
+			weldType = weldsTypes[0];
 			break;
 		case Data.WeldsParams.WeldType.Butt:
-			text = weldsTypes[1];
+			weldType = weldsTypes[1];
 			break;
 		default:
-			text = weldsTypes[0];
+			weldType = weldsTypes[0];
 			break;
 		}
-		num = stiffsWeldsTypeComboBox.Items.IndexOf(text);
-		if (num > -1)
+		weldTypeIndex = stiffsWeldsTypeComboBox.Items.IndexOf(weldType);
+		if (weldTypeIndex > -1)
 		{
-			stiffsWeldsTypeComboBox.SelectedIndex = num;
-			stiffsWeldsTypeComboBox.Tag = num;
+			stiffsWeldsTypeComboBox.SelectedIndex = weldTypeIndex;
+			stiffsWeldsTypeComboBox.Tag = weldTypeIndex;
 		}
 		// Stiffener-weld inputs apply only when stiffeners exist.
 		EnableWeldsControls(thisData.Stiffeners.type != Data.StiffenersParams.Type.No);
