@@ -792,16 +792,16 @@ namespace RotatedEndPlateConnections
             Vector3d vector12 = new Vector3d(this.connectionMatrix.XVector);
             vector12.Invert();
             point12 = point12.Project(this.planes[1]);
-            double val = 0.0;
+            double insertDepth = 0.0;
             if (this.HasBoltFlag.NumericValue != 0.0)
             {
-                val = ((RbcsProfile) part3).d;
+                insertDepth = ((RbcsProfile) part3).d;
             }
             else
             {
-                val = ((RbcsPlate) part3).Thick;
+                insertDepth = ((RbcsPlate) part3).Thick;
             }
-            point12.Move((Vector3d) (this.connectionMatrix.XVector * val));
+            point12.Move((Vector3d) (this.connectionMatrix.XVector * insertDepth));
             point12.TransformBy(this.connection.BaseCollection[1].Matrix.Transpose());
             vector12.TransformBy(this.connection.BaseCollection[1].Matrix.Transpose());
             machining4.Origin = point12;

@@ -147,7 +147,7 @@ namespace SteelConnectionExtension
         /// </summary>
         public override bool Create()
         {
-            bool flag2;
+            bool created;
             if (base.ThisApplication.Context2.Product.Type == Autodesk.REX.Framework.REXInterfaceType.webUI)
             {
                 // Common engine state is initialised from the AutoCAD objects before the accessor
@@ -156,26 +156,26 @@ namespace SteelConnectionExtension
                 this.accessor = new ASD.RbcsCommon.RbcsAccessor(new RotatedEndPlateConnections.RotatedEndPlateConnection());
                 if (base.ExtensionContext.Control.RunContext == "ASDMcopy")
                 {
-                    flag2 = this.accessor.ConMCopy();
+                    created = this.accessor.ConMCopy();
                 }
                 else if (base.ExtensionContext.Control.RunContext == "ASDUpdate")
                 {
-                    flag2 = this.accessor.ConUpdate();
+                    created = this.accessor.ConUpdate();
                 }
                 else if (base.ExtensionContext.Control.RunContext == "ASDGenerate")
                 {
-                    flag2 = this.accessor.ConGenerate();
+                    created = this.accessor.ConGenerate();
                 }
                 else
                 {
-                    flag2 = base.Create();
+                    created = base.Create();
                 }
             }
             else
             {
-                flag2 = base.Create();
+                created = base.Create();
             }
-            return flag2;
+            return created;
         }
 
         public override void Setup()

@@ -358,8 +358,8 @@ namespace App.SteelConnection
                 // Fixed span between where plane 1 meets planes 4 and 6 and where it meets planes
                 // 0 and 6, rounded to the shared precision. Distance and offset always add up to
                 // this span. For example, a span 300 with offset 40 gives distance 260.
-                double num = Math.Round(IntersectOffsetPlanes(GetExtPlanes()[1], GetExtPlanes()[4], GetExtPlanes()[6], 0.0).DistTo(IntersectOffsetPlanes(GetExtPlanes()[1], GetExtPlanes()[0], GetExtPlanes()[6], 0.0)), RbcsCommon.UniPrec);
-                PlateDistanceParameter.NumericValue = num - PlateOffsetParameter.NumericValue;
+                double span = Math.Round(IntersectOffsetPlanes(GetExtPlanes()[1], GetExtPlanes()[4], GetExtPlanes()[6], 0.0).DistTo(IntersectOffsetPlanes(GetExtPlanes()[1], GetExtPlanes()[0], GetExtPlanes()[6], 0.0)), RbcsCommon.UniPrec);
+                PlateDistanceParameter.NumericValue = span - PlateOffsetParameter.NumericValue;
                 isUpdatingPlateDistance = false;
             }
             // Height may not be smaller than the plate offset (MinEqual true, so they may be
@@ -374,8 +374,8 @@ namespace App.SteelConnection
             if (!isUpdatingPlateDistance)
             {
                 isUpdatingPlateDistance = true;
-                double num = Math.Round(IntersectOffsetPlanes(GetExtPlanes()[1], GetExtPlanes()[4], GetExtPlanes()[6], 0.0).DistTo(IntersectOffsetPlanes(GetExtPlanes()[1], GetExtPlanes()[0], GetExtPlanes()[6], 0.0)), RbcsCommon.UniPrec);
-                PlateOffsetParameter.NumericValue = num - PlateDistanceParameter.NumericValue;
+                double span = Math.Round(IntersectOffsetPlanes(GetExtPlanes()[1], GetExtPlanes()[4], GetExtPlanes()[6], 0.0).DistTo(IntersectOffsetPlanes(GetExtPlanes()[1], GetExtPlanes()[0], GetExtPlanes()[6], 0.0)), RbcsCommon.UniPrec);
+                PlateOffsetParameter.NumericValue = span - PlateDistanceParameter.NumericValue;
                 isUpdatingPlateDistance = false;
             }
         }
