@@ -571,8 +571,8 @@ namespace REX.Common
         {
             // The first declared name of the value: the later names of a value are other generations' names for it.
             string name = System.Linq.Enumerable.First(typeof(EUnitType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static), Field => (EUnitType)Field.GetValue(null) == u).Name;
-            int num = name.IndexOf('_');
-            return num > 0 ? "UC_" + name.Substring(num + 1) : "";
+            int underscoreIndex = name.IndexOf('_');
+            return underscoreIndex > 0 ? "UC_" + name.Substring(underscoreIndex + 1) : "";
         }
 
         /// <summary>
@@ -584,14 +584,12 @@ namespace REX.Common
         public static string GetUnitName(REXUnits.EnumUnits u)
         {
             string name = Enum.GetName(typeof(REXUnits.EnumUnits), u);
-            int num = name.IndexOf('_');
-            // The check is num > 0, so a name that starts with an underscore or has none at all
+            int underscoreIndex = name.IndexOf('_');
+            // The check is underscoreIndex > 0, so a name that starts with an underscore or has none at all
             // gives an empty string. Callers treat that as "no unit".
-            if (num > 0)
+            if (underscoreIndex > 0)
             {
-                string str = name.Substring(num + 1);
-                string result = "UC_" + str;
-                return result;
+                return "UC_" + name.Substring(underscoreIndex + 1);
             }
             return "";
         }
