@@ -52,20 +52,20 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
 
 		private void UserControlUpperFlangePlates_VisibleChanged(object sender, EventArgs e)
 		{
-			bool flag = false;
+			bool externalPlateExists = false;
 			// Enabling here follows the picture's PlatesExist bits rather than ThisData, so the
 			// panels match what the image is drawing.
 			if((connImage.Params.PlatesExist & ImageDrawing.Parameters.EXTERNAL_UP_PLATE_EXIST) > 0)
 			{
-				flag = true;
+				externalPlateExists = true;
 			}
-			bool flag2 = false;
+			bool internalPlateExists = false;
 			if((connImage.Params.PlatesExist & ImageDrawing.Parameters.INTERNAL_UP_PLATE_EXIST) > 0)
 			{
-				flag2 = true;
+				internalPlateExists = true;
 			}
-			internalPlateParametersControl.EnableControls(flag2, connImage.Params.SameMaterials);
-			externalPlateParametersControl.EnableControls(flag, connImage.Params.SameMaterials);
+			internalPlateParametersControl.EnableControls(internalPlateExists, connImage.Params.SameMaterials);
+			externalPlateParametersControl.EnableControls(externalPlateExists, connImage.Params.SameMaterials);
 			connImage.ReDraw();
 		}
 
@@ -95,20 +95,20 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
 		{
 			externalPlateParametersControl.SetDialog_Common();
 			internalPlateParametersControl.SetDialog_Common();
-			bool flag = false;
+			bool externalPlateExists = false;
 			// Index 1 drives the external panel and index 2 the internal one. Swapping them would
 			// enable the wrong panel.
 			if(base.ThisData.Plates[1].exist)
 			{
-				flag = true;
+				externalPlateExists = true;
 			}
-			bool flag2 = false;
+			bool internalPlateExists = false;
 			if(base.ThisData.Plates[2].exist)
 			{
-				flag2 = true;
+				internalPlateExists = true;
 			}
-			internalPlateParametersControl.EnableControls(flag2, connImage.Params.SameMaterials);
-			externalPlateParametersControl.EnableControls(flag, connImage.Params.SameMaterials);
+			internalPlateParametersControl.EnableControls(internalPlateExists, connImage.Params.SameMaterials);
+			externalPlateParametersControl.EnableControls(externalPlateExists, connImage.Params.SameMaterials);
 			// A full draw from the stored subtype. The visibility handler only redraws.
 			connImage.Draw(base.ThisData.General.subType);
 		}
