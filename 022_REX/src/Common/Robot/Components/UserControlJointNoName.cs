@@ -47,9 +47,9 @@ namespace REX.Common.Robot.Components
             // RobotOM number arrays are 1-based, so the loop runs from 1 to Count.
             for (int i = 1; i <= connNumbers.Count; i++)
             {
-                int num = connNumbers.Get(i);
+                int connNumber = connNumbers.Get(i);
 
-                connInfo = connServer.GetInfo(num) as RJointConnectionInfo;
+                connInfo = connServer.GetInfo(connNumber) as RJointConnectionInfo;
                 if (connInfo != null)
                 {
                     // FindStringExact keeps each number and name in the list only once, even when
@@ -98,19 +98,19 @@ namespace REX.Common.Robot.Components
         {
             if (m_JointInfo != null)
             {
-                int num;
+                int jointNumber;
                 // Text that does not parse as an int leaves the joint number unchanged.
-                if ((int.TryParse(NumberComboBox.Text, out num) && (((IRJointConnectionInfo)m_JointInfo).Number != num)))
+                if ((int.TryParse(NumberComboBox.Text, out jointNumber) && (((IRJointConnectionInfo)m_JointInfo).Number != jointNumber)))
                 {
-                    ((IRJointConnectionInfo)m_JointInfo).Number = num;
+                    ((IRJointConnectionInfo)m_JointInfo).Number = jointNumber;
                     ((IRJointConnectionInfo)m_JointInfo).Type = IRJointConnectionType.I_JCNT_UNKNOWN_JOINT;
 
                     // A typed number that is not in the list is added and selected, so the combo
                     // shows it as an item.
-                    if (NumberComboBox.FindStringExact(num.ToString()) < 0)
+                    if (NumberComboBox.FindStringExact(jointNumber.ToString()) < 0)
                     {
-                        NumberComboBox.Items.Add(num);
-                        NumberComboBox.SelectedItem = num;
+                        NumberComboBox.Items.Add(jointNumber);
+                        NumberComboBox.SelectedItem = jointNumber;
                     }
                 }
 

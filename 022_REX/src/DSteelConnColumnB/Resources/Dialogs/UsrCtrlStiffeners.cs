@@ -971,7 +971,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
       {
         // New items start at the current count so their indices match the appended images. After
         // seven simple images they get indices 7 to 12.
-        int num = this.StiffTypeImageList.Images.Count;
+        int imageIndex = this.StiffTypeImageList.Images.Count;
         StiffTypeImageList.Images.Add(Resources.Combo_Stiff_ProfI_Welded_1);
         StiffTypeImageList.Images.Add(Resources.Combo_Stiff_ProfI_Welded_2);
         StiffTypeImageList.Images.Add(Resources.Combo_Stiff_ProfI_Welded_3);
@@ -979,9 +979,9 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         StiffTypeImageList.Images.Add(Resources.Combo_Stiff_ProfI_Welded_5);
         StiffTypeImageList.Images.Add(Resources.Combo_Stiff_ProfI_Welded_6);
         TypeComboBoxImage.ImageList = StiffTypeImageList;
-        for (; num < StiffTypeImageList.Images.Count; num++)
+        for (; imageIndex < StiffTypeImageList.Images.Count; imageIndex++)
         {
-          TypeComboBoxImage.Items.Add(new ImageComboItem(num));
+          TypeComboBoxImage.Items.Add(new ImageComboItem(imageIndex));
         }
       }
     }
@@ -1053,14 +1053,14 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
     {
       if (base.ThisData.Global.columnBaseType == ColumnBaseType.PINNED)
       {
-        int num = this.StiffTypeImageList.Images.Count;
+        int imageIndex = this.StiffTypeImageList.Images.Count;
         StiffTypeImageList.Images.Add(Resources.Combo_Stiff_ProfO_5);
         StiffTypeImageList.Images.Add(Resources.Combo_Stiff_ProfO_6);
         StiffTypeImageList.Images.Add(Resources.Combo_Stiff_ProfO_7);
         TypeComboBoxImage.ImageList = StiffTypeImageList;
-        for (; num < StiffTypeImageList.Images.Count; num++)
+        for (; imageIndex < StiffTypeImageList.Images.Count; imageIndex++)
         {
-          TypeComboBoxImage.Items.Add(new ImageComboItem(num));
+          TypeComboBoxImage.Items.Add(new ImageComboItem(imageIndex));
         }
       }
     }
