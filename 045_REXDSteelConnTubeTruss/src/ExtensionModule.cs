@@ -35,10 +35,10 @@ namespace REX.DSteelConnTubeTruss
                 
                 REXEnvironment environment = new REXEnvironment(Common.REXConst.ENG_DedicatedVersionName);
 
-                bool flag = environment.LoadEngine(ref context);
+                bool engineLoaded = environment.LoadEngine(ref context);
 
                 // Create is evaluated only when the engine loaded, because of the short-circuit.
-                if (flag && AppRef.Create(ref context))
+                if (engineLoaded && AppRef.Create(ref context))
                 {
                     AppRef.Show();
                     return true;
