@@ -145,12 +145,12 @@ public class UsrCtrlBolts : REX.Common.REXExtensionControl, REX.Common.Robot.Too
 		dfm.SetDataBase(p2EditBox, m_Bolts.dist_p2);
 		ClassComboBox.Items.Clear();
 		DiameterComboBox.Items.Clear();
-		object[] array;
+		object[] comboEntries;
 		if (m_Data.Global.BoltsClassVector != null)
 		{
-			System.Windows.Forms.ComboBox.ObjectCollection items = ClassComboBox.Items;
-			array = m_Data.Global.BoltsClassVector.ToArray();
-			items.AddRange(array);
+			System.Windows.Forms.ComboBox.ObjectCollection classItems = ClassComboBox.Items;
+			comboEntries = m_Data.Global.BoltsClassVector.ToArray();
+			classItems.AddRange(comboEntries);
 			// If the stored class is not in the list, SelectedIndex stays -1 and the check below
 			// falls back to the first entry.
 			ClassComboBox.SelectedItem = m_Bolts.className;
@@ -161,9 +161,9 @@ public class UsrCtrlBolts : REX.Common.REXExtensionControl, REX.Common.Robot.Too
 		}
 		if (m_Data.Global.BoltsDimensionNamesVector != null)
 		{
-			System.Windows.Forms.ComboBox.ObjectCollection items2 = DiameterComboBox.Items;
-			array = m_Data.Global.BoltsDimensionNamesVector.ToArray();
-			items2.AddRange(array);
+			System.Windows.Forms.ComboBox.ObjectCollection diameterItems = DiameterComboBox.Items;
+			comboEntries = m_Data.Global.BoltsDimensionNamesVector.ToArray();
+			diameterItems.AddRange(comboEntries);
 			// With a DropDownList style, setting Text only selects an item whose text matches
 			// exactly. Otherwise the fallback below picks the first entry.
 			DiameterComboBox.Text = m_Bolts.diameterName;
