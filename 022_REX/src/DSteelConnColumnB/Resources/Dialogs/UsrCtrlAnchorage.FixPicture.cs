@@ -13,29 +13,15 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
     internal partial class UsrCtrlAnchorage : UserControlBaseClass
     {
         /// <summary>
-        /// These values are compared against (int)ThisData.Global.code, so each must equal the
-        /// underlying number of its enum member. If a value does not match, that code gets the
-        /// default arrangement drawing and no detail drawing. CodeR also picks the CM66 arrangement
-        /// drawings and shares the second detail table with CodeJ.
-        /// </summary>
-        private const int CodeR = 515;
-        private const int CodeH = 523;
-        private const int CodeK = 526;
-        private const int CodeL = 524;
-        private const int CodeM = 527;
-        private const int CodeA = 508;
-        private const int CodeJ = 514;
-
-        /// <summary>
         /// Set proper anchorage picture 
         /// </summary>
         void SetFixProperPicture()
         {
             // The arrangement drawing depends only on the code and the section shape. It is set
-            // for every code, including codes that get no detail drawing below. CodeR takes the
+            // for every code, including codes that get no detail drawing below. Code 515 takes the
             // CM66 set and every other code takes the default set. A shape other than I, O or R
             // matches no case, so arrangePictureBox keeps its current image.
-            if ((int)ThisData.Global.code == CodeR)
+            if (ThisData.Global.code == ColumnBaseCodes.DETAILS_515_PinPlate)
             {
                 switch (ThisData.SectionShapeType.sectionShapeType)
                 {
@@ -70,15 +56,15 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                 }
             }
 
-            // Only these five codes and the CodeR/CodeJ pair below get a detail drawing. For any
+            // Only these five codes and the 515/514 pair below get a detail drawing. For any
             // other code, pictureBox keeps whatever image it already showed. The two groups use
             // different tables: this group splits I-shape stiffeners by isUpperPlate and by
             // subtype, and the other group does not.
-            if (((int)ThisData.Global.code == CodeH) ||
-                    ((int)ThisData.Global.code == CodeK)||
-                    ((int)ThisData.Global.code == CodeL)||
-                    ((int)ThisData.Global.code == CodeM)||
-                    ((int)ThisData.Global.code == CodeA))
+            if ((ThisData.Global.code == ColumnBaseCodes.DETAILS_523_PinHalfRound) ||
+                    (ThisData.Global.code == ColumnBaseCodes.DETAILS_526_PinDoubleRound)||
+                    (ThisData.Global.code == ColumnBaseCodes.DETAILS_524_PinHalfSquare)||
+                    (ThisData.Global.code == ColumnBaseCodes.DETAILS_527_PinDoubleSquare)||
+                    (ThisData.Global.code == ColumnBaseCodes.DETAILS_508_PosPinBolts))
             {
                 // In this group the I-shape case has no complex branch, so a complex stiffener
                 // leaves the detail image unchanged.
@@ -205,7 +191,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                     case SectionShapeTypeParams.SectionShapeType.R:
                         // The R shape covers None, simple and trapezoid. Here the simple drawing
                         // does not depend on the stiffener subtype, unlike the R branch of the
-                        // CodeR/CodeJ group.
+                        // 515/514 group.
                         if (ThisData.BaseStiffTypes.stiffType == BaseStiffTypesParams.StiffTypes.None)
                         {
                             if (ThisData.Anchors.Type == AnchorParams.AnchorType.rod)
@@ -239,14 +225,14 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                         break;
                 }
             }
-            else if (((int)ThisData.Global.code == CodeR) || ((int)ThisData.Global.code == CodeJ))
+            else if ((ThisData.Global.code == ColumnBaseCodes.DETAILS_515_PinPlate) || (ThisData.Global.code == ColumnBaseCodes.DETAILS_514_PinRaisedPlate))
             {
                 // fixed
                 switch (ThisData.SectionShapeType.sectionShapeType)
                 {
                     // I shape
                     case SectionShapeTypeParams.SectionShapeType.I:
-                        // For CodeR and CodeJ, the I-shape drawing depends only on the stiffener
+                        // For codes 515 and 514, the I-shape drawing depends only on the stiffener
                         // type and the anchor type. isUpperPlate and the stiffener subtype are not
                         // consulted.
                         if (ThisData.BaseStiffTypes.stiffType == BaseStiffTypesParams.StiffTypes.None)
