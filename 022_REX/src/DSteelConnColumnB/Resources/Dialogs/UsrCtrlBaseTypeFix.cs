@@ -80,7 +80,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             // The upper plate is allowed for any type under code 528. Otherwise it needs simple
             // stiffeners, or stiffeners with plate outside codes 514/515. In every case the
             // section shape must be X.
-            if( ((int)ThisData.Global.code == 528 || ((StiffenersWithPlateRadioButton.Checked && (int)ThisData.Global.code != 515 && (int)ThisData.Global.code != 514 || SimpleStiffenersRadioButton.Checked))) ) {
+            if( (ThisData.Global.code == ECode.Robot || ((StiffenersWithPlateRadioButton.Checked && ThisData.Global.code != ColumnBaseCodes.DETAILS_515_PinPlate && ThisData.Global.code != ColumnBaseCodes.DETAILS_514_PinRaisedPlate || SimpleStiffenersRadioButton.Checked))) ) {
                 if( ThisData.SectionShapeType.sectionShapeType == SectionShapeTypeParams.SectionShapeType.X ) {
                     StiffenersWithPlateUpCheckBox.Enabled = true;
                 } else {
@@ -149,7 +149,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             if( !((RadioButton)sender).Checked ) return;
             
             // Under codes 514/515 an upper plate turns the simple choice into complex.
-            if( ((int)ThisData.Global.code == 515 || (int)ThisData.Global.code==514) && ThisData.BaseStiffTypes.isUpperPlate ) {
+            if( (ThisData.Global.code == ColumnBaseCodes.DETAILS_515_PinPlate || ThisData.Global.code==ColumnBaseCodes.DETAILS_514_PinRaisedPlate) && ThisData.BaseStiffTypes.isUpperPlate ) {
                 ThisData.BaseStiffTypes.stiffType = BaseStiffTypesParams.StiffTypes.complex;
             } else {
                 ThisData.BaseStiffTypes.stiffType = BaseStiffTypesParams.StiffTypes.simple;
@@ -182,7 +182,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             }
 
             // Other codes and other types keep the stiffener type and record only the flag.
-            if( ((int)ThisData.Global.code == 515 || (int)ThisData.Global.code==514) && (ThisData.BaseStiffTypes.stiffType == BaseStiffTypesParams.StiffTypes.simple || ThisData.BaseStiffTypes.stiffType == BaseStiffTypesParams.StiffTypes.complex) ) {
+            if( (ThisData.Global.code == ColumnBaseCodes.DETAILS_515_PinPlate || ThisData.Global.code==ColumnBaseCodes.DETAILS_514_PinRaisedPlate) && (ThisData.BaseStiffTypes.stiffType == BaseStiffTypesParams.StiffTypes.simple || ThisData.BaseStiffTypes.stiffType == BaseStiffTypesParams.StiffTypes.complex) ) {
                 if( ThisData.BaseStiffTypes.isUpperPlate ) {
                     ThisData.BaseStiffTypes.stiffType = BaseStiffTypesParams.StiffTypes.complex;
                 } else {

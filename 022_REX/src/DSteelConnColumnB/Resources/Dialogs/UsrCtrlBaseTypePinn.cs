@@ -216,7 +216,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
 
             // Non-I sections are forced to welds only for codes 514 and 515. Other codes keep
             // their stored pinnCompl.
-            if ((int)ThisData.Global.code == 515 || (int)ThisData.Global.code == 514)
+            if (ThisData.Global.code == Data.ColumnBaseCodes.DETAILS_515_PinPlate || ThisData.Global.code == Data.ColumnBaseCodes.DETAILS_514_PinRaisedPlate)
             {
                 if (ThisData.SectionShapeType.sectionShapeType != Data.SectionShapeTypeParams.SectionShapeType.I)
                 {
@@ -545,7 +545,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         private void ShowRobotProperControls()
         {
 
-            if ((int)ThisData.Global.code == 515 || (int)ThisData.Global.code == 514)
+            if (ThisData.Global.code == Data.ColumnBaseCodes.DETAILS_515_PinPlate || ThisData.Global.code == Data.ColumnBaseCodes.DETAILS_514_PinRaisedPlate)
             {
 
                 if (ThisData.SectionShapeType.sectionShapeType != Data.SectionShapeTypeParams.SectionShapeType.I)

@@ -30,7 +30,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
 
         public void SetLayout()
         {
-            ((Control)this.CoeffPunchingGroupBox).Enabled = (int)this.m_Data.Global.code == 515;
+            ((Control)this.CoeffPunchingGroupBox).Enabled = this.m_Data.Global.code == Data.Code.CM_66;
         }
 
         public void SetDialog()
