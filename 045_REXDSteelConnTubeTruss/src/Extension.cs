@@ -159,7 +159,7 @@ namespace REX.DSteelConnTubeTruss
                 Layout.GetItem("Diagonals").Visible = false;
                 Layout.Update();
             }
-            bool isFlangeI = Data.flange.section.shapeType == 36 || Data.flange.section.shapeType == 93;
+            bool isFlangeI = Data.flange.section.shapeType == EShapeType.kTRC || Data.flange.section.shapeType == 93;
             bool tubeIsL_I_V = (Data.global.tubeType == Data.TubeType.tube_T || Data.global.tubeType == Data.TubeType.tube_Y || Data.global.tubeType == Data.TubeType.tube_X);
             // No brackets page for an I-section chord in a T, Y or X joint.
             if (isFlangeI && tubeIsL_I_V)

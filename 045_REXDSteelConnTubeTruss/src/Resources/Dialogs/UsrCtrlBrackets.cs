@@ -225,7 +225,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             // Only KT, N and NONE have a post layer. The other types get null.
             if (m_Data.global.tubeType == Data.TubeType.tube_KT || m_Data.global.tubeType == Data.TubeType.tube_N || m_Data.global.tubeType == Data.TubeType.NONE)
             {
-                if (m_Data.post.section.shapeType == 36 || m_Data.post.section.shapeType == 93)
+                if (m_Data.post.section.shapeType == EShapeType.kTRC || m_Data.post.section.shapeType == 93)
                 {
                     if (m_Data.brackets.bracketH.exist)
                     {
@@ -276,7 +276,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         {
             Image result = null;
             // Shape types 36 and 93 select the Prof_O pictures; any other shape selects Prof_R.
-            bool isRoundSection = m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93;
+            bool isRoundSection = m_Data.diagLeft.bar.section.shapeType == EShapeType.kTRC || m_Data.diagLeft.bar.section.shapeType == 93;
             // The Without_Trans_Plate picture needs both gaps practically zero, their sum under
             // 1E-06. An existing transverse plate takes precedence over the gap test, and with a
             // gap the plain picture is used.
@@ -417,7 +417,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
             Image result = null;
             // X joints read diagLeftLower for the shape. They have no gap or plate variants, only
             // the bracket choice.
-            if (m_Data.diagLeftLower.bar.section.shapeType == 36 || m_Data.diagLeftLower.bar.section.shapeType == 93)
+            if (m_Data.diagLeftLower.bar.section.shapeType == EShapeType.kTRC || m_Data.diagLeftLower.bar.section.shapeType == 93)
             {
                 if (m_Data.brackets.bracketH.exist)
                 {
@@ -470,7 +470,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawDiagLeftForTypeKT()
         {
             Image result = null;
-            bool isRoundSection = m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93;
+            bool isRoundSection = m_Data.diagLeft.bar.section.shapeType == EShapeType.kTRC || m_Data.diagLeft.bar.section.shapeType == 93;
             // On KT the left side depends on the left transverse plate and diagLeft.g alone. The
             // right side goes through the TypeN builders, with transversePlate and diagRight.g.
             bool noGap = m_Data.diagLeft.g < 1E-06;
@@ -663,7 +663,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawDiagRightForTypeK()
         {
             Image result = null;
-            bool isRoundSection = m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93;
+            bool isRoundSection = m_Data.diagRight.bar.section.shapeType == EShapeType.kTRC || m_Data.diagRight.bar.section.shapeType == 93;
             bool noGap = (m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06);
             if (isRoundSection)
             {
@@ -796,7 +796,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawDiagRightForTypeN()
         {
             Image result = null;
-            bool isRoundSection = m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93;
+            bool isRoundSection = m_Data.diagRight.bar.section.shapeType == EShapeType.kTRC || m_Data.diagRight.bar.section.shapeType == 93;
             // Also used for the right side of KT joints, so only diagRight.g matters here.
             bool noGap = m_Data.diagRight.g < 1E-06;
             if (isRoundSection)
@@ -931,7 +931,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         {
             Image result = null;
             // The upper diagonal of X joints is held in diagRight.
-            if (m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93)
+            if (m_Data.diagRight.bar.section.shapeType == EShapeType.kTRC || m_Data.diagRight.bar.section.shapeType == 93)
             {
                 if (m_Data.brackets.bracketH.exist)
                 {
@@ -987,7 +987,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         private Image DrawDiagRightForRest()
         {
             Image result = null;
-            if (m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93)
+            if (m_Data.diagRight.bar.section.shapeType == EShapeType.kTRC || m_Data.diagRight.bar.section.shapeType == 93)
             {
                 if (m_Data.brackets.bracketH.exist)
                 {

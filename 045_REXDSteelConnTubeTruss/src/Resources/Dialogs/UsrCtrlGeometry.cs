@@ -257,7 +257,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			// The post is drawn for the same types that enable the post group: KT, N and NONE.
 			if (m_Data.global.tubeType == Data.TubeType.tube_KT || m_Data.global.tubeType == Data.TubeType.tube_N || m_Data.global.tubeType == Data.TubeType.tube_NONE)
 			{
-				if (m_Data.post.section.shapeType == 36 || m_Data.post.section.shapeType == 93)
+				if (m_Data.post.section.shapeType == EShapeType.kTRC || m_Data.post.section.shapeType == 93)
 				{
 					if (m_Data.brackets.bracketH.exist)
 					{
@@ -307,7 +307,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawDiagLeftForTypeK()
 		{
 			Image result = null;
-			bool isRoundSection = m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93;
+			bool isRoundSection = m_Data.diagLeft.bar.section.shapeType == EShapeType.kTRC || m_Data.diagLeft.bar.section.shapeType == 93;
 			bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
 			if (isRoundSection)
 			{
@@ -440,7 +440,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawDiagLeftForTypeX()
 		{
 			Image result = null;
-			if (m_Data.diagLeftLower.bar.section.shapeType == 36 || m_Data.diagLeftLower.bar.section.shapeType == 93)
+			if (m_Data.diagLeftLower.bar.section.shapeType == EShapeType.kTRC || m_Data.diagLeftLower.bar.section.shapeType == 93)
 			{
 				result = ((!m_Data.brackets.bracketH.exist) ? Resources.BMP_Geom_DiagLeftLower_Prof_O : Resources.BMP_Geom_DiagLeftLower_Prof_O_Move);
 			}
@@ -482,7 +482,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawDiagLeftForRest()
 		{
 			Image result = null;
-			if (m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93)
+			if (m_Data.diagLeft.bar.section.shapeType == EShapeType.kTRC || m_Data.diagLeft.bar.section.shapeType == 93)
 			{
 				result = ((!m_Data.brackets.bracketH.exist) ? Resources.BMP_Geom_DiagLeft_Prof_O : Resources.BMP_Geom_DiagLeft_Prof_O_Move);
 			}
@@ -500,7 +500,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawDiagLeftForTypeKT()
 		{
 			Image result = null;
-			bool isRoundSection = m_Data.diagLeft.bar.section.shapeType == 36 || m_Data.diagLeft.bar.section.shapeType == 93;
+			bool isRoundSection = m_Data.diagLeft.bar.section.shapeType == EShapeType.kTRC || m_Data.diagLeft.bar.section.shapeType == 93;
 			bool noGap = m_Data.diagLeft.g < 1E-06;
 			if (isRoundSection)
 			{
@@ -697,7 +697,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawDiagRightForTypeK()
 		{
 			Image result = null;
-			bool isRoundSection = m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93;
+			bool isRoundSection = m_Data.diagRight.bar.section.shapeType == EShapeType.kTRC || m_Data.diagRight.bar.section.shapeType == 93;
 			bool noGap = m_Data.diagLeft.g + m_Data.diagRight.g < 1E-06;
 			if (isRoundSection)
 			{
@@ -834,7 +834,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawDiagRightForTypeN()
 		{
 			Image result = null;
-			bool isRoundSection = m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93;
+			bool isRoundSection = m_Data.diagRight.bar.section.shapeType == EShapeType.kTRC || m_Data.diagRight.bar.section.shapeType == 93;
 			bool noGap = m_Data.diagRight.g < 1E-06;
 			if (isRoundSection)
 			{
@@ -967,7 +967,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawDiagRightForTypeX()
 		{
 			Image result = null;
-			if (m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93)
+			if (m_Data.diagRight.bar.section.shapeType == EShapeType.kTRC || m_Data.diagRight.bar.section.shapeType == 93)
 			{
 				result = ((!m_Data.brackets.bracketH.exist) ? Resources.BMP_Geom_DiagRightUpper_Prof_O : Resources.BMP_Geom_DiagRightUpper_Prof_O_Move);
 			}
@@ -1009,7 +1009,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		private Image DrawDiagRightForRest()
 		{
 			Image result = null;
-			if (m_Data.diagRight.bar.section.shapeType == 36 || m_Data.diagRight.bar.section.shapeType == 93)
+			if (m_Data.diagRight.bar.section.shapeType == EShapeType.kTRC || m_Data.diagRight.bar.section.shapeType == 93)
 			{
 				result = ((!m_Data.brackets.bracketH.exist) ? Resources.BMP_Geom_DiagRight_Prof_O : Resources.BMP_Geom_DiagRight_Prof_O_Move);
 			}
