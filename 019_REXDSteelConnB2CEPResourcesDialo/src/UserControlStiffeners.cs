@@ -826,8 +826,8 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
     {
       // The vertical beam stiffener group is shown only for these joint codes; any other code
       // hides it.
-      bool visibility = code == (JointCodeNumber)523 || code == (JointCodeNumber)524 || code == (JointCodeNumber)526
-                     || code == (JointCodeNumber)527 || code == (JointCodeNumber)528;
+      bool visibility = code == JointCodeNumber.EURO2004 || code == JointCodeNumber.EURO2004_POL || code == JointCodeNumber.EURO2004_FRA
+                     || code == JointCodeNumber.EURO2004_SWE || code == JointCodeNumber.keGenericCode;
       verStiffGroup.Visible = visibility;
     }
 
@@ -890,9 +890,9 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
       addWebStiffTypeCombo.Items.Add(new ImageComboItem(3));
       // The plate option is offered for code 515 and for the same codes that show the vertical
       // group.
-      if (code == (JointCodeNumber)515 || code == (JointCodeNumber)523
-        || code == (JointCodeNumber)524 || code == (JointCodeNumber)526 || code == (JointCodeNumber)527
-        || code == (JointCodeNumber)528)
+      if (code == JointCodeNumber.CM66 || code == JointCodeNumber.EURO2004
+        || code == JointCodeNumber.EURO2004_POL || code == JointCodeNumber.EURO2004_FRA || code == JointCodeNumber.EURO2004_SWE
+        || code == JointCodeNumber.keGenericCode)
         addWebStiffTypeCombo.Items.Add(new ImageComboItem(4));
 
       // If the type is diagonal and Diagonal.type matches none of the three cases, SelectedIndex
