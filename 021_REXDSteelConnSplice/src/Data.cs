@@ -60,7 +60,7 @@ namespace REX.DSteelConnSplice
             // VerifyContent falls back to the first entry of this list, so the list must never be
             // empty.
             availableMaterials = new string[]{"aaa", "bbb", "ccc",};
-            code = (JointCodeNumber)528;
+            code = JointCodeNumber.keGenericCode;
             CodeName = "";
             Location = new Point(1, 1);
         }
@@ -466,7 +466,7 @@ namespace REX.DSteelConnSplice
         public string[] availableMaterials;
 
         public ESteelConnectionContext Context;
-        public JointCodeNumber code = (JointCodeNumber)528;
+        public JointCodeNumber code = JointCodeNumber.keGenericCode;
         public string CodeName = "";
 
         public Point Location = new Point(1, 1);
