@@ -16,7 +16,7 @@ namespace REX.Common
         /// Fallback unit system returned by DisplayUnitSystem when no unit name, no service or no
         /// IREXUnits2 implementation is available.
         /// </summary>
-        private const REXUnitsSystemType DefaultUnitSystem = (REXUnitsSystemType)3;
+        private const REXUnitsSystemType DefaultUnitSystem = REXUnitsSystemType.Undefined;
 
         /// <summary>
         /// Stays null until the UnitsBase setter is called; until then all conversions pass values
