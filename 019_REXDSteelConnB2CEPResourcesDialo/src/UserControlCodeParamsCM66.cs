@@ -40,7 +40,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
       this.InitializeComponent();
 
       // Must come after InitializeComponent, which creates FricFactorTextBox.
-      ThisExtension.DFM.AddUnitObject(FricFactorTextBox, (EUnitType)57, 1);
+      ThisExtension.DFM.AddUnitObject(FricFactorTextBox, EUnitType.Other_Coefficient, 1);
 
       // инициализация контроллера
       InitializeControl();

@@ -915,7 +915,7 @@ internal class UserControlPlates : UserControlBaseClass
 	/// </summary>
 	protected override void InitializeControl_Common()
 	{
-		EUnitType eType = (EUnitType)10;
+		EUnitType eType = EUnitType.Dimensions_ConnectionDim;
 		base.DFM.AddUnitObject(frontPlateWidthEdit, eType, 1);
 		base.DFM.AddUnitObject(frontPlateHeightEdit, eType, 1);
 		base.DFM.AddUnitObject(frontPlateThickEdit, eType, 1);

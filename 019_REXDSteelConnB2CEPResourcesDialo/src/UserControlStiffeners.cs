@@ -1803,7 +1803,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
     {
       // All seven edits share this unit type and a factor of 1, so values move through DFM in one
       // base unit.
-      var unitType = (Autodesk.REX.Framework.EUnitType)10;
+      var unitType = Autodesk.REX.Framework.EUnitType.Dimensions_ConnectionDim;
 
       ThisExtension.DFM.AddUnitObject(horColStiffUpThickEdit, unitType, 1);
       ThisExtension.DFM.AddUnitObject(horColStiffDownThickEdit, unitType, 1);
