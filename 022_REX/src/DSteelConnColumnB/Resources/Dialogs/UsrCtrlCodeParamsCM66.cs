@@ -19,7 +19,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         {
             this.InitializeComponent();
             this.m_Data = ((Extension)this.ThisExtension).ThisData;
-            Autodesk.REX.Framework.EUnitType uEUnitType = (Autodesk.REX.Framework.EUnitType)57;
+            Autodesk.REX.Framework.EUnitType uEUnitType = Autodesk.REX.Framework.EUnitType.Other_Coefficient;
             this.m_dfm = ((REXExtension)((Extension)this.ThisExtension)).DFM;
             // Registering both boxes with the DFM is what lets SetDataBase and GetDataBase move
             // their values through unit conversion. It must happen before any SetDialog or SetData
@@ -58,7 +58,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                     // unchecking Manual lets its handler do it.
                     if (!this.ManulRadioButton.Checked)
                     {
-                        EOnDisable oOnDisableAction1 = (EOnDisable)1;
+                        EOnDisable oOnDisableAction1 = EOnDisable.Hidden;
                         ((REXEditBox)this.nCoeffEditBox).OnDisableAction = oOnDisableAction1;
                         ((REXEditBox)this.nCoeffEditBox).Enabled = false;
                     }
@@ -83,13 +83,13 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             switch (this.m_Data.CM66Params.calcTypeCoeffK)
             {
                 case Data.ParamsCM66.CalcTypesCoeffK.coeff_K_1_5:
-                    EOnDisable oOnDisableAction3 = (EOnDisable)1;
+                    EOnDisable oOnDisableAction3 = EOnDisable.Hidden;
                     ((REXEditBox)this.KEditBox).OnDisableAction = oOnDisableAction3;
                     ((REXEditBox)this.KEditBox).Enabled = false;
                     this.CoeffsK_1_5RadioButton.Checked = true;
                     break;
                 case Data.ParamsCM66.CalcTypesCoeffK.coeff_K_auto:
-                    EOnDisable oOnDisableAction4 = (EOnDisable)1;
+                    EOnDisable oOnDisableAction4 = EOnDisable.Hidden;
                     ((REXEditBox)this.KEditBox).OnDisableAction = oOnDisableAction4;
                     ((REXEditBox)this.KEditBox).Enabled = false;
                     this.CoeffKAutomaticRadioButton.Checked = true;
@@ -144,7 +144,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             }
             else
             {
-                EOnDisable oOnDisableAction2 = (EOnDisable)1;
+                EOnDisable oOnDisableAction2 = EOnDisable.Hidden;
                 ((REXEditBox)this.nCoeffEditBox).OnDisableAction = oOnDisableAction2;
                 ((REXEditBox)this.nCoeffEditBox).Enabled = false;
             }
@@ -156,14 +156,14 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         /// </summary>
         private void CoeffsK_1_5RadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            EOnDisable oOnDisableAction = (EOnDisable)1;
+            EOnDisable oOnDisableAction = EOnDisable.Hidden;
             ((REXEditBox)this.KEditBox).OnDisableAction = oOnDisableAction;
             ((REXEditBox)this.KEditBox).Enabled = false;
         }
 
         private void CoeffKAutomaticRadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            EOnDisable oOnDisableAction = (EOnDisable)1;
+            EOnDisable oOnDisableAction = EOnDisable.Hidden;
             ((REXEditBox)this.KEditBox).OnDisableAction = oOnDisableAction;
             ((REXEditBox)this.KEditBox).Enabled = false;
         }
@@ -178,7 +178,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             }
             else
             {
-                EOnDisable oOnDisableAction2 = (EOnDisable)1;
+                EOnDisable oOnDisableAction2 = EOnDisable.Hidden;
                 ((REXEditBox)this.KEditBox).OnDisableAction = oOnDisableAction2;
                 ((REXEditBox)this.KEditBox).Enabled = false;
             }
