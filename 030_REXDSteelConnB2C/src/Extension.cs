@@ -188,12 +188,12 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 	{
 		if (Data.Selection.symmetrical)
 		{
-			if (base.ThisApplication.Context2.Product.Type != (REXInterfaceType)1)
+			if (base.ThisApplication.Context2.Product.Type != REXInterfaceType.Revit)
 			{
 				// When the host is Robot, the left beam section is read again from the right beam
 				// at the joint node before anything is copied, so the left profile matches the
 				// right one.
-				if (base.ThisApplication.Context2.Product.Type == (REXInterfaceType)4)
+				if (base.ThisApplication.Context2.Product.Type == REXInterfaceType.Robot)
 				{
 					RobotApplication robotApp = base.Robot.RobotApplication as RobotApplication;
 					RobotDataManagers.ReadSectionData(m_RobotFactory.JointInfo.Node, m_RobotFactory.BeamRight, ref Data.BeamLeft, robotApp, base.Units, m_RobotFactory.JointInfo.DefType);
@@ -306,7 +306,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		base.OnCreate();
 		// The Robot factory exists only when the host product is type 4. Any path that
 		// dereferences m_RobotFactory without checking assumes that host.
-		if (base.ThisApplication.Context2.Product.Type == (REXInterfaceType)4)
+		if (base.ThisApplication.Context2.Product.Type == REXInterfaceType.Robot)
 		{
 			m_RobotFactory = new RobotB2CFactory(this);
 			m_RobotFactory.Create();
@@ -374,7 +374,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		// The selection page is forced open after every dialog is reloaded, which is why a fresh
 		// open always starts on geometry.
 		base.Layout.SelectLayout(Data.LNames.selection.ToString());
-		if (base.ThisApplication.Context2.Product.Type == (REXInterfaceType)4)
+		if (base.ThisApplication.Context2.Product.Type == REXInterfaceType.Robot)
 		{
 			LocateComponent();
 		}
@@ -397,7 +397,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		m_CtrlBoltsSeats.SetData();
 		// The code-dependent data and the consistency check need the Robot factory, so they run
 		// only for that host.
-		if (base.ThisApplication.Context2.Product.Type == (REXInterfaceType)4)
+		if (base.ThisApplication.Context2.Product.Type == REXInterfaceType.Robot)
 		{
 			SetCodeDependentData();
 			m_RobotFactory.CheckData();
@@ -412,7 +412,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 	public override void OnRun()
 	{
 		base.OnRun();
-		if (base.ThisApplication.Context2.Product.Type == (REXInterfaceType)4 && m_RobotFactory != null)
+		if (base.ThisApplication.Context2.Product.Type == REXInterfaceType.Robot && m_RobotFactory != null)
 		{
 			onRunFlag = true;
 			m_RobotFactory.Run();
@@ -432,7 +432,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 	{
 		// Close types 0 and 1 are accepted without asking; every other type goes to the base
 		// class.
-		if ((REXCanCloseType)1 == Type || Type == (REXCanCloseType)0)
+		if (REXCanCloseType.OK == Type || Type == REXCanCloseType.Close)
 		{
 			return true;
 		}
@@ -482,9 +482,9 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		// The host asks whether it should show the interface. With product type 3 the answer is
 		// true only for those run contexts; with type 4 it is true only for an empty run context.
 		// For any other product the answer is null.
-		if (CommandStruct.Command == (REXCommandType)8 && CommandStruct.CommandObject!.GetType().Equals(typeof(string)) && (string)CommandStruct.CommandObject == "UserInterface")
+		if (CommandStruct.Command == REXCommandType.Query && CommandStruct.CommandObject!.GetType().Equals(typeof(string)) && (string)CommandStruct.CommandObject == "UserInterface")
 		{
-			if (base.ThisApplication.Context2.Product.Type == (REXInterfaceType)3)
+			if (base.ThisApplication.Context2.Product.Type == REXInterfaceType.GALRIVO)
 			{
 				// Either of the two run contexts is enough for type 3 to return true; any other
 				// context returns false.
@@ -494,7 +494,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 				}
 				return false;
 			}
-			if (base.ThisApplication.Context2.Product.Type == (REXInterfaceType)4)
+			if (base.ThisApplication.Context2.Product.Type == REXInterfaceType.Robot)
 			{
 				if (base.ExtensionContext.Control.RunContext == "")
 				{
@@ -504,7 +504,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 			}
 			return null;
 		}
-		if (CommandStruct.Command == (REXCommandType)7)
+		if (CommandStruct.Command == REXCommandType.Command)
 		{
 			// onRunFlag is set only while m_RobotFactory.Run is executing in OnRun, so a refresh
 			// the host sends during that run does not reload the factory or rebuild the dialogs
@@ -622,7 +622,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 	public void GenerateError(string s, REXErrorLevel level)
 	{
 		base.System.SystemBase.Errors.AddError("MyError", s, null, level);
-		if (level == (REXErrorLevel)4)
+		if (level == REXErrorLevel.Critical)
 		{
 			MessageBox.Show(base.ThisApplication.GetExtension().GetWindowForParent(), s, Texts.REX_ModuleDescription, MessageBoxButtons.OK);
 			base.ExtensionContext.Control.ShowErrorsDialog = false;
@@ -665,7 +665,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 	/// </summary>
 	private void SetCodeDependentDialogs()
 	{
-		if (base.ThisApplication.Context2.Product.Type == (REXInterfaceType)4)
+		if (base.ThisApplication.Context2.Product.Type == REXInterfaceType.Robot)
 		{
 			if (m_DataRef.Selection.beamType == Data.SelectionParams.BeamType.web)
 			{

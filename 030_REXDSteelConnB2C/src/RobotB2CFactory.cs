@@ -42,7 +42,7 @@ namespace REX.DSteelConnB2C
         /// BaseFromInterface must get the same value, or a read followed by a write changes
         /// dimensions.
         /// </summary>
-        public EUnitType enumUnits = (EUnitType)10;
+        public EUnitType enumUnits = EUnitType.Dimensions_ConnectionDim;
 
 
         JointCodeNumber m_CodeNumber;
