@@ -100,12 +100,12 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			InitializeComponent();
 			// The joint-name control is created and hosted only when the product type differs from
 			// interface type 1.
-			if ((REXInterfaceType)1 != base.ThisExtension.ThisApplication.Context2.Product.Type)
+			if (REXInterfaceType.Revit != base.ThisExtension.ThisApplication.Context2.Product.Type)
 			{
 				m_UsrCtrlRobotJointNoName = new UserControlJointNoName(base.ThisExtension);
 				jointNoNamePanel.Controls.Add(m_UsrCtrlRobotJointNoName);
 			}
-			EUnitType unitType = (EUnitType)10;
+			EUnitType unitType = EUnitType.Dimensions_ConnectionDim;
 			m_dfm = ((Extension)base.ThisExtension).DFM;
 			// The callbacks passed here run when a profile changes, and they keep ChordType and
 			// the drawing in step with the bars.
@@ -117,12 +117,12 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 
 		public void SetLayout()
 		{
-			m_dfm.AddUnitObject(aEditBox, (EUnitType)10, 1);
+			m_dfm.AddUnitObject(aEditBox, EUnitType.Dimensions_ConnectionDim, 1);
 			// This keeps the weld size a above zero by setting a base minimum of 1E-12.
 			m_dfm.SetBaseMinValue(aEditBox, true, 1E-12);
 			// The joint-name control exists only for this product type; otherwise the field stays
 			// null. SetLayout, SetDialog and SetData all repeat the same check before using it.
-			if ((REXInterfaceType)1 != base.ThisExtension.ThisApplication.Context2.Product.Type)
+			if (REXInterfaceType.Revit != base.ThisExtension.ThisApplication.Context2.Product.Type)
 			{
 				m_UsrCtrlRobotJointNoName.SetLayout();
 			}
@@ -143,7 +143,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			// change. That way posts, diagonals, eccentricity and the drawing are re-applied even
 			// when the same joint type is loaded again.
 			m_Type = Data.TubeType.tube_NONE;
-			if ((REXInterfaceType)1 != base.ThisExtension.ThisApplication.Context2.Product.Type)
+			if (REXInterfaceType.Revit != base.ThisExtension.ThisApplication.Context2.Product.Type)
 			{
 				m_UsrCtrlRobotJointNoName.SetDialog();
 			}
@@ -190,7 +190,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 		/// </summary>
 		public void SetData()
 		{
-			if ((REXInterfaceType)1 != base.ThisExtension.ThisApplication.Context2.Product.Type)
+			if (REXInterfaceType.Revit != base.ThisExtension.ThisApplication.Context2.Product.Type)
 			{
 				m_UsrCtrlRobotJointNoName.SetData();
 			}
@@ -1417,7 +1417,7 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 					enable = m_Type == Data.TubeType.tube_K || m_Type == Data.TubeType.tube_KT || m_Type == Data.TubeType.tube_N;
 					EccentrityLabel.Enabled = enable;
 					e0EditBox.Enabled = enable;
-					e0EditBox.OnDisableAction = enable ? (EOnDisable)0 : (EOnDisable)1;
+					e0EditBox.OnDisableAction = enable ? EOnDisable.ReadOnly : EOnDisable.Hidden;
 					EccentrityLabel.Enabled = enable;
 					e0IndexLabel.Enabled = enable;
 					// With no joint type the diagonals page is hidden. Layout.Update then applies
@@ -1670,12 +1670,12 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			e0EditBox.MaxTokens = 0;
 			e0EditBox.MinTokens = 0;
 			e0EditBox.Name = "e0EditBox";
-			e0EditBox.OnDisableAction = (EOnDisable)0;
+			e0EditBox.OnDisableAction = EOnDisable.ReadOnly;
 			e0EditBox.OriginalTextOnEnter = true;
 			e0EditBox.RangeMax = 0.0;
 			e0EditBox.RangeMin = 0.0;
 			e0EditBox.RememberCorrect = true;
-			e0EditBox.RoundingFractional = (EFractialRound)0;
+			e0EditBox.RoundingFractional = EFractialRound.None;
 			e0EditBox.RoundingIncrement = 1E-08;
 			e0EditBox.Separator = ".";
 			e0EditBox.Leave += new EventHandler(e0EditBox_Leave);
@@ -1737,12 +1737,12 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
 			aEditBox.MaxTokens = 0;
 			aEditBox.MinTokens = 0;
 			aEditBox.Name = "aEditBox";
-			aEditBox.OnDisableAction = (EOnDisable)0;
+			aEditBox.OnDisableAction = EOnDisable.ReadOnly;
 			aEditBox.OriginalTextOnEnter = true;
 			aEditBox.RangeMax = 0.0;
 			aEditBox.RangeMin = 0.0;
 			aEditBox.RememberCorrect = true;
-			aEditBox.RoundingFractional = (EFractialRound)0;
+			aEditBox.RoundingFractional = EFractialRound.None;
 			aEditBox.RoundingIncrement = 1E-08;
 			aEditBox.Separator = ".";
 			// BarWeldsLabel
