@@ -63,8 +63,8 @@ internal class UserControlCodeParams : UserControlBaseClass
 
 	protected override void InitializeControl_Common()
 	{
-		base.DFM.AddUnitObject(miEditBox, (EUnitType)57, 1);
-		base.DFM.AddUnitObject(ksEditBox, (EUnitType)57, 1);
+		base.DFM.AddUnitObject(miEditBox, EUnitType.Other_Coefficient, 1);
+		base.DFM.AddUnitObject(ksEditBox, EUnitType.Other_Coefficient, 1);
 		// A lower bound of 1e-12 in base units keeps both factors above zero.
 		base.DFM.SetBaseMinValue(miEditBox, true, 1e-12);
 		base.DFM.SetBaseMinValue(ksEditBox, true, 1e-12);

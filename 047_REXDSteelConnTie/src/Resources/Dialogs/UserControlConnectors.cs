@@ -100,7 +100,7 @@ internal class UserControlConnectors : UserControlBaseClass
 		boltsParametersControl.ThisExtension = base.ThisExtension;
 		boltsParametersControl.InitializeControl_Common();
 		REXDFM dFM = base.ThisExtension.DFM;
-		EUnitType base_type = (EUnitType)10;
+		EUnitType base_type = EUnitType.Dimensions_ConnectionDim;
 		dFM.AddUnitObject(awEditBox, base_type, 1);
 		dFM.AddUnitObject(asEditBox, base_type, 1);
 		dFM.SetBaseMinValue(awEditBox, true, 1e-12);
