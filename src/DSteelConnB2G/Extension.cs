@@ -465,7 +465,7 @@ namespace REX.DSteelConnB2G
 
         public override bool OnCanClose(REXCanCloseType Type)
         {
-            if (Type == REXCanCloseType.Check || Type == (REXCanCloseType)0)
+            if (Type == REXCanCloseType.Check || Type == REXCanCloseType.Close)
             {
                 return true;
             }

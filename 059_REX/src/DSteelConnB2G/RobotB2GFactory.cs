@@ -50,7 +50,7 @@ namespace REX.DSteelConnB2G
         /// Unit type used for every length conversion in this class, in both directions, so values
         /// read and written use the same scale.
         /// </summary>
-        public Autodesk.REX.Framework.EUnitType enumUnits = (Autodesk.REX.Framework.EUnitType)10;
+        public Autodesk.REX.Framework.EUnitType enumUnits = Autodesk.REX.Framework.EUnitType.Dimensions_ConnectionDim;
 
         public RobotB2GFactory(REXExtension Extension) :
             base(Extension)

@@ -237,7 +237,7 @@ namespace REX.DSteelConnComponents
 			m_Angle.center = CentralCheckBox.Checked;
 
 			// boltsType is global to the joint, not per angle.
-			m_Data.Global.boltsType = (cm66PositionComboBox.SelectedIndex == 0) ? (Data.GlobalParams.BoltsType)0 : (Data.GlobalParams.BoltsType)1;
+			m_Data.Global.boltsType = (cm66PositionComboBox.SelectedIndex == 0) ? Data.GlobalParams.BoltsType.vertical : Data.GlobalParams.BoltsType.horizontal;
 
 			if (REXInterfaceType.REX_REVIT == m_InterfaceType)
 			{
@@ -415,7 +415,7 @@ namespace REX.DSteelConnComponents
 
 			var comboBox = sender as ComboBoxImage;
 
-			Data.GlobalParams.BoltsType bolts = (comboBox.SelectedIndex == 0) ? (Data.GlobalParams.BoltsType)0 : (Data.GlobalParams.BoltsType)1;
+			Data.GlobalParams.BoltsType bolts = (comboBox.SelectedIndex == 0) ? Data.GlobalParams.BoltsType.vertical : Data.GlobalParams.BoltsType.horizontal;
 			// Swap rows and columns only on a real change of bolt type, so picking the same item
 			// again does not swap them back.
 			if (bolts != m_Data.Global.boltsType)

@@ -18,7 +18,7 @@ namespace REX.DSteelConnComponents;
 /// </summary>
 public class UsrCtrlWelds : REXExtensionControl, RassExtensionDialInterface
 {
-	private const EUnitType WeldUnitType = (EUnitType)10;
+	private const EUnitType WeldUnitType = EUnitType.Dimensions_ConnectionDim;
 
 	private Data m_Data;
 
