@@ -226,8 +226,7 @@ namespace App.SteelConnection
         {
             Plane plane = new Plane(basePlane);
             plane.d += offset;
-            Point3d result = plane.IntersectPlane(firstPlane, secondPlane);
-            return result;
+            return plane.IntersectPlane(firstPlane, secondPlane);
         }
 
         void OnMinimumDepthChanged(object sender, EventArgs e)
