@@ -640,7 +640,7 @@ namespace RotatedEndPlateConnections
                 faceAngle = 1.5707963267948966 - cathetus;
                 if (faceAngle != 0.0)
                 {
-                    haunchOffset = Math.Abs((double) ((this.SecondaryComboParameter.NumericValue * 2.0) / Math.Sin(faceAngle)));
+                    haunchOffset = Math.Abs((this.SecondaryComboParameter.NumericValue * 2.0) / Math.Sin(faceAngle));
                 }
                 else
                 {
@@ -648,7 +648,7 @@ namespace RotatedEndPlateConnections
                 }
                 if ((cathetus != 0.0) && (faceAngle != 0.0))
                 {
-                    topFaceRun = Math.Abs((double) ((Math.Sin(cathetus) / Math.Sin(faceAngle)) * haunchOffset));
+                    topFaceRun = Math.Abs((Math.Sin(cathetus) / Math.Sin(faceAngle)) * haunchOffset);
                 }
                 else
                 {
@@ -693,9 +693,9 @@ namespace RotatedEndPlateConnections
             // tilt from X. The top one uses the plate thickness times sine; the bottom one divides
             // by sine, which is undefined when the face is exactly parallel to X.
             double topFaceTilt = this.connectionMatrix.XVector.AngleBy(new Vector3d(this.planes[1].x, this.planes[1].y, this.planes[1].z)) - 1.5707963267948966;
-            topFaceRun = Math.Abs((double) (this.TopPlateWidthParameter.NumericValue * Math.Sin(topFaceTilt)));
+            topFaceRun = Math.Abs(this.TopPlateWidthParameter.NumericValue * Math.Sin(topFaceTilt));
             double bottomFaceTilt = this.connectionMatrix.XVector.AngleBy(new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z)) - 1.5707963267948966;
-            bottomFaceRun = Math.Abs((double) (this.BottomPlateParameter.NumericValue / Math.Sin(bottomFaceTilt)));
+            bottomFaceRun = Math.Abs(this.BottomPlateParameter.NumericValue / Math.Sin(bottomFaceTilt));
             if (this.HasTopPlateFlag.NumericValue != 0.0)
             {
                 a.Move((Vector3d) (this.connectionMatrix.XVector * topFaceRun));
@@ -967,7 +967,7 @@ namespace RotatedEndPlateConnections
             WeldAutoWay arg = autoWeld.GetWay();
             // Fragments shorter than twice the insert's local Z extent are dropped. For example a
             // 10 unit thick insert keeps only edges longer than 20.
-            double endPlateWeldMinFragment = Math.Abs((double) (insert.MinBPoint.z - insert.MaxBPoint.z)) * 2.0;
+            double endPlateWeldMinFragment = Math.Abs(insert.MinBPoint.z - insert.MaxBPoint.z) * 2.0;
             this.FilterFragmentsOnPlane(ref arg, z, endPlateWeldMinFragment, plane);
             autoWeld.Update(true);
             RbcsAutoWeld weld2 = this.connection.GetAutoWeld();
@@ -983,7 +983,7 @@ namespace RotatedEndPlateConnections
             Plane plane2 = new Plane(point2, insert.Direction);
             Plane plane3 = new Plane(this.planes[10]);
             arg = weld2.GetWay();
-            double firstPartWeldMinFragment = Math.Abs((double) (insert.MinBPoint.z - insert.MaxBPoint.z)) * 2.0;
+            double firstPartWeldMinFragment = Math.Abs(insert.MinBPoint.z - insert.MaxBPoint.z) * 2.0;
             this.FilterFragmentsBetweenPlanes(ref arg, v, firstPartWeldMinFragment, plane3, plane2);
             weld2.Update(true);
             RbcsAutoWeld weld3 = this.connection.GetAutoWeld();
@@ -995,7 +995,7 @@ namespace RotatedEndPlateConnections
             Vector3d vector2 = new Vector3d(1.0, 0.0, 0.0);
             vector2.TransformBy(insert.Matrix);
             arg = weld3.GetWay();
-            double middlePartWeldMinFragment = Math.Abs((double) (insert.MinBPoint.z - insert.MaxBPoint.z)) * 2.0;
+            double middlePartWeldMinFragment = Math.Abs(insert.MinBPoint.z - insert.MaxBPoint.z) * 2.0;
             this.FilterFragmentsByDirection(ref arg, vector2, middlePartWeldMinFragment);
             weld3.Update(true);
             RbcsAutoWeld weld4 = this.connection.GetAutoWeld();
@@ -1009,7 +1009,7 @@ namespace RotatedEndPlateConnections
             point.TransformBy(insert.Matrix);
             Plane plane4 = new Plane(point, insert.Direction);
             arg = weld4.GetWay();
-            double memberWeldMinFragment = Math.Abs((double) (insert.MinBPoint.z - insert.MaxBPoint.z)) * 2.0;
+            double memberWeldMinFragment = Math.Abs(insert.MinBPoint.z - insert.MaxBPoint.z) * 2.0;
             this.FilterFragmentsOnPlane(ref arg, vector3, memberWeldMinFragment, plane4);
             weld4.Update(true);
         }
@@ -1163,7 +1163,7 @@ namespace RotatedEndPlateConnections
             Vector3d z = new Vector3d(1.0, 0.0, 0.0);
             z.TransformBy(rib.Matrix);
             WeldAutoWay arg = weld2.GetWay();
-            double middlePartWeldMinFragment = Math.Abs((double) (rib.MinBPoint.z - rib.MaxBPoint.z)) * 2.0;
+            double middlePartWeldMinFragment = Math.Abs(rib.MinBPoint.z - rib.MaxBPoint.z) * 2.0;
             this.FilterFragmentsByDirection(ref arg, z, middlePartWeldMinFragment);
             weld2.Update(true);
             RbcsUserWeld weld3 = this.connection.GetUserWeld();
