@@ -1171,18 +1171,18 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
         /// </summary>
         public void SetProperPicture()
         {
-            Image image = null;
-            Image image2 = null;
-            Image image3 = null;
-            Image image4 = null;
-            Image image5 = null;
-            Image image6 = null;
-            Image image7 = null;
-            Image image8 = null;
-            Image image9 = null;
-            Image image10 = null;
-            Image image11 = null;
-            Image image12 = null;
+            Image post = null;
+            Image chord = null;
+            Image diagLeft = null;
+            Image diagRight = null;
+            Image axisPost = null;
+            Image axisDiagLeft = null;
+            Image axisDiagRight = null;
+            Image transPlateLeft = null;
+            Image transPlate = null;
+            Image stiffWebPost = null;
+            Image stiffWebDiagLeft = null;
+            Image stiffWebDiagRight = null;
             // The chord background follows m_ChordType, set through ChordType. Every other layer
             // reads m_Data.global.tubeType.
             switch (m_ChordType)
@@ -1190,31 +1190,31 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                 case Data.ChordProfType.chord_Prof_O:
                     if (m_Data.global.tubeType == Data.TubeType.tube_X)
                     {
-                        image2 = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Diagonal_TypeX_Chord_Prof_O;
+                        chord = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Diagonal_TypeX_Chord_Prof_O;
                     }
                     else
                     {
-                        image2 = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Diagonal_Chord_Prof_O;
+                        chord = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Diagonal_Chord_Prof_O;
                     }
                     break;
                 case Data.ChordProfType.chord_Prof_R:
                     if (m_Data.global.tubeType == Data.TubeType.tube_X)
                     {
-                        image2 = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Diagonal_TypeX_Chord_Prof_R;
+                        chord = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Diagonal_TypeX_Chord_Prof_R;
                     }
                     else
                     {
-                        image2 = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Diagonal_Chord_Prof_R;
+                        chord = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Diagonal_Chord_Prof_R;
                     }
                     break;
                 case Data.ChordProfType.chord_Prof_I:
                     if (m_Data.global.tubeType == Data.TubeType.tube_X)
                     {
-                        image2 = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Diagonal_TypeX_Chord_Prof_I;
+                        chord = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Diagonal_TypeX_Chord_Prof_I;
                     }
                     else
                     {
-                        image2 = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Diagonal_Chord_Prof_I;
+                        chord = global::REX.DSteelConnTubeTruss.Properties.Resources.BMP_Diagonal_Chord_Prof_I;
                     }
                     break;
             }
@@ -1226,63 +1226,63 @@ namespace REX.DSteelConnTubeTruss.Resources.Dialogs
                 // on top.
                 Bitmap bitmap = new Bitmap(pictureBox.Width, pictureBox.Height);
                 Graphics graphics = Graphics.FromImage(bitmap);
-                graphics.DrawImage(image2, 0, 0);
-                image = DrawPost();
-                image3 = DrawDiagLeft();
-                image4 = DrawDiagRight();
-                image5 = DrawAxisPost();
-                image6 = DrawAxisDiagLeft();
-                image7 = DrawAxisDiagRight();
-                image10 = DrawStiffWebPost();
-                image11 = DrawStiffWebDiagLeft();
-                image12 = DrawStiffWebDiagRight();
-                image8 = DrawTransPlateLeft();
-                image9 = DrawTransPlate();
+                graphics.DrawImage(chord, 0, 0);
+                post = DrawPost();
+                diagLeft = DrawDiagLeft();
+                diagRight = DrawDiagRight();
+                axisPost = DrawAxisPost();
+                axisDiagLeft = DrawAxisDiagLeft();
+                axisDiagRight = DrawAxisDiagRight();
+                stiffWebPost = DrawStiffWebPost();
+                stiffWebDiagLeft = DrawStiffWebDiagLeft();
+                stiffWebDiagRight = DrawStiffWebDiagRight();
+                transPlateLeft = DrawTransPlateLeft();
+                transPlate = DrawTransPlate();
                 // A layer builder returns null when its element is switched off or has no picture
                 // for the joint type. Those layers are skipped.
-                if (image != null)
+                if (post != null)
                 {
-                    graphics.DrawImage(image, 0, 0);
+                    graphics.DrawImage(post, 0, 0);
                 }
-                if (image5 != null)
+                if (axisPost != null)
                 {
-                    graphics.DrawImage(image5, 0, 0);
+                    graphics.DrawImage(axisPost, 0, 0);
                 }
-                if (image10 != null)
+                if (stiffWebPost != null)
                 {
-                    graphics.DrawImage(image10, 0, 0);
+                    graphics.DrawImage(stiffWebPost, 0, 0);
                 }
-                if (image3 != null)
+                if (diagLeft != null)
                 {
-                    graphics.DrawImage(image3, 0, 0);
+                    graphics.DrawImage(diagLeft, 0, 0);
                 }
-                if (image6 != null)
+                if (axisDiagLeft != null)
                 {
-                    graphics.DrawImage(image6, 0, 0);
+                    graphics.DrawImage(axisDiagLeft, 0, 0);
                 }
-                if (image11 != null)
+                if (stiffWebDiagLeft != null)
                 {
-                    graphics.DrawImage(image11, 0, 0);
+                    graphics.DrawImage(stiffWebDiagLeft, 0, 0);
                 }
-                if (image4 != null)
+                if (diagRight != null)
                 {
-                    graphics.DrawImage(image4, 0, 0);
+                    graphics.DrawImage(diagRight, 0, 0);
                 }
-                if (image7 != null)
+                if (axisDiagRight != null)
                 {
-                    graphics.DrawImage(image7, 0, 0);
+                    graphics.DrawImage(axisDiagRight, 0, 0);
                 }
-                if (image12 != null)
+                if (stiffWebDiagRight != null)
                 {
-                    graphics.DrawImage(image12, 0, 0);
+                    graphics.DrawImage(stiffWebDiagRight, 0, 0);
                 }
-                if (image8 != null)
+                if (transPlateLeft != null)
                 {
-                    graphics.DrawImage(image8, 0, 0);
+                    graphics.DrawImage(transPlateLeft, 0, 0);
                 }
-                if (image9 != null)
+                if (transPlate != null)
                 {
-                    graphics.DrawImage(image9, 0, 0);
+                    graphics.DrawImage(transPlate, 0, 0);
                 }
                 // X joints draw only the vertical bracket. The horizontal bracket layer exists for
                 // the other types only.
