@@ -264,42 +264,42 @@ namespace RotatedEndPlateConnections
                 this.FitProfileToPlane(this.connection.BaseCollection[1], this.planes[1]);
                 this.connection.BaseCollection[1].Update(false);
             }
-            RbcsPlate plate = this.connection.GetPlate();
-            RbcsPlate plate3 = this.connection.GetPlate();
+            RbcsPlate firstEndPlate = this.connection.GetPlate();
+            RbcsPlate secondEndPlate = this.connection.GetPlate();
             Point3d pOut = new Point3d(pIn3X.MiddlePoint(pIn4X));
             Point3d point3 = new Point3d(pIn3X.MiddlePoint(pIn4X));
             // The first end plate is shifted back along -Z by its own thickness so the two plates
             // lie back to back on the joint plane.
             pOut.Move((Vector3d) (this.connectionMatrix.ZVector * -this.SecondaryComboParameter.NumericValue));
-            plate.Matrix.mPoint = pOut;
-            plate.InsertSurf = 1;
-            plate.Normal = this.connectionMatrix.ZVector;
-            plate.Direction = this.connectionMatrix.XVector;
-            plate.Thick = this.SecondaryComboParameter.NumericValue;
-            plate.With = this.WidthParameter.NumericValue;
-            plate.Length = this.HeightParameter.NumericValue;
-            plate.Material = this.EnumChoiceParameter.TextValue;
-            plate.Family = RbcsCommon.DfFamPl;
-            plate.isSubPart = 1;
+            firstEndPlate.Matrix.mPoint = pOut;
+            firstEndPlate.InsertSurf = 1;
+            firstEndPlate.Normal = this.connectionMatrix.ZVector;
+            firstEndPlate.Direction = this.connectionMatrix.XVector;
+            firstEndPlate.Thick = this.SecondaryComboParameter.NumericValue;
+            firstEndPlate.With = this.WidthParameter.NumericValue;
+            firstEndPlate.Length = this.HeightParameter.NumericValue;
+            firstEndPlate.Material = this.EnumChoiceParameter.TextValue;
+            firstEndPlate.Family = RbcsCommon.DfFamPl;
+            firstEndPlate.isSubPart = 1;
             // Each plate is updated twice, first with true and then with false, and ribs and
             // inserts follow the same pattern. Keep the pair in this order when adding parts.
-            plate.Update(true);
-            plate.Update(false);
-            plate3.Matrix.mPoint = point3;
-            plate3.InsertSurf = 1;
-            plate3.Normal = this.connectionMatrix.ZVector;
-            plate3.Direction = this.connectionMatrix.XVector;
-            plate3.Thick = this.SecondaryComboParameter.NumericValue;
-            plate3.With = this.WidthParameter.NumericValue;
-            plate3.Length = this.HeightParameter.NumericValue;
-            plate3.Material = this.EnumChoiceParameter.TextValue;
-            plate3.Family = RbcsCommon.DfFamPl;
-            plate3.isSubPart = 1;
-            plate3.Update(true);
-            plate3.Update(false);
-            RbcsCollection<Point3d> collection = new RbcsCollection<Point3d>();
-            RbcsCollection<Point3d> collection2 = new RbcsCollection<Point3d>();
-            RbcsCollection<Point3d> collection3 = new RbcsCollection<Point3d>();
+            firstEndPlate.Update(true);
+            firstEndPlate.Update(false);
+            secondEndPlate.Matrix.mPoint = point3;
+            secondEndPlate.InsertSurf = 1;
+            secondEndPlate.Normal = this.connectionMatrix.ZVector;
+            secondEndPlate.Direction = this.connectionMatrix.XVector;
+            secondEndPlate.Thick = this.SecondaryComboParameter.NumericValue;
+            secondEndPlate.With = this.WidthParameter.NumericValue;
+            secondEndPlate.Length = this.HeightParameter.NumericValue;
+            secondEndPlate.Material = this.EnumChoiceParameter.TextValue;
+            secondEndPlate.Family = RbcsCommon.DfFamPl;
+            secondEndPlate.isSubPart = 1;
+            secondEndPlate.Update(true);
+            secondEndPlate.Update(false);
+            RbcsCollection<Point3d> plusYCorners = new RbcsCollection<Point3d>();
+            RbcsCollection<Point3d> minusYCorners = new RbcsCollection<Point3d>();
+            RbcsCollection<Point3d> ribOrigins = new RbcsCollection<Point3d>();
             RbcsCollection<Plane> collection4 = new RbcsCollection<Plane>();
             RbcsCollection<Plane> collection5 = new RbcsCollection<Plane>();
             Point3d a = new Point3d();
@@ -313,17 +313,17 @@ namespace RotatedEndPlateConnections
             // with the connection X as its normal. All rib outlines are drawn in this plane.
             a = this.planes[2].IntersectPlane(this.planes[0], this.planes[5]);
             this.sectionPlane = new Plane(a, this.connectionMatrix.XVector);
-            // collection holds the four rib corners on the planes[7] side and collection2 the four
+            // plusYCorners holds the four rib corners on the planes[7] side and minusYCorners the four
             // on the planes[6] side. Both are listed in the order outer-inner face, then back,
             // then inner face, then back.
-            collection.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[10], this.planes[8])));
-            collection.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[10], this.planes[7])));
-            collection.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[9], this.planes[7])));
-            collection.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[9], this.planes[8])));
-            collection2.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[10], this.planes[5])));
-            collection2.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[10], this.planes[6])));
-            collection2.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[9], this.planes[6])));
-            collection2.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[9], this.planes[5])));
+            plusYCorners.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[10], this.planes[8])));
+            plusYCorners.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[10], this.planes[7])));
+            plusYCorners.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[9], this.planes[7])));
+            plusYCorners.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[9], this.planes[8])));
+            minusYCorners.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[10], this.planes[5])));
+            minusYCorners.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[10], this.planes[6])));
+            minusYCorners.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[9], this.planes[6])));
+            minusYCorners.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[9], this.planes[5])));
             // For SecID 25 sections, cornerOffsetFactor = 0.14 and quarterFlangeWidth = bf/4 give a rib corner offset cornerOffset =
             // 0.14 * bf/4. For example bf = 200 gives 7. Every other section keeps cornerOffset = 0.
             if (this.connection.BaseCollection[1].SecID == 0x19)
@@ -378,53 +378,53 @@ namespace RotatedEndPlateConnections
             {
                 this.connection.Origin.Move((Vector3d) (this.connectionMatrix.YVector * (this.connection.BaseCollection[1].Vy / 2.0)), out a);
                 a = a.Project(this.sectionPlane);
-                collection[0].Move((Vector3d) (this.connectionMatrix.ZVector * cornerOffset));
-                collection[3].Move((Vector3d) (this.connectionMatrix.ZVector * -cornerOffset));
+                plusYCorners[0].Move((Vector3d) (this.connectionMatrix.ZVector * cornerOffset));
+                plusYCorners[3].Move((Vector3d) (this.connectionMatrix.ZVector * -cornerOffset));
                 a = a.Project(this.planes[10], this.connectionMatrix.ZVector);
-                vector = new Vector3d(collection[0], a);
+                vector = new Vector3d(plusYCorners[0], a);
                 vector.unitVector();
-                collection[1] = new Point3d(a.Project(this.planes[7], vector));
+                plusYCorners[1] = new Point3d(a.Project(this.planes[7], vector));
                 vector3 = new Vector3d();
                 // The inverted Z is computed once here and reused for the planes[9] projection on
                 // the second rib below, which is why vector3 is declared outside this block.
                 this.connectionMatrix.ZVector.Invert(out vector3);
                 a = a.Project(this.planes[9], vector3);
-                vector = new Vector3d(collection[3], a);
+                vector = new Vector3d(plusYCorners[3], a);
                 vector.unitVector();
-                collection[2] = new Point3d(a.Project(this.planes[7], vector));
+                plusYCorners[2] = new Point3d(a.Project(this.planes[7], vector));
                 this.connection.Origin.Move((Vector3d) (this.connectionMatrix.YVector * -(this.connection.BaseCollection[1].Vy / 2.0)), out a);
                 a = a.Project(this.sectionPlane);
-                collection2[0].Move((Vector3d) (this.connectionMatrix.ZVector * cornerOffset));
-                collection2[3].Move((Vector3d) (this.connectionMatrix.ZVector * -cornerOffset));
+                minusYCorners[0].Move((Vector3d) (this.connectionMatrix.ZVector * cornerOffset));
+                minusYCorners[3].Move((Vector3d) (this.connectionMatrix.ZVector * -cornerOffset));
                 a = a.Project(this.planes[10], this.connectionMatrix.ZVector);
-                vector = new Vector3d(collection2[0], a);
+                vector = new Vector3d(minusYCorners[0], a);
                 vector.unitVector();
-                collection2[1] = new Point3d(a.Project(this.planes[6], vector));
+                minusYCorners[1] = new Point3d(a.Project(this.planes[6], vector));
                 a = a.Project(this.planes[9], vector3);
-                vector = new Vector3d(collection2[3], a);
+                vector = new Vector3d(minusYCorners[3], a);
                 vector.unitVector();
-                collection2[2] = new Point3d(a.Project(this.planes[6], vector));
+                minusYCorners[2] = new Point3d(a.Project(this.planes[6], vector));
             }
             // plane is planes[6] pulled in by the rib width (LengthParameter), so ribs end that
             // far from the vertical plane. The same offset is then applied to planes[7].
             plane.d -= this.LengthParameter.NumericValue;
-            collection5.Add(this.GetCutPlane(collection2[0], collection2[1]));
-            collection5.Add(this.GetCutPlane(collection2[2], collection2[3]));
+            collection5.Add(this.GetCutPlane(minusYCorners[0], minusYCorners[1]));
+            collection5.Add(this.GetCutPlane(minusYCorners[2], minusYCorners[3]));
             collection5.Add(new Plane(this.planes[6]));
             collection5.Add(new Plane(plane));
             plane = new Plane(this.planes[7]);
             plane.d -= this.LengthParameter.NumericValue;
-            collection4.Add(this.GetCutPlane(collection[0], collection[1]));
-            collection4.Add(this.GetCutPlane(collection[2], collection[3]));
+            collection4.Add(this.GetCutPlane(plusYCorners[0], plusYCorners[1]));
+            collection4.Add(this.GetCutPlane(plusYCorners[2], plusYCorners[3]));
             collection4.Add(new Plane(this.planes[7]));
             collection4.Add(new Plane(plane));
             // Rib end corners are recomputed as intersections with the cut planes, so ribLength
             // follows the sloped edges rather than the raw face distance.
-            collection[0] = this.sectionPlane.IntersectPlane(collection4[0], collection4[3]);
-            collection[3] = this.sectionPlane.IntersectPlane(collection4[1], collection4[3]);
-            collection2[0] = this.sectionPlane.IntersectPlane(collection5[0], collection5[3]);
-            collection2[3] = this.sectionPlane.IntersectPlane(collection5[1], collection5[3]);
-            double ribLength = collection[0].DistTo(collection[3]);
+            plusYCorners[0] = this.sectionPlane.IntersectPlane(collection4[0], collection4[3]);
+            plusYCorners[3] = this.sectionPlane.IntersectPlane(collection4[1], collection4[3]);
+            minusYCorners[0] = this.sectionPlane.IntersectPlane(collection5[0], collection5[3]);
+            minusYCorners[3] = this.sectionPlane.IntersectPlane(collection5[1], collection5[3]);
+            double ribLength = plusYCorners[0].DistTo(plusYCorners[3]);
             point2 = new Point3d(this.planes[8].IntersectPlane(this.planes[10], this.sectionPlane));
             Point3d point13 = new Point3d(this.planes[5].IntersectPlane(this.planes[10], this.sectionPlane));
             Point3d point = new Point3d(this.planes[8].IntersectPlane(this.planes[0], this.sectionPlane));
@@ -476,111 +476,111 @@ namespace RotatedEndPlateConnections
             // rib width plus half the web either side along Y.
             Point3d point8 = new Point3d(point5.MiddlePoint(point6));
             point8.Move((Vector3d) (this.connectionMatrix.ZVector * (-ribShortening / 2.0)));
-            collection3.Add(new Point3d(point8));
-            // The same Point3d instance goes into both slots, so moving collection3[0] also
-            // affects collection3[1]. This Add differs from the copy made on the line above.
-            collection3.Add(point8);
-            collection3[0].Move((Vector3d) (this.connectionMatrix.YVector * ((this.LengthParameter.NumericValue / 2.0) + (this.connection.BaseCollection[1].tw / 2.0))));
-            collection3[1].Move((Vector3d) (this.connectionMatrix.YVector * -((this.LengthParameter.NumericValue / 2.0) + (this.connection.BaseCollection[1].tw / 2.0))));
-            RbcsPart part;
-            RbcsPart part2;
+            ribOrigins.Add(new Point3d(point8));
+            // The same Point3d instance goes into both slots, so moving ribOrigins[0] also
+            // affects ribOrigins[1]. This Add differs from the copy made on the line above.
+            ribOrigins.Add(point8);
+            ribOrigins[0].Move((Vector3d) (this.connectionMatrix.YVector * ((this.LengthParameter.NumericValue / 2.0) + (this.connection.BaseCollection[1].tw / 2.0))));
+            ribOrigins[1].Move((Vector3d) (this.connectionMatrix.YVector * -((this.LengthParameter.NumericValue / 2.0) + (this.connection.BaseCollection[1].tw / 2.0))));
+            RbcsPart plusYRib;
+            RbcsPart minusYRib;
             // With the weld flag set, ribs are profiles of the WeldSizeParameter section and their
             // insert points are shifted by half their depth and flange. Otherwise they are plates
             // of width LengthParameter and thickness SizeComboParameter.
             if (this.HasWeldFlag.NumericValue != 0.0)
             {
-                part = this.connection.GetProfile();
-                part.Normal = this.connectionMatrix.XVector;
-                part.Direction = this.connectionMatrix.ZVector;
-                ((RbcsProfile) part).SPoint = collection3[0];
-                ((RbcsProfile) part).Matrix.mPoint = collection3[0];
-                ((RbcsProfile) part).Length = ribLength;
-                ((RbcsProfile) part).SecType = this.WeldSizeParameter.TextValue;
-                part.Family = RbcsCommon.DfFamPr;
-                part.Update(true);
-                part.Update(false);
-                collection3[0].Move((Vector3d) (this.connectionMatrix.ZVector * (-ribLength / 2.0)));
-                collection3[0].Move((Vector3d) (this.connectionMatrix.XVector * (-((RbcsProfile) part).d / 2.0)));
-                collection3[0].Move((Vector3d) (this.connectionMatrix.YVector * (((((RbcsProfile) part).bf / 2.0) - (this.connection.BaseCollection[1].bf / 4.0)) + (this.connection.BaseCollection[1].tw / 4.0))));
-                part2 = this.connection.GetProfile();
-                part2.Normal = this.connectionMatrix.XVector;
-                part2.Direction = this.connectionMatrix.ZVector;
-                ((RbcsProfile) part2).SPoint = collection3[1];
-                ((RbcsProfile) part2).Matrix.mPoint = collection3[1];
-                ((RbcsProfile) part2).Length = ribLength;
-                ((RbcsProfile) part2).SecType = this.WeldSizeParameter.TextValue;
-                part2.Family = RbcsCommon.DfFamPr;
-                part2.Update(true);
-                part2.Update(false);
-                collection3[1].Move((Vector3d) (this.connectionMatrix.ZVector * (-ribLength / 2.0)));
-                collection3[1].Move((Vector3d) (this.connectionMatrix.XVector * (-((RbcsProfile) part).d / 2.0)));
-                collection3[1].Move((Vector3d) (this.connectionMatrix.YVector * -(((((RbcsProfile) part).bf / 2.0) - (this.connection.BaseCollection[1].bf / 4.0)) + (this.connection.BaseCollection[1].tw / 4.0))));
+                plusYRib = this.connection.GetProfile();
+                plusYRib.Normal = this.connectionMatrix.XVector;
+                plusYRib.Direction = this.connectionMatrix.ZVector;
+                ((RbcsProfile) plusYRib).SPoint = ribOrigins[0];
+                ((RbcsProfile) plusYRib).Matrix.mPoint = ribOrigins[0];
+                ((RbcsProfile) plusYRib).Length = ribLength;
+                ((RbcsProfile) plusYRib).SecType = this.WeldSizeParameter.TextValue;
+                plusYRib.Family = RbcsCommon.DfFamPr;
+                plusYRib.Update(true);
+                plusYRib.Update(false);
+                ribOrigins[0].Move((Vector3d) (this.connectionMatrix.ZVector * (-ribLength / 2.0)));
+                ribOrigins[0].Move((Vector3d) (this.connectionMatrix.XVector * (-((RbcsProfile) plusYRib).d / 2.0)));
+                ribOrigins[0].Move((Vector3d) (this.connectionMatrix.YVector * (((((RbcsProfile) plusYRib).bf / 2.0) - (this.connection.BaseCollection[1].bf / 4.0)) + (this.connection.BaseCollection[1].tw / 4.0))));
+                minusYRib = this.connection.GetProfile();
+                minusYRib.Normal = this.connectionMatrix.XVector;
+                minusYRib.Direction = this.connectionMatrix.ZVector;
+                ((RbcsProfile) minusYRib).SPoint = ribOrigins[1];
+                ((RbcsProfile) minusYRib).Matrix.mPoint = ribOrigins[1];
+                ((RbcsProfile) minusYRib).Length = ribLength;
+                ((RbcsProfile) minusYRib).SecType = this.WeldSizeParameter.TextValue;
+                minusYRib.Family = RbcsCommon.DfFamPr;
+                minusYRib.Update(true);
+                minusYRib.Update(false);
+                ribOrigins[1].Move((Vector3d) (this.connectionMatrix.ZVector * (-ribLength / 2.0)));
+                ribOrigins[1].Move((Vector3d) (this.connectionMatrix.XVector * (-((RbcsProfile) plusYRib).d / 2.0)));
+                ribOrigins[1].Move((Vector3d) (this.connectionMatrix.YVector * -(((((RbcsProfile) plusYRib).bf / 2.0) - (this.connection.BaseCollection[1].bf / 4.0)) + (this.connection.BaseCollection[1].tw / 4.0))));
             }
             else
             {
-                part = this.connection.GetPlate();
-                part.Normal = this.connectionMatrix.XVector;
-                part.Direction = this.connectionMatrix.ZVector;
-                ((RbcsPlate) part).With = this.LengthParameter.NumericValue;
-                ((RbcsPlate) part).Length = ribLength;
-                ((RbcsPlate) part).Thick = this.SizeComboParameter.NumericValue;
-                ((RbcsPlate) part).InsertSurf = 1;
-                part.Family = RbcsCommon.DfFamPl;
-                part2 = this.connection.GetPlate();
-                part2.Normal = this.connectionMatrix.XVector;
-                part2.Direction = this.connectionMatrix.ZVector;
-                ((RbcsPlate) part2).With = this.LengthParameter.NumericValue;
-                ((RbcsPlate) part2).Length = ribLength;
-                ((RbcsPlate) part2).Thick = this.SizeComboParameter.NumericValue;
-                ((RbcsPlate) part2).InsertSurf = 1;
-                part2.Family = RbcsCommon.DfFamPl;
+                plusYRib = this.connection.GetPlate();
+                plusYRib.Normal = this.connectionMatrix.XVector;
+                plusYRib.Direction = this.connectionMatrix.ZVector;
+                ((RbcsPlate) plusYRib).With = this.LengthParameter.NumericValue;
+                ((RbcsPlate) plusYRib).Length = ribLength;
+                ((RbcsPlate) plusYRib).Thick = this.SizeComboParameter.NumericValue;
+                ((RbcsPlate) plusYRib).InsertSurf = 1;
+                plusYRib.Family = RbcsCommon.DfFamPl;
+                minusYRib = this.connection.GetPlate();
+                minusYRib.Normal = this.connectionMatrix.XVector;
+                minusYRib.Direction = this.connectionMatrix.ZVector;
+                ((RbcsPlate) minusYRib).With = this.LengthParameter.NumericValue;
+                ((RbcsPlate) minusYRib).Length = ribLength;
+                ((RbcsPlate) minusYRib).Thick = this.SizeComboParameter.NumericValue;
+                ((RbcsPlate) minusYRib).InsertSurf = 1;
+                minusYRib.Family = RbcsCommon.DfFamPl;
             }
             // Origin, material and sub-part type 3 are applied after the branch so both rib kinds
             // get them. Plate ribs receive no Update here; they are updated once their machinings
             // are attached further down.
-            part.Origin = collection3[0];
-            part.Material = this.EnumChoiceParameter.TextValue;
-            part.isSubPart = 3;
-            part2.Origin = collection3[1];
-            part2.Material = this.EnumChoiceParameter.TextValue;
-            part2.isSubPart = 3;
+            plusYRib.Origin = ribOrigins[0];
+            plusYRib.Material = this.EnumChoiceParameter.TextValue;
+            plusYRib.isSubPart = 3;
+            minusYRib.Origin = ribOrigins[1];
+            minusYRib.Material = this.EnumChoiceParameter.TextValue;
+            minusYRib.isSubPart = 3;
             Vector3d vector4 = new Vector3d();
             // The insert is placed on planes[1] along -X from the origin. As a profile it hangs
             // from that point; as a plate it is centred half its length along Z.
             this.connectionMatrix.XVector.Invert(out vector4);
             pIn = this.connection.Origin.Project(this.planes[1], vector4);
-            RbcsPart part3 = null;
+            RbcsPart insert = null;
             if (this.HasBoltFlag.NumericValue != 0.0)
             {
-                part3 = this.connection.GetProfile();
-                part3.Normal = this.connectionMatrix.XVector;
-                part3.Direction = this.connectionMatrix.ZVector;
-                ((RbcsProfile) part3).SPoint = pIn;
-                ((RbcsProfile) part3).Matrix.mPoint = pIn;
-                ((RbcsProfile) part3).Length = this.PlateOffsetParameter.NumericValue;
-                ((RbcsProfile) part3).SecType = this.BoltCountParameter.TextValue;
-                part3.Family = RbcsCommon.DfFamPr;
-                part3.Update(true);
-                part3.Update(false);
-                pIn.Move((Vector3d) (this.connectionMatrix.XVector * (((RbcsProfile) part3).d / 2.0)));
+                insert = this.connection.GetProfile();
+                insert.Normal = this.connectionMatrix.XVector;
+                insert.Direction = this.connectionMatrix.ZVector;
+                ((RbcsProfile) insert).SPoint = pIn;
+                ((RbcsProfile) insert).Matrix.mPoint = pIn;
+                ((RbcsProfile) insert).Length = this.PlateOffsetParameter.NumericValue;
+                ((RbcsProfile) insert).SecType = this.BoltCountParameter.TextValue;
+                insert.Family = RbcsCommon.DfFamPr;
+                insert.Update(true);
+                insert.Update(false);
+                pIn.Move((Vector3d) (this.connectionMatrix.XVector * (((RbcsProfile) insert).d / 2.0)));
             }
             else
             {
                 pIn.Move((Vector3d) (this.connectionMatrix.ZVector * (this.PlateOffsetParameter.NumericValue / 2.0)));
-                part3 = this.connection.GetPlate();
-                part3.Normal = this.connectionMatrix.XVector;
-                part3.Direction = this.connectionMatrix.ZVector;
-                ((RbcsPlate) part3).InsertSurf = 2;
-                ((RbcsPlate) part3).With = this.AlternatePlateParameter.NumericValue;
-                ((RbcsPlate) part3).Length = this.PlateOffsetParameter.NumericValue;
-                ((RbcsPlate) part3).Thick = this.StandardPlateParameter.NumericValue;
-                part3.Family = RbcsCommon.DfFamPl;
+                insert = this.connection.GetPlate();
+                insert.Normal = this.connectionMatrix.XVector;
+                insert.Direction = this.connectionMatrix.ZVector;
+                ((RbcsPlate) insert).InsertSurf = 2;
+                ((RbcsPlate) insert).With = this.AlternatePlateParameter.NumericValue;
+                ((RbcsPlate) insert).Length = this.PlateOffsetParameter.NumericValue;
+                ((RbcsPlate) insert).Thick = this.StandardPlateParameter.NumericValue;
+                insert.Family = RbcsCommon.DfFamPl;
             }
-            part3.Origin = pIn;
-            part3.Material = this.EnumChoiceParameter.TextValue;
-            part3.isSubPart = 1;
-            part3.Update(true);
-            part3.Update(false);
+            insert.Origin = pIn;
+            insert.Material = this.EnumChoiceParameter.TextValue;
+            insert.isSubPart = 1;
+            insert.Update(true);
+            insert.Update(false);
             double topFaceRun = 0.0;
             double bottomFaceRun = 0.0;
             double cathetus = 0.0;
@@ -589,15 +589,15 @@ namespace RotatedEndPlateConnections
             Vector3d vector5 = new Vector3d(this.connectionMatrix.ZVector);
             this.connectionMatrix.ZVector.Invert(out vector);
             Point3d point9 = new Point3d();
-            RbcsPlate plate4 = null;
-            RbcsPlate plate5 = null;
+            RbcsPlate bottomPlate = null;
+            RbcsPlate topPlate = null;
             // A bottom haunch plate is laid on planes[2]. haunchOffset = twice the end plate thickness
             // divided by the sine of the face's tilt from the X axis, and bottomFaceRun adds the extra run
             // caused by the tilt. For a face square to X (tilt 0, faceAngle = 90 degrees), haunchOffset = 2 *
             // thickness and bottomFaceRun = 0.
             if (this.HasBottomPlateFlag.NumericValue != 0.0)
             {
-                plate4 = this.connection.GetPlate();
+                bottomPlate = this.connection.GetPlate();
                 cathetus = this.connectionMatrix.XVector.AngleBy(new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z));
                 faceAngle = 1.5707963267948966 - cathetus;
                 // Guards the division when the face is parallel to X. The top plate test below
@@ -621,21 +621,21 @@ namespace RotatedEndPlateConnections
                 vector = this.connectionMatrix.YVector.ProdVector(new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z));
                 point9 = this.connection.Origin.Project(this.planes[2], this.connectionMatrix.XVector);
                 point9.Move((Vector3d) (vector * ((haunchOffset + bottomFaceRun) + (this.SecondaryPlateParameter.NumericValue / 2.0))));
-                plate4.Origin = point9;
-                plate4.Normal = new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z);
-                plate4.Direction = this.connectionMatrix.YVector;
-                plate4.With = this.SecondaryPlateParameter.NumericValue;
-                plate4.Length = this.BottomStiffenerParameter.NumericValue;
-                plate4.Material = this.EnumChoiceParameter.TextValue;
-                plate4.Thick = this.BottomPlateParameter.NumericValue;
-                plate4.Family = RbcsCommon.DfFamPl;
-                plate4.isSubPart = 4;
-                plate4.InsertSurf = 1;
-                plate4.Update(true);
+                bottomPlate.Origin = point9;
+                bottomPlate.Normal = new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z);
+                bottomPlate.Direction = this.connectionMatrix.YVector;
+                bottomPlate.With = this.SecondaryPlateParameter.NumericValue;
+                bottomPlate.Length = this.BottomStiffenerParameter.NumericValue;
+                bottomPlate.Material = this.EnumChoiceParameter.TextValue;
+                bottomPlate.Thick = this.BottomPlateParameter.NumericValue;
+                bottomPlate.Family = RbcsCommon.DfFamPl;
+                bottomPlate.isSubPart = 4;
+                bottomPlate.InsertSurf = 1;
+                bottomPlate.Update(true);
             }
             if (this.HasTopPlateFlag.NumericValue != 0.0)
             {
-                plate5 = this.connection.GetPlate();
+                topPlate = this.connection.GetPlate();
                 cathetus = this.connectionMatrix.XVector.AngleBy(new Vector3d(this.planes[1].x, this.planes[1].y, this.planes[1].z));
                 faceAngle = 1.5707963267948966 - cathetus;
                 if (faceAngle != 0.0)
@@ -662,17 +662,17 @@ namespace RotatedEndPlateConnections
                 this.connectionMatrix.XVector.Invert(out vector7);
                 point9 = this.connection.Origin.Project(this.planes[1], vector7);
                 point9.Move((Vector3d) (vector5 * ((haunchOffset + topFaceRun) + (this.TopPlateParameter.NumericValue / 2.0))));
-                plate5.Origin = point9;
-                plate5.Normal = new Vector3d(this.planes[1].x, this.planes[1].y, this.planes[1].z);
-                plate5.Direction = this.connectionMatrix.YVector;
-                plate5.With = this.TopPlateParameter.NumericValue;
-                plate5.Length = this.StiffenerParameter.NumericValue;
-                plate5.Material = this.EnumChoiceParameter.TextValue;
-                plate5.Thick = this.TopPlateWidthParameter.NumericValue;
-                plate5.Family = RbcsCommon.DfFamPl;
-                plate5.isSubPart = 4;
-                plate5.InsertSurf = 1;
-                plate5.Update(true);
+                topPlate.Origin = point9;
+                topPlate.Normal = new Vector3d(this.planes[1].x, this.planes[1].y, this.planes[1].z);
+                topPlate.Direction = this.connectionMatrix.YVector;
+                topPlate.With = this.TopPlateParameter.NumericValue;
+                topPlate.Length = this.StiffenerParameter.NumericValue;
+                topPlate.Material = this.EnumChoiceParameter.TextValue;
+                topPlate.Thick = this.TopPlateWidthParameter.NumericValue;
+                topPlate.Family = RbcsCommon.DfFamPl;
+                topPlate.isSubPart = 4;
+                topPlate.InsertSurf = 1;
+                topPlate.Update(true);
             }
             // This matrix swaps Y and Z (X stays, Z maps to -Y). It converts the cut outline from
             // the first member's local frame into the machining's drawing frame.
@@ -763,16 +763,16 @@ namespace RotatedEndPlateConnections
             Point3d pIn2 = new Point3d(0.0, 0.0, 0.0);
             Vector3d courseVector = new Vector3d(0.0, -1.0, 0.0);
             Vector3d vector10 = new Vector3d(1.0, 0.0, 0.0);
-            // The second member is cut by a three-point line through the end plate plate3: from 2
+            // The second member is cut by a three-point line through the end plate secondEndPlate: from 2
             // lengths behind, to half a length across, then down one length. Only x and z of the
             // local points are kept, since the cut lies in its XZ plane.
-            RbcsPlate plate6 = plate3;
-            collection7.Add(new Point3d(-plate6.Length * 2.0, 0.0, 0.0));
-            collection7.Add(new Point3d(plate6.Length / 2.0, 0.0, 0.0));
-            collection7.Add(new Point3d(plate6.Length / 2.0, 0.0, -plate6.Length));
+            RbcsPlate cutReferencePlate = secondEndPlate;
+            collection7.Add(new Point3d(-cutReferencePlate.Length * 2.0, 0.0, 0.0));
+            collection7.Add(new Point3d(cutReferencePlate.Length / 2.0, 0.0, 0.0));
+            collection7.Add(new Point3d(cutReferencePlate.Length / 2.0, 0.0, -cutReferencePlate.Length));
             for (int j = 0; j < ((CollectionBase) collection7).Count; j++)
             {
-                collection7[j].TransformBy(plate6.Matrix);
+                collection7[j].TransformBy(cutReferencePlate.Matrix);
                 collection7[j].TransformBy(this.connection.BaseCollection[1].Matrix.Transpose());
                 machining3.StartPoint.Add(new Point3d(collection7[j].x, collection7[j].z, 0.0));
                 machining3.Bulge.Add(0.0);
@@ -795,11 +795,11 @@ namespace RotatedEndPlateConnections
             double insertDepth = 0.0;
             if (this.HasBoltFlag.NumericValue != 0.0)
             {
-                insertDepth = ((RbcsProfile) part3).d;
+                insertDepth = ((RbcsProfile) insert).d;
             }
             else
             {
-                insertDepth = ((RbcsPlate) part3).Thick;
+                insertDepth = ((RbcsPlate) insert).Thick;
             }
             point12.Move((Vector3d) (this.connectionMatrix.XVector * insertDepth));
             point12.TransformBy(this.connection.BaseCollection[1].Matrix.Transpose());
@@ -807,12 +807,12 @@ namespace RotatedEndPlateConnections
             machining4.Origin = point12;
             machining4.Normal = vector12;
             this.connection.BaseCollection[1].Machinings.Add(machining4);
-            RbcsFitPLineMachining machining5 = new RbcsFitPLineMachining();
-            RbcsFitPLineMachining machining6 = new RbcsFitPLineMachining();
-            RbcsCollection<Point3d> collection8 = new RbcsCollection<Point3d>();
-            RbcsCollection<Point3d> collection9 = new RbcsCollection<Point3d>();
-            RbcsCollection<double> collection10 = new RbcsCollection<double>();
-            RbcsCollection<double> collection11 = new RbcsCollection<double>();
+            RbcsFitPLineMachining plusYRibCutMachining = new RbcsFitPLineMachining();
+            RbcsFitPLineMachining minusYRibCutMachining = new RbcsFitPLineMachining();
+            RbcsCollection<Point3d> plusYRibCut = new RbcsCollection<Point3d>();
+            RbcsCollection<Point3d> minusYRibCut = new RbcsCollection<Point3d>();
+            RbcsCollection<double> plusYRibBulges = new RbcsCollection<double>();
+            RbcsCollection<double> minusYRibBulges = new RbcsCollection<double>();
             Point3d pIn3 = new Point3d(0.0, 0.0, 0.0);
             Point3d point14 = new Point3d(0.0, 0.0, 0.0);
             Vector3d vector18 = new Vector3d(0.0, 0.0, 1.0);
@@ -842,104 +842,104 @@ namespace RotatedEndPlateConnections
             point11 = point11.Project(this.planes[7]);
             // Each rib cut outline runs from 100 units outside the rib width, in to the gap,
             // across the corner with bulge cornerBulge, along the sloped edge shortened by ribShortening, and out
-            // 100 units past the far end. collection8/collection10 serve the planes[7] rib and
-            // collection9/collection11 the planes[6] rib.
+            // 100 units past the far end. plusYRibCut/plusYRibBulges serve the planes[7] rib and
+            // minusYRibCut/minusYRibBulges the planes[6] rib.
             point10.Move((Vector3d) (this.connectionMatrix.YVector * -(this.LengthParameter.NumericValue + 100.0)), out point10);
             point11.Move((Vector3d) (this.connectionMatrix.YVector * (this.LengthParameter.NumericValue + 100.0)), out point11);
-            collection9.Add(new Point3d(point10));
-            collection11.Add(0.0);
-            collection8.Add(new Point3d(point11));
-            collection10.Add(0.0);
+            minusYRibCut.Add(new Point3d(point10));
+            minusYRibBulges.Add(0.0);
+            plusYRibCut.Add(new Point3d(point11));
+            plusYRibBulges.Add(0.0);
             point10.Move((Vector3d) (this.connectionMatrix.YVector * ((100.0 + this.LengthParameter.NumericValue) - firstCornerGap)));
             point11.Move((Vector3d) (this.connectionMatrix.YVector * -((100.0 + this.LengthParameter.NumericValue) - firstCornerGap)));
-            collection9.Add(new Point3d(point10));
-            collection8.Add(new Point3d(point11));
-            collection11.Add(cornerBulge);
-            collection10.Add(cornerBulge);
+            minusYRibCut.Add(new Point3d(point10));
+            plusYRibCut.Add(new Point3d(point11));
+            minusYRibBulges.Add(cornerBulge);
+            plusYRibBulges.Add(cornerBulge);
             point10.Move((Vector3d) (this.connectionMatrix.YVector * firstCornerGap));
             point11.Move((Vector3d) (this.connectionMatrix.YVector * -firstCornerGap));
             point10.Move((Vector3d) (this.connectionMatrix.ZVector * firstCornerGap));
             point11.Move((Vector3d) (this.connectionMatrix.ZVector * firstCornerGap));
-            collection9.Add(new Point3d(point10));
-            collection11.Add(0.0);
-            collection8.Add(new Point3d(point11));
-            collection10.Add(0.0);
-            point10 = new Point3d(collection2[1]);
-            point11 = new Point3d(collection[1]);
+            minusYRibCut.Add(new Point3d(point10));
+            minusYRibBulges.Add(0.0);
+            plusYRibCut.Add(new Point3d(point11));
+            plusYRibBulges.Add(0.0);
+            point10 = new Point3d(minusYCorners[1]);
+            point11 = new Point3d(plusYCorners[1]);
             point10.Move((Vector3d) (this.connectionMatrix.ZVector * -ribShortening));
             point11.Move((Vector3d) (this.connectionMatrix.ZVector * -ribShortening));
             point10.Move((Vector3d) (this.connectionMatrix.ZVector * -(secondCornerGap + this.ExtraParameter.NumericValue)));
             point11.Move((Vector3d) (this.connectionMatrix.ZVector * -(secondCornerGap + this.ExtraParameter.NumericValue)));
-            collection9.Add(new Point3d(point10));
-            collection8.Add(new Point3d(point11));
-            collection11.Add(cornerBulge);
-            collection10.Add(cornerBulge);
-            Vector3d vector16 = new Vector3d(new Vector3d(collection2[1], collection2[0]));
-            Vector3d vector17 = new Vector3d(new Vector3d(collection[1], collection[0]));
+            minusYRibCut.Add(new Point3d(point10));
+            plusYRibCut.Add(new Point3d(point11));
+            minusYRibBulges.Add(cornerBulge);
+            plusYRibBulges.Add(cornerBulge);
+            Vector3d vector16 = new Vector3d(new Vector3d(minusYCorners[1], minusYCorners[0]));
+            Vector3d vector17 = new Vector3d(new Vector3d(plusYCorners[1], plusYCorners[0]));
             vector16.unitVector();
             vector17.unitVector();
-            point10 = new Point3d(collection2[1]);
-            point11 = new Point3d(collection[1]);
+            point10 = new Point3d(minusYCorners[1]);
+            point11 = new Point3d(plusYCorners[1]);
             point10.Move((Vector3d) (vector16 * secondCornerGap));
             point11.Move((Vector3d) (vector17 * secondCornerGap));
             point10.Move((Vector3d) (this.connectionMatrix.ZVector * -ribShortening));
             point11.Move((Vector3d) (this.connectionMatrix.ZVector * -ribShortening));
-            collection9.Add(new Point3d(point10));
-            collection8.Add(new Point3d(point11));
-            collection11.Add(0.0);
-            collection10.Add(0.0);
-            point10 = new Point3d(collection2[0]);
-            point11 = new Point3d(collection[0]);
+            minusYRibCut.Add(new Point3d(point10));
+            plusYRibCut.Add(new Point3d(point11));
+            minusYRibBulges.Add(0.0);
+            plusYRibBulges.Add(0.0);
+            point10 = new Point3d(minusYCorners[0]);
+            point11 = new Point3d(plusYCorners[0]);
             point10.Move((Vector3d) (vector16 * 100.0));
             point11.Move((Vector3d) (vector17 * 100.0));
-            collection9.Add(new Point3d(point10));
-            collection8.Add(new Point3d(point11));
-            collection11.Add(0.0);
-            collection10.Add(0.0);
+            minusYRibCut.Add(new Point3d(point10));
+            plusYRibCut.Add(new Point3d(point11));
+            minusYRibBulges.Add(0.0);
+            plusYRibBulges.Add(0.0);
             // Cut points are converted into each rib's own frame because a machining is stored
             // relative to the part it belongs to.
-            for (int k = 0; k < ((CollectionBase) collection9).Count; k++)
+            for (int k = 0; k < ((CollectionBase) minusYRibCut).Count; k++)
             {
-                collection9[k].TransformBy(part2.Matrix.Transpose());
-                machining6.StartPoint.Add(collection9[k]);
-                machining6.Bulge.Add(collection11[k]);
+                minusYRibCut[k].TransformBy(minusYRib.Matrix.Transpose());
+                minusYRibCutMachining.StartPoint.Add(minusYRibCut[k]);
+                minusYRibCutMachining.Bulge.Add(minusYRibBulges[k]);
             }
-            for (int m = 0; m < ((CollectionBase) collection8).Count; m++)
+            for (int m = 0; m < ((CollectionBase) plusYRibCut).Count; m++)
             {
-                collection8[m].TransformBy(part.Matrix.Transpose());
-                machining5.StartPoint.Add(collection8[m]);
-                machining5.Bulge.Add(collection10[m]);
+                plusYRibCut[m].TransformBy(plusYRib.Matrix.Transpose());
+                plusYRibCutMachining.StartPoint.Add(plusYRibCut[m]);
+                plusYRibCutMachining.Bulge.Add(plusYRibBulges[m]);
             }
-            machining6.Origin = pIn3;
-            machining6.Normal = vector18;
-            machining6.Direction = vector14;
-            machining6.CourseVector = new Vector3d(0.0, -1.0, 0.0);
-            machining5.Origin = point14;
-            machining5.Normal = vector13;
-            machining5.Direction = vector15;
-            machining5.CourseVector = new Vector3d(0.0, 1.0, 0.0);
+            minusYRibCutMachining.Origin = pIn3;
+            minusYRibCutMachining.Normal = vector18;
+            minusYRibCutMachining.Direction = vector14;
+            minusYRibCutMachining.CourseVector = new Vector3d(0.0, -1.0, 0.0);
+            plusYRibCutMachining.Origin = point14;
+            plusYRibCutMachining.Normal = vector13;
+            plusYRibCutMachining.Direction = vector15;
+            plusYRibCutMachining.CourseVector = new Vector3d(0.0, 1.0, 0.0);
             // Machinings are added and parts updated only after both ribs' outlines are built,
             // since those outlines read the rib matrices set by earlier updates.
             this.connection.BaseCollection[0].Machinings.Add(machining);
             this.connection.BaseCollection[0].Update(true);
             this.connection.BaseCollection[1].Machinings.Add(machining3);
             this.connection.BaseCollection[1].Update(true);
-            ((CollectionBase) part2.Machinings).Clear();
-            part2.Machinings.Add(machining6);
-            part2.Update(true);
-            ((CollectionBase) part.Machinings).Clear();
-            part.Machinings.Add(machining5);
-            part.Update(true);
+            ((CollectionBase) minusYRib.Machinings).Clear();
+            minusYRib.Machinings.Add(minusYRibCutMachining);
+            minusYRib.Update(true);
+            ((CollectionBase) plusYRib.Machinings).Clear();
+            plusYRib.Machinings.Add(plusYRibCutMachining);
+            plusYRib.Update(true);
             // Welds and bolts come last because they read part IDs and bounding points that only
             // exist once all parts have been updated.
-            this.CreateBolts(plate, plate3);
-            this.CreateEndPlateWelds(this.connection.BaseCollection[0], plate, this.AnchorEdgeParameter.NumericValue, this.AnchorEdgeParameter.NumericValue, (int) this.AnchorSpacingParameter.NumericValue, (int) this.AnchorSpacingParameter.NumericValue, true);
-            this.CreateEndPlateWelds(this.connection.BaseCollection[1], plate3, this.AnchorCountParameter.NumericValue, this.AnchorCountParameter.NumericValue, (int) this.AnchorLengthParameter.NumericValue, (int) this.AnchorLengthParameter.NumericValue, false);
-            this.CreateRibWelds(this.connection.BaseCollection[1], part, plate3, collection8, continuationSide, ribShortening, true);
-            this.CreateRibWelds(this.connection.BaseCollection[1], part2, plate3, collection9, continuationSide, ribShortening, false);
-            this.CreateBottomPlateWelds(this.connection.BaseCollection[0], plate4, plate);
-            this.CreateTopPlateWelds(this.connection.BaseCollection[0], plate5, plate);
-            this.CreateInsertWelds(this.connection.BaseCollection[1], part3, plate3);
+            this.CreateBolts(firstEndPlate, secondEndPlate);
+            this.CreateEndPlateWelds(this.connection.BaseCollection[0], firstEndPlate, this.AnchorEdgeParameter.NumericValue, this.AnchorEdgeParameter.NumericValue, (int) this.AnchorSpacingParameter.NumericValue, (int) this.AnchorSpacingParameter.NumericValue, true);
+            this.CreateEndPlateWelds(this.connection.BaseCollection[1], secondEndPlate, this.AnchorCountParameter.NumericValue, this.AnchorCountParameter.NumericValue, (int) this.AnchorLengthParameter.NumericValue, (int) this.AnchorLengthParameter.NumericValue, false);
+            this.CreateRibWelds(this.connection.BaseCollection[1], plusYRib, secondEndPlate, plusYRibCut, continuationSide, ribShortening, true);
+            this.CreateRibWelds(this.connection.BaseCollection[1], minusYRib, secondEndPlate, minusYRibCut, continuationSide, ribShortening, false);
+            this.CreateBottomPlateWelds(this.connection.BaseCollection[0], bottomPlate, firstEndPlate);
+            this.CreateTopPlateWelds(this.connection.BaseCollection[0], topPlate, firstEndPlate);
+            this.CreateInsertWelds(this.connection.BaseCollection[1], insert, secondEndPlate);
         }
 
         /// <summary>
@@ -2204,7 +2204,7 @@ namespace RotatedEndPlateConnections
         }
 
         /// <summary>
-        /// Places a bolt group on plate3 from the plate centre offset by the spacing and gage,
+        /// Places a bolt group on oPlateAlma from the plate centre offset by the spacing and gage,
         /// binding both end plates. Column and row distances are negated so the grid runs toward
         /// the plate's negative axes. Any exception is swallowed and reported as false, and
         /// Generate ignores the result.
