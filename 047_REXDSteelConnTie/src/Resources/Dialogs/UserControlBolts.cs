@@ -785,7 +785,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                     // Staggered spacing is measured along a circle of diameter width − 2·e2v,
                     // split into nh equal arcs. No n − 1 appears because the ring is closed.
                     // Example: width 300, e2v 50, nh 8 gives π·200/8 ≈ 78.54.
-                    dfm.SetDataBase((IUnitObject)this.phEditBox, Math.PI * ((double)this.plates.width - 2.0 * edgeDistance) / boltCountH);
+                    dfm.SetDataBase((IUnitObject)this.phEditBox, Math.PI * (this.plates.width - 2.0 * edgeDistance) / boltCountH);
                     break;
                 case Data.BoltsParams.ArrangementType.Rectangular:
                     if (boltCountH < 2.0)
@@ -795,7 +795,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                     // The largest horizontal spacing is the plate length over nh − 1 gaps.
                     // Example: length 200, nh 5 gives 50. The extra 1e-12 on the max lets a value
                     // exactly at the limit pass the range check.
-                    double maxSpacingH = (double)this.plates.length / (boltCountH - 1.0);
+                    double maxSpacingH = this.plates.length / (boltCountH - 1.0);
                     dfm.SetBaseMaxValue((IUnitObject)this.phEditBox, true, maxSpacingH + 1E-12);
                     this.phEditBox.RangeMaxCheck = true;
                     // A forced call always derives the spacing from the edge distance. An unforced
@@ -806,18 +806,18 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                         // The spacing follows from the edge distance: (length − 2·e2h)/(nh − 1).
                         // Example: length 200, e2h 40, nh 4 gives 120/3 = 40. The cap keeps the
                         // written value within the max set above.
-                        double spacing = ((double)this.plates.length - 2.0 * edgeDistanceH) / (boltCountH - 1.0);
+                        double spacing = (this.plates.length - 2.0 * edgeDistanceH) / (boltCountH - 1.0);
                         if (spacing > maxSpacingH)
                             spacing = maxSpacingH;
                         dfm.SetDataBase((IUnitObject)this.phEditBox, spacing);
                     }
-                    double maxSpacingV = (double)this.plates.width / (boltCountV - 1.0);
+                    double maxSpacingV = this.plates.width / (boltCountV - 1.0);
                     dfm.SetBaseMaxValue((IUnitObject)this.pvEditBox, true, maxSpacingV + 1E-12);
                     this.pvEditBox.RangeMaxCheck = true;
                     if (forceCalculation || this.e1vRadioButton.Checked)
                     {
                         double edgeDistanceV = dfm.GetDataBase((IUnitObject)this.e1vEditBox);
-                        double spacing = ((double)this.plates.width - 2.0 * edgeDistanceV) / (boltCountV - 1.0);
+                        double spacing = (this.plates.width - 2.0 * edgeDistanceV) / (boltCountV - 1.0);
                         if (spacing > maxSpacingV)
                             spacing = maxSpacingV;
                         dfm.SetDataBase((IUnitObject)this.pvEditBox, spacing);
@@ -883,7 +883,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                         boltCountV = 2.0;
                     // This is the largest edge distance that still leaves nh − 1 spacings of the
                     // 1e-12 minimum. Example: length 200 gives about 100.
-                    double maxEdgeH = ((double)this.plates.length - 1E-12 * (boltCountH - 1.0)) / 2.0;
+                    double maxEdgeH = (this.plates.length - 1E-12 * (boltCountH - 1.0)) / 2.0;
                     dfm.SetBaseMaxValue((IUnitObject)this.e2hEditBox, true, maxEdgeH - 1E-12);
                     this.e2hEditBox.RangeMaxCheck = true;
                     if (this.phRadioButton.Checked)
@@ -893,7 +893,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                         // Example: length 200, ph 50, nh 3 gives 50. Spacings wider than the plate
                         // would give a negative value, so the result is clamped to the range 0 to
                         // maxEdgeH.
-                        double edge = ((double)this.plates.length - spacingH * (boltCountH - 1.0)) / 2.0;
+                        double edge = (this.plates.length - spacingH * (boltCountH - 1.0)) / 2.0;
                         if (edge < 0.0)
                             edge = 0.0;
                         if (edge > maxEdgeH)
@@ -902,13 +902,13 @@ namespace REX.DSteelConnTie.Resources.Dialogs
                     }
                     else if (dfm.GetDataBase((IUnitObject)this.e2hEditBox) > maxEdgeH)
                         dfm.SetDataBase((IUnitObject)this.e2hEditBox, maxEdgeH);
-                    double maxEdgeV = 0.5 * ((double)this.plates.width - 1E-12 * (boltCountV - 1.0));
+                    double maxEdgeV = 0.5 * (this.plates.width - 1E-12 * (boltCountV - 1.0));
                     dfm.SetBaseMaxValue((IUnitObject)this.e1vEditBox, true, maxEdgeV - 1E-12);
                     this.e1vEditBox.RangeMaxCheck = true;
                     if (this.pvRadioButton.Checked)
                     {
                         double spacingV = dfm.GetDataBase((IUnitObject)this.pvEditBox);
-                        double edge = ((double)this.plates.width - spacingV * (boltCountV - 1.0)) / 2.0;
+                        double edge = (this.plates.width - spacingV * (boltCountV - 1.0)) / 2.0;
                         if (edge < 0.0)
                             edge = 0.0;
                         if (edge > maxEdgeV)
