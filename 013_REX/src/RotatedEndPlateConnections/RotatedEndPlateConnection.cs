@@ -959,16 +959,16 @@ namespace RotatedEndPlateConnections
             autoWeld.WeldThick = this.AnchorDiameterParameter.NumericValue;
             autoWeld.WeldMarking = 1;
             autoWeld.WeldType = (int) this.AnchorGageParameter.NumericValue;
-            Vector3d z = new Vector3d(0.0, 1.0, 0.0);
-            z.TransformBy(insert.Matrix);
-            Point3d d = new Point3d(insert.MinBPoint);
-            d.TransformBy(insert.Matrix);
-            Plane plane = new Plane(d, insert.Normal);
-            WeldAutoWay arg = autoWeld.GetWay();
+            Vector3d endPlateWeldDirection = new Vector3d(0.0, 1.0, 0.0);
+            endPlateWeldDirection.TransformBy(insert.Matrix);
+            Point3d insertMinPoint = new Point3d(insert.MinBPoint);
+            insertMinPoint.TransformBy(insert.Matrix);
+            Plane insertBasePlane = new Plane(insertMinPoint, insert.Normal);
+            WeldAutoWay autoWay = autoWeld.GetWay();
             // Fragments shorter than twice the insert's local Z extent are dropped. For example a
             // 10 unit thick insert keeps only edges longer than 20.
             double endPlateWeldMinFragment = Math.Abs(insert.MinBPoint.z - insert.MaxBPoint.z) * 2.0;
-            this.FilterFragmentsOnPlane(ref arg, z, endPlateWeldMinFragment, plane);
+            this.FilterFragmentsOnPlane(ref autoWay, endPlateWeldDirection, endPlateWeldMinFragment, insertBasePlane);
             autoWeld.Update(true);
             RbcsAutoWeld weld2 = this.connection.GetAutoWeld();
             weld2.MasterPart = iPartID;
@@ -976,15 +976,15 @@ namespace RotatedEndPlateConnections
             weld2.WeldThick = this.AnchorEdgeParameter.NumericValue;
             weld2.WeldMarking = 1;
             weld2.WeldType = (int) this.AnchorSpacingParameter.NumericValue;
-            Vector3d v = new Vector3d(0.0, 1.0, 0.0);
-            v.TransformBy(insert.Matrix);
-            Point3d point2 = new Point3d(insert.MaxBPoint);
-            point2.TransformBy(insert.Matrix);
-            Plane plane2 = new Plane(point2, insert.Direction);
-            Plane plane3 = new Plane(this.planes[10]);
-            arg = weld2.GetWay();
+            Vector3d firstPartWeldDirection = new Vector3d(0.0, 1.0, 0.0);
+            firstPartWeldDirection.TransformBy(insert.Matrix);
+            Point3d insertEndPoint = new Point3d(insert.MaxBPoint);
+            insertEndPoint.TransformBy(insert.Matrix);
+            Plane insertEndPlane = new Plane(insertEndPoint, insert.Direction);
+            Plane innerFacePlane = new Plane(this.planes[10]);
+            autoWay = weld2.GetWay();
             double firstPartWeldMinFragment = Math.Abs(insert.MinBPoint.z - insert.MaxBPoint.z) * 2.0;
-            this.FilterFragmentsBetweenPlanes(ref arg, v, firstPartWeldMinFragment, plane3, plane2);
+            this.FilterFragmentsBetweenPlanes(ref autoWay, firstPartWeldDirection, firstPartWeldMinFragment, innerFacePlane, insertEndPlane);
             weld2.Update(true);
             RbcsAutoWeld weld3 = this.connection.GetAutoWeld();
             weld3.MasterPart = iPartID1;
@@ -992,25 +992,25 @@ namespace RotatedEndPlateConnections
             weld3.WeldThick = this.AnchorEdgeParameter.NumericValue;
             weld3.WeldMarking = 1;
             weld3.WeldType = (int) this.AnchorSpacingParameter.NumericValue;
-            Vector3d vector2 = new Vector3d(1.0, 0.0, 0.0);
-            vector2.TransformBy(insert.Matrix);
-            arg = weld3.GetWay();
+            Vector3d middlePartWeldDirection = new Vector3d(1.0, 0.0, 0.0);
+            middlePartWeldDirection.TransformBy(insert.Matrix);
+            autoWay = weld3.GetWay();
             double middlePartWeldMinFragment = Math.Abs(insert.MinBPoint.z - insert.MaxBPoint.z) * 2.0;
-            this.FilterFragmentsByDirection(ref arg, vector2, middlePartWeldMinFragment);
+            this.FilterFragmentsByDirection(ref autoWay, middlePartWeldDirection, middlePartWeldMinFragment);
             weld3.Update(true);
             RbcsAutoWeld weld4 = this.connection.GetAutoWeld();
             weld4.MasterPart = insert.IDPart;
             weld4.SlavePart = member.IDPart;
             weld4.WeldThick = this.AnchorEdgeParameter.NumericValue;
             weld4.WeldMarking = 1;
-            Vector3d vector3 = new Vector3d(0.0, 1.0, 0.0);
-            vector3.TransformBy(insert.Matrix);
-            Point3d point = new Point3d(insert.MaxBPoint);
-            point.TransformBy(insert.Matrix);
-            Plane plane4 = new Plane(point, insert.Direction);
-            arg = weld4.GetWay();
+            Vector3d memberWeldDirection = new Vector3d(0.0, 1.0, 0.0);
+            memberWeldDirection.TransformBy(insert.Matrix);
+            Point3d memberWeldPoint = new Point3d(insert.MaxBPoint);
+            memberWeldPoint.TransformBy(insert.Matrix);
+            Plane memberWeldPlane = new Plane(memberWeldPoint, insert.Direction);
+            autoWay = weld4.GetWay();
             double memberWeldMinFragment = Math.Abs(insert.MinBPoint.z - insert.MaxBPoint.z) * 2.0;
-            this.FilterFragmentsOnPlane(ref arg, vector3, memberWeldMinFragment, plane4);
+            this.FilterFragmentsOnPlane(ref autoWay, memberWeldDirection, memberWeldMinFragment, memberWeldPlane);
             weld4.Update(true);
         }
 
@@ -1103,23 +1103,23 @@ namespace RotatedEndPlateConnections
             weld.WeldMarking = 1;
             weld.WeldType = (int) this.AnchorSpacingParameter.NumericValue;
             WeldUserWay way = new WeldUserWay();
-            double d = 0.0;
+            double ribDepth = 0.0;
             if (rib is RbcsPlate)
             {
-                d = this.SizeComboParameter.NumericValue;
+                ribDepth = this.SizeComboParameter.NumericValue;
             }
             else
             {
-                d = ((RbcsProfile) rib).d;
+                ribDepth = ((RbcsProfile) rib).d;
             }
             Point3d point8 = new Point3d(pOut);
             Point3d point2 = new Point3d(point);
-            pOut.Move((Vector3d) (this.connectionMatrix.XVector * -d));
-            point.Move((Vector3d) (this.connectionMatrix.XVector * -d));
+            pOut.Move((Vector3d) (this.connectionMatrix.XVector * -ribDepth));
+            point.Move((Vector3d) (this.connectionMatrix.XVector * -ribDepth));
             Point3d point9 = new Point3d(item);
             Point3d point10 = new Point3d(point3);
-            point9.Move((Vector3d) (this.connectionMatrix.XVector * -d));
-            point10.Move((Vector3d) (this.connectionMatrix.XVector * -d));
+            point9.Move((Vector3d) (this.connectionMatrix.XVector * -ribDepth));
+            point10.Move((Vector3d) (this.connectionMatrix.XVector * -ribDepth));
             WeldUserSegment segment = new WeldUserSegment();
             WeldUserSegment segment2 = new WeldUserSegment();
             // sideFlag is the side flag from Generate. With 0 both rib faces are welded, with 1 only the
@@ -1160,11 +1160,11 @@ namespace RotatedEndPlateConnections
             weld2.WeldThick = this.AnchorEdgeParameter.NumericValue;
             weld2.WeldMarking = 1;
             weld2.WeldType = (int) this.AnchorSpacingParameter.NumericValue;
-            Vector3d z = new Vector3d(1.0, 0.0, 0.0);
-            z.TransformBy(rib.Matrix);
-            WeldAutoWay arg = weld2.GetWay();
+            Vector3d middlePartWeldDirection = new Vector3d(1.0, 0.0, 0.0);
+            middlePartWeldDirection.TransformBy(rib.Matrix);
+            WeldAutoWay autoWay = weld2.GetWay();
             double middlePartWeldMinFragment = Math.Abs(rib.MinBPoint.z - rib.MaxBPoint.z) * 2.0;
-            this.FilterFragmentsByDirection(ref arg, z, middlePartWeldMinFragment);
+            this.FilterFragmentsByDirection(ref autoWay, middlePartWeldDirection, middlePartWeldMinFragment);
             weld2.Update(true);
             RbcsUserWeld weld3 = this.connection.GetUserWeld();
             weld3.MasterPart = endPlate.IDPart;
