@@ -530,8 +530,8 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 				Data.JointCodeNumber codeNumber = m_RobotFactory.CodeNumber;
 				// Codes 514, 515, 523, 524, 526 and 527, plus PN03200, rebuild the code-dependent
 				// dialogs. Any other code returns false right away and skips the base handler.
-				bool isEuroCm66OrEuro2004 = (uint)(codeNumber - 514) <= 1u || (uint)(codeNumber - 523) <= 1u;
-				bool isEuro2004FraOrSwe = (uint)(codeNumber - 526) <= 1u;
+				bool isEuroCm66OrEuro2004 = codeNumber == Data.JointCodeNumber.EURO || codeNumber == Data.JointCodeNumber.CM66 || codeNumber == Data.JointCodeNumber.EURO2004 || codeNumber == Data.JointCodeNumber.EURO2004_POL;
+				bool isEuro2004FraOrSwe = codeNumber == Data.JointCodeNumber.EURO2004_FRA || codeNumber == Data.JointCodeNumber.EURO2004_SWE;
 				bool isPn03200 = codeNumber == Data.JointCodeNumber.PN03200;
 				if (isEuroCm66OrEuro2004 || isEuro2004FraOrSwe || isPn03200)
 				{
