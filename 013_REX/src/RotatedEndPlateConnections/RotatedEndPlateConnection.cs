@@ -68,7 +68,7 @@ namespace RotatedEndPlateConnections
             }
             // The second member passes the same section test as the first; only then is the pair
             // box built and its web and angle checks run.
-            if (((this.connection.BaseCollection[1].SecID >= 10) & (this.connection.BaseCollection[1].SecID <= 15)) | (((this.connection.BaseCollection[1].SecID >= 20) & (this.connection.BaseCollection[1].SecID <= 0x19)) | ((this.connection.BaseCollection[1].SecID == 30) | (this.connection.BaseCollection[1].PartType == 4L))))
+            if (((this.connection.BaseCollection[1].SecID >= 10) & (this.connection.BaseCollection[1].SecID <= 15)) | (((this.connection.BaseCollection[1].SecID >= 20) & (this.connection.BaseCollection[1].SecID <= 25)) | ((this.connection.BaseCollection[1].SecID == 30) | (this.connection.BaseCollection[1].PartType == 4L))))
             {
                 this.vBox = new RbcsVBox(this.connection.BaseCollection[0], this.connection.BaseCollection[1]);
                 // The connection is built only when the two members have parallel webs; skew webs
@@ -326,7 +326,7 @@ namespace RotatedEndPlateConnections
             minusYCorners.Add(new Point3d(this.sectionPlane.IntersectPlane(this.planes[9], this.planes[5])));
             // For SecID 25 sections, cornerOffsetFactor = 0.14 and quarterFlangeWidth = bf/4 give a rib corner offset cornerOffset =
             // 0.14 * bf/4. For example bf = 200 gives 7. Every other section keeps cornerOffset = 0.
-            if (this.connection.BaseCollection[1].SecID == 0x19)
+            if (this.connection.BaseCollection[1].SecID == 25)
             {
                 if (this.HasExtraFlag.NumericValue == 0.0)
                 {
@@ -374,7 +374,7 @@ namespace RotatedEndPlateConnections
             // On SecID 25 sections the rib's inner edges follow the sloped flange. The corners are
             // moved by cornerOffset, then the edge points are found by projecting from the web side (Vy/2
             // out from the origin) onto the flange planes along the corner direction.
-            if (this.connection.BaseCollection[1].SecID == 0x19)
+            if (this.connection.BaseCollection[1].SecID == 25)
             {
                 this.connection.Origin.Move((Vector3d) (this.connectionMatrix.YVector * (this.connection.BaseCollection[1].Vy / 2.0)), out a);
                 a = a.Project(this.sectionPlane);
@@ -1320,7 +1320,7 @@ namespace RotatedEndPlateConnections
                     // The stiffener weld corner is set in by 0.14 * bf/4. For example bf 200 gives
                     // 7, the same factor Generate uses for the rib offset on SecID 25 sections.
                     double cateto = (this.connection.BaseCollection[0].bf / 4.0) * 0.14;
-                    if (this.connection.BaseCollection[1].SecID == 0x19)
+                    if (this.connection.BaseCollection[1].SecID == 25)
                     {
                         point8 = new Point3d(point5);
                         point9 = new Point3d(point7);
@@ -1481,7 +1481,7 @@ namespace RotatedEndPlateConnections
                         point7.Move((Vector3d) (bottomPlate.Normal * (this.BottomPlateParameter.NumericValue - this.connection.BaseCollection[0].tf)));
                     }
                     double cateto = (this.connection.BaseCollection[0].bf / 4.0) * 0.14;
-                    if (this.connection.BaseCollection[1].SecID == 0x19)
+                    if (this.connection.BaseCollection[1].SecID == 25)
                     {
                         point8 = new Point3d(point5);
                         point9 = new Point3d(point7);
