@@ -1015,11 +1015,11 @@ namespace RotatedEndPlateConnections
         }
 
         /// <summary>
-        /// Welds one rib to the second member and to the end plate. Checked selects the +Y rib
+        /// Welds one rib to the second member and to the end plate. isPlusYRib selects the +Y rib
         /// (bounded at planes[8]) versus the -Y rib (planes[5]). ribOutline is the rib cut outline, and only
         /// its first two and last two points are used, so it needs at least two points.
         /// </summary>
-        private void CreateRibWelds(RbcsPart member, RbcsPart rib, RbcsPlate endPlate, RbcsCollection<Point3d> ribOutline, int sideFlag, double ribShortening, bool Checked)
+        private void CreateRibWelds(RbcsPart member, RbcsPart rib, RbcsPlate endPlate, RbcsCollection<Point3d> ribOutline, int sideFlag, double ribShortening, bool isPlusYRib)
         {
             int iPartID;
             int iPartID1;
@@ -1036,7 +1036,7 @@ namespace RotatedEndPlateConnections
             Vector3d vector = new Vector3d(point3, item);
             vector.unitVector();
             Plane plane;
-            if (Checked)
+            if (isPlusYRib)
             {
                 Point3d point7;
                 if (rib is RbcsPlate)
@@ -1187,12 +1187,12 @@ namespace RotatedEndPlateConnections
 
         /// <summary>
         /// Welds an end plate to a member: always to the member part from iPartID1, and along the
-        /// plate's Y direction to the other parts. Checked marks the first member, where each of
+        /// plate's Y direction to the other parts. isFirstMember marks the first member, where each of
         /// those welds is skipped if the matching haunch plate exists. Fragments under twice the
         /// thicker of flange and web are ignored; for example tf 12 and tw 8 give 24. The weld thickness
         /// and weld type arguments are not read.
         /// </summary>
-        private void CreateEndPlateWelds(RbcsProfile member, RbcsPart endPlate, double firstWeldThick, double secondWeldThick, int firstWeldType, int secondWeldType, bool Checked)
+        private void CreateEndPlateWelds(RbcsProfile member, RbcsPart endPlate, double firstWeldThick, double secondWeldThick, int firstWeldType, int secondWeldType, bool isFirstMember)
         {
             RbcsAutoWeld autoWeld = this.connection.GetAutoWeld();
             Vector3d vector;
@@ -1200,7 +1200,7 @@ namespace RotatedEndPlateConnections
             int iPartID = 0;
             int iPartID1 = 0;
             int iPartID2 = 0;
-            this.GetWeldPartIds(member, out iPartID, out iPartID1, out iPartID2, Checked);
+            this.GetWeldPartIds(member, out iPartID, out iPartID1, out iPartID2, isFirstMember);
             double minFragment = 0.0;
             if (member.tf < member.tw)
             {
@@ -1220,7 +1220,7 @@ namespace RotatedEndPlateConnections
             WeldAutoWay way = autoWeld.GetWay();
             this.FilterFragmentsByDirection(ref way, vector, minFragment);
             autoWeld.Update(true);
-            if (Checked)
+            if (isFirstMember)
             {
                 vector2 = new Vector3d(endPlate.Matrix.YVector);
                 if (this.HasTopPlateFlag.NumericValue == 0.0)
@@ -2316,15 +2316,15 @@ namespace RotatedEndPlateConnections
 
         /// <summary>
         /// For PartType 4 members, the sub parts with indices 0 and 1 are assigned by their Z angle
-        /// to the connection X (Checked) or Z, and index 2 gives iPartID1. Any other part returns
+        /// to the connection X (alongConnectionX) or Z, and index 2 gives iPartID1. Any other part returns
         /// its own ID for all three.
         /// </summary>
-        public void GetWeldPartIds(RbcsPart pPart, out int iPartID, out int iPartID1, out int iPartID2, bool Checked)
+        public void GetWeldPartIds(RbcsPart pPart, out int iPartID, out int iPartID1, out int iPartID2, bool alongConnectionX)
         {
             if (((RbcsProfile) pPart).PartType == 4L)
             {
                 double angle;
-                if (Checked)
+                if (alongConnectionX)
                 {
                     angle = this.connectionMatrix.XVector.AngleBy(pPart.Matrix.ZVector);
                 }
