@@ -136,7 +136,7 @@ namespace SteelConnectionExtension
             base.OnErrorSelected(e);
         }
 
-        public override string OnGetText(string e)
+        public override string OnGetText(string Name)
         {
             return Texts.FormCaptionText();
         }
