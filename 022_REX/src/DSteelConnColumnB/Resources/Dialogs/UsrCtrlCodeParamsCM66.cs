@@ -59,8 +59,8 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                     if (!this.ManulRadioButton.Checked)
                     {
                         EOnDisable oOnDisableAction1 = EOnDisable.Hidden;
-                        ((REXEditBox)this.nCoeffEditBox).OnDisableAction = oOnDisableAction1;
-                        ((REXEditBox)this.nCoeffEditBox).Enabled = false;
+                        this.nCoeffEditBox.OnDisableAction = oOnDisableAction1;
+                        this.nCoeffEditBox.Enabled = false;
                     }
                     else
                         this.ManulRadioButton.Checked = false;
@@ -72,8 +72,8 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                     if (this.ManulRadioButton.Checked)
                     {
                         EOnDisable oOnDisableAction2 = EOnDisable.REX_UNIT_OBJECT_ON_DISABLE_CLEAR;
-                        ((REXEditBox)this.nCoeffEditBox).OnDisableAction = oOnDisableAction2;
-                        ((REXEditBox)this.nCoeffEditBox).Enabled = true;
+                        this.nCoeffEditBox.OnDisableAction = oOnDisableAction2;
+                        this.nCoeffEditBox.Enabled = true;
                     }
                     else
                         this.ManulRadioButton.Checked = true;
@@ -84,20 +84,20 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             {
                 case Data.ParamsCM66.CalcTypesCoeffK.coeff_K_1_5:
                     EOnDisable oOnDisableAction3 = EOnDisable.Hidden;
-                    ((REXEditBox)this.KEditBox).OnDisableAction = oOnDisableAction3;
-                    ((REXEditBox)this.KEditBox).Enabled = false;
+                    this.KEditBox.OnDisableAction = oOnDisableAction3;
+                    this.KEditBox.Enabled = false;
                     this.CoeffsK_1_5RadioButton.Checked = true;
                     break;
                 case Data.ParamsCM66.CalcTypesCoeffK.coeff_K_auto:
                     EOnDisable oOnDisableAction4 = EOnDisable.Hidden;
-                    ((REXEditBox)this.KEditBox).OnDisableAction = oOnDisableAction4;
-                    ((REXEditBox)this.KEditBox).Enabled = false;
+                    this.KEditBox.OnDisableAction = oOnDisableAction4;
+                    this.KEditBox.Enabled = false;
                     this.CoeffKAutomaticRadioButton.Checked = true;
                     break;
                 case Data.ParamsCM66.CalcTypesCoeffK.coeff_K_manual:
                     EOnDisable oOnDisableAction5 = EOnDisable.REX_UNIT_OBJECT_ON_DISABLE_CLEAR;
-                    ((REXEditBox)this.KEditBox).OnDisableAction = oOnDisableAction5;
-                    ((REXEditBox)this.KEditBox).Enabled = true;
+                    this.KEditBox.OnDisableAction = oOnDisableAction5;
+                    this.KEditBox.Enabled = true;
                     this.CoeffKManualRadioButton.Checked = true;
                     break;
             }
@@ -139,14 +139,14 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             if (((RadioButton)sender).Checked)
             {
                 EOnDisable oOnDisableAction1 = EOnDisable.REX_UNIT_OBJECT_ON_DISABLE_CLEAR;
-                ((REXEditBox)this.nCoeffEditBox).OnDisableAction = oOnDisableAction1;
-                ((REXEditBox)this.nCoeffEditBox).Enabled = true;
+                this.nCoeffEditBox.OnDisableAction = oOnDisableAction1;
+                this.nCoeffEditBox.Enabled = true;
             }
             else
             {
                 EOnDisable oOnDisableAction2 = EOnDisable.Hidden;
-                ((REXEditBox)this.nCoeffEditBox).OnDisableAction = oOnDisableAction2;
-                ((REXEditBox)this.nCoeffEditBox).Enabled = false;
+                this.nCoeffEditBox.OnDisableAction = oOnDisableAction2;
+                this.nCoeffEditBox.Enabled = false;
             }
         }
 
@@ -157,15 +157,15 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         private void CoeffsK_1_5RadioButton_CheckedChanged(object sender, EventArgs e)
         {
             EOnDisable oOnDisableAction = EOnDisable.Hidden;
-            ((REXEditBox)this.KEditBox).OnDisableAction = oOnDisableAction;
-            ((REXEditBox)this.KEditBox).Enabled = false;
+            this.KEditBox.OnDisableAction = oOnDisableAction;
+            this.KEditBox.Enabled = false;
         }
 
         private void CoeffKAutomaticRadioButton_CheckedChanged(object sender, EventArgs e)
         {
             EOnDisable oOnDisableAction = EOnDisable.Hidden;
-            ((REXEditBox)this.KEditBox).OnDisableAction = oOnDisableAction;
-            ((REXEditBox)this.KEditBox).Enabled = false;
+            this.KEditBox.OnDisableAction = oOnDisableAction;
+            this.KEditBox.Enabled = false;
         }
 
         private void CoeffKManualRadioButton_CheckedChanged(object sender, EventArgs e)
@@ -173,14 +173,14 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             if (((RadioButton)sender).Checked)
             {
                 EOnDisable oOnDisableAction1 = EOnDisable.REX_UNIT_OBJECT_ON_DISABLE_CLEAR;
-                ((REXEditBox)this.KEditBox).OnDisableAction = oOnDisableAction1;
-                ((REXEditBox)this.KEditBox).Enabled = true;
+                this.KEditBox.OnDisableAction = oOnDisableAction1;
+                this.KEditBox.Enabled = true;
             }
             else
             {
                 EOnDisable oOnDisableAction2 = EOnDisable.Hidden;
-                ((REXEditBox)this.KEditBox).OnDisableAction = oOnDisableAction2;
-                ((REXEditBox)this.KEditBox).Enabled = false;
+                this.KEditBox.OnDisableAction = oOnDisableAction2;
+                this.KEditBox.Enabled = false;
             }
         }
     }
