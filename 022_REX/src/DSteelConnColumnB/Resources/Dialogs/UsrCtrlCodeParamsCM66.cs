@@ -58,8 +58,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                     // unchecking Manual lets its handler do it.
                     if (!this.ManulRadioButton.Checked)
                     {
-                        EOnDisable oOnDisableAction1 = EOnDisable.Hidden;
-                        this.nCoeffEditBox.OnDisableAction = oOnDisableAction1;
+                        this.nCoeffEditBox.OnDisableAction = EOnDisable.Hidden;
                         this.nCoeffEditBox.Enabled = false;
                     }
                     else
@@ -71,8 +70,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                     // is enabled here directly.
                     if (this.ManulRadioButton.Checked)
                     {
-                        EOnDisable oOnDisableAction2 = EOnDisable.REX_UNIT_OBJECT_ON_DISABLE_CLEAR;
-                        this.nCoeffEditBox.OnDisableAction = oOnDisableAction2;
+                        this.nCoeffEditBox.OnDisableAction = EOnDisable.REX_UNIT_OBJECT_ON_DISABLE_CLEAR;
                         this.nCoeffEditBox.Enabled = true;
                     }
                     else
@@ -83,20 +81,17 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             switch (this.m_Data.CM66Params.calcTypeCoeffK)
             {
                 case Data.ParamsCM66.CalcTypesCoeffK.coeff_K_1_5:
-                    EOnDisable oOnDisableAction3 = EOnDisable.Hidden;
-                    this.KEditBox.OnDisableAction = oOnDisableAction3;
+                    this.KEditBox.OnDisableAction = EOnDisable.Hidden;
                     this.KEditBox.Enabled = false;
                     this.CoeffsK_1_5RadioButton.Checked = true;
                     break;
                 case Data.ParamsCM66.CalcTypesCoeffK.coeff_K_auto:
-                    EOnDisable oOnDisableAction4 = EOnDisable.Hidden;
-                    this.KEditBox.OnDisableAction = oOnDisableAction4;
+                    this.KEditBox.OnDisableAction = EOnDisable.Hidden;
                     this.KEditBox.Enabled = false;
                     this.CoeffKAutomaticRadioButton.Checked = true;
                     break;
                 case Data.ParamsCM66.CalcTypesCoeffK.coeff_K_manual:
-                    EOnDisable oOnDisableAction5 = EOnDisable.REX_UNIT_OBJECT_ON_DISABLE_CLEAR;
-                    this.KEditBox.OnDisableAction = oOnDisableAction5;
+                    this.KEditBox.OnDisableAction = EOnDisable.REX_UNIT_OBJECT_ON_DISABLE_CLEAR;
                     this.KEditBox.Enabled = true;
                     this.CoeffKManualRadioButton.Checked = true;
                     break;
@@ -138,14 +133,12 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         {
             if (((RadioButton)sender).Checked)
             {
-                EOnDisable oOnDisableAction1 = EOnDisable.REX_UNIT_OBJECT_ON_DISABLE_CLEAR;
-                this.nCoeffEditBox.OnDisableAction = oOnDisableAction1;
+                this.nCoeffEditBox.OnDisableAction = EOnDisable.REX_UNIT_OBJECT_ON_DISABLE_CLEAR;
                 this.nCoeffEditBox.Enabled = true;
             }
             else
             {
-                EOnDisable oOnDisableAction2 = EOnDisable.Hidden;
-                this.nCoeffEditBox.OnDisableAction = oOnDisableAction2;
+                this.nCoeffEditBox.OnDisableAction = EOnDisable.Hidden;
                 this.nCoeffEditBox.Enabled = false;
             }
         }
@@ -156,15 +149,13 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         /// </summary>
         private void CoeffsK_1_5RadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            EOnDisable oOnDisableAction = EOnDisable.Hidden;
-            this.KEditBox.OnDisableAction = oOnDisableAction;
+            this.KEditBox.OnDisableAction = EOnDisable.Hidden;
             this.KEditBox.Enabled = false;
         }
 
         private void CoeffKAutomaticRadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            EOnDisable oOnDisableAction = EOnDisable.Hidden;
-            this.KEditBox.OnDisableAction = oOnDisableAction;
+            this.KEditBox.OnDisableAction = EOnDisable.Hidden;
             this.KEditBox.Enabled = false;
         }
 
@@ -172,14 +163,12 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         {
             if (((RadioButton)sender).Checked)
             {
-                EOnDisable oOnDisableAction1 = EOnDisable.REX_UNIT_OBJECT_ON_DISABLE_CLEAR;
-                this.KEditBox.OnDisableAction = oOnDisableAction1;
+                this.KEditBox.OnDisableAction = EOnDisable.REX_UNIT_OBJECT_ON_DISABLE_CLEAR;
                 this.KEditBox.Enabled = true;
             }
             else
             {
-                EOnDisable oOnDisableAction2 = EOnDisable.Hidden;
-                this.KEditBox.OnDisableAction = oOnDisableAction2;
+                this.KEditBox.OnDisableAction = EOnDisable.Hidden;
                 this.KEditBox.Enabled = false;
             }
         }
