@@ -30,8 +30,7 @@ namespace REX.DASDSteelConnRotBCEP
 
         public override string GetVersion(REXVersionType Version)
         {
-            REXVersionType versionType = Version;
-            switch (versionType)
+            switch (Version)
             {
                 case REXVersionType.ExtensionInterface:
                 case REXVersionType.NativeApplication:
