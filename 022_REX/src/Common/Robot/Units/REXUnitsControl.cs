@@ -139,8 +139,7 @@ namespace REX.Common.Robot.Units
             {
                 // A complex unit carries two names, joined with the same ";" used by the list
                 // branch. A list can therefore hold more parts than it has unit types.
-                string name2 = CompUnitData.Name + ";" + CompUnitData.Name2;
-                e.Data.Add("Units", name2);
+                e.Data.Add("Units", CompUnitData.Name + ";" + CompUnitData.Name2);
             }
             else { e.Data.Add("Units", ((IRobotUnitData)UnitData).Name); }
 
@@ -149,8 +148,7 @@ namespace REX.Common.Robot.Units
             if (e.Data.TryGetValue("Id", out IdObj))
             {
                 e.Data.Remove("Id");
-                string id2 = UnitData.Type.ToString();
-                e.Data.Add("Id", id2);
+                e.Data.Add("Id", UnitData.Type.ToString());
 
                 e.Exponential = UnitData.E;
             }
