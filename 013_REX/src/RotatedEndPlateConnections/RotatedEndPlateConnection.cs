@@ -267,7 +267,7 @@ namespace RotatedEndPlateConnections
             RbcsPlate firstEndPlate = this.connection.GetPlate();
             RbcsPlate secondEndPlate = this.connection.GetPlate();
             Point3d pOut = new Point3d(pIn3X.MiddlePoint(pIn4X));
-            Point3d point3 = new Point3d(pIn3X.MiddlePoint(pIn4X));
+            Point3d secondEndPlateOrigin = new Point3d(pIn3X.MiddlePoint(pIn4X));
             // The first end plate is shifted back along -Z by its own thickness so the two plates
             // lie back to back on the joint plane.
             pOut.Move((Vector3d) (this.connectionMatrix.ZVector * -this.SecondaryComboParameter.NumericValue));
@@ -285,7 +285,7 @@ namespace RotatedEndPlateConnections
             // inserts follow the same pattern. Keep the pair in this order when adding parts.
             firstEndPlate.Update(true);
             firstEndPlate.Update(false);
-            secondEndPlate.Matrix.mPoint = point3;
+            secondEndPlate.Matrix.mPoint = secondEndPlateOrigin;
             secondEndPlate.InsertSurf = 1;
             secondEndPlate.Normal = this.connectionMatrix.ZVector;
             secondEndPlate.Direction = this.connectionMatrix.XVector;
@@ -300,11 +300,11 @@ namespace RotatedEndPlateConnections
             RbcsCollection<Point3d> plusYCorners = new RbcsCollection<Point3d>();
             RbcsCollection<Point3d> minusYCorners = new RbcsCollection<Point3d>();
             RbcsCollection<Point3d> ribOrigins = new RbcsCollection<Point3d>();
-            RbcsCollection<Plane> collection4 = new RbcsCollection<Plane>();
-            RbcsCollection<Plane> collection5 = new RbcsCollection<Plane>();
+            RbcsCollection<Plane> plusYRibCutPlanes = new RbcsCollection<Plane>();
+            RbcsCollection<Plane> minusYRibCutPlanes = new RbcsCollection<Plane>();
             Point3d a = new Point3d();
             Vector3d vector = new Vector3d();
-            Plane plane = new Plane(this.planes[6]);
+            Plane ribEndPlane = new Plane(this.planes[6]);
             double cornerBulge = 1.0;
             double cornerOffsetFactor = 1.0;
             double cornerOffset = 0.0;
@@ -369,8 +369,8 @@ namespace RotatedEndPlateConnections
                 cornerBulge = Math.Tan(0.39269908169872414) * -1.0;
             }
             cornerOffset = quarterFlangeWidth * cornerOffsetFactor;
-            Point3d point2;
-            Vector3d vector3;
+            Point3d innerFaceAtPlane8;
+            Vector3d invertedZ;
             // On SecID 25 sections the rib's inner edges follow the sloped flange. The corners are
             // moved by cornerOffset, then the edge points are found by projecting from the web side (Vy/2
             // out from the origin) onto the flange planes along the corner direction.
@@ -384,11 +384,11 @@ namespace RotatedEndPlateConnections
                 vector = new Vector3d(plusYCorners[0], a);
                 vector.unitVector();
                 plusYCorners[1] = new Point3d(a.Project(this.planes[7], vector));
-                vector3 = new Vector3d();
+                invertedZ = new Vector3d();
                 // The inverted Z is computed once here and reused for the planes[9] projection on
-                // the second rib below, which is why vector3 is declared outside this block.
-                this.connectionMatrix.ZVector.Invert(out vector3);
-                a = a.Project(this.planes[9], vector3);
+                // the second rib below, which is why invertedZ is declared outside this block.
+                this.connectionMatrix.ZVector.Invert(out invertedZ);
+                a = a.Project(this.planes[9], invertedZ);
                 vector = new Vector3d(plusYCorners[3], a);
                 vector.unitVector();
                 plusYCorners[2] = new Point3d(a.Project(this.planes[7], vector));
@@ -400,39 +400,39 @@ namespace RotatedEndPlateConnections
                 vector = new Vector3d(minusYCorners[0], a);
                 vector.unitVector();
                 minusYCorners[1] = new Point3d(a.Project(this.planes[6], vector));
-                a = a.Project(this.planes[9], vector3);
+                a = a.Project(this.planes[9], invertedZ);
                 vector = new Vector3d(minusYCorners[3], a);
                 vector.unitVector();
                 minusYCorners[2] = new Point3d(a.Project(this.planes[6], vector));
             }
-            // plane is planes[6] pulled in by the rib width (LengthParameter), so ribs end that
+            // ribEndPlane is planes[6] pulled in by the rib width (LengthParameter), so ribs end that
             // far from the vertical plane. The same offset is then applied to planes[7].
-            plane.d -= this.LengthParameter.NumericValue;
-            collection5.Add(this.GetCutPlane(minusYCorners[0], minusYCorners[1]));
-            collection5.Add(this.GetCutPlane(minusYCorners[2], minusYCorners[3]));
-            collection5.Add(new Plane(this.planes[6]));
-            collection5.Add(new Plane(plane));
-            plane = new Plane(this.planes[7]);
-            plane.d -= this.LengthParameter.NumericValue;
-            collection4.Add(this.GetCutPlane(plusYCorners[0], plusYCorners[1]));
-            collection4.Add(this.GetCutPlane(plusYCorners[2], plusYCorners[3]));
-            collection4.Add(new Plane(this.planes[7]));
-            collection4.Add(new Plane(plane));
+            ribEndPlane.d -= this.LengthParameter.NumericValue;
+            minusYRibCutPlanes.Add(this.GetCutPlane(minusYCorners[0], minusYCorners[1]));
+            minusYRibCutPlanes.Add(this.GetCutPlane(minusYCorners[2], minusYCorners[3]));
+            minusYRibCutPlanes.Add(new Plane(this.planes[6]));
+            minusYRibCutPlanes.Add(new Plane(ribEndPlane));
+            ribEndPlane = new Plane(this.planes[7]);
+            ribEndPlane.d -= this.LengthParameter.NumericValue;
+            plusYRibCutPlanes.Add(this.GetCutPlane(plusYCorners[0], plusYCorners[1]));
+            plusYRibCutPlanes.Add(this.GetCutPlane(plusYCorners[2], plusYCorners[3]));
+            plusYRibCutPlanes.Add(new Plane(this.planes[7]));
+            plusYRibCutPlanes.Add(new Plane(ribEndPlane));
             // Rib end corners are recomputed as intersections with the cut planes, so ribLength
             // follows the sloped edges rather than the raw face distance.
-            plusYCorners[0] = this.sectionPlane.IntersectPlane(collection4[0], collection4[3]);
-            plusYCorners[3] = this.sectionPlane.IntersectPlane(collection4[1], collection4[3]);
-            minusYCorners[0] = this.sectionPlane.IntersectPlane(collection5[0], collection5[3]);
-            minusYCorners[3] = this.sectionPlane.IntersectPlane(collection5[1], collection5[3]);
+            plusYCorners[0] = this.sectionPlane.IntersectPlane(plusYRibCutPlanes[0], plusYRibCutPlanes[3]);
+            plusYCorners[3] = this.sectionPlane.IntersectPlane(plusYRibCutPlanes[1], plusYRibCutPlanes[3]);
+            minusYCorners[0] = this.sectionPlane.IntersectPlane(minusYRibCutPlanes[0], minusYRibCutPlanes[3]);
+            minusYCorners[3] = this.sectionPlane.IntersectPlane(minusYRibCutPlanes[1], minusYRibCutPlanes[3]);
             double ribLength = plusYCorners[0].DistTo(plusYCorners[3]);
-            point2 = new Point3d(this.planes[8].IntersectPlane(this.planes[10], this.sectionPlane));
-            Point3d point13 = new Point3d(this.planes[5].IntersectPlane(this.planes[10], this.sectionPlane));
-            Point3d point = new Point3d(this.planes[8].IntersectPlane(this.planes[0], this.sectionPlane));
-            Point3d point4 = new Point3d(this.planes[5].IntersectPlane(this.planes[0], this.sectionPlane));
-            Point3d point5 = new Point3d(point2.MiddlePoint(point13));
-            Point3d point6 = new Point3d(point.MiddlePoint(point4));
+            innerFaceAtPlane8 = new Point3d(this.planes[8].IntersectPlane(this.planes[10], this.sectionPlane));
+            Point3d innerFaceAtPlane5 = new Point3d(this.planes[5].IntersectPlane(this.planes[10], this.sectionPlane));
+            Point3d jointAtPlane8 = new Point3d(this.planes[8].IntersectPlane(this.planes[0], this.sectionPlane));
+            Point3d jointAtPlane5 = new Point3d(this.planes[5].IntersectPlane(this.planes[0], this.sectionPlane));
+            Point3d innerFaceMidpoint = new Point3d(innerFaceAtPlane8.MiddlePoint(innerFaceAtPlane5));
+            Point3d jointMidpoint = new Point3d(jointAtPlane8.MiddlePoint(jointAtPlane5));
             int continuationSide = 0;
-            Point3d point7;
+            Point3d farEnd;
             // continuationSide records which side the second member continues on. It is 1 when the far end of
             // the member lies on the +Z side, 2 when it lies on the -Z side, and 0 when the member
             // is exactly perpendicular to the joint Z axis. This exact float comparison leaves
@@ -441,14 +441,14 @@ namespace RotatedEndPlateConnections
             {
                 if (this.endSides[1] == "S")
                 {
-                    point7 = new Point3d(this.connection.BaseCollection[1].EPathPoint);
+                    farEnd = new Point3d(this.connection.BaseCollection[1].EPathPoint);
                 }
                 else
                 {
-                    point7 = new Point3d(this.connection.BaseCollection[1].SPathPoint);
+                    farEnd = new Point3d(this.connection.BaseCollection[1].SPathPoint);
                 }
-                point7.TransformBy(this.connectionMatrix.Transpose());
-                if (point7.z > 0.0)
+                farEnd.TransformBy(this.connectionMatrix.Transpose());
+                if (farEnd.z > 0.0)
                 {
                     continuationSide = 1;
                 }
@@ -474,12 +474,12 @@ namespace RotatedEndPlateConnections
             // Both ribs start at the centre between the web mid-lines at the joint and at the
             // inner face. This point is moved back by half the shortening and then pushed half a
             // rib width plus half the web either side along Y.
-            Point3d point8 = new Point3d(point5.MiddlePoint(point6));
-            point8.Move((Vector3d) (this.connectionMatrix.ZVector * (-ribShortening / 2.0)));
-            ribOrigins.Add(new Point3d(point8));
+            Point3d ribCentre = new Point3d(innerFaceMidpoint.MiddlePoint(jointMidpoint));
+            ribCentre.Move((Vector3d) (this.connectionMatrix.ZVector * (-ribShortening / 2.0)));
+            ribOrigins.Add(new Point3d(ribCentre));
             // The same Point3d instance goes into both slots, so moving ribOrigins[0] also
             // affects ribOrigins[1]. This Add differs from the copy made on the line above.
-            ribOrigins.Add(point8);
+            ribOrigins.Add(ribCentre);
             ribOrigins[0].Move((Vector3d) (this.connectionMatrix.YVector * ((this.LengthParameter.NumericValue / 2.0) + (this.connection.BaseCollection[1].tw / 2.0))));
             ribOrigins[1].Move((Vector3d) (this.connectionMatrix.YVector * -((this.LengthParameter.NumericValue / 2.0) + (this.connection.BaseCollection[1].tw / 2.0))));
             RbcsPart plusYRib;
