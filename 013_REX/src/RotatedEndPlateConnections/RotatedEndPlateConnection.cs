@@ -586,9 +586,9 @@ namespace RotatedEndPlateConnections
             double cathetus = 0.0;
             double faceAngle = 0.0;
             double haunchOffset = 0.0;
-            Vector3d vector5 = new Vector3d(this.connectionMatrix.ZVector);
+            Vector3d topFaceDirection = new Vector3d(this.connectionMatrix.ZVector);
             this.connectionMatrix.ZVector.Invert(out vector);
-            Point3d point9 = new Point3d();
+            Point3d haunchPlateOrigin = new Point3d();
             RbcsPlate bottomPlate = null;
             RbcsPlate topPlate = null;
             // A bottom haunch plate is laid on planes[2]. haunchOffset = twice the end plate thickness
@@ -619,9 +619,9 @@ namespace RotatedEndPlateConnections
                     bottomFaceRun = 0.0;
                 }
                 vector = this.connectionMatrix.YVector.ProdVector(new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z));
-                point9 = this.connection.Origin.Project(this.planes[2], this.connectionMatrix.XVector);
-                point9.Move((Vector3d) (vector * ((haunchOffset + bottomFaceRun) + (this.SecondaryPlateParameter.NumericValue / 2.0))));
-                bottomPlate.Origin = point9;
+                haunchPlateOrigin = this.connection.Origin.Project(this.planes[2], this.connectionMatrix.XVector);
+                haunchPlateOrigin.Move((Vector3d) (vector * ((haunchOffset + bottomFaceRun) + (this.SecondaryPlateParameter.NumericValue / 2.0))));
+                bottomPlate.Origin = haunchPlateOrigin;
                 bottomPlate.Normal = new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z);
                 bottomPlate.Direction = this.connectionMatrix.YVector;
                 bottomPlate.With = this.SecondaryPlateParameter.NumericValue;
@@ -654,15 +654,15 @@ namespace RotatedEndPlateConnections
                 {
                     topFaceRun = 0.0;
                 }
-                // vector5 stays the connection Z unless a top plate is made, and is then
+                // topFaceDirection stays the connection Z unless a top plate is made, and is then
                 // reassigned to the in-plane direction of planes[1]. The cut outline below depends
                 // on that value.
-                vector5 = new Vector3d(this.planes[1].x, this.planes[1].y, this.planes[1].z).ProdVector(this.connectionMatrix.YVector);
-                Vector3d vector7 = new Vector3d();
-                this.connectionMatrix.XVector.Invert(out vector7);
-                point9 = this.connection.Origin.Project(this.planes[1], vector7);
-                point9.Move((Vector3d) (vector5 * ((haunchOffset + topFaceRun) + (this.TopPlateParameter.NumericValue / 2.0))));
-                topPlate.Origin = point9;
+                topFaceDirection = new Vector3d(this.planes[1].x, this.planes[1].y, this.planes[1].z).ProdVector(this.connectionMatrix.YVector);
+                Vector3d topPlateInvertedX = new Vector3d();
+                this.connectionMatrix.XVector.Invert(out topPlateInvertedX);
+                haunchPlateOrigin = this.connection.Origin.Project(this.planes[1], topPlateInvertedX);
+                haunchPlateOrigin.Move((Vector3d) (topFaceDirection * ((haunchOffset + topFaceRun) + (this.TopPlateParameter.NumericValue / 2.0))));
+                topPlate.Origin = haunchPlateOrigin;
                 topPlate.Normal = new Vector3d(this.planes[1].x, this.planes[1].y, this.planes[1].z);
                 topPlate.Direction = this.connectionMatrix.YVector;
                 topPlate.With = this.TopPlateParameter.NumericValue;
@@ -676,9 +676,9 @@ namespace RotatedEndPlateConnections
             }
             // This matrix swaps Y and Z (X stays, Z maps to -Y). It converts the cut outline from
             // the first member's local frame into the machining's drawing frame.
-            Matrix matrix = new Matrix(new Point3d(0.0, 0.0, 0.0), new Vector3d(1.0, 0.0, 0.0), new Vector3d(0.0, 0.0, -1.0), new Vector3d(0.0, 1.0, 0.0));
-            RbcsFitPLineMachining machining = new RbcsFitPLineMachining();
-            RbcsCollection<Point3d> collection6 = new RbcsCollection<Point3d>();
+            Matrix machiningFrame = new Matrix(new Point3d(0.0, 0.0, 0.0), new Vector3d(1.0, 0.0, 0.0), new Vector3d(0.0, 0.0, -1.0), new Vector3d(0.0, 1.0, 0.0));
+            RbcsFitPLineMachining firstMemberCutMachining = new RbcsFitPLineMachining();
+            RbcsCollection<Point3d> firstMemberCutOutline = new RbcsCollection<Point3d>();
             Point3d point10 = new Point3d();
             Point3d point11 = new Point3d();
             a = new Point3d(this.connection.Origin);
@@ -686,9 +686,9 @@ namespace RotatedEndPlateConnections
             // joint plane, projected onto planes[1]. Points pushed 100 units past a face make the
             // cut overshoot the part, so no sliver is left.
             a.Move((Vector3d) (this.connectionMatrix.ZVector * (-this.SecondaryComboParameter.NumericValue * 2.0)));
-            Vector3d vector6 = new Vector3d();
-            this.connectionMatrix.XVector.Invert(out vector6);
-            a = a.Project(this.planes[1], vector6);
+            Vector3d invertedX = new Vector3d();
+            this.connectionMatrix.XVector.Invert(out invertedX);
+            a = a.Project(this.planes[1], invertedX);
             // topFaceRun and bottomFaceRun are the extra run on the first member's faces caused by each face's
             // tilt from X. The top one uses the plate thickness times sine; the bottom one divides
             // by sine, which is undefined when the face is exactly parallel to X.
@@ -700,98 +700,98 @@ namespace RotatedEndPlateConnections
             {
                 a.Move((Vector3d) (this.connectionMatrix.XVector * topFaceRun));
                 point10 = new Point3d(a);
-                a.Move((Vector3d) (vector5 * this.TopPlateParameter.NumericValue));
+                a.Move((Vector3d) (topFaceDirection * this.TopPlateParameter.NumericValue));
                 point11 = new Point3d(a);
                 a.Move((Vector3d) (new Vector3d(this.planes[1].x, this.planes[1].y, this.planes[1].z) * (this.TopPlateWidthParameter.NumericValue + 100.0)));
-                collection6.Add(new Point3d(a));
-                collection6.Add(new Point3d(point11));
-                collection6.Add(new Point3d(point10));
+                firstMemberCutOutline.Add(new Point3d(a));
+                firstMemberCutOutline.Add(new Point3d(point11));
+                firstMemberCutOutline.Add(new Point3d(point10));
                 if (this.HasBottomPlateFlag.NumericValue != 0.0)
                 {
                     point10 = point10.Project(this.planes[2], this.connectionMatrix.XVector);
                     point10.Move((Vector3d) (this.connectionMatrix.XVector * -bottomFaceRun), out a);
-                    collection6.Add(new Point3d(a));
+                    firstMemberCutOutline.Add(new Point3d(a));
                     a.Move((Vector3d) (vector * this.SecondaryPlateParameter.NumericValue), out point10);
-                    collection6.Add(new Point3d(point10));
+                    firstMemberCutOutline.Add(new Point3d(point10));
                     point10.Move((Vector3d) (new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z) * (this.BottomPlateParameter.NumericValue + 100.0)));
-                    collection6.Add(new Point3d(point10));
+                    firstMemberCutOutline.Add(new Point3d(point10));
                 }
                 else
                 {
                     a = point10.Project(this.planes[2], this.connectionMatrix.XVector);
                     a.Move((Vector3d) (this.connectionMatrix.XVector * 100.0));
-                    collection6.Add(new Point3d(a));
+                    firstMemberCutOutline.Add(new Point3d(a));
                 }
             }
             else
             {
                 a.Move((Vector3d) (this.connectionMatrix.XVector * -100.0));
-                collection6.Add(new Point3d(a));
+                firstMemberCutOutline.Add(new Point3d(a));
                 a = a.Project(this.planes[2], this.connectionMatrix.XVector);
                 if (this.HasBottomPlateFlag.NumericValue != 0.0)
                 {
                     a.Move((Vector3d) (this.connectionMatrix.XVector * -bottomFaceRun), out point10);
-                    collection6.Add(new Point3d(point10));
+                    firstMemberCutOutline.Add(new Point3d(point10));
                     point10.Move((Vector3d) (vector * this.SecondaryPlateParameter.NumericValue), out a);
-                    collection6.Add(new Point3d(a));
+                    firstMemberCutOutline.Add(new Point3d(a));
                     a.Move((Vector3d) (new Vector3d(this.planes[2].x, this.planes[2].y, this.planes[2].z) * (this.BottomPlateParameter.NumericValue + 100.0)));
-                    collection6.Add(new Point3d(a));
+                    firstMemberCutOutline.Add(new Point3d(a));
                 }
                 else
                 {
                     a.Move((Vector3d) (this.connectionMatrix.XVector * 100.0));
-                    collection6.Add(new Point3d(a));
+                    firstMemberCutOutline.Add(new Point3d(a));
                 }
             }
             // Points are added in reverse order, each converted to the first member's local frame
             // and then to the machining frame. A zero bulge keeps every segment straight.
-            for (int i = ((CollectionBase) collection6).Count - 1; i >= 0; i--)
+            for (int i = ((CollectionBase) firstMemberCutOutline).Count - 1; i >= 0; i--)
             {
-                collection6[i].TransformBy(this.connection.BaseCollection[0].Matrix.Transpose());
-                collection6[i].TransformBy(matrix.Transpose());
-                machining.StartPoint.Add(collection6[i]);
-                machining.Bulge.Add(0.0);
+                firstMemberCutOutline[i].TransformBy(this.connection.BaseCollection[0].Matrix.Transpose());
+                firstMemberCutOutline[i].TransformBy(machiningFrame.Transpose());
+                firstMemberCutMachining.StartPoint.Add(firstMemberCutOutline[i]);
+                firstMemberCutMachining.Bulge.Add(0.0);
             }
-            Vector3d vector8 = new Vector3d(this.connectionMatrix.ZVector);
-            vector8.TransformBy(this.connection.BaseCollection[0].Matrix.Transpose());
-            machining.CourseVector = vector8;
-            machining.Origin = matrix.mPoint;
-            machining.Normal = matrix.ZVector;
-            machining.Direction = matrix.XVector;
-            RbcsFitPLineMachining machining3 = new RbcsFitPLineMachining();
-            RbcsCollection<Point3d> collection7 = new RbcsCollection<Point3d>();
-            Point3d pIn2 = new Point3d(0.0, 0.0, 0.0);
+            Vector3d firstMemberCourseVector = new Vector3d(this.connectionMatrix.ZVector);
+            firstMemberCourseVector.TransformBy(this.connection.BaseCollection[0].Matrix.Transpose());
+            firstMemberCutMachining.CourseVector = firstMemberCourseVector;
+            firstMemberCutMachining.Origin = machiningFrame.mPoint;
+            firstMemberCutMachining.Normal = machiningFrame.ZVector;
+            firstMemberCutMachining.Direction = machiningFrame.XVector;
+            RbcsFitPLineMachining secondMemberCutMachining = new RbcsFitPLineMachining();
+            RbcsCollection<Point3d> secondMemberCutOutline = new RbcsCollection<Point3d>();
+            Point3d secondMemberCutOrigin = new Point3d(0.0, 0.0, 0.0);
             Vector3d courseVector = new Vector3d(0.0, -1.0, 0.0);
-            Vector3d vector10 = new Vector3d(1.0, 0.0, 0.0);
+            Vector3d secondMemberCutDirection = new Vector3d(1.0, 0.0, 0.0);
             // The second member is cut by a three-point line through the end plate secondEndPlate: from 2
             // lengths behind, to half a length across, then down one length. Only x and z of the
             // local points are kept, since the cut lies in its XZ plane.
             RbcsPlate cutReferencePlate = secondEndPlate;
-            collection7.Add(new Point3d(-cutReferencePlate.Length * 2.0, 0.0, 0.0));
-            collection7.Add(new Point3d(cutReferencePlate.Length / 2.0, 0.0, 0.0));
-            collection7.Add(new Point3d(cutReferencePlate.Length / 2.0, 0.0, -cutReferencePlate.Length));
-            for (int j = 0; j < ((CollectionBase) collection7).Count; j++)
+            secondMemberCutOutline.Add(new Point3d(-cutReferencePlate.Length * 2.0, 0.0, 0.0));
+            secondMemberCutOutline.Add(new Point3d(cutReferencePlate.Length / 2.0, 0.0, 0.0));
+            secondMemberCutOutline.Add(new Point3d(cutReferencePlate.Length / 2.0, 0.0, -cutReferencePlate.Length));
+            for (int j = 0; j < ((CollectionBase) secondMemberCutOutline).Count; j++)
             {
-                collection7[j].TransformBy(cutReferencePlate.Matrix);
-                collection7[j].TransformBy(this.connection.BaseCollection[1].Matrix.Transpose());
-                machining3.StartPoint.Add(new Point3d(collection7[j].x, collection7[j].z, 0.0));
-                machining3.Bulge.Add(0.0);
+                secondMemberCutOutline[j].TransformBy(cutReferencePlate.Matrix);
+                secondMemberCutOutline[j].TransformBy(this.connection.BaseCollection[1].Matrix.Transpose());
+                secondMemberCutMachining.StartPoint.Add(new Point3d(secondMemberCutOutline[j].x, secondMemberCutOutline[j].z, 0.0));
+                secondMemberCutMachining.Bulge.Add(0.0);
             }
-            Vector3d vector11 = new Vector3d(this.connectionMatrix.ZVector);
-            vector11.Invert();
-            vector11.TransformBy(this.connection.BaseCollection[1].Matrix.Transpose());
-            machining3.CourseVector = vector11;
-            machining3.Origin = pIn2;
-            machining3.Normal = courseVector;
-            machining3.Direction = vector10;
-            RbcsFitLineMachining machining4 = new RbcsFitLineMachining();
+            Vector3d secondMemberCourseVector = new Vector3d(this.connectionMatrix.ZVector);
+            secondMemberCourseVector.Invert();
+            secondMemberCourseVector.TransformBy(this.connection.BaseCollection[1].Matrix.Transpose());
+            secondMemberCutMachining.CourseVector = secondMemberCourseVector;
+            secondMemberCutMachining.Origin = secondMemberCutOrigin;
+            secondMemberCutMachining.Normal = courseVector;
+            secondMemberCutMachining.Direction = secondMemberCutDirection;
+            RbcsFitLineMachining secondMemberTrimMachining = new RbcsFitLineMachining();
             // The second member is trimmed by a line cut on planes[1], offset along X by the
             // insert depth (profile d) or thickness (plate), so the member stops behind the
             // insert.
-            Point3d point12 = new Point3d(this.connection.Origin);
-            Vector3d vector12 = new Vector3d(this.connectionMatrix.XVector);
-            vector12.Invert();
-            point12 = point12.Project(this.planes[1]);
+            Point3d trimOrigin = new Point3d(this.connection.Origin);
+            Vector3d trimNormal = new Vector3d(this.connectionMatrix.XVector);
+            trimNormal.Invert();
+            trimOrigin = trimOrigin.Project(this.planes[1]);
             double insertDepth = 0.0;
             if (this.HasBoltFlag.NumericValue != 0.0)
             {
@@ -801,24 +801,24 @@ namespace RotatedEndPlateConnections
             {
                 insertDepth = ((RbcsPlate) insert).Thick;
             }
-            point12.Move((Vector3d) (this.connectionMatrix.XVector * insertDepth));
-            point12.TransformBy(this.connection.BaseCollection[1].Matrix.Transpose());
-            vector12.TransformBy(this.connection.BaseCollection[1].Matrix.Transpose());
-            machining4.Origin = point12;
-            machining4.Normal = vector12;
-            this.connection.BaseCollection[1].Machinings.Add(machining4);
+            trimOrigin.Move((Vector3d) (this.connectionMatrix.XVector * insertDepth));
+            trimOrigin.TransformBy(this.connection.BaseCollection[1].Matrix.Transpose());
+            trimNormal.TransformBy(this.connection.BaseCollection[1].Matrix.Transpose());
+            secondMemberTrimMachining.Origin = trimOrigin;
+            secondMemberTrimMachining.Normal = trimNormal;
+            this.connection.BaseCollection[1].Machinings.Add(secondMemberTrimMachining);
             RbcsFitPLineMachining plusYRibCutMachining = new RbcsFitPLineMachining();
             RbcsFitPLineMachining minusYRibCutMachining = new RbcsFitPLineMachining();
             RbcsCollection<Point3d> plusYRibCut = new RbcsCollection<Point3d>();
             RbcsCollection<Point3d> minusYRibCut = new RbcsCollection<Point3d>();
             RbcsCollection<double> plusYRibBulges = new RbcsCollection<double>();
             RbcsCollection<double> minusYRibBulges = new RbcsCollection<double>();
-            Point3d pIn3 = new Point3d(0.0, 0.0, 0.0);
-            Point3d point14 = new Point3d(0.0, 0.0, 0.0);
-            Vector3d vector18 = new Vector3d(0.0, 0.0, 1.0);
-            Vector3d vector13 = new Vector3d(0.0, 0.0, 1.0);
-            Vector3d vector14 = new Vector3d(1.0, 0.0, 0.0);
-            Vector3d vector15 = new Vector3d(1.0, 0.0, 0.0);
+            Point3d minusYRibCutOrigin = new Point3d(0.0, 0.0, 0.0);
+            Point3d plusYRibCutOrigin = new Point3d(0.0, 0.0, 0.0);
+            Vector3d minusYRibCutNormal = new Vector3d(0.0, 0.0, 1.0);
+            Vector3d plusYRibCutNormal = new Vector3d(0.0, 0.0, 1.0);
+            Vector3d minusYRibCutDirection = new Vector3d(1.0, 0.0, 0.0);
+            Vector3d plusYRibCutDirection = new Vector3d(1.0, 0.0, 0.0);
             double firstCornerGap = 0.0;
             double secondCornerGap = 0.0;
             // Gaps at the rib cut corners come from MinimumGapParameter with the extra option and
@@ -910,19 +910,19 @@ namespace RotatedEndPlateConnections
                 plusYRibCutMachining.StartPoint.Add(plusYRibCut[m]);
                 plusYRibCutMachining.Bulge.Add(plusYRibBulges[m]);
             }
-            minusYRibCutMachining.Origin = pIn3;
-            minusYRibCutMachining.Normal = vector18;
-            minusYRibCutMachining.Direction = vector14;
+            minusYRibCutMachining.Origin = minusYRibCutOrigin;
+            minusYRibCutMachining.Normal = minusYRibCutNormal;
+            minusYRibCutMachining.Direction = minusYRibCutDirection;
             minusYRibCutMachining.CourseVector = new Vector3d(0.0, -1.0, 0.0);
-            plusYRibCutMachining.Origin = point14;
-            plusYRibCutMachining.Normal = vector13;
-            plusYRibCutMachining.Direction = vector15;
+            plusYRibCutMachining.Origin = plusYRibCutOrigin;
+            plusYRibCutMachining.Normal = plusYRibCutNormal;
+            plusYRibCutMachining.Direction = plusYRibCutDirection;
             plusYRibCutMachining.CourseVector = new Vector3d(0.0, 1.0, 0.0);
             // Machinings are added and parts updated only after both ribs' outlines are built,
             // since those outlines read the rib matrices set by earlier updates.
-            this.connection.BaseCollection[0].Machinings.Add(machining);
+            this.connection.BaseCollection[0].Machinings.Add(firstMemberCutMachining);
             this.connection.BaseCollection[0].Update(true);
-            this.connection.BaseCollection[1].Machinings.Add(machining3);
+            this.connection.BaseCollection[1].Machinings.Add(secondMemberCutMachining);
             this.connection.BaseCollection[1].Update(true);
             ((CollectionBase) minusYRib.Machinings).Clear();
             minusYRib.Machinings.Add(minusYRibCutMachining);
