@@ -763,12 +763,12 @@ namespace REX.DSteelConnSplice
 		/// </summary>
 		private IRJointSpliceType GetSpliceTypeOnSelection()
 		{
-			RobotStructure str = m_RobotApp.Project.Structure;
+			RobotStructure structure = m_RobotApp.Project.Structure;
 			// Elements are read at positions 1 and 2, the two entries SetSelection adds.
-			if(str.Bars.Exist(m_JointInfo.Elements.Get(1)) != 0 && str.Bars.Exist(m_JointInfo.Elements.Get(2)) != 0)
+			if(structure.Bars.Exist(m_JointInfo.Elements.Get(1)) != 0 && structure.Bars.Exist(m_JointInfo.Elements.Get(2)) != 0)
 			{
-				RobotBar bar1 = str.Bars.Get(m_JointInfo.Elements.Get(1)) as RobotBar;
-				RobotBar bar2 = str.Bars.Get(m_JointInfo.Elements.Get(2)) as RobotBar;
+				RobotBar bar1 = structure.Bars.Get(m_JointInfo.Elements.Get(1)) as RobotBar;
+				RobotBar bar2 = structure.Bars.Get(m_JointInfo.Elements.Get(2)) as RobotBar;
 				int bar1_start_node = bar1.StartNode;
 				int bar1_end_node = bar1.EndNode;
 				int bar2_start_node = bar2.StartNode;
