@@ -704,8 +704,8 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		{
 			for (int i = 0; i < arr.Length; i++)
 			{
-				string text = arr[i];
-				if (text != null && AppResources.ResourceManager.GetObject(text) == null)
+				string pictureName = arr[i];
+				if (pictureName != null && AppResources.ResourceManager.GetObject(pictureName) == null)
 				{
 					throw new Exception("Non existing bitmap id!");
 				}
