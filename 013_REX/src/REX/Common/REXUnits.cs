@@ -77,7 +77,7 @@ namespace REX.Common
 
         public string DisplayText(double DisplayValue, string UnitName, int Power, bool Unit)
         {
-            string text = DisplayValue.ToString();
+            string displayText = DisplayValue.ToString();
 
             // The result of DisplayType is discarded; the call only has an effect if the service
             // changes state inside it.
@@ -90,14 +90,14 @@ namespace REX.Common
             // This overwrites the plain ToString text from above. With no service,
             // FormatDisplayValue returns the unit name itself, so the text becomes the unit name
             // rather than the number.
-            text = FormatDisplayValue(UnitName, DisplayValue, Power);
+            displayText = FormatDisplayValue(UnitName, DisplayValue, Power);
             if (Unit)
             {
                 // Appends the unit label, for example "12.5" becomes "12.5 mm" if the service
                 // names the unit that way.
-                text = text + " " + DisplayName(UnitName, Power);
+                displayText = displayText + " " + DisplayName(UnitName, Power);
             }
-            return text;
+            return displayText;
         }
 
         public string DisplayTextFromBase(double BaseValue, string UnitName, int Power, bool Unit)
