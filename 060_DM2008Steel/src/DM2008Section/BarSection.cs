@@ -520,25 +520,25 @@ namespace DM2008Steel.DM2008Section
 
             // The modulus is chosen by the vertical local axis. If gravity acts along z, the beam
             // bends about y, so Wply is used; if gravity acts along y, Wplz is used.
-            double y0 = 0, gamma0 = 0;
+            double mplrd = 0, plasticModulus = 0;
 
             if (this.verticalDirection == GravityDirection.DIR_Z)
-                gamma0 = this.Wply;
+                plasticModulus = this.Wply;
             else if (this.verticalDirection == GravityDirection.DIR_Y)
-                gamma0 = this.Wplz;
+                plasticModulus = this.Wplz;
             else
             {
                 messageManager.AddWarning(this.barNumber, BAR_MESSAGE_CODE.MRF_BEAM_INCORRECT_LOCAL_AXIS);
                 // With a tilted axis the method returns 0 after the warning, so a check that
                 // divides by this value has a zero denominator.
-                return y0;
+                return mplrd;
             }
 
             // The partial factor is 1.0 for exceptional combinations and 1.05 otherwise. For
             // example, Wply = 1,000 and fyk = 355 give 355,000 exceptional or 338,095 otherwise.
             double g = isExceptional ? 1 : 1.05;
-            y0 = gamma0 * fyk / g;
-            return y0;
+            mplrd = plasticModulus * fyk / g;
+            return mplrd;
         }
 
         /// <summary>
@@ -551,16 +551,16 @@ namespace DM2008Steel.DM2008Section
         {
             // Plastic shear resistance is A_v·fyk/(γ·√3), using Az or Ay according to the vertical
             // axis. A tilted axis leaves the result at 0.
-            double y0 = 0;
+            double vplrd = 0;
             double g = isExceptional ? 1 : 1.05;
             if (this.verticalDirection == GravityDirection.DIR_Z)
-                y0 = this.Az * fyk / (g * Math.Sqrt(3));
+                vplrd = this.Az * fyk / (g * Math.Sqrt(3));
             else if (this.verticalDirection == GravityDirection.DIR_Y)
-                y0 = this.Ay * fyk / (g * Math.Sqrt(3));
+                vplrd = this.Ay * fyk / (g * Math.Sqrt(3));
             else
                 messageManager.AddWarning(this.barNumber, BAR_MESSAGE_CODE.MRF_BEAM_INCORRECT_LOCAL_AXIS);
 
-            return y0;
+            return vplrd;
         }
 
         /// <summary>
@@ -578,20 +578,20 @@ namespace DM2008Steel.DM2008Section
                 messageManager.AddWarning(this.barNumber, BAR_MESSAGE_CODE.BAR_SECTION_INCORRECT_CLASS);
             }
 
-            // Any direction other than Y or Z leaves num at 0, so the resistance returned is 0.
-            double num = 0, g;
+            // Any direction other than Y or Z leaves plasticModulus at 0, so the resistance returned is 0.
+            double plasticModulus = 0, g;
 
             if (direction == Direction.DIR_Y)
             {
-                num = this.Wply;
+                plasticModulus = this.Wply;
             }
             else if (direction == Direction.DIR_Z)
             {
-                num = this.Wplz;
+                plasticModulus = this.Wplz;
             }
 
             g = isExceptional ? 1 : 1.05;
-            return num * fyk / g;
+            return plasticModulus * fyk / g;
         }
 
         /// <summary>
@@ -618,18 +618,18 @@ namespace DM2008Steel.DM2008Section
         public double Vplrd(double fyk, Boolean isExceptional, Direction direction, BarMessageManager messageManager)
         {
             // Shear resistance for the requested local direction. Any other direction returns 0.
-            double num = 0, g;
+            double shearResistance = 0, g;
             g = isExceptional ? 1 : 1.05;
             if (direction == Direction.DIR_Z)
             {
-                num = this.Az * fyk / (g * Math.Sqrt(3));
+                shearResistance = this.Az * fyk / (g * Math.Sqrt(3));
             }
             else if (direction == Direction.DIR_Y)
             {
-                num = this.Ay * fyk / (g * Math.Sqrt(3));
+                shearResistance = this.Ay * fyk / (g * Math.Sqrt(3));
             }
 
-            return num;
+            return shearResistance;
         }
 
         /// <summary>
@@ -651,7 +651,7 @@ namespace DM2008Steel.DM2008Section
                 messageManager.AddWarning(this.barNumber, BAR_MESSAGE_CODE.BAR_SECTION_INCORRECT_CLASS);
             }
 
-            double num = 0;
+            double ratio = 0;
             double mnyrd = Mnrd(fyk, isExceptional, Direction.DIR_Y, Ned, messageManager);
             double mnzrd = Mnrd(fyk, isExceptional, Direction.DIR_Z, Ned, messageManager);
 
@@ -659,14 +659,14 @@ namespace DM2008Steel.DM2008Section
             {
                 // Myed is squared and Mzed is taken as a magnitude, so neither sign has an effect
                 // here; the z exponent is 5n but never below 1.
-                num = Math.Pow(Myed / mnyrd, 2) + Math.Pow(Math.Abs(Mzed / mnzrd), Math.Max(1.0, 5 * n));
+                ratio = Math.Pow(Myed / mnyrd, 2) + Math.Pow(Math.Abs(Mzed / mnzrd), Math.Max(1.0, 5 * n));
             }
             else
             {
-                num = Math.Abs(Myed / mnyrd) + Math.Abs(Mzed / mnzrd);
+                ratio = Math.Abs(Myed / mnyrd) + Math.Abs(Mzed / mnzrd);
             }
 
-            return num;
+            return ratio;
         }
 
         /// <summary>
@@ -680,7 +680,7 @@ namespace DM2008Steel.DM2008Section
         /// <returns></returns>
         public double Mnrd(double fyk, bool isExceptional, Direction direction, double Ned, BarMessageManager messageManager)
         {
-            double num = 0;
+            double reducedMoment = 0;
             if (sectionClass.Class != 1 && sectionClass.Class != 2)
             {
                 messageManager.AddWarning(this.barNumber, BAR_MESSAGE_CODE.BAR_SECTION_INCORRECT_CLASS);
@@ -691,23 +691,23 @@ namespace DM2008Steel.DM2008Section
             switch (sectionType)
             {
                 case SectionType.I_SECTION:
-                    num = MnrdSectionIorH(fyk, isExceptional, direction, Ned, messageManager);
+                    reducedMoment = MnrdSectionIorH(fyk, isExceptional, direction, Ned, messageManager);
                     break;
                 case SectionType.II_SECTION:
                 case SectionType.C_SECTION:
-                    num = MnrdSectionIorH(fyk, isExceptional, direction, Ned, messageManager);
+                    reducedMoment = MnrdSectionIorH(fyk, isExceptional, direction, Ned, messageManager);
                     messageManager.AddWarning(this.barNumber, BAR_MESSAGE_CODE.MNRD_SECTION_NOT_SUPPORTED_BY_CODE);
                     break;
                 case SectionType.RHS_SHS_SECTION:
                 case SectionType.CHS_SECTION:
-                    num = MnrdSectionHollow(fyk, isExceptional, direction, Ned, messageManager);
+                    reducedMoment = MnrdSectionHollow(fyk, isExceptional, direction, Ned, messageManager);
                     break;
                 default:
                     messageManager.AddWarning(this.barNumber, BAR_MESSAGE_CODE.BAR_SECTION_NOT_RECOGNIZED);
                     break;
             }
 
-            return num;
+            return reducedMoment;
         }
 
         /// <summary>
@@ -720,7 +720,7 @@ namespace DM2008Steel.DM2008Section
         /// <returns></returns>
         private double MnrdSectionIorH(double fyk, bool isExceptional, Direction direction, double Ned, BarMessageManager messageManager)
         {
-            double num = 0;
+            double reducedMoment = 0;
             double n = Math.Abs(Ned / Nplrd(fyk, isExceptional));
             // a is the web fraction (A − 2·b·tf)/A, capped at 0.5.
             double a = (Ax - 2 * b * tf) / Ax;
@@ -732,32 +732,31 @@ namespace DM2008Steel.DM2008Section
 
             if (direction == Direction.DIR_Y)
             {
-                double d = Mplrd(fyk, isExceptional, Direction.DIR_Y, messageManager);
+                double mply = Mplrd(fyk, isExceptional, Direction.DIR_Y, messageManager);
                 // The y-axis moment is reduced by (1 − n)/(1 − a/2) and never allowed above the
                 // unreduced value. For example, n = 0.3 and a = 0.4 give 0.875·Mpl.
-                num = d * (1.0 - n) / (1.0 - 0.5 * a);
-                if (num > d)
+                reducedMoment = mply * (1.0 - n) / (1.0 - 0.5 * a);
+                if (reducedMoment > mply)
                 {
-                    num = d;
+                    reducedMoment = mply;
                 }
             }
             else
             {
-                // This local b hides the width field for the rest of this branch.
-                double b = Mplrd(fyk, isExceptional, Direction.DIR_Z, messageManager);
+                double mplz = Mplrd(fyk, isExceptional, Direction.DIR_Z, messageManager);
                 // For the z-axis there is no reduction while n ≤ a; beyond that, the moment falls
                 // parabolically. For example, n = 0.6 and a = 0.4 give Mpl·(1 − (0.2/0.6)²) =
                 // 0.889·Mpl.
                 if (n <= a)
                 {
-                    num = b;
+                    reducedMoment = mplz;
                 }
                 else
                 {
-                    num = b * (1.0 - Math.Pow((n - a) / (1.0 - a), 2));
+                    reducedMoment = mplz * (1.0 - Math.Pow((n - a) / (1.0 - a), 2));
                 }
             }
-            return num;
+            return reducedMoment;
         }
 
         /// <summary>
@@ -770,7 +769,7 @@ namespace DM2008Steel.DM2008Section
         /// <returns></returns>
         private double MnrdSectionHollow(double fyk, bool isExceptional, Direction direction, double Ned, BarMessageManager messageManager)
         {
-            double num = 0;
+            double reducedMoment = 0;
             double n = Math.Abs(Ned / Nplrd(fyk, isExceptional));
             // Hollow sections use a separate capped ratio for each axis: a, built with tw, for y,
             // and a2, built with tf, for z.
@@ -789,24 +788,24 @@ namespace DM2008Steel.DM2008Section
 
             if (direction == Direction.DIR_Y)
             {
-                double d = Mplrd(fyk, isExceptional, Direction.DIR_Y, messageManager);
+                double mply = Mplrd(fyk, isExceptional, Direction.DIR_Y, messageManager);
                 // Both axes use (1 − n)/(1 − a/2), capped at the unreduced moment.
-                num = d * (1.0 - n) / (1.0 - 0.5 * a);
-                if (num > d)
+                reducedMoment = mply * (1.0 - n) / (1.0 - 0.5 * a);
+                if (reducedMoment > mply)
                 {
-                    num = d;
+                    reducedMoment = mply;
                 }
             }
             else
             {
-                double b = Mplrd(fyk, isExceptional, Direction.DIR_Z, messageManager);
-                num = b * (1.0 - n) / (1.0 - 0.5 * a2);
-                if (num > b)
+                double mplz = Mplrd(fyk, isExceptional, Direction.DIR_Z, messageManager);
+                reducedMoment = mplz * (1.0 - n) / (1.0 - 0.5 * a2);
+                if (reducedMoment > mplz)
                 {
-                    num = b;
+                    reducedMoment = mplz;
                 }
             }
-            return num;
+            return reducedMoment;
         }
 
         /// <summary>
