@@ -404,7 +404,7 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             Progress.Position = 0;
             Progress.Show(concentricBracing.Count);
 
-            int num = 1;
+            int step = 1;
             bool allVerifiedReturn = true;
             foreach (DM2008ConcentricBracing dm2008Bracing in concentricBracing)
             {
@@ -415,8 +415,8 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
                     allVerifiedReturn = false;
                 }
 
-                Progress.Position = num;
-                num++;
+                Progress.Position = step;
+                step++;
             }
 
             Progress.Hide();
@@ -497,14 +497,14 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             omegaTable.Cell[1, 6].AddSymbol("DW");
             omegaTable.Cell[1, 7].AddText(Texts.COLUMN_Status);
 
-            // num goes up for skipped combinations too, so the row index passed on can leave gaps
+            // row goes up for skipped combinations too, so the row index passed on can leave gaps
             // in the table.
-            int num = 2;
+            int row = 2;
             foreach (OmegaResult result in omegaResultList)
             {
                 if (result.BracingsCount > 0)
                 {
-                    result.CreateNotesOmegaVerification(omegaTable, num, rexUnits);
+                    result.CreateNotesOmegaVerification(omegaTable, row, rexUnits);
                 }
                 else
                 {
@@ -512,7 +512,7 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
                     documentBodyQuote1.AddLineBreak();
                 }
 
-                num++;
+                row++;
             }
 
             omegaTable.AutoFormat(ROHTMLTableFormats.TopShadowDbl);
@@ -613,29 +613,29 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             bracingsTable.Cell[1, 7].AddSubscript("z");
             bracingsTable.Cell[1, 8].AddText(Texts.COLUMN_Status);
 
-            int num = 2;
+            int row = 2;
 
             string imagesPath = PathFunctions.GetImagesPath();
 
             foreach (DM2008ConcentricBracing dm2008Bracing in xConcentricBracingList)
             {
                 bracingsTable.AddRow();
-                dm2008Bracing.AddBracingNote(bracingsTable, num, rexUnits);
-                num++;
+                dm2008Bracing.AddBracingNote(bracingsTable, row, rexUnits);
+                row++;
             }
 
             foreach (DM2008ConcentricBracing dm2008Bracing in vConcentricBracingList)
             {
                 bracingsTable.AddRow();
-                dm2008Bracing.AddBracingNote(bracingsTable, num, rexUnits);
-                num++;
+                dm2008Bracing.AddBracingNote(bracingsTable, row, rexUnits);
+                row++;
             }
 
             foreach (DM2008ConcentricBracing dm2008Bracing in diagonalConcentricBracingList)
             {
                 bracingsTable.AddRow();
-                dm2008Bracing.AddBracingNote(bracingsTable, num, rexUnits);
-                num++;
+                dm2008Bracing.AddBracingNote(bracingsTable, row, rexUnits);
+                row++;
             }
 
             bracingsTable.AutoFormat(ROHTMLTableFormats.TopShadowDbl);
