@@ -48,13 +48,13 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       this.InitializeComponent();
       // Each new control replaces Data.secElementsList, so entries from an earlier list are not
       // carried over. The first UpdateDataGrid then parses the edit box as it stands.
-      this.ThisMainExtension.Data.secElementsList = new SecondaryElementsList((RobotOM.RobotApplication) (object) this.ThisExtension.Robot.RobotApplication);
+      this.ThisMainExtension.Data.secElementsList = new SecondaryElementsList(this.ThisExtension.Robot.RobotApplication);
       this.UpdateDataGrid();
     }
 
     internal Extension ThisMainExtension => (Extension) this.ThisExtension;
 
-    private void AddSecElementToDataGrid(SecondaryElement secElement) => this.dataGridViewSecElements.Rows.Add((object) secElement.elementNumber, (object) secElement.elementType, (object) secElement.sectionName, (object) secElement.gamma, (object) secElement.materialName);
+    private void AddSecElementToDataGrid(SecondaryElement secElement) => this.dataGridViewSecElements.Rows.Add(secElement.elementNumber, secElement.elementType, secElement.sectionName, secElement.gamma, secElement.materialName);
 
     private void UpdateDataGrid()
     {
@@ -103,7 +103,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
     {
       DataGridViewSelectedRowCollection selectedRows = this.dataGridViewSecElements.SelectedRows;
       List<int> elementIds = new List<int>();
-      foreach (DataGridViewRow dataGridViewRow in (BaseCollection) selectedRows)
+      foreach (DataGridViewRow dataGridViewRow in selectedRows)
       {
         this.dataGridViewSecElements.Rows.Remove(dataGridViewRow);
         elementIds.Add((int) dataGridViewRow.Cells[0].Value);
@@ -117,14 +117,14 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
 
     public void SaveToExcel()
     {
-      SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-      ((FileDialog) saveFileDialog1).InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-      ((FileDialog) saveFileDialog1).Filter = "(*.xls)|*.xls";
-      ((FileDialog) saveFileDialog1).FilterIndex = 1;
+      SaveFileDialog saveFileDialog = new SaveFileDialog();
+      saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+      saveFileDialog.Filter = "(*.xls)|*.xls";
+      saveFileDialog.FilterIndex = 1;
       // Cancelling the dialog shows a message and writes nothing.
-      string str = "";
-      if (((CommonDialog) saveFileDialog1).ShowDialog() == DialogResult.OK)
-        str = ((FileDialog) saveFileDialog1).FileName;
+      string fileName = "";
+      if (saveFileDialog.ShowDialog() == DialogResult.OK)
+        fileName = saveFileDialog.FileName;
       else
       {
         MessageBox.Show(Texts.File_not_saved);
@@ -132,24 +132,24 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       }
       try
       {
-        object value1 = Missing.Value;
+        object missing = Missing.Value;
         ApplicationClass excel = new ApplicationClass();
-        Workbook workbook = ((_Application) excel).Workbooks.Add(value1);
+        Workbook workbook = ((_Application) excel).Workbooks.Add(missing);
         ((_Application) excel).Visible = true;
-        Worksheet workSheet = (Worksheet) ((_Workbook) workbook).Worksheets[(object) 1];
+        Worksheet workSheet = (Worksheet) ((_Workbook) workbook).Worksheets[1];
         // Excel cells are 1-based and row 1 holds the headers. Grid cell (column j, row i) goes to
         // sheet row i+2, column j+1, so grid [0,0] lands in A2.
         for (int index = 0; index <= this.dataGridViewSecElements.ColumnCount - 1; ++index)
-          ((_Worksheet) workSheet).Cells[(object) 1, (object) (index + 1)] = (object) this.dataGridViewSecElements.Columns[index].HeaderText;
-        for (int index1 = 0; index1 <= this.dataGridViewSecElements.RowCount - 1; ++index1)
+          ((_Worksheet) workSheet).Cells[1, index + 1] = this.dataGridViewSecElements.Columns[index].HeaderText;
+        for (int rowIndex = 0; rowIndex <= this.dataGridViewSecElements.RowCount - 1; ++rowIndex)
         {
-          for (int index2 = 0; index2 <= this.dataGridViewSecElements.ColumnCount - 1; ++index2)
+          for (int columnIndex = 0; columnIndex <= this.dataGridViewSecElements.ColumnCount - 1; ++columnIndex)
           {
-            DataGridViewCell gridViewCell = this.dataGridViewSecElements[index2, index1];
-            ((_Worksheet) workSheet).Cells[(object) (index1 + 2), (object) (index2 + 1)] = gridViewCell.Value;
+            DataGridViewCell gridViewCell = this.dataGridViewSecElements[columnIndex, rowIndex];
+            ((_Worksheet) workSheet).Cells[rowIndex + 2, columnIndex + 1] = gridViewCell.Value;
           }
         }
-        ((_Workbook) workbook).SaveAs((object) str, (object) XlFileFormat.xlXMLSpreadsheet, Missing.Value, Missing.Value, (object) false, (object) false, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+        ((_Workbook) workbook).SaveAs(fileName, XlFileFormat.xlXMLSpreadsheet, Missing.Value, Missing.Value, false, false, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
       }
       catch
       {
@@ -169,7 +169,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new Container();
+      this.components = new Container();
       ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof (SubControlSetSecondary));
       DataGridViewCellStyle gridViewCellStyle1 = new DataGridViewCellStyle();
       DataGridViewCellStyle gridViewCellStyle2 = new DataGridViewCellStyle();
@@ -193,7 +193,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       this.SuspendLayout();
       this.buttonAdd.AccessibleDescription = (string) null;
       this.buttonAdd.AccessibleName = (string) null;
-      componentResourceManager.ApplyResources((object) this.buttonAdd, "buttonAdd");
+      componentResourceManager.ApplyResources(this.buttonAdd, "buttonAdd");
       this.buttonAdd.BackgroundImage = (Image) null;
       this.buttonAdd.Font = (Font) null;
       this.buttonAdd.Name = "buttonAdd";
@@ -201,7 +201,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       this.buttonAdd.Click += new EventHandler(this.buttonAdd_Click);
       this.rexEditBox1.AccessibleDescription = (string) null;
       this.rexEditBox1.AccessibleName = (string) null;
-      componentResourceManager.ApplyResources((object) this.rexEditBox1, "rexEditBox1");
+      componentResourceManager.ApplyResources(this.rexEditBox1, "rexEditBox1");
       this.rexEditBox1.BackColor = SystemColors.Window;
       this.rexEditBox1.BackgroundImage = (Image) null;
       this.rexEditBox1.ColorBackgroundDisabled = Color.LightGray;
@@ -228,7 +228,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       this.rexEditBox1.Separator = ".";
       this.groupBoxSecElements.AccessibleDescription = (string) null;
       this.groupBoxSecElements.AccessibleName = (string) null;
-      componentResourceManager.ApplyResources((object) this.groupBoxSecElements, "groupBoxSecElements");
+      componentResourceManager.ApplyResources(this.groupBoxSecElements, "groupBoxSecElements");
       this.groupBoxSecElements.BackgroundImage = (Image) null;
       this.groupBoxSecElements.Controls.Add((Control) this.dataGridViewSecElements);
       this.groupBoxSecElements.Font = (Font) null;
@@ -238,7 +238,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       this.dataGridViewSecElements.AccessibleName = (string) null;
       this.dataGridViewSecElements.AllowUserToAddRows = false;
       this.dataGridViewSecElements.AllowUserToDeleteRows = false;
-      componentResourceManager.ApplyResources((object) this.dataGridViewSecElements, "dataGridViewSecElements");
+      componentResourceManager.ApplyResources(this.dataGridViewSecElements, "dataGridViewSecElements");
       this.dataGridViewSecElements.BackgroundImage = (Image) null;
       gridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleCenter;
       gridViewCellStyle1.BackColor = SystemColors.Control;
@@ -262,31 +262,31 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       this.dataGridViewSecElements.Font = (Font) null;
       this.dataGridViewSecElements.Name = "dataGridViewSecElements";
       this.dataGridViewSecElements.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-      componentResourceManager.ApplyResources((object) this.ColBarNumber, "ColBarNumber");
+      componentResourceManager.ApplyResources(this.ColBarNumber, "ColBarNumber");
       this.ColBarNumber.Name = "ColBarNumber";
       this.ColBarNumber.ReadOnly = true;
       this.ColBarNumber.Resizable = DataGridViewTriState.False;
-      componentResourceManager.ApplyResources((object) this.ColElementType, "ColElementType");
+      componentResourceManager.ApplyResources(this.ColElementType, "ColElementType");
       this.ColElementType.Name = "ColElementType";
       this.ColElementType.ReadOnly = true;
       this.ColElementType.Resizable = DataGridViewTriState.False;
-      componentResourceManager.ApplyResources((object) this.ColSection, "ColSection");
+      componentResourceManager.ApplyResources(this.ColSection, "ColSection");
       this.ColSection.Name = "ColSection";
       this.ColSection.ReadOnly = true;
       this.ColSection.Resizable = DataGridViewTriState.False;
       gridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleCenter;
       this.ColGamma.DefaultCellStyle = gridViewCellStyle3;
-      componentResourceManager.ApplyResources((object) this.ColGamma, "ColGamma");
+      componentResourceManager.ApplyResources(this.ColGamma, "ColGamma");
       this.ColGamma.Name = "ColGamma";
       this.ColGamma.ReadOnly = true;
       this.ColGamma.Resizable = DataGridViewTriState.False;
-      componentResourceManager.ApplyResources((object) this.ColMaterial, "ColMaterial");
+      componentResourceManager.ApplyResources(this.ColMaterial, "ColMaterial");
       this.ColMaterial.Name = "ColMaterial";
       this.ColMaterial.ReadOnly = true;
       this.ColMaterial.Resizable = DataGridViewTriState.False;
       this.contextMenuStripSecElements.AccessibleDescription = (string) null;
       this.contextMenuStripSecElements.AccessibleName = (string) null;
-      componentResourceManager.ApplyResources((object) this.contextMenuStripSecElements, "contextMenuStripSecElements");
+      componentResourceManager.ApplyResources(this.contextMenuStripSecElements, "contextMenuStripSecElements");
       this.contextMenuStripSecElements.BackgroundImage = (Image) null;
       this.contextMenuStripSecElements.Font = (Font) null;
       this.contextMenuStripSecElements.Items.AddRange(new ToolStripItem[1]
@@ -296,14 +296,14 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       this.contextMenuStripSecElements.Name = "contextMenuStripSecElements";
       this.conversionToEXCELToolStripMenuItem.AccessibleDescription = (string) null;
       this.conversionToEXCELToolStripMenuItem.AccessibleName = (string) null;
-      componentResourceManager.ApplyResources((object) this.conversionToEXCELToolStripMenuItem, "conversionToEXCELToolStripMenuItem");
+      componentResourceManager.ApplyResources(this.conversionToEXCELToolStripMenuItem, "conversionToEXCELToolStripMenuItem");
       this.conversionToEXCELToolStripMenuItem.BackgroundImage = (Image) null;
       this.conversionToEXCELToolStripMenuItem.Name = "conversionToEXCELToolStripMenuItem";
       this.conversionToEXCELToolStripMenuItem.ShortcutKeyDisplayString = (string) null;
       this.conversionToEXCELToolStripMenuItem.Click += new EventHandler(this.conversionToEXCELToolStripMenuItem_Click_1);
       this.buttonClear.AccessibleDescription = (string) null;
       this.buttonClear.AccessibleName = (string) null;
-      componentResourceManager.ApplyResources((object) this.buttonClear, "buttonClear");
+      componentResourceManager.ApplyResources(this.buttonClear, "buttonClear");
       this.buttonClear.BackgroundImage = (Image) null;
       this.buttonClear.Font = (Font) null;
       this.buttonClear.Name = "buttonClear";
@@ -311,7 +311,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       this.buttonClear.Click += new EventHandler(this.buttonClear_Click);
       this.buttonRemoveSelected.AccessibleDescription = (string) null;
       this.buttonRemoveSelected.AccessibleName = (string) null;
-      componentResourceManager.ApplyResources((object) this.buttonRemoveSelected, "buttonRemoveSelected");
+      componentResourceManager.ApplyResources(this.buttonRemoveSelected, "buttonRemoveSelected");
       this.buttonRemoveSelected.BackgroundImage = (Image) null;
       this.buttonRemoveSelected.Font = (Font) null;
       this.buttonRemoveSelected.Name = "buttonRemoveSelected";
@@ -319,7 +319,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       this.buttonRemoveSelected.Click += new EventHandler(this.buttonRemoveSelected_Click);
       this.AccessibleDescription = (string) null;
       this.AccessibleName = (string) null;
-      componentResourceManager.ApplyResources((object) this, "$this");
+      componentResourceManager.ApplyResources(this, "$this");
       this.AutoScaleMode = AutoScaleMode.Font;
       this.BackgroundImage = (Image) null;
       this.Controls.Add((Control) this.buttonRemoveSelected);
