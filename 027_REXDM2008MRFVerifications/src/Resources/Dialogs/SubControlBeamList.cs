@@ -265,18 +265,18 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 			table.get_Cell(1, 5).AddText(Texts.COLUMN_element_local_z);
 			// Report table rows are 1-based and row 1 holds the headers, so grid row 0 goes to
 			// table row 2.
-			int num = 2;
+			int tableRow = 2;
 			// Reads the grid rather than the beam list, so the report shows the rows as displayed.
 			// ToString is called on every cell value directly, so each must be set.
 			foreach (global::System.Windows.Forms.DataGridViewRow row in dataGridViewMRFBeams.Rows)
 			{
 				table.AddRow();
-				table.get_Cell(num, 1).AddText(row.Cells[0].Value.ToString());
-				table.get_Cell(num, 2).AddText(row.Cells[1].Value.ToString());
-				table.get_Cell(num, 3).AddText(row.Cells[2].Value.ToString());
-				table.get_Cell(num, 4).AddText(row.Cells[3].Value.ToString());
-				table.get_Cell(num, 5).AddText(row.Cells[4].Value.ToString());
-				num++;
+				table.get_Cell(tableRow, 1).AddText(row.Cells[0].Value.ToString());
+				table.get_Cell(tableRow, 2).AddText(row.Cells[1].Value.ToString());
+				table.get_Cell(tableRow, 3).AddText(row.Cells[2].Value.ToString());
+				table.get_Cell(tableRow, 4).AddText(row.Cells[3].Value.ToString());
+				table.get_Cell(tableRow, 5).AddText(row.Cells[4].Value.ToString());
+				tableRow++;
 			}
 			table.AutoFormat((ROHTMLTableFormats)513);
 		}
