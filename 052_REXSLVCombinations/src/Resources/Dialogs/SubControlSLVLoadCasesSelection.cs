@@ -77,7 +77,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
         private void AddDataGridViewColumns()
         {
             DataGridFormatFunction.FormatDataGridView(dataGridViewSLVLoadCases);
-            dataGridViewSLVLoadCases.Columns.Add((DataGridViewColumn)new DataGridViewCheckBoxColumn
+            dataGridViewSLVLoadCases.Columns.Add(new DataGridViewCheckBoxColumn
             {
                 HeaderText = Resources.Strings.Texts.COLUMN_load_case_check,
                 Name = "ColLoadCaseCheck",
@@ -105,7 +105,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
 
         private void AddLoadCasesToGrid(DM2008Steel.DM2008SLVCombinations.SLV.SLVCase slvCase)
         {
-            dataGridViewSLVLoadCases.Rows.Add(slvCase.selected, (object)slvCase.caseNumber, (object)slvCase.label, (object)slvCase.name, (object)slvCase.analizeType);
+            dataGridViewSLVLoadCases.Rows.Add(slvCase.selected, slvCase.caseNumber, slvCase.label, slvCase.name, slvCase.analizeType);
         }
 
         /// <summary>
@@ -126,9 +126,9 @@ namespace REX.SLVCombinations.Resources.Dialogs
             EnableDisableButtonsColumns(false);
             Data data = ((Extension)ThisExtension).Data;
             int index = 0;
-            foreach (DataGridViewRow dataGridViewRow in (IEnumerable)dataGridViewSLVLoadCases.Rows)
+            foreach (DataGridViewRow dataGridViewRow in dataGridViewSLVLoadCases.Rows)
             {
-                dataGridViewRow.Cells[0].Value = (object)true;
+                dataGridViewRow.Cells[0].Value = true;
                 data.slvLoadCasesList[index].selected = true;
                 ++index;
             }
@@ -142,9 +142,9 @@ namespace REX.SLVCombinations.Resources.Dialogs
             EnableDisableButtonsColumns(false);
             Data data = ((Extension)ThisExtension).Data;
             int index = 0;
-            foreach (DataGridViewRow dataGridViewRow in (IEnumerable)dataGridViewSLVLoadCases.Rows)
+            foreach (DataGridViewRow dataGridViewRow in dataGridViewSLVLoadCases.Rows)
             {
-                dataGridViewRow.Cells[0].Value = (object)false;
+                dataGridViewRow.Cells[0].Value = false;
                 data.slvLoadCasesList[index].selected = false;
                 ++index;
             }
@@ -190,12 +190,12 @@ namespace REX.SLVCombinations.Resources.Dialogs
             if (comboBoxMethod.SelectedIndex == 1)
             {
                 string completeString = "";
-                foreach (DataGridViewRow dataGridViewRow in (IEnumerable)dataGridViewSLVLoadCases.Rows)
+                foreach (DataGridViewRow dataGridViewRow in dataGridViewSLVLoadCases.Rows)
                 {
                     completeString = dataGridViewRow.Cells[3].Value.ToString();
                     if (ContainsString(completeString, rexEditBoxSLVCases.Text))
                     {
-                        dataGridViewRow.Cells[0].Value = (object)select;
+                        dataGridViewRow.Cells[0].Value = select;
                         data.slvLoadCasesList[dataGridViewRow.Index].selected = select;
                         data.SLVCasesSelectionChanged = true;
                     }
@@ -203,19 +203,19 @@ namespace REX.SLVCombinations.Resources.Dialogs
             }
             else
             {
-                RobotSelection robotSelection = ((IRobotApplication)data.robotApp).Project.Structure.Selections.Create(IRobotObjectType.I_OT_CASE);
+                RobotSelection robotSelection = data.robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_CASE);
                 robotSelection.AddText(rexEditBoxSLVCases.Text);
                 int loadCaseNum = 0;
                 int index = 0;
                 // Robot selection items are numbered from 1 to Count.
-                for (int index1 = 1; index1 <= robotSelection.Count; ++index1)
+                for (int selectionIndex = 1; selectionIndex <= robotSelection.Count; ++selectionIndex)
                 {
-                    loadCaseNum = robotSelection.Get(index1);
+                    loadCaseNum = robotSelection.Get(selectionIndex);
                     index = FindSLVLoadCaseIndex(loadCaseNum);
                     if (index != -1)
                     {
                         data.slvLoadCasesList[index].selected = select;
-                        dataGridViewSLVLoadCases.Rows[index].Cells[0].Value = (object)select;
+                        dataGridViewSLVLoadCases.Rows[index].Cells[0].Value = select;
                         data.SLVCasesSelectionChanged = true;
                     }
                 }
@@ -247,7 +247,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
             // where the edit box holds a Robot case list.
             if (!dataGridViewSLVLoadCases.Focused || comboBoxMethod.SelectedIndex != 0)
                 return;
-            IRobotSelectionFactory selections = ((IRobotApplication)((Extension)ThisExtension).Data.robotApp).Project.Structure.Selections;
+            IRobotSelectionFactory selections = ((Extension)ThisExtension).Data.robotApp.Project.Structure.Selections;
             RobotSelection robotSelection = selections.Create(IRobotObjectType.I_OT_CASE);
             foreach (DataGridViewRow selectedRow in dataGridViewSLVLoadCases.SelectedRows)
                 robotSelection.AddText(selectedRow.Cells[1].Value.ToString());
@@ -280,12 +280,12 @@ namespace REX.SLVCombinations.Resources.Dialogs
         private int FindSLVLoadCaseIndex(int loadCaseNum)
         {
             Data data = ((Extension)ThisExtension).Data;
-            int num = 0;
+            int index = 0;
             foreach (DM2008Steel.DM2008SLVCombinations.SLV.SLVCase slvCase in data.slvLoadCasesList)
             {
                 if (slvCase.caseNumber == loadCaseNum)
-                    return num;
-                ++num;
+                    return index;
+                ++index;
             }
             return -1;
         }
@@ -333,7 +333,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
             gridViewCellStyle2.SelectionForeColor = SystemColors.HighlightText;
             gridViewCellStyle2.WrapMode = DataGridViewTriState.False;
             this.dataGridViewSLVLoadCases.DefaultCellStyle = gridViewCellStyle2;
-            resources.ApplyResources((object)this.dataGridViewSLVLoadCases, "dataGridViewSLVLoadCases");
+            resources.ApplyResources(this.dataGridViewSLVLoadCases, "dataGridViewSLVLoadCases");
             this.dataGridViewSLVLoadCases.Name = "dataGridViewSLVLoadCases";
             this.dataGridViewSLVLoadCases.RowHeadersVisible = false;
             this.dataGridViewSLVLoadCases.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
@@ -342,11 +342,11 @@ namespace REX.SLVCombinations.Resources.Dialogs
             this.dataGridViewSLVLoadCases.CellValueChanged += new DataGridViewCellEventHandler(dataGridViewSLVLoadCases_CellValueChanged);
             this.dataGridViewSLVLoadCases.CurrentCellDirtyStateChanged += new EventHandler(dataGridViewSLVLoadCases_CurrentCellDirtyStateChanged);
             this.dataGridViewSLVLoadCases.SelectionChanged += new EventHandler(dataGridViewSLVLoadCases_SelectionChanged);
-            resources.ApplyResources((object)this.buttonAddSelected, "buttonAddSelected");
+            resources.ApplyResources(this.buttonAddSelected, "buttonAddSelected");
             this.buttonAddSelected.Name = "buttonAddSelected";
             this.buttonAddSelected.UseVisualStyleBackColor = true;
             this.buttonAddSelected.Click += new EventHandler(buttonAddSelected_Click);
-            resources.ApplyResources((object)this.buttonAll, "buttonAll");
+            resources.ApplyResources(this.buttonAll, "buttonAll");
             this.buttonAll.Name = "buttonAll";
             this.buttonAll.UseVisualStyleBackColor = true;
             this.buttonAll.Click += new EventHandler(buttonAll_Click);
@@ -361,7 +361,7 @@ namespace REX.SLVCombinations.Resources.Dialogs
             this.rexEditBoxSLVCases.DataType = REX.Controls.Common.EControlType.Text;
             this.rexEditBoxSLVCases.Epsilon = 0.0;
             this.rexEditBoxSLVCases.InvalidCharacters = "";
-            resources.ApplyResources((object)this.rexEditBoxSLVCases, "rexEditBoxSLVCases");
+            resources.ApplyResources(this.rexEditBoxSLVCases, "rexEditBoxSLVCases");
             this.rexEditBoxSLVCases.MaxTokens = 0;
             this.rexEditBoxSLVCases.MinTokens = 0;
             this.rexEditBoxSLVCases.Name = "rexEditBoxSLVCases";
@@ -373,35 +373,35 @@ namespace REX.SLVCombinations.Resources.Dialogs
             this.rexEditBoxSLVCases.RoundingFractional = REX.Controls.Common.EFractialRound.MM1;
             this.rexEditBoxSLVCases.RoundingIncrement = 1E-08;
             this.rexEditBoxSLVCases.Separator = ".";
-            resources.ApplyResources((object)this.buttonNone, "buttonNone");
+            resources.ApplyResources(this.buttonNone, "buttonNone");
             this.buttonNone.Name = "buttonNone";
             this.buttonNone.UseVisualStyleBackColor = true;
             this.buttonNone.Click += new EventHandler(buttonNone_Click);
-            resources.ApplyResources((object)this.buttonCancelSelected, "buttonCancelSelected");
+            resources.ApplyResources(this.buttonCancelSelected, "buttonCancelSelected");
             this.buttonCancelSelected.Name = "buttonCancelSelected";
             this.buttonCancelSelected.UseVisualStyleBackColor = true;
             this.buttonCancelSelected.Click += new EventHandler(buttonCancelSelected_Click);
-            this.groupBoxLoads.Controls.Add((Control)this.label1);
-            this.groupBoxLoads.Controls.Add((Control)this.comboBoxMethod);
-            this.groupBoxLoads.Controls.Add((Control)this.rexEditBoxSLVCases);
-            resources.ApplyResources((object)this.groupBoxLoads, "groupBoxLoads");
+            this.groupBoxLoads.Controls.Add(this.label1);
+            this.groupBoxLoads.Controls.Add(this.comboBoxMethod);
+            this.groupBoxLoads.Controls.Add(this.rexEditBoxSLVCases);
+            resources.ApplyResources(this.groupBoxLoads, "groupBoxLoads");
             this.groupBoxLoads.Name = "groupBoxLoads";
             this.groupBoxLoads.TabStop = false;
-            resources.ApplyResources((object)this.label1, "label1");
+            resources.ApplyResources(this.label1, "label1");
             this.label1.Name = "label1";
             this.comboBoxMethod.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBoxMethod.FormattingEnabled = true;
-            resources.ApplyResources((object)this.comboBoxMethod, "comboBoxMethod");
+            resources.ApplyResources(this.comboBoxMethod, "comboBoxMethod");
             this.comboBoxMethod.Name = "comboBoxMethod";
             this.comboBoxMethod.SelectedIndexChanged += new EventHandler(comboBoxMethod_SelectedIndexChanged);
-            resources.ApplyResources((object)this, "$this");
+            resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.groupBoxLoads);
-            this.Controls.Add((Control)this.buttonCancelSelected);
-            this.Controls.Add((Control)this.buttonNone);
-            this.Controls.Add((Control)this.buttonAddSelected);
-            this.Controls.Add((Control)this.buttonAll);
-            this.Controls.Add((Control)this.dataGridViewSLVLoadCases);
+            this.Controls.Add(this.groupBoxLoads);
+            this.Controls.Add(this.buttonCancelSelected);
+            this.Controls.Add(this.buttonNone);
+            this.Controls.Add(this.buttonAddSelected);
+            this.Controls.Add(this.buttonAll);
+            this.Controls.Add(this.dataGridViewSLVLoadCases);
             this.Name = nameof(SubControlSLVLoadCasesSelection);
             ((ISupportInitialize)this.dataGridViewSLVLoadCases).EndInit();
             this.groupBoxLoads.ResumeLayout(false);
