@@ -230,7 +230,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       this.groupBoxSecElements.AccessibleName = (string) null;
       componentResourceManager.ApplyResources(this.groupBoxSecElements, "groupBoxSecElements");
       this.groupBoxSecElements.BackgroundImage = (Image) null;
-      this.groupBoxSecElements.Controls.Add((Control) this.dataGridViewSecElements);
+      this.groupBoxSecElements.Controls.Add(this.dataGridViewSecElements);
       this.groupBoxSecElements.Font = (Font) null;
       this.groupBoxSecElements.Name = "groupBoxSecElements";
       this.groupBoxSecElements.TabStop = false;
@@ -249,7 +249,7 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       gridViewCellStyle1.WrapMode = DataGridViewTriState.True;
       this.dataGridViewSecElements.ColumnHeadersDefaultCellStyle = gridViewCellStyle1;
       this.dataGridViewSecElements.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-      this.dataGridViewSecElements.Columns.AddRange((DataGridViewColumn) this.ColBarNumber, (DataGridViewColumn) this.ColElementType, (DataGridViewColumn) this.ColSection, (DataGridViewColumn) this.ColGamma, (DataGridViewColumn) this.ColMaterial);
+      this.dataGridViewSecElements.Columns.AddRange(this.ColBarNumber, this.ColElementType, this.ColSection, this.ColGamma, this.ColMaterial);
       this.dataGridViewSecElements.ContextMenuStrip = this.contextMenuStripSecElements;
       gridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleCenter;
       gridViewCellStyle2.BackColor = SystemColors.ControlLightLight;
@@ -322,11 +322,11 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
       componentResourceManager.ApplyResources(this, "$this");
       this.AutoScaleMode = AutoScaleMode.Font;
       this.BackgroundImage = (Image) null;
-      this.Controls.Add((Control) this.buttonRemoveSelected);
-      this.Controls.Add((Control) this.groupBoxSecElements);
-      this.Controls.Add((Control) this.buttonClear);
-      this.Controls.Add((Control) this.rexEditBox1);
-      this.Controls.Add((Control) this.buttonAdd);
+      this.Controls.Add(this.buttonRemoveSelected);
+      this.Controls.Add(this.groupBoxSecElements);
+      this.Controls.Add(this.buttonClear);
+      this.Controls.Add(this.rexEditBox1);
+      this.Controls.Add(this.buttonAdd);
       this.Font = (Font) null;
       this.Name = nameof (SubControlSetSecondary);
       this.groupBoxSecElements.ResumeLayout(false);
