@@ -58,7 +58,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             this.AddDataGridViewColumns();
             this.AddDefiniedMRFColumns();
 
-            Data data = ((Extension)(object)base.ThisExtension).Data;
+            Data data = ((Extension)base.ThisExtension).Data;
             // The selection box starts out showing the bars currently selected in the structure.
             rexEditBoxSelection.Text = data.robotApp.Project.Structure.Selections.Get(IRobotObjectType.I_OT_BAR).ToText();
         }
@@ -66,7 +66,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
         // Methods
         public void SetDialog()
         {
-            Data data = ((Extension)(object)base.ThisExtension).Data;
+            Data data = ((Extension)base.ThisExtension).Data;
             base.ThisExtension.DFM.SetDataBase("MRFColumnBetaY", data.MRFColumnBetaY);
             base.ThisExtension.DFM.SetDataBase("MRFColumnBetaZ", data.MRFColumnBetaZ);
 
@@ -75,7 +75,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 
         public void SetData()
         {
-            Data data = ((Extension)(object)base.ThisExtension).Data;
+            Data data = ((Extension)base.ThisExtension).Data;
 
             rexEditBoxSelection.Text = data.robotApp.Project.Structure.Selections.Get(IRobotObjectType.I_OT_BAR).ToText();
             // The list is rebuilt before the grid is refilled. The grid must follow, because
@@ -113,7 +113,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             // Refills start empty because SetData calls this again after the constructor.
             dataGridViewElementBuckling.Rows.Clear();
 
-            Data data = ((Extension)(object)base.ThisExtension).Data;
+            Data data = ((Extension)base.ThisExtension).Data;
 
             // One buffer is passed by ref to every parameter read below. Each Parse reads whatever
             // the preceding call left in it.
@@ -156,7 +156,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 
         private void rexEditBoxElementBetaY_TextChanged(object sender, EventArgs e)
         {
-            Data data = ((Extension)(object)base.ThisExtension).Data;
+            Data data = ((Extension)base.ThisExtension).Data;
             // Only valid, non-empty text is committed, so the stored beta keeps its last good
             // value while the user is typing.
             if (rexEditBoxElementBetaY.ControlState == EControlState.eOK && rexEditBoxElementBetaY.Text != "")
@@ -167,7 +167,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 
         private void rexEditBoxElementBetaZ_TextChanged(object sender, EventArgs e)
         {
-            Data data = ((Extension)(object)base.ThisExtension).Data;
+            Data data = ((Extension)base.ThisExtension).Data;
             if (rexEditBoxElementBetaZ.ControlState == EControlState.eOK && rexEditBoxElementBetaZ.Text != "")
             {
                 data.MRFColumnBetaZ = base.ThisExtension.DFM.GetDataBase("MRFColumnBetaZ");
@@ -176,7 +176,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 
         private void rexEditBoxElementBetaY_Leave(object sender, EventArgs e)
         {
-            Data data = ((Extension)(object)base.ThisExtension).Data;
+            Data data = ((Extension)base.ThisExtension).Data;
 
             // On leaving, invalid or empty text is replaced by the last committed value, so the
             // box never stays out of step with data.
@@ -188,7 +188,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 
         private void rexEditBoxElementBetaZ_Leave(object sender, EventArgs e)
         {
-            Data data = ((Extension)(object)base.ThisExtension).Data;
+            Data data = ((Extension)base.ThisExtension).Data;
 
             if (rexEditBoxElementBetaZ.ControlState == (EControlState.eOK) && rexEditBoxElementBetaZ.Text != "")
                 data.MRFColumnBetaZ = base.ThisExtension.DFM.GetDataBase("MRFColumnBetaZ");
@@ -200,7 +200,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
         {
             // The button stays off until ModifyElements returns.
             buttonApplyBuckling.Enabled = false;
-            RobotOM.RobotSelection selection = ((Extension)(object)base.ThisExtension).Data.robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
+            RobotOM.RobotSelection selection = ((Extension)base.ThisExtension).Data.robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
             // Applies the text in the selection box, so typed bar lists work as well as rows
             // picked in the grid.
             selection.FromText(rexEditBoxSelection.Text);
@@ -215,7 +215,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             // Rows.Add during a refill do not overwrite the selection box.
             if (this.dataGridViewElementBuckling.Focused)
             { 
-                RobotOM.RobotSelection sel = ((Extension)(object)base.ThisExtension).Data.robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
+                RobotOM.RobotSelection sel = ((Extension)base.ThisExtension).Data.robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
                 foreach (DataGridViewRow row in this.dataGridViewElementBuckling.Rows)
                 {
                     if (row.Selected)
@@ -231,7 +231,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 
         private void ModifyElements(RobotOM.RobotSelection selection)
         {
-            Data data = ((Extension)(object)base.ThisExtension).Data;
+            Data data = ((Extension)base.ThisExtension).Data;
 
             // Diagram types are stored as 1 or 2, depending on which of the two radio buttons is
             // checked.
@@ -283,7 +283,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 
         private void SetSteelElementValue(SteelElement element, double betaY, double betaZ, int diagramTypeY, int diagramTypeZ, BucklingAxis bucklingAxis)
         {
-            Data data = ((Extension)(object)base.ThisExtension).Data;
+            Data data = ((Extension)base.ThisExtension).Data;
 
             data.schema.SetElementParameter(element.uniqueID, "BucklingBetaY", betaY.ToString());
             data.schema.SetElementParameter(element.uniqueID, "BucklingBetaZ", betaZ.ToString());
