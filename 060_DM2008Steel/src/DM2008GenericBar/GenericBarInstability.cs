@@ -456,7 +456,7 @@ namespace DM2008Steel.DM2008GenericBar
             // Check if exceptional combination
             double gM1 = slvCombination.IsExceptional
                             ? 1.0
-                            : 1.05;
+                            : MaterialCostants.DM2008_GAMMA_M1;
 
             // Calculate the maximum compression values
             double Ned = slvCombination.GetMaxCompression(this.barNumber, numPointsOfdivision, omega, this.material.MaterialOverStrength).maxTotalAction;;

@@ -1,4 +1,5 @@
 using DM2008Steel.DM2008BarMessageManager;
+using DM2008Steel.DM2008GlobalCostants;
 using DM2008Steel.DM2008GlobalFunctions;
 using DM2008Steel.DM2008SLVCombinations.SLV;
 using Autodesk.REX.Framework;
@@ -536,7 +537,7 @@ namespace DM2008Steel.DM2008Section
 
             // The partial factor is 1.0 for exceptional combinations and 1.05 otherwise. For
             // example, Wply = 1,000 and fyk = 355 give 355,000 exceptional or 338,095 otherwise.
-            double g = isExceptional ? 1 : 1.05;
+            double g = isExceptional ? 1 : MaterialCostants.DM2008_GAMMA_M0;
             mplrd = plasticModulus * fyk / g;
             return mplrd;
         }
@@ -552,7 +553,7 @@ namespace DM2008Steel.DM2008Section
             // Plastic shear resistance is A_v·fyk/(γ·√3), using Az or Ay according to the vertical
             // axis. A tilted axis leaves the result at 0.
             double vplrd = 0;
-            double g = isExceptional ? 1 : 1.05;
+            double g = isExceptional ? 1 : MaterialCostants.DM2008_GAMMA_M0;
             if (this.verticalDirection == GravityDirection.DIR_Z)
                 vplrd = this.Az * fyk / (g * Math.Sqrt(3));
             else if (this.verticalDirection == GravityDirection.DIR_Y)
@@ -590,7 +591,7 @@ namespace DM2008Steel.DM2008Section
                 plasticModulus = this.Wplz;
             }
 
-            g = isExceptional ? 1 : 1.05;
+            g = isExceptional ? 1 : MaterialCostants.DM2008_GAMMA_M0;
             return plasticModulus * fyk / g;
         }
 
@@ -604,7 +605,7 @@ namespace DM2008Steel.DM2008Section
         {
             // Nplrd = Ax·fyk/γ. For example, Ax = 5,000 and fyk = 235 give 1,119,048 with γ =
             // 1.05.
-            double g = isExceptional ? 1 : 1.05;
+            double g = isExceptional ? 1 : MaterialCostants.DM2008_GAMMA_M0;
             return this.Ax * fyk / g;
         }
 
@@ -619,7 +620,7 @@ namespace DM2008Steel.DM2008Section
         {
             // Shear resistance for the requested local direction. Any other direction returns 0.
             double shearResistance = 0, g;
-            g = isExceptional ? 1 : 1.05;
+            g = isExceptional ? 1 : MaterialCostants.DM2008_GAMMA_M0;
             if (direction == Direction.DIR_Z)
             {
                 shearResistance = this.Az * fyk / (g * Math.Sqrt(3));
@@ -888,7 +889,7 @@ namespace DM2008Steel.DM2008Section
                 else
                     DonT = 1; // could be anything smaller then 36 as long as it is not zero
             }
-            return DonT <= 36;
+            return DonT <= ConcentricBracingCostants.CONCENTRIC_BRACINGS_CHS_MAX_D_ON_T;
         }
 
         /// <summary>
@@ -912,7 +913,7 @@ namespace DM2008Steel.DM2008Section
                     heightOverThickness = h / tw;
                     widthOverThickness = b / tf;
                 }
-                return heightOverThickness <= 36 && widthOverThickness <= 36;
+                return heightOverThickness <= ConcentricBracingCostants.CONCENTRIC_BRACINGS_RHS_MAX_D_ON_T && widthOverThickness <= ConcentricBracingCostants.CONCENTRIC_BRACINGS_RHS_MAX_D_ON_T;
             }
             else
                 return true;

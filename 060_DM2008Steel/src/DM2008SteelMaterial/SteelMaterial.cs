@@ -5,6 +5,7 @@ using REX.Common;
 using DM2008Steel.DM2008BarMessageManager;
 using DM2008Steel.Resources.Strings;
 using DM2008Steel.DM2008GlobalFunctions;
+using DM2008Steel.DM2008GlobalCostants;
 using Autodesk.REX.Framework;
 
 namespace DM2008Steel.DM2008SteelMaterial
@@ -56,9 +57,9 @@ namespace DM2008Steel.DM2008SteelMaterial
 			materialName = robotMaterialData.Name;
 			// The three gamma factors are fixed here and never read from Robot, so every material
 			// gets the same values.
-			gammaM0 = 1.05;
-			gammaM1 = 1.05;
-			gammaM2 = 1.25;
+			gammaM0 = MaterialCostants.DM2008_GAMMA_M0;
+			gammaM1 = MaterialCostants.DM2008_GAMMA_M1;
+			gammaM2 = MaterialCostants.DM2008_GAMMA_M2;
 			E = robotMaterialData.E;
 			InitializeMaterialOverstrength(messageManager, barNumber);
 		}
@@ -69,25 +70,25 @@ namespace DM2008Steel.DM2008SteelMaterial
 		/// </summary>
 		private void InitializeMaterialOverstrength(BarMessageManager messageManager, int barNumber)
 		{
-			if (Math.Abs(fyk - 235000000.0) < 1.0)
+			if (Math.Abs(fyk - MaterialCostants.MATERIAL_FYK_S235) < MaterialCostants.MATERIAL_FYK_TOLERANCE)
 			{
-				materialOverstrength = 1.2;
+				materialOverstrength = MaterialCostants.MATERIAL_OVERSTRENGTH_S235;
 			}
-			else if (Math.Abs(fyk - 275000000.0) < 1.0)
+			else if (Math.Abs(fyk - MaterialCostants.MATERIAL_FYK_S275) < MaterialCostants.MATERIAL_FYK_TOLERANCE)
 			{
-				materialOverstrength = 1.15;
+				materialOverstrength = MaterialCostants.MATERIAL_OVERSTRENGTH_S275;
 			}
-			else if (Math.Abs(fyk - 355000000.0) < 1.0)
+			else if (Math.Abs(fyk - MaterialCostants.MATERIAL_FYK_S355) < MaterialCostants.MATERIAL_FYK_TOLERANCE)
 			{
-				materialOverstrength = 1.1;
+				materialOverstrength = MaterialCostants.MATERIAL_OVERSTRENGTH_S355;
 			}
-			else if (Math.Abs(fyk - 420000000.0) < 1.0)
+			else if (Math.Abs(fyk - MaterialCostants.MATERIAL_FYK_S420) < MaterialCostants.MATERIAL_FYK_TOLERANCE)
 			{
-				materialOverstrength = 1.1;
+				materialOverstrength = MaterialCostants.MATERIAL_OVERSTRENGTH_S420;
 			}
-			else if (Math.Abs(fyk - 460000000.0) < 1.0)
+			else if (Math.Abs(fyk - MaterialCostants.MATERIAL_FYK_S460) < MaterialCostants.MATERIAL_FYK_TOLERANCE)
 			{
-				materialOverstrength = 1.1;
+				materialOverstrength = MaterialCostants.MATERIAL_OVERSTRENGTH_S460;
 			}
 			else
 			{
