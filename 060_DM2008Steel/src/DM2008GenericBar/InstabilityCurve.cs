@@ -1,3 +1,4 @@
+using DM2008Steel.DM2008GlobalCostants;
 using DM2008Steel.DM2008Section;
 using DM2008Steel.DM2008SteelMaterial;
 using DM2008Steel.Resources.Strings;
@@ -73,28 +74,28 @@ namespace DM2008Steel.DM2008GenericBar
             switch (curveType)
             {
                 case InstabilityCurveType.a0:
-                    alfa = 0.13;
+                    alfa = InstabilityCurveCostants.ALFA_CURVE_A0;
                     break;
 
                 case InstabilityCurveType.a:
-                    alfa = 0.21;
+                    alfa = InstabilityCurveCostants.ALFA_CURVE_A;
                     break;
 
                 case InstabilityCurveType.b:
-                    alfa = 0.34;
+                    alfa = InstabilityCurveCostants.ALFA_CURVE_B;
                     break;
 
                 case InstabilityCurveType.c:
-                    alfa = 0.49;
+                    alfa = InstabilityCurveCostants.ALFA_CURVE_C;
                     break;
 
                 case InstabilityCurveType.d:
-                    alfa = 0.76;
+                    alfa = InstabilityCurveCostants.ALFA_CURVE_D;
                     break;
                 // Only a curve type added to the enum without a case here reaches this branch; it
                 // uses the same alfa as curve d and shows a warning dialog.
                 default:
-                    alfa = 0.76;
+                    alfa = InstabilityCurveCostants.ALFA_CURVE_D;
                     MessageBox.Show(Texts.Warning_Section_Not_Recognized_Alpha, Texts.Warnings, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     break;
             }
