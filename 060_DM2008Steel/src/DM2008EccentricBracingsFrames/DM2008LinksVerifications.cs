@@ -302,7 +302,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
                 deltaOmega = double.MaxValue;
             }
             bool result = true;
-            if(deltaOmega > 25.0)
+            if(deltaOmega > EccentricBracingCostants.ECCENTRIC_BRACING_MAX_DELTA_PERCENT_OMEGA)
             {
                 result = false;
             }

@@ -44,14 +44,14 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
             combDefinition = slvCombination.GetCombinationName;
             if(linkType == LinkType.SHORT)
             {
-                rotationLimit = 0.08;
-                verified = rotation <= 0.08;
+                rotationLimit = EccentricBracingCostants.ECCENTRIC_BRACING_MAX_TETA_SHORT_LINK;
+                verified = rotation <= EccentricBracingCostants.ECCENTRIC_BRACING_MAX_TETA_SHORT_LINK;
                 return;
             }
             else if(linkType == LinkType.LONG)
             {
-                rotationLimit = 0.02;
-                verified = rotation <= 0.02;
+                rotationLimit = EccentricBracingCostants.ECCENTRIC_BRACING_MAX_TETA_LONG_LINK;
+                verified = rotation <= EccentricBracingCostants.ECCENTRIC_BRACING_MAX_TETA_LONG_LINK;
                 return;
             }
             else
@@ -64,7 +64,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
                 // An intermediate link is expected to have limitLongLink greater than
                 // limitShortLink; equal limits would divide by zero.
                 double interpolation = (link.GetE - limitShortLink) / (limitLongLink - limitShortLink);
-                rotationLimit = 0.08 - interpolation * (0.08 - 0.02);
+                rotationLimit = EccentricBracingCostants.ECCENTRIC_BRACING_MAX_TETA_SHORT_LINK - interpolation * (EccentricBracingCostants.ECCENTRIC_BRACING_MAX_TETA_SHORT_LINK - EccentricBracingCostants.ECCENTRIC_BRACING_MAX_TETA_LONG_LINK);
                 verified = rotation <= rotationLimit;
             }
         }
