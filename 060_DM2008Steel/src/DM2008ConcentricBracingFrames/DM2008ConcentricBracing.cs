@@ -141,14 +141,14 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
         {
             CalculateSlenderness();
             bool localVerified;
-            bool singleVerification;
-            bool Vrd1stControlVerified;
+            bool landaYVerified;
+            bool landaZVerified;
             string valueString = "";
             schema.GetElementParameterValue(uniqueId, "Landa", ref valueString);
             bool checkedLanda = Boolean.Parse(valueString);
             //Check if landa barre is needed
             localVerified = true;
-            Vrd1stControlVerified = true;
+            landaZVerified = true;
             double localRatio = 0;
             // The slenderness limits apply only when there are more than two storeys and the
             // element's "Landa" flag is set. Otherwise the check passes and the ratio is left
@@ -158,40 +158,40 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
                 if (bracingType == DM2008SteelElementType.X_CONCENTRIC_BRACINGS)
                 {
                     // X bracings must have both slendernesses within 1.3 to 2 inclusive.
-                    singleVerification = landaY >= (1.3) && landaY <= 2;
-                    Vrd1stControlVerified = landaZ >= (1.3) && landaZ <= 2;
-                    localVerified = singleVerification && Vrd1stControlVerified;
-                    if (!singleVerification)
+                    landaYVerified = landaY >= ConcentricBracingCostants.CONCENTRIC_BRACINGS_X_MIN_SLENDERNESS && landaY <= ConcentricBracingCostants.CONCENTRIC_BRACINGS_X_MAX_SLENDERNESS;
+                    landaZVerified = landaZ >= ConcentricBracingCostants.CONCENTRIC_BRACINGS_X_MIN_SLENDERNESS && landaZ <= ConcentricBracingCostants.CONCENTRIC_BRACINGS_X_MAX_SLENDERNESS;
+                    localVerified = landaYVerified && landaZVerified;
+                    if (!landaYVerified)
                     {
                         messageManager.AddWarning(barNumber, BAR_MESSAGE_CODE.CONC_BRACING_LANDA_Y);
                     }
-                    if (!Vrd1stControlVerified)
+                    if (!landaZVerified)
                     {
                         messageManager.AddWarning(barNumber, BAR_MESSAGE_CODE.CONC_BRACING_LANDA_Z);
                     }
                     // Each limit is turned into a ratio where a value above 1 means it is
                     // exceeded. For the lower bound, landaY = 1.0 gives 1.3 / 1.0 = 1.3. For the
                     // upper bound, landaY = 2.4 gives 2.4 / 2 = 1.2.
-                    localRatio = (1.3 / landaY);
+                    localRatio = (ConcentricBracingCostants.CONCENTRIC_BRACINGS_X_MIN_SLENDERNESS / landaY);
                     if (localRatio > genericMaxRatio) genericMaxRatio = localRatio;
-                    localRatio = (1.3 / landaZ);
+                    localRatio = (ConcentricBracingCostants.CONCENTRIC_BRACINGS_X_MIN_SLENDERNESS / landaZ);
                     if (localRatio > genericMaxRatio) genericMaxRatio = localRatio;
-                    localRatio = (landaY / 2.0);
+                    localRatio = (landaY / ConcentricBracingCostants.CONCENTRIC_BRACINGS_X_MAX_SLENDERNESS);
                     if (localRatio > genericMaxRatio) genericMaxRatio = localRatio;
-                    localRatio = (landaZ / 2.0);
+                    localRatio = (landaZ / ConcentricBracingCostants.CONCENTRIC_BRACINGS_X_MAX_SLENDERNESS);
                     if (localRatio > genericMaxRatio) genericMaxRatio = localRatio;
                 }
                 else if (bracingType == DM2008SteelElementType.V_CONCENTRIC_BRACINGS || bracingType == DM2008SteelElementType.DIAGONAL_CONCENTRIC_BRACINGS)
                 {
                     // V and diagonal bracings have only the upper limit of 2, with no lower bound.
-                    singleVerification = landaY <= 2;
-                    Vrd1stControlVerified = landaZ <= 2;
-                    localVerified = singleVerification && Vrd1stControlVerified;
-                    if (!singleVerification)
+                    landaYVerified = landaY <= 2;
+                    landaZVerified = landaZ <= 2;
+                    localVerified = landaYVerified && landaZVerified;
+                    if (!landaYVerified)
                     {
                         messageManager.AddWarning(barNumber, BAR_MESSAGE_CODE.CONC_BRACING_LANDA_Y);
                     }
-                    if (!Vrd1stControlVerified)
+                    if (!landaZVerified)
                     {
                         messageManager.AddWarning(barNumber, BAR_MESSAGE_CODE.CONC_BRACING_LANDA_Z);
                     }
@@ -233,7 +233,7 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
                     // compression are judged alike. For example, Ned = -450 and Nplrd = 500 give
                     // 0.9.
                     NedOnNplRdList.Add(Math.Abs(NedTensionCompressionList[i] / NplrdList[i]));
-                    if (NedOnNplRdList[i] <= 1)
+                    if (NedOnNplRdList[i] <= ConcentricBracingCostants.MAX_NedOnNplrd)
                     {
                         singleVerification = true;
                     }

@@ -310,7 +310,7 @@ namespace DM2008Steel.DM2008MRFBeams
                         NedOnNplRdList.Add(Math.Abs(NedList[iComb] / NplrdList[iComb]));
                         // Axial force passes only while Ned is at most 15% of NplRd. Example: Ned
                         // 120000 N against NplRd 1000000 N gives 0.12, which passes.
-                        if (NedOnNplRdList[iComb] <= 0.15)
+                        if (NedOnNplRdList[iComb] <= MRFCostants.MAX_NedOnNplrd)
                         {
                             NedOnNplrdBool = true;
                         }
