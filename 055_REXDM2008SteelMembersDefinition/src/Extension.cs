@@ -393,7 +393,7 @@ namespace REX.DM2008SteelMembersDefinition
         /// </summary>
         private bool CheckFEMResultsAvailable(ref string message)
         {
-            if (((IRobotApplication)Robot.RobotApplication).Project.Structure.Results.Available == 0)
+            if (Robot.RobotApplication.Project.Structure.Results.Available == 0)
             {
                 message = message + REX.DM2008SteelMembersDefinition.Resources.Strings.Texts.MessageBox_NoResults + "\r\n";
                 return false;

@@ -172,7 +172,7 @@ namespace REX.DM2008SteelMembersDefinition
 		protected override void OnSetDefaults(REXUnitsSystemType UnitsSystem)
 		{
 			// Instantiate robotApp variable
-			this.robotApp = (RobotOM.RobotApplication)this.ThisExtension.Robot.RobotApplication;
+			this.robotApp = this.ThisExtension.Robot.RobotApplication;
 
             this.OnFormClosing = false;
 

@@ -49,7 +49,7 @@ namespace REX.DM2008SteelMembersDefinition.Main.Robot
                 data.AddGroups(elementsSelectionString);
                 data.SetInactive(elementsSelectionString);
 
-                ((IRobotApplication)data.robotApp).Project.ViewMngr.Refresh();
+                data.robotApp.Project.ViewMngr.Refresh();
 
                 // An exception in the steps above skips this call and leaves the progress window
                 // shown.

@@ -65,8 +65,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
 
             // The text box starts with the bars currently selected in Robot.
             rexEditBoxSelection.Text =
-                ((IRobotStructure)((IRobotProject)((IRobotApplication)mainExtensionData.robotApp)
-                    .Project).Structure).Selections.Get(IRobotObjectType.I_OT_BAR).ToText();
+                mainExtensionData.robotApp.Project.Structure.Selections.Get(IRobotObjectType.I_OT_BAR).ToText();
 
             // InitializeDataGridView only appends rows, so the old rows are cleared first.
             dataGridViewSteelMembers.Rows.Clear();
@@ -91,8 +90,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
             AddDataGridViewColumns();
             Data data = ((Extension)ThisExtension).Data;
 
-            rexEditBoxSelection.Text = ((IRobotStructure)((IRobotProject)((IRobotApplication)data.robotApp)
-                .Project).Structure).Selections.Get(IRobotObjectType.I_OT_BAR).ToText();
+            rexEditBoxSelection.Text = data.robotApp.Project.Structure.Selections.Get(IRobotObjectType.I_OT_BAR).ToText();
 
             // Frame types are filled before element types because the element list depends on the
             // selected frame type. Setting the frame index also raises SelectedIndexChanged, which
@@ -131,8 +129,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
         {
             comboBoxSections.Items.Clear();
 
-            IRobotCollection sections = ((IRobotLabelServer)((IRobotStructure)((IRobotProject)((IRobotApplication)
-                ((Extension)ThisExtension).Data.robotApp).Project).Structure).Labels).GetMany(IRobotLabelType.I_LT_BAR_SECTION);
+            IRobotCollection sections = ((Extension)ThisExtension).Data.robotApp.Project.Structure.Labels.GetMany(IRobotLabelType.I_LT_BAR_SECTION);
 
             IRobotLabel section = null;
             // Robot label collections are indexed from 1 up to Count inclusive.
@@ -208,8 +205,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
         private void InitializeComboBoxGroups()
         {
             comboBoxGroups.Items.Clear();
-            RobotGroupServer groupServer = (RobotGroupServer)((IRobotStructure)((IRobotProject)((IRobotApplication)
-                ((Extension)ThisExtension).Data.robotApp).Project).Structure).Groups;
+            RobotGroupServer groupServer = ((Extension)ThisExtension).Data.robotApp.Project.Structure.Groups;
             int count = groupServer.GetCount(IRobotObjectType.I_OT_BAR);
             RobotGroup group = null;
             // Group indexes run from 1 to count inclusive.
@@ -304,8 +300,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
         /// </summary>
         private void UpdateRadioButtonGroupsState()
         {
-            RobotGroupServer groupServer = (RobotGroupServer)((IRobotStructure)((IRobotProject)((IRobotApplication)
-                ((Extension)ThisExtension).Data.robotApp).Project).Structure).Groups;
+            RobotGroupServer groupServer = ((Extension)ThisExtension).Data.robotApp.Project.Structure.Groups;
             int count = groupServer.GetCount(IRobotObjectType.I_OT_BAR);
             // Without bar groups the group mode cannot be used, so it is disabled and bar
             // selection is checked.
@@ -418,8 +413,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
             Data data = ((Extension)ThisExtension).Data;
 
             // Selection
-            RobotSelection selection = (RobotSelection)((IRobotSelectionFactory)((IRobotStructure)((IRobotProject)
-                ((IRobotApplication)data.robotApp).Project).Structure).Selections).Create(IRobotObjectType.I_OT_BAR);
+            RobotSelection selection = data.robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
 
             if (radioButtonBarSelection.Checked)
             {
@@ -430,11 +424,9 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
                 // The group is looked up by its name and then fetched by the returned index.
                 // UpdateGUISelectionState forces an index in a non-empty group list, so
                 // SelectedItem is set here.
-                int counterGroup = ((RobotGroupServer)((IRobotStructure)((IRobotProject)((IRobotApplication)
-                    data.robotApp).Project).Structure).Groups).Find(IRobotObjectType.I_OT_BAR,
+                int counterGroup = data.robotApp.Project.Structure.Groups.Find(IRobotObjectType.I_OT_BAR,
                     (string)comboBoxGroups.SelectedItem);
-                RobotGroup group = ((RobotGroupServer)((IRobotStructure)((IRobotProject)((IRobotApplication)
-                    data.robotApp).Project).Structure).Groups).Get(IRobotObjectType.I_OT_BAR, counterGroup);
+                RobotGroup group = data.robotApp.Project.Structure.Groups.Get(IRobotObjectType.I_OT_BAR, counterGroup);
                 // The group's stored selection text becomes the selection.
                 selection.FromText(group.SelList);
             }
@@ -443,8 +435,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
                 string currentSection = (string)comboBoxSections.SelectedItem;
 
                 RobotBar bar = null;
-                IRobotCollection asteBars = ((IRobotBarServer)((IRobotStructure)((IRobotProject)((IRobotApplication)
-                    data.robotApp).Project).Structure).Bars).GetAll();
+                IRobotCollection asteBars = data.robotApp.Project.Structure.Bars.GetAll();
                 for (int i = 1; i <= asteBars.Count; i++)
                 {
                     bar = (RobotBar)asteBars.Get(i);
@@ -543,8 +534,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
             // caused by adding or clearing rows in code leave the text box as it is.
             if (dataGridViewSteelMembers.Focused)
             {
-                RobotSelection selection = (RobotSelection)((IRobotSelectionFactory)((IRobotStructure)((IRobotProject)
-                ((IRobotApplication)((Extension)ThisExtension).Data.robotApp).Project).Structure).Selections).
+                RobotSelection selection = ((Extension)ThisExtension).Data.robotApp.Project.Structure.Selections.
                     Create(IRobotObjectType.I_OT_BAR);
 
                 foreach (DataGridViewRow row in dataGridViewSteelMembers.SelectedRows)
@@ -565,8 +555,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
             Data data = ((Extension)ThisExtension).Data;
 
             // Получение выборки стержней которые нужно изменить
-            RobotSelection barSelection = (RobotSelection)((IRobotSelectionFactory)((IRobotStructure)((IRobotProject)
-                ((IRobotApplication)data.robotApp).Project).Structure).Selections).Create(IRobotObjectType.I_OT_BAR);
+            RobotSelection barSelection = data.robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
 
             if (radioButtonBarSelection.Checked)
             {
@@ -574,11 +563,9 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
             }
             else if (radioButtonGroupSelection.Checked)
             {
-                int counterGroup = ((RobotGroupServer)((IRobotStructure)((IRobotProject)((IRobotApplication)
-                    data.robotApp).Project).Structure).Groups).Find(IRobotObjectType.I_OT_BAR,
+                int counterGroup = data.robotApp.Project.Structure.Groups.Find(IRobotObjectType.I_OT_BAR,
                     (string)comboBoxGroups.SelectedItem);
-                RobotGroup group = ((RobotGroupServer)((IRobotStructure)((IRobotProject)((IRobotApplication)
-                    data.robotApp).Project).Structure).Groups).Get(IRobotObjectType.I_OT_BAR, counterGroup);
+                RobotGroup group = data.robotApp.Project.Structure.Groups.Get(IRobotObjectType.I_OT_BAR, counterGroup);
                 barSelection.FromText(group.SelList);
             }
             else
@@ -586,8 +573,7 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
                 string currentSection = (string)comboBoxSections.SelectedItem;
 
                 RobotBar bar = null;
-                IRobotCollection asteBars = ((IRobotBarServer)((IRobotStructure)((IRobotProject)((IRobotApplication)
-                    data.robotApp).Project).Structure).Bars).GetAll();
+                IRobotCollection asteBars = data.robotApp.Project.Structure.Bars.GetAll();
                 for (int i = 1; i <= asteBars.Count; i++)
                 {
                     bar = (RobotBar)asteBars.Get(i);
@@ -655,14 +641,11 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
             bool presentSteel = false;
             bool notSteel = false;
 
-            RobotSelection secSelection = (RobotSelection)((IRobotSelectionFactory)((IRobotStructure)((IRobotProject)
-                ((IRobotApplication)data.robotApp).Project).Structure).Selections)
+            RobotSelection secSelection = data.robotApp.Project.Structure.Selections
                 .Create(IRobotObjectType.I_OT_BAR);
-            RobotSelection actSelection = (RobotSelection)((IRobotSelectionFactory)((IRobotStructure)((IRobotProject)
-                ((IRobotApplication)data.robotApp).Project).Structure).Selections)
+            RobotSelection actSelection = data.robotApp.Project.Structure.Selections
                 .Create(IRobotObjectType.I_OT_BAR);
-            RobotSelection iNotSteel = (RobotSelection)((IRobotSelectionFactory)((IRobotStructure)((IRobotProject)
-                ((IRobotApplication)data.robotApp).Project).Structure).Selections)
+            RobotSelection iNotSteel = data.robotApp.Project.Structure.Selections
                 .Create(IRobotObjectType.I_OT_BAR);
 
             int currentElement = 1;
