@@ -78,8 +78,7 @@ namespace REX.NTC2008SecondaryElements
             ResultsUpdated = false;
 
             // Needs a live Robot application; CurrentStructure wraps that running instance.
-            IRobotApplication robApp = (IRobotApplication)ThisExtension.Robot.RobotApplication;
-            CurrentStructure = new Structure((RobotApplication)robApp);
+            CurrentStructure = new Structure(ThisExtension.Robot.RobotApplication);
             MaxShearForElement = GlobalCostants.MAX_SHEAR_PERCENTAGE;
             MaxShearStorey = GlobalCostants.MAX_SHEAR_PERCENTAGE;
         }
@@ -94,7 +93,7 @@ namespace REX.NTC2008SecondaryElements
             // This is the Data instance the extension created, so adding here fills this object's
             // own list.
             Data data = ((Extension)ThisExtension).Data;
-            RobotApplication robApp = (RobotApplication)ThisExtension.Robot.RobotApplication;
+            RobotApplication robApp = ThisExtension.Robot.RobotApplication;
             int countStoreys = robApp.Project.Structure.Storeys.Count;
             IRobotStorey storey;
             int countExistingStorey = 0;
@@ -119,7 +118,7 @@ namespace REX.NTC2008SecondaryElements
         private void InitializeSeismicLoadCaseList()
         {
             Data data = ((Extension)ThisExtension).Data;
-            RobotApplication robApp = (RobotApplication)ThisExtension.Robot.RobotApplication;
+            RobotApplication robApp = ThisExtension.Robot.RobotApplication;
             IRobotCaseCollection robCaseCollection = robApp.Project.Structure.Cases.GetAll();
             IRobotCase rCase = null;
             int countExisitingsCases = 0;

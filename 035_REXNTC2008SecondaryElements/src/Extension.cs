@@ -94,7 +94,7 @@ namespace REX.NTC2008SecondaryElements
         private Boolean
             CheckFEMResultsAvailable()
         {
-            RobotApplication robot = (RobotApplication)Robot.RobotApplication;
+            RobotApplication robot = Robot.RobotApplication;
             // Only 0 counts as "no results"; any other value lets the extension open.
             int resultAvailableValue = robot.Project.Structure.Results.Available;
             if (resultAvailableValue == 0)
