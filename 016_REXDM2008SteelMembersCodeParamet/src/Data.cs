@@ -89,7 +89,7 @@ namespace REX.DM2008SteelMembersCodeParameters
         {
             // Attach Robot.
 
-            this.robotApp = (RobotApplication)base.ThisExtension.Robot.RobotApplication;
+            this.robotApp = base.ThisExtension.Robot.RobotApplication;
 
             IREXProgress progress = base.ThisExtension.System.SystemBase.Tools.Progress;
 

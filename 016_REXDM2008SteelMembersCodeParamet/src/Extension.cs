@@ -108,7 +108,7 @@ namespace REX.DM2008SteelMembersCodeParameters
 
             // The project type is checked before base.OnCreate. If the check fails, only a warning
             // is recorded and the base and interface creation steps do not run.
-            if (ControlFunctions.CheckProjectType(ref errorMessage, ((IRobotApplication)this.Data.robotApp).Project))
+            if (ControlFunctions.CheckProjectType(ref errorMessage, this.Data.robotApp.Project))
             {
                 base.OnCreate();
                 if (ExtensionRef != null)

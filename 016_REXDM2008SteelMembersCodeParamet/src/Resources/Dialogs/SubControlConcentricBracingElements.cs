@@ -59,7 +59,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             AddDataGridViewColumns();
             AddDefiniedBracingsElements();
             Data data = ThisMainExtension.Data;
-            rexEditBoxSelection.Text = ((IRobotSelection)data.robotApp.Project.Structure.Selections.Get(IRobotObjectType.I_OT_BAR)).ToText();
+            rexEditBoxSelection.Text = data.robotApp.Project.Structure.Selections.Get(IRobotObjectType.I_OT_BAR).ToText();
         }
 
         internal Extension ThisMainExtension
@@ -77,7 +77,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             Data data = ThisMainExtension.Data;
             ThisExtension.DFM.SetDataBase("ConcElementBetaY", data.ConcentricBracingElementBetaY);
             ThisExtension.DFM.SetDataBase("ConcElementBetaZ", data.ConcentricBracingElementBetaZ);
-            rexEditBoxSelection.Text = ((IRobotSelection)data.robotApp.Project.Structure.Selections.Get(IRobotObjectType.I_OT_BAR)).ToText();
+            rexEditBoxSelection.Text = data.robotApp.Project.Structure.Selections.Get(IRobotObjectType.I_OT_BAR).ToText();
         }
         #endregion
 
@@ -88,7 +88,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
         public void SetData()
         {
             Data data = ThisMainExtension.Data;
-            rexEditBoxSelection.Text = ((IRobotSelection)data.robotApp.Project.Structure.Selections.Get(IRobotObjectType.I_OT_BAR)).ToText();
+            rexEditBoxSelection.Text = data.robotApp.Project.Structure.Selections.Get(IRobotObjectType.I_OT_BAR).ToText();
 
             //gets data from the model
             data.concentricBracingElementBuckling = data.ParametersManager.GetConcentricBracingsElements(data.steelElementList);
@@ -192,7 +192,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
         {
             // The button stays disabled while the selection is written to the schema.
             this.buttonAllBuckling.Enabled = false;
-            RobotSelection selection = (RobotSelection)ThisMainExtension.Data.robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
+            RobotSelection selection = ThisMainExtension.Data.robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
             selection.FromText(rexEditBoxSelection.Text);
             ModifyElements(selection);
             this.buttonAllBuckling.Enabled = true;
@@ -313,7 +313,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             // focus check lets only user clicks rewrite the selection text.
             if (dataGridViewElementBuckling.Focused)
             {
-                RobotSelection selection = (RobotSelection)ThisMainExtension.Data.robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
+                RobotSelection selection = ThisMainExtension.Data.robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
                 foreach (DataGridViewRow row in this.dataGridViewElementBuckling.Rows)
                     if (row.Selected)
                     {
