@@ -61,7 +61,7 @@ namespace DM2008Steel.DM2008BarMessageManager
             String carriageReturn = "\r\n";
             // A bar selection lets Robot format the numbers as its usual list text instead of
             // joining them by hand.
-            RobotSelection barSel = (RobotSelection)robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
+            RobotSelection barSel = robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
 
             foreach (int barNumber in barNumbers)
                 barSel.AddText(barNumber.ToString());

@@ -193,7 +193,7 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
             RobotOM.IRobotCaseCombination robotCaseCombination;
 
             // Robot collections are 1-based, so the loop runs from 1 to Count inclusive.
-            robotCaseCollection = (IRobotCaseCollection)((IRobotCaseServer)((RobotOM.IRobotStructure)((RobotOM.IRobotProject)(robotApp).Project).Structure).Cases).GetAll();
+            robotCaseCollection = robotApp.Project.Structure.Cases.GetAll();
             for (int j = 1; j <= robotCaseCollection.Count; j++)
             {
                 robotCase = (IRobotCase)robotCaseCollection.Get(j);
