@@ -96,7 +96,7 @@ namespace REX.DM2008ConcentricBracings
 				// Not supported.
 			}
 
-			this.robotApp = (RobotOM.RobotApplication) ThisExtension.Robot.RobotApplication;
+			this.robotApp = ThisExtension.Robot.RobotApplication;
 
 			Autodesk.REX.Framework.IREXProgress progressMonitor = ThisExtension.System.SystemBase.Tools.Progress;
 			progressMonitor.Show(ThisExtension.GetWindowForParent());

@@ -203,7 +203,7 @@ namespace REX.DM2008EccentricBracings
         /// </summary>
         protected override void OnSetDefaults(REXUnitsSystemType UnitsSystem)
         {
-            this.robotApp = (RobotApplication)base.ThisExtension.Robot.RobotApplication;
+            this.robotApp = base.ThisExtension.Robot.RobotApplication;
 
             FormDeactivated = false;
 

@@ -80,7 +80,7 @@ namespace REX.SLVCombinations
         /// </summary>
         protected override void OnSetDefaults(REXUnitsSystemType UnitsSystem)
         {
-            robotApp = (RobotOM.RobotApplication)ThisExtension.Robot.RobotApplication;
+            robotApp = ThisExtension.Robot.RobotApplication;
 
             OnFormClosing = false;
             FormDeactivated = false;
