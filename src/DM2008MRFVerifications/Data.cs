@@ -120,7 +120,7 @@ namespace REX.DM2008MRFVerifications
         /// </summary>
         protected override void OnSetDefaults(REXUnitsSystemType UnitsSystem)
         {
-            this.robotApp = (RobotApplication)base.ThisExtension.Robot.RobotApplication;
+            this.robotApp = base.ThisExtension.Robot.RobotApplication;
 
             FormDeactivated = false;
             FormMustBeClosed = false;

@@ -107,7 +107,7 @@ namespace REX.NTC2008QCalculator
             SteelQ0 = 1.0;
             SteelQxy = 1.0;
 
-            schema = new DM2008RobotSchema((RobotApplication)ThisExtension.Robot.RobotApplication, GenericCostants.SCHEMA_NAME_Q_CALCULATOR);
+            schema = new DM2008RobotSchema(ThisExtension.Robot.RobotApplication, GenericCostants.SCHEMA_NAME_Q_CALCULATOR);
         }
 
         public double Qx
