@@ -35,15 +35,15 @@ namespace REX.NTC2008SecondaryElements.Main.NTC2008
 
     public double Shear(double storeyLevel, int loadCaseId)
     {
-      _ = (IRobotCase) ((IRobotProject) robotAppl.Project).Structure.Cases.GetAll().Get(loadCaseId);
-      IRobotBarForceServer forceServer = ((IRobotProject) robotAppl.Project).Structure.Results.Bars.Forces;
-      IRobotBar irobotBar = (IRobotBar) ((IRobotProject) robotAppl.Project).Structure.Bars.Get(this.elementIndex);
-      int startNode = irobotBar.StartNode;
-      int endNode = irobotBar.EndNode;
-      IRobotNode irobotNode1 = (IRobotNode) ((IRobotProject) robotAppl.Project).Structure.Nodes.Get(startNode);
-      IRobotNode irobotNode2 = (IRobotNode) ((IRobotProject) robotAppl.Project).Structure.Nodes.Get(endNode);
-      double z1 = irobotNode1.Z;
-      double z2 = irobotNode2.Z;
+      _ = (IRobotCase) robotAppl.Project.Structure.Cases.GetAll().Get(loadCaseId);
+      IRobotBarForceServer forceServer = robotAppl.Project.Structure.Results.Bars.Forces;
+      IRobotBar bar = (IRobotBar) robotAppl.Project.Structure.Bars.Get(this.elementIndex);
+      int startNode = bar.StartNode;
+      int endNode = bar.EndNode;
+      IRobotNode startRobotNode = (IRobotNode) robotAppl.Project.Structure.Nodes.Get(startNode);
+      IRobotNode endRobotNode = (IRobotNode) robotAppl.Project.Structure.Nodes.Get(endNode);
+      double z1 = startRobotNode.Z;
+      double z2 = endRobotNode.Z;
       // Relative position along the bar, from 0 to 1, measured from the start node. A level at
       // or below both ends, or above both, gives 0. With z1 = 0, z2 = 3 and level 1.5, pos is 0.5.
       double pos = 0.0;
@@ -56,7 +56,7 @@ namespace REX.NTC2008SecondaryElements.Main.NTC2008
       else if (z1 != z2)
         pos = Math.Abs((z1 - storeyLevel) / (z1 - z2));
       IRobotBarForceData barForceData = forceServer.Value(this.elementIndex, loadCaseId, pos);
-      RobotBar robotBar = (RobotBar) ((IRobotProject) robotAppl.Project).Structure.Bars.Get(this.elementIndex);
+      RobotBar robotBar = (RobotBar) robotAppl.Project.Structure.Bars.Get(this.elementIndex);
       // Shear is the resultant of the FZ and FY components, so its sign is lost.
       return new Force(barForceData.FZ, barForceData.FY).Module;
     }
