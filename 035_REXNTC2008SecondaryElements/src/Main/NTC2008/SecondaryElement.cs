@@ -25,11 +25,11 @@ namespace REX.NTC2008SecondaryElements.Main.NTC2008
             RobotBar robotBar;
 
        
-            IRobotParamSchemaMngr gg = robotStructure.ExtParams.Schemas;
+            IRobotParamSchemaMngr schemas = robotStructure.ExtParams.Schemas;
 
             // The bar is read only when the parameter schema exists in the model; otherwise every
             // field keeps its initial value.
-            if (gg.GetByName(GlobalCostants.SCHEMA_NAME) != null)
+            if (schemas.GetByName(GlobalCostants.SCHEMA_NAME) != null)
             {
                 elementNumber = objNum;
 
