@@ -104,7 +104,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
             Progress.Show(eccentricBracingHorizontalLinksBarNumber.Count);
             // Refresh the progress bar about every Count/300 links, but no more often than every
             // 10, so large models do not spend time redrawing.
-            int step = (eccentricBracingHorizontalLinksBarNumber.Count) / 300;
+            int step = (eccentricBracingHorizontalLinksBarNumber.Count) / GenericCostants.STEP_INTERVAL;
             step = Math.Max(step, 10);
             int progressCounter = step;
             int counter = 0;
@@ -129,7 +129,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
             Progress.Steps = eccentricBracingHorizontalLinksBarNumber.Count;
             Progress.Position = 0;
             Progress.Show(eccentricBracingHorizontalLinksBarNumber.Count);
-            step = (eccentricBracingHorizontalLinksBarNumber.Count) / 300;
+            step = (eccentricBracingHorizontalLinksBarNumber.Count) / GenericCostants.STEP_INTERVAL;
             step = Math.Max(step, 10);
             progressCounter = step;
             counter = 0;

@@ -107,7 +107,7 @@ namespace DM2008Steel.DM2008MomentResistingFrames
 
             // Progress is refreshed only every numOfMessage bars, at least 5; for 3000 bars the
             // step is 3000/300 = 10, so roughly 300 updates instead of 3000 redraws.
-            int numOfMessage = selection.Count / 300;
+            int numOfMessage = selection.Count / GenericCostants.STEP_INTERVAL;
             numOfMessage = Math.Max(numOfMessage, 5);
             int limit = numOfMessage;
             int index = 0;
@@ -200,7 +200,7 @@ namespace DM2008Steel.DM2008MomentResistingFrames
 
             // Same throttling as during setup but at least every 60 beams, since each CheckBeam is
             // costlier than building the bar.
-            int numOfMessage = MRFBeamList.Count / 300;
+            int numOfMessage = MRFBeamList.Count / GenericCostants.STEP_INTERVAL;
             numOfMessage = Math.Max(numOfMessage, 60);
             int limit = numOfMessage;
             int index = 0;

@@ -149,7 +149,7 @@ namespace DM2008Steel.DM2008MomentResistingFrames
             // one-based.
             int index = 1;
 
-            int numOfMessage = MRFColumnList.Count / 300;
+            int numOfMessage = MRFColumnList.Count / GenericCostants.STEP_INTERVAL;
             numOfMessage = Math.Max(numOfMessage, 60);
             int limit = numOfMessage;
 

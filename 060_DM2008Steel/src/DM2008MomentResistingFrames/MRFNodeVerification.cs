@@ -195,7 +195,7 @@ namespace DM2008Steel.DM2008MomentResistingFrames
             Progress.Steps = MRFNodeList.Count;
             Progress.Position = 0;
 
-            int numOfMessage = MRFNodeList.Count / 300;
+            int numOfMessage = MRFNodeList.Count / GenericCostants.STEP_INTERVAL;
             numOfMessage = Math.Max(numOfMessage, 60);
             int limit = numOfMessage;
             int index = 0;
@@ -232,10 +232,10 @@ namespace DM2008Steel.DM2008MomentResistingFrames
 
             int index = 0;
 
-            int numOfMessage = MRFNodeList.Count / 300;
+            int numOfMessage = MRFNodeList.Count / GenericCostants.STEP_INTERVAL;
             // Progress updates come at least every 300 joints here, because group creation is
             // quick per joint.
-            numOfMessage = Math.Max(numOfMessage, 300);
+            numOfMessage = Math.Max(numOfMessage, GenericCostants.MIN_STEP);
             int limit = numOfMessage;
             foreach (MRFNode nodeMRF in MRFNodeList)
             {

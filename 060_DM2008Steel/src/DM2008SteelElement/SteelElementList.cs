@@ -50,8 +50,8 @@ namespace DM2008Steel.DM2008SteelElement
 			int position = 0;
 			// Refreshes the progress display at most once every max(Count/300, 300) bars. For
 			// example, 120000 bars gives a step of 400, and 9000 bars gives a step of 300.
-			int step = all.Count / 300;
-			step = Math.Max(step, 300);
+			int step = all.Count / GenericCostants.STEP_INTERVAL;
+			step = Math.Max(step, GenericCostants.MIN_STEP);
 			int nextUpdate = step;
 			SteelElement element = null;
 			for (int i = 0; i < all.Count; i++)
@@ -108,8 +108,8 @@ namespace DM2008Steel.DM2008SteelElement
 			Progress.Steps = Count;
 			Progress.Position = 0;
 			Progress.Step(ElementTypeFunctions.DM2008ElementTypeToGUIString(elementType));
-			int step = Count / 300;
-			step = Math.Max(step, 300);
+			int step = Count / GenericCostants.STEP_INTERVAL;
+			step = Math.Max(step, GenericCostants.MIN_STEP);
 			int nextUpdate = step;
 			for (int i = 0; i < Count; i++)
 			{
@@ -168,8 +168,8 @@ namespace DM2008Steel.DM2008SteelElement
 			IRobotSelection verticalLinks = robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
 			IRobotSelection xConcentricBracings = robotApp.Project.Structure.Selections.Create(IRobotObjectType.I_OT_BAR);
 			Progress.Steps = Count;
-			int step = Count / 300;
-			step = Math.Max(step, 300);
+			int step = Count / GenericCostants.STEP_INTERVAL;
+			step = Math.Max(step, GenericCostants.MIN_STEP);
 			int nextUpdate = step;
 			int index = 0;
 			foreach (SteelElement item in this)
@@ -253,8 +253,8 @@ namespace DM2008Steel.DM2008SteelElement
 		{
 			BarStatistics result = default(BarStatistics);
 			Progress.Steps = Count;
-			int step = Count / 300;
-			step = Math.Max(step, 300);
+			int step = Count / GenericCostants.STEP_INTERVAL;
+			step = Math.Max(step, GenericCostants.MIN_STEP);
 			int nextUpdate = step;
 			int index = 0;
 			foreach (SteelElement item in this)
