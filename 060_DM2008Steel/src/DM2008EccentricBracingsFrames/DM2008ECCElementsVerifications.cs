@@ -74,10 +74,10 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
             int counter = 0;
             // The progress bar updates about every count/300 elements, and never more often than
             // every 10: with 6000 beams it updates every 20 elements.
-            int tempValue = (elementSelection.Count / 300);
-            tempValue = Math.Max(tempValue, 10);
+            int progressStep = (elementSelection.Count / GenericCostants.STEP_INTERVAL);
+            progressStep = Math.Max(progressStep, 10);
 
-            int modulo = tempValue;
+            int modulo = progressStep;
             foreach (int elementNumber in elementSelection)
             {
                 elementList.Add(new DM2008BracingElement(robotApp, elementNumber, nodeTolerance, slvCombinationsList, EccentricBracingElementType.BEAM, schema, barMessageManger));
@@ -89,7 +89,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
                     Progress.Position = counter;
                     Progress.Step(counter.ToString() + "/" + elementSelection.Count.ToString());
                     Progress.Text = counter.ToString() + "/" + elementSelection.Count.ToString();
-                    modulo = modulo + tempValue;
+                    modulo = modulo + progressStep;
                 }
 
                 counter++;
