@@ -525,9 +525,9 @@ namespace REX.DM2008SteelMembersCodeParameters
             {
                 // An empty or null answer from the interface extension falls through to the
                 // resources. ResourceManager.GetString returns null for an unknown name.
-                string str = ExtensionRef.OnGetText(Name);
-                if (!string.IsNullOrEmpty(str))
-                    return str;
+                string text = ExtensionRef.OnGetText(Name);
+                if (!string.IsNullOrEmpty(text))
+                    return text;
             }
 
             // Standar Implemenetation

@@ -471,9 +471,9 @@ namespace REX.DM2008SteelMembersDefinition
             else
             if (ExtensionRef != null)
             {
-                var tmp = ExtensionRef.OnGetText(Name);
-                if (!string.IsNullOrEmpty(tmp))
-                    return tmp;
+                var text = ExtensionRef.OnGetText(Name);
+                if (!string.IsNullOrEmpty(text))
+                    return text;
             }
 
 
