@@ -34,10 +34,10 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
             this.ThisExtension.DFM.AddUnitObject(rexEditBoxPointDivision, "NumOfDivisionPoints", EUnitType.Other_Number, 1);
             // Tolerance accepted by the DFM lies in 0.0001..0.1 and the division count in 3..100,
             // in base units.
-            this.ThisExtension.DFM.SetBaseMinValue("MaxTolerance", true, 0.0001);
-            this.ThisExtension.DFM.SetBaseMaxValue("MaxTolerance", true, 0.1);
-            this.ThisExtension.DFM.SetBaseMinValue("NumOfDivisionPoints", true, 3);
-            this.ThisExtension.DFM.SetBaseMaxValue("NumOfDivisionPoints", true, 100);
+            this.ThisExtension.DFM.SetBaseMinValue("MaxTolerance", true, ConcentricBracingCostants.DIRECTION_TOL_MIN);
+            this.ThisExtension.DFM.SetBaseMaxValue("MaxTolerance", true, ConcentricBracingCostants.DIRECTION_TOL_MAX);
+            this.ThisExtension.DFM.SetBaseMinValue("NumOfDivisionPoints", true, GenericCostants.NUM_OF_DIVISION_POINT_MIN);
+            this.ThisExtension.DFM.SetBaseMaxValue("NumOfDivisionPoints", true, GenericCostants.NUM_OF_DIVISION_POINT_MAX);
 
             // The columns must exist before rows are added, because each row array is matched to
             // the columns by position.
