@@ -6,6 +6,7 @@ using REX.Controls.Common;
 using REX.Controls.Forms;
 
 using DM2008Steel.DM2008GlobalFunctions;
+using DM2008Steel.DM2008GlobalCostants;
 
 namespace REX.DM2008EccentricBracings.Resources.Dialogs
 {
@@ -69,22 +70,22 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
 
             // The limits are set by DFM name, so each name must be registered with AddUnitObject
             // above first. Tolerance is kept between 1e-4 and 0.10 base length units.
-            ThisExtension.DFM.SetBaseMinValue("MaxNodeTolerance", true, 1e-4);
-            ThisExtension.DFM.SetBaseMaxValue("MaxNodeTolerance", true, 0.10);
+            ThisExtension.DFM.SetBaseMinValue("MaxNodeTolerance", true, EccentricBracingCostants.NODE_TOL_MIN);
+            ThisExtension.DFM.SetBaseMaxValue("MaxNodeTolerance", true, EccentricBracingCostants.NODE_TOL_MAX);
 
             // This allows 3 to 100 division points. The event handlers cast the value to int.
-            ThisExtension.DFM.SetBaseMinValue("NumOfDivisionPoints", true, 3);
-            ThisExtension.DFM.SetBaseMaxValue("NumOfDivisionPoints", true, 100);
+            ThisExtension.DFM.SetBaseMinValue("NumOfDivisionPoints", true, GenericCostants.NUM_OF_DIVISION_POINT_MIN);
+            ThisExtension.DFM.SetBaseMaxValue("NumOfDivisionPoints", true, GenericCostants.NUM_OF_DIVISION_POINT_MAX);
 
             // Qx, Qy and Qz are each limited to 1..10.
-            ThisExtension.DFM.SetBaseMinValue("Qx", true, 1);
-            ThisExtension.DFM.SetBaseMaxValue("Qx", true, 10);
+            ThisExtension.DFM.SetBaseMinValue("Qx", true, QFactorCostants.Q_X_MIN_VALUE);
+            ThisExtension.DFM.SetBaseMaxValue("Qx", true, QFactorCostants.Q_X_MAX_VALUE);
 
-            ThisExtension.DFM.SetBaseMinValue("Qy", true, 1);
-            ThisExtension.DFM.SetBaseMaxValue("Qy", true, 10);
+            ThisExtension.DFM.SetBaseMinValue("Qy", true, QFactorCostants.Q_Y_MIN_VALUE);
+            ThisExtension.DFM.SetBaseMaxValue("Qy", true, QFactorCostants.Q_Y_MAX_VALUE);
 
-            ThisExtension.DFM.SetBaseMinValue("Qz", true, 1);
-            ThisExtension.DFM.SetBaseMaxValue("Qz", true, 10);
+            ThisExtension.DFM.SetBaseMinValue("Qz", true, QFactorCostants.Q_Z_MIN_VALUE);
+            ThisExtension.DFM.SetBaseMaxValue("Qz", true, QFactorCostants.Q_Z_MAX_VALUE);
 
             //Add Columns
             AddDataGridViewColumns();
