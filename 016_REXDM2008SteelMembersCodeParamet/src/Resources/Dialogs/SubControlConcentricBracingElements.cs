@@ -49,10 +49,10 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             ThisExtension.DFM.AddUnitObject(this.rexEditBoxElementBetaY, "ConcElementBetaY", EUnitType.Other_Coefficient, 1);
             ThisExtension.DFM.AddUnitObject(this.rexEditBoxElementBetaZ, "ConcElementBetaZ", EUnitType.Other_Coefficient, 1);
             // βy and βz are limited to 0.1 through 10.0 in base units.
-            ThisExtension.DFM.SetBaseMinValue("ConcElementBetaY", true, 0.1);
-            ThisExtension.DFM.SetBaseMaxValue("ConcElementBetaY", true, 10.0);
-            ThisExtension.DFM.SetBaseMinValue("ConcElementBetaZ", true, 0.1);
-            ThisExtension.DFM.SetBaseMaxValue("ConcElementBetaZ", true, 10.0);
+            ThisExtension.DFM.SetBaseMinValue("ConcElementBetaY", true, BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_MIN_VALUE);
+            ThisExtension.DFM.SetBaseMaxValue("ConcElementBetaY", true, BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_MAX_VALUE);
+            ThisExtension.DFM.SetBaseMinValue("ConcElementBetaZ", true, BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_MIN_VALUE);
+            ThisExtension.DFM.SetBaseMaxValue("ConcElementBetaZ", true, BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_MAX_VALUE);
 
             // Columns must exist before rows are added, because each row is built as a six-value
             // array.

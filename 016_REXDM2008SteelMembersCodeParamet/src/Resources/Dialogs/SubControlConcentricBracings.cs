@@ -15,6 +15,7 @@ using DM2008Steel.DM2008SteelElement;
 using REX.DM2008SteelMembersCodeParameters.Resources.Strings;
 using RobotOM;
 using ROHTMLLib;
+using DM2008Steel.DM2008GlobalCostants;
 
 namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 {
@@ -53,10 +54,10 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
 			// outside the base range set below.
 			base.ThisExtension.DFM.AddUnitObject(this.rexEditBoxBracingBetaY, "ConcBetaY", EUnitType.Dimensions_Length, 1);
 			base.ThisExtension.DFM.AddUnitObject(this.rexEditBoxBracingBetaZ, "ConcBetaZ", EUnitType.Dimensions_Length, 1);
-			base.ThisExtension.DFM.SetBaseMinValue("ConcBetaY", true, 0.1);
-			base.ThisExtension.DFM.SetBaseMaxValue("ConcBetaY", true, 10.0);
-			base.ThisExtension.DFM.SetBaseMinValue("ConcBetaZ", true, 0.1);
-			base.ThisExtension.DFM.SetBaseMaxValue("ConcBetaZ", true, 10.0);
+			base.ThisExtension.DFM.SetBaseMinValue("ConcBetaY", true, ConcentricBracingCostants.CONC_BRACING_BETA_MIN_VALUE);
+			base.ThisExtension.DFM.SetBaseMaxValue("ConcBetaY", true, ConcentricBracingCostants.CONC_BRACING_BETA_MAX_VALUE);
+			base.ThisExtension.DFM.SetBaseMinValue("ConcBetaZ", true, ConcentricBracingCostants.CONC_BRACING_BETA_MIN_VALUE);
+			base.ThisExtension.DFM.SetBaseMaxValue("ConcBetaZ", true, ConcentricBracingCostants.CONC_BRACING_BETA_MAX_VALUE);
 			// Character 937 is the Greek capital omega, used as a prefix for the label text.
 			this.labelOmegaActive.Text = ((char)937).ToString() + "   " + REX.DM2008SteelMembersCodeParameters.Resources.Strings.Texts.COLUMN_omega_active;
 			// Columns must exist before rows are added, because each row is an object array placed

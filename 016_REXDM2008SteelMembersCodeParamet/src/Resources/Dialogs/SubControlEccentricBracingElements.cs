@@ -124,11 +124,11 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             ThisExtension.DFM.AddUnitObject(rexEditBoxElementBetaZEcc, "ElementEccBetaZ", BetaUnitType, 1);
 
             // Bound the buckling coefficients to their range
-            ThisExtension.DFM.SetBaseMinValue("ElementEccBetaY", true, 0.1);
-            ThisExtension.DFM.SetBaseMaxValue("ElementEccBetaY", true, 10);
+            ThisExtension.DFM.SetBaseMinValue("ElementEccBetaY", true, BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_MIN_VALUE);
+            ThisExtension.DFM.SetBaseMaxValue("ElementEccBetaY", true, BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_MAX_VALUE);
 
-            ThisExtension.DFM.SetBaseMinValue("ElementEccBetaZ", true, 0.1);
-            ThisExtension.DFM.SetBaseMaxValue("ElementEccBetaZ", true, 10);
+            ThisExtension.DFM.SetBaseMinValue("ElementEccBetaZ", true, BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_MIN_VALUE);
+            ThisExtension.DFM.SetBaseMaxValue("ElementEccBetaZ", true, BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_MAX_VALUE);
         }
 
         /// <summary>

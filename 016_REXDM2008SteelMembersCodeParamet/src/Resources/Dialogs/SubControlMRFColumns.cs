@@ -50,10 +50,10 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             // Both betas are bound to unit conversion and limited to 0.1 to 10 in base units.
             base.ThisExtension.DFM.AddUnitObject(rexEditBoxElementBetaY, "MRFColumnBetaY", EUnitType.Dimensions_Length, 1);
             base.ThisExtension.DFM.AddUnitObject(rexEditBoxElementBetaZ, "MRFColumnBetaZ", EUnitType.Dimensions_Length, 1);
-            base.ThisExtension.DFM.SetBaseMinValue("MRFColumnBetaY", true, 0.1);
-            base.ThisExtension.DFM.SetBaseMaxValue("MRFColumnBetaY", true, 10.0);
-            base.ThisExtension.DFM.SetBaseMinValue("MRFColumnBetaZ", true, 0.1);
-            base.ThisExtension.DFM.SetBaseMaxValue("MRFColumnBetaZ", true, 10.0);
+            base.ThisExtension.DFM.SetBaseMinValue("MRFColumnBetaY", true, BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_MIN_VALUE);
+            base.ThisExtension.DFM.SetBaseMaxValue("MRFColumnBetaY", true, BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_MAX_VALUE);
+            base.ThisExtension.DFM.SetBaseMinValue("MRFColumnBetaZ", true, BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_MIN_VALUE);
+            base.ThisExtension.DFM.SetBaseMaxValue("MRFColumnBetaZ", true, BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_MAX_VALUE);
 
             this.AddDataGridViewColumns();
             this.AddDefiniedMRFColumns();
