@@ -64,10 +64,10 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 			base.ThisExtension.DFM.AddUnitObject(rexEditBoxPointDivision, "NumOfDivisionPoints", (global::Autodesk.REX.Framework.EUnitType)58, 1);
 			// Limits are in base units: tolerance 0.0001 to 0.1, division points 3 to 100.
 			// InitializeComponent must run first so the edit boxes exist when registered.
-			base.ThisExtension.DFM.SetBaseMinValue("MaxTolerance", true, 0.0001);
-			base.ThisExtension.DFM.SetBaseMaxValue("MaxTolerance", true, 0.1);
-			base.ThisExtension.DFM.SetBaseMinValue("NumOfDivisionPoints", true, 3.0);
-			base.ThisExtension.DFM.SetBaseMaxValue("NumOfDivisionPoints", true, 100.0);
+			base.ThisExtension.DFM.SetBaseMinValue("MaxTolerance", true, MRFCostants.DM2008_MRF_DIRECTION_TOL_MIN);
+			base.ThisExtension.DFM.SetBaseMaxValue("MaxTolerance", true, MRFCostants.DM2008_MRF_DIRECTION_TOL_MAX);
+			base.ThisExtension.DFM.SetBaseMinValue("NumOfDivisionPoints", true, GenericCostants.NUM_OF_DIVISION_POINT_MIN);
+			base.ThisExtension.DFM.SetBaseMaxValue("NumOfDivisionPoints", true, GenericCostants.NUM_OF_DIVISION_POINT_MAX);
 			// Columns must exist before AddDefiniedMRFBeam adds rows. Each row array is matched to
 			// these five columns by position, as are the cell indices in CreateNotes.
 			AddDataGridViewColumns();
