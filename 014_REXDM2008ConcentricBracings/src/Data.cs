@@ -12,6 +12,7 @@ using DM2008Steel.DM2008SLVCombinations.QPR;
 using DM2008Steel.DM2008ConcentricBracingFrames;
 
 using DM2008Steel;
+using DM2008Steel.DM2008GlobalCostants;
 
 
 namespace REX.DM2008ConcentricBracings
@@ -107,11 +108,11 @@ namespace REX.DM2008ConcentricBracings
 			// list.
 			this.storeyList = new DM2008Steel.DM2008ConcentricBracingFrames.StoreyList(this.robotApp);
 
-			DirectionTolerance = 0.01;
+			DirectionTolerance = ConcentricBracingCostants.DIRECTION_TOL_DEFAULT;
 
 			
 
-			NumOfDivisionPoint = 5;
+			NumOfDivisionPoint = GenericCostants.NUM_OF_DIVISION_POINT_DEFAULT;
 
 			this.messageManager = new DM2008Steel.DM2008BarMessageManager.BarMessageManager();
 			this.slvMessageManager = new DM2008Steel.DM2008SLVCombinations.MessageManager.SLVMessageManager();
