@@ -215,7 +215,7 @@ namespace REX.DM2008EccentricBracings
 
             ElementsResultsUpdated = false;
 
-            NumOfDivisionPoint = 5;
+            NumOfDivisionPoint = GenericCostants.NUM_OF_DIVISION_POINT_DEFAULT;
 
 
             // One progress window is shared by every constructor below that takes it.
@@ -236,7 +236,7 @@ namespace REX.DM2008EccentricBracings
 
 
 
-            NodeTolerance = 0.01;
+            NodeTolerance = EccentricBracingCostants.NODE_TOL_DEFAULT;
 
             this.ductilityClass = new DuctilityClass(this.robotApp);
 
