@@ -12,6 +12,7 @@ using RobotOM;
 using DM2008Steel.DM2008ParametersManager;
 using DM2008Steel.DM2008Schema;
 using DM2008Steel.DM2008SteelElement;
+using DM2008Steel.DM2008GlobalCostants;
 
 
 namespace REX.DM2008SteelMembersCodeParameters
@@ -130,12 +131,12 @@ namespace REX.DM2008SteelMembersCodeParameters
 
             // Every beta is reset to 1 on each defaults pass, whatever the parameter control
             // computed above.
-            this.MRFColumnBetaY = 1;
-            this.MRFColumnBetaZ = 1;
-            this.ConcentricBracingElementBetaY = 1;
-            this.ConcentricBracingElementBetaZ = 1;
-            this.EccentricBracingElementBetaY = 1;
-            this.EccentricBracingElementBetaZ = 1;
+            this.MRFColumnBetaY = MRFCostants.MRF_COLUMN_BETA_DEFAULT_VALUE;
+            this.MRFColumnBetaZ = MRFCostants.MRF_COLUMN_BETA_DEFAULT_VALUE;
+            this.ConcentricBracingElementBetaY = BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_DEFAULT_VALUE;
+            this.ConcentricBracingElementBetaZ = BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_DEFAULT_VALUE;
+            this.EccentricBracingElementBetaY = BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_DEFAULT_VALUE;
+            this.EccentricBracingElementBetaZ = BucklingParametersCostants.BUCKLING_AXIAL_BENDING_BETA_DEFAULT_VALUE;
 
             // Close Form Flag
             this.OnFormClosing = false;
