@@ -13,6 +13,7 @@ using DM2008Steel.DM2008SLVCombinations.MessageManager;
 using DM2008Steel.DM2008MomentResistingFrames;
 using DM2008Steel.DM2008DuctilityClass;
 using RobotOM;
+using DM2008Steel.DM2008GlobalCostants;
 
 namespace REX.DM2008MRFVerifications
 {
@@ -127,7 +128,7 @@ namespace REX.DM2008MRFVerifications
             BeamResultsUpdated = false;
             ColumnsResultsUpdated = false;
             NodesResultsUpdated = false;
-            NumOfDivisionPoint = 5;
+            NumOfDivisionPoint = GenericCostants.NUM_OF_DIVISION_POINT_DEFAULT;
             directionTolerance = 0.01;
 
             IREXProgress prog = base.ThisExtension.System.SystemBase.Tools.Progress;
