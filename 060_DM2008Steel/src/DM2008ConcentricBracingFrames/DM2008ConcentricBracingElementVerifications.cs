@@ -376,7 +376,7 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
                 // A near-zero axial force gives omega = double.MaxValue instead of a division by a
                 // tiny value. Such a bracing becomes omegaMax and, when the spread is checked,
                 // fails the combination.
-                if (Math.Abs(Ned) > 0.01)
+                if (Math.Abs(Ned) > ActionsCostants.GENERIC_ACTIONS_TOL)
                 {
                     omega = Math.Abs(Nplrd / Ned);
                 }

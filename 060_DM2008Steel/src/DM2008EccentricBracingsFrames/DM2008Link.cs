@@ -607,7 +607,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
                     // Below 0.01 Nmm the moment counts as zero. The overstrength is set to
                     // double.MaxValue rather than dividing by zero, which marks the combination as
                     // non-governing.
-                    if (maxMoment < 0.01)
+                    if (maxMoment < ActionsCostants.GENERIC_ACTIONS_TOL)
                         omega = double.MaxValue;
                     else
                         omega = 1.5 * MlRd / maxMoment;
@@ -616,7 +616,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
                 {
                     // Below 0.01 N the shear counts as zero; the same double.MaxValue rule applies
                     // as for the moment.
-                    if (Math.Abs(Ved) < 0.01)
+                    if (Math.Abs(Ved) < ActionsCostants.GENERIC_ACTIONS_TOL)
                         omega = double.MaxValue;
                     else
                         omega = 1.5 * VlRd / Math.Abs(Ved);
@@ -667,7 +667,7 @@ namespace DM2008Steel.DM2008EccentricBracingsFrames
 
             // When both end moments are below 0.01 Nmm, alfa stays 1. This is the symmetric,
             // shear-only case, and it avoids dividing by zero.
-            if (moment1 < 0.01 && moment2 < 0.01)
+            if (moment1 < ActionsCostants.GENERIC_ACTIONS_TOL && moment2 < ActionsCostants.GENERIC_ACTIONS_TOL)
                 return alfa;
 
             // Equal moments fall to the else branch and give exactly 1.

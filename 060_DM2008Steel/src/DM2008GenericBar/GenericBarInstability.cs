@@ -497,7 +497,7 @@ namespace DM2008Steel.DM2008GenericBar
             // Check if there is any tension, for combination with:
             // - alla traction -> there is a specific check for this situation
             // - not all tension (traction / compression) -> there is a specific check to consider only the axial compression case
-            if (Ned > 0.01)
+            if (Ned > ActionsCostants.GENERIC_ACTIONS_TOL)
             {
                 // calculate Meq
                 double MedY = this.GetMeq(slvCombination, DM2008Steel.DM2008Section.Direction.DIR_Y, this.bendingDiagramY, numPointsOfdivision, omega);
@@ -632,7 +632,7 @@ namespace DM2008Steel.DM2008GenericBar
             // Check if there is any tension, for combination with:
             // - alla traction -> there is a specific check for this situation
             // - not all tension (traction / compression) -> there is a specific check to consider only the axial compression case
-            if (Math.Abs(Ned) > 0.01)
+            if (Math.Abs(Ned) > ActionsCostants.GENERIC_ACTIONS_TOL)
             {
                 // calculate Meq
                 double MedY = slvCombination.GetMaxAbsoluteAction(this.barNumber, numPointsOfdivision, omega, this.material.MaterialOverStrength, ActionType.MY).maxTotalAction;

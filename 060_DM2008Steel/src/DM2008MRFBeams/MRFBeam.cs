@@ -282,7 +282,7 @@ namespace DM2008Steel.DM2008MRFBeams
                         // Below 0.01 in absolute value the moment is treated as zero, so the
                         // division is skipped and omega becomes double.MaxValue. Example: MplRd
                         // 300000 Nm and Med 200000 Nm give omega 1.5.
-                        if (Math.Abs(MedList[iComb]) > 0.01)
+                        if (Math.Abs(MedList[iComb]) > ActionsCostants.GENERIC_ACTIONS_TOL)
                         {
                             omega = Math.Abs(MplrdList[iComb] / MedList[iComb]);
                         }

@@ -6,6 +6,7 @@ using REX.Common;
 using DM2008Steel.DM2008SLVCombinations;
 using DM2008Steel.DM2008SLVCombinations.SLV;
 using DM2008Steel.DM2008GlobalFunctions;
+using DM2008Steel.DM2008GlobalCostants;
 
 namespace DM2008Steel.DM2008Section
 {
@@ -136,19 +137,19 @@ namespace DM2008Steel.DM2008Section
                 // Each combination is queried with the value 10 passed to the API; the first
                 // combination with compression or moment above 0.01 ends the loop.
                 maxNSd = slvCombination.GetMaxCompression(barSection.GetBarNumber, 10).maxTotalAction;
-                if(maxNSd>0.01)
+                if(maxNSd > ActionsCostants.GENERIC_ACTIONS_TOL)
                 {
                     haveCompression = false;
                     break;
                 }
                 absMaxMySd = slvCombination.GetMaxAbsoluteAction(barSection.GetBarNumber, 10, ActionType.MY);
-                if(absMaxMySd > 0.01)
+                if(absMaxMySd > ActionsCostants.GENERIC_ACTIONS_TOL)
                 {
                     haveCompression = false;
                     break;
                 }
                 absMaxMzSd = slvCombination.GetMaxAbsoluteAction(barSection.GetBarNumber, 10, ActionType.MZ);
-                if (absMaxMzSd > 0.01)
+                if (absMaxMzSd > ActionsCostants.GENERIC_ACTIONS_TOL)
                 {
                     haveCompression = false;
                     break;
@@ -215,7 +216,7 @@ namespace DM2008Steel.DM2008Section
                 absMaxMzSd = Math.Abs(slvCombination.GetMaxAbsoluteAction(barSection.GetBarNumber, 10, ActionType.MZ));
                 // A combination with no compression or moment above 0.01 leaves the local class at
                 // its last value, starting from 1.
-                if (maxNSd > 0.01 || absMaxMySd>0.01 || absMaxMzSd > 0.01)
+                if (maxNSd > ActionsCostants.GENERIC_ACTIONS_TOL || absMaxMySd > ActionsCostants.GENERIC_ACTIONS_TOL || absMaxMzSd > ActionsCostants.GENERIC_ACTIONS_TOL)
                 {
                     // Compressed fraction of the web: 0.5 for pure bending, growing with
                     // compression; N = t*fy*h gives 1.0.
