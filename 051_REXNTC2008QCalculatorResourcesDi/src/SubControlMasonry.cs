@@ -140,9 +140,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             // CheckedChanged handlers, which run UpdateAlfauAlfa1 and UpdateQxy and would
             // overwrite both values with derived ones.
             double oldMasonryQxy = data.MasonryQxy;
-            // Despite its name, this holds the alpha_u/alpha_1 value, which is restored below when
-            // automatic alpha is off.
-            double oldMasonryQ0 = data.MasonryAlfauAlfa1;
+            double oldMasonryAlfauAlfa1 = data.MasonryAlfauAlfa1;
 
             radioButtonMasonryGroup1Type1.Checked = data.MasonryGroup1Type1;
             radioButtonMasonryGroup1Type2.Checked = data.MasonryGroup1Type2;
@@ -178,8 +176,8 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             }
             if (!checkBoxMasonryAutoAlfa.Checked)
             {
-                data.MasonryAlfauAlfa1 = oldMasonryQ0;
-                ThisExtension.DFM.SetDataBase("MasonryAlfauAlfa1", oldMasonryQ0);
+                data.MasonryAlfauAlfa1 = oldMasonryAlfauAlfa1;
+                ThisExtension.DFM.SetDataBase("MasonryAlfauAlfa1", oldMasonryAlfauAlfa1);
             }
         }
 
@@ -527,7 +525,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
         private string MasonryNotes(string qtype)
         {
             string groupTypeNotes = "";
-            string steelNotes = "; ";
+            string separator = "; ";
 
             if (radioButtonMasonryGroup1Type1.Checked)
             {
@@ -535,11 +533,11 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 
                 if (radioButtonMasonryGroup2aType1.Checked)
                 {
-                    groupTypeNotes += Texts.Masonry_Group2_Type1 + steelNotes;
+                    groupTypeNotes += Texts.Masonry_Group2_Type1 + separator;
                 }
                 else if (radioButtonMasonryGroup2aType2.Checked)
                 {
-                    groupTypeNotes += Texts.Masonry_Group2_Type2 + steelNotes;
+                    groupTypeNotes += Texts.Masonry_Group2_Type2 + separator;
                 }
             }
             else if (radioButtonMasonryGroup1Type2.Checked)
@@ -548,11 +546,11 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
 
                 if (radioButtonMasonryGroup2bType1.Checked)
                 {
-                    groupTypeNotes += Texts.Masonry_Group3_Type1 + steelNotes;
+                    groupTypeNotes += Texts.Masonry_Group3_Type1 + separator;
                 }
                 else if (radioButtonMasonryGroup2bType2.Checked)
                 {
-                    groupTypeNotes += Texts.Masonry_Group3_Type2 + steelNotes;
+                    groupTypeNotes += Texts.Masonry_Group3_Type2 + separator;
                 }
             }
             else if (radioButtonMasonryGroup1Type3.Checked)
@@ -565,9 +563,7 @@ namespace REX.NTC2008QCalculator.Resources.Dialogs
             // Example result: "<type> <sub-type>; Kr = 0.80; q0 = 3.60; ". Type 3 has no sub-type,
             // so its text is followed by a space only. string.Format uses the current culture, so
             // the decimal separator can be a comma.
-            string notes = groupTypeNotes + "Kr = " + string.Format("{0:0.00}", data.MasonryKr) + steelNotes + "q0 = " + string.Format("{0:0.00}", data.MasonryQ0) + steelNotes;
-
-            return notes;
+            return groupTypeNotes + "Kr = " + string.Format("{0:0.00}", data.MasonryKr) + separator + "q0 = " + string.Format("{0:0.00}", data.MasonryQ0) + separator;
         }
 
         /// <summary> 
