@@ -352,12 +352,12 @@ namespace DM2008Steel.DM2008MRFColumns
         /// </summary>
         public object[] ToDataGridViewElementSelection()
         {
-            object[] array = new object[4];
-            array[0] = toBeChecked;
-            array[1] = definition;
-            array[2] = section.GetSectionName;
-            array[3] = material.Name;
-            return array;
+            object[] row = new object[4];
+            row[0] = toBeChecked;
+            row[1] = definition;
+            row[2] = section.GetSectionName;
+            row[3] = material.Name;
+            return row;
         }
 
         /// <summary>
@@ -393,7 +393,7 @@ namespace DM2008Steel.DM2008MRFColumns
             // columns use the combination with the largest ratio in each direction.
             BendingTorsionBucklingResults maxRatio = GetMaxRatio();
 
-            object[] array = {
+            object[] row = {
                                         definition,
                                         verified ? Images.Verified : Images.NotVerified,
                                         section.GetSectionName,
@@ -415,7 +415,7 @@ namespace DM2008Steel.DM2008MRFColumns
                                         this.MaxShearZRatioCombName,
                                         FormatFunctions.FormatValue(rexUnits,this.VedzOnResistanceRatioList[MaxShearZRatioIndex], EUnitType.Other_Coefficient, false)
                                     };
-            return array;
+            return row;
         }
         /// <summary>
         /// Get the column placed on top of the current one
