@@ -179,22 +179,22 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             // Fill datagridview
             foreach (SteelElement element in data.eccentricBracingElementBuckling)
             {
-                object[] array = new object[6];
-                array[0] = element.elementNumber.ToString();
+                object[] values = new object[6];
+                values[0] = element.elementNumber.ToString();
 
                 data.schema.GetElementParameterValue(element.uniqueID, "BucklingBetaY", ref elementBuckling);
                 // double.Parse throws if the stored text is empty or not a number in the current
                 // culture.
-                array[1] = FormatValue(ThisExtension.Units, double.Parse(elementBuckling), BetaUnitType, false);
+                values[1] = FormatValue(ThisExtension.Units, double.Parse(elementBuckling), BetaUnitType, false);
 
                 data.schema.GetElementParameterValue(element.uniqueID, "BucklingBetaZ", ref elementBuckling);
-                array[2] = FormatValue(ThisExtension.Units, double.Parse(elementBuckling), BetaUnitType, false);
+                values[2] = FormatValue(ThisExtension.Units, double.Parse(elementBuckling), BetaUnitType, false);
 
                 data.schema.GetElementParameterValue(element.uniqueID, "BucklingYDiagram", ref elementBuckling);
-                array[3] = BucklingFunctions.LateralBucklingDiagramTypeToString(int.Parse(elementBuckling));
+                values[3] = BucklingFunctions.LateralBucklingDiagramTypeToString(int.Parse(elementBuckling));
 
                 data.schema.GetElementParameterValue(element.uniqueID, "BucklingZDiagram", ref elementBuckling);
-                array[4] = BucklingFunctions.LateralBucklingDiagramTypeToString(int.Parse(elementBuckling));
+                values[4] = BucklingFunctions.LateralBucklingDiagramTypeToString(int.Parse(elementBuckling));
 
                 data.schema.GetElementParameterValue(element.uniqueID, "BucklingType", ref elementBuckling);
                 int bucklingType = int.Parse(elementBuckling);
@@ -203,17 +203,17 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
                 // BucklingAxis must match this mapping.
                 if (bucklingType == 0)
                 {
-                    array[5] = DM2008Steel.DM2008GlobalCostants.BucklingAxis.YZ.ToString();
+                    values[5] = DM2008Steel.DM2008GlobalCostants.BucklingAxis.YZ.ToString();
                 }
                 else if (bucklingType == 1)
                 {
-                    array[5] = DM2008Steel.DM2008GlobalCostants.BucklingAxis.Y.ToString();
+                    values[5] = DM2008Steel.DM2008GlobalCostants.BucklingAxis.Y.ToString();
                 }
                 else
                 {
-                    array[5] = DM2008Steel.DM2008GlobalCostants.BucklingAxis.Z.ToString();
+                    values[5] = DM2008Steel.DM2008GlobalCostants.BucklingAxis.Z.ToString();
                 }
-                dataGridViewElementBuckling.Rows.Add(array);
+                dataGridViewElementBuckling.Rows.Add(values);
             }
             DataGridFormatFunction.SetAutoSizeModeNone(dataGridViewElementBuckling);
         }
