@@ -599,12 +599,12 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             this.rexEditBoxSelection.MaxTokens = 0;
             this.rexEditBoxSelection.MinTokens = 0;
             this.rexEditBoxSelection.Name = "rexEditBoxSelection";
-            this.rexEditBoxSelection.OnDisableAction = default(EOnDisable);
+            this.rexEditBoxSelection.OnDisableAction = EOnDisable.ReadOnly;
             this.rexEditBoxSelection.OriginalTextOnEnter = false;
             this.rexEditBoxSelection.RangeMax = 0D;
             this.rexEditBoxSelection.RangeMin = 0D;
             this.rexEditBoxSelection.RememberCorrect = false;
-            this.rexEditBoxSelection.RoundingFractional = default(EFractialRound);
+            this.rexEditBoxSelection.RoundingFractional = EFractialRound.None;
             this.rexEditBoxSelection.RoundingIncrement = 1E-08D;
             this.rexEditBoxSelection.Separator = ".";
             // 
@@ -682,12 +682,12 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             this.rexEditBoxElementBetaZEcc.MaxTokens = 0;
             this.rexEditBoxElementBetaZEcc.MinTokens = 0;
             this.rexEditBoxElementBetaZEcc.Name = "rexEditBoxElementBetaZEcc";
-            this.rexEditBoxElementBetaZEcc.OnDisableAction = default(EOnDisable);
+            this.rexEditBoxElementBetaZEcc.OnDisableAction = EOnDisable.ReadOnly;
             this.rexEditBoxElementBetaZEcc.OriginalTextOnEnter = false;
             this.rexEditBoxElementBetaZEcc.RangeMax = 0D;
             this.rexEditBoxElementBetaZEcc.RangeMin = 0D;
             this.rexEditBoxElementBetaZEcc.RememberCorrect = false;
-            this.rexEditBoxElementBetaZEcc.RoundingFractional = default(EFractialRound);
+            this.rexEditBoxElementBetaZEcc.RoundingFractional = EFractialRound.None;
             this.rexEditBoxElementBetaZEcc.RoundingIncrement = 1E-08D;
             this.rexEditBoxElementBetaZEcc.Separator = ".";
             this.rexEditBoxElementBetaZEcc.TextChanged += new EventHandler(this.rexEditBoxElementBetaZEcc_TextChanged);
@@ -722,12 +722,12 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
             this.rexEditBoxElementBetaYEcc.MaxTokens = 0;
             this.rexEditBoxElementBetaYEcc.MinTokens = 0;
             this.rexEditBoxElementBetaYEcc.Name = "rexEditBoxElementBetaYEcc";
-            this.rexEditBoxElementBetaYEcc.OnDisableAction = default(EOnDisable);
+            this.rexEditBoxElementBetaYEcc.OnDisableAction = EOnDisable.ReadOnly;
             this.rexEditBoxElementBetaYEcc.OriginalTextOnEnter = false;
             this.rexEditBoxElementBetaYEcc.RangeMax = 0D;
             this.rexEditBoxElementBetaYEcc.RangeMin = 0D;
             this.rexEditBoxElementBetaYEcc.RememberCorrect = false;
-            this.rexEditBoxElementBetaYEcc.RoundingFractional = default(EFractialRound);
+            this.rexEditBoxElementBetaYEcc.RoundingFractional = EFractialRound.None;
             this.rexEditBoxElementBetaYEcc.RoundingIncrement = 1E-08D;
             this.rexEditBoxElementBetaYEcc.Separator = ".";
             this.rexEditBoxElementBetaYEcc.TextChanged += new EventHandler(this.rexEditBoxElementBetaYEcc_TextChanged);
