@@ -974,12 +974,12 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
             rexEditBoxSelection.MaxTokens = 0;
             rexEditBoxSelection.MinTokens = 0;
             rexEditBoxSelection.Name = "rexEditBoxSelection";
-            rexEditBoxSelection.OnDisableAction = default(EOnDisable);
+            rexEditBoxSelection.OnDisableAction = EOnDisable.ReadOnly;
             rexEditBoxSelection.OriginalTextOnEnter = false;
             rexEditBoxSelection.RangeMax = 0d;
             rexEditBoxSelection.RangeMin = 0d;
             rexEditBoxSelection.RememberCorrect = false;
-            rexEditBoxSelection.RoundingFractional = default(EFractialRound);
+            rexEditBoxSelection.RoundingFractional = EFractialRound.None;
             rexEditBoxSelection.RoundingIncrement = 1e-08;
             rexEditBoxSelection.Separator = ".";
             // 
