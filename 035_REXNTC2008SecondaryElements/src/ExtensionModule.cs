@@ -22,7 +22,7 @@ namespace REX.NTC2008SecondaryElements
                 context.Control.Mode = REXMode.Dialog;                
                 context.Control.ControlMode = Autodesk.REX.Framework.REXControlMode.Interactive;
                 // The product type is left at the enum's default value.
-                context.Product.Type = default(REXInterfaceType);
+                context.Product.Type = REXInterfaceType.None;
                 REXEnvironment environment = new REXEnvironment(REX.Common.REXConst.ENG_DedicatedVersionName);
                 if (environment.LoadEngine(ref context))
                 {
