@@ -554,13 +554,13 @@ namespace DM2008Steel.DM2008MRFColumns
                     table.AddRow();
                     table.get_Cell(row, 1).AddText(combination.GetCombinationName);
                     //ved y
-                    table.get_Cell(row, 2).AddText(FormatFunctions.FormatValue(rexUnits, (double)this.VedYList[index], EUnitType.Forces_Force, true));
-                    table.get_Cell(row, 3).AddText(FormatFunctions.FormatValue(rexUnits, (double)this.VedyOnResistanceRatioList[index], EUnitType.Other_Coefficient, false));
+                    table.get_Cell(row, 2).AddText(FormatFunctions.FormatValue(rexUnits, this.VedYList[index], EUnitType.Forces_Force, true));
+                    table.get_Cell(row, 3).AddText(FormatFunctions.FormatValue(rexUnits, this.VedyOnResistanceRatioList[index], EUnitType.Other_Coefficient, false));
                     // The status icon shows verified only when the ratio is strictly below 0.5.
                     ImagesFunction.AddImageVerified(table.get_Cell(row, 4), VedyOnResistanceRatioList[index] < 0.5);
                     //ved z
-                    table.get_Cell(row, 5).AddText(FormatFunctions.FormatValue(rexUnits, (double)this.VedZList[index], EUnitType.Forces_Force, true));
-                    table.get_Cell(row, 6).AddText(FormatFunctions.FormatValue(rexUnits, (double)this.VedzOnResistanceRatioList[index], EUnitType.Other_Coefficient, false));
+                    table.get_Cell(row, 5).AddText(FormatFunctions.FormatValue(rexUnits, this.VedZList[index], EUnitType.Forces_Force, true));
+                    table.get_Cell(row, 6).AddText(FormatFunctions.FormatValue(rexUnits, this.VedzOnResistanceRatioList[index], EUnitType.Other_Coefficient, false));
                     ImagesFunction.AddImageVerified(table.get_Cell(row, 7), VedzOnResistanceRatioList[index] < 0.5);
                     row++;
                     index++;
