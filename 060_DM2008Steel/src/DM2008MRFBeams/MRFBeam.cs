@@ -266,7 +266,7 @@ namespace DM2008Steel.DM2008MRFBeams
                         // MplrdList, so index iComb pairs each demand with the resistance of the
                         // same combination.
                         MedOnMplRdList.Add(Math.Abs(MedList[iComb] / MplrdList[iComb]));
-                        if (MedOnMplRdList[iComb] <= 1)
+                        if (MedOnMplRdList[iComb] <= MRFCostants.MAX_MedOnMplrd)
                         {
                             MedOnMplrdBool = true;
                         }
@@ -353,7 +353,7 @@ namespace DM2008Steel.DM2008MRFBeams
                         VedOnVplRdList.Add((Math.Abs(VedgList[iComb]) + Math.Abs(VedmList[iComb])) / VplrdList[iComb]);
 
                         // Shear passes only while the total is at most half of VplRd.
-                        if (VedOnVplRdList[iComb] <= 0.5)
+                        if (VedOnVplRdList[iComb] <= MRFCostants.MAX_VedOnVplrd)
                         {
                             VedOnVplrdBool = true;
                         }

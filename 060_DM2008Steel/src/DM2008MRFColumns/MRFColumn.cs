@@ -232,7 +232,7 @@ namespace DM2008Steel.DM2008MRFColumns
             // warning and sets verified to false directly.
             foreach (double ratio in this.MaxVedOnResistanceRatioList)
             {
-                if (ratio > 0.5)
+                if (ratio > MRFCostants.MAX_VedOnVplrd)
                 {
                     messageManager.AddWarning(barNumber, BAR_MESSAGE_CODE.MRF_COLUMN_VED_ON_VPLRD_NOT_VERIFIED);
                     verified = false;
@@ -557,11 +557,11 @@ namespace DM2008Steel.DM2008MRFColumns
                     table.get_Cell(row, 2).AddText(FormatFunctions.FormatValue(rexUnits, this.VedYList[index], EUnitType.Forces_Force, true));
                     table.get_Cell(row, 3).AddText(FormatFunctions.FormatValue(rexUnits, this.VedyOnResistanceRatioList[index], EUnitType.Other_Coefficient, false));
                     // The status icon shows verified only when the ratio is strictly below 0.5.
-                    ImagesFunction.AddImageVerified(table.get_Cell(row, 4), VedyOnResistanceRatioList[index] < 0.5);
+                    ImagesFunction.AddImageVerified(table.get_Cell(row, 4), VedyOnResistanceRatioList[index] < MRFCostants.MAX_VedOnVplrd);
                     //ved z
                     table.get_Cell(row, 5).AddText(FormatFunctions.FormatValue(rexUnits, this.VedZList[index], EUnitType.Forces_Force, true));
                     table.get_Cell(row, 6).AddText(FormatFunctions.FormatValue(rexUnits, this.VedzOnResistanceRatioList[index], EUnitType.Other_Coefficient, false));
-                    ImagesFunction.AddImageVerified(table.get_Cell(row, 7), VedzOnResistanceRatioList[index] < 0.5);
+                    ImagesFunction.AddImageVerified(table.get_Cell(row, 7), VedzOnResistanceRatioList[index] < MRFCostants.MAX_VedOnVplrd);
                     row++;
                     index++;
                 }
