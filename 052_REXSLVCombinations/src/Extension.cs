@@ -503,8 +503,7 @@ namespace REX.SLVCombinations
 
             // ResourceManager.GetString returns null for an unknown name, so this method can
             // return null.
-            object Text = Resources.Strings.Texts.ResourceManager.GetString(Name);
-            return (string)Text;
+            return Resources.Strings.Texts.ResourceManager.GetString(Name);
         }
         #endregion
 
