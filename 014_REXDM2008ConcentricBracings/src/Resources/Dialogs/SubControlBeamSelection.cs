@@ -494,12 +494,12 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
             rexEditBoxBarList.MaxTokens = 0;
             rexEditBoxBarList.MinTokens = 0;
             rexEditBoxBarList.Name = "rexEditBoxBarList";
-            rexEditBoxBarList.OnDisableAction = (REX.Controls.Common.EOnDisable)0;
+            rexEditBoxBarList.OnDisableAction = REX.Controls.Common.EOnDisable.ReadOnly;
             rexEditBoxBarList.OriginalTextOnEnter = false;
             rexEditBoxBarList.RangeMax = 0d;
             rexEditBoxBarList.RangeMin = 0d;
             rexEditBoxBarList.RememberCorrect = false;
-            rexEditBoxBarList.RoundingFractional = (REX.Controls.Common.EFractialRound)0;
+            rexEditBoxBarList.RoundingFractional = REX.Controls.Common.EFractialRound.None;
             rexEditBoxBarList.RoundingIncrement = 1e-08;
             rexEditBoxBarList.Separator = ".";
             // 
