@@ -33,7 +33,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Resources.Dialogs
         /// <summary>
         /// Unit type of the buckling coefficients.
         /// </summary>
-        private const EUnitType BetaUnitType = (EUnitType)57;
+        private const EUnitType BetaUnitType = EUnitType.Other_Coefficient;
 
         /// <summary>
         /// Data type of the edit boxes.
