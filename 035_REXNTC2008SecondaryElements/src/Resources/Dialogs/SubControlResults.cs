@@ -11,9 +11,9 @@ namespace REX.NTC2008SecondaryElements.Resources.Dialogs
 {
     public partial class SubControlResults : REXExtensionControl
     {
-        private const EUnitType UnitPercentage = (EUnitType)56;
-        private const EUnitType UnitForce = (EUnitType)26;
-        private const EControlState ControlStateCorrect = (EControlState)0;
+        private const EUnitType UnitPercentage = EUnitType.Other_Percent;
+        private const EUnitType UnitForce = EUnitType.Forces_Force;
+        private const EControlState ControlStateCorrect = EControlState.eOK;
 
         private REXUnits rexUnits;
 
