@@ -60,8 +60,8 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 			: base(Ext)
 		{
 			InitializeComponent();
-			base.ThisExtension.DFM.AddUnitObject(rexEditBoxMaxDirTolerance, "MaxTolerance", (global::Autodesk.REX.Framework.EUnitType)0, 1);
-			base.ThisExtension.DFM.AddUnitObject(rexEditBoxPointDivision, "NumOfDivisionPoints", (global::Autodesk.REX.Framework.EUnitType)58, 1);
+			base.ThisExtension.DFM.AddUnitObject(rexEditBoxMaxDirTolerance, "MaxTolerance", global::Autodesk.REX.Framework.EUnitType.Dimensions_Length, 1);
+			base.ThisExtension.DFM.AddUnitObject(rexEditBoxPointDivision, "NumOfDivisionPoints", global::Autodesk.REX.Framework.EUnitType.Other_Number, 1);
 			// Limits are in base units: tolerance 0.0001 to 0.1, division points 3 to 100.
 			// InitializeComponent must run first so the edit boxes exist when registered.
 			base.ThisExtension.DFM.SetBaseMinValue("MaxTolerance", true, MRFCostants.DM2008_MRF_DIRECTION_TOL_MIN);
@@ -118,9 +118,9 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 		private void AddDefiniedMRFBeam()
 		{
 			DataGridFormatFunction.SetAutoSizeModeFill(dataGridViewMRFBeams);
-			foreach (MRFBeam getMRFBeam in ((Extension)base.ThisExtension).Data.mrfBeamsVerification.GetMRFBeamList)
+			foreach (MRFBeam mrfBeam in ((Extension)base.ThisExtension).Data.mrfBeamsVerification.GetMRFBeamList)
 			{
-				dataGridViewMRFBeams.Rows.Add((object[])getMRFBeam.ToDataGridViewElementSelection());
+				dataGridViewMRFBeams.Rows.Add(mrfBeam.ToDataGridViewElementSelection());
 			}
 			DataGridFormatFunction.SetAutoSizeModeNone(dataGridViewMRFBeams);
 		}
@@ -158,9 +158,9 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 			// Compares column 1 (element type) with Definition. The first equal beam wins, its
 			// position in GetMRFBeamList is returned, and -1 means no match.
 			string text = (string)row.Cells[1].Value;
-			foreach (MRFBeam getMRFBeam in data.mrfBeamsVerification.GetMRFBeamList)
+			foreach (MRFBeam mrfBeam in data.mrfBeamsVerification.GetMRFBeamList)
 			{
-				if (((GenericBar)getMRFBeam).Definition == text)
+				if (mrfBeam.Definition == text)
 				{
 					return result;
 				}
