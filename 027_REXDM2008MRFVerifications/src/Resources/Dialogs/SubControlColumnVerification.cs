@@ -210,7 +210,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 
             foreach (MRFColumn col in data.mrfColumnsVerification.GetMRFColumnList)
             {
-                if (((GenericBar)col).Definition == definition)
+                if (col.Definition == definition)
                 {
                     return col;
                 }
@@ -294,7 +294,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
                 table.get_Cell(iRow, 1).AddText(definition);
                 // The grid image cell is not copied. The verified image comes from the column
                 // object found by its definition.
-                ImagesFunction.AddImageVerified(table.get_Cell(iRow, 2), ((GenericBar)GetColumns(definition)).Verified);
+                ImagesFunction.AddImageVerified(table.get_Cell(iRow, 2), GetColumns(definition).Verified);
                 table.get_Cell(iRow, 3).AddText(row.Cells[2].Value.ToString());
                 table.get_Cell(iRow, 4).AddText(row.Cells[3].Value.ToString());
                 table.get_Cell(iRow, 5).AddText(row.Cells[4].Value.ToString());
