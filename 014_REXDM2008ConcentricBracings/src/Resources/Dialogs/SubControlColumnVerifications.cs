@@ -221,11 +221,11 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
         /// </summary>
         private void CreateNotes(string fullPath, DM2008ConcentricBracingElement element)
         {
-            IXHTMLDocument iXHTMLDocument = ((REXExtensionObject)((Extension)ThisExtension).Data).ThisExtension.ROHTMLDocument();
+            IXHTMLDocument iXHTMLDocument = ((Extension)ThisExtension).Data.ThisExtension.ROHTMLDocument();
 
             element.CreateNotes(iXHTMLDocument, ThisExtension.Units);
             iXHTMLDocument.SaveAsSingleFile(fullPath);
-            ((REXExtensionObject)((Extension)ThisExtension).Data).ThisExtension.ROHTMLReleaseDocument();
+            ((Extension)ThisExtension).Data.ThisExtension.ROHTMLReleaseDocument();
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
 
                 // Each double-click overwrites the same DM2008Notes.mht in the user location
                 // before the viewer is opened.
-                string fullPath = ((REXExtensionObject)data).ThisExtension.GetREXEnvironment().GetUserLocation() + "\\DM2008Notes.mht";
+                string fullPath = data.ThisExtension.GetREXEnvironment().GetUserLocation() + "\\DM2008Notes.mht";
                 string executablePathName = GetAssemblyPath() + "\\DM2008Notes.dll";
 
                 CreateNotes(fullPath, GetColumns(definition));
