@@ -175,7 +175,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 
                 // The notes are written as one .mht file in the user location and then shown
                 // through the DM2008Notes library.
-                string pathFile = ((REX.Common.REXExtensionObject)data).ThisExtension.GetREXEnvironment().GetUserLocation() + "\\" + "DM2008Notes" + ".mht";
+                string pathFile = data.ThisExtension.GetREXEnvironment().GetUserLocation() + "\\" + "DM2008Notes" + ".mht";
                 string AssemblyPath = GetAssemblyPath();
                 string path = AssemblyPath + @"\DM2008Notes.dll";
 
@@ -326,13 +326,13 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
         private void CreateNotesBeam(string fullPath, MRFColumn element)
         {
             Data data = ((Extension)(this.ThisExtension)).Data;
-            IXHTMLDocument Doc = ((REX.Common.REXExtensionObject)data).ThisExtension.ROHTMLDocument();
+            IXHTMLDocument Doc = data.ThisExtension.ROHTMLDocument();
             element.CreateDetailedNotes(Doc, data.slvCombinationsList, this.ThisExtension.Units);
 
             //Saving the document
             Doc.SaveAsSingleFile(fullPath);
 
-            ((REX.Common.REXExtensionObject)data).ThisExtension.ROHTMLReleaseDocument();
+            data.ThisExtension.ROHTMLReleaseDocument();
         }
 
         protected override void Dispose(bool disposing)
