@@ -126,8 +126,8 @@ namespace REX.DM2008SteelMembersDefinition.Resources.Dialogs
 			{
 				// The progress window is shown over the parent window for the duration of
 				// CountElementType and is hidden after the labels are filled.
-				IREXProgress progress = ((REXExtensionObject)Data).ThisExtension.System.SystemBase.Tools.Progress;
-				progress.Show(((REXExtensionObject)Data).ThisExtension.GetWindowForParent());
+				IREXProgress progress = Data.ThisExtension.System.SystemBase.Tools.Progress;
+				progress.Show(Data.ThisExtension.GetWindowForParent());
 				
 				Data.barStatistics = Data.steelElementList.CountElementType(progress);
 
