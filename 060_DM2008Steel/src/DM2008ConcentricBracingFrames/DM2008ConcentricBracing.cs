@@ -417,8 +417,8 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             XHTMLTable table = oTitleQuote.AddTable();
             table.Columns = 2;
             table.AddRow();
-            ((IXHTMLTable)table).get_Cell(1, 1).AddHeader(1, titleNote);
-            XHTMLTable tableImages = (XHTMLTable)((IXHTMLTable)table).get_Cell(1, 2).AddTable();
+            table.get_Cell(1, 1).AddHeader(1, titleNote);
+            XHTMLTable tableImages = (XHTMLTable)table.get_Cell(1, 2).AddTable();
             tableImages.Columns = 1;
             tableImages.AddRow();
             if (verified)
@@ -431,7 +431,7 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             }
             tableImages.AddRow();
             tableImages.get_Cell(2, 1).AddText(Texts.Ratio + FormatFunctions.FormatValue(rexUnits, genericMaxRatio));
-            ((IXHTMLTable)table).AutoFormat(ROHTMLTableFormats.ROHTMLTableFormatColumns1);
+            table.AutoFormat(ROHTMLTableFormats.ROHTMLTableFormatColumns1);
 
             oTitleQuote.AddLineBreak();
 

@@ -122,7 +122,7 @@ namespace DM2008Steel.DM2008GlobalFunctions
         /// </summary>
         public static bool IsAValidSection(RobotOM.RobotApplication robotApp, string sectionName)
         {
-            return IsAValidSection(((RobotOM.IRobotLabelServer)robotApp.Project.Structure.Labels).Get(RobotOM.IRobotLabelType.I_LT_BAR_SECTION, sectionName));
+            return IsAValidSection(robotApp.Project.Structure.Labels.Get(RobotOM.IRobotLabelType.I_LT_BAR_SECTION, sectionName));
         }
     }
 }
