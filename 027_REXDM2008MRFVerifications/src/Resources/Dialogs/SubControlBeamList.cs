@@ -11,6 +11,7 @@ using REX.Common;
 using REX.Controls.Common;
 using REX.Controls.Forms;
 using REX.DM2008MRFVerifications.Resources.Strings;
+using REX.DM2008MRFVerifications.Main.DM2008;
 
 namespace REX.DM2008MRFVerifications.Resources.Dialogs
 {
@@ -106,11 +107,11 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 				// Column 1 is the element type column and gets double width.
 				if (i == 1)
 				{
-					column.Width = 200;
+					column.Width = GlobalCostants.COLUMNS_WIDTH_WIDE;
 				}
 				else
 				{
-					column.Width = 100;
+					column.Width = GlobalCostants.COLUMNS_WIDTH_SMALL;
 				}
 			}
 		}

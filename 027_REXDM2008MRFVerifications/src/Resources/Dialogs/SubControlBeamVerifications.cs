@@ -6,6 +6,7 @@ using DM2008Steel.DM2008GlobalFunctions;
 using REX.DM2008MRFVerifications.Resources.Dialogs;
 using Autodesk.REX.Framework;
 using REX.Controls;
+using REX.DM2008MRFVerifications.Main.DM2008;
 
 namespace REX.DM2008MRFVerifications.Resources.Dialogs
 {
@@ -53,11 +54,11 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
                 // pass/fail image, 4 to 6 are the three ratios. Reordering the columns also shifts
                 // the Cells indices read in CreateNotes and in the double-click handler.
                 if (i == 1)
-                    DataGridViewCol.Width = global::System.Math.Max(22, DataGridViewCol.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
+                    DataGridViewCol.Width = global::System.Math.Max(GlobalCostants.COLUMNS_WIDTH_VERY_SMALL, DataGridViewCol.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
                 else if (i == 6)
-                    DataGridViewCol.Width = 200;
+                    DataGridViewCol.Width = GlobalCostants.COLUMNS_WIDTH_WIDE;
                 else
-                    DataGridViewCol.Width = 100;
+                    DataGridViewCol.Width = GlobalCostants.COLUMNS_WIDTH_SMALL;
 
                 // Only the three ratio columns are made unsortable.
                 if (i == 4 || i == 5 || i == 6)

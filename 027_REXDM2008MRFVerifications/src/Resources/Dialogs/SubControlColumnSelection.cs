@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using REX.DM2008MRFVerifications.Resources.Strings;
 using REX.Common;
+using REX.DM2008MRFVerifications.Main.DM2008;
 
 namespace REX.DM2008MRFVerifications.Resources.Dialogs
 {
@@ -85,11 +86,11 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
                 DataGridFormatFunction.FormatColumns(data, i == 0);
                 if (i == 0)
                 {
-                    data.Width = 100;
+                    data.Width = GlobalCostants.COLUMNS_WIDTH_SMALL;
                 }
                 else
                 {
-                    data.Width = 120;
+                    data.Width = GlobalCostants.COLUMNS_WIDTH_MEDIUM;
                 }
             }
         }

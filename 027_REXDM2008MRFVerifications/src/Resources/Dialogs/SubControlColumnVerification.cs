@@ -12,6 +12,7 @@ using DM2008Steel.DM2008GlobalFunctions;
 using ROHTMLLib;
 
 using REX.DM2008MRFVerifications.Resources.Strings;
+using REX.DM2008MRFVerifications.Main.DM2008;
 
 
 namespace REX.DM2008MRFVerifications.Resources.Dialogs
@@ -95,11 +96,11 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
                 // Index 1 is the image column, so it gets a narrow fixed width.
                 if (iCol == 1)
                 {
-                    col.Width = global::System.Math.Max(22, col.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
+                    col.Width = global::System.Math.Max(GlobalCostants.COLUMNS_WIDTH_VERY_SMALL, col.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
                 }
                 else
                 {
-                    col.Width = 105;
+                    col.Width = GlobalCostants.COLUMNS_WIDTH_ELEMENT;
                 }
 
                 // Only the three Ratio columns (10, 13, 16) can be sorted. The other columns keep
