@@ -13,6 +13,7 @@ using DM2008Steel.DM2008GlobalFunctions;
 using DM2008Steel.DM2008EccentricBracingsFrames;
 using ROHTMLLib;
 using Autodesk.REX.Framework;
+using REX.DM2008EccentricBracings.Main.DM2008;
 
 namespace REX.DM2008EccentricBracings.Resources.Dialogs
 {
@@ -58,11 +59,11 @@ namespace REX.DM2008EccentricBracings.Resources.Dialogs
 
                 if (i == 1)//images
                 {
-                    col.Width = global::System.Math.Max(26, col.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
+                    col.Width = global::System.Math.Max(GlobalCostants.COLUMNS_WIDTH_VERY_SMALL, col.MinimumWidth); // the framework widens a column to its minimum; Mono throws instead
                     col.CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 }
                 else if (i == 0)//marker
-                    col.Width = 90;
+                    col.Width = GlobalCostants.COLUMNS_WIDTH_ELEMENT;
                 else
                     col.Width = 75;
 
