@@ -78,19 +78,19 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
             dataGridViewMRFColumns.Columns.Add("ColBeamElementType", Texts.COLUMN_element_section);
             dataGridViewMRFColumns.Columns.Add("ColBeamMaterial", Texts.COLUMN_element_material);
 
-            DataGridViewColumn data = null;
+            DataGridViewColumn column = null;
             for (int i = 0; i < dataGridViewMRFColumns.Columns.Count; i++)
             {
-                data = dataGridViewMRFColumns.Columns[i];
+                column = dataGridViewMRFColumns.Columns[i];
                 // Only column 0, the checkbox column, is passed true.
-                DataGridFormatFunction.FormatColumns(data, i == 0);
+                DataGridFormatFunction.FormatColumns(column, i == 0);
                 if (i == 0)
                 {
-                    data.Width = GlobalCostants.COLUMNS_WIDTH_SMALL;
+                    column.Width = GlobalCostants.COLUMNS_WIDTH_SMALL;
                 }
                 else
                 {
-                    data.Width = GlobalCostants.COLUMNS_WIDTH_MEDIUM;
+                    column.Width = GlobalCostants.COLUMNS_WIDTH_MEDIUM;
                 }
             }
         }
