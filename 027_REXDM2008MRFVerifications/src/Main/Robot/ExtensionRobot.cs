@@ -85,16 +85,12 @@ namespace REX.DM2008MRFVerifications.Main.Robot
         public bool OnCanClose()
         {
             // Closing is always allowed, whatever the close type.
-            bool bCan = true;
- 
-             return bCan;
+            return true;
         }
 
         public bool OnCanClose(REXCanCloseType Type)
         {
-            bool bCan = true;
-
-            return bCan;
+            return true;
         }
 
         public void OnClose()

@@ -224,8 +224,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
             // CodeBase is a URI, so it is unescaped to get a file path. For example, "%20" becomes
             // a space.
             System.UriBuilder uri = new UriBuilder(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
-            string path = System.IO.Path.GetDirectoryName(System.Uri.UnescapeDataString(uri.Path));
-            return path;
+            return System.IO.Path.GetDirectoryName(System.Uri.UnescapeDataString(uri.Path));
         }
         /// <summary>
         /// Writes the grid as it stands into the report. Row 1 holds the headers and data rows
