@@ -111,9 +111,7 @@ namespace REX.DM2008SteelMembersCodeParameters.Main.Robot
 
     public object OnEvent(ref Autodesk.REX.Framework.REXEvent EventStruct)
     {
-      object StructResult = null;
-
-      return StructResult;
+      return null;
     }
 
     public void OnUpdateDialogs()
