@@ -19,9 +19,7 @@ namespace DM2008Steel.DM2008SLVCombinations.QPR
         public virtual ExtremeResultMaxMin GetMaxMinActions(int barNumber, int numOfPtsDivision, 
                                 ActionType actionType)
         {
-            ExtremeResultMaxMin extremeValue = new ExtremeResultMaxMin();
-
-            return extremeValue;
+            return new ExtremeResultMaxMin();
         }
 
         // Returns the action of a combination in a specific point of a bar
