@@ -346,7 +346,7 @@ namespace REX.DM2008SteelMembersCodeParameters
         /// </summary>
         public override bool OnCanRun()
         {
-            bool Flag = true;
+            bool canRun = true;
 
             // Run is allowed only when the interface extension exists and the form does not hold
             // focus. In every other case the result is false.
@@ -354,14 +354,14 @@ namespace REX.DM2008SteelMembersCodeParameters
 
             if (ExtensionRef != null && !focus)
             {
-                Flag &= ExtensionRef.OnCanRun();
+                canRun &= ExtensionRef.OnCanRun();
             }
             else
             {
-                Flag = false;
+                canRun = false;
             }
 
-            return Flag;
+            return canRun;
         }
 
         /// <summary>
@@ -400,11 +400,11 @@ namespace REX.DM2008SteelMembersCodeParameters
         {
             // Closing needs every check to pass: the interface extension, the base class and form
             // focus.
-            bool Flag = true;
+            bool canClose = true;
 
             if (ExtensionRef != null)
             {
-                Flag &= ExtensionRef.OnCanClose(Type);
+                canClose &= ExtensionRef.OnCanClose(Type);
             }
 
             // Close program Flag.
@@ -414,11 +414,11 @@ namespace REX.DM2008SteelMembersCodeParameters
             // OnDataSave skip the controls.
             this.Data.OnFormClosing &= this.UI.GetForm().ContainsFocus;
 
-            Flag &= base.OnCanClose(Type);
+            canClose &= base.OnCanClose(Type);
 
-            Flag &= this.UI.GetForm().ContainsFocus;
+            canClose &= this.UI.GetForm().ContainsFocus;
 
-            return Flag;
+            return canClose;
         }
 
         /// <summary>
