@@ -332,9 +332,9 @@ namespace REX.DM2008SteelMembersDefinition
 
             // Running is refused whenever the main form holds focus, and also when there is no
             // Robot extension. Only in the remaining case does the Robot extension decide.
-            bool Flag = UI.GetForm().ContainsFocus;
+            bool formHasFocus = UI.GetForm().ContainsFocus;
 
-            if (ExtensionRef != null && !Flag)
+            if (ExtensionRef != null && !formHasFocus)
                 Result &= ExtensionRef.OnCanRun();
             else Result = false;
 
