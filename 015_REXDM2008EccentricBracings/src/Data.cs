@@ -256,9 +256,9 @@ namespace REX.DM2008EccentricBracings
             qCalculatorSchema = new DM2008RobotSchema(this.robotApp, "www.autodesk.com/robot/params/NTC2008QCalculator");
             // Behaviour factors default to 1.0, 1.0 and 1.5 when the Q calculator schema holds no
             // stored value.
-            Qx = qCalculatorSchema.GetParameterDefinitionDefaultValue("Qx", 1.0);
-            Qy = qCalculatorSchema.GetParameterDefinitionDefaultValue("Qy", 1.0);
-            Qz = qCalculatorSchema.GetParameterDefinitionDefaultValue("Qz", 1.5);
+            Qx = qCalculatorSchema.GetParameterDefinitionDefaultValue("Qx", QFactorCostants.Q_FACTOR_DEFAULT_X);
+            Qy = qCalculatorSchema.GetParameterDefinitionDefaultValue("Qy", QFactorCostants.Q_FACTOR_DEFAULT_Y);
+            Qz = qCalculatorSchema.GetParameterDefinitionDefaultValue("Qz", QFactorCostants.Q_FACTOR_DEFAULT_Z);
 
             FormDeactivated = false;
 
