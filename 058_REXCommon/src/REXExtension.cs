@@ -311,15 +311,15 @@ namespace REX.Common
         {
             if (ExtensionContext.Control.RegionalSettingsSupport)
             {
-                string item = (string)System.RegionalSettings.RegionalSettingsBase.GetData("CommandDescription");
+                string toolBarText = (string)System.RegionalSettings.RegionalSettingsBase.GetData("CommandDescription");
                 // Both texts are read from the same key, so the toolbar item and the menu items
                 // show the same description.
-                string item2 = (string)System.RegionalSettings.RegionalSettingsBase.GetData("CommandDescription");
-                System.Drawing.Image item3 = (Image)System.RegionalSettings.RegionalSettingsBase.GetData("CommandImage");
+                string menuText = (string)System.RegionalSettings.RegionalSettingsBase.GetData("CommandDescription");
+                System.Drawing.Image image = (Image)System.RegionalSettings.RegionalSettingsBase.GetData("CommandImage");
                 // The new items are inserted relative to the named existing item.
-                REXUISupport.AddToolStripItem(UI.GetToolBar(), "ToolStripButtonSave", "ToolStripButtonRS", item, item3, true, true, ToolStripItemDisplayStyle.Image, UI.HideCommands).Click += RegionalSettings_Click;
-                REXUISupport.AddToolStripItem(UI.GetMenuBar(), "ToolStripMenuItemSaveAs", "ToolStripMenuItemRS", item2, item3, true, true, ToolStripItemDisplayStyle.ImageAndText, UI.HideCommands).Click += RegionalSettings_Click;
-                REXUISupport.AddToolStripItem(UI.GetMenu(), "MenuItemSaveAs", "MenuItemRS", item2, item3, true, true, ToolStripItemDisplayStyle.ImageAndText, UI.HideCommands).Click += RegionalSettings_Click;
+                REXUISupport.AddToolStripItem(UI.GetToolBar(), "ToolStripButtonSave", "ToolStripButtonRS", toolBarText, image, true, true, ToolStripItemDisplayStyle.Image, UI.HideCommands).Click += RegionalSettings_Click;
+                REXUISupport.AddToolStripItem(UI.GetMenuBar(), "ToolStripMenuItemSaveAs", "ToolStripMenuItemRS", menuText, image, true, true, ToolStripItemDisplayStyle.ImageAndText, UI.HideCommands).Click += RegionalSettings_Click;
+                REXUISupport.AddToolStripItem(UI.GetMenu(), "MenuItemSaveAs", "MenuItemRS", menuText, image, true, true, ToolStripItemDisplayStyle.ImageAndText, UI.HideCommands).Click += RegionalSettings_Click;
             }
         }
 
@@ -435,15 +435,15 @@ namespace REX.Common
 
         public virtual Icon GetIcon()
         {
-            bool flag = false;
+            bool subscription = false;
             Icon icon = null;
-            REXExtensionSettingsContext rEXExtensionSettingsContext = GetSettings().FindContext(Context.Product.Type.ToString());
-            if (rEXExtensionSettingsContext != null)
+            REXExtensionSettingsContext settingsContext = GetSettings().FindContext(Context.Product.Type.ToString());
+            if (settingsContext != null)
             {
-                flag = rEXExtensionSettingsContext.CheckOption(REXExtensionSettingsContext.OptionList.Subscription);
+                subscription = settingsContext.CheckOption(REXExtensionSettingsContext.OptionList.Subscription);
             }
 
-            if (flag)
+            if (subscription)
             {
                 icon = Context.Engine.System.Resources.EngineIcon("SubscriptionIcon") as Icon;
             }
@@ -657,16 +657,16 @@ namespace REX.Common
             // Extension.Result.
             if (ExtensionContext.Control.StandardRunContext == REXExtensionContext.REXStandardRunContext.OperationUpdate)
             {
-                bool ok;
+                bool implemented;
                 // OnUpdate and OnClear map their result the same way. Implemented false gives
                 // Invisible. Implemented with true gives Visible. Implemented with false gives
                 // Closed. The base versions report not implemented.
-                bool flag = OnUpdate(out ok);
-                if (!ok)
+                bool updated = OnUpdate(out implemented);
+                if (!implemented)
                 {
                     ThisContext.Extension.Result = REXResultType.Invisible;
                 }
-                else if (flag)
+                else if (updated)
                 {
                     ThisContext.Extension.Result = REXResultType.Visible;
                 }
@@ -691,13 +691,13 @@ namespace REX.Common
 
                 if (ExtensionContext.Control.StandardRunContext == REXExtensionContext.REXStandardRunContext.OperationClear)
                 {
-                    bool ok2;
-                    bool flag2 = OnClear(out ok2);
-                    if (!ok2)
+                    bool clearImplemented;
+                    bool cleared = OnClear(out clearImplemented);
+                    if (!clearImplemented)
                     {
                         ThisContext.Extension.Result = REXResultType.Invisible;
                     }
-                    else if (flag2)
+                    else if (cleared)
                     {
                         ThisContext.Extension.Result = REXResultType.Visible;
                     }
