@@ -50,7 +50,7 @@ namespace REX.Common
         {
             get
             {
-                return (((object)AccessRef.Access("Inventor")) as REXInventorAccess);
+                return AccessRef.Access("Inventor") as REXInventorAccess;
             }
         }
 
@@ -58,7 +58,7 @@ namespace REX.Common
         {
             get
             {
-                return (((object)AccessRef.Access("Revit")) as REXRevitAccess);
+                return AccessRef.Access("Revit") as REXRevitAccess;
             }
         }
 
@@ -66,7 +66,7 @@ namespace REX.Common
         {
             get
             {
-                return (((object)AccessRef.Access("GALRIVO")) as REXGalrivoAccess);
+                return AccessRef.Access("GALRIVO") as REXGalrivoAccess;
             }
         }
 
@@ -74,7 +74,7 @@ namespace REX.Common
         {
             get
             {
-                return (((object)AccessRef.Access("Robot")) as REXRobotAccess);
+                return AccessRef.Access("Robot") as REXRobotAccess;
             }
         }
 

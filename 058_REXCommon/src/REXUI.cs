@@ -329,7 +329,7 @@ namespace REX.Common
             }
             if (m_TabControl.Visible==true)
             {
-                LayoutItem.ActiveTabPage = (int)m_TabControl.SelectedIndex;
+                LayoutItem.ActiveTabPage = m_TabControl.SelectedIndex;
             }
         }
 
