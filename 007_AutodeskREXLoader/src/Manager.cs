@@ -68,7 +68,7 @@ namespace Autodesk.REX.Loader
                     }
                 }
                 Integrator i = new Integrator();
-                object root = (object)Application;
+                object root = Application;
                 // The application and version names are joined so Integrator can split them again,
                 // e.g. "robot" and "24" give "robot24"; all modules share this one integrator.
                 i.Init(ref root, Handle, (ApplicationName + VersionName));
