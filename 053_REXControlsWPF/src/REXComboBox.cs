@@ -545,7 +545,7 @@ namespace REX.Controls.WPF
                         for (int i = 0; i < cnt; i++)
                         {
                             object o = VisualTreeHelper.GetChild(dp, i);
-                            if (o != (object)tb)
+                            if (o != tb)
                             {
                                 notDockElement = o as FrameworkElement;
                                 if(notDockElement != null)

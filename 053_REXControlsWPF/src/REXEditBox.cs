@@ -631,12 +631,12 @@ namespace REX.Controls.WPF
                 o.EditControlEngine.SetControl(null);
                 o.SetValue(Convert.ToString(value));
                 o.freezeTextSet = false;
-                string t = (string)o.EditControlEngine.Text;
+                string t = o.EditControlEngine.Text;
                 var b = o.EditControlEngine.Background;
                 // The engine is reattached before the background is applied, so later state
                 // changes reach the control again.
                 o.EditControlEngine.SetControl(o);
-                o.Background = (System.Windows.Media.Brush)b;
+                o.Background = b;
                 o.RefreshBackground();
                 // The coerced value replaces what the caller assigned. For example, raw input is
                 // returned in the engine's own formatting.
