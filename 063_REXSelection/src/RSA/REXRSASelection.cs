@@ -104,7 +104,7 @@ namespace REX.Selection.RSA
         /// name from a member name, so "A.B.Beam" gives prefix "A.B" and type "Beam". Any failure
         /// counts as no match.
         /// </summary>
-        private bool CheckGeometryType(IRobotProjectComponent obj, string geometryType)
+        private bool CheckGeometryType(IRobotProjectComponent component, string geometryType)
         {
             if (!string.IsNullOrEmpty(geometryType))
             {
@@ -125,7 +125,7 @@ namespace REX.Selection.RSA
 
                 try
                 {
-                    var geom = obj.Data.GetType().InvokeMember("Geometry", System.Reflection.BindingFlags.GetProperty, null, obj.Data, null);
+                    var geom = component.Data.GetType().InvokeMember("Geometry", System.Reflection.BindingFlags.GetProperty, null, component.Data, null);
                     if (geom != null)
                     {
                         var geomType = geom.GetType().InvokeMember("Type", System.Reflection.BindingFlags.GetProperty, null, geom, null);
@@ -313,17 +313,17 @@ namespace REX.Selection.RSA
 
                     for (int j = 1; j <= objects.Count; j++)
                     {
-                        IRobotProjectComponent obj = (IRobotProjectComponent)objects.Get(j);
+                        IRobotProjectComponent component = (IRobotProjectComponent)objects.Get(j);
 
                         try
                         {
                         	// When all is set, every object counts as selected and IsSelected is
                         	// never read.
-                        	object temp = true;
+                        	object selected = true;
                         	if (!all)
-	                            temp = obj.Data.GetType().InvokeMember("IsSelected", System.Reflection.BindingFlags.GetProperty, null, obj.Data, null);
+	                            selected = component.Data.GetType().InvokeMember("IsSelected", System.Reflection.BindingFlags.GetProperty, null, component.Data, null);
 	                        
-	                        if (temp != null && (bool)temp)
+	                        if (selected != null && (bool)selected)
                             {
                                 // With CloneGroupedElements, a grouped object is added
                                 // NumberOfElements times, and each copy carries n. For example, a
@@ -334,7 +334,7 @@ namespace REX.Selection.RSA
                                 {
                                     if ((options & REXSelectionOptions.CloneGroupedElements) != 0)
                                     {
-                                        n = (int)obj.Data.GetType().InvokeMember("NumberOfElements", System.Reflection.BindingFlags.GetProperty, null, obj.Data, null);
+                                        n = (int)component.Data.GetType().InvokeMember("NumberOfElements", System.Reflection.BindingFlags.GetProperty, null, component.Data, null);
                                     }
                                 }
                                 catch
@@ -343,7 +343,7 @@ namespace REX.Selection.RSA
 
                                 for (int k = 0; k < n; ++k)
                                 {
-                                    list.Add(new REXRSASelectedObject(obj, levelName, n));
+                                    list.Add(new REXRSASelectedObject(component, levelName, n));
                                 }
                             }
                         }
@@ -368,11 +368,11 @@ namespace REX.Selection.RSA
         /// Returns true only when Reinforcement.Bars.Count is non-zero. A missing property or any
         /// failure gives false.
         /// </summary>
-        private bool IsReinforcement(object obj)
+        private bool IsReinforcement(object componentData)
         {
             try
             {
-                object reinf = obj.GetType().InvokeMember("Reinforcement", System.Reflection.BindingFlags.GetProperty, null, obj, null);
+                object reinf = componentData.GetType().InvokeMember("Reinforcement", System.Reflection.BindingFlags.GetProperty, null, componentData, null);
 
                 if (reinf != null)
                 {
