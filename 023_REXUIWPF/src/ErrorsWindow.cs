@@ -490,12 +490,12 @@ namespace REX.UI.WPF
         /// </summary>
         public void RemoveItem(IREXErrorsListViewItem item)
         {
-            for (int lv1 = _listViewItems.Count - 1; lv1 >= 0; lv1--)
+            for (int index = _listViewItems.Count - 1; index >= 0; index--)
             {
-                var item1 = _listViewItems[lv1];
-                if (item == item1)
+                var listedItem = _listViewItems[index];
+                if (item == listedItem)
                 {
-                    _listViewItems.RemoveAt(lv1);
+                    _listViewItems.RemoveAt(index);
                     return;
                 }
             }
