@@ -291,12 +291,12 @@ namespace REX.Controls.Forms
 
             if (ForeColorToUse == this.BackColor) ForeColorToUse = this.ForeColor;
 
-            StringFormat s1 = new StringFormat();
-            s1.Alignment = StringAlignment.Center;
-            s1.Alignment = StringAlignment.Center;
-            s1.LineAlignment = StringAlignment.Center;
+            StringFormat centredFormat = new StringFormat();
+            centredFormat.Alignment = StringAlignment.Center;
+            centredFormat.Alignment = StringAlignment.Center;
+            centredFormat.LineAlignment = StringAlignment.Center;
 
-            e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, new SolidBrush(ForeColorToUse), e.Bounds, s1);
+            e.Graphics.DrawString(Items[e.Index].ToString(), e.Font, new SolidBrush(ForeColorToUse), e.Bounds, centredFormat);
         }
 
         #endregion
