@@ -59,7 +59,7 @@ namespace Autodesk.REX.Loader
             object Instance = CreateProductObject(ApplicationName, VersionName, ClassName);
             if (Instance != null)
             {
-                List<object> argsList1 = new List<object>();
+                List<object> arguments = new List<object>();
                 MemberInfo[] members = Instance.GetType().GetMember(MethodName);
                 if (members != null && members.Length > 0)
                 {
@@ -69,18 +69,18 @@ namespace Autodesk.REX.Loader
                         foreach (ParameterInfo pInfo in parameters)
                         {
                             if (pInfo.Name.ToLower() == "applicationname")
-                                argsList1.Add(ApplicationName);
+                                arguments.Add(ApplicationName);
                             if (pInfo.Name.ToLower() == "application")
-                                argsList1.Add(Application);
+                                arguments.Add(Application);
                             if (pInfo.Name.ToLower() == "versionname")
-                                argsList1.Add(VersionName);
+                                arguments.Add(VersionName);
                         }
                     }
                     // The method result is cast to REXResultType, so the called method must return
                     // that type.
                     return (REXResultType)
                         Instance.GetType().InvokeMember(((MethodInfo)members[0]).Name,
-                        BindingFlags.InvokeMethod, null, Instance, argsList1.ToArray());
+                        BindingFlags.InvokeMethod, null, Instance, arguments.ToArray());
                 }
             }
             return REXResultType.Failed;
@@ -95,16 +95,16 @@ namespace Autodesk.REX.Loader
             object Instance = CreateProductObject(ApplicationName, VersionName, ClassName);
             if (Instance != null)
             {
-                List<object> argsList1 = new List<object>();
+                List<object> arguments = new List<object>();
                 MemberInfo[] members = Instance.GetType().GetMember(MethodName);
                 if (members != null && members.Length > 0)
                 {
                     ParameterInfo[] parameters = ((MethodInfo)members[0]).GetParameters();
 
                     // The modifier flags the context argument as by-reference so the value written
-                    // by the callee is returned in objArray.
+                    // by the callee is returned in argumentArray.
                     ParameterModifier modifier = new ParameterModifier(parameters.Length);
-                    int i = -1;
+                    int contextIndex = -1;
                     if (parameters != null && parameters.Length > 0)
                     {
                         int index = 0;
@@ -112,16 +112,16 @@ namespace Autodesk.REX.Loader
                         {
                             modifier[index] = false;
                             if (pInfo.Name.ToLower() == "applicationname")
-                                argsList1.Add(ApplicationName);
+                                arguments.Add(ApplicationName);
                             if (pInfo.Name.ToLower() == "application")
-                                argsList1.Add(Application);
+                                arguments.Add(Application);
                             if (pInfo.Name.ToLower() == "versionname")
-                                argsList1.Add(VersionName);
+                                arguments.Add(VersionName);
                             if (pInfo.Name.ToLower() == "context")
                             {
                                 modifier[index] = true;
-                                i = index;
-                                argsList1.Add(context);
+                                contextIndex = index;
+                                arguments.Add(context);
                             }
                             index++;
                         }
@@ -131,20 +131,20 @@ namespace Autodesk.REX.Loader
                         modifier
                     };
 
-                    object[] objArray = argsList1.ToArray();
+                    object[] argumentArray = arguments.ToArray();
 
                     List<IREXExtensionModule> list =
                         (List<IREXExtensionModule>)
                         Instance.GetType().InvokeMember(((MethodInfo)members[0]).Name,
-                        BindingFlags.InvokeMethod, null, Instance, objArray, modifierArray, null, null)
+                        BindingFlags.InvokeMethod, null, Instance, argumentArray, modifierArray, null, null)
                         ;
 
                     // The returned context is adopted only when the callee left a REXContext in
                     // that slot.
-                    if (i != -1)
+                    if (contextIndex != -1)
                     {
-                        if (objArray[i] != null && objArray[i] is REXContext)
-                            context = (REXContext)objArray[i];
+                        if (argumentArray[contextIndex] != null && argumentArray[contextIndex] is REXContext)
+                            context = (REXContext)argumentArray[contextIndex];
                     }
 
                     return list;
