@@ -392,8 +392,7 @@ namespace REX.UI.WPF
 
         public void AddImage(nint img)
         {
-            var xf = WPFCommon.GetImage(img);
-            _imageList.Add(xf);
+            _imageList.Add(WPFCommon.GetImage(img));
         }
 
         public void AddListViewGroup(IREXErrorsListViewGroup group)
