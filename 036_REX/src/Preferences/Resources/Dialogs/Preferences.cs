@@ -229,12 +229,12 @@ namespace REX.Preferences.Resources.Dialogs
       if (img != null && Size.Width > 0 && Size.Height > 0)
       {
         // resize img
-        System.Drawing.Bitmap imgSize2 = new System.Drawing.Bitmap(Size.Width, Size.Height);
-        using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(imgSize2))
+        System.Drawing.Bitmap resized = new System.Drawing.Bitmap(Size.Width, Size.Height);
+        using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(resized))
         {
           g.DrawImage(img, 0, 0, Size.Width, Size.Height);
         }
-        img = imgSize2;
+        img = resized;
       }
       return img;
     }
