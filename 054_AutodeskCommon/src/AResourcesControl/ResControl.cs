@@ -416,8 +416,7 @@ namespace Autodesk.Common.AResourcesControl
 		{
 			// This uses the assembly holding Manager, not the caller's assembly, so the folder is
 			// this library's folder.
-			string s = GetCulturePath(Assembly.GetExecutingAssembly(), m_Lang);
-			return s;
+			return GetCulturePath(Assembly.GetExecutingAssembly(), m_Lang);
 		}
 
 
@@ -436,8 +435,7 @@ namespace Autodesk.Common.AResourcesControl
 		///</remarks>
 		public string GetCulturePath(Assembly ExecutingAssembly)
 		{
-			string s = GetCulturePath(ExecutingAssembly, m_Lang);
-			return s;
+			return GetCulturePath(ExecutingAssembly, m_Lang);
 		}
 
 		///<summary>
