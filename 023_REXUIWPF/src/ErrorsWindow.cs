@@ -109,8 +109,7 @@ namespace REX.UI.WPF
             {
                 // ".txt" is always appended, so a name already ending in .txt is saved as
                 // "name.txt.txt", and the overwrite prompt checks the name without the suffix.
-                string s = dlg.FileName + ".txt";
-                _engine.SaveToFile(s);
+                _engine.SaveToFile(dlg.FileName + ".txt");
             }
         }
 
