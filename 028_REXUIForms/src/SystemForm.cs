@@ -97,8 +97,7 @@ namespace REX.UI.Forms
                 return (IWin32Window)parent;
             else if (parent is IntPtr)
             {
-                IntPtr parentPtr = (IntPtr)parent;
-                return new HWnd(parentPtr);
+                return new HWnd((IntPtr)parent);
             }
             return null;
         }
