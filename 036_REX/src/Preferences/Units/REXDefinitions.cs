@@ -67,8 +67,7 @@ namespace REX.Preferences.Units
 						int r;
 						if (int.TryParse(s, out r))
 						{
-							char c = (char)r;
-							txt = txt.Replace("&" + s + ";", c.ToString());
+							txt = txt.Replace("&" + s + ";", ((char)r).ToString());
 						}
 					}
 					n = txt.IndexOf("&", n + 1);
@@ -410,8 +409,7 @@ namespace REX.Preferences.Units
 					// text with its decimal separator turned into ".", so the calculator, told "."
 					// is the separator, can parse it.
 					string txt = First.Unit.Unit.RevFormula;
-					string sVal = Value.ToString();
-					return REXCalculator.Calculator.CountExpression(txt.Replace("%x", sVal.Replace(REXUnitEngine.DecimalSeparatorConversion, ".")), ".");
+					return REXCalculator.Calculator.CountExpression(txt.Replace("%x", Value.ToString().Replace(REXUnitEngine.DecimalSeparatorConversion, ".")), ".");
 				}
 				else if (First.Unit.Unit.Coefficient != 0)
 				{
@@ -435,8 +433,7 @@ namespace REX.Preferences.Units
 				if (First.Unit.Unit.Formula != null && First.Unit.Unit.Formula != "")
 				{
 					string txt = First.Unit.Unit.Formula;
-					string sVal = Value.ToString();
-					return REXCalculator.Calculator.CountExpression(txt.Replace("%x", sVal.Replace(REXUnitEngine.DecimalSeparatorConversion, ".")), ".");
+					return REXCalculator.Calculator.CountExpression(txt.Replace("%x", Value.ToString().Replace(REXUnitEngine.DecimalSeparatorConversion, ".")), ".");
 				}
 				else if (First.Unit.Unit.Coefficient != 0)
 				{

@@ -98,8 +98,7 @@ namespace REX.Preferences.Resources.Dialogs
 				if (!User && db.IsUser) add = false;
 				if (add)
 				{
-					ListViewItem lvi = PreferencesCatalogues.GetDatabaseLVI(db);
-					listViewCats.Items.Add(lvi);
+					listViewCats.Items.Add(PreferencesCatalogues.GetDatabaseLVI(db));
 				}
 			}
 			//Atleast one item needs to be selected initialy 

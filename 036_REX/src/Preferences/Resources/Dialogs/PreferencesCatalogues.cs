@@ -472,8 +472,7 @@ public partial class PreferencesCatalogues : PreferencesControl, IREXRegionalSet
 				{
 					catalogue.Databases.Add(database);
 				}
-				ListViewItem databaseLVI = GetDatabaseLVI(database);
-				listViewCats.Items.Add(databaseLVI);
+				listViewCats.Items.Add(GetDatabaseLVI(database));
 			}
 			this.Event?.Invoke(this, new REXRegionalSettingsCatalogueControlEventArgs(REXRegionalSettingsCatalogueControlEventArgs.EventType.BUTTON_ADD, null));
 		}
@@ -563,8 +562,7 @@ public partial class PreferencesCatalogues : PreferencesControl, IREXRegionalSet
 			result = new List<REXDatabase>();
 			foreach (ListViewItem item in listViewCats.Items)
 			{
-				REXDatabase tag = (REXDatabase)item.Tag;
-				result.Add(tag);
+				result.Add((REXDatabase)item.Tag);
 			}
 		}
 		return result;
