@@ -107,13 +107,13 @@ namespace REX.Controls.WPF
             _toggleWidth = -1;
 
             // Transfer the values of the UI properties to the EditControl engine
-            foreach (PropertyInfo pi in EditControlEngine.GetType().GetProperties())
+            foreach (PropertyInfo engineProperty in EditControlEngine.GetType().GetProperties())
             {
-                PropertyInfo pi2 = this.GetType().GetProperty(pi.Name);
-                if ((pi2 != null) && (pi2.PropertyType == pi.PropertyType) && pi2.CanWrite)
+                PropertyInfo ownProperty = this.GetType().GetProperty(engineProperty.Name);
+                if ((ownProperty != null) && (ownProperty.PropertyType == engineProperty.PropertyType) && ownProperty.CanWrite)
                 {
-                    object val = pi2.GetValue(this, null);
-                    pi.SetValue(EditControlEngine, val, null);
+                    object val = ownProperty.GetValue(this, null);
+                    engineProperty.SetValue(EditControlEngine, val, null);
                 }
             }
 

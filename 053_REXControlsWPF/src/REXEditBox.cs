@@ -371,14 +371,14 @@ namespace REX.Controls.WPF
             guid = g.ToString();
 
             //Set engine properties from custom properties
-            PropertyInfo[] engineTypes = EditControlEngine.GetType().GetProperties();
-            foreach (PropertyInfo type in engineTypes)
+            PropertyInfo[] engineProperties = EditControlEngine.GetType().GetProperties();
+            foreach (PropertyInfo engineProperty in engineProperties)
             {
-                PropertyInfo prop = GetType().GetProperty(type.Name);
-                if (prop != null && prop.PropertyType == type.PropertyType && prop.CanWrite)
+                PropertyInfo ownProperty = GetType().GetProperty(engineProperty.Name);
+                if (ownProperty != null && ownProperty.PropertyType == engineProperty.PropertyType && ownProperty.CanWrite)
                 {
-                    object v = prop.GetValue(this, null);
-                    type.SetValue(EditControlEngine, v, null);
+                    object v = ownProperty.GetValue(this, null);
+                    engineProperty.SetValue(EditControlEngine, v, null);
                 }
             }
 
