@@ -112,8 +112,7 @@ namespace REX.Controls.WPF
                 PropertyInfo ownProperty = this.GetType().GetProperty(engineProperty.Name);
                 if ((ownProperty != null) && (ownProperty.PropertyType == engineProperty.PropertyType) && ownProperty.CanWrite)
                 {
-                    object val = ownProperty.GetValue(this, null);
-                    engineProperty.SetValue(EditControlEngine, val, null);
+                    engineProperty.SetValue(EditControlEngine, ownProperty.GetValue(this, null), null);
                 }
             }
 

@@ -367,8 +367,7 @@ namespace REX.Controls.WPF
             EditControlEngine = new REXEditControlEngine<Brush>(this);
             
             //Generate IUnitObject3 interface guid
-            Guid g = Guid.NewGuid();
-            guid = g.ToString();
+            guid = Guid.NewGuid().ToString();
 
             //Set engine properties from custom properties
             PropertyInfo[] engineProperties = EditControlEngine.GetType().GetProperties();
@@ -377,8 +376,7 @@ namespace REX.Controls.WPF
                 PropertyInfo ownProperty = GetType().GetProperty(engineProperty.Name);
                 if (ownProperty != null && ownProperty.PropertyType == engineProperty.PropertyType && ownProperty.CanWrite)
                 {
-                    object v = ownProperty.GetValue(this, null);
-                    engineProperty.SetValue(EditControlEngine, v, null);
+                    engineProperty.SetValue(EditControlEngine, ownProperty.GetValue(this, null), null);
                 }
             }
 
