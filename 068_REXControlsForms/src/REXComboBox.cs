@@ -97,8 +97,7 @@ namespace REX.Controls.Forms
 
             // A new value is made for each instance, so the unique name differs between runs of
             // the program.
-            Guid g = Guid.NewGuid();
-            _guid = g.ToString();
+            _guid = Guid.NewGuid().ToString();
             // The engine calls the wrappers below, which read the stored delegates at call time.
             // Functions set later through SetUserValidation are therefore picked up without
             // registering them again.
