@@ -519,14 +519,12 @@ namespace REX.Common
         /// </summary>
         public Control GetDialog()
         {
-            Control c = GetControl(NameDialog);
-            return GetControl(c, "");
+            return GetControl(GetControl(NameDialog), "");
         }
 
         public Control GetNote()
         {
-            Control c = GetControl(NameNote);
-            return GetControl(c, "");
+            return GetControl(GetControl(NameNote), "");
         }
 
         /// <summary>
@@ -578,8 +576,7 @@ namespace REX.Common
 
         public Control GetViewer()
         {
-            Panel p = (Panel)this.GetControl(NameView);
-            return GetControl(p, "");
+            return GetControl((Panel)this.GetControl(NameView), "");
         }
 
         public MenuStrip GetMenu()
