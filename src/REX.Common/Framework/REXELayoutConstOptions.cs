@@ -7,8 +7,8 @@ namespace Autodesk.REX.Framework
     /// </summary>
     public static class REXELayoutConstOptions
     {
-        public const long MENU_LAYOUTS = 512 | 16384 | 65536;
-        public const long MENU_LAYOUTS_LIST = 1;
+        public const long MENU_LAYOUTS = (long)(global::REX.Common.REXUI.SetupOptions.ToolMenu | global::REX.Common.REXUI.SetupOptions.DisableDocking | global::REX.Common.REXUI.SetupOptions.AutoSizeForm);
+        public const long MENU_LAYOUTS_LIST = (long)global::REX.Common.REXUI.SetupOptions.List;
         public const long MENU_PREF_REGIONAL_SETTINGS = 524288;
         public const long MENU_HELP = 1048576;
     }
