@@ -337,7 +337,7 @@ namespace Autodesk.REX.Framework
                     if (exceptionLogger != null)
                     {
                         object[] parameters = new object[] { message };
-                        exceptionLogger.GetType().InvokeMember("ShowDialog", BindingFlags.InvokeMethod, (Binder)null, exceptionLogger, parameters);
+                        exceptionLogger.GetType().InvokeMember("ShowDialog", BindingFlags.InvokeMethod, null, exceptionLogger, parameters);
                     }
                 }
             }
