@@ -368,7 +368,7 @@ namespace REX.Common
 
         public void SetupControl(long Options)
         {
-            SetupControl(Options, (REXLayoutItem)null);
+            SetupControl(Options, null);
         }
 
         internal void SetupForm(UserControl Control)
