@@ -476,7 +476,7 @@ namespace REX.Controls.Forms
                         // Only the tip is hidden here. _controlToolTip stays set, so
                         // Parent_MouseMove will not show it again until the pointer passes over
                         // another child or an empty area.
-                        _toolTip.Hide((IWin32Window)_controlToolTip);
+                        _toolTip.Hide(_controlToolTip);
                     }
                 }
             }
