@@ -52,7 +52,7 @@ namespace REX.Common
 
         public static void SetParentCurrent(REXContext Context, System.IntPtr Parent)
         {
-            Context.Control.Parent = Parent == System.IntPtr.Zero ? null : (object)new HWnd(Parent);
+            Context.Control.Parent = Parent == System.IntPtr.Zero ? null : new HWnd(Parent);
         }
 
         /// <summary>

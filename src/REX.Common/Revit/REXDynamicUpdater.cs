@@ -53,7 +53,7 @@ namespace REX.Common.Revit
         private void Update(string Name, UpdaterData data)
         {
             REXApplicationInstance Instance = REXAccessibility.LoadStandardExtension(Name);
-            IREXApplication2 Module = Instance != null ? Instance.Extension as IREXApplication2 : null;
+            IREXApplication2 Module = Instance != null ? Instance.Extension : null;
             if (Module == null)
             {
                 REXLogger.Log(REXLogger.Level.Error, "The module " + Name + " of the changed elements can't be loaded for their update.");
