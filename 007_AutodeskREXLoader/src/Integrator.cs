@@ -34,7 +34,7 @@ namespace Autodesk.REX.Loader
         public int Init(ref object root, long appHWND, string appName)
         {
             if (appName == null || appName == "")
-                return -1;
+                return (int)LoaderResults.Error;
 
             if (LoaderRef != null)
             {
@@ -85,7 +85,7 @@ namespace Autodesk.REX.Loader
             }
 
             if (LoaderRef == null)
-                return -1;
+                return (int)LoaderResults.Error;
             else
                 return LoaderRef.Init(ref root, appHWND, appName);
         }
@@ -96,7 +96,7 @@ namespace Autodesk.REX.Loader
         public int Run(string name, string context)
         {
             if (LoaderRef == null)
-                return -1;
+                return (int)LoaderResults.Error;
             else
                 return LoaderRef.Run(name, context);
         }

@@ -94,13 +94,13 @@ namespace Autodesk.REX.Loader
                             instance.Extension.Show();
                     }
                     else
-                        return -4; // Create Error
+                        return (int)LoaderResults.ModuleCreateError; // Create Error
                 }
                 else
-                    return -3; //Load Error
+                    return (int)LoaderResults.ModuleLoadError; //Load Error
             }
             else
-                return -2; // File not exists.
+                return (int)LoaderResults.ModuleNotExists; // File not exists.
             return 0;
         }
         #endregion
