@@ -23,22 +23,22 @@ namespace REX.UI.WPF
         /// A Window parent is returned without setting ownership; a native handle or IWin32Window
         /// sets the owner through interop and returns null.
         /// </summary>
-        public static object SetOwner(object obj, Window window)
+        public static object SetOwner(object owner, Window window)
         {
-            if (obj is Window)
-                return obj;
-            if (obj is nint)
+            if (owner is Window)
+                return owner;
+            if (owner is nint)
             {
-                nint i = (nint)obj;
+                nint handle = (nint)owner;
                 // A zero handle means no owner, so it is skipped.
-                if (((IntPtr)i).ToInt32() != 0)
-                    new WindowInteropHelper(window).Owner = i;
+                if (((IntPtr)handle).ToInt32() != 0)
+                    new WindowInteropHelper(window).Owner = handle;
             }
 
-            if (obj is System.Windows.Interop.IWin32Window)
+            if (owner is System.Windows.Interop.IWin32Window)
             {
-                var f = obj as System.Windows.Interop.IWin32Window;
-                new WindowInteropHelper(window).Owner = f.Handle;
+                var win32Window = owner as System.Windows.Interop.IWin32Window;
+                new WindowInteropHelper(window).Owner = win32Window.Handle;
             }
             return null;
         }
