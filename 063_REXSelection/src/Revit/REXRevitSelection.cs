@@ -154,7 +154,7 @@ namespace REX.Selection.Revit
                     // Built-in category ids are BuiltInCategory values, and their names are
                     // compared with the filter without regard to case.
                     BuiltInCategory cat = (BuiltInCategory)hostElement.Category.Id.Value;
-                    bool supported = true;
+                    bool unmatched = true;
 
                     foreach (REXSelectionCategory filterCategory in filter.Categories)
                     {
@@ -232,13 +232,13 @@ namespace REX.Selection.Revit
                                 REXSelection.ForceOneElementType(sel, false);
 
                             elements.Add(sel);
-                            supported = false;
+                            unmatched = false;
                         }
                     }
 
-                    // supported is still true only when no filter category matched, and in that
+                    // unmatched is still true only when no filter category matched, and in that
                     // case the whole result is flagged.
-                    if (supported && !elements.UnsupportedElementsExist)
+                    if (unmatched && !elements.UnsupportedElementsExist)
                     {
                         elements.UnsupportedElementsExist = true;
                     }
