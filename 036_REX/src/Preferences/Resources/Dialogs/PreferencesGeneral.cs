@@ -118,11 +118,11 @@ namespace REX.Preferences.Resources.Dialogs
             }
 
             // The image key is "r" plus the code padded to three digits, e.g. 48 gives "r048".
-            Image i = ((Preferences)this.ParentForm).GetImage("r" + this.regs[this.listBoxLanguages.SelectedIndex].CountryCode.ToString("000"), new Size(32, 32));
-            ((Preferences)this.ParentForm).UpdateFlag(i);
+            Image flag = ((Preferences)this.ParentForm).GetImage("r" + this.regs[this.listBoxLanguages.SelectedIndex].CountryCode.ToString("000"), new Size(32, 32));
+            ((Preferences)this.ParentForm).UpdateFlag(flag);
 
-            i = ((Preferences)this.ParentForm).GetImage("r" + this.regs[this.listBoxLanguages.SelectedIndex].CountryCode.ToString("000"), new Size(0, 0));
-            ((Preferences)this.ParentForm).SetRegion((String)this.listBoxLanguages.Items[this.listBoxLanguages.SelectedIndex], i);
+            flag = ((Preferences)this.ParentForm).GetImage("r" + this.regs[this.listBoxLanguages.SelectedIndex].CountryCode.ToString("000"), new Size(0, 0));
+            ((Preferences)this.ParentForm).SetRegion((String)this.listBoxLanguages.Items[this.listBoxLanguages.SelectedIndex], flag);
             ((Preferences)this.ParentForm).RegionalSettings.SetRegional(this.regs[this.listBoxLanguages.SelectedIndex]);
         }
 
