@@ -227,7 +227,7 @@ public partial class PreferencesCatalogues : PreferencesControl, IREXRegionalSet
 		toolStripButtonAdd.Visible = true;
 		toolStripButtonRemove.Visible = true;
 		toolStripSeparator1.Visible = true;
-		List<REXDatabase> byRegion = catalogue.Databases.GetByRegion(RegionName);
+		List<REXDatabase> regionDatabases = catalogue.Databases.GetByRegion(RegionName);
 		ListViewItem listViewItem = new ListViewItem();
 		if (StandardFont == null)
 		{
@@ -237,7 +237,7 @@ public partial class PreferencesCatalogues : PreferencesControl, IREXRegionalSet
 		{
 			SelectedFont = new Font(listViewItem.Font, FontStyle.Bold);
 		}
-		foreach (REXDatabase item in byRegion)
+		foreach (REXDatabase item in regionDatabases)
 		{
 			ListViewItem databaseLVI = GetDatabaseLVI(item);
 			// Only the first Selected database in the region is shown bold. Any later Selected
@@ -310,13 +310,13 @@ public partial class PreferencesCatalogues : PreferencesControl, IREXRegionalSet
 		removedItems.Clear();
 		foreach (ListViewItem item in listViewCats.Items)
 		{
-			REXDatabase ndb = (REXDatabase)item.Tag;
+			REXDatabase listedDatabase = (REXDatabase)item.Tag;
 			// A row matches a catalogue entry with the same name that already lists this region or
 			// has no region list at all. Otherwise it falls back to the entry looked up by name.
-			REXDatabase match = catalogue.Databases.Find((REXDatabase db) => (db.Regions != null && db.Name == ndb.Name && db.Regions.Contains(RegionName)) || (db.Regions == null && db.Name == ndb.Name));
+			REXDatabase match = catalogue.Databases.Find((REXDatabase db) => (db.Regions != null && db.Name == listedDatabase.Name && db.Regions.Contains(RegionName)) || (db.Regions == null && db.Name == listedDatabase.Name));
 			if (match == null)
 			{
-				match = catalogue.Databases[ndb.Name];
+				match = catalogue.Databases[listedDatabase.Name];
 			}
 			if (match.Regions == null)
 			{
