@@ -334,23 +334,23 @@ namespace REX.Controls.Forms
             }
             Graphics graphics = Graphics.FromHwnd(Parent.Handle);
             int maxWidth = this.Size.Width;
-            foreach (object s in Items)
+            foreach (object item in Items)
             {
-                int tmp = 0;
-                if (s.GetType() == typeof(string))
+                int itemWidth = 0;
+                if (item.GetType() == typeof(string))
                 {
-                    tmp = (int)graphics.MeasureString((string)s, Font).Width + 10;
+                    itemWidth = (int)graphics.MeasureString((string)item, Font).Width + 10;
                 }
                 else
                 {
-                    tmp = (int)graphics.MeasureString(s.ToString(), Font).Width + 10;
+                    itemWidth = (int)graphics.MeasureString(item.ToString(), Font).Width + 10;
                 }
                 // Each width is the measured text plus 10 px of padding, and the running maximum
                 // is clamped to DropDownWidthLimit. Example: Width 100 and limit 400, with items
                 // measuring 80 and 250, gives 100, then 260. An item measuring 500 gives 400. With
                 // no items the result stays at the control's own width, even when that exceeds the
                 // limit.
-                maxWidth = Math.Min(Math.Max(maxWidth, tmp), this.DropDownWidthLimit);
+                maxWidth = Math.Min(Math.Max(maxWidth, itemWidth), this.DropDownWidthLimit);
             }
             // The width is only assigned when it changes, so an unchanged list does not touch
             // DroppedDown on every open.
