@@ -1,34 +1,108 @@
-using System;
 using RobotOM;
+using System.Collections.Generic;
+
+
 
 namespace REX.NTC2008SecondaryElements.Main.NTC2008
 {
+    /// <summary>
+    /// A model storey with its secondary columns; Level is the storey's top level, where column
+    /// shear is taken.
+    /// </summary>
     partial class Storey
     {
-        // levels from the model's node coordinates, m
-        private const double Tolerance = 1e-6;
+        private double level;
+        private double h;
+        private string name;
+        private int id;
+        private bool selected;
+
+
+        private List<SecondaryColumn> secondaryColumnList;
+
+        private RobotApplication robotAppl;
+
+        public double Level
+        {
+            get
+            {
+                return level;
+            }
+        }
+
+        public List<SecondaryColumn> SecondaryColumns
+        {
+            get
+            {
+                return secondaryColumnList;
+            }
+        }
+
+        public string Name
+        {
+            get
+            {
+                return name;
+            }
+        }
+
+        public bool Selected
+        {
+            get
+            {
+                return selected;
+            }
+
+            set
+            {
+                selected = value;
+            }
+        }
+
+        public Storey(RobotApplication robot, int storeyId)
+        {
+            robotAppl = robot;
+
+
+            RobotStoreyMngr storeys = robotAppl.Project.Structure.Storeys;
+
+            IRobotStorey robotStorey = storeys.Get(storeyId);
+
+            id = storeyId;
+            level = robotStorey.TopLevel;
+            h = robotStorey.Height;
+            name = robotStorey.Name;
+
+            // Starts empty; it is filled later through SetSecondaryElementList.
+            secondaryColumnList = new List<SecondaryColumn>();
+        }
 
         /// <summary>
-        /// Takes from the list the secondary elements that are columns of this storey: bars that cross
-        /// the storey's top level from below (lower end under the level, upper end at or above it), the
-        /// plane where TotalShearOnSecondaryColumns takes their shear. The columns of an earlier list are
-        /// replaced.
+        /// Returns the storey's reduced forces FX and FY for the given case number.
         /// </summary>
-        public void SetSecondaryElementList(SecondaryElementsList secondaryElementList)
+        public Force ReducedForce(int loadCaseIndex)
         {
-            secondaryColumnList.Clear();
+            RobotStoreyResultServer robotStoreyReducedForce = robotAppl.Project.Structure.Results.Storeys;
 
-            IRobotStructure structure = robotAppl.Project.Structure;
-            foreach (SecondaryElement element in secondaryElementList)
+            RobotStoreyReducedForces reducedForces = robotStoreyReducedForce.ReducedForces(id, loadCaseIndex);
+
+            return new Force(reducedForces.FX, reducedForces.FY);
+        }
+
+        /// <summary>
+        /// Sums each column's shear at the storey top level; 0 when the storey has no secondary
+        /// columns.
+        /// </summary>
+        public double TotalShearOnSecondaryColumns(int loadCaseIndex)
+        {
+            double shear = 0;
+
+            foreach(SecondaryColumn col in secondaryColumnList)
             {
-                IRobotBar bar = (IRobotBar)structure.Bars.Get(element.elementNumber);
-                double z1 = ((IRobotNode)structure.Nodes.Get(bar.StartNode)).Z;
-                double z2 = ((IRobotNode)structure.Nodes.Get(bar.EndNode)).Z;
-                if (Math.Min(z1, z2) < level - Tolerance && Math.Max(z1, z2) >= level - Tolerance)
-                {
-                    secondaryColumnList.Add(new SecondaryColumn(robotAppl, element.elementNumber));
-                }
+                shear = shear + col.Shear(level, loadCaseIndex);
             }
+
+            return shear;
         }
     }
 }
