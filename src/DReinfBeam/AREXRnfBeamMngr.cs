@@ -2037,7 +2037,7 @@ namespace REX.DReinfBeam
             // Rotates each packed triple (x,y,z) to (y,z,x) in place. The index is advanced inside
             // the body, so each pass consumes one whole triple, and the array length must be a
             // multiple of three.
-            for (int i = d.GetLowerBound(0); i <= (int)(d.GetUpperBound(0)); i++)
+            for (int i = d.GetLowerBound(0); i <= d.GetUpperBound(0); i++)
             {
                 double x = d[i + 0];
                 double y = d[i + 1];

@@ -732,7 +732,7 @@ namespace REX.DReinfBeam
             {
                 bool noMessageForOverwrite = false;
                 object noMessageFO = null;
-                ((Dictionary<string, object>)ext.ThisApplication.ContextProduct2.Objects).TryGetValue("REX_NoMessageForOverwrite", out noMessageFO);
+                ext.ThisApplication.ContextProduct2.Objects.TryGetValue("REX_NoMessageForOverwrite", out noMessageFO);
                 if (noMessageFO != null)
                 {
                     noMessageForOverwrite = (bool)noMessageFO;

@@ -513,7 +513,7 @@ namespace REX.DReinfBeam
             }
             // Both values are read before deletion, because deleting the rebars changes the count.
             bool existData = ext.Data.SaveDataOnly;
-            int numberRebars = (int)(OnDeleteRebarCount);
+            int numberRebars = OnDeleteRebarCount;
             // Delete reinforcement and mounting
             OnDeleteRebar(ext);
             OnDeleteMountingParts(ext);

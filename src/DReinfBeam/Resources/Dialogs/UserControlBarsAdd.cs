@@ -322,7 +322,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
         if( _Cbar.Count2[u] == 0 )
           _Cbar.Count2[u] = Nb;
 
-        frac = (Double)_Cbar.Count2[u] / (Double)Nb;
+        frac = _Cbar.Count2[u] / (Double)Nb;
         Int32 count = (Int32)frac;
         if( count == 0 )
           count = 1;
@@ -333,7 +333,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
         if( _Cbar.Count1[u] == 0 )
           _Cbar.Count1[u] = Nb;
 
-        frac = (Double)_Cbar.Count1[u] / (Double)Nb;
+        frac = _Cbar.Count1[u] / (Double)Nb;
         count = (Int32)frac;
         if( count == 0 )
           count = 1;
@@ -344,7 +344,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
         if( _Cbar.Count3[u] == 0 )
           _Cbar.Count3[u] = Nb;
 
-        frac = (Double)_Cbar.Count3[u] / (Double)Nb;
+        frac = _Cbar.Count3[u] / (Double)Nb;
         count = (Int32)frac;
         if( count == 0 )
           count = 1;
@@ -1401,17 +1401,17 @@ namespace REX.DReinfBeam.Resources.Dialogs
         Data.UserCntrlBarAdd _Cbar = m_Data.FormsAdd;
         UserControlStirrup Ext = ( (Extension)ThisExtension ).userControlStirrup;
 
-        if( (Int32)_Cbar.Count1[currSpan] >= updnLeftBar.Minimum &&
-            (Int32)_Cbar.Count1[currSpan] <= updnLeftBar.Maximum )
-          updnLeftBar.Value = (Int32)_Cbar.Count1[currSpan];
+        if( _Cbar.Count1[currSpan] >= updnLeftBar.Minimum &&
+            _Cbar.Count1[currSpan] <= updnLeftBar.Maximum )
+          updnLeftBar.Value = _Cbar.Count1[currSpan];
 
-        if( (Int32)_Cbar.Count2[currSpan] >= updnMiddleBar.Minimum &&
-            (Int32)_Cbar.Count2[currSpan] <= updnMiddleBar.Maximum )
-          updnMiddleBar.Value = (Int32)_Cbar.Count2[currSpan];
+        if( _Cbar.Count2[currSpan] >= updnMiddleBar.Minimum &&
+            _Cbar.Count2[currSpan] <= updnMiddleBar.Maximum )
+          updnMiddleBar.Value = _Cbar.Count2[currSpan];
 
-        if( (Int32)_Cbar.Count3[currSpan] >= updnRightBar.Minimum &&
-            (Int32)_Cbar.Count3[currSpan] <= updnRightBar.Maximum )
-          updnRightBar.Value = (Int32)_Cbar.Count3[currSpan];
+        if( _Cbar.Count3[currSpan] >= updnRightBar.Minimum &&
+            _Cbar.Count3[currSpan] <= updnRightBar.Maximum )
+          updnRightBar.Value = _Cbar.Count3[currSpan];
 
         Double cover = Ext.GetCover;
 

@@ -324,13 +324,13 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 			{
 				cntAdd.Count1[span] = barStep;
 			}
-			double ratio = (double)cntAdd.Count1[span] / (double)barStep;
+			double ratio = cntAdd.Count1[span] / (double)barStep;
 			int steps = (int)ratio;
 			if (0 == steps)
 			{
 				steps = 1;
 			}
-			if ((double)steps != ratio)
+			if (steps != ratio)
 			{
 				cntAdd.Count1[span] = steps * barStep;
 			}
@@ -338,13 +338,13 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 			{
 				cntAdd.Count3[span] = barStep;
 			}
-			ratio = (double)cntAdd.Count3[span] / (double)barStep;
+			ratio = cntAdd.Count3[span] / (double)barStep;
 			steps = (int)ratio;
 			if (0 == steps)
 			{
 				steps = 1;
 			}
-			if ((double)steps != ratio)
+			if (steps != ratio)
 			{
 				cntAdd.Count3[span] = steps * barStep;
 			}
@@ -375,13 +375,13 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 			{
 				cntAdd.Count2[i] = barStep;
 			}
-			double ratio = (double)cntAdd.Count2[i] / (double)barStep;
+			double ratio = cntAdd.Count2[i] / (double)barStep;
 			int steps = (int)ratio;
 			if (0 == steps)
 			{
 				steps = 1;
 			}
-			if ((double)steps != ratio)
+			if (steps != ratio)
 			{
 				cntAdd.Count2[i] = steps * barStep;
 			}
@@ -881,7 +881,7 @@ internal class UserControlBarsAdd2 : REXExtensionControl
 	public void SetSupportBarsOn()
 	{
 		int numberSpan = m_NumberSpan;
-		for (int i = 0; (decimal)i < updnSpan.Maximum; i++)
+		for (int i = 0; i < updnSpan.Maximum; i++)
 		{
 			SetNumberSpan(i);
 			SetBarsLength();

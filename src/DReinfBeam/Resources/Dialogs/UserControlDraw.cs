@@ -557,7 +557,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
             {
                 // H is the room between the beam's bottom edge and the control's bottom edge, in
                 // drawing units. Both chains are placed at fractions of it.
-                H = ((Control)drawingControl1).Height / drawingControl1.Coeff - Pt1.Y;
+                H = drawingControl1.Height / drawingControl1.Coeff - Pt1.Y;
                 L = Math.Abs(Pt2.X - Pt1.X);
                 L = ThisExtension.Units.Display(L, NameUnit, 1);
                 str = ThisExtension.Units.DisplayText(L, NameUnit, 1, true);
@@ -573,7 +573,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
                     // CorectPt only offsets X.
                     Pt1 = Pt2;
                     Pt2.X += S;
-                    H = ((Control)drawingControl1).Height / drawingControl1.Coeff - Pt1.Y;
+                    H = drawingControl1.Height / drawingControl1.Coeff - Pt1.Y;
                     L = Math.Abs(Pt2.X - Pt1.X);
                     L = ThisExtension.Units.Display(L, NameUnit, 1);
                     str = ThisExtension.Units.DisplayText(L, NameUnit, 1, true);
@@ -584,7 +584,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
                 {
                     Pt1 = Pt2;
                     Pt2.X += S;
-                    H = ((Control)drawingControl1).Height / drawingControl1.Coeff - Pt1.Y;
+                    H = drawingControl1.Height / drawingControl1.Coeff - Pt1.Y;
                     L = Math.Abs(Pt2.X - Pt1.X);
                     L = ThisExtension.Units.Display(L, NameUnit, 1);
                     str = ThisExtension.Units.DisplayText(L, NameUnit, 1, true);
@@ -601,7 +601,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
                 {
                     Pt1 = Pt2;
                     Pt2.X += L;
-                    H = ((Control)drawingControl1).Height / drawingControl1.Coeff - Pt1.Y;
+                    H = drawingControl1.Height / drawingControl1.Coeff - Pt1.Y;
                     L = Math.Abs(Pt2.X - Pt1.X);
                     L = ThisExtension.Units.Display(L, NameUnit, 1);
                     str = ThisExtension.Units.DisplayText(L, NameUnit, 1, true);

@@ -133,7 +133,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
         }
         private void ShowSpan(int span, bool forcerefresh)
         {
-            int spintindex = (int)(span-1);
+            int spintindex = span-1;
             // Each span holds three entries in SectionDraw: left, middle, right. Span 2 uses
             // indices 3, 4 and 5.
             chkLeft.Checked = MyData.Sections.SectionDraw[0+ 3 * spintindex];
@@ -147,7 +147,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
 
         private void KeepCurrentSpanData()
         {
-            int spintindex = (int)(MySpanNum - 1);
+            int spintindex = MySpanNum - 1;
             MyData.Sections.SectionDraw[0 + 3 * spintindex] = chkLeft.Checked;
             MyData.Sections.SectionDraw[1 + 3 * spintindex] = chkMiddle.Checked;
             MyData.Sections.SectionDraw[2 + 3 * spintindex] = chkRight.Checked;
@@ -159,7 +159,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
             {
                 UserControlDraw mydraw = MyExt.userControlDraw;
                 mydraw.SetDialog();
-                mydraw.SetLayout(6, (int)(MySpanNum-1));
+                mydraw.SetLayout(6, MySpanNum-1);
                 mydraw.Update();
             }
         }

@@ -156,7 +156,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		// Product type 3 enables the material combos (see InitializeComboBoxes).
 		bGalrivo = base.ThisExtension.Context.Product.Type == REXInterfaceType.GALRIVO;
 		InitializeComponent();
-		((TextBox)edMainStirCover.EditBox).TextAlign = HorizontalAlignment.Right;
+		edMainStirCover.EditBox.TextAlign = HorizontalAlignment.Right;
 		m_Dfm = base.ThisExtension.DFM;
 		comboBoxImage1.AdjustToCurrentResolution();
 	}
@@ -184,8 +184,8 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		{
 			bASD = true;
 			edMainStirCover.TextBoxMode = true;
-			((Control)edMainStirCover).Size = new Size(85, 21);
-			((Control)edMainStirCover.EditBox).TabIndex = edMainStirCover.TabIndex;
+			edMainStirCover.Size = new Size(85, 21);
+			edMainStirCover.EditBox.TabIndex = edMainStirCover.TabIndex;
 			base.ThisExtension.DFM.AddUnitObject((IUnitObject)edMainStirCover.EditBox, EUnitType.Dimensions_CoverChar, 1);
 			base.ThisExtension.DFM.SetBaseMaxValue((IUnitObject)edMainStirCover.EditBox, value: true, formsStrr.CoverMax);
 			base.ThisExtension.DFM.SetBaseMinValue((IUnitObject)edMainStirCover.EditBox, value: true, formsStrr.CoverMin);
@@ -193,7 +193,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		else
 		{
 			edMainStirCover.TextBoxMode = false;
-			((Control)edMainStirCover).Size = new Size(127, 21);
+			edMainStirCover.Size = new Size(127, 21);
 			base.ThisExtension.DFM.AddUnitObject((IUnitObject)edMainStirCover, EUnitType.Dimensions_CoverChar, 1);
 			base.ThisExtension.DFM.SetBaseMaxValue((IUnitObject)edMainStirCover, value: true, formsStrr.CoverMax);
 			base.ThisExtension.DFM.SetBaseMinValue((IUnitObject)edMainStirCover, value: true, formsStrr.CoverMin);
@@ -232,19 +232,19 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		m_Cover = ((!bASD) ? formsStrr.NewCover : new REXCover("", base.ThisExtension.DFM.GetDataBase((IUnitObject)edMainStirCover.EditBox)));
 		// Each assignment raises the combo's handler, which refills the material list.
 		// bInitialized is still false, so no zone update happens yet.
-		if (((ComboBox)comboBox2).Items.Count > 0)
+		if (comboBox2.Items.Count > 0)
 		{
 			comboBox2.SelectedItem = m_RebarStirrup;
 		}
-		if (((ComboBox)comboBox5).Items.Count > 0)
+		if (comboBox5.Items.Count > 0)
 		{
 			comboBox5.SelectedItem = m_RebarLong;
 		}
-		if (((ComboBox)comboBox8).Items.Count > 0)
+		if (comboBox8.Items.Count > 0)
 		{
 			comboBox8.SelectedItem = m_RebarAddStirr;
 		}
-		if (((ComboBox)comboBox11).Items.Count > 0)
+		if (comboBox11.Items.Count > 0)
 		{
 			comboBox11.SelectedItem = m_HooksAddStirr;
 		}
@@ -259,7 +259,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		// controls.
 		if (comboBoxImage1.Items.Count > 0)
 		{
-			((ListControl)comboBoxImage1).SelectedIndex = m_ComboImageIndx1;
+			comboBoxImage1.SelectedIndex = m_ComboImageIndx1;
 		}
 		// Forcing true first makes a stored false always raise CheckedChanged, so CheckAddBars
 		// disables the shrinkage controls even when the box was already unchecked from an earlier
@@ -480,25 +480,25 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 	{
 		imageList1.Images.Clear();
 		imageList2.Images.Clear();
-		imageList1.Images.Add((System.Drawing.Image)Images.Images.Combo_Stirr1);
-		imageList1.Images.Add((System.Drawing.Image)Images.Images.Combo_Stirr2);
-		imageList1.Images.Add((System.Drawing.Image)Images.Images.Combo_Stirr3);
-		imageList1.Images.Add((System.Drawing.Image)Images.Images.Combo_Stirr4);
-		imageList2.Images.Add((System.Drawing.Image)Images.Images.BMP_StirrAdd11);
-		imageList2.Images.Add((System.Drawing.Image)Images.Images.BMP_StirrAdd12);
-		imageList2.Images.Add((System.Drawing.Image)Images.Images.BMP_StirrAdd21);
-		imageList2.Images.Add((System.Drawing.Image)Images.Images.BMP_StirrAdd22);
-		imageList2.Images.Add((System.Drawing.Image)Images.Images.BMP_StirrAdd31);
-		imageList2.Images.Add((System.Drawing.Image)Images.Images.BMP_StirrAdd32);
-		imageList2.Images.Add((System.Drawing.Image)Images.Images.BMP_StirrAdd42);
-		imageList2.Images.Add((System.Drawing.Image)Images.Images.BMP_StirrAdd42);
-		((ComboBox)comboBox2).Items.Clear();
-		((ComboBox)comboBox4).Items.Clear();
-		((ComboBox)comboBox5).Items.Clear();
-		((ComboBox)comboBox7).Items.Clear();
-		((ComboBox)comboBox8).Items.Clear();
-		((ComboBox)comboBox10).Items.Clear();
-		((ComboBox)comboBox11).Items.Clear();
+		imageList1.Images.Add(Images.Images.Combo_Stirr1);
+		imageList1.Images.Add(Images.Images.Combo_Stirr2);
+		imageList1.Images.Add(Images.Images.Combo_Stirr3);
+		imageList1.Images.Add(Images.Images.Combo_Stirr4);
+		imageList2.Images.Add(Images.Images.BMP_StirrAdd11);
+		imageList2.Images.Add(Images.Images.BMP_StirrAdd12);
+		imageList2.Images.Add(Images.Images.BMP_StirrAdd21);
+		imageList2.Images.Add(Images.Images.BMP_StirrAdd22);
+		imageList2.Images.Add(Images.Images.BMP_StirrAdd31);
+		imageList2.Images.Add(Images.Images.BMP_StirrAdd32);
+		imageList2.Images.Add(Images.Images.BMP_StirrAdd42);
+		imageList2.Images.Add(Images.Images.BMP_StirrAdd42);
+		comboBox2.Items.Clear();
+		comboBox4.Items.Clear();
+		comboBox5.Items.Clear();
+		comboBox7.Items.Clear();
+		comboBox8.Items.Clear();
+		comboBox10.Items.Clear();
+		comboBox11.Items.Clear();
 		comboBoxImage1.Items.Clear();
 		comboBoxImage1.ImageList = imageList1;
 		comboBoxImage1.Items.Add(new ImageComboItem(0));
@@ -513,11 +513,11 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		comboBox4.Enabled = bGalrivo;
 		comboBox7.Enabled = bGalrivo;
 		comboBox10.Enabled = bGalrivo;
-		((Control)comboBox4).BackColor = SystemColors.Window;
-		((Control)comboBox7).BackColor = SystemColors.Window;
-		((Control)comboBox10).BackColor = SystemColors.Window;
-		((Control)label5).ForeColor = SystemColors.ControlText;
-		((Control)label6).ForeColor = SystemColors.ControlText;
+		comboBox4.BackColor = SystemColors.Window;
+		comboBox7.BackColor = SystemColors.Window;
+		comboBox10.BackColor = SystemColors.Window;
+		label5.ForeColor = SystemColors.ControlText;
+		label6.ForeColor = SystemColors.ControlText;
 		ReadOnlyCollection<REXHook> collectionReinfStirrupTieHook = m_Data.InfoData.CollectionReinfStirrupTieHook;
 		comboBox11.AddToItemHook = collectionReinfStirrupTieHook;
 		ReadOnlyCollection<REXBar> collectionReinfBar = m_Data.InfoData.CollectionReinfBar;
@@ -534,32 +534,32 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 	{
 		UserControlBarsMain userControlBarsMain = ((Extension)base.ThisExtension).userControlBarsMain;
 		edMainStirA.Enabled = true;
-		((Control)label8).ForeColor = SystemColors.ControlText;
+		label8.ForeColor = SystemColors.ControlText;
 		// The picture is drawn at the origin of a bitmap sized to the box. An index outside 0 to 3
 		// leaves it blank.
-		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(((Control)pictureBox2).Width, ((Control)pictureBox2).Height);
+		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(pictureBox2.Width, pictureBox2.Height);
 		Graphics graphics = Graphics.FromImage(bitmap);
 		if (m_ComboImageIndx1 == 0)
 		{
 			edMainStirA.Enabled = false;
-			((Control)label8).ForeColor = SystemColors.ControlDark;
-			graphics.DrawImage((System.Drawing.Image)Images.Images.BMP_StirrType1, 0, 0);
+			label8.ForeColor = SystemColors.ControlDark;
+			graphics.DrawImage(Images.Images.BMP_StirrType1, 0, 0);
 		}
 		else if (m_ComboImageIndx1 == 1)
 		{
 			edMainStirA.Enabled = false;
-			((Control)label8).ForeColor = SystemColors.ControlDark;
-			graphics.DrawImage((System.Drawing.Image)Images.Images.BMP_StirrType2, 0, 0);
+			label8.ForeColor = SystemColors.ControlDark;
+			graphics.DrawImage(Images.Images.BMP_StirrType2, 0, 0);
 		}
 		else if (m_ComboImageIndx1 == 2)
 		{
-			graphics.DrawImage((System.Drawing.Image)Images.Images.BMP_StirrType3, 0, 0);
+			graphics.DrawImage(Images.Images.BMP_StirrType3, 0, 0);
 		}
 		else if (m_ComboImageIndx1 == 3)
 		{
-			graphics.DrawImage((System.Drawing.Image)Images.Images.BMP_StirrType4, 0, 0);
+			graphics.DrawImage(Images.Images.BMP_StirrType4, 0, 0);
 		}
-		((PictureBox)pictureBox2).Image = bitmap;
+		pictureBox2.Image = bitmap;
 		CheckAddBars();
 		ControlComboStirrups();
 		userControlBarsMain.SetBarsCount();
@@ -579,7 +579,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 	private void ControlComboSteel(UserComboBox ComboBoxMain, UserComboBox ComboBoxSteel, REXBarParam ComboBoxSteelIndx, REXEditBox CurEditBox)
 	{
 		REXBar reXBar = ComboBoxMain.SelectedItem as REXBar;
-		((ComboBox)ComboBoxSteel).Items.Clear();
+		ComboBoxSteel.Items.Clear();
 		if (reXBar != null)
 		{
 			double dataBase = 0.0;
@@ -589,13 +589,13 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 				ComboBoxSteel.AddToItemParam = reXBar.CollectionParameter;
 			}
 			m_Dfm.SetDataBase((IUnitObject)CurEditBox, dataBase);
-			if (ComboBoxSteelIndx != null && ((ComboBox)ComboBoxSteel).Items.Count > 0)
+			if (ComboBoxSteelIndx != null && ComboBoxSteel.Items.Count > 0)
 			{
 				ComboBoxSteel.SelectedItem = ComboBoxSteelIndx;
 			}
-			if (ComboBoxSteel.SelectedItem == null && ((ComboBox)ComboBoxSteel).Items.Count > 0)
+			if (ComboBoxSteel.SelectedItem == null && ComboBoxSteel.Items.Count > 0)
 			{
-				((ListControl)ComboBoxSteel).SelectedIndex = 0;
+				ComboBoxSteel.SelectedIndex = 0;
 			}
 		}
 	}
@@ -607,8 +607,8 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 	/// </summary>
 	private void ControlComboStirrups()
 	{
-		((ComboBox)comboBox1).Items.Clear();
-		((ComboBox)comboBox3).Items.Clear();
+		comboBox1.Items.Clear();
+		comboBox3.Items.Clear();
 		if (m_ComboImageIndx1 != 3)
 		{
 			ReadOnlyCollection<REXHook> collectionReinfStirrupTieHook = m_Data.InfoData.CollectionReinfStirrupTieHook;
@@ -618,7 +618,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		}
 		// For shape 3 the first branch is skipped, so both hook lists are filled here from the
 		// same catalog.
-		if (((ComboBox)comboBox1).Items.Count == 0)
+		if (comboBox1.Items.Count == 0)
 		{
 			ReadOnlyCollection<REXHook> collectionReinfStirrupTieHook = m_Data.InfoData.CollectionReinfStirrupTieHook;
 			comboBox1.AddToItemHook = collectionReinfStirrupTieHook;
@@ -639,7 +639,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 
 	private void comboBoxImage1_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		m_ComboImageIndx1 = ((ListControl)comboBoxImage1).SelectedIndex;
+		m_ComboImageIndx1 = comboBoxImage1.SelectedIndex;
 		ControlComboImage1();
 	}
 
@@ -650,7 +650,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 	private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
 	{
 		Data.UserCntrlStirr formsStrr = m_Data.FormsStrr;
-		if (((ListControl)comboBox1).SelectedIndex >= 0)
+		if (comboBox1.SelectedIndex >= 0)
 		{
 			if (m_ComboImageIndx1 != 3)
 			{
@@ -669,7 +669,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		UserControlBarsAdd userControlBarsAdd = ((Extension)base.ThisExtension).userControlBarsAdd;
 		// Index -1 keeps the stored bar, but ControlComboSteel still runs and clears the material
 		// list.
-		if (((ListControl)comboBox2).SelectedIndex >= 0)
+		if (comboBox2.SelectedIndex >= 0)
 		{
 			m_RebarStirrup = comboBox2.SelectedItem as REXBar;
 		}
@@ -693,7 +693,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 	private void comboBox3_SelectedIndexChanged(object sender, EventArgs e)
 	{
 		Data.UserCntrlStirr formsStrr = m_Data.FormsStrr;
-		if (((ListControl)comboBox3).SelectedIndex >= 0)
+		if (comboBox3.SelectedIndex >= 0)
 		{
 			if (m_ComboImageIndx1 != 3)
 			{
@@ -708,7 +708,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 
 	private void comboBox5_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		if (((ListControl)comboBox5).SelectedIndex >= 0)
+		if (comboBox5.SelectedIndex >= 0)
 		{
 			m_RebarLong = comboBox5.SelectedItem as REXBar;
 		}
@@ -717,7 +717,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 
 	private void comboBox8_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		if (((ListControl)comboBox8).SelectedIndex >= 0)
+		if (comboBox8.SelectedIndex >= 0)
 		{
 			m_RebarAddStirr = comboBox8.SelectedItem as REXBar;
 		}
@@ -726,7 +726,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 
 	private void comboBox11_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		if (((ListControl)comboBox11).SelectedIndex >= 0)
+		if (comboBox11.SelectedIndex >= 0)
 		{
 			m_HooksAddStirr = comboBox11.SelectedItem as REXHook;
 		}
@@ -734,7 +734,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 
 	private void comboBox4_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		if (((ListControl)comboBox4).SelectedIndex >= 0)
+		if (comboBox4.SelectedIndex >= 0)
 		{
 			m_ParamStirrup = comboBox4.SelectedItem as REXBarParam;
 		}
@@ -742,7 +742,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 
 	private void comboBox7_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		if (((ListControl)comboBox7).SelectedIndex >= 0)
+		if (comboBox7.SelectedIndex >= 0)
 		{
 			m_ParamLong = comboBox7.SelectedItem as REXBarParam;
 		}
@@ -750,7 +750,7 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 
 	private void comboBox10_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		if (((ListControl)comboBox10).SelectedIndex >= 0)
+		if (comboBox10.SelectedIndex >= 0)
 		{
 			m_ParamAddStirr = comboBox10.SelectedItem as REXBarParam;
 		}
@@ -770,9 +770,9 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 	{
 		// The list position is used as the index into the cover collection, so the combo must be
 		// filled in the same order as InfoData's cover list.
-		if (!base.Disposing && !edMainStirCover.TextBoxMode && ((ListControl)edMainStirCover).SelectedIndex >= 0)
+		if (!base.Disposing && !edMainStirCover.TextBoxMode && edMainStirCover.SelectedIndex >= 0)
 		{
-			m_Cover = m_Data.InfoData.Get_ReinfCover(((ListControl)edMainStirCover).SelectedIndex);
+			m_Cover = m_Data.InfoData.Get_ReinfCover(edMainStirCover.SelectedIndex);
 			// Data and zones are updated only on a real change of distance, so reselecting the
 			// same cover causes no zone rebuild.
 			if (bInitialized && m_Data.FormsStrr.Cover != m_Cover.Distance)
@@ -857,33 +857,33 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 	{
 		bool addBarsChecked = checkBox1.Checked;
 		edAddStirSa.OnDisableAction = EOnDisable.NONE;
-		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(((Control)pictureBox1).Width, ((Control)pictureBox1).Height);
+		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(pictureBox1.Width, pictureBox1.Height);
 		Graphics graphics = Graphics.FromImage(bitmap);
 		if (addBarsChecked)
 		{
 			if (m_ComboImageIndx1 == 0)
 			{
-				graphics.DrawImage((System.Drawing.Image)Images.Images.BMP_StirrAdd11, 0, 0);
+				graphics.DrawImage(Images.Images.BMP_StirrAdd11, 0, 0);
 			}
 			if (m_ComboImageIndx1 == 1)
 			{
-				graphics.DrawImage((System.Drawing.Image)Images.Images.BMP_StirrAdd21, 0, 0);
+				graphics.DrawImage(Images.Images.BMP_StirrAdd21, 0, 0);
 			}
 			if (m_ComboImageIndx1 == 2)
 			{
-				graphics.DrawImage((System.Drawing.Image)Images.Images.BMP_StirrAdd31, 0, 0);
+				graphics.DrawImage(Images.Images.BMP_StirrAdd31, 0, 0);
 			}
 			if (m_ComboImageIndx1 == 3)
 			{
-				graphics.DrawImage((System.Drawing.Image)Images.Images.BMP_StirrAdd41, 0, 0);
+				graphics.DrawImage(Images.Images.BMP_StirrAdd41, 0, 0);
 			}
-			((Control)label2).ForeColor = SystemColors.ControlText;
-			((Control)label20).ForeColor = SystemColors.ControlText;
-			((Control)label24).ForeColor = SystemColors.ControlText;
-			((Control)label18).ForeColor = SystemColors.ControlText;
-			((Control)label19).ForeColor = SystemColors.ControlText;
-			((Control)label21).ForeColor = SystemColors.ControlText;
-			((Control)label22).ForeColor = SystemColors.ControlText;
+			label2.ForeColor = SystemColors.ControlText;
+			label20.ForeColor = SystemColors.ControlText;
+			label24.ForeColor = SystemColors.ControlText;
+			label18.ForeColor = SystemColors.ControlText;
+			label19.ForeColor = SystemColors.ControlText;
+			label21.ForeColor = SystemColors.ControlText;
+			label22.ForeColor = SystemColors.ControlText;
 			edAddBarDiam.OnDisableAction = EOnDisable.BACKGROUND;
 			edAddStirDiam.OnDisableAction = EOnDisable.BACKGROUND;
 			comboBox5.Enabled = true;
@@ -895,69 +895,69 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 				comboBox7.Enabled = true;
 				comboBox10.Enabled = true;
 			}
-			if (((ComboBox)comboBox5).Items.Count > 0)
+			if (comboBox5.Items.Count > 0)
 			{
 				comboBox5.SelectedItem = m_RebarLong;
 			}
-			if (((ComboBox)comboBox8).Items.Count > 0)
+			if (comboBox8.Items.Count > 0)
 			{
 				comboBox8.SelectedItem = m_RebarAddStirr;
 			}
-			if (((ComboBox)comboBox11).Items.Count > 0)
+			if (comboBox11.Items.Count > 0)
 			{
 				comboBox11.SelectedItem = m_HooksAddStirr;
 			}
-			((Control)comboBox5).BackColor = SystemColors.Window;
-			((Control)comboBox8).BackColor = SystemColors.Window;
-			((Control)comboBox11).BackColor = SystemColors.Window;
-			((Control)comboBox7).BackColor = SystemColors.Window;
-			((Control)comboBox10).BackColor = SystemColors.Window;
-			((Control)chkDifAddStirDistr).Enabled = true;
-			((Control)grpAntiShrinkDistr).Enabled = true;
+			comboBox5.BackColor = SystemColors.Window;
+			comboBox8.BackColor = SystemColors.Window;
+			comboBox11.BackColor = SystemColors.Window;
+			comboBox7.BackColor = SystemColors.Window;
+			comboBox10.BackColor = SystemColors.Window;
+			chkDifAddStirDistr.Enabled = true;
+			grpAntiShrinkDistr.Enabled = true;
 			// The own spacing is editable only when a separate distribution is chosen.
 			if (chkDifAddStirDistr.Checked)
 			{
 				edAddStirSa.Enabled = true;
-				((Control)rexIndexLabel1).Enabled = true;
+				rexIndexLabel1.Enabled = true;
 			}
 			else
 			{
 				edAddStirSa.Enabled = false;
-				((Control)rexIndexLabel1).Enabled = false;
+				rexIndexLabel1.Enabled = false;
 			}
 		}
 		else
 		{
 			if (m_ComboImageIndx1 == 0)
 			{
-				graphics.DrawImage((System.Drawing.Image)Images.Images.BMP_StirrAdd12, 0, 0);
+				graphics.DrawImage(Images.Images.BMP_StirrAdd12, 0, 0);
 			}
 			if (m_ComboImageIndx1 == 1)
 			{
-				graphics.DrawImage((System.Drawing.Image)Images.Images.BMP_StirrAdd22, 0, 0);
+				graphics.DrawImage(Images.Images.BMP_StirrAdd22, 0, 0);
 			}
 			if (m_ComboImageIndx1 == 2)
 			{
-				graphics.DrawImage((System.Drawing.Image)Images.Images.BMP_StirrAdd32, 0, 0);
+				graphics.DrawImage(Images.Images.BMP_StirrAdd32, 0, 0);
 			}
 			if (m_ComboImageIndx1 == 3)
 			{
-				graphics.DrawImage((System.Drawing.Image)Images.Images.BMP_StirrAdd42, 0, 0);
+				graphics.DrawImage(Images.Images.BMP_StirrAdd42, 0, 0);
 			}
-			((Control)label2).ForeColor = SystemColors.ControlDark;
-			((Control)label20).ForeColor = SystemColors.ControlDark;
-			((Control)label24).ForeColor = SystemColors.ControlDark;
-			((Control)label18).ForeColor = SystemColors.ControlDark;
-			((Control)label19).ForeColor = SystemColors.ControlDark;
-			((Control)label21).ForeColor = SystemColors.ControlDark;
-			((Control)label22).ForeColor = SystemColors.ControlDark;
+			label2.ForeColor = SystemColors.ControlDark;
+			label20.ForeColor = SystemColors.ControlDark;
+			label24.ForeColor = SystemColors.ControlDark;
+			label18.ForeColor = SystemColors.ControlDark;
+			label19.ForeColor = SystemColors.ControlDark;
+			label21.ForeColor = SystemColors.ControlDark;
+			label22.ForeColor = SystemColors.ControlDark;
 			edAddBarDiam.OnDisableAction = EOnDisable.NONE;
 			edAddStirDiam.OnDisableAction = EOnDisable.NONE;
-			((Control)comboBox5).BackColor = SystemColors.Control;
-			((Control)comboBox8).BackColor = SystemColors.Control;
-			((Control)comboBox11).BackColor = SystemColors.Control;
-			((Control)comboBox7).BackColor = SystemColors.Control;
-			((Control)comboBox10).BackColor = SystemColors.Control;
+			comboBox5.BackColor = SystemColors.Control;
+			comboBox8.BackColor = SystemColors.Control;
+			comboBox11.BackColor = SystemColors.Control;
+			comboBox7.BackColor = SystemColors.Control;
+			comboBox10.BackColor = SystemColors.Control;
 			comboBox5.Enabled = false;
 			comboBox8.Enabled = false;
 			comboBox11.Enabled = false;
@@ -966,14 +966,14 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 				comboBox7.Enabled = false;
 				comboBox10.Enabled = false;
 			}
-			((ListControl)comboBox5).SelectedIndex = -1;
-			((ListControl)comboBox8).SelectedIndex = -1;
-			((ListControl)comboBox11).SelectedIndex = -1;
+			comboBox5.SelectedIndex = -1;
+			comboBox8.SelectedIndex = -1;
+			comboBox11.SelectedIndex = -1;
 			edAddStirSa.Enabled = false;
-			((Control)chkDifAddStirDistr).Enabled = false;
-			((Control)grpAntiShrinkDistr).Enabled = false;
+			chkDifAddStirDistr.Enabled = false;
+			grpAntiShrinkDistr.Enabled = false;
 		}
-		((PictureBox)pictureBox1).Image = bitmap;
+		pictureBox1.Image = bitmap;
 	}
 
 	/// <summary>
@@ -994,12 +994,12 @@ internal class UserControlStirrup : REX.Common.REXExtensionControl
 		if (chkDifAddStirDistr.Checked)
 		{
 			edAddStirSa.Enabled = true;
-			((Control)rexIndexLabel1).Enabled = true;
+			rexIndexLabel1.Enabled = true;
 		}
 		else
 		{
 			edAddStirSa.Enabled = false;
-			((Control)rexIndexLabel1).Enabled = false;
+			rexIndexLabel1.Enabled = false;
 		}
 		// Zones depend on the distribution choice, so they are rebuilt after loading.
 		if (bInitialized)
