@@ -4294,9 +4294,9 @@ namespace REX.DReinfColumn
 
             while (i < _barPoints.Count - 2)
             {
-                GALRIVOPoint P1 = (GALRIVOPoint)_barPoints[i];
-                GALRIVOPoint P2 = (GALRIVOPoint)_barPoints[i + 1];
-                GALRIVOPoint P3 = (GALRIVOPoint)_barPoints[i + 2];
+                GALRIVOPoint P1 = _barPoints[i];
+                GALRIVOPoint P2 = _barPoints[i + 1];
+                GALRIVOPoint P3 = _barPoints[i + 2];
 
                 if (Are3PtsOneLine(P1, P2, P3))
                 {

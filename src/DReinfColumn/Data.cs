@@ -181,14 +181,14 @@ namespace REX.DReinfColumn
             Data.Write(BarDbName);
             Data.Write(SaveDataOnly);
             FormsGeom.Save(Data);
-            FormsRnfB.Save(Data, (double)VersionCurrent);
-            FormsRnfDowelS.Save(Data, (double)VersionCurrent);
-            FormsRnfS.Save(Data, (double)VersionCurrent);
+            FormsRnfB.Save(Data, VersionCurrent);
+            FormsRnfDowelS.Save(Data, VersionCurrent);
+            FormsRnfS.Save(Data, VersionCurrent);
             FormsRnfSAdd.Save(Data);
             FormsAreas.Save(Data);
             FormsMountParts.Save(Data);
-            GeomData.Save(Data, (double)VersionCurrent);
-            Ident.Save(Data, (double)VersionCurrent);
+            GeomData.Save(Data, VersionCurrent);
+            Ident.Save(Data, VersionCurrent);
             ParamRnf.Save(Data);
             ArbitRnf.Save(Data);
             if(Mode != DataMode.DM_SIMPLEST)
@@ -3723,7 +3723,7 @@ namespace REX.DReinfColumn
                     if (VersionLoad > 30)
                         Data.ReadInt64();
                     else
-                        RebarInfoId.Add((Int64)Data.ReadInt32());
+                        RebarInfoId.Add(Data.ReadInt32());
                 }
                 if (VersionLoad >= 22)
                 {
@@ -3733,7 +3733,7 @@ namespace REX.DReinfColumn
                         if (VersionLoad > 30)
                             Data.ReadInt64();
                         else
-                            MountPartInfoId.Add((Int64)Data.ReadInt32());
+                            MountPartInfoId.Add(Data.ReadInt32());
                     }
                 }
                 if (VersionLoad >= 7)

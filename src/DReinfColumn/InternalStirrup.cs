@@ -350,7 +350,7 @@ namespace REX.DReinfColumn
         internal bool Save(REXExtensibleStorageWriter Data, double Version)
         {
             Data.Write(Const_Type, Type);
-            Data.Write<int>(Const_Ties, (IList<int>)Ties);
+            Data.Write<int>(Const_Ties, Ties);
             Data.Write(Const_Hook1Name, Hook1Name);
             Data.Write(Const_Hook2Name, Hook2Name);
             Data.Write(Const_Hook1Angle, Hook1Angle);

@@ -313,7 +313,7 @@ namespace REX.DReinfColumn
                 {
                     // Existing bars and mounting parts are collected only when loading the stored
                     // data ends in the CLEARED status.
-                    if (LoadFromHost(elem, stmpinterface) && (((REXExtensionData)stmpinterface.Data).Status == REXExtensionData.OperationStatus.CLEARED))
+                    if (LoadFromHost(elem, stmpinterface) && (stmpinterface.Data.Status == REXExtensionData.OperationStatus.CLEARED))
                     {
                         SearchBarInObject(elem, stmpinterface);
                         SearchMountPartInObject(elem, stmpinterface);
@@ -330,8 +330,8 @@ namespace REX.DReinfColumn
                 // its counting from zero.
                 stmpinterface.Data.InitializeCounter = 0;
                 // Citanie suboru
-                if ((stmpinterface.System.LoadFromFile(template) && (((REXExtensionData)stmpinterface.Data).Status != REXExtensionData.OperationStatus.EMPTY)
-                    && (((REXExtensionData)stmpinterface.Data).Status != REXExtensionData.OperationStatus.ERROR)) || (template == ""))
+                if ((stmpinterface.System.LoadFromFile(template) && (stmpinterface.Data.Status != REXExtensionData.OperationStatus.EMPTY)
+                    && (stmpinterface.Data.Status != REXExtensionData.OperationStatus.ERROR)) || (template == ""))
                 {
                     m_CounterSteps = 0;
                     // StepProgress is attached only for the duration of the run and removed
@@ -388,7 +388,7 @@ namespace REX.DReinfColumn
                     List<Element> extensionElements = new List<Element>();
                     if (ThisExtension.Revit.Parameters.GetExtensionsIdFromElement(element, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name))
                     {
-                        if (LoadFromHost(element, stmpinterface) && (((REXExtensionData)stmpinterface.Data).Status == REXExtensionData.OperationStatus.CLEARED))
+                        if (LoadFromHost(element, stmpinterface) && (stmpinterface.Data.Status == REXExtensionData.OperationStatus.CLEARED))
                         {
                             SearchBarInObject(element, stmpinterface);
                             SearchMountPartInObject(element, stmpinterface);
@@ -404,8 +404,8 @@ namespace REX.DReinfColumn
                 }
 
                 // Citanie suboru
-                if ((stmpinterface.System.LoadFromFile(template) && (((REXExtensionData)stmpinterface.Data).Status != REXExtensionData.OperationStatus.EMPTY)
-                    && (((REXExtensionData)stmpinterface.Data).Status != REXExtensionData.OperationStatus.ERROR)) || (template == ""))
+                if ((stmpinterface.System.LoadFromFile(template) && (stmpinterface.Data.Status != REXExtensionData.OperationStatus.EMPTY)
+                    && (stmpinterface.Data.Status != REXExtensionData.OperationStatus.ERROR)) || (template == ""))
                 {
                     m_CounterSteps = 0;
                     // The bar progress handler is attached only when progress display is
@@ -444,7 +444,7 @@ namespace REX.DReinfColumn
             Extension exten = (Extension)ThisExtension;
             exten.Data.InitializeCounter = 0;
             // The template must load with the CLEARED status; any other status returns false.
-            if (exten.System.LoadFromFile(template) && (((REXExtensionData)exten.Data).Status == REXExtensionData.OperationStatus.CLEARED))
+            if (exten.System.LoadFromFile(template) && (exten.Data.Status == REXExtensionData.OperationStatus.CLEARED))
             {
                 DataGeometry geom = objElem as DataGeometry;
                 // The template matches when its geometry compares equal to the element's geometry
@@ -594,7 +594,7 @@ namespace REX.DReinfColumn
                     {
                         // Each API element can carry several ids. Ids of zero or below and ids
                         // that do not resolve to a family instance are skipped.
-                        foreach (long id in (ReadOnlyCollection<object>)apiElem.ElementID)
+                        foreach (long id in apiElem.ElementID)
                         {
                             if (id > 0)
                             {
@@ -620,7 +620,7 @@ namespace REX.DReinfColumn
                         Element element = listElem[i] as Element;
                         List<Element> extensionElements = new List<Element>();
                         if (ThisExtension.Revit.Parameters.GetExtensionsIdFromElement(element, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name)
-                            && LoadFromHost(element, exten) && (((REXExtensionData)exten.Data).Status == REXExtensionData.OperationStatus.CLEARED))
+                            && LoadFromHost(element, exten) && (exten.Data.Status == REXExtensionData.OperationStatus.CLEARED))
                         {
                             SearchBarInObject(element, exten);
                             SearchMountPartInObject(element, exten);
@@ -683,7 +683,7 @@ namespace REX.DReinfColumn
                     Element element = Elements[0] as Element;
                     List<Element> extensionElements = new List<Element>();
                     if (ThisExtension.Revit.Parameters.GetExtensionsIdFromElement(element, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name)
-                        && LoadFromHost(element, exten) && (((REXExtensionData)exten.Data).Status == REXExtensionData.OperationStatus.CLEARED))
+                        && LoadFromHost(element, exten) && (exten.Data.Status == REXExtensionData.OperationStatus.CLEARED))
                     {
                         SearchBarInObject(element, exten);
                         SearchMountPartInObject(element, exten);
@@ -764,7 +764,7 @@ namespace REX.DReinfColumn
                     List<Element> extensionElements = new List<Element>();
                     if (ThisExtension.Revit.Parameters.GetExtensionsIdFromElement(element, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name))
                     {
-                        if (LoadFromHost(element, exten) && (((REXExtensionData)exten.Data).Status == REXExtensionData.OperationStatus.CLEARED))
+                        if (LoadFromHost(element, exten) && (exten.Data.Status == REXExtensionData.OperationStatus.CLEARED))
                         {
                             SearchBarInObject(element, exten);
                             SearchMountPartInObject(element, exten);
@@ -1472,7 +1472,7 @@ namespace REX.DReinfColumn
                     List<Element> extensionElements = new List<Element>();
                     if (ThisExtension.Revit.Parameters.GetExtensionsIdFromElement(ele, ref extensionElements).Contains(ThisApplication.Context2.Extension.Name))
                     {
-                        if (LoadFromHost(ele, ext1) && (((REXExtensionData)ext1.Data).Status == REXExtensionData.OperationStatus.CLEARED))
+                        if (LoadFromHost(ele, ext1) && (ext1.Data.Status == REXExtensionData.OperationStatus.CLEARED))
                         {
                             SearchBarInObject(ele, ext1);
                             SearchMountPartInObject(ele, ext1);

@@ -227,14 +227,14 @@ namespace REX.DReinfColumn.Resources.Dialogs {
         // SelectedIndex points into the start list without the last B bar, so positions past the B
         // side get one added. Example: B = 3, H = 2 gives "1", "2", "A"; picking "A" (index 2)
         // gives 3, then 4, which is the place of "A" in the full list 1, 2, 3, A, B.
-        int start = (int)cboStartBarIdx.SelectedIndex + 1;
+        int start = cboStartBarIdx.SelectedIndex + 1;
         if (start > (m_BarNumberB - 1)) start++; //ocet H ramen
         m_InterStirr.SetStirrupTies(start,
-          (int)cboTiedBarCount.SelectedIndex + 2);
+          cboTiedBarCount.SelectedIndex + 2);
       }
       else
-        m_InterStirr.SetStirrupTies((int)cboStartBarIdx.SelectedIndex + 1,
-          (int)cboTiedBarCount.SelectedIndex + 1);
+        m_InterStirr.SetStirrupTies(cboStartBarIdx.SelectedIndex + 1,
+          cboTiedBarCount.SelectedIndex + 1);
       m_InterStirr.Hook1Name = m_Hook1.Name;
       m_InterStirr.Hook1Angle = m_Hook1.Angle;
       m_InterStirr.Hook2Name = m_Hook2.Name;

@@ -103,10 +103,10 @@ namespace REX.DReinfColumn.Resources.Dialogs
       updnBundleCount.Maximum = 4;
 
       // The stored double is truncated, so 3.7 loads as 3.
-      this.numericUpDown1.Value = (decimal)(int)formsBars.NumberB;
-      this.numericUpDown2.Value = (decimal)(int)formsBars.NumberH;
-      this.numericUpDown3.Value = (decimal)(int)formsBars.NumberCirc;
-      updnBundleCount.Value = (decimal)(int)formsBars.NumberBundles;
+      this.numericUpDown1.Value = (int)formsBars.NumberB;
+      this.numericUpDown2.Value = (int)formsBars.NumberH;
+      this.numericUpDown3.Value = (int)formsBars.NumberCirc;
+      updnBundleCount.Value = (int)formsBars.NumberBundles;
       chkBundles.Checked = formsBars.BundlesChecked;
       this.InitializeComboBoxes();
 
@@ -126,15 +126,15 @@ namespace REX.DReinfColumn.Resources.Dialogs
       this.m_ParamMain = formsBars.ParamMain;
       if (this.comboBox1.Items.Count > 0)
       {
-        this.comboBox1.SelectedItem = (object) this.m_HookMainStr;
+        this.comboBox1.SelectedItem = this.m_HookMainStr;
       }
       if (this.comboBox2.Items.Count > 0)
       {
-        this.comboBox2.SelectedItem = (object) this.m_RebarMain;
+        this.comboBox2.SelectedItem = this.m_RebarMain;
       }
       if (this.comboBox9.Items.Count > 0)
       {
-        this.comboBox9.SelectedItem = (object) this.m_HookMainEnd;
+        this.comboBox9.SelectedItem = this.m_HookMainEnd;
       }
       // The handler ignores this assignment because bStarted is still false. The explicit call
       // below applies the disabled state only when bars are off; otherwise controls stay as
@@ -322,27 +322,27 @@ namespace REX.DReinfColumn.Resources.Dialogs
     {
       // Section types without a case below get a blank bitmap the size of the picture box.
       Bitmap image = new Bitmap(this.pictureBox1.Width, this.pictureBox1.Height);
-      Graphics graphics = Graphics.FromImage((Image) image);
+      Graphics graphics = Graphics.FromImage(image);
       switch (this.m_Data.GeomData.SectType)
       {
         case 7:
-          graphics.DrawImage((Image) REX.DReinfColumn.Resources.Images.Images.BMP_shapebar2_walec, 0, 0);
+          graphics.DrawImage(REX.DReinfColumn.Resources.Images.Images.BMP_shapebar2_walec, 0, 0);
           break;
         case 2:
           if (chkBundles.Checked)
-            graphics.DrawImage((Image) REX.DReinfColumn.Resources.Images.Images.BMP_shapebar2_bundles, 0, 0);
+            graphics.DrawImage(REX.DReinfColumn.Resources.Images.Images.BMP_shapebar2_bundles, 0, 0);
           else
-            graphics.DrawImage((Image) REX.DReinfColumn.Resources.Images.Images.BMP_shapebar2, 0, 0);
+            graphics.DrawImage(REX.DReinfColumn.Resources.Images.Images.BMP_shapebar2, 0, 0);
           break;
         case 4:
-          graphics.DrawImage((Image) REX.DReinfColumn.Resources.Images.Images.BMP_shapebar2_T, 0, 0);
+          graphics.DrawImage(REX.DReinfColumn.Resources.Images.Images.BMP_shapebar2_T, 0, 0);
           break;
         case 3:
-          graphics.DrawImage((Image) REX.DReinfColumn.Resources.Images.Images.BMP_shapebar2_L, 0, 0);
+          graphics.DrawImage(REX.DReinfColumn.Resources.Images.Images.BMP_shapebar2_L, 0, 0);
           break;
       }
 
-      this.pictureBox1.Image = (Image) image;
+      this.pictureBox1.Image = image;
     }
 
     private void InitializeBundles()
@@ -381,7 +381,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
         // The previous steel parameter is kept when the new bar offers it. Otherwise selection
         // falls back to the first entry.
         if (ComboBoxSteelIndx != (REXBarParam)null && ComboBoxSteel.Items.Count > 0)
-          ComboBoxSteel.SelectedItem = (object) ComboBoxSteelIndx;
+          ComboBoxSteel.SelectedItem = ComboBoxSteelIndx;
         if (ComboBoxSteel.SelectedItem == null && ComboBoxSteel.Items.Count > 0)
           ComboBoxSteel.SelectedIndex = 0;
       }
@@ -580,7 +580,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
       if (this.bStarted)
       {
         // The comparison is against the last saved count, not the previous value of the control.
-        if (this.m_Data.GeomData.SectType == (int)SectionType.RECTANGULAR && numericUpDown2.Value != (decimal)(int)m_Data.FormsRnfB.NumberH)
+        if (this.m_Data.GeomData.SectType == (int)SectionType.RECTANGULAR && numericUpDown2.Value != (int)m_Data.FormsRnfB.NumberH)
         {
           RemoveAddStirrups();
         }
@@ -592,7 +592,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
     {
       if (this.bStarted)
       {
-        if (m_Data.GeomData.SectType == (int)SectionType.RECTANGULAR && numericUpDown1.Value != (decimal)(int)m_Data.FormsRnfB.NumberB)
+        if (m_Data.GeomData.SectType == (int)SectionType.RECTANGULAR && numericUpDown1.Value != (int)m_Data.FormsRnfB.NumberB)
         {
           RemoveAddStirrups();
         }

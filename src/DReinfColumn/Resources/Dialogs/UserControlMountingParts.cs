@@ -387,7 +387,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
                 if (m_columns[colIdx].ColumnType == eColumnType.ComboBox || 
                     m_columns[colIdx].ColumnType == eColumnType.ImageComboBox)
                 {
-                    cell = (dgvMountParts.Rows[rowIdx].Cells[colIdx] as DataGridViewCell);
+                    cell = dgvMountParts.Rows[rowIdx].Cells[colIdx];
                 }
             }
 
@@ -410,7 +410,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
             {
                 if (m_columns[colIdx].ColumnType == eColumnType.REXEditBox)
                 {
-                    cell = (dgvMountParts.Rows[rowIdx].Cells[colIdx] as DataGridViewCell);
+                    cell = dgvMountParts.Rows[rowIdx].Cells[colIdx];
                 }
             }
 
@@ -544,7 +544,7 @@ namespace REX.DReinfColumn.Resources.Dialogs
                     Data.InfoContxRevit infoData = m_Data.InfoData as Data.InfoContxRevit;
                     if ((null != infoData) && (null != infoData.MountPart))
                     {
-                        var famcb = (currentCell as DataGridViewREXComboBoxCell);
+                        var famcb = currentCell;
                         // The selection is not yet committed to Value while the cell is being
                         // edited, so the edited text is read instead.
                         var famName = famcb.EditedFormattedValue.ToString();
