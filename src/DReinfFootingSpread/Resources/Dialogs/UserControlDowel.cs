@@ -97,7 +97,7 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 
             this.m_Dfm = base.ThisExtension.DFM;
 
-            (this.editBox7.EditBox as TextBox).TextAlign = HorizontalAlignment.Center;
+            this.editBox7.EditBox.TextAlign = HorizontalAlignment.Center;
             this.editBox7.EditBox.ColorBackgroundDisabled = System.Drawing.SystemColors.Control;
             this.editBox7.EditBox.ColorBackgroundStandard = System.Drawing.SystemColors.Window;
             this.comboBox3.ColorBackgroundStandard = System.Drawing.SystemColors.Window;

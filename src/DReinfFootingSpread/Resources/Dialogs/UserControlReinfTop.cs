@@ -89,7 +89,7 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 		public void SetLayout()
 		{
 			// Заполняем названия единиц измерения (для ContenGenerator и Internal Interface)
-			REXTools.UpdateUnitName((REXExtension)this.ThisExtension, (System.Windows.Forms.UserControl)this);
+			REXTools.UpdateUnitName(this.ThisExtension, this);
 		}
 
 		public void SetDialog()
@@ -543,13 +543,13 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				// верхняя арматура
 				if (this.checkBox1.Checked)
 				{
-					gr2.DrawImage(this.images1[(ushort)3], 0, 0);
-					gr3.DrawImage(this.images2[(ushort)3], 0, 0);
+					gr2.DrawImage(this.images1[3], 0, 0);
+					gr3.DrawImage(this.images2[3], 0, 0);
 				}
 				else
 				{
-					gr2.DrawImage(this.images3[(ushort)4], 0, 0);
-					gr3.DrawImage(this.images3[(ushort)4], 0, 0);
+					gr2.DrawImage(this.images3[4], 0, 0);
+					gr3.DrawImage(this.images3[4], 0, 0);
 				}
 			}
 			else if (data.typeFooting == TypeFooting.RECTANGLE &&
@@ -561,15 +561,15 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				// верхняя арматура
 				if (this.checkBox1.Checked)
 				{
-					gr2.DrawImage(this.images1[(ushort)1], 0, 0);
-					gr3.DrawImage(this.images2[(ushort)1], 0, 0);
+					gr2.DrawImage(this.images1[1], 0, 0);
+					gr3.DrawImage(this.images2[1], 0, 0);
 				}
 				else
 				{
 					// On a rectangular footing, circular and rectangular columns share key 1.
 					// User-defined and OTHER columns share key 3, or key 4 when unchecked.
-					gr2.DrawImage(this.images3[(ushort)1], 0, 0);
-					gr3.DrawImage(this.images3[(ushort)1], 0, 0);
+					gr2.DrawImage(this.images3[1], 0, 0);
+					gr3.DrawImage(this.images3[1], 0, 0);
 				}
 			}
 			else if (data.typeFooting == TypeFooting.RECTANGLE &&
@@ -581,13 +581,13 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				// верхняя арматура
 				if (this.checkBox1.Checked)
 				{
-					gr2.DrawImage(this.images1[(ushort)1], 0, 0);
-					gr3.DrawImage(this.images2[(ushort)1], 0, 0);
+					gr2.DrawImage(this.images1[1], 0, 0);
+					gr3.DrawImage(this.images2[1], 0, 0);
 				}
 				else
 				{
-					gr2.DrawImage(this.images3[(ushort)1], 0, 0);
-					gr3.DrawImage(this.images3[(ushort)1], 0, 0);
+					gr2.DrawImage(this.images3[1], 0, 0);
+					gr3.DrawImage(this.images3[1], 0, 0);
 				}
 			}
 			else if (data.typeFooting == TypeFooting.RECTANGLE &&
@@ -599,13 +599,13 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				// верхняя арматура
 				if (this.checkBox1.Checked)
 				{
-					gr2.DrawImage(this.images1[(ushort)3], 0, 0);
-					gr3.DrawImage(this.images2[(ushort)3], 0, 0);
+					gr2.DrawImage(this.images1[3], 0, 0);
+					gr3.DrawImage(this.images2[3], 0, 0);
 				}
 				else
 				{
-					gr2.DrawImage(this.images3[(ushort)4], 0, 0);
-					gr3.DrawImage(this.images3[(ushort)4], 0, 0);
+					gr2.DrawImage(this.images3[4], 0, 0);
+					gr3.DrawImage(this.images3[4], 0, 0);
 				}
 			}
 			else if (data.typeFooting == TypeFooting.T_SECTION &&
@@ -617,13 +617,13 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				// верхняя арматура
 				if (this.checkBox1.Checked)
 				{
-					gr2.DrawImage(this.images1[(ushort)2], 0, 0);
-					gr3.DrawImage(this.images2[(ushort)2], 0, 0);
+					gr2.DrawImage(this.images1[2], 0, 0);
+					gr3.DrawImage(this.images2[2], 0, 0);
 				}
 				else
 				{
-					gr2.DrawImage(this.images3[(ushort)3], 0, 0);
-					gr3.DrawImage(this.images3[(ushort)3], 0, 0);
+					gr2.DrawImage(this.images3[3], 0, 0);
+					gr3.DrawImage(this.images3[3], 0, 0);
 				}
 			}
 			else if (data.typeFooting == TypeFooting.T_SECTION &&
@@ -635,13 +635,13 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				// верхняя арматура
 				if (this.checkBox1.Checked)
 				{
-					gr2.DrawImage(this.images1[(ushort)0], 0, 0);
-					gr3.DrawImage(this.images2[(ushort)0], 0, 0);
+					gr2.DrawImage(this.images1[0], 0, 0);
+					gr3.DrawImage(this.images2[0], 0, 0);
 				}
 				else
 				{
-					gr2.DrawImage(this.images3[(ushort)0], 0, 0);
-					gr3.DrawImage(this.images3[(ushort)0], 0, 0);
+					gr2.DrawImage(this.images3[0], 0, 0);
+					gr3.DrawImage(this.images3[0], 0, 0);
 				}
 			}
 			else if (data.typeFooting == TypeFooting.T_SECTION &&
@@ -653,13 +653,13 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				// верхняя арматура
 				if (this.checkBox1.Checked)
 				{
-					gr2.DrawImage(this.images1[(ushort)0], 0, 0);
-					gr3.DrawImage(this.images2[(ushort)0], 0, 0);
+					gr2.DrawImage(this.images1[0], 0, 0);
+					gr3.DrawImage(this.images2[0], 0, 0);
 				}
 				else
 				{
-					gr2.DrawImage(this.images3[(ushort)0], 0, 0);
-					gr3.DrawImage(this.images3[(ushort)0], 0, 0);
+					gr2.DrawImage(this.images3[0], 0, 0);
+					gr3.DrawImage(this.images3[0], 0, 0);
 				}
 			}
 			else if (data.typeFooting == TypeFooting.T_SECTION &&
@@ -671,13 +671,13 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				// верхняя арматура
 				if (this.checkBox1.Checked)
 				{
-					gr2.DrawImage(this.images1[(ushort)2], 0, 0);
-					gr3.DrawImage(this.images2[(ushort)2], 0, 0);
+					gr2.DrawImage(this.images1[2], 0, 0);
+					gr3.DrawImage(this.images2[2], 0, 0);
 				}
 				else
 				{
-					gr2.DrawImage(this.images3[(ushort)3], 0, 0);
-					gr3.DrawImage(this.images3[(ushort)3], 0, 0);
+					gr2.DrawImage(this.images3[3], 0, 0);
+					gr3.DrawImage(this.images3[3], 0, 0);
 				}
 			}
 			else if (data.typeFooting == TypeFooting.TRAPEZOID &&
@@ -687,8 +687,8 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				gr1.DrawImage(REX.DReinfFootingSpread.Resources.Images.Images.BMP_ViewTopReinf3, 0, 0);
 				
 				// верхняя арматура
-				gr2.DrawImage(this.images3[(ushort)5], 0, 0);
-				gr3.DrawImage(this.images3[(ushort)5], 0, 0);
+				gr2.DrawImage(this.images3[5], 0, 0);
+				gr3.DrawImage(this.images3[5], 0, 0);
 			}
 			else if (data.typeFooting == TypeFooting.TRAPEZOID &&
 				data.typeColumn == TypeColumn.CIRCLE)
@@ -697,8 +697,8 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				gr1.DrawImage(REX.DReinfFootingSpread.Resources.Images.Images.BMP_ViewTopCIRCLE3, 0, 0);
 				
 				// верхняя арматура
-				gr2.DrawImage(this.images3[(ushort)2], 0, 0);
-				gr3.DrawImage(this.images3[(ushort)2], 0, 0);
+				gr2.DrawImage(this.images3[2], 0, 0);
+				gr3.DrawImage(this.images3[2], 0, 0);
 			}
 			else if (data.typeFooting == TypeFooting.TRAPEZOID &&
 				data.typeColumn == TypeColumn.RECTANGLE)
@@ -707,8 +707,8 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				gr1.DrawImage(REX.DReinfFootingSpread.Resources.Images.Images.BMP_ViewTopRect3, 0, 0);
 				
 				// верхняя арматура
-				gr2.DrawImage(this.images3[(ushort)2], 0, 0);
-				gr3.DrawImage(this.images3[(ushort)2], 0, 0);
+				gr2.DrawImage(this.images3[2], 0, 0);
+				gr3.DrawImage(this.images3[2], 0, 0);
 			}
 			else if (data.typeFooting == TypeFooting.TRAPEZOID &&
 				data.typeColumn == TypeColumn.OTHER)
@@ -717,8 +717,8 @@ namespace REX.DReinfFootingSpread.Resources.Dialogs
 				gr1.DrawImage(REX.DReinfFootingSpread.Resources.Images.Images.BMP_ViewTopSteel3, 0, 0);
 				
 				// верхняя арматура
-				gr2.DrawImage(this.images3[(ushort)5], 0, 0);
-				gr3.DrawImage(this.images3[(ushort)5], 0, 0);
+				gr2.DrawImage(this.images3[5], 0, 0);
+				gr3.DrawImage(this.images3[5], 0, 0);
 
 			}
 			this.pictureBox1.Image = Bmp1;
