@@ -111,7 +111,7 @@ namespace REX.DReinfDesign
                 moduleData.Instance = REX.Common.REXAccessibility.LoadStandardExtension(moduleData.Name);
                 if (moduleData.Instance != null && moduleData.Instance.Extension != null)
                 {
-                    IREXApplication2 extension = moduleData.Instance.Extension as IREXApplication2;
+                    IREXApplication2 extension = moduleData.Instance.Extension;
                     if (extension == null)
                     {
                         throw new Exception("Extension does not implement IREXApplication2 interface!");
@@ -623,7 +623,7 @@ namespace REX.DReinfDesign
             _ext.RsaStatus.SingleRcElement = _ext.RsaStatus.GetRcElement(RobotID);
             // The shared reinforcement settings take bar database, code and shape database from
             // the connected Robot model; FromRobot false marks the direction as export.
-            ReinforcementSettings ReinfSet = _ext.Data.ProjectSet.RobotReinfSetting as ReinforcementSettings;
+            ReinforcementSettings ReinfSet = _ext.Data.ProjectSet.RobotReinfSetting;
             ReinfSet.BarDbName = _ext.RsaStatus.RobotRcDb;
             ReinfSet.ReinfCode = _ext.RsaStatus.RobotRcCode;
             ReinfSet.ShapeDbName = _ext.RsaStatus.GetShapeDb();
@@ -685,7 +685,7 @@ namespace REX.DReinfDesign
             // Status.Elements[0] contains all information we need
             if(!_ext.RsaStatus.GetElements(false, true, RobotID)) { return; }
             List<object> eIds = new List<object>();
-            eIds.Add((object)(ElementID));
+            eIds.Add(ElementID);
             _ext.RsaStatus.Elements[0].SetElementId(eIds);
             _ext.RsaStatus.SingleRcElement = (IRobotProjectComponent)_ext.RsaStatus.Elements[0].Elements[0];
 
@@ -701,7 +701,7 @@ namespace REX.DReinfDesign
 
             _ext.operationType = ApiOperationType.AOP_ImportFromRSA2RST;
 
-            ReinforcementSettings ReinfSet = _ext.Data.ProjectSet.RobotReinfSetting as ReinforcementSettings;
+            ReinforcementSettings ReinfSet = _ext.Data.ProjectSet.RobotReinfSetting;
             ReinfSet.BarDbName = _ext.RsaStatus.RobotRcDb;
             ReinfSet.ReinfCode = _ext.RsaStatus.RobotRcCode;
             ReinfSet.ShapeDbName= _ext.RsaStatus.GetShapeDb();
@@ -920,7 +920,7 @@ namespace REX.DReinfDesign
             {
                 // IDs are kept as long, the type the transfer step reads back.
                 long x = el;
-                eIds.Add((object)x);
+                eIds.Add(x);
             }
             _ext.RsaStatus.Elements[0].SetElementId(eIds);              //mape them back to List<object>
             _ext.RsaStatus.SingleRcElement = (IRobotProjectComponent)_ext.RsaStatus.Elements[0].Elements[0];
@@ -935,7 +935,7 @@ namespace REX.DReinfDesign
 
             _ext.operationType = ApiOperationType.AOP_ImportFromRSA2RST;
 
-            ReinforcementSettings ReinfSet = _ext.Data.ProjectSet.RobotReinfSetting as ReinforcementSettings;
+            ReinforcementSettings ReinfSet = _ext.Data.ProjectSet.RobotReinfSetting;
             ReinfSet.BarDbName = _ext.RsaStatus.RobotRcDb;
             ReinfSet.ReinfCode = _ext.RsaStatus.RobotRcCode;
             ReinfSet.ShapeDbName = _ext.RsaStatus.GetShapeDb();
@@ -1041,7 +1041,7 @@ namespace REX.DReinfDesign
                 el.Group.RsaRcObject = RsaReinfProject[i];
                 i++;
             } 
-            ReinforcementSettings ReinfSet = _ext.Data.ProjectSet.RobotReinfSetting as ReinforcementSettings;
+            ReinforcementSettings ReinfSet = _ext.Data.ProjectSet.RobotReinfSetting;
             ReinfSet.BarDbName = _ext.RsaStatus.RobotRcDb;
             ReinfSet.ReinfCode = _ext.RsaStatus.RobotRcCode;
             ReinfSet.ShapeDbName = _ext.RsaStatus.GetShapeDb();
