@@ -328,18 +328,18 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		m_CtrlAngleBolts.SetLayout();
 		m_CtrlBoltsBracket.SetLayout();
 		m_CtrlBoltsSeats.SetLayout();
-		((Control)m_CtrlSelElem).Visible = false;
-		((Control)m_CtrlProfiles).Visible = false;
-		((Control)m_CtrlAngles).Visible = false;
-		((Control)m_CtrlPlate).Visible = false;
-		((Control)m_CtrlWelds).Visible = false;
-		((Control)m_CtrlSBWelds).Visible = false;
-		((Control)m_CtrlSeats).Visible = false;
-		((Control)m_CtrlAngleBolts).Visible = false;
-		((Control)m_CtrlBoltsPlate).Visible = false;
-		((Control)m_CtrlBrackets).Visible = false;
-		((Control)m_CtrlBoltsBracket).Visible = false;
-		((Control)m_CtrlBoltsSeats).Visible = false;
+		m_CtrlSelElem.Visible = false;
+		m_CtrlProfiles.Visible = false;
+		m_CtrlAngles.Visible = false;
+		m_CtrlPlate.Visible = false;
+		m_CtrlWelds.Visible = false;
+		m_CtrlSBWelds.Visible = false;
+		m_CtrlSeats.Visible = false;
+		m_CtrlAngleBolts.Visible = false;
+		m_CtrlBoltsPlate.Visible = false;
+		m_CtrlBrackets.Visible = false;
+		m_CtrlBoltsBracket.Visible = false;
+		m_CtrlBoltsSeats.Visible = false;
 		base.UI.HideCommand("ToolStripSeparatorBPrint");
 		base.UI.HideCommand("ToolStripMenuItemPrint");
 		// These layout options are bit flags set together with or-assignments. The first
@@ -349,18 +349,18 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		base.Layout.ConstOptions |= 16384L;
 		base.Layout.ConstOptions |= 65536L;
 		// The final argument is the page order: selection is 0 and seat bolts is 11.
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.selection.ToString(), "", Texts.Layout_Geometry, 2L, (Control)m_CtrlSelElem, null, 0));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.profiles.ToString(), "", Texts.Layout_Sectionss, 2L, (Control)m_CtrlProfiles, null, 1));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.angles.ToString(), "", Texts.Layout_Angles, 2L, (Control)m_CtrlAngles, null, 2));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.plate.ToString(), "", Texts.Layout_EndPlate, 2L, (Control)m_CtrlPlate, null, 3));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.brackets.ToString(), "", Texts.Layout_Brackets, 2L, (Control)m_CtrlBrackets, null, 4));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.welds.ToString(), "", Texts.Layout_Welds, 2L, (Control)m_CtrlWelds, null, 5));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.sb_welds.ToString(), "", Texts.Layout_Welds, 2L, (Control)m_CtrlSBWelds, null, 6));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.seats.ToString(), "", Texts.Layout_Seats, 2L, (Control)m_CtrlSeats, null, 7));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.plate_bolts.ToString(), "", Texts.Layout_Plate, 2L, (Control)m_CtrlBoltsPlate, null, 8));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.angle_bolts.ToString(), "", Texts.Layout_BoltsAngle, 2L, (Control)m_CtrlAngleBolts, null, 9));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.bracket_bolts.ToString(), "", Texts.Layout_BoltsBrackets, 2L, (Control)m_CtrlBoltsBracket, null, 10));
-		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.seat_bolts.ToString(), "", Texts.Layout_BoltsSeats, 2L, (Control)m_CtrlBoltsSeats, null, 11));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.selection.ToString(), "", Texts.Layout_Geometry, 2L, m_CtrlSelElem, null, 0));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.profiles.ToString(), "", Texts.Layout_Sectionss, 2L, m_CtrlProfiles, null, 1));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.angles.ToString(), "", Texts.Layout_Angles, 2L, m_CtrlAngles, null, 2));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.plate.ToString(), "", Texts.Layout_EndPlate, 2L, m_CtrlPlate, null, 3));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.brackets.ToString(), "", Texts.Layout_Brackets, 2L, m_CtrlBrackets, null, 4));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.welds.ToString(), "", Texts.Layout_Welds, 2L, m_CtrlWelds, null, 5));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.sb_welds.ToString(), "", Texts.Layout_Welds, 2L, m_CtrlSBWelds, null, 6));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.seats.ToString(), "", Texts.Layout_Seats, 2L, m_CtrlSeats, null, 7));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.plate_bolts.ToString(), "", Texts.Layout_Plate, 2L, m_CtrlBoltsPlate, null, 8));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.angle_bolts.ToString(), "", Texts.Layout_BoltsAngle, 2L, m_CtrlAngleBolts, null, 9));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.bracket_bolts.ToString(), "", Texts.Layout_BoltsBrackets, 2L, m_CtrlBoltsBracket, null, 10));
+		base.Layout.AddLayout(new REXLayoutItem((REXLayoutItem.LayoutType)2, Data.LNames.seat_bolts.ToString(), "", Texts.Layout_BoltsSeats, 2L, m_CtrlBoltsSeats, null, 11));
 		// This runs after all fixed pages exist, so any code-dependent pages come after them, and
 		// visibility is computed only once every page has been registered.
 		CreateCodeDependentLayout();
@@ -669,14 +669,14 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 		{
 			if (m_DataRef.Selection.beamType == Data.SelectionParams.BeamType.web)
 			{
-				((Control)m_FormRef).Text = Texts.ROBOT_B2C_Web;
+				m_FormRef.Text = Texts.ROBOT_B2C_Web;
 			}
 			else
 			{
-				((Control)m_FormRef).Text = Texts.ROBOT_B2C_Flange;
+				m_FormRef.Text = Texts.ROBOT_B2C_Flange;
 			}
-			((Control)m_FormRef).Text += " - ";
-			((Control)m_FormRef).Text += m_RobotFactory.CodeName;
+			m_FormRef.Text += " - ";
+			m_FormRef.Text += m_RobotFactory.CodeName;
 		}
 	}
 
@@ -691,7 +691,7 @@ internal sealed class Extension : REXExtension, RassExtensionInterface
 	public void LocateComponent()
 	{
 		RobotLayout.DialogLocation(m_RobotFactory.m_RobotApp, ref m_DataRef.Global.Location, false);
-		((Form)m_FormRef).Location = new Point(m_DataRef.Global.Location.X, m_DataRef.Global.Location.Y);
+		m_FormRef.Location = new Point(m_DataRef.Global.Location.X, m_DataRef.Global.Location.Y);
 	}
 
 	/// <summary>
