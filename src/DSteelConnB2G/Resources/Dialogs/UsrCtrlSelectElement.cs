@@ -67,7 +67,7 @@ namespace REX.DSteelConnB2G.Resources.Dialogs {
 
 
 		public void SetLayout() {
-			Common.Engine.Controls.REXTools.UpdateUnitName((REXExtension)base.ThisExtension, this);
+			Common.Engine.Controls.REXTools.UpdateUnitName(base.ThisExtension, this);
 
 
 			// User controls
