@@ -465,19 +465,19 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             {
                 case AnchorParams.AnchorType.rod:
                     // 2 - 1 = 1 selects the Type_2 image.
-                    TypeComboBoxImage.SelectedIndex = (int)2 - 1;
+                    TypeComboBoxImage.SelectedIndex = 2 - 1;
                     break;
                 case AnchorParams.AnchorType.plate:
                     if (ThisData.Anchors.AnchorPlate.type == AnchorPlateParams.AnchorPlateType.plate)
                     {
                         // 2 - 2 = 0 selects the Type_1 image.
-                        TypeComboBoxImage.SelectedIndex = (int)2 - 2;
+                        TypeComboBoxImage.SelectedIndex = 2 - 2;
                     }
                     if (ThisData.Anchors.AnchorPlate.type == AnchorPlateParams.AnchorPlateType.tube)
                     {
                         // 3 - 1 = 2 selects the Type_3 image. Plate types other than plate and
                         // tube leave the current selection unchanged.
-                        TypeComboBoxImage.SelectedIndex = (int)3 - 1;
+                        TypeComboBoxImage.SelectedIndex = 3 - 1;
                     }
                     break;
                 case AnchorParams.AnchorType.pin:
@@ -498,7 +498,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                     if ((ThisData.Global.code == Code.AISC) || (ThisData.Global.code == Code.ASD) || (ThisData.Global.code == Code.IS800) || (ThisData.Global.code == Code.INSA) || (ThisData.Global.code == Code.Egypt))
                     {
                         // 5 - 2 = 3, which is Type_5 in the four-image list these codes build.
-                        TypeComboBoxImage.SelectedIndex = (int)5 - 2;
+                        TypeComboBoxImage.SelectedIndex = 5 - 2;
                     }
                     break;
             }

@@ -376,10 +376,10 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             ThisData.Anchors.Bolts.equalVertSpacing = vertEqualSpacCheckBox.Checked;
 
             if (isRaised) ThisData.Anchors.Bolts.vecSpacingV = DFM.GetComplexDataBase(eVEditBox);
-            else ThisData.Anchors.Bolts.spacingV = (double)DFM.GetDataBase(eVEditBox);
+            else ThisData.Anchors.Bolts.spacingV = DFM.GetDataBase(eVEditBox);
 
             if (isRaised) ThisData.Anchors.Bolts.vecSpacingH = DFM.GetComplexDataBase(eHEditBox);
-            else ThisData.Anchors.Bolts.spacingH = (double)DFM.GetDataBase(eHEditBox);
+            else ThisData.Anchors.Bolts.spacingH = DFM.GetDataBase(eHEditBox);
 
             // For a pinned base the bolt arrangement overrides the counts typed in. For example,
             // _2vert always stores 2 rows by 1 column. Other arrangements keep the typed values.
@@ -413,18 +413,18 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                 
             }
 
-            ThisData.Anchors.Tigle.L1 = (double)DFM.GetDataBase(L1EditBox);
-            ThisData.Anchors.Tigle.L2 = (double)DFM.GetDataBase(L2EditBox);
-            ThisData.Anchors.Tigle.L3 = (double)DFM.GetDataBase(L3EditBox);
-            ThisData.Anchors.Tigle.L4 = (double)DFM.GetDataBase(L4EditBox);
+            ThisData.Anchors.Tigle.L1 = DFM.GetDataBase(L1EditBox);
+            ThisData.Anchors.Tigle.L2 = DFM.GetDataBase(L2EditBox);
+            ThisData.Anchors.Tigle.L3 = DFM.GetDataBase(L3EditBox);
+            ThisData.Anchors.Tigle.L4 = DFM.GetDataBase(L4EditBox);
 
-            ThisData.Plates.Down.diameter_d0 = (double)DFM.GetDataBase(d0EditBox);
-            ThisData.Anchors.AnchorPlate.length = (double)DFM.GetDataBase(lpEditBox);
-            ThisData.Anchors.AnchorPlate.width = (double)DFM.GetDataBase(bpEditBox);
-            ThisData.Anchors.AnchorPlate.thick = (double)DFM.GetDataBase(tpEditBox);
-            ThisData.Anchors.Washer.length = (double)DFM.GetDataBase(lppEditBox);
-            ThisData.Anchors.Washer.width = (double)DFM.GetDataBase(bppEditBox);
-            ThisData.Anchors.Washer.thick = (double)DFM.GetDataBase(tppEditBox);
+            ThisData.Plates.Down.diameter_d0 = DFM.GetDataBase(d0EditBox);
+            ThisData.Anchors.AnchorPlate.length = DFM.GetDataBase(lpEditBox);
+            ThisData.Anchors.AnchorPlate.width = DFM.GetDataBase(bpEditBox);
+            ThisData.Anchors.AnchorPlate.thick = DFM.GetDataBase(tpEditBox);
+            ThisData.Anchors.Washer.length = DFM.GetDataBase(lppEditBox);
+            ThisData.Anchors.Washer.width = DFM.GetDataBase(bppEditBox);
+            ThisData.Anchors.Washer.thick = DFM.GetDataBase(tppEditBox);
 
             // A material is written back only when one was already stored. An empty stored name
             // stays empty whatever the combo shows.
@@ -473,7 +473,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             }
             else
             {
-                ThisData.Anchors.Bolts.spacingV = (double)DFM.GetDataBase(eVEditBox);
+                ThisData.Anchors.Bolts.spacingV = DFM.GetDataBase(eVEditBox);
             }
 
             // The pinned 514/515 details take the horizontal spacing from mEditBox, and eHEditBox
@@ -483,7 +483,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                  ThisData.Global.code == ColumnBaseCodes.DETAILS_514_PinRaisedPlate))
             {
                 // Указатели на PIN Detail
-                ThisData.Anchors.Bolts.spacingH = (double)DFM.GetDataBase(mEditBox);
+                ThisData.Anchors.Bolts.spacingH = DFM.GetDataBase(mEditBox);
             }
             else if (KOTVENI_ROZTECI)
             {
@@ -492,7 +492,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             }
             else
             {
-                ThisData.Anchors.Bolts.spacingH = (double)DFM.GetDataBase(eHEditBox);
+                ThisData.Anchors.Bolts.spacingH = DFM.GetDataBase(eHEditBox);
             }
 
             // This runs after the spacing reads above and overrides them for these pinned details
@@ -510,18 +510,18 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                 ThisData.Anchors.Bolts.spacingH = ThisData.Column.Dimens.h / 2;
             }
 
-            ThisData.Anchors.Tigle.L1 = (double)DFM.GetDataBase(L1EditBox);
-            ThisData.Anchors.Tigle.L2 = (double)DFM.GetDataBase(L2EditBox);
-            ThisData.Anchors.Tigle.L3 = (double)DFM.GetDataBase(L3EditBox);
-            ThisData.Anchors.Tigle.L4 = (double)DFM.GetDataBase(L4EditBox);
+            ThisData.Anchors.Tigle.L1 = DFM.GetDataBase(L1EditBox);
+            ThisData.Anchors.Tigle.L2 = DFM.GetDataBase(L2EditBox);
+            ThisData.Anchors.Tigle.L3 = DFM.GetDataBase(L3EditBox);
+            ThisData.Anchors.Tigle.L4 = DFM.GetDataBase(L4EditBox);
 
-            ThisData.Plates.Down.diameter_d0 = (double)DFM.GetDataBase(d0EditBox);
-            ThisData.Anchors.AnchorPlate.length = (double)DFM.GetDataBase(lpEditBox);
-            ThisData.Anchors.AnchorPlate.width = (double)DFM.GetDataBase(bpEditBox);
-            ThisData.Anchors.AnchorPlate.thick = (double)DFM.GetDataBase(tpEditBox);
-            ThisData.Anchors.Washer.length = (double)DFM.GetDataBase(lppEditBox);
-            ThisData.Anchors.Washer.width = (double)DFM.GetDataBase(bppEditBox);
-            ThisData.Anchors.Washer.thick = (double)DFM.GetDataBase(tppEditBox);
+            ThisData.Plates.Down.diameter_d0 = DFM.GetDataBase(d0EditBox);
+            ThisData.Anchors.AnchorPlate.length = DFM.GetDataBase(lpEditBox);
+            ThisData.Anchors.AnchorPlate.width = DFM.GetDataBase(bpEditBox);
+            ThisData.Anchors.AnchorPlate.thick = DFM.GetDataBase(tpEditBox);
+            ThisData.Anchors.Washer.length = DFM.GetDataBase(lppEditBox);
+            ThisData.Anchors.Washer.width = DFM.GetDataBase(bppEditBox);
+            ThisData.Anchors.Washer.thick = DFM.GetDataBase(tppEditBox);
 
             if (ThisData.Anchors.AnchorPlate.materialName.Length > 0 && comboBox1.SelectedItem != null)
             {

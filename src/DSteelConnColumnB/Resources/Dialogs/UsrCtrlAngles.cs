@@ -202,7 +202,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
          this.DFM.SetDataBase(this.ehEditBox, base.ThisData.Angles.a);
          this.DFM.SetDataBase(this.pEditBox, base.ThisData.Angles.e);
 
-         Extension extension = (Extension)base.ThisExtension;
+         Extension extension = base.ThisExtension;
          // The column profile is read from the joint only in the Robot context with a pinned
          // joint; otherwise the view keeps only its layout.
          if (base.ThisMainExtension.IsRobotContext && extension.RobotFactory.JointType == RobotColumnBFactory.ColumnBTypes.Pinned)
@@ -215,10 +215,10 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
 
       protected override void SetData_Common()
       {
-         base.ThisData.Angles.l = (double)this.DFM.GetDataBase(this.laEditBox);
+         base.ThisData.Angles.l = this.DFM.GetDataBase(this.laEditBox);
          base.ThisData.Angles.n = (int)this.DFM.GetDataBase(this.nbEditBox);
-         base.ThisData.Angles.a = (double)this.DFM.GetDataBase(this.ehEditBox);
-         base.ThisData.Angles.e = (double)this.DFM.GetDataBase(this.pEditBox);
+         base.ThisData.Angles.a = this.DFM.GetDataBase(this.ehEditBox);
+         base.ThisData.Angles.e = this.DFM.GetDataBase(this.pEditBox);
 
          // A null selection (an empty list) leaves the previously stored grade unchanged.
          if (this.GradeComboBox.SelectedItem != null)

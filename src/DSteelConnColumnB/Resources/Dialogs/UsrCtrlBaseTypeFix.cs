@@ -139,8 +139,8 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             ThisData.BaseStiffTypes.stiffType = BaseStiffTypesParams.StiffTypes.none;
 
             FitLayouts();
-            ((Extension)ThisExtension).CtrlWelds.OnStiffTypeChanged();
-            ((Extension)ThisExtension).CtrlAnchorage.RefreshControls();
+            ThisExtension.CtrlWelds.OnStiffTypeChanged();
+            ThisExtension.CtrlAnchorage.RefreshControls();
 
         }
 
@@ -156,9 +156,9 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             }
 
             FitLayouts();
-            ((Extension)ThisExtension).CtrlStiffeners.SetDialog();
-            ((Extension)ThisExtension).CtrlWelds.OnStiffTypeChanged();
-            ((Extension)ThisExtension).CtrlAnchorage.RefreshControls();
+            ThisExtension.CtrlStiffeners.SetDialog();
+            ThisExtension.CtrlWelds.OnStiffTypeChanged();
+            ThisExtension.CtrlAnchorage.RefreshControls();
         }
 
         private void StiffenersWithPlateRadioButton_CheckedChanged(object sender, EventArgs e)
@@ -168,9 +168,9 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             ThisData.BaseStiffTypes.stiffType = BaseStiffTypesParams.StiffTypes.trapezoid;
 
             FitLayouts();
-            ((Extension)ThisExtension).CtrlStiffeners.SetDialog();
-            ((Extension)ThisExtension).CtrlWelds.OnStiffTypeChanged();
-            ((Extension)ThisExtension).CtrlAnchorage.RefreshControls();
+            ThisExtension.CtrlStiffeners.SetDialog();
+            ThisExtension.CtrlWelds.OnStiffTypeChanged();
+            ThisExtension.CtrlAnchorage.RefreshControls();
         }
 
         private void StiffenersWithPlateUpCheckBox_CheckedChanged(object sender, EventArgs e)
@@ -193,9 +193,9 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             // This is raised directly rather than through FitLayouts, because simple and complex
             // both keep the Stiffeners page visible.
             ProperLayoutChanged!();
-            ((Extension)ThisExtension).CtrlStiffeners.SetDialog();
-            ((Extension)ThisExtension).CtrlWelds.OnStiffTypeChanged();
-            ((Extension)ThisExtension).CtrlAnchorage.RefreshControls();
+            ThisExtension.CtrlStiffeners.SetDialog();
+            ThisExtension.CtrlWelds.OnStiffTypeChanged();
+            ThisExtension.CtrlAnchorage.RefreshControls();
         }
 
         #region Other_Methods

@@ -440,8 +440,8 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             // are refreshed, so they read the new stiffener type.
             ThisData.BaseStiffTypes.stiffType = Data.BaseStiffTypesParams.StiffTypes.none;
             FitLayouts();
-            ((Extension)ThisExtension).CtrlWelds.OnStiffTypeChanged();
-            ((Extension)ThisExtension).CtrlAnchorage.RefreshControls();
+            ThisExtension.CtrlWelds.OnStiffTypeChanged();
+            ThisExtension.CtrlAnchorage.RefreshControls();
         }
 
         private void SimpleStiffenersRadioButton_CheckedChanged(object sender, EventArgs e)
@@ -449,9 +449,9 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             if (((RadioButton)sender).Checked == false) return;
             ThisData.BaseStiffTypes.stiffType = Data.BaseStiffTypesParams.StiffTypes.simple;
             FitLayouts();
-            ((Extension)ThisExtension).CtrlStiffeners.SetDialog();
-            ((Extension)ThisExtension).CtrlWelds.OnStiffTypeChanged();
-            ((Extension)ThisExtension).CtrlAnchorage.RefreshControls();
+            ThisExtension.CtrlStiffeners.SetDialog();
+            ThisExtension.CtrlWelds.OnStiffTypeChanged();
+            ThisExtension.CtrlAnchorage.RefreshControls();
         }
 
         private void StiffenersWithPlateRadioButton_CheckedChanged(object sender, EventArgs e)
@@ -459,9 +459,9 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             if (((RadioButton)sender).Checked == false) return;
             ThisData.BaseStiffTypes.stiffType = Data.BaseStiffTypesParams.StiffTypes.trapezoid;
             FitLayouts();
-            ((Extension)ThisExtension).CtrlStiffeners.SetDialog();
-            ((Extension)ThisExtension).CtrlWelds.OnStiffTypeChanged();
-            ((Extension)ThisExtension).CtrlAnchorage.RefreshControls();
+            ThisExtension.CtrlStiffeners.SetDialog();
+            ThisExtension.CtrlWelds.OnStiffTypeChanged();
+            ThisExtension.CtrlAnchorage.RefreshControls();
         }
 
         private void WeldsRadioButton_CheckedChanged(object sender, EventArgs e)
@@ -471,9 +471,9 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             FitLayouts();
             // Welds re-enable the stiffener group that angles disabled.
             ShowProperControls();
-            ((Extension)ThisExtension).CtrlStiffeners.SetDialog();
-            ((Extension)ThisExtension).CtrlWelds.OnStiffTypeChanged();
-            ((Extension)ThisExtension).CtrlAnchorage.RefreshControls();
+            ThisExtension.CtrlStiffeners.SetDialog();
+            ThisExtension.CtrlWelds.OnStiffTypeChanged();
+            ThisExtension.CtrlAnchorage.RefreshControls();
         }
 
         private void AnglesRadioButton_CheckedChanged(object sender, EventArgs e)
@@ -483,8 +483,8 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             if (ThisData.BaseStiffTypes.stiffType == Data.BaseStiffTypesParams.StiffTypes.none)
             {
                 FitLayouts();
-                ((Extension)ThisExtension).CtrlWelds.OnStiffTypeChanged();
-                ((Extension)ThisExtension).CtrlAnchorage.RefreshControls();
+                ThisExtension.CtrlWelds.OnStiffTypeChanged();
+                ThisExtension.CtrlAnchorage.RefreshControls();
             }
             else
             {

@@ -20,7 +20,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             this.InitializeComponent();
             this.m_Data = ((Extension)this.ThisExtension).ThisData;
             Autodesk.REX.Framework.EUnitType uEUnitType = Autodesk.REX.Framework.EUnitType.Other_Coefficient;
-            this.m_dfm = ((REXExtension)((Extension)this.ThisExtension)).DFM;
+            this.m_dfm = ((Extension)this.ThisExtension).DFM;
             // Registering both boxes with the DFM is what lets SetDataBase and GetDataBase move
             // their values through unit conversion. It must happen before any SetDialog or SetData
             // call.
@@ -30,7 +30,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
 
         public void SetLayout()
         {
-            ((Control)this.CoeffPunchingGroupBox).Enabled = this.m_Data.Global.code == Data.Code.CM_66;
+            this.CoeffPunchingGroupBox.Enabled = this.m_Data.Global.code == Data.Code.CM_66;
         }
 
         public void SetDialog()

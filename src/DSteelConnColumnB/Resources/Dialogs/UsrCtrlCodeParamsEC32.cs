@@ -142,7 +142,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         protected override void SetDialog_Robot()
         {
             SetDialog_Common();
-            RobotOM.IRJointConnectionInfo jointInfo = ((Extension)ThisExtension).RobotFactory.JointInfo;
+            RobotOM.IRJointConnectionInfo jointInfo = ThisExtension.RobotFactory.JointInfo;
             // Length can be edited only when Robot supplies joint info defined as a column;
             // missing joint info locks it.
             LcEditBox.Enabled = (jointInfo != null) && (jointInfo.DefType == RobotOM.IRJointConnectionDefType.I_RJCDT_COLUMN);

@@ -105,7 +105,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                     // is read.
                     if (base.ThisData.Global.code == ECode.Simpson_B_CM66 || base.ThisData.Global.code == ECode.Robot)
                     {
-                        if (((Extension)base.ThisExtension).RobotFactory.JointType == RobotColumnBFactory.ColumnBTypes.Pinned)
+                        if (base.ThisExtension.RobotFactory.JointType == RobotColumnBFactory.ColumnBTypes.Pinned)
                         {
                             pictureBox.Image = Resources.BMP_Column_CM66_LRdiag;
                             return;
@@ -274,12 +274,12 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
                 // handlers are attached only once no matter how often the layout is set.
                 if (m_UsrCtrlBaseTypePinn == null)
                 {
-                    m_UsrCtrlBaseTypePinn = new UsrCtrlBaseTypePinn((Common.REXExtension)base.ThisExtension);
+                    m_UsrCtrlBaseTypePinn = new UsrCtrlBaseTypePinn(base.ThisExtension);
                     m_UsrCtrlBaseTypePinn.Location = new System.Drawing.Point(0, 0);
                     // The handlers run in the order they are added: the picture first, then the
                     // plates control, then the enabled state of the edit boxes.
                     m_UsrCtrlBaseTypePinn.ProperLayoutChanged += this.OnProperPictureChange;
-                    m_UsrCtrlBaseTypePinn.ProperLayoutChanged += ((Extension)base.ThisExtension).CtrlPlates.OnProperLayoutChange;
+                    m_UsrCtrlBaseTypePinn.ProperLayoutChanged += base.ThisExtension.CtrlPlates.OnProperLayoutChange;
                     m_UsrCtrlBaseTypePinn.ProperLayoutChanged += this.OnShowProperControls;
                 }
 
@@ -290,10 +290,10 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             {
                 if (m_UsrCtrlBaseTypeFix == null)
                 {
-                    m_UsrCtrlBaseTypeFix = new UsrCtrlBaseTypeFix((Common.REXExtension)base.ThisExtension);
+                    m_UsrCtrlBaseTypeFix = new UsrCtrlBaseTypeFix(base.ThisExtension);
                     m_UsrCtrlBaseTypeFix.Location = new System.Drawing.Point(0, 0);                    
                     m_UsrCtrlBaseTypeFix.ProperLayoutChanged += this.OnProperPictureChange;
-                    m_UsrCtrlBaseTypeFix.ProperLayoutChanged += ((Extension)base.ThisExtension).CtrlPlates.OnProperLayoutChange;
+                    m_UsrCtrlBaseTypeFix.ProperLayoutChanged += base.ThisExtension.CtrlPlates.OnProperLayoutChange;
                     m_UsrCtrlBaseTypeFix.ProperLayoutChanged += this.OnShowProperControls;
                 }
 
@@ -302,7 +302,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             }
 
 
-            REXTools.UpdateUnitName((Common.REXExtension)base.ThisExtension, this);
+            REXTools.UpdateUnitName(base.ThisExtension, this);
 
             EUnitType unitObjetc = EUnitType.UT_Edit_LENGTH;
 
@@ -343,7 +343,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
 
         public void SetDialogFromCtrlRobotElem()
         {
-            ((Extension)this.ThisExtension).CtrlAnchorage.Set_m(this.ThisData.Column.Dimens.h / 2);
+            this.ThisExtension.CtrlAnchorage.Set_m(this.ThisData.Column.Dimens.h / 2);
             base.SetDialog();
         }
 
@@ -371,16 +371,16 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
             // The element selector is filled only when running inside Robot.
             if (ThisMainExtension.IsRobotContext)
             {
-                m_CtrlRobotElem.SetDialog(((Extension)this.ThisExtension).RobotFactory.Column, ((Extension)this.ThisExtension).RobotFactory.JointInfo);
+                m_CtrlRobotElem.SetDialog(this.ThisExtension.RobotFactory.Column, this.ThisExtension.RobotFactory.JointInfo);
             }
 
 
-            ((Extension)this.ThisExtension).CtrlStiffeners.OnChangeProfile();
-            ((Extension)this.ThisExtension).CtrlAnchorage.RefreshControls();
+            this.ThisExtension.CtrlStiffeners.OnChangeProfile();
+            this.ThisExtension.CtrlAnchorage.RefreshControls();
 
             // The sub-panel for the current joint type is created in SetLayout_Common, so the
             // layout must be set before this runs or the field is still null.
-            if (((Extension)this.ThisExtension).RobotFactory.JointType == RobotColumnBFactory.ColumnBTypes.Pinned)
+            if (this.ThisExtension.RobotFactory.JointType == RobotColumnBFactory.ColumnBTypes.Pinned)
             {
                 m_UsrCtrlBaseTypePinn.ShowProperControls();
                 m_UsrCtrlBaseTypePinn.SetDialog();
@@ -491,7 +491,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
         {
             if (query == queryIsColumnPinned)
             {
-                return ((Extension)this.ThisExtension).RobotFactory.JointType == RobotColumnBFactory.ColumnBTypes.Pinned;
+                return this.ThisExtension.RobotFactory.JointType == RobotColumnBFactory.ColumnBTypes.Pinned;
             }
             return null;
         }

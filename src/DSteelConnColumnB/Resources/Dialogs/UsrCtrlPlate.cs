@@ -550,7 +550,7 @@ internal class UsrCtrlPlate : UserControlBaseClass
             // The bearing plate takes the bearing's name, which was just set to the same
             // selection.
             ThisData.Bearing.Plate.materialName = ThisData.Bearing.materialName;
-            ((Extension)ThisExtension).CtrlBearning.MaterialsSelect();
+            ThisExtension.CtrlBearning.MaterialsSelect();
         }
     }
 

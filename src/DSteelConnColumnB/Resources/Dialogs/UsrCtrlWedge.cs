@@ -125,7 +125,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
       SetDialog_Common();
       // The Robot factory supplies both the wedge profile and the joint information for the
       // profile control.
-      RobotColumnBFactory RbtFact = ((Extension)ThisExtension).RobotFactory;
+      RobotColumnBFactory RbtFact = ThisExtension.RobotFactory;
       this.usrCtrlProfile.SetDialog(RbtFact.WedgeProfile, RbtFact.JointInfo);
       switch (ThisData.Wedge.type)
       {
@@ -250,7 +250,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
     }
     private void OnRobotProfileChanged()
     {
-      usrCtrlProfile.sectionButton.Text = ((Extension)ThisExtension).RobotFactory.WedgeProfile.Section;
+      usrCtrlProfile.sectionButton.Text = ThisExtension.RobotFactory.WedgeProfile.Section;
     }
     private void TypeComboBoxImage_SelectedIndexChanged(object sender, EventArgs e)
     {
@@ -277,7 +277,7 @@ namespace REX.DSteelConnColumnB.Resources.Dialogs
       }
       // Control states are refreshed before the welds panel is told, so it sees the new type.
       EnableControls();
-      ((Extension)ThisExtension).CtrlWelds.OnWedgeTypeChanged();
+      ThisExtension.CtrlWelds.OnWedgeTypeChanged();
     }
     private void ComboInitialize()
     {
