@@ -527,7 +527,7 @@ namespace REX.DSteelConnSplice
 		private bool ReadData()
 		{
 			Extension tExt = (Extension)base.ThisExtension;
-			Data tData = (Data)tExt.ThisData;
+			Data tData = tExt.ThisData;
 
 			if (m_JointSplice == null) return false;
 
@@ -560,7 +560,7 @@ namespace REX.DSteelConnSplice
 		private bool WriteData(bool on_run)
 		{
 			Extension tExt = (Extension)base.ThisExtension;
-			Data tData = (Data)tExt.ThisData;
+			Data tData = tExt.ThisData;
 
 			if (m_JointSplice == null) return false;
 

@@ -66,9 +66,9 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
 
       EUnitType unityType = EUnitType.UT_Section_Dim;
       int decPlaces = 1;
-      itemData = (IUnitObject)s1EditBox;
+      itemData = s1EditBox;
       DFM.AddUnitObject((Control)itemData, unityType, decPlaces);
-      itemData = (IUnitObject)s2EditBox;
+      itemData = s2EditBox;
       DFM.AddUnitObject((Control)itemData, unityType, decPlaces);
 
       // slika priključka
@@ -570,11 +570,11 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
 
       controlPrimaryBar.SetDialog(factory.JointSplice.PrimaryProfile, factory.JointInfo);
       if(ThisData.General.isFromStructure)
-        controlPrimaryBar.SetSecondProfile(ThisData.SecondaryBar.Section, factory.JointSplice.SecondaryProfile, factory.m_RobotApp, ((REXExtension)ThisExtension).Units);
+        controlPrimaryBar.SetSecondProfile(ThisData.SecondaryBar.Section, factory.JointSplice.SecondaryProfile, factory.m_RobotApp, ThisExtension.Units);
 
       controlSecondaryBar.SetDialog(factory.JointSplice.SecondaryProfile, factory.JointInfo);
       if (ThisData.General.isFromStructure)
-        controlSecondaryBar.SetSecondProfile(ThisData.PrimaryBar.Section, factory.JointSplice.PrimaryProfile, factory.m_RobotApp, ((REXExtension)ThisExtension).Units);
+        controlSecondaryBar.SetSecondProfile(ThisData.PrimaryBar.Section, factory.JointSplice.PrimaryProfile, factory.m_RobotApp, ThisExtension.Units);
 
       controlPrimaryBar.usrCtrlProfileLabels.materialCombo.SelectedIndexChanged += primaryMaterialCombo_SelectedIndexChanged;
       controlSecondaryBar.usrCtrlProfileLabels.materialCombo.SelectedIndexChanged += secondaryMaterialCombo_SelectedIndexChanged;
@@ -611,7 +611,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
       primaryUpperFlangeJointTypeComboBox.Items.AddRange(items);
       primaryUpperFlangeJointTypeComboBox.SelectedIndex = -1;
 
-      REXTools.UpdateUnitName((REXExtension)ThisExtension, this);
+      REXTools.UpdateUnitName(ThisExtension, this);
       onSetFlag = false;
     }
 

@@ -84,10 +84,10 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
 			externalPlateParametersControl.SetData_Common();
 			// Both plate panels store their values first. Only then is the lower flange tab
 			// refilled from the upper plate types, so it mirrors this tab.
-			if(((Extension)base.ThisExtension).ControlGeom.Symmetrical())
+			if(base.ThisExtension.ControlGeom.Symmetrical())
 			{
-				((Extension)base.ThisExtension).ControlLowerFlangePlates.SetDialog_Common(PlateType.UpperFlangeInternal);
-				((Extension)base.ThisExtension).ControlLowerFlangePlates.SetDialog_Common(PlateType.UpperFlangeExternal);
+				base.ThisExtension.ControlLowerFlangePlates.SetDialog_Common(PlateType.UpperFlangeInternal);
+				base.ThisExtension.ControlLowerFlangePlates.SetDialog_Common(PlateType.UpperFlangeExternal);
 			}
 		}
 

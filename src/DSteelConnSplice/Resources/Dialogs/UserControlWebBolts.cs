@@ -74,7 +74,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
 		/// </summary>
 		private void ControlParamsChanged()
 		{
-			if(((Extension)base.ThisExtension).ControlGeom.Symmetrical())
+			if(base.ThisExtension.ControlGeom.Symmetrical())
 			{
 				// The right panel's values are stored as the left bolt set, then the left panel
 				// reloads them. Enabling is re-applied afterwards with the same rule as the
@@ -100,7 +100,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
 			// With a symmetrical joint the left panel's own entries are not saved, and the right
 			// panel's values are written as the left set instead. The right set is stored last in
 			// both cases.
-			if(!((Extension)base.ThisExtension).ControlGeom.Symmetrical())
+			if(!base.ThisExtension.ControlGeom.Symmetrical())
 			{
 				leftBoltsParametersControl.SetData_Common();
 			}

@@ -109,7 +109,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
             // Beams also span the gap between bar edges, e.g. 100 + 100 + 10 = 210.
             if(this.ThisData.General.subType == Data.GeneralParams.SubType.beam2beam) 
             {
-                length += ((Extension)this.ThisExtension).ControlGeom.GetDistanceBetweenBarsEdge();
+                length += this.ThisExtension.ControlGeom.GetDistanceBetweenBarsEdge();
             }
 
             this.DFM.SetDataBase(this.lengthEditBox, length);
@@ -222,7 +222,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
         /// </summary>
         protected override void SetData_Common()
         {
-            REX.Common.REXDFM DFM = ((REX.Common.REXExtension)this.ThisExtension).DFM;
+            REX.Common.REXDFM DFM = this.ThisExtension.DFM;
 
             this.ThisData.Plates[0].oneSided = this.oneSidedCheckBox.Checked;
             this.ThisData.Plates[0].center = this.centerCheckBox.Checked;
@@ -266,7 +266,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
         protected override void SetLayout_Common()
         {
             this.onSetFlag = true;
-            REX.Common.Engine.Controls.REXTools.UpdateUnitName((REX.Common.REXExtension)this.ThisExtension, this);
+            REX.Common.Engine.Controls.REXTools.UpdateUnitName(this.ThisExtension, this);
             // The selection starts at the first material whenever the list is not empty.
             this.materialComboBox.Items.AddRange(this.ThisData.availableMaterials);
 
@@ -281,7 +281,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
         {
             // Symmetrical geometry always forces centring, and EnableControls then locks the check
             // box.
-            if(((Extension)this.ThisExtension).ControlGeom.Symmetrical() &&  !this.centerCheckBox.Checked)
+            if(this.ThisExtension.ControlGeom.Symmetrical() &&  !this.centerCheckBox.Checked)
             {
                 this.centerCheckBox.Checked = true;
             }
@@ -290,7 +290,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
         }
         private void EnableControls()
         {
-            this.centerCheckBox.Enabled = !((Extension)this.ThisExtension).ControlGeom.Symmetrical();
+            this.centerCheckBox.Enabled = !this.ThisExtension.ControlGeom.Symmetrical();
             this.materialComboBox.Enabled = !this.connImage.Params.SameMaterials;
 
             // When centred, the length is the input and the distances are derived from it.
@@ -325,7 +325,7 @@ namespace REX.DSteelConnSplice.Resources.Dialogs
 
             if(this.ThisData.General.subType == Data.GeneralParams.SubType.beam2beam)
             {
-                newDistance = (length - ((Extension)this.ThisExtension).ControlGeom.GetDistanceBetweenBarsEdge()) / 2.0;
+                newDistance = (length - this.ThisExtension.ControlGeom.GetDistanceBetweenBarsEdge()) / 2.0;
             }
             else
             {
