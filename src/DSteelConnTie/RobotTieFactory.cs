@@ -613,7 +613,7 @@ namespace REX.DSteelConnTie
         public void LocateComponent()
         {
             RobotLayout.DialogLocation(m_RobotApp, ref ThisData.Location, false);
-            ((Form)ThisMainExtension.GetForm()).Location = new Point(ThisData.Location.X, ThisData.Location.Y);
+            ThisMainExtension.GetForm().Location = new Point(ThisData.Location.X, ThisData.Location.Y);
         }
 
         public override void LoadDB()
@@ -786,7 +786,7 @@ namespace REX.DSteelConnTie
 
                 else if (ThisApplication.Context2.Product.Type == Autodesk.REX.Framework.REXInterfaceType.k_INTERFACE_TYPE_ROBOT)
                 {
-                    if (((REX.Common.REXExtension)ThisMainExtension).ExtensionContext.Control.RunContext == "")
+                    if (ThisMainExtension.ExtensionContext.Control.RunContext == "")
                         return true;
                     else
                         return false;

@@ -117,7 +117,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             this.connectionCategoryComboBox.Items.Clear();
             // The list is refilled with all three categories on every call, so RemoveAt(2) below
             // always removes "F".
-            this.connectionCategoryComboBox.Items.AddRange((object[])this.availableConnectionCategories);
+            this.connectionCategoryComboBox.Items.AddRange(this.availableConnectionCategories);
             // Code_508 uses the a-style symbols. Other codes use the e/p symbols.
             if (thisData.code == REX.Common.Steel.Connections.JointCodeNumber.Code508)
             {
@@ -517,7 +517,7 @@ namespace REX.DSteelConnTie.Resources.Dialogs
         {
             this.onSetFlag = true;
             Data data = ((Extension)this.ThisExtension).ThisData;
-            REXDFM dfm = (REXDFM)((REXExtension)this.ThisExtension).DFM;
+            REXDFM dfm = this.ThisExtension.DFM;
             this.plates = ((Extension)this.ThisExtension).ThisData.Plates;
             dfm.SetDataBase((IUnitObject)this.nhEditBox, (double)data.Bolts.horizontalNumber);
             // Max checks are switched off before stored values are written back, so a value is not
@@ -607,19 +607,19 @@ namespace REX.DSteelConnTie.Resources.Dialogs
         {
             this.onSetFlag = true;
             // Unit names are updated while onSetFlag is set, so no handler recalculates.
-            REXTools.UpdateUnitName((REXExtension)this.ThisExtension, (UserControl)this);
+            REXTools.UpdateUnitName(this.ThisExtension, this);
             Data thisData = ((Extension)this.ThisExtension).ThisData;
             Data.BoltsParams bolts = thisData.Bolts;
             // A list is added only when its first entry is not null.
             if (bolts.cls != null && bolts.cls.Length != 0 && bolts.cls[0] != null)
-                this.classComboBox.Items.AddRange((object[])bolts.cls);
+                this.classComboBox.Items.AddRange(bolts.cls);
             if (this.classComboBox.Items.Count > 0)
                 this.classComboBox.SelectedIndex = 0;
             if (bolts.diam != null && bolts.diam.Length != 0 && bolts.diam[0] != null)
-                this.diameterComboBox.Items.AddRange((object[])bolts.diam);
+                this.diameterComboBox.Items.AddRange(bolts.diam);
             if (this.diameterComboBox.Items.Count > 0)
                 this.diameterComboBox.SelectedIndex = 0;
-            this.connectionCategoryComboBox.Items.AddRange((object[])this.availableConnectionCategories);
+            this.connectionCategoryComboBox.Items.AddRange(this.availableConnectionCategories);
             // Category F is offered only for Code_508.
             if (thisData.code != REX.Common.Steel.Connections.JointCodeNumber.Code508)
                 this.connectionCategoryComboBox.Items.RemoveAt(2);

@@ -72,7 +72,7 @@ internal class UserControlCodeParams : UserControlBaseClass
 
 	protected override void SetData_Common()
 	{
-		REXDFM dFM = ((REXExtension)base.ThisExtension).DFM;
+		REXDFM dFM = base.ThisExtension.DFM;
 		base.ThisData.Bolts.mi = dFM.GetDataBase(miEditBox);
 		base.ThisData.Bolts.ks = dFM.GetDataBase(ksEditBox);
 		base.ThisData.Geometry.varyingLoads = varyingLoadsCheckBox.Checked;
@@ -128,7 +128,7 @@ internal class UserControlCodeParams : UserControlBaseClass
 
 	protected override void SetLayout_Common()
 	{
-		REXTools.UpdateUnitName((REXExtension)base.ThisExtension, this);
+		REXTools.UpdateUnitName(base.ThisExtension, this);
 		connectionCategoryComboBox.Items.AddRange(availableConnectionCategories);
 		if (connectionCategoryComboBox.Items.Count > 0)
 		{

@@ -115,7 +115,7 @@ internal class UserControlConnectors : UserControlBaseClass
 	{
 		boltsParametersControl.SetData_Common();
 		REXDFM dFM = base.ThisExtension.DFM;
-		Data thisData = ((Extension)base.ThisExtension).ThisData;
+		Data thisData = base.ThisExtension.ThisData;
 		thisData.Welds.a_w = dFM.GetDataBase(awEditBox);
 		thisData.Welds.a_s = dFM.GetDataBase(asEditBox);
 		// Any other text, including an empty one when nothing is selected, stores Butt.
@@ -140,8 +140,8 @@ internal class UserControlConnectors : UserControlBaseClass
 	protected override void SetDialog_Common()
 	{
 		boltsParametersControl.SetDialog_Common();
-		Data thisData = ((Extension)base.ThisExtension).ThisData;
-		REXDFM dFM = ((REXExtension)base.ThisExtension).DFM;
+		Data thisData = base.ThisExtension.ThisData;
+		REXDFM dFM = base.ThisExtension.DFM;
 		dFM.SetDataBase(awEditBox, thisData.Welds.a_w);
 		dFM.SetDataBase(asEditBox, thisData.Welds.a_s);
 		string weldType = "";
