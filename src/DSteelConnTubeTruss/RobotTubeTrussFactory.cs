@@ -645,7 +645,7 @@ namespace REX.DSteelConnTubeTruss
 			RobotDataManagers.LoadSteelMaterials(ref data.global.availableMaterials, m_RobotApp);
 			// The chord section is read at the joint's node together with its definition type,
 			// unlike posts and diagonals, which are looked up by section and material name.
-			RobotDataManagers.ReadSectionData(m_JointInfo.Node, m_JointTube.Flange.Profile, ref data.flange.section, m_RobotApp, (REXUnits)ThisExtension.Units, m_JointInfo.DefType);
+			RobotDataManagers.ReadSectionData(m_JointInfo.Node, m_JointTube.Flange.Profile, ref data.flange.section, m_RobotApp, ThisExtension.Units, m_JointInfo.DefType);
 
 			#region [ Correct chord section orientation]
 
