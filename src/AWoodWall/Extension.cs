@@ -190,8 +190,8 @@ namespace REX.AWoodWall
                 // This is the category key passed to SetCategories together with the XML path.
                 string cGUID = "awoodwall";
 
-                ((REXExtensionObject)this.System).ThisContext.Engine.Units.CategoryEventHandler += new Autodesk.REX.Framework.REXUnitsCategorySettingsHandler(this.Units_CategoryEventHandler);
-                ((REXExtensionObject)this.System).ThisContext.Engine.Units.SetCategories(cDLLPath, cGUID);
+                this.System.ThisContext.Engine.Units.CategoryEventHandler += new Autodesk.REX.Framework.REXUnitsCategorySettingsHandler(this.Units_CategoryEventHandler);
+                this.System.ThisContext.Engine.Units.SetCategories(cDLLPath, cGUID);
             }
             catch
             { }
@@ -266,7 +266,7 @@ namespace REX.AWoodWall
             {
                 // Any failure here leaves mode at -1: a missing Objects dictionary, a missing
                 // "Mode" key or a value that is not an int.
-                mode = (int)((Dictionary<string, object>)ThisApplication.Context2.Product.Objects)["Mode"];
+                mode = (int)ThisApplication.Context2.Product.Objects["Mode"];
             }
             catch { }
             if (mode == -1)
@@ -392,7 +392,7 @@ namespace REX.AWoodWall
                 {
                     case "L1":
                         SubGeneral.SetCurrentFloor(_CurrentFloor);
-                        ((Control)SubContainerRef).Controls.Clear();
+                        SubContainerRef.Controls.Clear();
                         SubContainerRef.AddControl(SubGeneral);
                         SubViewControl.ActivateTab(0);
                         SubViewControl.EnableViewerMenuItems(EC5View.ViewerMenuItem.Viewer);
@@ -406,7 +406,7 @@ namespace REX.AWoodWall
 
                     case "L2":
                         SubWallAssembly.SetCurrentFloor(_CurrentFloor);
-                        ((Control)SubContainerRef).Controls.Clear();
+                        SubContainerRef.Controls.Clear();
                         SubContainerRef.AddControl(SubWallAssembly);
                         SubContainerRef.AddControl(SubOpening);
                         SubViewControl.ActivateTab(1);
@@ -421,7 +421,7 @@ namespace REX.AWoodWall
 
                     case "L3":
                         SubWallAssembly.SetCurrentFloor(_CurrentFloor);
-                        ((Control)SubContainerRef).Controls.Clear();
+                        SubContainerRef.Controls.Clear();
                         SubContainerRef.AddControl(SubWallAssembly);
                         SubContainerRef.AddControl(SubPanel);
                         SubViewControl.ActivateTab(1);
@@ -440,7 +440,7 @@ namespace REX.AWoodWall
                         if (CurrentWallAssembly == null)
                             CurrentWallAssembly = _CurrentFloor.WallAssemblies[0];
 
-                        ((Control)SubContainerRef).Controls.Clear();
+                        SubContainerRef.Controls.Clear();
                         SubContainerRef.AddControl(SubWallAssembly);
                         SubContainerRef.AddControl(SubStudSelect);
                         SubContainerRef.AddControl(SubStuds);
@@ -457,7 +457,7 @@ namespace REX.AWoodWall
 
                     case "L5":
                         SubWallAssembly.SetCurrentFloor(_CurrentFloor);
-                        ((Control)SubContainerRef).Controls.Clear();
+                        SubContainerRef.Controls.Clear();
                         SubContainerRef.AddControl(SubWallAssembly);
                         SubContainerRef.AddControl(SubConnection);
                         SubViewControl.ActivateTab(1);
@@ -473,7 +473,7 @@ namespace REX.AWoodWall
 
                     case "L7":
                         SubWallAssembly.SetCurrentFloor(_CurrentFloor);
-                        ((Control)SubContainerRef).Controls.Clear();
+                        SubContainerRef.Controls.Clear();
                         SubContainerRef.AddControl(SubWallAssembly);
                         SubContainerRef.AddControl(SubLoads);
                         SubViewControl.ActivateTab(0);
@@ -485,7 +485,7 @@ namespace REX.AWoodWall
                         break;
 
                     case "L10":
-                        ((Control)SubContainerRef).Controls.Clear();
+                        SubContainerRef.Controls.Clear();
                         SubContainerRef.AddControl(SubEsopTables);
                         SubViewControl.ActivateTab(2);
 
@@ -862,8 +862,8 @@ namespace REX.AWoodWall
 
             // Layout.Current is null-checked here because Open may run before any layout is
             // active.
-            if (((REXExtension)this).Layout.Current != null && ((REXExtension)this).Layout.Current.Name != "L1")
-                ((REXExtension)this).Layout.SelectLayout("L1");
+            if (this.Layout.Current != null && this.Layout.Current.Name != "L1")
+                this.Layout.SelectLayout("L1");
 
             theReader.Close();
             theReader.Dispose(); 
@@ -916,8 +916,8 @@ namespace REX.AWoodWall
                 View.UpdateViewer();
 
                 // This overload assumes a layout is already current, unlike Open(String).
-                if (((REXExtension)this).Layout.Current.Name != "L1")
-                    ((REXExtension)this).Layout.SelectLayout("L1");
+                if (this.Layout.Current.Name != "L1")
+                    this.Layout.SelectLayout("L1");
                 SubGeneral.SetCurrentFloor(CurrentFloor);
                 View.Draw();
             }

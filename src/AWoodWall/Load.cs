@@ -748,7 +748,7 @@ namespace REX.AWoodWall
             for (int i = 0; i <= maxPoints; i++)
             {
                 // Draw the intensity
-                double d = ((double)i) / ((double)maxPoints);
+                double d = i / ((double)maxPoints);
 
                 _LoadPosition.Set(_LoadPoints[1].Position);
                 _LoadPosition.Sub(_LoadPoints[0].Position);

@@ -1014,7 +1014,7 @@ namespace REX.AWoodWall
 			g = g > 255 ? 255 : g;
 			b = b > 255 ? 255 : b;
 
-			output = System.Drawing.Color.FromArgb((int)output.A, r, g, b);
+			output = System.Drawing.Color.FromArgb(output.A, r, g, b);
 		}
 		/// <summary>
 		/// Adds mod, in 0..1 units, to each channel of in1, so 0.1 adds about 25. Values are capped
@@ -1034,7 +1034,7 @@ namespace REX.AWoodWall
 			g = g > 255 ? 255 : g;
 			b = b > 255 ? 255 : b;
 
-			output = System.Drawing.Color.FromArgb((int)output.A, r, g, b);
+			output = System.Drawing.Color.FromArgb(output.A, r, g, b);
 		}
 		public virtual void Dispose()
 		{

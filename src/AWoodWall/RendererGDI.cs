@@ -189,19 +189,19 @@ namespace REX.AWoodWall {
     /// </summary>
     public override void DrawString(string str, int x, int y) {
       _FontColorBrush.Color = _FontColor;
-      _g.DrawString(str, _Font, _FontColorBrush, (float)x, (float)(y));
+      _g.DrawString(str, _Font, _FontColorBrush, x, y);
     }
     public override void DrawString(string str, int x, int y, Color color, bool bold) {
       _FontColorBrush.Color = color;
-      _g.DrawString(str, bold ? _FontBold : _Font, _FontColorBrush, (float)x, (float)(y));
+      _g.DrawString(str, bold ? _FontBold : _Font, _FontColorBrush, x, y);
     }
 
     public override void DrawString(string str, int x, int y, Brush brush) {
-      _g.DrawString(str, _Font, brush, (float)x, (float)(y));
+      _g.DrawString(str, _Font, brush, x, y);
     }
 
     public override void DrawString(string str, int x, int y, Brush brush, System.Drawing.Font font) {
-      _g.DrawString(str, font, brush, (float)x, (float)(y));
+      _g.DrawString(str, font, brush, x, y);
     }
 
     public override void Initialize() {

@@ -103,31 +103,31 @@ namespace REX.AWoodWall.Resources.Dialogs
 
             if (_Extension.CurrentStudsGroup == Strings.Texts.tbStudType1)
             {
-                stud = _Extension.CurrentWallAssembly.Settings.StudSet[0] as Stud;
+                stud = _Extension.CurrentWallAssembly.Settings.StudSet[0];
             }
             else if (_Extension.CurrentStudsGroup == Strings.Texts.tbStudType2)
             {
-                stud = _Extension.CurrentWallAssembly.Settings.StudSet[1] as Stud;
+                stud = _Extension.CurrentWallAssembly.Settings.StudSet[1];
             }
             else if (_Extension.CurrentStudsGroup == Strings.Texts.tbStudType3)
             {
-                stud = _Extension.CurrentWallAssembly.Settings.StudSet[2] as Stud;
+                stud = _Extension.CurrentWallAssembly.Settings.StudSet[2];
             }
             else if (_Extension.CurrentStudsGroup == Strings.Texts.tbStudType4)
             {
-                stud = _Extension.CurrentWallAssembly.Settings.StudSet[3] as Stud;
+                stud = _Extension.CurrentWallAssembly.Settings.StudSet[3];
             }
             else if (_Extension.CurrentStudsGroup == Strings.Texts.tbStudType5)
             {
-                stud = _Extension.CurrentWallAssembly.Settings.StudSet[4] as Stud;
+                stud = _Extension.CurrentWallAssembly.Settings.StudSet[4];
             }
             else if (_Extension.CurrentStudsGroup == Strings.Texts.tbStudType6)
             {
-                stud = _Extension.CurrentWallAssembly.Settings.StudSet[5] as Stud;
+                stud = _Extension.CurrentWallAssembly.Settings.StudSet[5];
             }
             else if (_Extension.CurrentStudsGroup == Strings.Texts.tbStudType7)
             {
-                stud = _Extension.CurrentWallAssembly.Settings.StudSet[6] as Stud;
+                stud = _Extension.CurrentWallAssembly.Settings.StudSet[6];
             }
             return stud;
         }
