@@ -119,18 +119,18 @@ namespace BelnelioRibbon
             // "/resreq " and no resource name.
             switch (resReqId)
             {
-                case (short)0:
+                case 0:
                     break;
-                case (short)1:
+                case 1:
                     resource = "elearn";
                     break;
-                case (short)2:
+                case 2:
                     resource = "createsupport";
                     break;
-                case (short)3:
+                case 3:
                     resource = "viewsupport";
                     break;
-                case (short)4:
+                case 4:
                     resource = "editprofile";
                     break;
             }
