@@ -88,7 +88,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 		{
 			Data data = ((Extension)base.ThisExtension).Data;
 			base.ThisExtension.DFM.SetDataBase("MaxTolerance", data.DirectionTolerance);
-			base.ThisExtension.DFM.SetDataBase("NumOfDivisionPoints", (double)data.NumOfDivisionPoint);
+			base.ThisExtension.DFM.SetDataBase("NumOfDivisionPoints", data.NumOfDivisionPoint);
 		}
 
 		private void AddDataGridViewColumns()
@@ -218,7 +218,7 @@ namespace REX.DM2008MRFVerifications.Resources.Dialogs
 			}
 			else
 			{
-				base.ThisExtension.DFM.SetDataBase("NumOfDivisionPoints", (double)data.NumOfDivisionPoint);
+				base.ThisExtension.DFM.SetDataBase("NumOfDivisionPoints", data.NumOfDivisionPoint);
 			}
 			data.BeamResultsUpdated = false;
 		}
