@@ -791,8 +791,8 @@ namespace DM2008Steel.DM2008GenericBar
             // 1st row
             table.AddRow();
             table.Cell[currentRow, 1].AddText("L");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.barLenght, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Dimensions_Length));
-            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Dimensions_Length));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.barLenght, Autodesk.REX.Framework.EUnitType.Dimensions_Length));
+            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, Autodesk.REX.Framework.EUnitType.Dimensions_Length));
             table.Cell[currentRow, 4].AddText(Texts.Lenght);
             table.Cell[currentRow, 5].AddText("");
             currentRow += 1;
@@ -803,7 +803,7 @@ namespace DM2008Steel.DM2008GenericBar
             // Rows 8, 12 and 14 work the same way.
             table.Cell[currentRow, 1].AddSymbol("b");
             table.Cell[currentRow, 1].AddSubscript("y");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.factorLoy, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.factorLoy, Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText(Texts.Buckling_factor);
             table.Cell[currentRow, 5].AddText("");
@@ -813,7 +813,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("b");
             table.Cell[currentRow, 1].AddSubscript("z");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.factorLoz, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.factorLoz, Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText(Texts.Buckling_factor);
             table.Cell[currentRow, 5].AddText("");
@@ -823,8 +823,8 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddText("N");
             table.Cell[currentRow, 1].AddSubscript("cr,y");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Ncry, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force));
-            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Ncry, Autodesk.REX.Framework.EUnitType.Forces_Force));
+            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, Autodesk.REX.Framework.EUnitType.Forces_Force));
             table.Cell[currentRow, 4].AddText(Texts.Nrcy);
             table.Cell[currentRow, 5].AddText("");
             currentRow += 1;
@@ -833,8 +833,8 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddText("N");
             table.Cell[currentRow, 1].AddSubscript("cr,z");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Ncrz, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force));
-            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Ncrz, Autodesk.REX.Framework.EUnitType.Forces_Force));
+            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, Autodesk.REX.Framework.EUnitType.Forces_Force));
             table.Cell[currentRow, 4].AddText(Texts.Nrcz);
             table.Cell[currentRow, 5].AddText("");
             currentRow += 1;
@@ -843,8 +843,8 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddText("L");
             table.Cell[currentRow, 1].AddSubscript("0,y");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Loy, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Dimensions_Length));
-            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Dimensions_Length));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Loy, Autodesk.REX.Framework.EUnitType.Dimensions_Length));
+            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, Autodesk.REX.Framework.EUnitType.Dimensions_Length));
             table.Cell[currentRow, 4].AddText(Texts.L0y);
             table.Cell[currentRow, 5].AddText("");
             currentRow += 1;
@@ -853,8 +853,8 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddText("L");
             table.Cell[currentRow, 1].AddSubscript("0,z");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Loz, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Dimensions_Length));
-            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Dimensions_Length));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.Loz, Autodesk.REX.Framework.EUnitType.Dimensions_Length));
+            table.Cell[currentRow, 3].AddText(FormatFunctions.GetUnit(rexUnits, Autodesk.REX.Framework.EUnitType.Dimensions_Length));
             table.Cell[currentRow, 4].AddText(Texts.L0z);
             table.Cell[currentRow, 5].AddText("");
             currentRow += 1;
@@ -863,7 +863,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("l");
             table.Cell[currentRow, 1].AddSubscript("y");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.landaY, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.landaY, Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText(Texts.Landa);
             table.Cell[currentRow, 5].AddText("[4.2.46]");
@@ -873,7 +873,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("l");
             table.Cell[currentRow, 1].AddSubscript("z");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.landaZ, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.landaZ, Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText(Texts.Landa);
             table.Cell[currentRow, 5].AddText("[4.2.46]");
@@ -901,7 +901,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("F");
             table.Cell[currentRow, 1].AddSubscript("y");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.fiY, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.fiY, Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText("");
             table.Cell[currentRow, 5].AddText("[4.2.4.1.3.1]");
@@ -911,7 +911,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("F");
             table.Cell[currentRow, 1].AddSubscript("z");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.fiZ, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.fiZ, Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText("");
             table.Cell[currentRow, 5].AddText("[4.2.4.1.3.1]");
@@ -921,7 +921,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("c");
             table.Cell[currentRow, 1].AddSubscript("y");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.chiY, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.chiY, Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText("");
             table.Cell[currentRow, 5].AddText("[4.2.25]");
@@ -931,7 +931,7 @@ namespace DM2008Steel.DM2008GenericBar
             table.AddRow();
             table.Cell[currentRow, 1].AddSymbol("c");
             table.Cell[currentRow, 1].AddSubscript("z");
-            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.chiZ, (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+            table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.chiZ, Autodesk.REX.Framework.EUnitType.Other_Coefficient));
             table.Cell[currentRow, 3].AddText("");
             table.Cell[currentRow, 4].AddText("");
             table.Cell[currentRow, 5].AddText("[4.2.25]");
@@ -1024,13 +1024,13 @@ namespace DM2008Steel.DM2008GenericBar
                 {
                     table.AddRow();
                     table.Cell[currentRow, 1].AddText(item);
-                    table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.omegaForBuckling[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
-                    table.Cell[currentRow, 3].AddText(FormatFunctions.FormatValue(rexUnits, this.NedCompressionList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force, true));
-                    table.Cell[currentRow, 4].AddText(FormatFunctions.FormatValue(rexUnits, this.MedYeqList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
-                    table.Cell[currentRow, 5].AddText(FormatFunctions.FormatValue(rexUnits, this.MedZeqList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
-                    table.Cell[currentRow, 6].AddText(FormatFunctions.FormatValue(rexUnits, this.NbrdYList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force, true));
-                    table.Cell[currentRow, 7].AddText(FormatFunctions.FormatValue(rexUnits, this.NbrdZList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force, true));
-                    table.Cell[currentRow, 8].AddText(FormatFunctions.FormatValue(rexUnits, this.NedMedOnBucklingResistanceRatioList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+                    table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.omegaForBuckling[counter], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+                    table.Cell[currentRow, 3].AddText(FormatFunctions.FormatValue(rexUnits, this.NedCompressionList[counter], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.Cell[currentRow, 4].AddText(FormatFunctions.FormatValue(rexUnits, this.MedYeqList[counter], Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
+                    table.Cell[currentRow, 5].AddText(FormatFunctions.FormatValue(rexUnits, this.MedZeqList[counter], Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
+                    table.Cell[currentRow, 6].AddText(FormatFunctions.FormatValue(rexUnits, this.NbrdYList[counter], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.Cell[currentRow, 7].AddText(FormatFunctions.FormatValue(rexUnits, this.NbrdZList[counter], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.Cell[currentRow, 8].AddText(FormatFunctions.FormatValue(rexUnits, this.NedMedOnBucklingResistanceRatioList[counter], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
 
                     if (!this.reductionForShearActive)
                     {
@@ -1042,7 +1042,7 @@ namespace DM2008Steel.DM2008GenericBar
                         // The shear ratio is taken at the buckling row index, but
                         // MaxVedOnResistanceRatioList gains one entry for every checked
                         // combination.
-                        table.Cell[currentRow, 9].AddText(FormatFunctions.FormatValue(rexUnits, this.MaxVedOnResistanceRatioList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+                        table.Cell[currentRow, 9].AddText(FormatFunctions.FormatValue(rexUnits, this.MaxVedOnResistanceRatioList[counter], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
                         ImagesFunction.AddImageVerified(table.Cell[currentRow, 10], this.bendingBucklingVerified[counter]);
                         currentRow++;
                     }
@@ -1084,11 +1084,11 @@ namespace DM2008Steel.DM2008GenericBar
                 {
                     table.AddRow();
                     table.Cell[currentRow, 1].AddText(item);
-                    table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.omegaForTension[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient));
-                    table.Cell[currentRow, 3].AddText(FormatFunctions.FormatValue(rexUnits, this.NedTensionList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Force, true));
-                    table.Cell[currentRow, 4].AddText(FormatFunctions.FormatValue(rexUnits, this.MedYList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
-                    table.Cell[currentRow, 5].AddText(FormatFunctions.FormatValue(rexUnits, this.MedZList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
-                    table.Cell[currentRow, 6].AddText(FormatFunctions.FormatValue(rexUnits, this.NedMedOnResistanceRatioList[counter], (Autodesk.REX.Framework.EUnitType)Autodesk.REX.Framework.EUnitType.Other_Coefficient)); ;
+                    table.Cell[currentRow, 2].AddText(FormatFunctions.FormatValue(rexUnits, this.omegaForTension[counter], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
+                    table.Cell[currentRow, 3].AddText(FormatFunctions.FormatValue(rexUnits, this.NedTensionList[counter], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
+                    table.Cell[currentRow, 4].AddText(FormatFunctions.FormatValue(rexUnits, this.MedYList[counter], Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
+                    table.Cell[currentRow, 5].AddText(FormatFunctions.FormatValue(rexUnits, this.MedZList[counter], Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
+                    table.Cell[currentRow, 6].AddText(FormatFunctions.FormatValue(rexUnits, this.NedMedOnResistanceRatioList[counter], Autodesk.REX.Framework.EUnitType.Other_Coefficient)); ;
                     ImagesFunction.AddImageVerified(table.Cell[currentRow, 7], this.bendingVerified[counter]);
                     currentRow++;
                     counter++;

@@ -235,7 +235,7 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
             // With numOfPtsDivision = 4 the positions are 0, 0.25, 0.5, 0.75, 1.
             for (int i = 0; i <= numOfPtsDivision; i++)
             {
-                section = 1.0 * (double)i / (double)numOfPtsDivision;
+                section = 1.0 * i / numOfPtsDivision;
                 barForceData = barForceServer.ValueEx(barNumber, caseNumber, componentNumber, section);
                 value = GetAction(barForceData, actionType);
                 if (Math.Abs(value) > Math.Abs(maxValue))
@@ -263,7 +263,7 @@ namespace DM2008Steel.DM2008SLVCombinations.SLV
 
             for (int i = 0; i <= numOfPtsDivision; i++)
             {
-                section = 1.0 * (double)i / (double)numOfPtsDivision;
+                section = 1.0 * i / numOfPtsDivision;
                 barForceData = barForceServer.ValueEx(barNumber, caseNumber, componentNumber, section);
                 value = GetAction(barForceData, ActionType.N);
                 if (i == 0)
