@@ -183,7 +183,7 @@ namespace REX.DM2008SteelMembersCodeParameters
             Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Page,
                                                "L1", Texts.LayoutIGroupMRF,
                                                Texts.LayoutItemMRFColumns, 
-                                               (long)0x0002, subControlMRFColumns, null, IconMRFColumns));
+                                               0x0002, subControlMRFColumns, null, IconMRFColumns));
 
             Layout.AddLayout(new REXLayoutItem(REXLayoutItem.LayoutType.Group,
                                                Texts.LayoutIGroupConcentricBracing, "",
