@@ -57,7 +57,7 @@ namespace Autodesk.Common.DOptionSetOrganizer
                 // Raising OnChangeSize before returning lets a subscriber refresh the field first;
                 // reading ElemSize with no subscriber attached throws a NullReferenceException.
                 OnChangeSize(this, new GridEventArgs(false));
-                return (long)size;
+                return size;
             }
             set
             {

@@ -203,7 +203,7 @@ namespace Autodesk.Common.DOptionSetOrganizer
       if (newForm != null)
       {
         if (e.set)
-          newForm.numericSymb.Value = (decimal)comItems.size;
+          newForm.numericSymb.Value = comItems.size;
         else
           comItems.size = (int)newForm.numericSymb.Value;
 

@@ -179,9 +179,9 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
       if (f1 == null)
       {
         f1 = new Font("Microsoft Sans Serif", 8.25F,
-          FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
+          FontStyle.Bold, GraphicsUnit.Point, 238);
         f2 = new Font("Microsoft Sans Serif", 8.25F,
-        FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
+        FontStyle.Regular, GraphicsUnit.Point, 238);
       }
       // Count - 3 is the column ahead of the visibility and icon columns; its header is regular
       // until the grid gains focus.
@@ -320,9 +320,9 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
         if (f1 == null)
         {
           f1 = new Font("Microsoft Sans Serif", 8.25F,
-            FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
+            FontStyle.Bold, GraphicsUnit.Point, 238);
           f2 = new Font("Microsoft Sans Serif", 8.25F,
-          FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
+          FontStyle.Regular, GraphicsUnit.Point, 238);
         }
         dataGridViewItems.Columns[indS].HeaderCell.Style.Font = f1;
 

@@ -257,7 +257,7 @@ internal partial class DUserDlg
         DRename drename = new DRename();
         drename.Text = Texts.dialogRText2;
 
-        ((Button)drename.buttonOK).Text = Texts.dialogROK2;
+        drename.buttonOK.Text = Texts.dialogROK2;
 
         string addName = drename.Execute(nameGrp);
 
@@ -662,7 +662,7 @@ internal partial class DUserDlg
             msg = Texts.dialogSaveQ;
             caption = Texts.dialogSaveN;
 
-            if (MessageBox.Show((IWin32Window)this, msg, caption, MessageBoxButtons.OKCancel) == DialogResult.OK)
+            if (MessageBox.Show(this, msg, caption, MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
                 Close();
             }
@@ -952,7 +952,7 @@ internal partial class DUserDlg
             {
                 int height = listBoxChk.GetItemHeight(0);
                 height = height <= 0 ? 13 : height;
-                mackLBC = (int)e.Y / height + listBoxChk.TopIndex;
+                mackLBC = e.Y / height + listBoxChk.TopIndex;
                 mackLBC = mackLBC >= listBoxChk.Items.Count ? -1 : mackLBC;
             }
             else
@@ -986,7 +986,7 @@ internal partial class DUserDlg
             {
                 int height = listBoxGrp.GetItemHeight(0);
                 height = height <= 0 ? 13 : height;
-                mackLBG = (int)e.Y / height + listBoxGrp.TopIndex;
+                mackLBG = e.Y / height + listBoxGrp.TopIndex;
                 mackLBG = mackLBG >= listBoxGrp.Items.Count ? -1 : mackLBG;
             }
             else

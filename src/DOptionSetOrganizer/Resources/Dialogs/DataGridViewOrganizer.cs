@@ -206,7 +206,7 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
                         {
                             // Shading goes from blue at depth 1 towards white at the deepest
                             // level. Example: maxDep 2, depth 2 gives 0.5 and so (227, 237, 252).
-                            float depthFraction = (float)(_tree.GetDep(ind) - 1) / (float)_tree.GetMaxDep();
+                            float depthFraction = (_tree.GetDep(ind) - 1) / (float)_tree.GetMaxDep();
                             e.CellStyle.BackColor = Color.FromArgb(
                                 (int)(200f + 55f * depthFraction),
                                 (int)(220f + 35f * depthFraction),
@@ -215,7 +215,7 @@ namespace Autodesk.Common.DOptionSetOrganizer.Resources.Dialogs
                         }
                         else if (_tree.GetState(ind) == 0 && _tree.GetDep(ind) >= 1)
                         {
-                            float depthFraction = (float)(_tree.GetDep(ind) - 1) / (float)_tree.GetMaxDep();
+                            float depthFraction = (_tree.GetDep(ind) - 1) / (float)_tree.GetMaxDep();
                             e.CellStyle.BackColor = Color.FromArgb(
                                 (int)(200f + 55f * depthFraction),
                                 (int)(220f + 35f * depthFraction),
