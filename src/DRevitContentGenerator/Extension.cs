@@ -453,20 +453,20 @@ namespace REX.DRevitContentGenerator
         }
         public override REXExtensionControl GetControl()
         {
-            return (REXExtensionControl)this.MainControl();
+            return this.MainControl();
         }
         public Data Data
         {
             get
             {
-                return (Data)DataRef;
+                return DataRef;
             }
         }
         public Results Results
         {
             get
             {
-                return (Results)ResultsRef;
+                return ResultsRef;
             }
         }
         public override object GetAPI()

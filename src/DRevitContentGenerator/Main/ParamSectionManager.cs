@@ -142,7 +142,7 @@ namespace REX.DRevitContentGenerator.Main
             //Guardamos en familia supernodo
             if (cl.family == null)
             {
-                REXFamilyType_ParamSection auxFam = new REXFamilyType_ParamSection((REXFamilyType_ParamSection)fam);
+                REXFamilyType_ParamSection auxFam = new REXFamilyType_ParamSection(fam);
                 auxFam.TypeName = type.ToString();
                 SetFamily2Parents(auxFam, cl);
             }
