@@ -211,7 +211,7 @@ namespace REX.DRevitContentMapper.Resources.Dialogs
 			RegionalSettingsCatalogueControlRef.Event += RegionalSettingsCatalogueControlRef_Event;
 			RegionalSettingsCatalogueControlRef.Catalogue = General.GetCategory(Category);
 			RegionalSettingsCatalogueControlRef.Columns = REXRegionalSettingsCatalogueControlColumnsType.Name | REXRegionalSettingsCatalogueControlColumnsType.Description;
-			RegionalSettingsCatalogueControlRef.Options = (REXRegionalSettingsCatalogueControlOptionsType)0;
+			RegionalSettingsCatalogueControlRef.Options = 0;
 			if (Settings.AllowToAddDatabases)
 			{
 				// This replaces the base option value, and the User bit is then set or cleared on
