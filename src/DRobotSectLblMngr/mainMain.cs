@@ -95,11 +95,11 @@ namespace DRobotSectLblMngr {
                     // The host names array is indexed from 1 to Count, inclusive.
                     var forEndVar = Conversion.Int(realNames.Count);
                     // The counter is a short, so more than 32767 names would overflow it.
-                    for (i = (short)1; i <= forEndVar; i = (short)(i + 1)) {
+                    for (i = 1; i <= forEndVar; i = (short)(i + 1)) {
                         tnames.Add(realNames.Get((int)i));
                     }
                     var forEndVar1 = Conversion.Int(realNames.Count);
-                    for (i = (short)1; i <= forEndVar1; i = (short)(i + 1)) {
+                    for (i = 1; i <= forEndVar1; i = (short)(i + 1)) {
                         // The collection index is also 1-based, so both loops use the same range.
                         attrColl.Add(RuntimeHelpers.GetObjectValue(tnames[i]));
                     }
@@ -146,11 +146,11 @@ namespace DRobotSectLblMngr {
                     attrColl = new Microsoft.VisualBasic.Collection();
                     // Same 1-based copy as in fillAttrNames, with the same short counter limit.
                     var forEndVar = Conversion.Int(realNames.Count);
-                    for (i = (short)1; i <= forEndVar; i = (short)(i + 1)) {
+                    for (i = 1; i <= forEndVar; i = (short)(i + 1)) {
                         tnames.Add(realNames.Get((int)i));
                     }
                     var forEndVar1 = Conversion.Int(realNames.Count);
-                    for (i = (short)1; i <= forEndVar1; i = (short)(i + 1)) {
+                    for (i = 1; i <= forEndVar1; i = (short)(i + 1)) {
                         attrColl.Add(RuntimeHelpers.GetObjectValue(tnames[i]));
                     }
                 }
