@@ -558,7 +558,7 @@ namespace REX.NTC2008SecondaryElements
 		{
 			get
 			{
-				return (Data)DataRef;
+				return DataRef;
 			}
         }
 
@@ -566,7 +566,7 @@ namespace REX.NTC2008SecondaryElements
         {
             get
             {
-                return (Results)ResultsRef;
+                return ResultsRef;
             }
         }
         
