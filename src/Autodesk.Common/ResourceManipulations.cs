@@ -27,7 +27,7 @@ namespace Autodesk.Common
         private static Assembly assembly = null;
 
         public static AResourcesControl.Manager   Get() {
-            return Get("res", (long)1);
+            return Get("res", 1);
         }
 
         public static AResourcesControl.Manager   Get(long Lang) {
