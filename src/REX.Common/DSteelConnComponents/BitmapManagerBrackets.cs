@@ -45,7 +45,7 @@ namespace REX.DSteelConnComponents
             s2 = this.m_Brackets.lower.joint2beam == 0 ? m_Img[2] : m_Img[3];
             // Sized to the picture box at call time; larger source images are clipped.
             Bitmap bmp = new Bitmap(m_Picture.Width, m_Picture.Height);
-            Graphics gr = Graphics.FromImage((System.Drawing.Image)bmp);
+            Graphics gr = Graphics.FromImage(bmp);
             // Both are drawn at the origin. The lower image is painted last and covers the upper
             // where they overlap.
             gr.DrawImage((System.Drawing.Bitmap)this.m_ResourceManager.GetObject(s1), 0, 0);

@@ -232,8 +232,8 @@ namespace REX.DSteelConnComponents
 
 			// joint2main is not read here, since the Conn2Main change handler already writes it to
 			// both angles.
-			m_Angle.joint2beam = Conn2BeamComboBoxImage.SelectedIndex == 0 ? (Data.FixType)0 : (Data.FixType)1;
-			m_Angle.position = PositionComboBoxImage.SelectedIndex == 0 ? (Data.Position)0 : (Data.Position)1;
+			m_Angle.joint2beam = Conn2BeamComboBoxImage.SelectedIndex == 0 ? 0 : (Data.FixType)1;
+			m_Angle.position = PositionComboBoxImage.SelectedIndex == 0 ? 0 : (Data.Position)1;
 			m_Angle.center = CentralCheckBox.Checked;
 
 			// boltsType is global to the joint, not per angle.

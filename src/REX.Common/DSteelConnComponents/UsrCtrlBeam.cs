@@ -149,7 +149,7 @@ namespace REX.DSteelConnComponents
                     // profile control stays editable.
                     if (((m_Data.Global.connectionType == GlobalParams.ConnectionType.j2d) && (m_Data.Selection.beamType == SelectionParams.BeamType.flange)) || ((m_Data.Global.connectionType == GlobalParams.ConnectionType.b2g) && (m_Data.Selection.beamType == SelectionParams.BeamType.beam)))
                     {
-                        RobotOM.RobotApplication mApp = ThisExtension.Robot.RobotApplication as RobotOM.RobotApplication;
+                        RobotOM.RobotApplication mApp = ThisExtension.Robot.RobotApplication;
                         m_ControlProfile.SetSecondProfile(m_Data.Girder, ((RassExtensionInterface)ThisExtension).GetMainProfile(), mApp, ThisExtension.Units);
                         m_ControlProfile.Enabled = true;
                     }

@@ -137,8 +137,8 @@ public class UsrCtrlBolts : REX.Common.REXExtensionControl, REX.Common.Robot.Too
 		// it. The same list of codes is repeated in the event handlers, so keep them in step.
 		isPN90orEuroCode = m_Data.Global.code == REX.DSteelConnBeamData.Data.JointCodeNumber.EURO2004 || m_Data.Global.code == REX.DSteelConnBeamData.Data.JointCodeNumber.EURO2004_POL || m_Data.Global.code == REX.DSteelConnBeamData.Data.JointCodeNumber.EURO2004_FRA || m_Data.Global.code == REX.DSteelConnBeamData.Data.JointCodeNumber.EURO2004_SWE || m_Data.Global.code == REX.DSteelConnBeamData.Data.JointCodeNumber.PN03200;
 		ShowCodeDependentControls();
-		dfm.SetDataBase(kEditBox, (double)m_Bolts.cols);
-		dfm.SetDataBase(wEditBox, (double)m_Bolts.rows);
+		dfm.SetDataBase(kEditBox, m_Bolts.cols);
+		dfm.SetDataBase(wEditBox, m_Bolts.rows);
 		dfm.SetDataBase(e1EditBox, m_Bolts.dist_e1);
 		dfm.SetDataBase(e2EditBox, m_Bolts.dist_e2);
 		dfm.SetDataBase(pEditBox, m_Bolts.dist_p);
@@ -247,7 +247,7 @@ public class UsrCtrlBolts : REX.Common.REXExtensionControl, REX.Common.Robot.Too
 		// 110. A single row is skipped because the divisor would be zero.
 		if (!isPN90orEuroCode && m_Bolts.rows != 1)
 		{
-			m_Bolts.dist_p = (m_Width.val - 2.0 * m_Bolts.dist_e1) / (double)(m_Bolts.rows - 1);
+			m_Bolts.dist_p = (m_Width.val - 2.0 * m_Bolts.dist_e1) / (m_Bolts.rows - 1);
 		}
 		// When one shear plane type is set for all bolts globally, it overrides the radio buttons.
 		if (m_Data.Global.isAllShearPortion)
@@ -330,7 +330,7 @@ public class UsrCtrlBolts : REX.Common.REXExtensionControl, REX.Common.Robot.Too
 			// Centres the bolt group, so e1 = (width - (rows - 1) * p) / 2. For example, width
 			// 300, 3 rows and p 100 give e1 = 50. The result is not clamped, so it goes negative
 			// when (rows - 1) * p exceeds the width.
-			m_Bolts.dist_e1 = (m_Width.val - (double)(m_Bolts.rows - 1) * m_Bolts.dist_p) / 2.0;
+			m_Bolts.dist_e1 = (m_Width.val - (m_Bolts.rows - 1) * m_Bolts.dist_p) / 2.0;
 			dfm.SetDataBase(e1EditBox, m_Bolts.dist_e1);
 		}
 	}
@@ -341,7 +341,7 @@ public class UsrCtrlBolts : REX.Common.REXExtensionControl, REX.Common.Robot.Too
 		{
 			// Same rule across the columns. For example, width 200, 2 columns and p2 120 give e2 =
 			// (200 - 120) / 2 = 40.
-			m_Bolts.dist_e2 = (m_Width.val - (double)(m_Bolts.cols - 1) * m_Bolts.dist_p2) / 2.0;
+			m_Bolts.dist_e2 = (m_Width.val - (m_Bolts.cols - 1) * m_Bolts.dist_p2) / 2.0;
 			dfm.SetDataBase(e2EditBox, m_Bolts.dist_e2);
 		}
 	}

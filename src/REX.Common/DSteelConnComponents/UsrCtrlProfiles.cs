@@ -211,7 +211,7 @@ namespace REX.DSteelConnComponents
 
     public void SetLayout()
     {
-      REXTools.UpdateUnitName(this.ThisExtension, this as UserControl);
+      REXTools.UpdateUnitName(this.ThisExtension, this);
 
       // Call methods which pass to subcontrols appropriate delegates of updating dialog method.
 
@@ -307,7 +307,7 @@ namespace REX.DSteelConnComponents
           // joint node, so section types that cannot be read directly still match.
           if (this.ThisApplication.Context2.Product.Type == REXInterfaceType.REX_IT_ROBOT_STRUCTURAL_STEEL)    // copy type of section fro owhich the reading isn't possible
           {
-            RobotApplication RobApp = this.ThisExtension.Robot.RobotApplication as RobotApplication;
+            RobotApplication RobApp = this.ThisExtension.Robot.RobotApplication;
 
             RobotDataManagers.ReadSectionData(this.m_JointInfo.Node, this.m_BeamRight, ref this.m_Data.BeamLeft, RobApp,
               this.ThisExtension.Units, this.m_JointInfo.DefType);

@@ -307,8 +307,8 @@ namespace REX.DSteelConnComponents
 
             if (ThisExtension.ThisApplication.Context2.Product.Type == REXInterfaceType.REX_ROBOT_STEEL)
             {
-                bool controlState = (bool) (m_ControlRobotProfile.Type == IRJointComponentType.I_JCOT_STIFFENER_BOLTED3);
-                bool dataState = (bool) (m_Data.SeatRight.seatType == Data.SeatsParams.SeatType.seatP);
+                bool controlState = m_ControlRobotProfile.Type == IRJointComponentType.I_JCOT_STIFFENER_BOLTED3;
+                bool dataState = m_Data.SeatRight.seatType == Data.SeatsParams.SeatType.seatP;
                 if ((dataState && !controlState) || (!dataState && controlState))
                 {
                     SetSeatTypeData();
@@ -385,7 +385,7 @@ namespace REX.DSteelConnComponents
             {
                 m_SeatProfile = robotInterface.GetRLSeat();
             }
-            RobotOM.RobotApplication roApplication = ThisExtension.Robot.RobotApplication as RobotOM.RobotApplication;
+            RobotOM.RobotApplication roApplication = ThisExtension.Robot.RobotApplication;
 
             // The same profile is read twice: once into the profile control's section and once
             // into this seat's own section data.

@@ -47,17 +47,17 @@ namespace REX.DSteelConnComponents {
 
 			m_ComboImg.ColorDepth = ColorDepth.Depth24Bit;
 			m_ComboImg.ImageSize = new System.Drawing.Size(55, 55);
-            m_ComboImg.Images.Add(new System.Drawing.Bitmap((System.Drawing.Image)(System.Drawing.Bitmap)m_ResourceManager.GetObject(combos[0])));
+            m_ComboImg.Images.Add(new System.Drawing.Bitmap((System.Drawing.Bitmap)m_ResourceManager.GetObject(combos[0])));
             // Left-side images are mirrored so the preview matches the side being edited.
             m_ComboImg.Images[0].RotateFlip(m_IsLeft ? System.Drawing.RotateFlipType.RotateNoneFlipX : System.Drawing.RotateFlipType.RotateNoneFlipNone);
 
-			m_ComboImg.Images.Add(new System.Drawing.Bitmap((System.Drawing.Image)(System.Drawing.Bitmap)m_ResourceManager.GetObject(combos[1])));
+			m_ComboImg.Images.Add(new System.Drawing.Bitmap((System.Drawing.Bitmap)m_ResourceManager.GetObject(combos[1])));
             m_ComboImg.Images[1].RotateFlip(m_IsLeft ? System.Drawing.RotateFlipType.RotateNoneFlipX : System.Drawing.RotateFlipType.RotateNoneFlipNone);
 
-			m_ComboImg.Images.Add(new System.Drawing.Bitmap((System.Drawing.Image)(System.Drawing.Bitmap)m_ResourceManager.GetObject(combos[2])));
+			m_ComboImg.Images.Add(new System.Drawing.Bitmap((System.Drawing.Bitmap)m_ResourceManager.GetObject(combos[2])));
             m_ComboImg.Images[2].RotateFlip(m_IsLeft ? System.Drawing.RotateFlipType.RotateNoneFlipX : System.Drawing.RotateFlipType.RotateNoneFlipNone);
 
-			m_ComboImg.Images.Add(new System.Drawing.Bitmap((System.Drawing.Image)(System.Drawing.Bitmap)m_ResourceManager.GetObject(combos[3])));
+			m_ComboImg.Images.Add(new System.Drawing.Bitmap((System.Drawing.Bitmap)m_ResourceManager.GetObject(combos[3])));
             m_ComboImg.Images[3].RotateFlip(m_IsLeft ? System.Drawing.RotateFlipType.RotateNoneFlipX : System.Drawing.RotateFlipType.RotateNoneFlipNone);
 			// Adjust combo
 			Conn2BeamComboBoxImage.AdjustToCurrentResolution();
@@ -194,7 +194,7 @@ namespace REX.DSteelConnComponents {
 
 			// This agrees with the index mapping in the SelectedIndexChanged handler only while
 			// bolted has the underlying value 0.
-			this.Conn2BeamComboBoxImage.SelectedIndex = ((int)m_Stiff.joint2beam == 0) ? 0 : 1;
+			this.Conn2BeamComboBoxImage.SelectedIndex = (m_Stiff.joint2beam == 0) ? 0 : 1;
 
 			visibleEventFlag = false;
 			selectedItemEventFlag = false;

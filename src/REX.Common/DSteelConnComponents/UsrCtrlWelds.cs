@@ -110,7 +110,7 @@ public class UsrCtrlWelds : REXExtensionControl, RassExtensionDialInterface
 
 	public void SetLayout()
 	{
-		REXTools.UpdateUnitName(base.ThisExtension, (UserControl)this);
+		REXTools.UpdateUnitName(base.ThisExtension, this);
 		dfm.AddUnitObject(apbEditBox, WeldUnitType, 1);
 		dfm.AddUnitObject(aabEditBox, WeldUnitType, 1);
 		dfm.AddUnitObject(agaEditBox, WeldUnitType, 1);
