@@ -68,7 +68,7 @@ namespace REX.Common
             UnitField field = Field(Ctrl);
             if (Ctrl is REXEditBox box)
             {
-                box.SetUserValidation(Function == null ? (UserValidation)null : (value, unitObject) => Function(ToBase(field, value), unitObject));
+                box.SetUserValidation(Function == null ? null : (value, unitObject) => Function(ToBase(field, value), unitObject));
             }
         }
 
@@ -77,7 +77,7 @@ namespace REX.Common
             UnitField field = Field(Ctrl);
             if (Ctrl is REXEditBox box)
             {
-                box.SetUserValidationComplex(Function == null ? (UserValidationComplex)null : (values, unitObject) => Function(values.ConvertAll(value => ToBase(field, value)), unitObject));
+                box.SetUserValidationComplex(Function == null ? null : (values, unitObject) => Function(values.ConvertAll(value => ToBase(field, value)), unitObject));
             }
         }
 

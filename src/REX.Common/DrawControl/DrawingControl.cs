@@ -1700,7 +1700,7 @@ namespace DrawControl
             int xn2 = xb + m_DimStyle.MarkHeight / 2; int yn2 = y1 - m_DimStyle.MarkHeight / 2;
 
             //dodaj region
-            addRegionUnScaled(regId, x0a, GetMin(ya1, ya2, y1, ym1, ym2), (x0b - x0a) + 1, (Math.Abs((int)(yb1 - yb2))));
+            addRegionUnScaled(regId, x0a, GetMin(ya1, ya2, y1, ym1, ym2), (x0b - x0a) + 1, (Math.Abs(yb1 - yb2)));
             // Wyznaczenie wartości wymiaru i formatowanie tekstu  
             double val = Math.Abs(x1 - x2);
             string txt = String.Format("{0:G}", val);
@@ -1798,7 +1798,7 @@ namespace DrawControl
             int xn2 = xb + m_DimStyle.MarkHeight / 2; int yn2 = y1 - m_DimStyle.MarkHeight / 2;
 
             //dodaj region
-            addRegionUnScaled(regId, x0a, GetMin(ya1, ya2, y1, ym1, ym2), (x0b - x0a) + 1, (Math.Abs((int)(yb1 - yb2))));
+            addRegionUnScaled(regId, x0a, GetMin(ya1, ya2, y1, ym1, ym2), (x0b - x0a) + 1, (Math.Abs(yb1 - yb2)));
             // Wyznaczenie wartości wymiaru i formatowanie tekstu  
             double val = Math.Abs(x1 - x2);
             string txt = String.Format("{0:G}", val);
@@ -1871,7 +1871,7 @@ namespace DrawControl
             int xn2 = xb + m_DimStyle.MarkHeight / 2; int yn2 = y1 - m_DimStyle.MarkHeight / 2;
 
             //dodaj region
-            addRegionUnScaled(regId, x0a, GetMin(ya1, ya2, y1, ym1, ym2), (x0b - x0a) + 1, (Math.Abs((int)(yb1 - yb2))));
+            addRegionUnScaled(regId, x0a, GetMin(ya1, ya2, y1, ym1, ym2), (x0b - x0a) + 1, (Math.Abs(yb1 - yb2)));
             // Wyznaczenie wartości wymiaru i formatowanie tekstu  
             double val = Math.Abs(x1 - x2);
             string txt = String.Format("{0:G}", val);
@@ -1944,7 +1944,7 @@ namespace DrawControl
             int xn2 = xb + m_DimStyle.MarkHeight / 2; int yn2 = y1 - m_DimStyle.MarkHeight / 2;
 
             //dodaj region
-            addRegionUnScaled(regId, x0a, GetMin(ya1, ya2, y1, ym1, ym2), (x0b - x0a) + 1, (Math.Abs((int)(yb1 - yb2))));
+            addRegionUnScaled(regId, x0a, GetMin(ya1, ya2, y1, ym1, ym2), (x0b - x0a) + 1, (Math.Abs(yb1 - yb2)));
             // Wyznaczenie wartości wymiaru i formatowanie tekstu  
             double val = Math.Abs(x1 - x2);
             string txt = String.Format("{0:G}", val);

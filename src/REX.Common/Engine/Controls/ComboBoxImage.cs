@@ -53,12 +53,12 @@ namespace REX.Common.Engine.Controls
             double fac = GetDpiFactor(DIR.DIR_Y);
 
             // Call once only; every call scales ItemHeight by the DPI factor again.
-            ItemHeight = (int)((double)ItemHeight * fac);
+            ItemHeight = (int)(ItemHeight * fac);
 
             // DropDownHeight is set while in variable mode, and the fixed mode is restored after
             // it.
             DrawMode = DrawMode.OwnerDrawVariable;
-            DropDownHeight = (int)((double)DropDownHeight * fac);
+            DropDownHeight = (int)(DropDownHeight * fac);
             DrawMode = DrawMode.OwnerDrawFixed;
         }
 

@@ -66,7 +66,7 @@ namespace REX.Common.Engine.Controls
       if (IsInEditMode == true)
       {
         DataGridViewREXComboBoxEditingControl ComboBox = sender as DataGridViewREXComboBoxEditingControl;
-        Value = (object)ComboBox.SelectedText;
+        Value = ComboBox.SelectedText;
       }
     }
 

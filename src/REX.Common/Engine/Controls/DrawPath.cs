@@ -103,7 +103,7 @@ namespace REX.Common.Engine.Controls
 						}
 						else
 						{
-							pt = new XYint((int)(arc.PointStart.X), (int)_Settings.ControlHeight - (int)arc.PointStart.Y);						
+							pt = new XYint((int)(arc.PointStart.X), _Settings.ControlHeight - (int)arc.PointStart.Y);						
 							width = 2 * (int)(arc.width);
 							height = 2 * (int)arc.height;
 						}

@@ -220,8 +220,8 @@ namespace REX.Common.Engine.Controls
 			}
 														
 			Font txtFont = new Font(_FontName, _height, _DrawFontStyle);
-			float TxtX = (float)pt.X;
-			float TxtY = (float)pt.Y;
+			float TxtX = pt.X;
+			float TxtY = pt.Y;
 			try
 			{				
 				objGraphics.DrawString(_Text, txtFont , DrawBrush, TxtX, TxtY); 
@@ -293,8 +293,8 @@ namespace REX.Common.Engine.Controls
                 return;
 
 			Font txtFont = new Font(_FontName, height, _DrawFontStyle);
-			float TxtX = (float)pt.X;
-			float TxtY = (float)pt.Y;
+			float TxtX = pt.X;
+			float TxtY = pt.Y;
 			try
 			{				
 				objGraphics.DrawString(_Text, txtFont , DrawBrush, TxtX, TxtY); 

@@ -135,7 +135,7 @@ namespace REX.Common.Engine.Controls
 
         // The Tag text is parsed into a unit name and a power, for example "UC_Length 2" gives
         // unit "UC_Length" and power 2.
-        GetUnitandPowerformString((object)myEditBox.Tag, out nameUnit, out power);
+        GetUnitandPowerformString(myEditBox.Tag, out nameUnit, out power);
 
         record.editBox = myEditBox;
         record.power = power;

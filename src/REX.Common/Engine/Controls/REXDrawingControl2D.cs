@@ -346,7 +346,7 @@ namespace REX.Common.Engine.Controls
             _Settings.RangeOrigin = new XYdbl(in_Xstart, in_Ystart);
             // The drawing width follows from the requested height and the control's pixel aspect
             // ratio. For example, a 400x300 pixel control with height 30 gives width 40.
-            _Settings.width = in_Height / (double)_Settings.ControlHeight * (double)_Settings.ControlWidth;
+            _Settings.width = in_Height / _Settings.ControlHeight * _Settings.ControlWidth;
             _Settings.height = in_Height;
             _Settings.Zoom = 1;
             _Settings.ZoomOrigin = new XYdbl(in_Xstart, in_Ystart);
@@ -1780,7 +1780,7 @@ namespace REX.Common.Engine.Controls
             if (in_Height > 0)
             {
                 _Settings.RangeOrigin = new XYdbl(in_ZoomOrigin.X, in_ZoomOrigin.Y);
-                _Settings.width = in_Height / (double)_Settings.ControlHeight * (double)_Settings.ControlWidth;
+                _Settings.width = in_Height / _Settings.ControlHeight * _Settings.ControlWidth;
                 _Settings.height = in_Height;
                 // Zoom is reset to 1 and both origins to the requested point, so any wheel zoom or
                 // pan done before is discarded.

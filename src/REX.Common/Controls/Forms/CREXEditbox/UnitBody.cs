@@ -242,7 +242,7 @@ namespace REX.Controls.Forms.CREXEditbox
         {
           // Uses the system default locale rather than the thread's UI culture; the thread culture
           // is used only if this LCID is rejected.
-          CurrentUICultureRef = new CultureInfo((int)GetSystemDefaultLCID());
+          CurrentUICultureRef = new CultureInfo(GetSystemDefaultLCID());
 
         }
         catch (Exception)

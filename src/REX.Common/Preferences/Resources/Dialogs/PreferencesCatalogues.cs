@@ -178,15 +178,15 @@ public partial class PreferencesCatalogues : PreferencesControl, IREXRegionalSet
 		Size imageScalingSize = toolStripDatabases.ImageScalingSize;
 		// At a factor of 1.5, a 16x16 image size becomes 24x24. The column widths below are scaled
 		// the same way.
-		imageScalingSize.Width = (int)((double)imageScalingSize.Width * screenFactorX);
-		imageScalingSize.Height = (int)((double)imageScalingSize.Height * screenFactorY);
+		imageScalingSize.Width = (int)(imageScalingSize.Width * screenFactorX);
+		imageScalingSize.Height = (int)(imageScalingSize.Height * screenFactorY);
 		toolStripDatabases.ImageScalingSize = imageScalingSize;
 		listViewCats.SmallImageList.Images.Add(ResizeBitmap(Properties.Resources.TOOLBAR_sup, imageScalingSize.Width, imageScalingSize.Height));
 		listViewCats.SmallImageList.Images.Add(ResizeBitmap(Properties.Resources.TOOLBAR_sdown, imageScalingSize.Width, imageScalingSize.Height));
 		listViewCats.SmallImageList.Images.Add(ResizeBitmap(Properties.Resources.TOOLBAR_sno, imageScalingSize.Width, imageScalingSize.Height));
-		listViewCats.Columns[0].Width = (int)((double)listViewCats.Columns[0].Width * screenFactorX);
-		listViewCats.Columns[1].Width = (int)((double)listViewCats.Columns[1].Width * screenFactorX);
-		listViewCats.Columns[2].Width = (int)((double)listViewCats.Columns[2].Width * screenFactorX);
+		listViewCats.Columns[0].Width = (int)(listViewCats.Columns[0].Width * screenFactorX);
+		listViewCats.Columns[1].Width = (int)(listViewCats.Columns[1].Width * screenFactorX);
+		listViewCats.Columns[2].Width = (int)(listViewCats.Columns[2].Width * screenFactorX);
 		lvwColumnSorter = new ListViewColumnSorter(listViewCats, 0, 1, 2);
 		listViewCats.KeyDown += listViewCats_KeyDown;
 	}
