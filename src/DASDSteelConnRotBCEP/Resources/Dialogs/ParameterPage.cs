@@ -26,7 +26,7 @@ namespace REX.DASDSteelConnRotBCEP.Resources.Dialogs
         {
             int Row = Fields.Count;
             Controls.Add(new Label { Text = Caption, Location = new Point(8, 11 + Row * 26), AutoSize = true });
-            Control Field = Type == Kind.Check ? new CheckBox() : Type == Kind.List ? (Control)new ComboBox() : new TextBox();
+            Control Field = Type == Kind.Check ? new CheckBox() : Type == Kind.List ? new ComboBox() : new TextBox();
             Field.Name = Id.ToString();
             Field.Location = new Point(200, 8 + Row * 26);
             Field.Width = 110;
