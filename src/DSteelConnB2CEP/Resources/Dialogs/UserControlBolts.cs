@@ -92,7 +92,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
 
         private void UpdateRows()
         {
-            REXDFM dfm = ((Extension)ThisExtension).DFM;
+            REXDFM dfm = ThisExtension.DFM;
             ThisData.Bolts.rows = (int)dfm.GetDataBase(rowsEdit);
             double newVerSpac = 2.5 * ThisData.Bolts.diameter;
 
@@ -166,7 +166,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
 
         private void SetH1()
         {
-            REXDFM dfm = ((Extension)ThisExtension).DFM;
+            REXDFM dfm = ThisExtension.DFM;
             h1Edit.Enabled = !h1SymCheckBox.Checked;
             if (h1SymCheckBox.Checked)
             {
@@ -271,7 +271,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
         private void equalSpacCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             ThisData.Bolts.equalSpac = equalSpacCheckBox.Checked;
-            REXDFM dfm = ((Extension)ThisExtension).DFM;
+            REXDFM dfm = ThisExtension.DFM;
             List<double> tempVerSpacVector = new List<double>();
             tempVerSpacVector = dfm.GetComplexDataBase(verSpacEdit);
             ThisData.Bolts.dist_h1 = dfm.GetDataBase(h1Edit);
@@ -311,7 +311,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
         private void equalHorSpacCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             ThisData.Bolts.equalHorSpac = horEqualSpacCheckBox.Checked;
-            REXDFM dfm = ((Extension)ThisExtension).DFM;
+            REXDFM dfm = ThisExtension.DFM;
             List<double> tempHorSpacVector = new List<double>();
             tempHorSpacVector = dfm.GetComplexDataBase(horSpacEdit);
             // An empty spacing list gets a 0.1 placeholder so that reading the first value works.
@@ -356,7 +356,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
 
         private void colsEdit_Leave(object sender, EventArgs e)
         {
-            REXDFM dfm = ((Extension)ThisExtension).DFM;
+            REXDFM dfm = ThisExtension.DFM;
             ThisData.Bolts.cols = (int)dfm.GetDataBase(columnsEdit);
             double newValue = 0.1;
             double valueInE;
@@ -456,7 +456,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
 
         private void validateNumBoltsRowEditBox()
         {
-            REXDFM dfm = ((Extension)ThisExtension).DFM;
+            REXDFM dfm = ThisExtension.DFM;
             ThisData.Bolts.boltsNumSymmetry = numBoltsSymCheckBox.Checked;
             List<double> tempNumBoltsRowVector = new List<double>();
             tempNumBoltsRowVector = dfm.GetComplexDataBase(numBoltsRowEditBox);
@@ -619,7 +619,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
 
         protected override void SetLayout_Common()
         {
-            REX.Common.Engine.Controls.REXTools.UpdateUnitName((Extension)ThisExtension, this);
+            REX.Common.Engine.Controls.REXTools.UpdateUnitName(ThisExtension, this);
         }
 
         protected override void Dispose(bool disposing)

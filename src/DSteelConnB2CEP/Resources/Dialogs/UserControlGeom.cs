@@ -694,8 +694,8 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
         /// <param name="e">Arguments of event.</param>
         private void sectionButton_Click(object sender, EventArgs e)
         {
-            ((DSteelConnB2CEP.Extension)ThisExtension).ControlBrackets.SetBracketWidth();
-            ((DSteelConnB2CEP.Extension)ThisExtension).ControlPlates.SetPlateWidth();
+            ThisExtension.ControlBrackets.SetBracketWidth();
+            ThisExtension.ControlPlates.SetPlateWidth();
         }
 
         /// <summary>
@@ -796,9 +796,9 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
             // parts keep their own materials.
             if (ThisData.Global.isDefComponentMaterialSet)
             {
-                ((DSteelConnB2CEP.Extension)ThisExtension).ControlPlates.SetComponentMaterials(elemsMaterCombo.SelectedIndex);
-                ((DSteelConnB2CEP.Extension)ThisExtension).ControlBrackets.SetComponentMaterials(elemsMaterCombo.SelectedIndex);
-                ((DSteelConnB2CEP.Extension)ThisExtension).ControlStiffeners.SetComponentMaterials(elemsMaterCombo.SelectedIndex);
+                ThisExtension.ControlPlates.SetComponentMaterials(elemsMaterCombo.SelectedIndex);
+                ThisExtension.ControlBrackets.SetComponentMaterials(elemsMaterCombo.SelectedIndex);
+                ThisExtension.ControlStiffeners.SetComponentMaterials(elemsMaterCombo.SelectedIndex);
             }
         }
         #endregion
@@ -844,10 +844,10 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
             // together with this one, so every tab shows the same joint type.
             pictureBox.Image = bmpMerged;
 
-            ((DSteelConnB2CEP.Extension)ThisExtension).ControlBrackets.SetProperPicture();
-            ((DSteelConnB2CEP.Extension)ThisExtension).ControlWelds.SetProperPicture();
-            ((DSteelConnB2CEP.Extension)ThisExtension).ControlPlates.SetProperPicture();
-            ((DSteelConnB2CEP.Extension)ThisExtension).ControlStiffeners.SetProperPicture();
+            ThisExtension.ControlBrackets.SetProperPicture();
+            ThisExtension.ControlWelds.SetProperPicture();
+            ThisExtension.ControlPlates.SetProperPicture();
+            ThisExtension.ControlStiffeners.SetProperPicture();
         }
 
         private void EnableElemsMaterCombo()
@@ -932,7 +932,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
         {
             // The angle is read back in database units through DFM, the same way SetDialog_Common
             // writes it.
-            ThisData.Beam.angle = ((Common.REXExtension)this.ThisExtension).DFM.GetDataBase(angleEditBox);
+            ThisData.Beam.angle = this.ThisExtension.DFM.GetDataBase(angleEditBox);
             ThisData.Global.isBolted = boltedRadio.Checked;
         }
 
@@ -1042,11 +1042,11 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
             // In a beam-to-beam joint both members are beams, so each element control also gets
             // the profile of the other member.
             if (ThisData.Global.kneeType == Data.GlobalParams.Type.beam2beam)
-                m_ControlColumnElem.SetSecondProfile(ThisData.Beam.Section, robotFactory.JointKnee.Beam, robotFactory.m_RobotApp, ((Common.REXExtension)this.ThisExtension).Units);
+                m_ControlColumnElem.SetSecondProfile(ThisData.Beam.Section, robotFactory.JointKnee.Beam, robotFactory.m_RobotApp, this.ThisExtension.Units);
 
             m_ControlBeamElem.SetDialog(robotFactory.JointKnee.Beam, robotFactory.JointInfo);
             if (ThisData.Global.kneeType == Data.GlobalParams.Type.beam2beam)
-                m_ControlBeamElem.SetSecondProfile(ThisData.Column, robotFactory.JointKnee.Column, robotFactory.m_RobotApp, ((Common.REXExtension)this.ThisExtension).Units);
+                m_ControlBeamElem.SetSecondProfile(ThisData.Column, robotFactory.JointKnee.Column, robotFactory.m_RobotApp, this.ThisExtension.Units);
 
             // The column element control is locked when the joint comes from the structure, like
             // the angle box.

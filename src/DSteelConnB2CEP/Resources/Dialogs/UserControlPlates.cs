@@ -808,7 +808,7 @@ internal class UserControlPlates : UserControlBaseClass
 		{
 			frontPlateMaterCombo.SelectedItem = base.ThisData.Plates.Front.Params.Dimens.materialName;
 		}
-		((Control)frontPlateMaterCombo).Enabled = !base.ThisData.Global.isDefComponentMaterialSet;
+		frontPlateMaterCombo.Enabled = !base.ThisData.Global.isDefComponentMaterialSet;
 		ControlEnable.Enable(upBracketMaterCombo, base.ThisData.Plates.ColumnUp.exist, base.ThisData.Global.isDefComponentMaterialSet);
 		ControlEnable.Enable(downBracketMaterCombo, base.ThisData.Plates.ColumnDown.exist, base.ThisData.Global.isDefComponentMaterialSet);
 	}
@@ -902,7 +902,7 @@ internal class UserControlPlates : UserControlBaseClass
 	/// </summary>
 	private void UserControlPlates_VisibleChanged(object sender, EventArgs e)
 	{
-		if (((Control)this).Visible)
+		if (this.Visible)
 		{
 			EnableMaterialCombos();
 		}
@@ -951,7 +951,7 @@ internal class UserControlPlates : UserControlBaseClass
 	/// </summary>
 	protected override void SetData_Common()
 	{
-		REXDFM dFM = ((REXExtension)base.ThisExtension).DFM;
+		REXDFM dFM = base.ThisExtension.DFM;
 		base.ThisData.Plates.ColumnUp.exist = upLackCheck.Checked;
 		base.ThisData.Plates.ColumnDown.exist = downLackCheck.Checked;
 		base.ThisData.Plates.Front.autoPlateHeight = heightUpdateCheck.Checked;
@@ -1041,7 +1041,7 @@ internal class UserControlPlates : UserControlBaseClass
 
 	protected override void SetLayout_Common()
 	{
-		REXTools.UpdateUnitName((REXExtension)base.ThisExtension, this);
+		REXTools.UpdateUnitName(base.ThisExtension, this);
 	}
 
 	protected override void Dispose(bool disposing)

@@ -127,7 +127,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
       {
          SetProperPicture();
 
-         Extension extension = (Extension)ThisExtension;
+         Extension extension = ThisExtension;
 
          EUnitType type = EUnitType.Length;
 
@@ -179,7 +179,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
 
       protected override void SetLayout_Common()
       {
-         REXTools.UpdateUnitName((REXExtension)(Extension)ThisExtension, this);
+         REXTools.UpdateUnitName(ThisExtension, this);
       }
 
       #endregion

@@ -804,7 +804,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
         pictureBox.Image = pic;
       }
   #endregion Image
-      (ThisExtension as Extension).ControlWelds.SetProperPicture();
+      ThisExtension.ControlWelds.SetProperPicture();
     }
 	
 	
@@ -982,7 +982,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
       plateWidthEdit.OnDisableAction = onDisableAllOption;
       webStiffThickEdit.OnDisableAction = onDisableThickOption;
 
-      (ThisExtension as Extension).ControlStiffenerDetails.SetStiffDetControls();
+      ThisExtension.ControlStiffenerDetails.SetStiffDetControls();
     }
 
     private void EnableMaterialCombos()
@@ -1694,7 +1694,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
       }
 
       EnableMaterialCombos();
-      (ThisExtension as Extension).ControlStiffenerDetails.SetStiffDetControls();
+      ThisExtension.ControlStiffenerDetails.SetStiffDetControls();
     }
 
     /// <summary>
@@ -1735,7 +1735,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
       }
 
       EnableMaterialCombos();
-      (ThisExtension as Extension).ControlStiffenerDetails.SetStiffDetControls();
+      ThisExtension.ControlStiffenerDetails.SetStiffDetControls();
     }
 
     private void ShowVerticalDownBeamStiff()
@@ -1977,7 +1977,7 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
 
     protected override void SetLayout_Common()
     {
-      UpdateUnitName(ThisExtension as Extension, this);
+      UpdateUnitName(ThisExtension, this);
     }
 
     #endregion Initialization
