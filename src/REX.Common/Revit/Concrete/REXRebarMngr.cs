@@ -1228,7 +1228,7 @@ namespace REX.Common.Revit.Concrete
                     // sideOrient true means the arc is walked clockwise. This uses the same flag
                     // that swaps the start and end angles in GetStartAngle and GetEndAngle.
                     REXTurnAngleOrient TAO =
-                        (Boolean)Arc.sideOrient ?
+                        Arc.sideOrient ?
                         REXTurnAngleOrient.Clockwise : REXTurnAngleOrient.Antirectangular;
 
                     // The first failing element stops the loop. Rebars already made for earlier
@@ -1295,7 +1295,7 @@ namespace REX.Common.Revit.Concrete
                         REXGeometryRvt.TransformSinglePt2Global(Arc.rvtCenterPoint, curTransform);                    
 
                     REXTurnAngleOrient TAO =
-                        (Boolean)Arc.sideOrient ?
+                        Arc.sideOrient ?
                         REXTurnAngleOrient.Clockwise : REXTurnAngleOrient.Antirectangular;
 
                     if (!base.DrawZoneStirrArcCG(indexStirrCurent[Index], hostObj, center, radius, start, space, count, TAO))
@@ -1365,7 +1365,7 @@ namespace REX.Common.Revit.Concrete
                         REXGeometryRvt.TransformSinglePt2Global(Arc.rvtCenterPoint, curTransform);
 
                     REXTurnAngleOrient TAO =
-                        (Boolean)Arc.sideOrient ?
+                        Arc.sideOrient ?
                         REXTurnAngleOrient.Clockwise : REXTurnAngleOrient.Antirectangular;
 
                     if (!base.DrawZoneStirrArc(indexStirrCurent[Index], hostObj, center, radius, start, space, count, TAO))
@@ -1432,7 +1432,7 @@ namespace REX.Common.Revit.Concrete
                         REXGeometryRvt.TransformSinglePt2Global(Arc.rvtCenterPoint, curTransform);
 
                     REXTurnAngleOrient TAO =
-                        (Boolean)Arc.sideOrient ?
+                        Arc.sideOrient ?
                         REXTurnAngleOrient.Clockwise : REXTurnAngleOrient.Antirectangular;
 
                     if (!base.DrawZoneStirrArcCG(indexStirrCurent[Index], hostObj, center, radius, start, space, count, TAO))
@@ -1494,7 +1494,7 @@ namespace REX.Common.Revit.Concrete
                         REXGeometryRvt.TransformSinglePt2Global(Arc.rvtCenterPoint, curTransform);
 
                     REXTurnAngleOrient TAO =
-                        (Boolean)Arc.sideOrient ?
+                        Arc.sideOrient ?
                         REXTurnAngleOrient.Clockwise : REXTurnAngleOrient.Antirectangular;
 
                     if (!base.DrawZoneBarsArc(indexBarCurent[Index], hostObj, center, radius, start, space, count, TAO))
@@ -1556,7 +1556,7 @@ namespace REX.Common.Revit.Concrete
                         REXGeometryRvt.TransformSinglePt2Global(Arc.rvtCenterPoint, curTransform);
 
                     REXTurnAngleOrient TAO =
-                        (Boolean)Arc.sideOrient ?
+                        Arc.sideOrient ?
                         REXTurnAngleOrient.Clockwise : REXTurnAngleOrient.Antirectangular;
 
                     if (!base.DrawZoneBarsArcCG(indexBarCurent[Index], hostObj, center, radius, start, space, count, TAO))
@@ -1621,7 +1621,7 @@ namespace REX.Common.Revit.Concrete
                         REXGeometryRvt.TransformSinglePt2Global(Arc.rvtCenterPoint, curTransform);
 
                     REXTurnAngleOrient TAO =
-                        (Boolean)Arc.sideOrient ?
+                        Arc.sideOrient ?
                         REXTurnAngleOrient.Clockwise : REXTurnAngleOrient.Antirectangular;
 
                     if (!base.DrawZoneBarsArc(indexBarCurent[Index], hostObj, center, radius, start, space, count, TAO))
@@ -1687,7 +1687,7 @@ namespace REX.Common.Revit.Concrete
                         REXGeometryRvt.TransformSinglePt2Global(Arc.rvtCenterPoint, curTransform);
 
                     REXTurnAngleOrient TAO =
-                        (Boolean)Arc.sideOrient ?
+                        Arc.sideOrient ?
                         REXTurnAngleOrient.Clockwise : REXTurnAngleOrient.Antirectangular;
 
                     if (!base.DrawZoneBarsArcCG(indexBarCurent[Index], hostObj, center, radius, start, space, count, TAO))
@@ -1803,7 +1803,7 @@ namespace REX.Common.Revit.Concrete
                         RebarSketch as nsGeometry.REXElementArc;
 
                     REXTurnAngleOrient TAO =
-                        (Boolean)ArcObj.sideOrient ?
+                        ArcObj.sideOrient ?
                         REXTurnAngleOrient.Clockwise : REXTurnAngleOrient.Antirectangular;
 
                     #region Calculation Offset
@@ -1922,7 +1922,7 @@ namespace REX.Common.Revit.Concrete
                         RebarSketch as nsGeometry.REXElementArc;
 
                     REXTurnAngleOrient TAO =
-                        (Boolean)ArcObj.sideOrient ?
+                        ArcObj.sideOrient ?
                         REXTurnAngleOrient.Clockwise : REXTurnAngleOrient.Antirectangular;
 
                     #region Calculation Offset
@@ -2037,7 +2037,7 @@ namespace REX.Common.Revit.Concrete
                         RebarSketch as nsGeometry.REXElementArc;
 
                     REXTurnAngleOrient TAO =
-                        (Boolean)ArcObj.sideOrient ?
+                        ArcObj.sideOrient ?
                         REXTurnAngleOrient.Clockwise : REXTurnAngleOrient.Antirectangular;
 
                     #region Calculation Offset
@@ -2149,7 +2149,7 @@ namespace REX.Common.Revit.Concrete
                         RebarSketch as nsGeometry.REXElementArc;
 
                     REXTurnAngleOrient TAO =
-                        (Boolean)ArcObj.sideOrient ?
+                        ArcObj.sideOrient ?
                         REXTurnAngleOrient.Clockwise : REXTurnAngleOrient.Antirectangular;
 
                     #region Calculation Offset

@@ -65,7 +65,7 @@ namespace REX.Common.Robot.Components
 
         public void SetLayout()
         {
-            m_RobotApp = m_Ext.Robot.RobotApplication as RobotApplication;
+            m_RobotApp = m_Ext.Robot.RobotApplication;
         }
         /// <summary>
         /// Shows the host's current joint; a new joint the module made (number 0, not yet in the host) is shown

@@ -73,7 +73,7 @@ namespace REX.Common.Robot.Components
             // receives its section through SetLayout.
             if (controlMode == ControlMode.LTFrame3D)
             {
-                m_RobotApp = this.ThisExtension.Robot.RobotApplication as RobotApplication;
+                m_RobotApp = this.ThisExtension.Robot.RobotApplication;
                 Section = new SectionParams();
                 Section.name = "";
                 Section.materialName = "";
@@ -103,7 +103,7 @@ namespace REX.Common.Robot.Components
            SetDialogDelegate setDialogDelegate)
         {
             REXTools.UpdateUnitName(this.ThisExtension, this);
-            m_RobotApp = this.ThisExtension.Robot.RobotApplication as RobotApplication;
+            m_RobotApp = this.ThisExtension.Robot.RobotApplication;
             m_Section = section;
             m_SetDialogDelegate = setDialogDelegate;
         }

@@ -47,7 +47,7 @@ namespace REX.Common.Robot.Reinforcement
             // The shape lookup returns the code, the start point index, the segment indexes for
             // attributes, and the ±1 flip pair. The attributes are set right after and depend on
             // these outputs.
-            shape.GetStirCode((int)_Stir.intHookStart, (int)_Stir.intHookEnd, _StirType, _Stir.blnIsClosed, out shapeCode, out ptStartIdx, out attributeSegIdx, out dirRot);
+            shape.GetStirCode(_Stir.intHookStart, _Stir.intHookEnd, _StirType, _Stir.blnIsClosed, out shapeCode, out ptStartIdx, out attributeSegIdx, out dirRot);
             SetStirAttributes(attributeSegIdx, ref _Stir, ref RRebar, _HookLen, _HookBendDiam);
 
             RRebar.BendDiam   = FT2M * _Stir.dblBend;
@@ -89,7 +89,7 @@ namespace REX.Common.Robot.Reinforcement
             int[] attributeSegIdx;
             double[] dirRot;
 
-            shape.GetStirCode((int)_Stir.intHookStart, (int)_Stir.intHookEnd, _StirType, _Stir.blnIsClosed, out shapeCode, out ptStartIdx, out attributeSegIdx, out dirRot);
+            shape.GetStirCode(_Stir.intHookStart, _Stir.intHookEnd, _StirType, _Stir.blnIsClosed, out shapeCode, out ptStartIdx, out attributeSegIdx, out dirRot);
             SetStirAttributes(attributeSegIdx, ref _Stir, ref RRebar, _HookLen, _HookBendDiam);
 
             RRebar.StartHook.Angle = _Stir.intHookStart;
@@ -132,14 +132,14 @@ namespace REX.Common.Robot.Reinforcement
             double[] attrValues;
             // The ring diameter passed to the shape is the section diameter minus one bar
             // diameter, so it runs along the bar's centerline.
-            shape.GetRoundStirCode((int)_Stir.intHookStart, (_Diam - FT2M * _Stir.dblDiam), (FT2M * _Stir.dblDiam), _LapSplice, out shapeCode, out attrValues);
+            shape.GetRoundStirCode(_Stir.intHookStart, (_Diam - FT2M * _Stir.dblDiam), (FT2M * _Stir.dblDiam), _LapSplice, out shapeCode, out attrValues);
             SetRoundStirAttributes(attrValues, ref _Stir, ref RRebar);
 
-            RRebar.StartHook.Angle = (double)_Stir.intHookStart;
+            RRebar.StartHook.Angle = _Stir.intHookStart;
             RRebar.StartHook.Length = _HookLen;
             RRebar.StartHook.BendDiam = _HookBendDiam;
 
-            RRebar.EndHook.Angle = (double)_Stir.intHookEnd;
+            RRebar.EndHook.Angle = _Stir.intHookEnd;
             RRebar.EndHook.Length = _HookLen;
             RRebar.EndHook.BendDiam = _HookBendDiam;
 
@@ -188,11 +188,11 @@ namespace REX.Common.Robot.Reinforcement
             seg1.Length = 0.0001;
             RRebar.Segments.Add(seg1);
 
-            RRebar.StartHook.Angle = (double)_Stir.intHookStart;
+            RRebar.StartHook.Angle = _Stir.intHookStart;
             RRebar.StartHook.Length = _HookLen;
             RRebar.StartHook.BendDiam = _HookBendDiam;
 
-            RRebar.EndHook.Angle    = (double)_Stir.intHookEnd;
+            RRebar.EndHook.Angle    = _Stir.intHookEnd;
             RRebar.EndHook.Length   = _HookLen;
             RRebar.EndHook.BendDiam = _HookBendDiam;
 
@@ -229,11 +229,11 @@ namespace REX.Common.Robot.Reinforcement
             shape.GetSimpleBarCode(_Stir.intHookStart, _Stir.intHookEnd, out shapeCode, out ptStartIdx, out attributeSegIdx, out dirRot);
             SetStirAttributes(attributeSegIdx, ref _Stir, ref RRebar, _HookLen, _HookBendDiam);
 
-            RRebar.StartHook.Angle = (double)_Stir.intHookStart;
+            RRebar.StartHook.Angle = _Stir.intHookStart;
             RRebar.StartHook.Length = _HookLen;
             RRebar.StartHook.BendDiam = _HookBendDiam;
 
-            RRebar.EndHook.Angle = (double)_Stir.intHookEnd;
+            RRebar.EndHook.Angle = _Stir.intHookEnd;
             RRebar.EndHook.Length = _HookLen;
             RRebar.EndHook.BendDiam = _HookBendDiam;
 
@@ -261,11 +261,11 @@ namespace REX.Common.Robot.Reinforcement
             shape.GetSimpleBarCode(_Bar.intHookStart, _Bar.intHookEnd, out shapeCode, out ptStartIdx, out attributeSegIdx, out dirRot);
             SetBarAttributes(attributeSegIdx, ref _Bar, ref RRebar, _HookStartLen, _HookEndLen, _HookBendDiam, false);
 
-            RRebar.StartHook.Angle = (double)_Bar.intHookStart;
+            RRebar.StartHook.Angle = _Bar.intHookStart;
             RRebar.StartHook.Length = _HookStartLen;
             RRebar.StartHook.BendDiam = _HookBendDiam;
 
-            RRebar.EndHook.Angle = (double)_Bar.intHookEnd;
+            RRebar.EndHook.Angle = _Bar.intHookEnd;
             RRebar.EndHook.Length = _HookEndLen;
             RRebar.EndHook.BendDiam = _HookBendDiam;
 
@@ -296,11 +296,11 @@ namespace REX.Common.Robot.Reinforcement
             shape.GetSimpleBarCode(_Bar.intHookStart, _Bar.intHookEnd, out shapeCode, out ptStartIdx, out attributeSegIdx, out dirRot);
             SetBarAttributes(attributeSegIdx, ref _Bar, ref RRebar, _HookStartLen, _HookEndLen, _HookBendDiam, false);
 
-            RRebar.StartHook.Angle = (double)_Bar.intHookStart;
+            RRebar.StartHook.Angle = _Bar.intHookStart;
             RRebar.StartHook.Length = _HookStartLen;
             RRebar.StartHook.BendDiam = _HookBendDiam;
 
-            RRebar.EndHook.Angle = (double)_Bar.intHookEnd;
+            RRebar.EndHook.Angle = _Bar.intHookEnd;
             RRebar.EndHook.Length = _HookEndLen;
             RRebar.EndHook.BendDiam = _HookBendDiam;
 
@@ -331,11 +331,11 @@ namespace REX.Common.Robot.Reinforcement
             shape.GetnBarCode(_Bar.intHookStart, _Bar.intHookEnd, out shapeCode, out ptStartIdx, out attributeSegIdx, out dirRot);
             SetBarAttributes(attributeSegIdx, ref _Bar, ref RRebar, _HookLen, _HookLen, _HookBendDiam, false);
 
-            RRebar.StartHook.Angle = (double)_Bar.intHookStart;
+            RRebar.StartHook.Angle = _Bar.intHookStart;
             RRebar.StartHook.Length = _HookLen;
             RRebar.StartHook.BendDiam = _HookBendDiam;
 
-            RRebar.EndHook.Angle = (double)_Bar.intHookEnd;
+            RRebar.EndHook.Angle = _Bar.intHookEnd;
             RRebar.EndHook.Length = _HookLen;
             RRebar.EndHook.BendDiam = _HookBendDiam;
 
@@ -365,18 +365,18 @@ namespace REX.Common.Robot.Reinforcement
             // point order.
             if (!_Reverse)
             {
-                RRebar.StartHook.Angle = (double)_Bar.intHookStart;
+                RRebar.StartHook.Angle = _Bar.intHookStart;
                 RRebar.StartHook.Length = _HookStartLen;
 
-                RRebar.EndHook.Angle = (double)_Bar.intHookEnd;
+                RRebar.EndHook.Angle = _Bar.intHookEnd;
                 RRebar.EndHook.Length = _HookEndLen;
             }
             else
             {
-                RRebar.StartHook.Angle = (double)_Bar.intHookEnd;
+                RRebar.StartHook.Angle = _Bar.intHookEnd;
                 RRebar.StartHook.Length = _HookEndLen;
 
-                RRebar.EndHook.Angle = (double)_Bar.intHookStart;
+                RRebar.EndHook.Angle = _Bar.intHookStart;
                 RRebar.EndHook.Length = _HookStartLen;
             }
 

@@ -42,7 +42,7 @@ namespace REX.Common.Robot.Reinforcement
         }
 
         public RobotRebarNew(RobotRebarNew source)
-          : base((RobotRebar)source)
+          : base(source)
         {
             this.m_NewShapeCode = source.NewShapeCode;
             this.m_BarPoints = new List<List<RobotPoint>>();
@@ -56,7 +56,7 @@ namespace REX.Common.Robot.Reinforcement
             this.ShapeDims = new REXRebarShapeDimensions(source.ShapeDims);
             this.TranRexLoc = new TransformDbl(source.TranRexLoc);
             this.Vector = new double[3];
-            source.Vector.CopyTo((Array)this.Vector, 0);
+            source.Vector.CopyTo(this.Vector, 0);
             this.Spans = new List<short>();
             foreach (short span in source.Spans)
                 this.Spans.Add(span);
@@ -76,7 +76,7 @@ namespace REX.Common.Robot.Reinforcement
 
         public List<RobotPoint> GetBarPoints(int index)
         {
-            return index >= 0 && index < this.m_BarPoints.Count ? this.m_BarPoints[index] : (List<RobotPoint>)null;
+            return index >= 0 && index < this.m_BarPoints.Count ? this.m_BarPoints[index] : null;
         }
 
         public List<List<RobotPoint>> SetBarPoints(
@@ -105,7 +105,7 @@ namespace REX.Common.Robot.Reinforcement
                 }
                 return coordinates;
             }
-            return (double[])null;
+            return null;
         }
 
         public RCReinforcingBar SetRobot(
@@ -185,7 +185,7 @@ namespace REX.Common.Robot.Reinforcement
                             int paramCount = data.GetAttributeNumber("RBCR_ATT_BAR_TEMPLATE_PARAM");
                             foreach (RobotRebarAttr attribute in this.Attributes)
                             {
-                                if ((int)index <= paramCount - 1)
+                                if (index <= paramCount - 1)
                                 {
                                     data.GetAttribute("RBCR_ATT_BAR_TEMPLATE_PARAM", index).SetDoubleValue("RBCR_PAR_SHAPEPARAM", attribute.Value * 1000.0);
                                     ++index;
@@ -201,12 +201,12 @@ namespace REX.Common.Robot.Reinforcement
                             if (this.m_BendDiam > 0.001)
                             {
                                 short segmentCount = data.GetAttributeNumber("RBCR_ATT_BOUNDARYSEGMENT");
-                                for (index = (short)0; (int)index < (int)segmentCount; ++index)
+                                for (index = 0; index < segmentCount; ++index)
                                 {
                                     attrib = data.GetAttribute("RBCR_ATT_BOUNDARYSEGMENT", index);
-                                    if ((int)index == 0 && this.StartHook.Angle != 0.0)
+                                    if (index == 0 && this.StartHook.Angle != 0.0)
                                         attrib.SetDoubleValue("RBCR_PAR_BEND_RADIUS", 0.5 * this.StartHook.BendDiam * 1000.0);
-                                    else if ((int)index == (int)segmentCount - 1 && this.EndHook.Angle != 0.0)
+                                    else if (index == segmentCount - 1 && this.EndHook.Angle != 0.0)
                                         attrib.SetDoubleValue("RBCR_PAR_BEND_RADIUS", 0.5 * this.EndHook.BendDiam * 1000.0);
                                     else
                                         attrib.SetDoubleValue("RBCR_PAR_BEND_RADIUS", 0.5 * this.m_BendDiam * 1000.0);
@@ -293,20 +293,20 @@ namespace REX.Common.Robot.Reinforcement
                             transform.BasisX = this.m_DirectionY.GetDoubleArray();
                             transform.BasisY = this.m_DirectionZ.GetDoubleArray();
                             transform.BasisZ = this.m_DirectionX.GetDoubleArray();
-                            index = (short)0;
-                            for (; (int)index < this.m_BarPoints[insertIndex].Count; ++index)
+                            index = 0;
+                            for (; index < this.m_BarPoints[insertIndex].Count; ++index)
                             {
                                 attrib = data.GetAttribute("RBCR_ATT_BOUNDARYSEGMENT", index);
                                 // Points are made local to the first point and then scaled to
                                 // millimetres, so point 0 always lands at the origin.
-                                double[] localPoint = REXGeometry.TransformSinglePt2Local(this.m_BarPoints[insertIndex][(int)index].GetDoubleArray(), transform);
+                                double[] localPoint = REXGeometry.TransformSinglePt2Local(this.m_BarPoints[insertIndex][index].GetDoubleArray(), transform);
                                 localPoint[0] *= 1000.0;
                                 localPoint[1] *= 1000.0;
                                 localPoint[2] *= 1000.0;
                                 attrib.SetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_FIRSTPOINT", localPoint);
-                                if ((int)index == 0 && this.StartHook.Angle != 0.0)
+                                if (index == 0 && this.StartHook.Angle != 0.0)
                                     attrib.SetDoubleValue("RBCR_PAR_BEND_RADIUS", 0.5 * this.StartHook.BendDiam * 1000.0);
-                                else if ((int)index == this.m_BarPoints[insertIndex].Count - 1 && this.EndHook.Angle != 0.0)
+                                else if (index == this.m_BarPoints[insertIndex].Count - 1 && this.EndHook.Angle != 0.0)
                                     attrib.SetDoubleValue("RBCR_PAR_BEND_RADIUS", 0.5 * this.EndHook.BendDiam * 1000.0);
                                 else
                                     attrib.SetDoubleValue("RBCR_PAR_BEND_RADIUS", 0.5 * this.m_BendDiam * 1000.0);
@@ -465,7 +465,7 @@ namespace REX.Common.Robot.Reinforcement
                 this.m_BendDiam = 0.0;
                 TransformDbl transform = new TransformDbl();
                 transform.Origin = new double[3];
-                position.CopyTo((Array)transform.Origin, 0);
+                position.CopyTo(transform.Origin, 0);
                 transform.BasisX = this.m_DirectionY.GetDoubleArray();
                 transform.BasisY = this.m_DirectionZ.GetDoubleArray();
                 transform.BasisZ = REXGeometry.CrossProduct(this.m_DirectionY.GetDoubleArray(), this.m_DirectionZ.GetDoubleArray());
@@ -487,7 +487,7 @@ namespace REX.Common.Robot.Reinforcement
                     IRbctAttribute param = data.GetAttribute("RBCR_ATT_BAR_TEMPLATE_PARAM", paramIndex);
                     string name = param.GetStringValue("RBCR_PAR_NAME");
                     double value = param.GetDoubleValue("RBCR_PAR_SHAPEPARAM") / 1000.0;
-                    ((REXDescription)this.ShapeDims).SetValue(name, (object)value);
+                    this.ShapeDims.SetValue(name, value);
                 }
                 IRbctAttribute geometryAttr = data.GetAttribute("RBCR_ATT_ABSTRACT_GEOMETRY");
                 IRbctData geometryData = geometryAttr.GetDataPointerValue("RBCR_PAR_OBJECTDATA");
@@ -580,31 +580,31 @@ namespace REX.Common.Robot.Reinforcement
                 {
                     // There is one point more than the number of segments. The extra one is the
                     // last point of the final segment.
-                    for (short index = 0; (int)index < shapeCount + 1; ++index)
+                    for (short index = 0; index < shapeCount + 1; ++index)
                     {
                         object pointValue = null;
-                        if ((int)index == shapeCount)
-                            pointValue = geometryData.GetAttribute("RBCR_ATT_AG_SHAPE", (short)((int)index - 1)).GetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_LASTPOINT");
+                        if (index == shapeCount)
+                            pointValue = geometryData.GetAttribute("RBCR_ATT_AG_SHAPE", (short)(index - 1)).GetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_LASTPOINT");
                         else
                             pointValue = geometryData.GetAttribute("RBCR_ATT_AG_SHAPE", index).GetPoint3dValue("RBCR_PAR_BOUNDARYSEGMENT_FIRSTPOINT");
                         double[] localPoint = (double[])pointValue;
                         localPoint[0] /= 1000.0;
                         localPoint[1] /= 1000.0;
                         localPoint[2] /= 1000.0;
-                        if ((int)index == 0)
+                        if (index == 0)
                             firstPoint = localPoint;
-                        if ((int)index == 1)
+                        if (index == 1)
                             secondPoint = localPoint;
-                        if ((int)index == shapeCount - 1)
+                        if (index == shapeCount - 1)
                             beforeLastPoint = localPoint;
-                        if ((int)index == shapeCount)
+                        if (index == shapeCount)
                             lastPoint = localPoint;
                         double[] globalPoint = REXGeometry.TransformSinglePt2Global(localPoint, transform);
                         points.Add(new RobotPoint(globalPoint[0], globalPoint[1], globalPoint[2]));
                         // The start hook's free end is pushed outward along the hook by half the
                         // bar diameter. A 0.1 m hook on a 0.02 m bar ends 0.11 m from the next
                         // point.
-                        if (this.StartHook.Length > 0.001 && (int)index == 1)
+                        if (this.StartHook.Length > 0.001 && index == 1)
                         {
                             double[] hookEnd = points[0].GetDoubleArray();
                             double[] hookStart = points[1].GetDoubleArray();
@@ -622,10 +622,10 @@ namespace REX.Common.Robot.Reinforcement
                             points[0] = new RobotPoint(newEnd[0], newEnd[1], newEnd[2]);
                         }
                         // The end hook is extended in the same way, at the last point.
-                        if (this.EndHook.Length > 0.001 && (int)index == shapeCount)
+                        if (this.EndHook.Length > 0.001 && index == shapeCount)
                         {
-                            double[] hookEnd = points[(int)index].GetDoubleArray();
-                            double[] hookStart = points[(int)index - 1].GetDoubleArray();
+                            double[] hookEnd = points[index].GetDoubleArray();
+                            double[] hookStart = points[index - 1].GetDoubleArray();
                             double[] direction = REXGeometry.Subtract(hookEnd, hookStart);
                             double[] unitVector = REXGeometry.GetUnitVector(direction);
                             double length = REXGeometry.GetDistance(hookEnd, hookStart);
@@ -637,7 +637,7 @@ namespace REX.Common.Robot.Reinforcement
                 unitVector[2] * extendedLength
                             };
                             double[] newEnd = REXGeometry.Add(hookStart, offset);
-                            points[(int)index] = new RobotPoint(newEnd[0], newEnd[1], newEnd[2]);
+                            points[index] = new RobotPoint(newEnd[0], newEnd[1], newEnd[2]);
                         }
                         // The bend diameter comes from the first boundary segment, converted from
                         // a millimetre radius to a diameter in metres.
@@ -787,7 +787,7 @@ namespace REX.Common.Robot.Reinforcement
         {
             double[] outlinePoints = new double[Outline.Count * 3];
             for (int index = 0; index < Outline.Count; ++index)
-                Outline[index].GetDoubleArray().CopyTo((Array)outlinePoints, index * 3);
+                Outline[index].GetDoubleArray().CopyTo(outlinePoints, index * 3);
             AREXRnfStirrup calculator = new AREXRnfStirrup();
             RnfStirrup stirrup = calculator.GetStirrup();
             stirrup.dblOutline = outlinePoints;
@@ -797,7 +797,7 @@ namespace REX.Common.Robot.Reinforcement
             calculator.SetStirrup(stirrup);
             calculator.Calculate();
             double[] resultPoints = new double[Outline.Count * 3];
-            calculator.GetStirrup().dblPoints.CopyTo((Array)resultPoints, 0);
+            calculator.GetStirrup().dblPoints.CopyTo(resultPoints, 0);
             List<RobotPoint> points = new List<RobotPoint>();
             for (int index = 0; index < Outline.Count; ++index)
                 points.Add(new RobotPoint(REXGeometry.GetXYZ(resultPoints, index)));

@@ -594,7 +594,7 @@ namespace REX.Common.Robot.Reinforcement
 			// and index 1 only when it is named LAPSPLICE. Other orders are silently ignored.
 			if (_Stir.Attributes.Count > 0)
 			{
-				RobotRebarAttr attr = (RobotRebarAttr)_Stir.Attributes[0];
+				RobotRebarAttr attr = _Stir.Attributes[0];
 				if(attr.Name == "RADIUS")
 				{
 					// The radius is added to the first stored coordinate only, after conversion,
@@ -605,7 +605,7 @@ namespace REX.Common.Robot.Reinforcement
 
 			if (_Stir.Attributes.Count > 1)
 			{
-				RobotRebarAttr attr = (RobotRebarAttr)_Stir.Attributes[1];
+				RobotRebarAttr attr = _Stir.Attributes[1];
 				if (attr.Name == "LAPSPLICE")
 				{
 					Res.dblLapSpliceCoeff = attr.Value;
@@ -1169,9 +1169,9 @@ namespace REX.Common.Robot.Reinforcement
 				// section size fields are never used; they are only set by the other constructor.
 				if (m_tran != null)
 				{
-					tmpPnt[0] = (double)_RobotPnt[(i) * 3];
-					tmpPnt[1] = (double)_RobotPnt[(i) * 3 + 1];
-					tmpPnt[2] = (double)_RobotPnt[(i) * 3 + 2];
+					tmpPnt[0] = _RobotPnt[(i) * 3];
+					tmpPnt[1] = _RobotPnt[(i) * 3 + 1];
+					tmpPnt[2] = _RobotPnt[(i) * 3 + 2];
 
 					tmpPnt = REXGeometry.TransformSinglePt2Local(tmpPnt, m_tran);
 
@@ -1184,9 +1184,9 @@ namespace REX.Common.Robot.Reinforcement
 					// Without a transform the point is re-centred on the section and its axes
 					// rotated: Robot (X, Y, Z) becomes (Y - B/2, Z - H/2, X). For example, with B
 					// = 0.3 and H = 0.5, (2, 0.15, 0.25) maps to (0, 0, 2).
-					RexPnt[(i) * 3] = (double)(M2FT * ((double)_RobotPnt[(i) * 3 + 1] - 0.5 * m_SectionB));
-					RexPnt[(i) * 3 + 1] = (double)(M2FT * ((double)_RobotPnt[(i) * 3 + 2] - 0.5 * m_SectionH));
-					RexPnt[(i) * 3 + 2] = (double)(M2FT * (double)_RobotPnt[(i) * 3]);
+					RexPnt[(i) * 3] = M2FT * (_RobotPnt[(i) * 3 + 1] - 0.5 * m_SectionB);
+					RexPnt[(i) * 3 + 1] = M2FT * (_RobotPnt[(i) * 3 + 2] - 0.5 * m_SectionH);
+					RexPnt[(i) * 3 + 2] = M2FT * _RobotPnt[(i) * 3];
 				}
 			}
 
@@ -1204,9 +1204,9 @@ namespace REX.Common.Robot.Reinforcement
 			} else {
 				// Vectors get the same axis rotation as points but no section offset, because only
 				// positions are measured from the section corner; (1, 0, 0) maps to (0, 0, 1).
-				tmp[0] = (double)_RobotVec[1];
-				tmp[1] = (double)_RobotVec[2];
-				tmp[2] = (double)_RobotVec[0];
+				tmp[0] = _RobotVec[1];
+				tmp[1] = _RobotVec[2];
+				tmp[2] = _RobotVec[0];
 			}
 
 			return tmp;
@@ -1283,7 +1283,7 @@ namespace REX.Common.Robot.Reinforcement
 					}
 
 					robotVecStart = m_Geom.VecRotateXY(robotVecStart, segment.Angle);
-					m_Util.GetFromPnt(_RobotSegStart, (int)(x + 1), robotPt, 1);
+					m_Util.GetFromPnt(_RobotSegStart, x + 1, robotPt, 1);
 					robotVecStart = m_Geom.VecUnit(robotVecStart);
 					robotVecStart = m_Geom.VecMultiply(robotVecStart, segment.Length);
 					robotPt = m_Geom.VecAdd(robotPt, robotVecStart);
@@ -1516,7 +1516,7 @@ namespace REX.Common.Robot.Reinforcement
 
 						if (i == _Bar.Segments.Count - 1 && _HookEndAngle == 0)
 						{
-							m_Util.GetFromPnt(_BarPts, s, robotPts, (int)i + 1);
+							m_Util.GetFromPnt(_BarPts, s, robotPts, i + 1);
 							s++;
 						}
 					}
@@ -1587,7 +1587,7 @@ namespace REX.Common.Robot.Reinforcement
 				}
 
 				double[] offset = new double[3];
-				m_Util.GetFromPnt(offset, 1, _BarPts, (int)_StartSegIdx + 1);
+				m_Util.GetFromPnt(offset, 1, _BarPts, _StartSegIdx + 1);
 
 				if (DummyPt)
 					m_Util.GetFromPnt(offset, 1, DummyRobotPt, 1);

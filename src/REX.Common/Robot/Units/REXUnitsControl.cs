@@ -19,7 +19,7 @@ namespace REX.Common.Robot.Units
 
         public bool Setup()
         {
-            RobotApplication RobotApp = ThisExtension.Robot.RobotApplication as RobotApplication;
+            RobotApplication RobotApp = ThisExtension.Robot.RobotApplication;
             if (RobotApp == null) { return false; }
             RobotProject Prj = RobotApp.Project;
             if (Prj == null) { return false; }

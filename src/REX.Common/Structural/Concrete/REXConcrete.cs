@@ -673,7 +673,7 @@ namespace REX.Common.Structural.Concrete
 		public REXHook(string name, int angle, double lenFactory)
 		{
 			Name = name;
-			m_Angle = (double)angle * System.Math.PI / 180.0;
+			m_Angle = angle * System.Math.PI / 180.0;
 			m_lenFactory = lenFactory;
 		}
 
