@@ -657,10 +657,8 @@ namespace DRobotSectLblMngr
                 RobotUnitMngr unit = robapp.Project.Preferences.Units;
                 coeff[(int)SectParameters.sectVPY] = unit.GetCoeff(IRobotUnitType.I_UT_SECTION_DIMENSION);
                 this.unit[(int)SectParameters.sectVPY] = unit.Get(IRobotUnitType.I_UT_SECTION_DIMENSION).Name;
-                // These indices copy the section-dimension coefficient and unit from sectVPY
-                // (index 0). By the enum, indices 1, 2, 3 and 7 to 12 are VY, VPZ, VZ, RA, RI, H,
-                // BF, TF and TW. They must stay after coeff[0] is set, or they copy the default of
-                // 1 and "[??]".
+                // These slots copy the section-dimension coefficient and unit from sectVPY. They
+                // must stay after sectVPY is set, or they copy the default of 1 and "[??]".
                 coeff[(int)SectParameters.sectVY] = coeff[(int)SectParameters.sectVPY];
                 this.unit[(int)SectParameters.sectVY] = this.unit[(int)SectParameters.sectVPY];
                 coeff[(int)SectParameters.sectVPZ] = coeff[(int)SectParameters.sectVPY];
@@ -682,9 +680,9 @@ namespace DRobotSectLblMngr
                 coeff[(int)SectParameters.sectWY] = unit.GetCoeff(IRobotUnitType.I_UT_SECTION_GEOMETRY);
                 this.unit[(int)SectParameters.sectWY] = unit.Get(IRobotUnitType.I_UT_SECTION_GEOMETRY).Name;
                 // The geometry coefficient is raised to powers here, and the order of these lines
-                // matters. Index 4 takes the cube first. Only then is index 5 overwritten with the
-                // square, and index 15 becomes the square of that square, a fourth power. For
-                // example, with c = 10: coeff[4] = 1000, coeff[5] = 100, coeff[15] = 10000.
+                // matters. sectWY holds the coefficient first; sectWX takes the cube. Only then is
+                // sectWY overwritten with the square, and sectIX becomes the square of that square,
+                // a fourth power. For example, with c = 10: WX = 1000, WY = 100, IX = 10000.
                 // Reordering these lines would cube or square an already-squared value.
                 coeff[(int)SectParameters.sectWX] = coeff[(int)SectParameters.sectWY] * coeff[(int)SectParameters.sectWY] * coeff[(int)SectParameters.sectWY];
                 coeff[(int)SectParameters.sectWY] = coeff[(int)SectParameters.sectWY] * coeff[(int)SectParameters.sectWY];
@@ -696,7 +694,7 @@ namespace DRobotSectLblMngr
                 this.unit[(int)SectParameters.sectWZ] = this.unit[(int)SectParameters.sectWX];
                 coeff[(int)SectParameters.sectAX] = coeff[(int)SectParameters.sectWY];
                 this.unit[(int)SectParameters.sectAX] = this.unit[(int)SectParameters.sectWY];
-                // The section moduli WY (5) and WZ (6) take the cube, as WX (4), once the square has been copied.
+                // The section moduli WY and WZ take the cube, as WX, once the square has been copied.
                 coeff[(int)SectParameters.sectWY] = coeff[(int)SectParameters.sectWX];
                 this.unit[(int)SectParameters.sectWY] = this.unit[(int)SectParameters.sectWX];
                 coeff[(int)SectParameters.sectIY] = coeff[(int)SectParameters.sectIX];
