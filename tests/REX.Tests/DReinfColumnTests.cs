@@ -444,5 +444,23 @@ namespace REX.Tests
             Assert.False(created);
             Assert.Equal(REX.DReinfColumn.Resources.Strings.Texts.ErrorElement, shown);
         }
+
+        /// <summary>
+        /// The round column (11): its stirrups page set up for the detailing program, the only product whose page shows
+        /// the spiral box, lets the box be ticked.
+        /// </summary>
+        [Fact]
+        public void RoundColumnInTheDetailingProgramOffersSpiralTies()
+        {
+            Start(11);
+            ShowModule();
+            REX.DReinfColumn.Resources.Dialogs.UserControlStirrup page = (REX.DReinfColumn.Resources.Dialogs.UserControlStirrup)Page("L2");
+            extension.ThisApplication.Context2.Product.Type = REXInterfaceType.ASD;
+            page.SetDialog();
+            System.Windows.Forms.CheckBox spiral = Find<System.Windows.Forms.CheckBox>(page, "chkSpiral");
+
+            Assert.True(spiral.Visible);
+            Assert.True(spiral.Enabled);
+        }
     }
 }

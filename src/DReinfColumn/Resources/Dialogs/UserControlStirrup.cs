@@ -605,8 +605,8 @@ namespace REX.DReinfColumn.Resources.Dialogs
                 case 7:
                     comboBoxImage1.Items.Add(new ImageComboItem(4));
                     m_ComboImageIndx1 = 0;
-                    // Spiral ties can be enabled only for section type 7 outside ASD.
-                    chkSpiral.Enabled = ((Extension)ThisExtension).ThisApplication.Context2.Product.Type != REXInterfaceType.ASD;
+                    // Spiral ties can be enabled only for section type 7 in ASD, the only product that shows the box.
+                    chkSpiral.Enabled = ((Extension)ThisExtension).ThisApplication.Context2.Product.Type == REXInterfaceType.ASD;
                     break;
                 case 2:
                     comboBoxImage1.Items.Add(new ImageComboItem(0));
