@@ -22,11 +22,12 @@ namespace REX.DReinfBeam
     internal partial class ReinfFactoryRevit
     {
         /// <summary>
-        /// What a rebar the run deletes keeps for the one generated in its place: its marks, comment
-        /// and visibility per view.
+        /// What a rebar the run deletes keeps for the one generated in its place: its host, marks,
+        /// comment and visibility per view.
         /// </summary>
         private class RebarParams
         {
+            public long HostId;
             public string Comment;
             public string Mark;
             public string ScheduleMark;

@@ -342,6 +342,7 @@ namespace REX.DReinfBeam
                     if ((object)r != null)
                     {
                         RebarParams rebarParam = new RebarParams();
+                        rebarParam.HostId = r.GetHostId().Value;
                         Parameter param = r.get_Parameter(BuiltInParameter.REBAR_ELEM_SCHEDULE_MARK);
                         string str = "";
                         if ((object)param != null)
@@ -491,8 +492,9 @@ namespace REX.DReinfBeam
                     infoData.Clear_MountPartInfoId();
                 }
 
-                // j indexes m_rebarParams per host and restarts at zero for each one; the saved
-                // list is taken from the first entry for every host.
+                // j indexes this host's own entries of m_rebarParams and restarts at zero for each
+                // host.
+                List<RebarParams> hostParams = m_rebarParams != null ? m_rebarParams.FindAll(p => p.HostId == host.Id.Value) : null;
                 int j = 0;
                 foreach (Rebar elem in drawRebars)
                 {
@@ -502,9 +504,9 @@ namespace REX.DReinfBeam
                         ext.Revit.Parameters.SaveToHost(elem, DataOperationType.SaveToHost, false);
                         // If there are more new bars than saved entries, the extra bars keep
                         // default marks.
-                        if(m_rebarParams != null && m_rebarParams.Count > j)
+                        if(hostParams != null && hostParams.Count > j)
                         {
-                            SetRebarParametersToBar(elem, m_rebarParams[j], views);
+                            SetRebarParametersToBar(elem, hostParams[j], views);
                             j++;
                         }
                     }

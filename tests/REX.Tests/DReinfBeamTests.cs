@@ -148,6 +148,56 @@ namespace REX.Tests
             Assert.NotNull(active.Document.GetElement(new ElementId(10)));
         }
 
+        /// <summary>
+        /// Two beams the module reinforced together (the sample's and a copy of it with its columns 6 m beside it), the
+        /// first one's bars then shown unobscured in the document's 3D view, the second one's not; reinforced again: each
+        /// beam's new bars keep what its own old bars had.
+        /// </summary>
+        [Fact]
+        public void RegenerationOfTwoBeamsKeepsEachBeamsBarSettings()
+        {
+            XElement file = XElement.Load(document);
+            XElement elements = file.Element("Elements");
+            foreach (XElement original in elements.Elements("Element").Where(e => (long)e.Attribute("id") >= 10 && (long)e.Attribute("id") <= 13).ToList())
+            {
+                XElement copy = new XElement(original);
+                copy.SetAttributeValue("id", (long)original.Attribute("id") + 10);
+                foreach (XAttribute corner in copy.Descendants("Box").Attributes())
+                {
+                    double[] p = Point(corner.Value);
+                    corner.Value = FormattableString.Invariant($"{p[0]} {p[1] + 19.685} {p[2]}");
+                }
+                elements.Add(copy);
+            }
+            elements.Add(new XElement("Element", new XAttribute("id", 60), new XAttribute("class", "View3D"), new XAttribute("name", "3D")));
+            file.Save(document);
+
+            Assert.True(Create(10, 20));
+            REX.DReinfBeam.Extension beam = (REX.DReinfBeam.Extension)extension;
+            beam.ReinfFactory.OnSetDialogs();
+            Transaction transaction = new Transaction(active.Document, "REX Manager");
+            transaction.Start();
+            beam.ReinfFactory.OnRun();
+            transaction.Commit();
+            View view = (View)active.Document.GetElement(new ElementId(60));
+            List<Autodesk.Revit.DB.Structure.Rebar> Bars(long host) => new FilteredElementCollector(active.Document).OfClass(typeof(Autodesk.Revit.DB.Structure.Rebar))
+                .Cast<Autodesk.Revit.DB.Structure.Rebar>().Where(r => r.GetHostId().Value == host).ToList();
+            Bars(10).ForEach(r => r.SetUnobscuredInView(view, true));
+            active.Document.Save();
+            module.Close();
+
+            // the RC design regenerates both from their stored data through the module's interface
+            Assert.True(Create(true));
+            REXCommand api = new REXCommand(REXCommandType.REXCommand_GetAPIInterface, "APIInterface");
+            Assert.Empty(((REX.API.IExtensionAPI2)extension.Command(ref api)).Automation.Execute(
+                new List<object> { active.Document.GetElement(new ElementId(10)), active.Document.GetElement(new ElementId(20)) }, "", false));
+            view = (View)active.Document.GetElement(new ElementId(60));
+
+            Assert.Equal(6, Bars(20).Count);
+            Assert.All(Bars(10), r => Assert.True(r.IsUnobscuredInView(view)));
+            Assert.All(Bars(20), r => Assert.False(r.IsUnobscuredInView(view)));
+        }
+
         [Fact]
         public void TheApiIsTheDesignsInterface()
         {
