@@ -156,9 +156,10 @@ namespace REX.DReinfBeam
                 // Stirrups use the same bend diameter as main bars here. The content-generator
                 // variant reads a separate stirrup bend diameter instead.
                 dbParm.StirrupBendFormerDiam = dbParm.BarBendFormerDiam;
-                // The hook bend diameter is read with the same call and the same arguments as the
-                // bar bend diameter, so the two always match.
-                dbParm.HookBendFormerDiam = ConvertToGALRIVO(m_REXRebarMng.GetBendDiameter(RebarObj, StyleBar), "UC_Coeff");
+                // Standard bars hook on the type's own hook bend diameter; stirrups and ties hook on
+                // their bend diameter read above, which a type without the parameter also keeps.
+                Parameter HookBend = RebarObj.get_Parameter(BuiltInParameter.REBAR_STANDARD_HOOK_BEND_DIAMETER);
+                dbParm.HookBendFormerDiam = StyleBar == RebarStyle.StirrupTie || HookBend == null ? dbParm.BarBendFormerDiam : ConvertToGALRIVO(REXUtilities.REXUnitDiam(ThisContext, HookBend.AsDouble()), "UC_Coeff");
                 dbParm.Steel = Steel;
                 // The cross-section area is πd²/4. For d = 0.02 that gives about 3.14e-4. The unit
                 // weight times this area is the mass per unit length, which is then converted to
