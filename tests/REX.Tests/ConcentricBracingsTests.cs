@@ -79,6 +79,26 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheSavedBracingTableHeadsTheMaterialAndTheRatioOverTheirValuesAndTheRatioSorts()
+        {
+            Assert.Null(Start(Sample()));
+            DataGridView Grid = VerifyBracings();
+            string Saved = Path.Combine(Path.GetTempPath(), "cbf-" + Guid.NewGuid().ToString("N") + ".mht");
+
+            Assert.True(SaveAs(Saved, () => FileCommand("ToolStripMenuItemSaveAs").PerformClick()));
+            List<List<string>> Rows = Regex.Matches(File.ReadAllText(Saved), "<tr>(.*?)</tr>", RegexOptions.Singleline).Cast<Match>()
+                .Select(Row => Regex.Matches(Row.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline).Cast<Match>().Select(Cell => Cell.Groups[1].Value.Trim()).ToList()).ToList();
+            File.Delete(Saved);
+            int Material = Rows[0].IndexOf("Element material");
+            Assert.Equal(Convert.ToString(Grid.Rows[0].Cells[4].Value).Trim(), Rows[1][Material]);
+
+            // a click on the Ned/Npl,rd header sorts the bracings by it
+            typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(Grid, new object[] { new DataGridViewCellMouseEventArgs(5, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+            Assert.Equal(Grid.Columns[5], Grid.SortedColumn);
+        }
+
+        [Fact]
         public void TheBeamsOfTheBracedFramesAreVerified()
         {
             Assert.Null(Start(Sample()));

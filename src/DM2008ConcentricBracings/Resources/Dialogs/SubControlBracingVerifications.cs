@@ -94,7 +94,7 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
 
                 // Sorting is enabled only for the Ned/Npl,rd, λy and λz columns. These indexes are
                 // positional, so inserting a column before them shifts which columns sort.
-                if (i == 4 || i == 6 || i == 7)
+                if (i == 5 || i == 6 || i == 7)
                 {
                     col.SortMode = DataGridViewColumnSortMode.Automatic;
                 }
@@ -426,11 +426,11 @@ namespace REX.DM2008ConcentricBracings.Resources.Dialogs
             eTableVerif.get_Cell(1, 2).AddText("");
             eTableVerif.get_Cell(1, 3).AddText(Texts.COLUMN_element_section);
             eTableVerif.get_Cell(1, 4).AddText(Texts.COLUMN_element_section_class);
-            eTableVerif.get_Cell(1, 5).AddText("N");
-            eTableVerif.get_Cell(1, 5).AddSubscript("ed");
-            eTableVerif.get_Cell(1, 5).AddText("/N");
-            eTableVerif.get_Cell(1, 5).AddSubscript("pl,rd");
-            eTableVerif.get_Cell(1, 6).AddText(Texts.COLUMN_element_material);
+            eTableVerif.get_Cell(1, 5).AddText(Texts.COLUMN_element_material);
+            eTableVerif.get_Cell(1, 6).AddText("N");
+            eTableVerif.get_Cell(1, 6).AddSubscript("ed");
+            eTableVerif.get_Cell(1, 6).AddText("/N");
+            eTableVerif.get_Cell(1, 6).AddSubscript("pl,rd");
             eTableVerif.get_Cell(1, 7).AddText(Texts.COLUMN_landay);
             eTableVerif.get_Cell(1, 8).AddText(Texts.COLUMN_landaz);
 
