@@ -1149,7 +1149,7 @@ internal class ImageDrawing {
 				break;
 			case Parameters.TYPE_SECTION.TYPE_R:
 				graph.DrawImage(Resources.B2B_Symm_Right_Flange_Beam_R, 0, 0);
-				switch (leftSide) {
+				switch (rightSide) {
 					case Parameters.JointType.Bolted:
 						switch (idParams.CalcCode) {
 							case Parameters.Calc_Code.Code_EC32:
@@ -1162,7 +1162,7 @@ internal class ImageDrawing {
 						break;
 				}
 				graph.DrawImage(Resources.B2B_Symm_Left_Flange_Beam_R, 0, 0);
-				switch (rightSide) {
+				switch (leftSide) {
 					case Parameters.JointType.Bolted:
 						switch (idParams.CalcCode) {
 							case Parameters.Calc_Code.Code_EC32:
