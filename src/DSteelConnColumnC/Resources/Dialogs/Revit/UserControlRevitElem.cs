@@ -51,7 +51,7 @@ namespace REX.DSteelConnColumnC.Resources.Dialogs.Revit
 
             if (m_elemType == ElemType.SECOND)
             {
-                materialCombo.SelectedIndex = 0;
+                materialCombo.SelectedIndex = -1;
             }
         }
 
