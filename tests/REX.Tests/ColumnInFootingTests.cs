@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.REX.Framework;
@@ -60,6 +61,21 @@ namespace REX.Tests
             Stored.SetToRobot(robot.Project.Connections.GetInfo(1));
             Command(REXCommandType.Message, "RASS:UpdateParams");
             Assert.Equal(1.1, extension.DFM.GetDataBase(Find<REXEditBox>(Page("L3"), "HEditBox", true)), 6);
+        }
+
+        [Fact]
+        public void TheCementAmountAndTheSteelConcreteCoefficientAreShownAndStoredAsTheJointHoldsThem()
+        {
+            string Model = Path.Combine(TempFolder(), "column-footing-cm66.xml");
+            File.WriteAllText(Model, File.ReadAllText(Sample("column-footing-model.xml")).Replace("code=\"PN-90/B-03200\" codeNumber=\"508\"", "code=\"CM66\" codeNumber=\"515\""));
+            extension = Start("DSteelConnColumnC", Model);
+
+            Assert.Equal(350, Find<REXEditBox>(Page("L1"), "CementAmountEditBox", true).GetValue(), 6);
+            REXEditBox Coefficient = Find<REXEditBox>(Page("L1"), "nEditBox", true);
+            Assert.Equal(15, Coefficient.GetValue(), 6);
+            Type(Coefficient, "12");
+            Command(REXCommandType.CalculationStart);
+            Assert.Equal(12, Joint.Materials.CoeffBA, 6);
         }
 
         [Fact]

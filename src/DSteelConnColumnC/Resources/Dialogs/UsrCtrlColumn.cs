@@ -270,7 +270,7 @@ namespace REX.DSteelConnColumnC.Resources.Dialogs
             : base(Ext)
         {
             // Only the anchoring depth box uses this length unit. The three concrete boxes are
-            // registered with the strength unit type below.
+            // registered with their own unit types below.
             const Autodesk.REX.Framework.EUnitType UnitLength = Autodesk.REX.Framework.EUnitType.UT_Length;
      
             // ThisExtension is already set by the base constructor, so the DFM can be read before
@@ -291,11 +291,11 @@ namespace REX.DSteelConnColumnC.Resources.Dialogs
 
             dfm.AddUnitObject(lcEditBox, UnitLength);
 
-            // The class, cement amount and "n" coefficient boxes are all converted as strength
-            // values between display and base units.
+            // The class is converted as a strength, the cement amount as a mass density and the
+            // "n" coefficient as a plain coefficient between display and base units.
             dfm.AddUnitObject(ClassEditBox, Autodesk.REX.Framework.EUnitType.UT_Strength);
-            dfm.AddUnitObject(CementAmountEditBox, Autodesk.REX.Framework.EUnitType.UT_Strength);
-            dfm.AddUnitObject(nEditBox, Autodesk.REX.Framework.EUnitType.UT_Strength);
+            dfm.AddUnitObject(CementAmountEditBox, Autodesk.REX.Framework.EUnitType.MassWeight_MassDens);
+            dfm.AddUnitObject(nEditBox, Autodesk.REX.Framework.EUnitType.Other_Coefficient);
 
             // Sets a base-unit minimum of 1e-12 so the depth is held just above zero.
             dfm.SetBaseMinValue(lcEditBox, true, 1e-12);
