@@ -88,10 +88,10 @@ namespace REX.DSteelConnTie
 					trans.Commit();
 					return Result.Succeeded;
 				}
-				else if (Context.Extension.Result == REXResultType.Failure)
+				else if (Context.Extension.Result == REXResultType.Cancelled)
 				{
-					// A reported failure rolls back and maps to Cancelled, so the host sees a
-					// cancel rather than an error.
+					// A cancel rolls back and maps to Cancelled; a reported failure, or no result,
+					// falls to Failed below.
 					trans.RollBack();
 					return Result.Cancelled;
 				}
