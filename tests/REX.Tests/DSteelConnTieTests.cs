@@ -106,6 +106,26 @@ namespace REX.Tests
             Assert.Equal(8, Joint.Connectors.Bolts.CircularNumber);
         }
 
+        [Fact]
+        public void RectangularBoltsDropTheRadialStiffenersOfARectangularTie()
+        {
+            // a tie made on the selected bars 3 and 4 (RHS 160x80x6), with edge bolts and radial stiffeners
+            robot.Project.Structure.Selections.Get(IRobotObjectType.I_OT_BAR).FromText("3 4");
+            object Factory = extension.GetType().GetProperty("CurrentFactory").GetValue(extension);
+            Factory.GetType().GetMethod("SetSelection").Invoke(Factory, new object[] { new object[] { 3, 4 }, true });
+            Assert.True((bool)Factory.GetType().GetMethod("CreateConnectionOnSelection").Invoke(Factory, null));
+            extension.GetType().GetMethod("SetDialogs").Invoke(extension, null);
+            ComboBox Stiffeners = Find<ComboBox>(Page("L1"), "stiffenersTypesComboBox");
+            Find<ComboBox>(Bolts, "arrangementComboBox").SelectedIndex = 1;
+            Stiffeners.SelectedIndex = 4;
+
+            // the module's own switch of the bolts, as a section change makes it
+            object Connectors = extension.GetType().GetProperty("ControlConnectors").GetValue(extension);
+            System.Reflection.MethodInfo SetArrangement = Connectors.GetType().GetMethod("SetArrangement");
+            SetArrangement.Invoke(Connectors, new[] { Enum.Parse(SetArrangement.GetParameters()[0].ParameterType, "Rectangular") });
+            Assert.Equal(0, Stiffeners.SelectedIndex);
+        }
+
         /// <summary>
         /// The BIM-host command, run by the host's revit verb on the sample document: the module is created in the BIM
         /// host, where the tie has no joint to work on (its extension makes a factory for the analysis host's joints

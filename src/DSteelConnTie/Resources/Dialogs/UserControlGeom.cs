@@ -115,19 +115,18 @@ namespace REX.DSteelConnTie.Resources.Dialogs
         /// </summary>
         public void SetArrangement()
         {
-            FillStiffenersTypesCombo();
-            stiffenersTypesComboBox.SelectedIndex = StiffenersTypesIndex();
-
-            connImage.ReDraw();
-            
-            // A Rectangular bolt arrangement drops a Radial stiffener choice back to No. The
-            // selection is then recomputed, because the type may have just changed.
+            // A Rectangular bolt arrangement drops a Radial stiffener choice back to No, before
+            // the index is taken, because the Rectangular R list has no Radial entry.
             if (connImage.Params.boltsArrangement == Data.BoltsParams.ArrangementType.Rectangular && connImage.Params.stiffenersType == Data.StiffenersParams.Type.Radial)
             {
                 connImage.Params.stiffenersType = Data.StiffenersParams.Type.No;
             }
 
-            // The type may have been reset above, so the index is taken again.
+            FillStiffenersTypesCombo();
+            stiffenersTypesComboBox.SelectedIndex = StiffenersTypesIndex();
+
+            connImage.ReDraw();
+            
             stiffenersTypesComboBox.SelectedIndex = StiffenersTypesIndex();
 
             EnableControls();
