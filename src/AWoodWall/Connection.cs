@@ -135,9 +135,9 @@ namespace REX.AWoodWall
                     _Name = newConn;
                     value = null;
                     rowValue.TryGetValue("Diameter", out value);
-                    // This branch multiplies by 1000 where the nail branch multiplies by 0.001, so
-                    // the two types store the diameter on different scales.
-                    if (value != null) _Diameter = 1000 * System.Convert.ToDouble(value); else _Diameter = 0;
+                    // The staples database holds the diameter in metres already, so it is taken as
+                    // it is, on the nails' scale.
+                    if (value != null) _Diameter = System.Convert.ToDouble(value); else _Diameter = 0;
                     _Type = conType;
                     return true;
                 }

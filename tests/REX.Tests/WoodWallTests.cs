@@ -189,6 +189,8 @@ namespace REX.Tests
             Assert.True(connection.Change("RN 3.1x70", Connection.ConnType.Nails));
             Assert.Equal(0.0031, connection.Diameter, 9);
             Assert.False(connection.Change("no such nail", Connection.ConnType.Nails));
+            Assert.True(connection.Change("ST 1.8x55", Connection.ConnType.Staples));
+            Assert.Equal(0.0018, connection.Diameter, 9);
             Assert.Contains("R 60x140", EC5Utils.GetSections());
             Assert.Equal(new[] { "ST 1.53x50", "ST 1.8x55", "ST 2x60" }, EC5Utils.GetConnectors(Connection.ConnType.Staples));
         }
