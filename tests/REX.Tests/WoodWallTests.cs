@@ -196,6 +196,20 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void Connection_ShowsTheDiameterOfTheStaplesChosen()
+        {
+            ExtensionModule module = StartScriptEntry();
+            module.SetData(StoreyXml);
+            Extension extension = ExtensionOf(module);
+            Control page = (Control)typeof(Extension).GetField("SubConnection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(extension);
+            extension.CurrentWallAssembly = extension.CurrentFloor.WallAssemblies[0];
+            ((RadioButton)page.Controls.Find("radioStaples", true)[0]).Checked = true;
+            ((ComboBox)page.Controls.Find("cboName", true)[0]).SelectedItem = "ST 1.8x55";
+            Assert.Equal(0.0018, extension.DFM.GetDataBase(page.Controls.Find("txtDiameter", true)[0]), 9);
+            module.Show();
+        }
+
+        [Fact]
         public void Opening_WithoutAValidRectangleIsRefusedWithItsMessage()
         {
             ExtensionModule module = StartScriptEntry();

@@ -112,7 +112,7 @@ namespace REX.AWoodWall.Resources.Dialogs
                 else
                 {
                     _Extension.CurrentWallAssembly.ConnectionSettings.Change(cboName.Text, Connection.ConnType.Staples);
-                    diameter = _Extension.CurrentWallAssembly.ConnectionSettings.Diameter / 1000;
+                    diameter = _Extension.CurrentWallAssembly.ConnectionSettings.Diameter;
                 }
 
                 _Dfm.SetDataBase(txtDiameter, diameter);
