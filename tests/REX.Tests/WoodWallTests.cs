@@ -210,6 +210,19 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void Opening_StartedFromTheKeyboardCanBeEdited()
+        {
+            ExtensionModule module = StartScriptEntry();
+            module.SetData(StoreyXml);
+            Extension extension = ExtensionOf(module);
+            Control page = (Control)typeof(Extension).GetField("SubOpening", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(extension);
+            extension.View.WorkingWallAssemblies.Add(extension.CurrentFloor.WallAssemblies[0]);
+            page.GetType().GetMethod("button2_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, EventArgs.Empty });
+            Assert.True(page.Controls.Find("txtPositionX", true)[0].Enabled && page.Controls.Find("btnApply", true)[0].Enabled);
+            module.Show();
+        }
+
+        [Fact]
         public void Opening_WithoutAValidRectangleIsRefusedWithItsMessage()
         {
             ExtensionModule module = StartScriptEntry();

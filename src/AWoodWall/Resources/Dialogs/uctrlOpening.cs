@@ -176,9 +176,6 @@ namespace REX.AWoodWall.Resources.Dialogs
         
         private void button2_Click(object sender, EventArgs e)
         {
-            // The panel fields and cached values are filled before the mode changes, so the view
-            // receives the 0, 0, 1, 1 opening only once it is in keyboard-add mode.
-            SetNewOpening(0,0,1,1);
             _Extension.View.CurrentAppMode = EC5View.AppMode.AddOpeningFromKeyboard;
             // If the view rejects the starting opening, the mode returns to None, but the view is
             // still redrawn below.
@@ -186,6 +183,9 @@ namespace REX.AWoodWall.Resources.Dialogs
             {
                 button3_Click(sender, e); // abort new opening
             }
+            // The panel fields and cached values are filled once the mode is settled, so they are
+            // enabled in keyboard-add mode and stay disabled when the view rejected the opening.
+            SetNewOpening(0,0,1,1);
 
             _Extension.View.Draw();
         }
