@@ -47,12 +47,15 @@ namespace prinorelNet
         {
             CRC_CfgData treeData = new CRC_CfgData();
             treeData = (CRC_CfgData)treeData.readFromXML(fileName);
+            bool isTreeFile = treeData != null;
             if (treeData == null)
                 treeData = new CRC_CfgData();
 
             bool isSitedTree = false;
             // A module type without a case here, such as Joint, leaves isSitedTree false. This
-            // object is then written on its own through writeToXML instead of into the tree.
+            // object is then written on its own through writeToXML instead of into the tree, but
+            // not over a configuration file: that would lose every other module's settings, so
+            // the save fails instead.
             switch (module)
             {
                 case ModuleType.Beam:
@@ -106,7 +109,7 @@ namespace prinorelNet
                 return treeData.writeToTree(fileName);
             }
             else
-                return this.writeToXML(fileName); 
+                return !isTreeFile && this.writeToXML(fileName); 
         }
 
         /// <summary>

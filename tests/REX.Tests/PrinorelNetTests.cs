@@ -73,6 +73,19 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void SteelSetOfAModuleWithoutBranchIsNotSavedOverTheSetsInTheFile()
+        {
+            new CRC_CL_CalOptData { _MinH = 0.3 }.writeToTree(_file);
+
+            Assert.False(new Steel { d_Es = 2.0e11 }.writeToTree(_file, ModuleType.Joint));
+
+            Assert.Equal(0.3, ((CRC_CL_CalOptData)new CRC_CL_CalOptData().readFromTree(_file))._MinH);
+            string alone = Path.Combine(_dir, "steel.xml");
+            Assert.True(new Steel { d_Es = 2.0e11 }.writeToTree(alone, ModuleType.Joint));
+            Assert.Equal(2.0e11, ((Steel)new Steel().readFromTree(alone, ModuleType.Joint)).d_Es);
+        }
+
+        [Fact]
         public void RemoveOptionClearsOnlyThatOptionOfThatModule()
         {
             new CRC_CL_CalOptData { _MinB = 0.2 }.writeToTree(_file);
