@@ -75,6 +75,19 @@ namespace REX.Tests
             Assert.Equal(new[] { 5, 8 }, MarkedBars());
         }
 
+        /// <summary>
+        /// The mark is the text "sec": the parameter is declared as text, as the DM2008 modules declare it.
+        /// </summary>
+        [Fact]
+        public void TheMarkIsStoredInATextParameter()
+        {
+            Start();
+            FileCommand("ToolStripMenuItemClose").PerformClick();
+            RobotParamSchemaDef Def = robot.Project.Structure.ExtParams.Schemas.GetByName("NTC2008").Def;
+            Assert.Equal(IRobotParamValueType.I_PVT_STRING, Enumerable.Range(1, Def.ParamCount).Select(Def.GetParam).Single(P => P.Name == "Secondary").ValueType);
+            Assert.Equal(new[] { 2, 8 }, MarkedBars());
+        }
+
         [Fact]
         public void TheSelectionPageListsTheStoreysAndTheSimpleSeismicCases()
         {

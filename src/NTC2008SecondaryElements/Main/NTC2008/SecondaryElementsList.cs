@@ -72,13 +72,13 @@ namespace REX.NTC2008SecondaryElements.Main.NTC2008
 
             RobotParamDef paramDef = new RobotParamDef();
 
-            paramDef.ValueType = IRobotParamValueType.I_PVT_LOGICAL;
+            paramDef.ValueType = IRobotParamValueType.I_PVT_STRING;
             paramDef.GuiVisible = true;
             paramDef.Name = GlobalCostants.PARAMETER_NAME;
 
 
-            // The logical parameter definition is added every time the list is built, including
-            // when the schema already exists.
+            // The text parameter definition (the mark is the text VALUE_SECONDARY) is added every
+            // time the list is built, including when the schema already exists.
             schema.Def.AddParam(paramDef);
         }
 
