@@ -41,6 +41,11 @@ namespace REX.DRevitContentGenerator.Resources.Dialogs
 
 			dbManager = ThisExtension.Manager.DBManager.GetDBManager(type);
 
+			// The category's tree (its level is the region level) is the region listed; its
+			// databases are the entries of the database list.
+			Regions = new ContentCompositeLevel();
+			Regions.AddChild(dbManager.Load());
+
 			comboBox_region.Items.Clear();
 			foreach (ContentCompositeLevel c in Regions)
 			{
