@@ -183,6 +183,18 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void Closing_OnTheOpeningsPageTakesItsEntryWithoutTheView()
+        {
+            ExtensionModule module = StartScriptEntry();
+            module.SetData(StoreyXml);
+            Extension extension = ExtensionOf(module);
+            Control page = (Control)typeof(Extension).GetField("SubOpening", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(extension);
+            // OK or Cancel closes the view, then the form validates the boxes of the page it shows
+            extension.OnClose();
+            typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.Controls.Find("txtPositionX", true)[0], new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
         public void Database_GivesTheNailsAndSections()
         {
             Connection connection = new Connection();

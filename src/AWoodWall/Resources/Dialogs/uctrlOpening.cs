@@ -100,9 +100,13 @@ namespace REX.AWoodWall.Resources.Dialogs
             }
             // All four cached values go to the view on every confirmed field, so the unedited
             // fields keep their last values. A sender that matches none of the boxes changes
-            // nothing here but still redraws.
-            _Extension.View.SetNewOpening(_NewOpeningPosX, _NewOpeningPosY, _NewOpeningDimX, _NewOpeningDimY);
-            _Extension.View.Draw();
+            // nothing here but still redraws. Once the view is closed (OnClose), the entry the
+            // closing form validates is only cached.
+            if (_Extension.View != null)
+            {
+                _Extension.View.SetNewOpening(_NewOpeningPosX, _NewOpeningPosY, _NewOpeningDimX, _NewOpeningDimY);
+                _Extension.View.Draw();
+            }
         }
 
         // Allow to set the current opening from another place.
