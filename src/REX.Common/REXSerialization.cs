@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using REX.ContentGenerator.Families;
 
 namespace REX.Common
 {
@@ -81,6 +82,7 @@ namespace REX.Common
                 {
                     byte[] buffer = Data.ReadBytes( ( int ) L );
                     IFormatter Deserializer = new BinaryFormatter();
+                    Deserializer.Binder = new StoredTypesBinder();
                     Stream Stream = new MemoryStream( buffer, 0, ( int ) L );
                     return Deserializer.Deserialize( Stream );
                 }
@@ -89,6 +91,19 @@ namespace REX.Common
             catch
             {
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// Serialize stores only rebar shape dimensions, so only they are read back; any other
+        /// type fails the read and Deserialize gives null.
+        /// </summary>
+        private sealed class StoredTypesBinder : SerializationBinder
+        {
+            public override Type BindToType( string assemblyName, string typeName )
+            {
+                if ( typeName == typeof( REXRebarShapeDimensions ).FullName ) return typeof( REXRebarShapeDimensions );
+                throw new SerializationException( typeName );
             }
         }
 

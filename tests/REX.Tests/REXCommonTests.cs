@@ -142,6 +142,20 @@ namespace REX.Tests
             Assert.Equal(numbers, readNumbers);
         }
 
+        [Fact]
+        public void StoredObjectsComeBackOnlyAsRebarShapeDimensions()
+        {
+            // the shape dimensions a bar stores come back; an object of another type is not read
+            REX.ContentGenerator.Families.REXRebarShapeDimensions dims = new REX.ContentGenerator.Families.REXRebarShapeDimensions { A = 0.3, B = 1.2 };
+            BinaryWriter writer = REXSerialization.CreateBinaryWriter();
+            Assert.True(REXSerialization.Serialize(writer, dims));
+            Assert.True(REXSerialization.Serialize(writer, new System.Collections.Hashtable { { "A", 0.3 } }));
+            BinaryReader reader = new BinaryReader(new MemoryStream(((MemoryStream)writer.BaseStream).ToArray()));
+
+            Assert.Equal(0, dims.CompareTo((REX.ContentGenerator.Families.REXRebarShapeDimensions)REXSerialization.Deserialize(reader)));
+            Assert.Null(REXSerialization.Deserialize(reader));
+        }
+
         #region a module
 
         private class TestErrors : IREXSystemErrors
