@@ -116,6 +116,21 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void CoversConvertedOnTheirCopyLeaveTheStirrupsCovers()
+        {
+            // One 30 mm cover at both nodes, as the column's stirrups get theirs; its copies go to millimetres.
+            REX.Common.Reinforcement.RnfCover Cover = new REX.Common.Reinforcement.RnfCover(0.03, REX.Common.Reinforcement.ERnfCoverState.PLUS);
+            REX.Common.Reinforcement.RnfStirrup Stirrup = new REX.Common.Reinforcement.RnfStirrup { CoverNode = new[] { Cover, Cover } };
+            REX.Common.Reinforcement.RnfCover[] Node, Side;
+            REX.Common.Reinforcement.RnfCover.GetCovers(Stirrup, out Node, out Side);
+            REX.Common.Reinforcement.RnfCover.ConvertDistances(ref Node, 1000.0);
+
+            Assert.Equal(new[] { 30.0, 30.0 }, Node.Select(c => c.Distance));
+            Assert.Equal(0.03, Stirrup.CoverNode[0].Distance, 9);
+            Assert.Null(Side);
+        }
+
+        [Fact]
         public void RebarZoneIsSavedWithItsBarTypeCountAndSpacing()
         {
             // A zone of 5 straight bars (0.016 m bar type), 0.15 m apart, defined by 017's rebar manager on a beam of a

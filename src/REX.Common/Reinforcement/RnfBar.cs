@@ -57,37 +57,50 @@ namespace REX.Common.Reinforcement
         /// <param name="covSide">Copy of side covers, null if none.</param>
         public static void GetCovers(RnfStirrup stirrup, out RnfCover[] covNode, out RnfCover[] covSide)
         {
-            // Only the arrays are new; their RnfCover objects are the stirrup's own.
+            // The arrays and their RnfCover objects are new, so scaling the copies leaves the
+            // stirrup's covers as they are.
             covNode = null;
             covSide = null;
             if(stirrup.CoverNode != null)
             {
                 covNode = new RnfCover[stirrup.CoverNode.Length];
-                stirrup.CoverNode.CopyTo(covNode, 0);
+                for (int i = 0; i < covNode.Length; i++)
+                {
+                    covNode[i] = (RnfCover)stirrup.CoverNode[i]?.MemberwiseClone();
+                }
             }
             if (stirrup.CoverSide != null)
             {
                 covSide = new RnfCover[stirrup.CoverSide.Length];
-                stirrup.CoverSide.CopyTo(covSide, 0);
+                for (int i = 0; i < covSide.Length; i++)
+                {
+                    covSide[i] = (RnfCover)stirrup.CoverSide[i]?.MemberwiseClone();
+                }
             }
         }
 
 
         public static void GetCovers(RnfBar bar, out RnfCover[] covNode, out RnfCover[] covSide)
         {
-            // Only the arrays are new; their RnfCover objects are the bar's own, so scaling the
-            // copies also scales the bar's covers.
+            // The arrays and their RnfCover objects are new, so scaling the copies leaves the
+            // bar's covers as they are.
             covNode = null;
             covSide = null;
             if (bar.CoverNode != null)
             {
                 covNode = new RnfCover[bar.CoverNode.Length];
-                bar.CoverNode.CopyTo(covNode, 0);
+                for (int i = 0; i < covNode.Length; i++)
+                {
+                    covNode[i] = (RnfCover)bar.CoverNode[i]?.MemberwiseClone();
+                }
             }
             if (bar.CoverSide != null)
             {
                 covSide = new RnfCover[bar.CoverSide.Length];
-                bar.CoverSide.CopyTo(covSide, 0);
+                for (int i = 0; i < covSide.Length; i++)
+                {
+                    covSide[i] = (RnfCover)bar.CoverSide[i]?.MemberwiseClone();
+                }
             }
         }
 

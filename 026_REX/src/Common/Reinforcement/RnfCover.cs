@@ -23,8 +23,8 @@ namespace REX.Common.Reinforcement
         }
 
         /// <summary>
-        /// Copies the arrays, not the covers: the entries are still shared with the stirrup, so
-        /// ConvertDistances on the copy also changes the stirrup's covers.
+        /// Copies the arrays and their covers, so ConvertDistances on the copy leaves the stirrup's
+        /// covers as they are.
         /// </summary>
         public static void GetCovers(RnfStirrup stirrup, out RnfCover[] covNode, out RnfCover[] covSide)
         {
@@ -33,12 +33,14 @@ namespace REX.Common.Reinforcement
             if (stirrup.CoverNode != null)
             {
                 covNode = new RnfCover[stirrup.CoverNode.Length];
-                stirrup.CoverNode.CopyTo(covNode, 0);
+                for (var i = 0; i < covNode.Length; i++)
+                    covNode[i] = (RnfCover)stirrup.CoverNode[i]?.MemberwiseClone();
             }
             if (stirrup.CoverSide != null)
             {
                 covSide = new RnfCover[stirrup.CoverSide.Length];
-                stirrup.CoverSide.CopyTo(covSide, 0);
+                for (var i = 0; i < covSide.Length; i++)
+                    covSide[i] = (RnfCover)stirrup.CoverSide[i]?.MemberwiseClone();
             }
         }
 
@@ -49,12 +51,14 @@ namespace REX.Common.Reinforcement
             if (bar.CoverNode != null)
             {
                 covNode = new RnfCover[bar.CoverNode.Length];
-                bar.CoverNode.CopyTo(covNode, 0);
+                for (var i = 0; i < covNode.Length; i++)
+                    covNode[i] = (RnfCover)bar.CoverNode[i]?.MemberwiseClone();
             }
             if (bar.CoverSide != null)
             {
                 covSide = new RnfCover[bar.CoverSide.Length];
-                bar.CoverSide.CopyTo(covSide, 0);
+                for (var i = 0; i < covSide.Length; i++)
+                    covSide[i] = (RnfCover)bar.CoverSide[i]?.MemberwiseClone();
             }
         }
 
