@@ -125,6 +125,19 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void AnExtensionLoadsByItsFileAloneWithItsDefaultInstance()
+        {
+            // the test assembly is in tests/REX.Tests/bin/Debug, the modules in bin/modules
+            string File = Path.Combine(Path.GetDirectoryName(typeof(REXCommonTests).Assembly.Location), "..", "..", "..", "..", "bin", "modules", "SLVCombinations", "SLVCombinations.dll");
+
+            Assert.True(REXApplicationCaller.LoadExtension(File));
+            REXApplicationCaller.FreeExtension();
+            REXApplicationInstance Instance = new REXApplicationInstance();
+            Assert.True(Instance.LoadExtension(File));
+            Assert.Equal("REX.SLVCombinations.Application", Instance.Extension.GetType().FullName);
+        }
+
+        [Fact]
         public void SerializedListsComeBackFromTheirText()
         {
             Dictionary<long, string> names = new Dictionary<long, string> { { 3, "Beam" }, { 17, "Column" } };

@@ -22,8 +22,7 @@ namespace Autodesk.REX.Framework
 				Assembly Module = Assembly.LoadFrom(REXEnvironment.LocateModuleX86X64(File));
 
 				if (Module == null) return null;
-				// An empty instance name yields null even when the assembly loaded, so the
-				// parameterless LoadExtension overload always ends in the failure branch here.
+				// An empty instance name yields null even when the assembly loaded.
 				if (InstanceName == "") return null;
 
 				return Module.CreateInstance(InstanceName);
@@ -39,13 +38,13 @@ namespace Autodesk.REX.Framework
 		/// <summary>
 		/// Load extension with default instance
 		/// Default instance should be IREXApplication
-		/// [Assembly: REXInterface(typeof(IREXApplication))]
+		/// (the class REX.&lt;file name&gt;.Application that each module's file holds)
 		/// </summary>
 		/// <param name="File">Extension file</param>
 		/// <returns></returns>
 		public static bool LoadExtension(string File)
 		{
-			return LoadExtension(File, "");
+			return LoadExtension(File, "REX." + System.IO.Path.GetFileNameWithoutExtension(File) + ".Application");
 		}
 
 		/// <summary>

@@ -19,13 +19,13 @@ namespace Autodesk.REX.Framework
 		/// <summary>
 		/// Load extension with default instance
 		/// Default instance should be IREXApplication
-		/// [Assembly: REXInterface(typeof(IREXApplication))]
+		/// (the class REX.&lt;file name&gt;.Application that each module's file holds)
 		/// </summary>
 		/// <param name="File">Extension file</param>
 		/// <returns></returns>
 		public bool LoadExtension(string File)
 		{
-			return LoadExtension(File, "");
+			return LoadExtension(File, "REX." + System.IO.Path.GetFileNameWithoutExtension(File) + ".Application");
 		}
 
 		/// <summary>
