@@ -138,6 +138,17 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void DottedDatesReadWithTheirMissingPartsAtTheFirst()
+        {
+            System.Xml.XmlDocument Doc = new System.Xml.XmlDocument();
+            Doc.LoadXml("<module full=\"2009.5.14\" monthday=\"5.14\" day=\"12\" />");
+
+            Assert.Equal(new DateTime(2009, 5, 14), REXXMLHelper.GetAttributeAsDateTime(Doc.DocumentElement, "full"));
+            Assert.Equal(new DateTime(1, 5, 14), REXXMLHelper.GetAttributeAsDateTime(Doc.DocumentElement, "monthday"));
+            Assert.Equal(new DateTime(1, 1, 12), REXXMLHelper.GetAttributeAsDateTime(Doc.DocumentElement, "day"));
+        }
+
+        [Fact]
         public void SerializedListsComeBackFromTheirText()
         {
             Dictionary<long, string> names = new Dictionary<long, string> { { 3, "Beam" }, { 17, "Column" } };

@@ -26,8 +26,8 @@ namespace Autodesk.REX.Framework
         }
 
         /// <summary>
-        /// Reads dotted values as year.month.day, month.day or day alone, with missing parts left
-        /// at 0.
+        /// Reads dotted values as year.month.day, month.day or day alone; a missing or unparsable
+        /// part takes that of DateTime.MinValue (1).
         /// </summary>
         public static DateTime GetAttributeAsDateTime(XmlNode Node, string Name)
         {
@@ -53,9 +53,7 @@ namespace Autodesk.REX.Framework
                     int.TryParse(parts[1], out month);
                     int.TryParse(parts[2], out day);
                 }
-                // Any part left at 0, including a failed parse, makes the DateTime constructor
-                // throw, so "5.14" or "12" alone throw rather than return a date.
-                return new DateTime(year, month, day);
+                return new DateTime(Math.Max(year, 1), Math.Max(month, 1), Math.Max(day, 1));
             }
             // A missing attribute yields DateTime.MinValue.
             return default(DateTime);
