@@ -1294,11 +1294,12 @@ namespace REX.Common
         }
 
         /// <summary>
-        /// The direct cast throws if the Note element is not a WebBrowser.
+        /// The first WebBrowser that the Note container (the panel SetupControl requires) holds;
+        /// null when it holds none.
         /// </summary>
         public System.Windows.Controls.WebBrowser GetNoteWebBrowser()
         {
-            return (System.Windows.Controls.WebBrowser)this.GetNote();
+            return ((System.Windows.Controls.Panel)this.GetNote()).Children.OfType<System.Windows.Controls.WebBrowser>().FirstOrDefault();
         }
 
         public System.Windows.FrameworkElement GetViewer()
