@@ -46,6 +46,18 @@ namespace REX.Tests
             });
         }
 
+        /// <summary>The module loaded on the selected beams generates their bars as the Manager's run does.</summary>
+        private void Generate(params long[] selected)
+        {
+            Assert.True(Create(selected));
+            REX.DReinfBeam.Extension beam = (REX.DReinfBeam.Extension)extension;
+            beam.ReinfFactory.OnSetDialogs();
+            Transaction transaction = new Transaction(active.Document, "REX Manager");
+            transaction.Start();
+            beam.ReinfFactory.OnRun();
+            transaction.Commit();
+        }
+
         /// <summary>The saved document's rebars on the element.</summary>
         private List<XElement> SavedRebars(long host)
         {
@@ -135,13 +147,7 @@ namespace REX.Tests
         [Fact]
         public void RemoverOnARebarDeletesTheBeamsRebars()
         {
-            Assert.True(Create(10));
-            REX.DReinfBeam.Extension beam = (REX.DReinfBeam.Extension)extension;
-            beam.ReinfFactory.OnSetDialogs();
-            Transaction transaction = new Transaction(active.Document, "REX Manager");
-            transaction.Start();
-            beam.ReinfFactory.OnRun();
-            transaction.Commit();
+            Generate(10);
             Remove(OpenDocument(document, long.Parse((string)SavedRebars(10)[0].Attribute("id"))));
 
             Assert.Empty(SavedRebars(10));
@@ -172,13 +178,7 @@ namespace REX.Tests
             elements.Add(new XElement("Element", new XAttribute("id", 60), new XAttribute("class", "View3D"), new XAttribute("name", "3D")));
             file.Save(document);
 
-            Assert.True(Create(10, 20));
-            REX.DReinfBeam.Extension beam = (REX.DReinfBeam.Extension)extension;
-            beam.ReinfFactory.OnSetDialogs();
-            Transaction transaction = new Transaction(active.Document, "REX Manager");
-            transaction.Start();
-            beam.ReinfFactory.OnRun();
-            transaction.Commit();
+            Generate(10, 20);
             View view = (View)active.Document.GetElement(new ElementId(60));
             List<Autodesk.Revit.DB.Structure.Rebar> Bars(long host) => new FilteredElementCollector(active.Document).OfClass(typeof(Autodesk.Revit.DB.Structure.Rebar))
                 .Cast<Autodesk.Revit.DB.Structure.Rebar>().Where(r => r.GetHostId().Value == host).ToList();
