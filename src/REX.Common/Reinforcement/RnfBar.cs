@@ -63,19 +63,11 @@ namespace REX.Common.Reinforcement
             covSide = null;
             if(stirrup.CoverNode != null)
             {
-                covNode = new RnfCover[stirrup.CoverNode.Length];
-                for (int i = 0; i < covNode.Length; i++)
-                {
-                    covNode[i] = (RnfCover)stirrup.CoverNode[i]?.MemberwiseClone();
-                }
+                covNode = Array.ConvertAll(stirrup.CoverNode, Cover => (RnfCover)Cover?.MemberwiseClone());
             }
             if (stirrup.CoverSide != null)
             {
-                covSide = new RnfCover[stirrup.CoverSide.Length];
-                for (int i = 0; i < covSide.Length; i++)
-                {
-                    covSide[i] = (RnfCover)stirrup.CoverSide[i]?.MemberwiseClone();
-                }
+                covSide = Array.ConvertAll(stirrup.CoverSide, Cover => (RnfCover)Cover?.MemberwiseClone());
             }
         }
 
@@ -88,19 +80,11 @@ namespace REX.Common.Reinforcement
             covSide = null;
             if (bar.CoverNode != null)
             {
-                covNode = new RnfCover[bar.CoverNode.Length];
-                for (int i = 0; i < covNode.Length; i++)
-                {
-                    covNode[i] = (RnfCover)bar.CoverNode[i]?.MemberwiseClone();
-                }
+                covNode = Array.ConvertAll(bar.CoverNode, Cover => (RnfCover)Cover?.MemberwiseClone());
             }
             if (bar.CoverSide != null)
             {
-                covSide = new RnfCover[bar.CoverSide.Length];
-                for (int i = 0; i < covSide.Length; i++)
-                {
-                    covSide[i] = (RnfCover)bar.CoverSide[i]?.MemberwiseClone();
-                }
+                covSide = Array.ConvertAll(bar.CoverSide, Cover => (RnfCover)Cover?.MemberwiseClone());
             }
         }
 

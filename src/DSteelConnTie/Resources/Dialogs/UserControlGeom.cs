@@ -127,8 +127,6 @@ namespace REX.DSteelConnTie.Resources.Dialogs
 
             connImage.ReDraw();
             
-            stiffenersTypesComboBox.SelectedIndex = StiffenersTypesIndex();
-
             EnableControls();
 
             connImage.ReDraw();
