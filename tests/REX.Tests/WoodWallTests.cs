@@ -90,6 +90,12 @@ namespace REX.Tests
             return (Extension)typeof(ExtensionModule).GetField("Ext", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(module);
         }
 
+        /// <summary>The extension's page held in the named field.</summary>
+        private static Control SubPage(Extension extension, string Field)
+        {
+            return (Control)typeof(Extension).GetField(Field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(extension);
+        }
+
         [Fact]
         public void ScriptEntry_GivesTheStoreyAndItsResultTablesAfterOK()
         {
@@ -176,22 +182,12 @@ namespace REX.Tests
             ExtensionModule module = StartScriptEntry();
             module.SetData(StoreyXml);
             Extension extension = ExtensionOf(module);
-            Control page = (Control)typeof(Extension).GetField("SubWallAssembly", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(extension);
-            // OK closes the view, then the form validates the boxes it shows: the openings page has no part in this one
+            // OK or Cancel closes the view, then the form validates the boxes of the page it shows: the wall assembly's
+            // entry goes to its own page only (the openings page has no part in it), the openings page's is only kept
             extension.OnClose();
-            typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.Controls.Find("txtHeight", true)[0], new object[] { EventArgs.Empty });
-        }
-
-        [Fact]
-        public void Closing_OnTheOpeningsPageTakesItsEntryWithoutTheView()
-        {
-            ExtensionModule module = StartScriptEntry();
-            module.SetData(StoreyXml);
-            Extension extension = ExtensionOf(module);
-            Control page = (Control)typeof(Extension).GetField("SubOpening", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(extension);
-            // OK or Cancel closes the view, then the form validates the boxes of the page it shows
-            extension.OnClose();
-            typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.Controls.Find("txtPositionX", true)[0], new object[] { EventArgs.Empty });
+            MethodInfo OnValidated = typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic);
+            OnValidated.Invoke(SubPage(extension, "SubWallAssembly").Controls.Find("txtHeight", true)[0], new object[] { EventArgs.Empty });
+            OnValidated.Invoke(SubPage(extension, "SubOpening").Controls.Find("txtPositionX", true)[0], new object[] { EventArgs.Empty });
         }
 
         [Fact]
@@ -213,7 +209,7 @@ namespace REX.Tests
             ExtensionModule module = StartScriptEntry();
             module.SetData(StoreyXml);
             Extension extension = ExtensionOf(module);
-            Control page = (Control)typeof(Extension).GetField("SubConnection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(extension);
+            Control page = SubPage(extension, "SubConnection");
             extension.CurrentWallAssembly = extension.CurrentFloor.WallAssemblies[0];
             ((RadioButton)page.Controls.Find("radioStaples", true)[0]).Checked = true;
             ((ComboBox)page.Controls.Find("cboName", true)[0]).SelectedItem = "ST 1.8x55";
@@ -227,7 +223,7 @@ namespace REX.Tests
             ExtensionModule module = StartScriptEntry();
             module.SetData(StoreyXml);
             Extension extension = ExtensionOf(module);
-            Control page = (Control)typeof(Extension).GetField("SubOpening", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(extension);
+            Control page = SubPage(extension, "SubOpening");
             extension.View.WorkingWallAssemblies.Add(extension.CurrentFloor.WallAssemblies[0]);
             page.GetType().GetMethod("button2_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, EventArgs.Empty });
             Assert.True(page.Controls.Find("txtPositionX", true)[0].Enabled && page.Controls.Find("btnApply", true)[0].Enabled);
