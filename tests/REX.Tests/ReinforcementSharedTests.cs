@@ -135,7 +135,8 @@ namespace REX.Tests
         {
             // A zone of 5 straight bars (0.016 m bar type), 0.15 m apart, defined by 017's rebar manager on a beam of a
             // document and generated into it: the saved document holds one rebar set on the beam with its bar type,
-            // count and spacing.
+            // count and spacing. The BIM host's version is registered as the start registers it.
+            Host.Program.Register(REX.Common.REXConst.ENG_DedicatedVersionName);
             string Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rex-rebar-" + Guid.NewGuid().ToString("N"));
             System.IO.Directory.CreateDirectory(Folder);
             string File = System.IO.Path.Combine(Folder, "beam.xml");
