@@ -125,8 +125,6 @@ namespace REX.DSteelConnTie.Resources.Dialogs
             FillStiffenersTypesCombo();
             stiffenersTypesComboBox.SelectedIndex = StiffenersTypesIndex();
 
-            connImage.ReDraw();
-            
             EnableControls();
 
             connImage.ReDraw();
