@@ -214,6 +214,11 @@ namespace REX.Tests
             ((RadioButton)page.Controls.Find("radioStaples", true)[0]).Checked = true;
             ((ComboBox)page.Controls.Find("cboName", true)[0]).SelectedItem = "ST 1.8x55";
             Assert.Equal(0.0018, extension.DFM.GetDataBase(page.Controls.Find("txtDiameter", true)[0]), 9);
+            // a wall of nails shown, then this one again: each keeps its own connector
+            extension.CurrentWallAssembly = extension.CurrentFloor.WallAssemblies[1];
+            extension.CurrentWallAssembly = extension.CurrentFloor.WallAssemblies[0];
+            Assert.Equal("RN 2.8x60", extension.CurrentFloor.WallAssemblies[1].ConnectionSettings.Name);
+            Assert.Equal("ST 1.8x55", extension.CurrentFloor.WallAssemblies[0].ConnectionSettings.Name);
             module.Show();
         }
 

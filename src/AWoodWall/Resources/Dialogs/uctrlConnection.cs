@@ -157,12 +157,12 @@ namespace REX.AWoodWall.Resources.Dialogs
                 _Dfm.SetDataBase(txtAnchorPerMl, wallAssembly.ConnectionSettings.AnchorPerMeter);
                 _Dfm.SetDataBase(txtAnchorStiffness, wallAssembly.ConnectionSettings.AnchorStiffness);
 
-                cboName.Text = wallAssembly.ConnectionSettings.Name;
+                string name = wallAssembly.ConnectionSettings.Name;
                 _Dfm.SetDataBase(txtSpacingIntermediate, wallAssembly.ConnectionSettings.SpacingIntermediate);
                 _Dfm.SetDataBase(txtSpacingRegular, wallAssembly.ConnectionSettings.SpacingRegular);
 
                 // Checking a radio that is not yet checked refills the list and selects its first
-                // item, which replaces the name set above.
+                // item, which replaces the wall's name; its own name is selected again after it.
                 if (wallAssembly.ConnectionSettings.ConnectionType == Connection.ConnType.Nails)
                 {
                     radioNails.Checked = true;
@@ -171,6 +171,7 @@ namespace REX.AWoodWall.Resources.Dialogs
                 {
                     radioStaples.Checked = true;
                 }
+                cboName.Text = name;
             }
         }
 
