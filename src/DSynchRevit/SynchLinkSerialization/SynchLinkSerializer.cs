@@ -33,10 +33,8 @@ namespace SynchLinkSerialization
         /// <param name="link">The synchronization link to fill in with information.</param>
         public void LoadSynchLink(ref SynLink link)
         {
-            // The extension callback runs before the stored link is read, so it sees the model
-            // state before the link is filled.
-            this.dsynchRevitProxy.OnLinkLoaded();
             this.dataProxy.GetSynchLink(ref link);
+            this.dsynchRevitProxy.OnLinkLoaded();
         }
 
         /// <summary>
@@ -45,8 +43,7 @@ namespace SynchLinkSerialization
         /// <param name="link">Synchronization link to be saved into the model.</param>
         public void SaveSynchLink(SynLink link)
         {
-            // The link is written to the data first, then the extension is notified, the reverse
-            // of the load order.
+            // The link is written to the data first, then the extension is notified, as on load.
             this.dataProxy.SetSynchLink(link);
             this.dsynchRevitProxy.OnLinkSaved();
         }
