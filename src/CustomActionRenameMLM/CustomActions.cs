@@ -95,10 +95,12 @@ namespace CustomAction_RenameMLM
 
             var oldFile = installDir + Path.Combine("UPI", "upiconfig.xml");
 
-            // Unlike the install steps, these calls are not wrapped, so a missing backup throws
-            // out of the action.
-            File.Delete(oldFile);
-            File.Move(installDir + Path.Combine("UPI", "upiconfig_old.xml"), oldFile);
+            // Only a backup made by CopyNewUPI is put back; without one the file stays.
+            if (File.Exists(installDir + Path.Combine("UPI", "upiconfig_old.xml")))
+            {
+                File.Delete(oldFile);
+                File.Move(installDir + Path.Combine("UPI", "upiconfig_old.xml"), oldFile);
+            }
 
             return ActionResult.Success;
         }
@@ -110,10 +112,12 @@ namespace CustomAction_RenameMLM
            
             var oldFile = installDir + "MC3Map.mlm";
 
-            // File.Delete does not throw when the file is absent, but the Move below does if the
-            // backup is missing.
-            File.Delete(oldFile);
-            File.Move(installDir + "MC3Map_old.mlm", oldFile);
+            // Only a backup made by RenameMLM is put back; without one the map file stays.
+            if (File.Exists(installDir + "MC3Map_old.mlm"))
+            {
+                File.Delete(oldFile);
+                File.Move(installDir + "MC3Map_old.mlm", oldFile);
+            }
 
             return ActionResult.Success;
         }

@@ -165,16 +165,16 @@ namespace REX.Tests
         }
 
         [Fact]
-        public void UninstallSteps_WithoutABackup_ThrowOutOfTheAction_AfterDeletingTheCurrentFile()
+        public void UninstallSteps_WithoutABackup_KeepTheCurrentFile()
         {
             Write("MC3Map.mlm", "map");
             Write(Path.Combine("UPI", "upiconfig.xml"), "<config/>");
 
-            Assert.Throws<FileNotFoundException>(() => FileActions.UninstallMLM(Session("INSTALLDIR", installDir)));
-            Assert.Throws<FileNotFoundException>(() => FileActions.UninstallUPI(Session("INSTALLDIR", installDir)));
+            Assert.Equal(ActionResult.Success, FileActions.UninstallMLM(Session("INSTALLDIR", installDir)));
+            Assert.Equal(ActionResult.Success, FileActions.UninstallUPI(Session("INSTALLDIR", installDir)));
 
-            Assert.Null(Read("MC3Map.mlm"));
-            Assert.Null(Read(Path.Combine("UPI", "upiconfig.xml")));
+            Assert.Equal("map", Read("MC3Map.mlm"));
+            Assert.Equal("<config/>", Read(Path.Combine("UPI", "upiconfig.xml")));
         }
     }
 }
