@@ -31,6 +31,15 @@ namespace REX.Tests
             return Report("DM2008MRFVerifications");
         }
 
+        /// <summary>The sample model with the combinations chosen by the text given, and beam 9 compressed by 200 kN of dead load.</summary>
+        private string Model(string Chosen)
+        {
+            string Model = Path.Combine(TempFolder(), "mrf.xml");
+            string Text = File.ReadAllText(Sample()).Replace("default=\"7 8 \"", "default=\"" + Chosen + "\"");
+            File.WriteAllText(Model, Text.Replace("<barForces bar=\"9\" case=\"1\" ", "<barForces bar=\"9\" case=\"1\" FX=\"-200000\" "));
+            return Model;
+        }
+
         /// <summary>Runs a verification page's Calculate button and gives its grid.</summary>
         private DataGridView Verify(string Layout, string Grid)
         {
@@ -60,10 +69,12 @@ namespace REX.Tests
         [Fact]
         public void TheBeamsOfTheModelAreVerifiedAndReported()
         {
-            Assert.Null(Start(Sample()));
+            Assert.Null(Start(Model("7 8 ")));
             DataGridView Grid = Verify("L2", "dataGridViewMRFBeams");
 
             Assert.Equal(Enumerable.Range(9, 8).Select(Bar => Bar.ToString()), Column(Grid, 0, true));
+            // beam 9: bending governs in combination 7 (tied with 8), the axial force in 8 (205 kN against 195 kN)
+            Assert.Equal("0.14", Column(Grid, 5)[0]);
             Page("L3");
             Assert.Contains("IPE 300", Report());
         }

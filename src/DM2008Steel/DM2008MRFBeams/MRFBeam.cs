@@ -455,16 +455,16 @@ namespace DM2008Steel.DM2008MRFBeams
         /// <returns></returns>
         public object[] ToMainDataGridResults(REX.Common.REXUnits rexUnits)
         {
-            // Reads the lists at the maximum-ratio index, so CheckBeam must have run with at least
-            // one selected combination, or the lists are empty and indexing throws.
+            // Reads each ratio list at its own maximum-ratio index, so CheckBeam must have run with
+            // at least one selected combination, or the lists are empty and indexing throws.
             object[] results = new object[]{
                 definition,
                 verified ? Images.Verified : Images.NotVerified,
                 section.GetSectionName,
                 material.Name,
                 FormatFunctions.FormatValue(rexUnits, MedOnMplRdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient),
-                FormatFunctions.FormatValue(rexUnits, NedOnNplRdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient),
-                FormatFunctions.FormatValue(rexUnits, VedOnVplRdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient)};
+                FormatFunctions.FormatValue(rexUnits, NedOnNplRdList[indexMaxNedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient),
+                FormatFunctions.FormatValue(rexUnits, VedOnVplRdList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient)};
             return results;
         }
 
