@@ -80,6 +80,17 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void TheBeamSummaryNamesTheChosenCombination()
+        {
+            Assert.Null(Start(Model("8 ")));
+            Verify("L2", "dataGridViewMRFBeams");
+            Page("L3");
+
+            string[] Tables = Report().Split(new[] { "Resistance and verifications" }, StringSplitOptions.None);
+            Assert.DoesNotContain(">7</td>", Tables[0]);
+        }
+
+        [Fact]
         public void TheChosenColumnsAreVerified()
         {
             Assert.Null(Start(Sample()));

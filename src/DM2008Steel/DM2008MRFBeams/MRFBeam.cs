@@ -603,13 +603,14 @@ namespace DM2008Steel.DM2008MRFBeams
             table.get_Cell(rowIndex, 3).AddText(material.Name);
             table.get_Cell(rowIndex, 4).AddText(section.GetSectionName);
             // Each demand is shown at the index of its own maximum ratio, so the three values may
-            // come from different combinations.
+            // come from different combinations. The indexes count the selected combinations only.
+            List<SLVCombination> selectedCombinations = slvCombinationList.FindAll(combination => combination.selected);
             table.get_Cell(rowIndex, 5).AddText(FormatFunctions.FormatValue(rexUnits, MedList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
-            table.get_Cell(rowIndex, 6).AddText(slvCombinationList[indexMaxMedRatio].GetCombinationName);
+            table.get_Cell(rowIndex, 6).AddText(selectedCombinations[indexMaxMedRatio].GetCombinationName);
             table.get_Cell(rowIndex, 7).AddText(FormatFunctions.FormatValue(rexUnits, NedList[indexMaxNedRatio], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
-            table.get_Cell(rowIndex, 8).AddText(slvCombinationList[indexMaxNedRatio].GetCombinationName);
+            table.get_Cell(rowIndex, 8).AddText(selectedCombinations[indexMaxNedRatio].GetCombinationName);
             table.get_Cell(rowIndex, 9).AddText(FormatFunctions.FormatValue(rexUnits, VedgList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
-            table.get_Cell(rowIndex, 10).AddText(slvCombinationList[indexMaxVedRatio].GetCombinationName);
+            table.get_Cell(rowIndex, 10).AddText(selectedCombinations[indexMaxVedRatio].GetCombinationName);
             table.get_Cell(rowIndex, 11).AddText(FormatFunctions.FormatValue(rexUnits, VedmList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
           }
 
