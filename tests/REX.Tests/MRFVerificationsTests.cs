@@ -88,6 +88,7 @@ namespace REX.Tests
 
             string[] Tables = Report().Split(new[] { "Resistance and verifications" }, StringSplitOptions.None);
             Assert.DoesNotContain(">7</td>", Tables[0]);
+            Assert.DoesNotContain(">7</td>", Tables[1]);
         }
 
         [Fact]

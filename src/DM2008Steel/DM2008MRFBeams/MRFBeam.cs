@@ -627,16 +627,18 @@ namespace DM2008Steel.DM2008MRFBeams
             table.get_Cell(rowIndex, 1).AddText(definition);
             ImagesFunction.AddImageVerified(table.get_Cell(rowIndex, 2), verified);
             // Each resistance is shown for the combination that governs its own ratio, matching
-            // the ratio and combination name in the same row.
+            // the ratio and combination name in the same row. The indexes count the selected
+            // combinations only.
+            List<SLVCombination> selectedCombinations = slvCombinationList.FindAll(combination => combination.selected);
             table.get_Cell(rowIndex, 3).AddText(FormatFunctions.FormatValue(rexUnits, MplrdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.Forces_Moment, true));
             table.get_Cell(rowIndex, 4).AddText(FormatFunctions.FormatValue(rexUnits, NplrdList[indexMaxNedRatio], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
             table.get_Cell(rowIndex, 5).AddText(FormatFunctions.FormatValue(rexUnits, VplrdList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.Forces_Force, true));
             table.get_Cell(rowIndex, 6).AddText(FormatFunctions.FormatValue(rexUnits, MedOnMplRdList[indexMaxMedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
-            table.get_Cell(rowIndex, 7).AddText(slvCombinationList[indexMaxMedRatio].GetCombinationName);
+            table.get_Cell(rowIndex, 7).AddText(selectedCombinations[indexMaxMedRatio].GetCombinationName);
             table.get_Cell(rowIndex, 8).AddText(FormatFunctions.FormatValue(rexUnits, NedOnNplRdList[indexMaxNedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
-            table.get_Cell(rowIndex, 9).AddText(slvCombinationList[indexMaxNedRatio].GetCombinationName);
+            table.get_Cell(rowIndex, 9).AddText(selectedCombinations[indexMaxNedRatio].GetCombinationName);
             table.get_Cell(rowIndex, 10).AddText(FormatFunctions.FormatValue(rexUnits, VedOnVplRdList[indexMaxVedRatio], Autodesk.REX.Framework.EUnitType.Other_Coefficient));
-            table.get_Cell(rowIndex, 11).AddText(slvCombinationList[indexMaxVedRatio].GetCombinationName);
+            table.get_Cell(rowIndex, 11).AddText(selectedCombinations[indexMaxVedRatio].GetCombinationName);
         }
 
         /// <summary>
