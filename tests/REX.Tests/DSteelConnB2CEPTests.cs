@@ -224,5 +224,24 @@ namespace REX.Tests
             foreach (string Member in new[] { "20", "21" })
                 Assert.DoesNotContain(Element(Member).Descendants("Item"), Item => (string)Item.Attribute("key") == "DSteelConnB2CEP");
         }
+
+        /// <summary>With bolt-count symmetry a first entry of 4 goes to the two outer rows at each end only; the middle row of five takes 2.</summary>
+        [Fact]
+        public void SymmetricBoltCountsOfFourLeaveTheInnerRowsTwo()
+        {
+            List<double> Counts = null;
+            Command("RevitCommand", Extension =>
+            {
+                Control Bolts = PageOf(Extension, "L4");
+                Type(Find<REXEditBox>(Bolts, "columnsEdit"), "4");
+                Type(Find<REXEditBox>(Bolts, "verSpacEdit"), "50");
+                Type(Find<REXEditBox>(Bolts, "rowsEdit"), "5");
+                Find<CheckBox>(Bolts, "numBoltsSymCheckBox").Checked = true;
+                Type(Find<REXEditBox>(Bolts, "numBoltsRowEditBox"), "4");
+                Counts = Find<REXEditBox>(Bolts, "numBoltsRowEditBox").GetComplexDoubleValue();
+                Extension.ThisApplication.Close();
+            }, "20", "21");
+            Assert.Equal(new double[] { 4, 4, 2, 4, 4 }, Counts);
+        }
     }
 }

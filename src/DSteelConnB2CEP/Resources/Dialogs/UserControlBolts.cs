@@ -470,13 +470,13 @@ namespace REX.DSteelConnB2CEP.Resources.Dialogs
                 bool bExternalRow = i == 0 || i == 1 || i == ThisData.Bolts.rows - 1 || i == ThisData.Bolts.rows - 2;
                 if (i != 0 && (i - 1) < tempNumBoltsRowVector.Count)
                     newValue = tempNumBoltsRowVector[i - 1];
-                double dValueFromUser = i > tempNumBoltsRowVector.Count - 1 ? newValue : tempNumBoltsRowVector[i];
+                // With bolt-count symmetry every row takes the first entry.
+                double dValueFromUser = ThisData.Bolts.boltsNumSymmetry ? headValueFromUser : i > tempNumBoltsRowVector.Count - 1 ? newValue : tempNumBoltsRowVector[i];
                 // Interior rows (not the first two or last two) cannot hold 4 bolts and are cut to
                 // 2, matching ValidateNumBoltsRow.
                 if (!bExternalRow && dValueFromUser == 4)
                     dValueFromUser = 2;
-                // With bolt-count symmetry every row takes the first entry as given.
-                ThisData.Bolts.quantityH.Add(ThisData.Bolts.boltsNumSymmetry ? headValueFromUser : dValueFromUser);
+                ThisData.Bolts.quantityH.Add(dValueFromUser);
             }
             dfm.SetComplexDataBase(numBoltsRowEditBox, ThisData.Bolts.quantityH);
         }//method validateNumBoltsRowEditBox
