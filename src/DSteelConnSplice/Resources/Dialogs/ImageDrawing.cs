@@ -2895,7 +2895,7 @@ internal class ImageDrawing {
 				break;
 			case Parameters.TYPE_SECTION.TYPE_R:
 				graph.DrawImage(Resources.C2C_Symm_Up_Flange_Column_R, 0, 0);
-				switch (downSide) {
+				switch (upSide) {
 					case Parameters.JointType.Bolted:
 						switch (idParams.CalcCode) {
 							case Parameters.Calc_Code.Code_EC32:
@@ -2908,7 +2908,7 @@ internal class ImageDrawing {
 						break;
 				}
 				graph.DrawImage(Resources.C2C_Symm_Down_Flange_Column_R, 0, 0);
-				switch (upSide) {
+				switch (downSide) {
 					case Parameters.JointType.Bolted:
 						switch (idParams.CalcCode) {
 							case Parameters.Calc_Code.Code_EC32:
