@@ -60,9 +60,10 @@ namespace REX.DReinfColumn
         }
 
         /// <summary>
-        /// Stops creation with a message if the running Robot is older than the minimum version.
-        /// Otherwise it loads any data stored on the active column. The source program is set to
-        /// RSA only when it is still unknown, so a source that is already set is kept.
+        /// Stops creation with a message if the running Robot is older than the minimum version,
+        /// and without one if no column is active outside the API context. Otherwise it loads any
+        /// data stored on the active column. The source program is set to RSA only when it is
+        /// still unknown, so a source that is already set is kept.
         /// </summary>
         void ReinfFactory.OnCreate()
         {
@@ -79,12 +80,17 @@ namespace REX.DReinfColumn
                 currentExtension.SetCreateFail(message);
                 return;
             }
-            // The column can be null, for example when none is active. In that case nothing is
-            // loaded from the host and IsLoadedFromHost stays false.
+            // The column can be null, for example when none is active. Creation then fails,
+            // except in the API context, whose Draw gives the column later.
             IRConcrColumn rcColumn = (IRConcrColumn)robotImport.GetCurrentRnfColumn();
 
             if (rcColumn != null)
                 IsLoadedFromHost = currentExtension.Robot.Parameters.LoadFromHost(rcColumn.UniqueId, DataOperationType.create);
+            else if (!currentExtension.ExtensionContext.Control.APIContext)
+            {
+                currentExtension.SetCreateFail();
+                return;
+            }
 
             m_Settings = new REX.Common.Robot.RobotReinfSettings();
         }

@@ -98,6 +98,14 @@ namespace REX.Tests
             Assert.Equal(0.45, Column.Geometry.get_Dim(IRConcrColumnDimensionType.ColWidth), 6);
             Assert.Empty(ColumnBars());
         }
+
+        /// <summary>A project whose column is not active: the module is not created (its dialogs would read no column).</summary>
+        [Fact]
+        public void NoActiveColumnFailsTheCreation()
+        {
+            File.WriteAllText(model, File.ReadAllText(model).Replace("active=\"true\"", "active=\"false\""));
+            Assert.False(Loader(model).Extension("DReinfColumn", "").Create(false, true));
+        }
     }
 
     /// <summary>
