@@ -126,6 +126,7 @@ namespace REX.DReinfBeam
                 data.ParamRnf.ShrStirZones.AddRange(Zones(Reinf.ShrDZone));
 
             converter.Close();
+            reader.Close();
             return true;
         }
     }

@@ -390,8 +390,8 @@ internal abstract class ReinfFactoryBase : REX.Common.REXExtensionObject
 				data.ParamRnf.DowelStirZones.Add(dowelZone);
 			}
 		}
-		// Only the converter is closed here; the shape analyser is left open.
 		converter.Close();
+		shapeAnalyse.Close();
 		return true;
 	}
 
