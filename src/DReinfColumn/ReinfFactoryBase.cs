@@ -459,8 +459,8 @@ internal abstract class ReinfFactoryBase : REX.Common.REXExtensionObject
 				shapeAnalyse.GetStirShape(shapeStirrup, barType, hookStart, hookEnd);
 			}
 		}
-		// Only the shape analyser is closed here; the converter is left open.
 		shapeAnalyse.Close();
+		converter.Close();
 		return true;
 	}
 
