@@ -131,6 +131,21 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void ABarMatchedByDescriptionDerivesItsNormalAsTheOtherShapesDo()
+        {
+            // Three points turning left in the XY plane, no normal stored: (p2 - p1) x (p1 - p0) = (0, 0, -1), as the
+            // stirrups and the bars matched by bar type get it.
+            REX.Common.Reinforcement.AREXRnfShapeBar Bar = new REX.Common.Reinforcement.AREXRnfShapeBar(new REX.Common.Reinforcement.RnfBar
+            {
+                dblPoints = new double[] { 0, 0, 0, 1, 0, 0, 1, 1, 0 },
+                dblOutline = new double[0]
+            });
+            new REX.Common.Reinforcement.AREXShapeAnalyse("", "").GetBarShape(Bar, "16", "B500B");
+
+            Near(new double[] { 0, 0, -1 }, Bar.GetBar().dblNormal);
+        }
+
+        [Fact]
         public void RebarZoneIsSavedWithItsBarTypeCountAndSpacing()
         {
             // A zone of 5 straight bars (0.016 m bar type), 0.15 m apart, defined by 017's rebar manager on a beam of a

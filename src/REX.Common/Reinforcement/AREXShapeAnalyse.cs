@@ -525,9 +525,7 @@ namespace REX.Common.Reinforcement
                     {
                         double[] pVecX = REXGeometry.Subtract(REXGeometry.GetXYZ(dataBar.dblPoints, 1), REXGeometry.GetXYZ(dataBar.dblPoints, 0));
                         double[] pVecProd = REXGeometry.Subtract(REXGeometry.GetXYZ(dataBar.dblPoints, 2), REXGeometry.GetXYZ(dataBar.dblPoints, 1));
-                        // The operand order here is the reverse of the stirrup code: (p1-p0) x
-                        // (p2-p1). With the same three points this gives (0,0,+1).
-                        normal = new REXxyz(REXGeometry.GetUnitVector(REXGeometry.CrossProduct(pVecX, pVecProd)));
+                        normal = new REXxyz(REXGeometry.GetUnitVector(REXGeometry.CrossProduct(pVecProd, pVecX)));
                     }
                     else
                         normal = new REXxyz(0, 0, 1);
