@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Autodesk.REX.Framework;
 using DM2008Steel.DM2008ConcentricBracingFrames;
@@ -111,6 +112,27 @@ namespace REX.Tests
             File.Delete(notes);
             Assert.All(new[] { "<div>Warnings<br/>", "<div>Section class<br/>", "<div>Slenderness</div>", ">Slenderness of the X bracings: 1,3 &lt;=",
                 "2,0. Slenderness of the V and diagonal bracings: at most 2,0.<", ">Spread of the bracings' overstrength factors omega, (max - min) / min: " }, text => Assert.Contains(text, html));
+        }
+
+        [Fact]
+        public void TheOmegaTableListsTheCombinationAfterOneWithoutPulledBracingsInTheNextRow()
+        {
+            // Every diagonal pushed by Ex: SLV +Ex (5) pulls none of them, SLV -Ex (6) all six.
+            string model = Path.Combine(Path.GetTempPath(), "pushed-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(model, File.ReadAllText(Path.Combine(Root(), "tests", "REX.Tests", "DM2008Steel", "xbraced-frame.xml")).Replace("FX=\"-", "FX=\""));
+            RobotApplication robotApp = Model(model);
+            File.Delete(model);
+            DM2008ConcentricBracingVerifications verifications = new DM2008ConcentricBracingVerifications(robotApp, Combinations(robotApp), 0.01, progress);
+            verifications.CheckConcentricBracings(4, new StoreyList(robotApp), true, false, 0.01, progress, true);
+
+            ROHTMLLib.XHTMLDocumentClass doc = new ROHTMLLib.XHTMLDocumentClass();
+            verifications.CreateOmegaNotes(doc, units);
+            string notes = Path.GetTempFileName();
+            doc.Save(notes);
+            string html = File.ReadAllText(notes);
+            File.Delete(notes);
+            Assert.Contains("Omega bracing not present in combination 5", html);
+            Assert.Equal("6", Regex.Match(html, "<tr>.*?</tr>\\s*<tr>\\s*<td[^>]*>(.*?)</td>", RegexOptions.Singleline).Groups[1].Value.Trim());
         }
 
         [Fact]

@@ -497,22 +497,20 @@ namespace DM2008Steel.DM2008ConcentricBracingFrames
             omegaTable.Cell[1, 6].AddSymbol("DW");
             omegaTable.Cell[1, 7].AddText(Texts.COLUMN_Status);
 
-            // row goes up for skipped combinations too, so the row index passed on can leave gaps
-            // in the table.
+            // row goes up only for the combinations that get a row, so it matches the row just added.
             int row = 2;
             foreach (OmegaResult result in omegaResultList)
             {
                 if (result.BracingsCount > 0)
                 {
                     result.CreateNotesOmegaVerification(omegaTable, row, rexUnits);
+                    row++;
                 }
                 else
                 {
                     documentBodyQuote1.AddText(Omega_Bracing_Not_Present + result.CombinationName + "\r\n");
                     documentBodyQuote1.AddLineBreak();
                 }
-
-                row++;
             }
 
             omegaTable.AutoFormat(ROHTMLTableFormats.TopShadowDbl);
