@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -39,6 +41,18 @@ namespace REX.Tests
             return Find<DataGridView>(Verifications, Grid);
         }
 
+        /// <summary>Verifies every braced member of a copy of the sample edited by <paramref name="Edit"/> and gives their grid.</summary>
+        private DataGridView Members(Func<string, string> Edit)
+        {
+            string Model = Path.Combine(Path.GetTempPath(), "ebf-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(Model, Edit(File.ReadAllText(Sample())));
+            Assert.Null(Start(Model));
+            File.Delete(Model);
+            Verify("L2", "dataGridViewLinksVerifications");
+            Find<Button>(Page("L5"), "buttonAll").PerformClick();
+            return Verify("L6", "dataGridViewElements");
+        }
+
         [Fact]
         public void APreCheckFailureListsEveryMissingNeedInOneWarning()
         {
@@ -76,6 +90,18 @@ namespace REX.Tests
 
             // columns 1 to 4, beams 5 to 8, diagonals 11 to 14
             Assert.Equal(12, Grid.Rows.Count);
+        }
+
+        [Fact]
+        public void AShearAboveHalfItsResistanceLeavesTheYieldStrengthTimesOneMinusRho()
+        {
+            // Diagonal 13 gets a shear of 0.75 Vpl,Rd (HEB 200: Az = 2483 mm2, fy = 275 MPa) and no other:
+            // rho = (2 * 0.75 - 1)^2 = 0.25, so its ratio is that of its mirror, diagonal 14, over 1 - rho.
+            DataGridView Grid = Members(Text => Regex.Replace(Text, "(bar=\"13\" case=\"([1-5])\" position=\"[01]\" FX=\"[0-9]+\" FZ=)\"[0-9]+\"",
+                Match => Match.Groups[1].Value + (Match.Groups[2].Value == "1" ? "\"295677\"" : "\"0\"")));
+            List<string> Bars = Column(Grid, 0, true);
+
+            Assert.Equal(double.Parse(Column(Grid, 8)[Bars.IndexOf("14")], CultureInfo.InvariantCulture) / 0.75, double.Parse(Column(Grid, 8)[Bars.IndexOf("13")], CultureInfo.InvariantCulture), 0.02);
         }
 
         [Fact]

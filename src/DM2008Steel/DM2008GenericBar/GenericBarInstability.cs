@@ -482,10 +482,11 @@ namespace DM2008Steel.DM2008GenericBar
             // If shear reduction should take place
             if (reductionForShearActive && MaxVedOnResistanceRatio > 0.5)
             {
-                // The yield strength is scaled by (2 * ratio - 1)^2 once the larger shear ratio
-                // passes 0.5. For example, a ratio of 0.75 gives a factor of 0.5^2 = 0.25, so fy
-                // becomes a quarter of its value. A ratio of exactly 0.5 leaves fy unchanged.
-                actualFyk = actualFyk * Math.Pow((2.0 * MaxVedOnResistanceRatio - 1.0), 2.0);
+                // The yield strength is scaled by (1 - rho), rho = (2 * ratio - 1)^2, once the
+                // larger shear ratio passes 0.5. For example, a ratio of 0.75 gives rho = 0.5^2 =
+                // 0.25, so fy becomes three quarters of its value. A ratio of exactly 0.5 leaves fy
+                // unchanged; above 1 fy turns negative.
+                actualFyk = actualFyk * (1.0 - Math.Pow((2.0 * MaxVedOnResistanceRatio - 1.0), 2.0));
 
                 if (actualFyk < 0)
                 {
@@ -620,7 +621,7 @@ namespace DM2008Steel.DM2008GenericBar
             // If shear reduction should take place
             if (reductionForShearActive && MaxVedOnResistanceRatio > 0.5)
             {
-                actualFyk = actualFyk * Math.Pow((2.0 * MaxVedOnResistanceRatio - 1.0), 2.0);
+                actualFyk = actualFyk * (1.0 - Math.Pow((2.0 * MaxVedOnResistanceRatio - 1.0), 2.0));
 
                 if (actualFyk < 0)
                 {
