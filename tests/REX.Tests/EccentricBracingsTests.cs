@@ -93,6 +93,15 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void AMemberPushedSomewhereInACombinationGetsNoTensionCheckForIt()
+        {
+            // Ex pulls diagonal 12 at its foot and pushes it at its top: each combination has it pushed somewhere.
+            DataGridView Grid = Members(Text => Text.Replace("bar=\"12\" case=\"4\" position=\"1\" FX=\"-340000\"", "bar=\"12\" case=\"4\" position=\"1\" FX=\"340000\""));
+
+            Assert.Equal("n.a.", Column(Grid, 12, true)[Column(Grid, 0, true).IndexOf("12")]);
+        }
+
+        [Fact]
         public void AShearAboveHalfItsResistanceLeavesTheYieldStrengthTimesOneMinusRho()
         {
             // Diagonal 13 gets a shear of 0.75 Vpl,Rd (HEB 200: Az = 2483 mm2, fy = 275 MPa) and no other:

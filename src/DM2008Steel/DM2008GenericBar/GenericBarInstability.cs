@@ -498,6 +498,7 @@ namespace DM2008Steel.DM2008GenericBar
             // Check if there is any tension, for combination with:
             // - alla traction -> there is a specific check for this situation
             // - not all tension (traction / compression) -> there is a specific check to consider only the axial compression case
+            combinationChecked = false;
             if (Ned > ActionsCostants.GENERIC_ACTIONS_TOL)
             {
                 // calculate Meq
@@ -584,7 +585,6 @@ namespace DM2008Steel.DM2008GenericBar
                 combinationChecked = true;
             }
 
-            combinationChecked = false;
             return buckling_OK;
         }
 
