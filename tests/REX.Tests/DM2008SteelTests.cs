@@ -211,6 +211,9 @@ namespace REX.Tests
             section.InitializePropertiesForCalculations(robotApp, Combinations(robotApp), messages);
             double ned = 0.5 * section.Nplrd(2.75e8, true);
 
+            // Its flanges, internal parts of c/t = (100 - 2 * 8) / 8 = 10.5, are class 1 as its web (c/t = 23) is.
+            Assert.Equal(1, section.GetSectionClass.Class);
+
             Assert.Equal(2.9e-04 * 2.75e8 * 0.5 / (1 - 0.5 * 0.5), section.Mnrd(2.75e8, true, DM2008Steel.DM2008Section.Direction.DIR_Y, ned, messages), 3);
             Assert.Equal(1.8e-04 * 2.75e8 * 0.5 / (1 - 0.5 * (0.004544 - 2 * 0.2 * 0.008) / 0.004544), section.Mnrd(2.75e8, true, DM2008Steel.DM2008Section.Direction.DIR_Z, ned, messages), 3);
         }

@@ -322,16 +322,26 @@ namespace DM2008Steel.DM2008Section
             {
                 effCfOntw = (barSection.GetB - barSection.GetTw - barSection.GetRa) / barSection.GetTf;
             }
-            // Outstand limits: with epsilon = 1 these are 9, 10 and 14.
-            if (effCfOntw <= 9 * epsilon)
+            else if (barSection.GetSectionType == SectionType.RHS_SHS_SECTION)
+            {
+                effCfOntw = (barSection.GetB - barSection.GetTw * 2 - barSection.GetRa * 2) / barSection.GetTf;
+            }
+            else if (barSection.GetSectionType == SectionType.II_SECTION)
+            {
+                effCfOntw = (barSection.GetB / 2 - barSection.GetTw - barSection.GetRa * 2) / (2 * barSection.GetTf);
+            }
+            // Outstand limits: with epsilon = 1 these are 9, 10 and 14. A box flange is an internal
+            // part in compression, with 33, 38 and 42.
+            bool internalFlange = barSection.GetSectionType == SectionType.RHS_SHS_SECTION;
+            if (effCfOntw <= (internalFlange ? 33 : 9) * epsilon)
             {
                 flangeClassIndex = 1;
             }
-            else if (effCfOntw <= 10 * epsilon)
+            else if (effCfOntw <= (internalFlange ? 38 : 10) * epsilon)
             {
                 flangeClassIndex = 2;
             }
-            else if (effCfOntw <= 14 * epsilon)
+            else if (effCfOntw <= (internalFlange ? 42 : 14) * epsilon)
             {
                 flangeClassIndex = 3;
             }
