@@ -503,6 +503,10 @@ namespace REX.Tests
                     "<element type='Column' name='Columns'><name>C</name></element></naming></ROXML>");
                 REX.Elements.Resources.Dialogs.NamingPage namingPage = new REX.Elements.Resources.Dialogs.NamingPage(REX.API.ElementType.Beam | REX.API.ElementType.Column);
                 Assert.True(namingPage.Naming.LoadDefinitionFromXml(naming));
+                // a naming made without a list of types takes every type
+                REX.Elements.Main.ElementsNaming allTypes = new REX.Elements.Main.ElementsNaming();
+                Assert.True(allTypes.LoadDefinitionFromXml(naming));
+                Assert.Equal(2, allTypes.NamingSettings.Count);
                 REX.Elements.Resources.Dialogs.ElementsPage page = new REX.Elements.Resources.Dialogs.ElementsPage();
                 page.NamingPage = namingPage;
 

@@ -42,6 +42,8 @@ namespace REX.Elements.Main
 
 		public ElementsNaming()
 		{
+			// Without a list of types, every element type is taken.
+			ElementTypes = (ElementType)~0;
 			Initialize();
 		}
 
