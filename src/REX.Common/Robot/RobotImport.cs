@@ -1569,10 +1569,11 @@ namespace REX.Common.Robot
         {
             _SteelParams = new REXMaterialSteel();
             _SteelParams.DampingRatio = 0.06;
-            _SteelParams.UnitWeight = 490.00; // N/m3
+            _SteelParams.UnitWeight = 490.00 * 157.0875; // 490 lb/ft3 in N/m3
             _SteelParams.ThermalExpansion = 0.0000065;
-            _SteelParams.YoungModulus = 29000;    // Mpa
-            _SteelParams.ShearModulus = 1.66;     // Mpa
+            _SteelParams.YoungModulus = 29000 * 6894757.3;    // 29000 ksi in Pa
+            _SteelParams.ShearModulus = _SteelParams.YoungModulus / (2.0 * (1.0 + _SteelParams.PoissonRatio)); // Pa
+            _SteelParams.MinimumYieldStress = _SteelStrength;
             return true;
         }
         public double GetConcreteCompression(REXMaterialConcrete _ConcreteParams)
