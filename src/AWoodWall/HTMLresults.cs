@@ -1547,7 +1547,7 @@ namespace REX.AWoodWall
                             
                             IXHTMLElement c16 = tabel.get_Cell(j, 8);
                             c16.AddValue(PARAGRAPH_RIGHT_BEGIN);
-                            c16.AddValue(wp.Kserfp.ToString("#0.00"));
+                            c16.AddValue(wp.K_smp.ToString("#0.00"));
                             c16.AddValue(PARAGRAPH_END);
                             
                             IXHTMLElement c17 = tabel.get_Cell(j, 9);

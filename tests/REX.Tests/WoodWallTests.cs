@@ -177,6 +177,26 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void Report_ShowsEachPanelsStiffnessUnderItsOwnHeader()
+        {
+            ExtensionModule module = StartScriptEntry();
+            module.SetData(StoreyXml);
+            Extension extension = ExtensionOf(module);
+            extension.SetResults("");
+            Floor floor = extension.CurrentFloor;
+            string[] lines = File.ReadAllLines(Path.Combine(new HTMLresults(ref floor, extension).getTempPath(), "AWoodWallHtmlRes.htm"));
+            // the panel results table: its header, then the first panel's row
+            int header = Array.FindIndex(lines, line => line.Contains(REX.AWoodWall.Resources.Strings.Texts.tbWlPnlResCol8));
+            string[] cells = System.Text.RegularExpressions.Regex.Matches(lines[header + 1], "<p[^>]*>([^<]*)</p>")
+                .Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value).ToArray();
+            WallPanel panel = floor.WallAssemblies[0].Walls[0].WallPanels[0];
+            Assert.Equal(panel.Name, cells[2]);
+            Assert.Equal(panel.Kserfp.ToString("#0.00"), cells[6]);
+            Assert.Equal(panel.K_smp.ToString("#0.00"), cells[7]);
+            module.Show();
+        }
+
+        [Fact]
         public void Closing_ABoxsEntryGoesToItsOwnPageOnly()
         {
             ExtensionModule module = StartScriptEntry();
