@@ -255,9 +255,9 @@ namespace REX.AWoodWall
                 }
                 db.Dispose();
                 
-                // Throws when no row matches the name, because the list is null; double.Parse uses
-                // the current culture.
-                return double.Parse(columnsName[0].ToString());
+                // Gives 0 when the database fails or no row matches the name (the list is null);
+                // double.Parse uses the current culture.
+                return columnsName == null ? 0.0 : double.Parse(columnsName[0].ToString());
             }
             else
             {
@@ -279,7 +279,7 @@ namespace REX.AWoodWall
                 }
                 db.Dispose();
 
-                return double.Parse(columnsName[0].ToString());
+                return columnsName == null ? 0.0 : double.Parse(columnsName[0].ToString());
             }
         }
 

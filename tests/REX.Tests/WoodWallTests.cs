@@ -224,6 +224,14 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void Database_GivesNoDiameterForAConnectorItDoesNotHold()
+        {
+            Assert.Equal(0.0, EC5Utils.GetConnectionDiam(Connection.ConnType.Nails, "no such nail"));
+            Assert.Equal(0.0, EC5Utils.GetConnectionDiam(Connection.ConnType.Staples, "no such staple"));
+            Assert.Equal(0.0018, EC5Utils.GetConnectionDiam(Connection.ConnType.Staples, "ST 1.8x55"), 9);
+        }
+
+        [Fact]
         public void Connection_ShowsTheDiameterOfTheStaplesChosen()
         {
             ExtensionModule module = StartScriptEntry();
