@@ -35,20 +35,20 @@ namespace REX.AWoodWall
 		// Multiply (from right)
 		public void Mul4x3(Matrix4 mtx)
 		{
-            // Only the upper 3x3 of this matrix takes part, so any translation in column 3 of this
-            // matrix is dropped from the result.
+            // mtx is taken as affine (bottom row 0 0 0 1), so this matrix's translation in column 3
+            // is added to the result's.
             double a1 = this.M[0] * mtx.M[0] + this.M[1] * mtx.M[4] + this.M[2] * mtx.M[8];
             double a2 = this.M[0] * mtx.M[1] + this.M[1] * mtx.M[5] + this.M[2] * mtx.M[9];
             double a3 = this.M[0] * mtx.M[2] + this.M[1] * mtx.M[6] + this.M[2] * mtx.M[10];
-            double a4 = this.M[0] * mtx.M[3] + this.M[1] * mtx.M[7] + this.M[2] * mtx.M[11];
+            double a4 = this.M[0] * mtx.M[3] + this.M[1] * mtx.M[7] + this.M[2] * mtx.M[11] + this.M[3];
             double b1 = this.M[4] * mtx.M[0] + this.M[5] * mtx.M[4] + this.M[6] * mtx.M[8];
             double b2 = this.M[4] * mtx.M[1] + this.M[5] * mtx.M[5] + this.M[6] * mtx.M[9];
             double b3 = this.M[4] * mtx.M[2] + this.M[5] * mtx.M[6] + this.M[6] * mtx.M[10];
-            double b4 = this.M[4] * mtx.M[3] + this.M[5] * mtx.M[7] + this.M[6] * mtx.M[11];
+            double b4 = this.M[4] * mtx.M[3] + this.M[5] * mtx.M[7] + this.M[6] * mtx.M[11] + this.M[7];
             double c1 = this.M[8] * mtx.M[0] + this.M[9] * mtx.M[4] + this.M[10] * mtx.M[8];
             double c2 = this.M[8] * mtx.M[1] + this.M[9] * mtx.M[5] + this.M[10] * mtx.M[9];
             double c3 = this.M[8] * mtx.M[2] + this.M[9] * mtx.M[6] + this.M[10] * mtx.M[10];
-            double c4 = this.M[8] * mtx.M[3] + this.M[9] * mtx.M[7] + this.M[10] * mtx.M[11];
+            double c4 = this.M[8] * mtx.M[3] + this.M[9] * mtx.M[7] + this.M[10] * mtx.M[11] + this.M[11];
 
             // The bottom row is carried over unchanged rather than multiplied.
             this.Set(a1, a2, a3, a4,

@@ -232,6 +232,21 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void Matrix_Mul4x3KeepsItsOwnTranslation()
+        {
+            // a move by (1, 2, 3) followed by a move by (10, 0, 0) takes the origin to (11, 2, 3)
+            Matrix4 move = new Matrix4();
+            move.SetTranslation(1, 2, 3);
+            Matrix4 next = new Matrix4();
+            next.SetTranslation(10, 0, 0);
+            move.Mul4x3(next);
+            REX.AWoodWall.Point origin = new REX.AWoodWall.Point();
+            origin.Set(0, 0, 0);
+            move.Transform(origin);
+            Assert.Equal(new[] { 11.0, 2.0, 3.0 }, new[] { origin.X, origin.Y, origin.Z });
+        }
+
+        [Fact]
         public void Connection_ShowsTheDiameterOfTheStaplesChosen()
         {
             ExtensionModule module = StartScriptEntry();
