@@ -114,6 +114,17 @@ namespace REX.Tests
         }
 
         [Fact]
+        public void ACompressionAboveTheBucklingResistanceButBelowTheEulerLoadFails()
+        {
+            // Ex compresses diagonal 11 (HEB 200, 4.42 m) to Ned = 1715.74 kN in combination 7: above its buckling
+            // resistance Nb,Rd,z = 1152.76 kN (chi,z = 0.54, gamma M1 = 1 in the SLV combinations), below its Euler
+            // load Ncr,z = 2124.59 kN. Its ratio is Ned / Nb,Rd.
+            DataGridView Grid = Members(Text => Regex.Replace(Text, "(bar=\"11\" case=\"4\" position=\"[01]\" FX=)\"340000\"", "$1\"600000\""));
+
+            Assert.Equal(1715.74 / 1152.76, double.Parse(Column(Grid, 8)[Column(Grid, 0, true).IndexOf("11")], CultureInfo.InvariantCulture), 0.01);
+        }
+
+        [Fact]
         public void TheNotesAreWrittenSavedAndPrinted()
         {
             Assert.Null(Start(Sample()));

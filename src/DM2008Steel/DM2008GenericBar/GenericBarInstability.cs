@@ -550,7 +550,7 @@ namespace DM2008Steel.DM2008GenericBar
                 // pure axial compression check
                 if (Math.Abs(Ned) > this.NbrdList[lastListCount])
                 {
-                    NedMedOnBucklingResistanceRatio = Math.Abs(Ned/Math.Min(this.Ncry, this.Ncrz));
+                    NedMedOnBucklingResistanceRatio = Math.Abs(Ned/this.NbrdList[lastListCount]);
                 }
                 // bi-axial instability check
                 else
