@@ -413,7 +413,7 @@ namespace DM2008Steel.DM2008GenericBar
                         this.messageManager.AddWarning(this.barNumber, BAR_MESSAGE_CODE.BAR_NOT_VERIFIED_AXIAL_FORCE_WITH_BUCKLING);
                     }
 
-                    if (counter == 1)
+                    if (counter == 0)
                     {
                         this.MaxShearYRatioCombName = combination.GetCombinationName;
                         this.MaxShearZRatioCombName = combination.GetCombinationName;
