@@ -125,26 +125,6 @@ namespace REX.Tests
         }
 
         [Fact]
-        public void AnMRFColumnsShearIsNamedAfterTheFirstCombinationWhenThatOneGivesTheMostShear()
-        {
-            // The braced members' stability check is also that of the MRF columns, whose grid names the combination
-            // of the largest shear: column 1 of stubs/RobotOM/samples/dm2008-mrf.xml, given a dead-load shear that adds
-            // to the seismic one in combination 7 (the first) and takes from it in combination 8.
-            string Model = Path.Combine(TempFolder(), "mrf.xml");
-            File.WriteAllText(Model, File.ReadAllText(Sample("dm2008-mrf.xml")).Replace("bar=\"1\" case=\"1\" position=\"0\" FX=\"150000\"", "bar=\"1\" case=\"1\" position=\"0\" FX=\"150000\" FY=\"5000\" FZ=\"-5000\"")
-                .Replace("bar=\"1\" case=\"1\" position=\"1\" FX=\"148000\"", "bar=\"1\" case=\"1\" position=\"1\" FX=\"148000\" FY=\"5000\" FZ=\"-5000\""));
-            Assert.Null(StartOrWarning("DM2008MRFVerifications", Model));
-            Find<Button>(Page("L2"), "buttonCalculation").PerformClick();
-            Control Verifications = Page("L6");
-            Find<Button>(Verifications, "buttonCalculation").PerformClick();
-            DataGridView Grid = Find<DataGridView>(Verifications, "dataGridViewMRFColumns");
-
-            // the combinations named for Ved,y and for Ved,z
-            int Row = Column(Grid, 0, true).IndexOf("1");
-            Assert.Equal(new[] { "7", "7" }, new[] { Column(Grid, 12, true)[Row], Column(Grid, 15, true)[Row] });
-        }
-
-        [Fact]
         public void TheNotesAreWrittenSavedAndPrinted()
         {
             Assert.Null(Start(Sample()));

@@ -111,6 +111,8 @@ namespace REX.Tests
             DataGridView Grid = Verify("L6", "dataGridViewMRFColumns");
 
             Assert.Equal(Enumerable.Range(1, 8).Select(Bar => Bar.ToString()), Column(Grid, 0, true));
+            // column 1's shears tie in combinations 7 and 8: the first is named for Ved,y and Ved,z
+            Assert.Equal(new[] { "7", "7" }, new[] { Column(Grid, 12, true)[0], Column(Grid, 15, true)[0] });
             Page("L8");
             Assert.Contains("HEB 240", Report());
         }
