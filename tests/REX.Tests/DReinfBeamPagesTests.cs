@@ -76,6 +76,41 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// The additional top bars page given a bar over the middle column (span 1's right bar, 1 m into span 1), the
+        /// bottom ones none: the preview dimensions span 1 at the top bar's end, 3.60 m from the end column's face to the
+        /// bar and 1.00 m along it to the middle column's face.
+        /// </summary>
+        [Fact]
+        public void TopBarsPageDimensionsTheTopBars()
+        {
+            Data data = Start();
+            Control top = Page("L7");
+            Find<CheckBox>(top, "chkRightBar").Checked = true;
+            Control length = Find<Control>(top, "edLl3");
+            Type(length, "1");
+            Invoke(length, "OnLostFocus");
+            Assert.Equal(1.0, data.FormsAdd2.LenL3[0], 6);
+            Assert.False(data.FormsAdd.CheckEdge(1));
+
+            DrawControl.DrawingControl drawing = All(extension.Layout.GetItem("L7").View).OfType<DrawControl.DrawingControl>().Single();
+            DrawControl.MultiPictBox picture = (DrawControl.MultiPictBox)typeof(DrawControl.DrawingControl)
+                .GetField("pictDraw", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(drawing);
+            // span 1's regions: its own (the tallest, from just above the beam down), and above it its dimensions, each a
+            // line (the lowest of them) and a text, drawn selected and active
+            var regions = picture.PBDList.Where(r => r.Tag == 0).ToList();
+            int beam = regions.OrderByDescending(r => r.Height).First().Top;
+            var dimensions = regions.Where(r => r.Top + r.Height < beam).ToList();
+            int line = dimensions.Max(r => r.Top);
+            int mark = drawing.DimLineStyle.MarkHeight / 2;
+            double[] points = dimensions.Where(r => r.Top == line).SelectMany(r => new[] { r.X + mark, r.X + r.Width - 1 - mark })
+                .Distinct().OrderBy(x => x).Select(x => x / drawing.Coeff).ToArray();
+            double[] lengths = points.Skip(1).Zip(points, (b, a) => b - a).ToArray();
+            Assert.Equal(2, lengths.Length);
+            Assert.Equal(3.6, lengths[0], 2 / drawing.Coeff);
+            Assert.Equal(1.0, lengths[1], 2 / drawing.Coeff);
+        }
+
+        /// <summary>
         /// The geometry page turned to a T-section and given flanges of 0.4 m and 0.3 m, then Calculate: the beam's stored
         /// width is the web's width with both flanges.
         /// </summary>

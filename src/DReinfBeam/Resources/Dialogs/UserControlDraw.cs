@@ -297,7 +297,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
             drawingControl1.delRegion();
             RegionAdd(false);
             LayoutAllReinf(1);
-            DimenAddBar();
+            DimenAddBar(m_Data.FormsAdd);
             drawingControl1.Confirm();
         }
 
@@ -309,7 +309,7 @@ namespace REX.DReinfBeam.Resources.Dialogs
             drawingControl1.delRegion();
             RegionAdd(false);
             LayoutAllReinf(4);
-            DimenAddBar();
+            DimenAddBar(m_Data.FormsAdd2);
             drawingControl1.Confirm();
         }
 
@@ -1447,12 +1447,11 @@ namespace REX.DReinfBeam.Resources.Dialogs
         /// <summary>
         /// For each span, collects the clear-span faces and the ends of any centre bar or edge bar
         /// touching the span. It then sorts them and dimensions each gap between distinct points.
+        /// Conorl holds the bars dimensioned: FormsAdd the bottom ones, FormsAdd2 the top ones.
         /// </summary>
-        private void DimenAddBar()
+        private void DimenAddBar(Data.UserCntrlBarAdd Conorl)
         {
             PointDraw Pt1, Pt2;
-            Extension Ext = (Extension)ThisExtension;
-            UserControlBarsAdd Conorl = Ext.userControlBarsAdd;
 
             double LenTemp = m_Data.GetGeomSupp(0);
             for (int i = 0; i < m_Data.GeomData.GeomNumberSpan; i++)
