@@ -141,6 +141,25 @@ namespace REX.Tests
         }
 
         /// <summary>
+        /// The beam's stirrups defined by a generation, then a zone of them drawn again as the generation draws each zone:
+        /// 3 stirrups 0.2 m apart are drawn; one stirrup at a spacing of 0, a layout the host refuses, is a failed draw
+        /// (the generation's error), not a success with the layout left as it was.
+        /// </summary>
+        [Fact]
+        public void AStirrupZoneTheHostCannotLayOutFailsItsDraw()
+        {
+            Generate(10);
+            REX.Common.Revit.Concrete.REXRebarMngr rebars = (REX.Common.Revit.Concrete.REXRebarMngr)typeof(REX.DReinfBeam.ReinfFactoryRevit)
+                .GetField("m_REXRebarMng", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(((REX.DReinfBeam.Extension)extension).ReinfFactory);
+            Transaction transaction = new Transaction(active.Document, "REX Manager");
+            transaction.Start();
+            Assert.True(rebars.DrawZoneStirr(0, 0.5, 0.2, 3));
+            Assert.False(rebars.DrawZoneStirr(0, 0.5, 0.0, 1));
+            transaction.Commit();
+        }
+
+        /// <summary>
         /// A beam the module reinforced, then the manager's Remover on one of its rebars (its dialog accepted): the rebars
         /// the module generated are deleted, the beam stays.
         /// </summary>

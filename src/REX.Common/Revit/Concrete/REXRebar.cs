@@ -1961,10 +1961,10 @@ namespace REX.Common.Revit.Concrete
       if (!REX.Common.Revit.Geometry.REXGeometryRvt.PointsAreAlmostEqual(DataBars.Normal, DataBars.DistrDir))
         BarsOnNormalSide = false;
 
-      SetNormalDistribution(createdRebar, sbz.Count, sbz.Space, BarsOnNormalSide);
+      bool laidOut = SetNormalDistribution(createdRebar, sbz.Count, sbz.Space, BarsOnNormalSide);
       m_drawRebars.Add(createdRebar);
 
-      return true;
+      return laidOut;
     }
     // method for generation series of bars
     private bool GenerateObjectZonesArc(GroupRebar sbz, DataDrawBars DataBars)
@@ -2582,10 +2582,10 @@ namespace REX.Common.Revit.Concrete
       return true;
     }
     // the method of generating series vertical bars
-    private void SetNormalDistribution(Rebar createdRebar, int NumberOfBars, double Spacing, bool BarsOnNormalSide)
+    private bool SetNormalDistribution(Rebar createdRebar, int NumberOfBars, double Spacing, bool BarsOnNormalSide)
     {
-      // Any exception from the layout call is dropped. The rebar then stays as created, and the
-      // caller still reports success.
+      // An exception from the layout call leaves the rebar as created and is reported as false,
+      // which the caller returns as a failed zone.
       try
       {
         RebarShapeDrivenAccessor accessor = createdRebar.GetShapeDrivenAccessor();
@@ -2598,7 +2598,9 @@ namespace REX.Common.Revit.Concrete
       }
       catch (System.Exception)
       {
+        return false;
       }
+      return true;
     }
     // Method for received types of meshes
     protected bool GetMeshTypes()

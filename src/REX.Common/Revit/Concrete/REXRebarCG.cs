@@ -1853,11 +1853,12 @@ namespace REX.Common.Revit.Concrete
             if (!REXGeometryRvt.PointsAreAlmostEqual(DataBars.Normal, DataBars.DistrDir))
                 isOnDistrDir = false;
 
-            // Only after the rebar exists is it laid out as count × spacing along the zone.
-            SetNormalDistribution(createdRebar, sbz.Count, sbz.Space, isOnDistrDir);
+            // Only after the rebar exists is it laid out as count × spacing along the zone; a layout
+            // the host refuses fails the zone (the rebar made is still kept).
+            bool laidOut = SetNormalDistribution(createdRebar, sbz.Count, sbz.Space, isOnDistrDir);
             m_drawRebars.Add(createdRebar);
 
-            return true;
+            return laidOut;
         }
 
         /// <summary>
@@ -2467,19 +2468,19 @@ namespace REX.Common.Revit.Concrete
 
         #region Subsidiary
 
-        private void SetNormalDistribution(Rebar createdRebar, int NumberOfBars, double Spacing, bool BarsOnNormalSide)
+        private bool SetNormalDistribution(Rebar createdRebar, int NumberOfBars, double Spacing, bool BarsOnNormalSide)
         {
             try
             {
                 double BarSpacing = Spacing;
             
-                // The bar count and spacing are applied through the shape-driven accessor. Any
-                // exception is swallowed, so the rebar keeps its default layout and no failure is
-                // reported.
+                // The bar count and spacing are applied through the shape-driven accessor. An
+                // exception leaves the rebar with its default layout and is reported as false.
                 createdRebar.GetShapeDrivenAccessor().SetLayoutAsNumberWithSpacing(NumberOfBars, BarSpacing, BarsOnNormalSide, true, true);
             }
             catch (Exception)
-            { }
+            { return false; }
+            return true;
         }
         /// <summary>
         /// Get mesh types
