@@ -173,19 +173,8 @@ namespace REX.Tests
             string report = File.ReadAllText(Path.Combine(new HTMLresults(ref floor, extension).getTempPath(), "AWoodWallHtmlRes.htm"));
             Assert.Contains("<table", report);
             Assert.Contains("WA4", report);
-            module.Show();
-        }
-
-        [Fact]
-        public void Report_ShowsEachPanelsStiffnessUnderItsOwnHeader()
-        {
-            ExtensionModule module = StartScriptEntry();
-            module.SetData(StoreyXml);
-            Extension extension = ExtensionOf(module);
-            extension.SetResults("");
-            Floor floor = extension.CurrentFloor;
-            string[] lines = File.ReadAllLines(Path.Combine(new HTMLresults(ref floor, extension).getTempPath(), "AWoodWallHtmlRes.htm"));
-            // the panel results table: its header, then the first panel's row
+            // the panel results table: its header, then the first panel's row, each value under its own header
+            string[] lines = report.Split('\n');
             int header = Array.FindIndex(lines, line => line.Contains(REX.AWoodWall.Resources.Strings.Texts.tbWlPnlResCol8));
             string[] cells = System.Text.RegularExpressions.Regex.Matches(lines[header + 1], "<p[^>]*>([^<]*)</p>")
                 .Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value).ToArray();
